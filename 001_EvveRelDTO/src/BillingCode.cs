@@ -1,0 +1,12 @@
+namespace EvveRelDTO
+{
+    /// <summary>
+    /// Rate code choice for one company.
+    /// </summary>
+    public class BillingCode
+    {
+        public string CompanyCode { get; set; }
+        public string RateCode { get; set; }
+        public string RateDescription { get; set; }
+    }
+}

@@ -1,0 +1,51 @@
+using System.Windows.Input;
+using IxroTra.Commons.Enums;
+using IxroTra.Strings.XamlMarkupExtension;
+
+namespace IxroTra.CustomControls;
+
+public partial class IxroTraNavigationBar : ContentView
+{
+    #region Backing Fields
+    /// <summary>
+    /// Starts false, so the sync button is not hidden unless this is changed.
+    /// </summary>
+    private bool _hideSyncButton = false;
+    #endregion
+
+    #region Bindable Properties
+    /// <summary>
+    /// PageMode selects how the bar is laid out; the task list sets it to Detail.
+    /// </summary>
+    public static readonly BindableProperty PageModeProperty =
+        BindableProperty.Create(nameof(PageMode), typeof(PageMode), typeof(IxroTraNavigationBar));
+
+    public static readonly BindableProperty PageTitleProperty =
+        BindableProperty.Create(nameof(PageTitle), typeof(string), typeof(IxroTraNavigationBar));
+
+    /// <summary>
+    /// Shown under the title; the task list binds it to WorkOrderNumber.
+    /// </summary>
+    public static readonly BindableProperty PageSubTitleProperty =
+        BindableProperty.Create(nameof(PageSubTitle), typeof(string), typeof(IxroTraNavigationBar));
+
+    /// <summary>
+    /// The three ICommand properties are null until a page sets or binds them.
+    /// </summary>
+    public static readonly BindableProperty BackButtonCommandProperty =
+        BindableProperty.Create(nameof(BackButtonCommand), typeof(ICommand), typeof(IxroTraNavigationBar));
+
+    public static readonly BindableProperty SearchBarTapCommandProperty =
+        BindableProperty.Create(nameof(SearchBarTapCommand), typeof(ICommand), typeof(IxroTraNavigationBar));
+
+    public static readonly BindableProperty SyncButtonCommandProperty =
+        BindableProperty.Create(nameof(SyncButtonCommand), typeof(ICommand), typeof(IxroTraNavigationBar));
+
+    /// <summary>
+    /// Typed to the bar's own automation-ID extension, separate from the page's
+    /// TaskAutomationIdsExtension.
+    /// </summary>
+    public static readonly BindableProperty AutomationIdsProperty =
+        BindableProperty.Create(nameof(AutomationIds), typeof(IxroTraNavigationBarAutomationIdsExtension), typeof(IxroTraNavigationBar));
+    #endregion
+}

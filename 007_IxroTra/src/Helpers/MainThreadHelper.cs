@@ -1,0 +1,64 @@
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Devices;
+
+namespace IxroTra.Helpers
+{
+    /// <summary>
+    /// Wraps MainThread so code also runs in unit tests, where the platform is Unknown and no UI
+    /// thread exists.
+    /// </summary>
+    public class MainThreadHelper
+    {
+        public static void BeginInvokeOnMainThread(Action action)
+        {
+            //For UnitTest Platform is Unknown
+            if (DeviceInfo.Platform == DevicePlatform.Unknown)
+            {
+                #pragma warning disable CA1416 // For Testing Purposes
+                // In tests the action runs on the thread pool and is not awaited, so it may finish
+                // after the caller returns.
+                Task.Run(action);
+                #pragma warning restore CA1416 // For Testing Purposes
+                return;
+            }
+            MainThread.BeginInvokeOnMainThread(action);
+        }
+        public static async Task InvokeOnMainThreadAsync(Func<Task> action)
+        {
+            //For UnitTest Platform is Unknown
+            if (DeviceInfo.Platform == DevicePlatform.Unknown)
+            {
+                // In tests the awaited task runs on the thread pool instead of a UI thread.
+                await Task.Run(action);
+                return;
+            }
+            await MainThread.InvokeOnMainThreadAsync(async () =>
+            {
+                await action();
+            });
+        }
+        public static async Task InvokeOnMainThreadAsync(Action action)
+        {
+            //For UnitTest Platform is Unknown
+            if (DeviceInfo.Platform == DevicePlatform.Unknown)
+            {
+                await Task.Run(action);
+                return;
+            }
+            await MainThread.InvokeOnMainThreadAsync(action);
+        }
+
+        public static bool IsMainThread {
+            get {
+                //For UnitTest Platform is Unknown
+                if (DeviceInfo.Platform == DevicePlatform.Unknown)
+                {
+                    // Tests always report being on the main thread so guarded code paths still
+                    // run.
+                    return true;
+                }
+                return MainThread.IsMainThread;
+            }
+        }
+    }
+}

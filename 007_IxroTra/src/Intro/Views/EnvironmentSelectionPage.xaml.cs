@@ -1,0 +1,13 @@
+using IxroTra.Intro.ViewModels;
+using IxroTra.MVVM.Views.Base;
+using IxroTra.Strings.XamlMarkupExtension;
+
+namespace IxroTra.Intro.Views;
+
+public partial class EnvironmentSelectionPage : BasePage
+{
+    public EnvironmentSelectionPage()
+    {
+        InitializeComponent();
+    }
+}

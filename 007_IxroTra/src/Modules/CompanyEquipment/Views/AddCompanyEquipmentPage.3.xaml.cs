@@ -1,0 +1,7 @@
+using IxroTra.MVVM.Views.Base;
+
+namespace IxroTra.Modules.CompanyEquipment.Views;
+
+public partial class AddCompanyEquipmentPage : BasePage
+{
+}

@@ -1,0 +1,26 @@
+using CommunityToolkit.Maui.Views;
+using IxroTra.Commons.Messages;
+using IxroTra.Commons.Models;
+using IxroTra.Commons.Services;
+using IxroTra.Commons.Views;
+using IxroTra.Interfaces;
+using IxroTra.Modules.DocsAndImages.ViewModels;
+using IxroTra.MVVM.ViewModels.Base;
+using IxroTra.MVVM.Views.Base;
+using IxroTra.ViewModels.Items;
+
+namespace IxroTra.Modules.DocsAndImages.Views;
+
+public partial class DocsImagesListPage : BasePage
+{
+	/// <summary>
+	/// Wired as the more-actions handler on a document item; opens the side menu rather than a
+	/// per-item popup.
+	/// </summary>
+	private void Document_MoreButtonClicked(object sender, object e)
+	{
+		// Setting IsPresented slides the flyout open; FlyoutPage must already be assigned or this
+		// throws.
+		FlyoutPage.IsPresented = true;
+	}
+}

@@ -1,0 +1,11 @@
+using IxroTra.MVVM.Views.Base;
+
+namespace IxroTra.Modules.DocsAndImages.Views;
+
+public partial class UnSupportedDocPreviewPage : BasePage
+{
+    public UnSupportedDocPreviewPage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,11 @@
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+using IxroTra.MVVM.Views.Base;
+using IxroTra.Models;
+
+namespace IxroTra.Modules.History.Views;
+
+[XamlFilePath("Modules\\History\\Views\\HistoryDetailPage.xaml")]
+public partial class HistoryDetailPage : BasePage
+{
+}

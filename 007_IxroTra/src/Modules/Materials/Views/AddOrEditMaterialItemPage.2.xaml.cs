@@ -1,0 +1,37 @@
+using IxroTra.Commons.Services.Interface;
+using IxroTra.Commons.Services.LocalNotification;
+using IxroTra.CustomCellControl.CustomMaterialControl;
+using IxroTra.CustomCellControl.CustomPopupControl;
+using IxroTra.Fonts;
+using IxroTra.Modules.Materials.CustomControls;
+using IxroTra.Modules.Materials.Messages;
+using IxroTra.Modules.Materials.ViewModels;
+using IxroTra.MVVM.Helper;
+using IxroTra.MVVM.Views.Base;
+
+namespace IxroTra.Modules.Materials.Views;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class AddOrEditMaterialItemPage : BasePage
+{
+    /// <summary>
+    /// Code-behind only builds the page; material editing state and actions are expected from the
+    /// view model rather than this class.
+    /// </summary>
+    public AddOrEditMaterialItemPage()
+    {
+        InitializeComponent();
+    }
+
+    #region Overridden Method
+
+    /// <summary>
+    /// Overrides the base page hook so this page's toolbar uses its own colour from HexCode.
+    /// </summary>
+    protected override Color GetToolbarBackground()
+    {
+        return Color.FromArgb(HexCode.ToolbarHexCode761);
+    }
+
+    #endregion
+}

@@ -1,0 +1,16 @@
+using IxroTra.Modules.Materials.ViewModels;
+using IxroTra.MVVM.Views.Base;
+
+namespace IxroTra.Modules.Materials.Views;
+
+public partial class MaterialListPage : BasePage
+{
+	public MaterialListPage(MaterialListViewModel viewModel)
+	{
+		InitializeComponent();
+		SetBindings();
+		
+		// Set after the controls are built so their bindings resolve against this view model.
+		BindingContext = viewModel;
+	}
+}

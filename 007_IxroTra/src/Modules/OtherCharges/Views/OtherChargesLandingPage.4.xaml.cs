@@ -1,0 +1,53 @@
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+using Microsoft.Maui.Graphics;
+using IxroTra.MVVM.Views.Base;
+using IxroTra.Resources;
+using IxroTra.Resources.Styles;
+using IxroTra.Services.SettingService;
+using IxroTra.TempExtensions;
+
+namespace IxroTra.Modules.OtherCharges.Views;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class OtherChargesLandingPage : BasePage
+{
+	public OtherChargesLandingPage()
+	{
+		InitializeComponent();
+	}
+
+	private DataTemplate CreateDividerTemplate()
+	{
+		// The factory runs once per row, giving each row its own BoxView.
+		return new DataTemplate(() =>
+		{
+			// A missing key yields null, which the casts pass through.
+			var divider = new BoxView
+			{
+				HeightRequest = 1,
+				Margin = new Thickness(0, 17, 0, 0),
+				Style = (Style)FindStaticResource("HorizontalDividerStyle"),
+				Color = (Color)FindStaticResource("BritetecAluminum")
+			};
+
+			return new ViewCell { View = divider };
+		});
+	}
+
+	/// <summary>
+	/// Checks the page's resources before the application's, so a page-level key wins; returns null
+	/// if neither has it.
+	/// </summary>
+	private object FindStaticResource(string key)
+	{
+		if (Resources != null && Resources.TryGetValue(key, out var value))
+			return value;
+
+		if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
+			return value;
+
+		return null;
+	}
+}

@@ -1,0 +1,16 @@
+using CommunityToolkit.Maui.Views;
+using IxroTra.Commons.Helpers;
+using IxroTra.MVVM.Views.Base;
+using IxroTra.Strings.Resources;
+using IxroTra.Enums.Signature;
+using IxroTra.Modules.Signatures.ViewModels;
+
+namespace IxroTra.Modules.Signatures.Views;
+
+public partial class SignaturePurchaseOrderPage : BasePage
+{
+	public SignaturePurchaseOrderPage()
+	{
+		InitializeComponent();
+	}
+}

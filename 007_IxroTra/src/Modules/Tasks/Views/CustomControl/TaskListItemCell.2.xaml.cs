@@ -1,0 +1,9 @@
+namespace IxroTra.Modules.Tasks.Views.CustomControl;
+
+public partial class TaskListItemCell : ViewCell, IDisposable
+{
+    public TaskListItemCell()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,19 @@
+#nullable disable
+using IxroTra.Modules.Workorder.ViewModels;
+using System;
+
+namespace IxroTra.Modules.Workorder.Views;
+
+public partial class LaborLandingPage
+{
+    public LaborLandingPage()
+    {
+        InitializeComponent();
+    }
+
+    private void CloseSlideMenuEventHandler(object sender, EventArgs e)
+    {
+        SlideMenuGrayStack.IsVisible = false;
+        SlideMenuStack.IsVisible = false;
+    }
+}

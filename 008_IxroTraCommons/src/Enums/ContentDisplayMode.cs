@@ -1,0 +1,15 @@
+namespace IxroTra.Commons.Enums
+{
+  /// <summary>
+  /// Used on Document and Document Action page to pass the 
+  /// Content display mode
+  /// </summary>
+  public enum ContentDisplayMode
+  {
+    /// <summary>
+    /// NoNavigationBar is the default value.
+    /// </summary>
+    NoNavigationBar,
+    NavigationBar
+  }
+}

@@ -1,0 +1,12 @@
+namespace IxroTra.Commons.Enums;
+
+/// <summary>
+/// Values are implicit, starting at 0, so reordering the members changes them.
+/// </summary>
+public enum PaymentStatus
+{
+    PAYMENT_INITIATED,
+    PAYMENT_COMPLETED,
+    PAYMENT_FAILED,
+    PAYMENT_EXPIRED
+}

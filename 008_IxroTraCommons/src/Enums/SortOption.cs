@@ -1,0 +1,13 @@
+namespace IxroTra.Commons.Enums;
+
+/// <summary>
+/// StartDateTime is 0 and is the default sort.
+/// </summary>
+public enum SortOption
+{
+    StartDateTime = 0,
+    Priority = 1,
+    SiteName = 2,
+    WorkOrderNumber = 3,
+    LastWorked = 4
+}

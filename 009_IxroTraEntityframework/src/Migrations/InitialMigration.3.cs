@@ -1,0 +1,30 @@
+using System;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace IxroTra.Entityframework.Migrations
+{
+    /// <inheritdoc />
+    public partial class InitialMigration : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // SQLite has no date type, so both columns are stored as TEXT.
+            migrationBuilder.CreateTable(
+                name: "PayPeriod",
+                columns: table => new
+                {
+                    StartPayPeriodDateTime = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    EndPayPeriodDateTime = table.Column<DateTime>(type: "TEXT", nullable: false)
+                },
+                constraints: table =>
+                {
+                    // Composite key on both dates: two periods may share a start if their ends
+                    // differ, and inserting an identical start-end pair fails as a duplicate key.
+                    table.PrimaryKey("PK_PayPeriod", x => new { x.StartPayPeriodDateTime, x.EndPayPeriodDateTime });
+                });
+        }
+    }
+}

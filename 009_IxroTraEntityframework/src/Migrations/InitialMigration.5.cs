@@ -1,0 +1,104 @@
+using System;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace IxroTra.Entityframework.Migrations
+{
+    /// <inheritdoc />
+    public partial class InitialMigration : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Creates the WorkOrder table. It runs after the Customer, Job, Phase,
+            // SiteServiceContract, Site and Status tables exist, because the foreign keys below
+            // point at them. Guid, DateTime and bool are stored as SQLite TEXT and INTEGER.
+            migrationBuilder.CreateTable(
+                name: "WorkOrder",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    WorkOrderCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: false),
+                    WorkOrderStatusCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: false),
+                    ReponsibleEmployeeCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: false),
+                    CustomerCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: false),
+                    CustomerContactEmailAddress = table.Column<string>(type: "TEXT", maxLength: 250, nullable: true),
+                    CustomerReferenceCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: true),
+                    IsInspected = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsBillable = table.Column<bool>(type: "INTEGER", nullable: true),
+                    IsToBeContractBilled = table.Column<bool>(type: "INTEGER", nullable: true),
+                    JobCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: true),
+                    PhaseCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: true),
+                    CostTypeCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: true),
+                    ServiceContractCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: true),
+                    ServiceContractSiteCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: true),
+                    SiteCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: false),
+                    StatusCode = table.Column<string>(type: "TEXT", maxLength: 50, nullable: false),
+                    SysDate = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    SysDatePosted = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    SysDateChanged = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    SysDateDeleted = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    SysUser = table.Column<string>(type: "TEXT", maxLength: 50, nullable: false),
+                    SysUserChanged = table.Column<string>(type: "TEXT", maxLength: 50, nullable: true),
+                    SysUserDeleted = table.Column<string>(type: "TEXT", maxLength: 50, nullable: true)
+                },
+                constraints: table =>
+                {
+                    // Rows are identified by the Guid Id, not by WorkOrderCode. No unique index is
+                    // declared on WorkOrderCode here, so duplicate codes are not rejected.
+                    table.PrimaryKey("PK_WorkOrder", x => x.Id);
+                    // With Restrict, a customer cannot be deleted while any work order, including
+                    // one marked deleted through SysDateDeleted, still points at it. The same
+                    // holds for the other lookups below.
+                    table.ForeignKey(
+                        name: "FK_WorkOrder_Customer_CustomerCode",
+                        column: x => x.CustomerCode,
+                        principalTable: "Customer",
+                        principalColumn: "CustomerCode",
+                        onDelete: ReferentialAction.Restrict);
+                    // JobCode is checked twice: on its own here and again inside the Phase key
+                    // below.
+                    table.ForeignKey(
+                        name: "FK_WorkOrder_Job_JobCode",
+                        column: x => x.JobCode,
+                        principalTable: "Job",
+                        principalColumn: "JobCode",
+                        onDelete: ReferentialAction.Restrict);
+                    // This is a composite key with nullable columns. SQLite skips the check when
+                    // any of PhaseCode, CostTypeCode or JobCode is null, so a row can carry a
+                    // JobCode with no phase. The Phase table must have a unique key on exactly
+                    // these three columns in this order.
+                    table.ForeignKey(
+                        name: "FK_WorkOrder_Phase_PhaseCode_CostTypeCode_JobCode",
+                        columns: x => new { x.PhaseCode, x.CostTypeCode, x.JobCode },
+                        principalTable: "Phase",
+                        principalColumns: new[] { "PhaseCode", "CostTypeCode", "JobCode" },
+                        onDelete: ReferentialAction.Restrict);
+                    // The contract link is checked only when both ServiceContractCode and
+                    // ServiceContractSiteCode are set. Nothing here ties ServiceContractSiteCode
+                    // to this row's SiteCode.
+                    table.ForeignKey(
+                        name: "FK_WorkOrder_SiteServiceContract_ServiceContractCode_ServiceContractSiteCode",
+                        columns: x => new { x.ServiceContractCode, x.ServiceContractSiteCode },
+                        principalTable: "SiteServiceContract",
+                        principalColumns: new[] { "ServiceContractCode", "ServiceContractSiteCode" },
+                        onDelete: ReferentialAction.Restrict);
+                    table.ForeignKey(
+                        name: "FK_WorkOrder_Site_SiteCode",
+                        column: x => x.SiteCode,
+                        principalTable: "Site",
+                        principalColumn: "SiteCode",
+                        onDelete: ReferentialAction.Restrict);
+                    // StatusCode is the only status column checked against a table.
+                    // WorkOrderStatusCode has no foreign key.
+                    table.ForeignKey(
+                        name: "FK_WorkOrder_Status_StatusCode",
+                        column: x => x.StatusCode,
+                        principalTable: "Status",
+                        principalColumn: "StatusCode",
+                        onDelete: ReferentialAction.Restrict);
+                });
+        }
+    }
+}

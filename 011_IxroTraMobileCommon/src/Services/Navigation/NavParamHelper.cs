@@ -1,0 +1,32 @@
+using Prism.Common;
+using Prism.Navigation;
+using IxroTra.Mobile.Common.Services.Navigation;
+
+namespace IxroTra.Mobile.Common.Services.Navigation
+{
+	public static class NavParamHelper
+	{
+		public static INavigationParameters UseModalNavigation
+		{
+			get
+			{
+				var navParam = new NavigationParameters() { {"useModalNavigation", true} };
+				return navParam;
+			}
+		}
+
+		public static INavigationParameters AddUseModalNavigation(INavigationParameters param)
+		{
+			return param.AddModalNav();
+		}
+
+		/// <summary>
+		/// Add throws on a duplicate key in Prism, so call this only once per parameter set.
+		/// </summary>
+		public static INavigationParameters AddModalNav(this INavigationParameters param)
+		{
+			param.Add("useModalNavigation", true);
+			return param;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace IxroTra.Mobile.Common.Views.Effects
+{
+	/// <summary>
+	/// Raised when the soft keyboard hides.
+	/// </summary>
+	public delegate void KeyboardHideActionEventHandler(object sender);
+}

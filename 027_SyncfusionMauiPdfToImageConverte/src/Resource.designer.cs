@@ -1,0 +1,6 @@
+namespace Syncfusion.Maui.PdfToImageConverter
+{
+    public class Resource : _Microsoft.Android.Resource.Designer.Resource
+    {
+    }
+}

@@ -1,0 +1,726 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Threading;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using Microsoft.Maui.Devices;
+using Syncfusion.Maui.Core;
+using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.Core.Localization;
+using Syncfusion.Maui.Themes;
+using Color = Microsoft.Maui.Graphics.Color;
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// Represents the PDF Viewer control that allows you to view and interact with PDF documents.
+    /// </summary>
+    public partial class CalvaRo : SfView, ITouchListener, IThemeElement
+    {
+        #region Fields
+
+        internal const string PrimaryBackgroundColor = "#F3EDF7";
+
+        internal const string PrimaryForegroundColor = "#1C1B1F";
+
+        internal bool IsDialogCreated { get; set; } = false;
+
+        internal SecondaryAnnotationToolbarViewModel SecondaryAnnotationToolbarViewModel { get; set; } = new SecondaryAnnotationToolbarViewModel();
+
+        internal List<Annotation> BackupAnnotations { get; set; } = new List<Annotation>();
+
+        internal SfToolbar previousToolbar;
+
+        PasswordDialog passwordDialog;
+
+        MessageDialog messageDialog;
+
+        PageNavigationErrorDialog pageNavigationErrorMessage;
+
+        HyperlinkDialog hyperlinkDialog;
+
+        ListBoxFormFieldListDialog listBoxFormFieldListDialog;
+
+        ComboBoxFormFieldListDialog comboBoxFormFieldListDialog;
+
+        FreeTextDialog freeTextDialog;
+
+        bool m_isDocumentLoaded = false;
+
+        StickyNoteAnnotation focusedStickyNote;
+
+        bool m_isControlLoaded;
+
+        ViewportManager m_viewportManager;
+
+        PdfDocumentManager m_documentManager;
+
+        TextSearchManager m_textSearchManager;
+
+        TextInfoManager m_textInfoManager;
+
+        AnnotationsLoader annotationsLoader;
+
+        ChangeTracker changeTracker;
+
+        #region BindableProperty
+
+        /// <summary>
+        /// Unlike most colour properties here, this one has a concrete default, so the control is
+        /// painted even when no theme supplies a value.
+        /// </summary>
+        static readonly BindableProperty ControlBackgroundColorProperty = BindableProperty.Create("ControlBackgroundColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: Color.FromArgb("#CFCFCF"),
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnControlBackgroundColorChanged((Color)oldValue, (Color)newValue));
+
+        /// <summary>
+        /// The null default means "not set", so the toolbar keeps its theme colour until a value is
+        /// assigned.
+        /// </summary>
+        static readonly BindableProperty ToolbarDesktopBackgroundColorProperty = BindableProperty.Create("ToolbarDesktopBackgroundColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnToolbarDesktopBackgroundColorChanged((Color)oldValue, (Color)newValue));
+   
+        /// <summary>
+        /// A null default leaves the desktop toolbar text on its theme colour.
+        /// </summary>
+        static readonly BindableProperty ToolbarDesktopTextColorProperty = BindableProperty.Create("ToolbarDesktopTextColor", typeof(Color), typeof(CalvaRo),
+                 defaultValue: null,
+                 propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).ToolbarDesktopTextColorPropertyChanged((Color)oldValue, (Color)newValue));
+    
+        static readonly BindableProperty ToolbarBorderColorProperty = BindableProperty.Create("ToolbarBorderColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnToolbarBorderColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty  PrimaryToolbarViewDesktopEntryViewBackgroundColorProperty = BindableProperty.Create("PrimaryToolbarViewDesktopEntryViewBackgroundColor", typeof(Color), typeof(CalvaRo),
+                defaultValue: null,
+                propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnPrimaryToolbarViewDesktopEntryViewBackgroundColorChanged((Color)oldValue, (Color)newValue));
+    
+        /// <summary>
+        /// The property is registered as "PrimaryToolbarViewDesktopEntryTextViewColor", which
+        /// differs from the field's name; any style or binding has to use the registered string.
+        /// </summary>
+        static readonly BindableProperty PrimaryToolbarViewDesktopEntryViewTextColorProperty = BindableProperty.Create("PrimaryToolbarViewDesktopEntryTextViewColor", typeof(Color), typeof(CalvaRo),
+                defaultValue: null,
+                propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnPrimaryToolbarViewDesktopEntryViewTextColorChanged((Color)oldValue, (Color)newValue));
+    
+        static readonly BindableProperty PrimaryToolbarViewDesktopEntryViewFocusedColorProperty = BindableProperty.Create("PrimaryToolbarViewDesktopEntryViewFocusedColor", typeof(Color), typeof(CalvaRo),
+                defaultValue: null,
+                propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnPrimaryToolbarViewDesktopEntryFocusedColorChanged((Color)oldValue, (Color)newValue));
+    
+        static readonly BindableProperty PrimaryToolbarViewDesktopEntryViewUnFocusedColorProperty = BindableProperty.Create("PrimaryToolbarViewDesktopEntryViewUnFocusedColor", typeof(Color), typeof(CalvaRo),
+                defaultValue: null,
+                propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnPrimaryToolbarViewDesktopEntryUnFocusedColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty PrimaryToolbarViewDesktopSeparatorColorProperty = BindableProperty.Create("PrimaryToolbarViewDesktopSeparatorColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnPrimaryToolbarViewDesktopSeparatorColorChanged((Color)oldValue, (Color)newValue));
+
+         /// <summary>
+         /// The changed callback for this property and the one after it reuse handlers whose names
+         /// differ from the property names.
+         /// </summary>
+         static readonly BindableProperty StampContextMenuSeparatorColorProperty = BindableProperty.Create("StampContextMenuSeparatorColor", typeof(Color), typeof(CalvaRo),
+             defaultValue: null,
+             propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnStampContextMenuSeparatorColorChanged((Color)oldValue, (Color)newValue));
+         /// <summary>
+         /// The registered name omits "Desktop", yet the change is routed to the desktop entry
+         /// stroke handler.
+         /// </summary>
+         static readonly BindableProperty PrimaryToolbarViewEntryViewStrokeColorProperty = BindableProperty.Create("PrimaryToolbarViewEntryViewStrokeColor", typeof(Color), typeof(CalvaRo),
+                defaultValue: null,
+                propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnPrimaryToolbarViewDesktopEntryViewStrokeColorChanged((Color)oldValue, (Color)newValue));
+
+        #region DesktopToolbarStrokeSlider
+
+        static readonly BindableProperty DesktopToolbarStrokeSliderActiveFillColorProperty = BindableProperty.Create("DesktopToolbarStrokeSliderActiveFillColor", typeof(Color), typeof(CalvaRo), defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopToolbarStrokeSliderActiveFillColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty DesktopToolbarStrokeSliderInActiveFillColorProperty = BindableProperty.Create("DesktopToolbarStrokeSliderInActiveFillColor", typeof(Color), typeof(CalvaRo), defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopToolbarStrokeSliderInActiveFillColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty DesktopToolbarStrokeSliderThumbStyleColorProperty = BindableProperty.Create("DesktopToolbarStrokeSliderThumbStyleColor", typeof(Color), typeof(CalvaRo), defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopToolbarStrokeSliderThumbStyleColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty DesktopToolbarStrokeSliderThumbOverlayStyleColorProperty = BindableProperty.Create("DesktopToolbarStrokeSliderThumbOverlayStyleColor", typeof(Color), typeof(CalvaRo), defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopToolbarStrokeSliderThumbOverlayStyleColorChanged((Color)oldValue, (Color)newValue));
+
+        #endregion
+
+        static readonly BindableProperty DesktopToolbarIconIsPressedColorProperty = BindableProperty.Create("DesktopToolbarIconIsPressedColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopToolbarIconIsPressedColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty DesktopToolbarIconIsHoveredColorProperty = BindableProperty.Create("DesktopToolbarIconIsHoveredColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopToolbarIconIsHoveredColorChanged((Color)oldValue, (Color)newValue));
+
+        /// <summary>
+        /// The stamp context menu colours are handled by the DesktopStampMoreOptionLayout
+        /// callbacks, so look there for how they are applied.
+        /// </summary>
+        static readonly BindableProperty StampContextMenuBackgroundColorProperty = BindableProperty.Create("StampContextMenuBackgroundColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopStampMoreOptionLayoutBackgroundColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty StampContextMenuIsPressedColorProperty = BindableProperty.Create("StampContextMenuIsPressedColor", typeof(Color), typeof(CalvaRo),
+           defaultValue: null,
+           propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopStampMoreOptionLayoutIsPressedColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty StampContextMenuIsHoveredColorProperty = BindableProperty.Create("StampContextMenuIsHoveredColor", typeof(Color), typeof(CalvaRo),
+          defaultValue: null,
+          propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnDesktopStampMoreOptionLayoutIsHoveredColorChanged((Color)oldValue, (Color)newValue));
+
+        // Mobile
+        static readonly BindableProperty MobileToolbarIconIsPressedColorProperty = BindableProperty.Create("MobileToolbarIconIsPressedColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileToolbarIconIsPressedColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty MobileToolbarIconIsHoveredColorProperty = BindableProperty.Create("MobileToolbarIconIsHoveredColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileToolbarIconIsHoveredColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty MobileToolbarBackgroundColorProperty = BindableProperty.Create("MobileToolbarBackgroundColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileToolbarBackgroundColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty MobileSearchBusyIndicatorColorProperty = BindableProperty.Create("MobileSearchBusyIndicatorColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileSearchBusyIndicatorColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty MobileSeparatorColorProperty = BindableProperty.Create("MobileSeparatorColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileSeparatorColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty ToastBackgroundColorProperty = BindableProperty.Create("ToastBackgroundColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnToastBackgroundColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty ToastTextColorProperty = BindableProperty.Create("ToastTextColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnToastTextColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty MobileToolbarTextColorProperty = BindableProperty.Create("MobileToolbarTextColor", typeof(Color), typeof(CalvaRo),
+          defaultValue: null,
+          propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileToolbarTextColorChanged((Color)oldValue, (Color)newValue));
+
+        #region MobileToolbarStrokeSlider
+
+        static readonly BindableProperty MobileToolbarSliderActiveFillColorProperty = BindableProperty.Create("MobileToolbarSliderActiveFillColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileToolbarSliderActiveFillColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty MobileToolbarSliderInActiveFillColorProperty = BindableProperty.Create("MobileToolbarSliderInActiveFillColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileToolbarSliderInActiveFillColorChanged((Color)oldValue, (Color)newValue));
+
+        static readonly BindableProperty MobileToolbarSliderThumbStyleColorProperty = BindableProperty.Create("MobileToolbarSliderThumbStyleColor", typeof(Color), typeof(CalvaRo),
+            defaultValue: null,
+            propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnMobileToolbarSliderThumbStyleColorChanged((Color)oldValue, (Color)newValue));
+
+        #endregion
+
+        /// <summary>
+        /// Has a concrete default, so the selected page layout mode stays visible without any
+        /// theme.
+        /// </summary>
+        static readonly BindableProperty PageLayoutModeSelectionColorProperty = BindableProperty.Create("PageLayoutModeSelectionColor", typeof(Color), typeof(CalvaRo),
+          defaultValue: Color.FromRgb(3, 146, 205),
+          propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnPageLayoutModeSelectionColorChanged((Color)oldValue, (Color)newValue));
+
+        /// <summary>
+        /// Has a concrete default, so the scroll indicators are painted without any theme.
+        /// </summary>
+        static readonly BindableProperty ScrollableIndicatorColorProperty = BindableProperty.Create("ScrollableIndicatorColor", typeof(Color), typeof(CalvaRo),
+         defaultValue: Color.FromArgb("#6750A4"),
+         propertyChanged: (d, oldValue, newValue) => ((CalvaRo)d).OnScrollableIndicatorColorChanged((Color)oldValue, (Color)newValue));
+
+        /// <summary>
+        /// There is no default value, so the tooltip background stays null until a value is
+        /// assigned or bound.
+        /// </summary>
+        internal static readonly BindableProperty TooltipBackgroundProperty = BindableProperty.Create(nameof(TooltipBackground), typeof(Color), typeof(CalvaRo),
+            defaultBindingMode: BindingMode.TwoWay);
+
+        /// <summary>
+        /// Backing store for the TooltipTextColor property.
+        /// </summary>
+        internal static readonly BindableProperty TooltipTextColorProperty = BindableProperty.Create(nameof(TooltipTextColor), typeof(Color), typeof(CalvaRo),
+            defaultBindingMode: BindingMode.TwoWay);
+
+        /// <summary>
+        /// Backing store for the TooltipTextSize property.
+        /// </summary>
+        internal static readonly BindableProperty TooltipTextSizeProperty = BindableProperty.Create(nameof(TooltipTextSize), typeof(double), typeof(CalvaRo),
+            defaultValue: -1.0, defaultBindingMode: BindingMode.TwoWay);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="IsOutlineViewVisible"/> property.
+        /// </summary>
+        public static readonly BindableProperty IsOutlineViewVisibleProperty =
+          BindableProperty.Create(nameof(IsOutlineViewVisible), typeof(bool), typeof(CalvaRo), false, BindingMode.Default, null, propertyChanged: OnOutlineViewVisibleChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="ShowToolbars"/> property.
+        /// </summary>
+        public static readonly BindableProperty ShowToolbarsProperty =
+          BindableProperty.Create(nameof(ShowToolbars), typeof(bool), typeof(CalvaRo), true, BindingMode.Default, null, OnPdfViewerShowToolbarsPropertyChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="MinZoomFactor"/> property.
+        /// </summary>
+        public static readonly BindableProperty MinZoomFactorProperty =
+         BindableProperty.Create(nameof(MinZoomFactor), typeof(double), typeof(CalvaRo), 1.0, BindingMode.Default, null, propertyChanged: OnMinZoomFactorPropertyChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="MaxZoomFactor"/> property.
+        /// </summary>
+        public static readonly BindableProperty MaxZoomFactorProperty =
+         BindableProperty.Create(nameof(MaxZoomFactor), typeof(double), typeof(CalvaRo), 4.0, BindingMode.Default, null, propertyChanged: OnMaxZoomFactorPropertyChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="ZoomFactor"/> property.
+        /// </summary>
+        public static readonly BindableProperty ZoomFactorProperty =
+            BindableProperty.Create(nameof(ZoomFactor), typeof(double), typeof(CalvaRo), 1.0, BindingMode.TwoWay, CoerceZoomFactor, propertyChanged: OnZoomFactorPropertyChanged);
+
+        #endregion
+
+        #region Publics
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="PageLayoutMode"/> property.
+        /// </summary>
+        public static readonly BindableProperty PageLayoutModeProperty = BindableProperty.Create(nameof(PageLayoutMode), typeof(PageLayoutMode), typeof(CalvaRo), PageLayoutMode.Continuous, propertyChanged: OnPageLayoutModeChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="ZoomMode"/> property.
+        /// </summary>
+        public static readonly BindableProperty ZoomModeProperty = BindableProperty.Create(nameof(ZoomMode), typeof(ZoomMode), typeof(CalvaRo), ZoomMode.Default, propertyChanged: OnZoomModeChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="PageNumber"/> property.
+        /// </summary>
+        public static readonly BindableProperty PageNumberProperty = BindableProperty.Create(nameof(PageNumber), typeof(int), typeof(CalvaRo), 1, BindingMode.TwoWay, null, OnPdfViewerPageNumberPropertyChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="PageCount"/> property.
+        /// </summary>
+        public static readonly BindableProperty PageCountProperty = BindableProperty.Create(nameof(PageCount), typeof(int), typeof(CalvaRo), 0, BindingMode.OneWayToSource);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="DocumentSource"/> property.
+        /// </summary>
+        public static readonly BindableProperty DocumentSourceProperty = BindableProperty.Create(nameof(DocumentSource), typeof(Stream), typeof(CalvaRo), null, BindingMode.Default, null, OnDocumentSourcePropertyChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="AnnotationMode"/> property.
+        /// </summary>
+        public static readonly BindableProperty AnnotationModeProperty = BindableProperty.Create(nameof(AnnotationMode), typeof(AnnotationMode), typeof(CalvaRo), AnnotationMode.None, BindingMode.Default, null, OnPdfViewerAnnotationModePropertyChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="VerticalOffset"/> property.
+        /// </summary>
+        public static readonly BindableProperty VerticalOffsetProperty = BindableProperty.Create(nameof(VerticalOffset), typeof(double), typeof(CalvaRo), 0.0, BindingMode.Default, null, OnPdfViewerVerticalOffsetPropertyChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="HorizontalOffset"/> property.
+        /// </summary>
+        public static readonly BindableProperty HorizontalOffsetProperty = BindableProperty.Create(nameof(HorizontalOffset), typeof(double), typeof(CalvaRo), 0.0, BindingMode.Default, null, OnPdfViewerHorizontalOffsetPropertyChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="ExtentHeight"/> property.
+        /// </summary>
+        public static readonly BindableProperty ExtentHeightProperty = BindableProperty.Create(nameof(ExtentHeight), typeof(double), typeof(CalvaRo), 0.0, BindingMode.OneWayToSource);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="ExtentWidth"/> property.
+        /// </summary>
+        public static readonly BindableProperty ExtentWidthProperty = BindableProperty.Create(nameof(ExtentWidth), typeof(double), typeof(CalvaRo), 0.0, BindingMode.OneWayToSource);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="ShowScrollHead"/> property.
+        /// </summary>
+        public static readonly BindableProperty ShowScrollHeadProperty = BindableProperty.Create(nameof(ShowScrollHead), typeof(bool), typeof(CalvaRo), true);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="EnableDocumentLinkNavigation"/>property.  
+        /// </summary>
+        public static readonly BindableProperty EnableDocumentLinkNavigationProperty = BindableProperty.Create(nameof(EnableDocumentLinkNavigation), typeof(bool), typeof(CalvaRo), true, BindingMode.OneWayToSource);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="EnableHyperlinkNavigation"/> property.  
+        /// </summary>
+        public static readonly BindableProperty EnableHyperlinkNavigationProperty = BindableProperty.Create(nameof(EnableHyperlinkNavigation), typeof(bool), typeof(CalvaRo), true);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="TextSearchSettings"/> property.
+        /// </summary>
+        public static readonly BindableProperty TextSearchSettingsProperty = BindableProperty.Create(nameof(TextSearchSettings), typeof(TextSearchSettings), typeof(CalvaRo), propertyChanged: OnTextSearchSettingsChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="TextSelectionSettings"/> property.
+        /// </summary>
+        public static readonly BindableProperty TextSelectionSettingsProperty = BindableProperty.Create(nameof(TextSelectionSettings), typeof(TextSelectionSettings), typeof(CalvaRo), propertyChanged: OnTextSelectionSettingsChanged);
+
+        /// <summary>
+        /// The BindableProperty for the <see cref="EnableTextSelection"/> property.
+        /// </summary>
+        public static readonly BindableProperty EnableTextSelectionProperty = BindableProperty.Create(nameof(EnableTextSelection), typeof(bool), typeof(CalvaRo), false, BindingMode.Default, null, OnEnableTextSelectionChanged);
+
+        #endregion
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CalvaRo"/> class.
+        /// </summary>
+        public CalvaRo()
+        {
+            // The toolbar and view members declared in this partial class are created by this
+            // call, so it has to run before anything that reads them.
+            InitializeComponent();
+            // The starting orientation is captured here so a later orientation change can be
+            // detected by comparing against this value.
+            previousDeviceOrientation = DeviceDisplay.MainDisplayInfo.Orientation;
+            LicenseHelper.ValidateLicense(this, false);
+            // The default localized strings must be registered before any toolbar or dialog text
+            // is resolved, or those lookups would have no resource to read from.
+            LocalizationResourceAccessor.InitializeDefaultResource("Syncfusion.Maui.PdfViewer.Resources.CalvaRo");
+            // Work that needs the platform handler is deferred to this event, because the native
+            // view does not exist yet while the constructor runs.
+            HandlerChanged += CalvaRo_HandlerChanged;
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the toolbars collection.
+        /// </summary>
+        public ToolbarCollection Toolbars { get; } = new ToolbarCollection();
+
+        /// <summary>
+        /// Gets or sets a value indicating whether to show text search page navigation dialog.
+        /// </summary>
+        public bool EnablePageNavigationDialog { get; set; } = true;
+
+        /// <summary>
+        /// Provides a inline settings on annotation creation and editing.
+        /// </summary>
+        public AnnotationSettings AnnotationSettings { get; private set; } = new AnnotationSettings();
+
+        #endregion
+
+        internal SfInteractiveScrollViewExt ScrollView { get; set; }
+
+        internal BusyIndicator LoadingIndicator { set; get; }
+
+        internal PdfDocumentView DocumentView { get; set; }
+
+        internal OutlineView OutlineView { get; set; }
+
+        internal Microsoft.Maui.Controls.Grid ToolbarGridView { get; set; }
+
+        internal SinglePageViewContainer SinglePageViewContainer { get; set; }
+
+        internal StandardStamps CreatedCustomStamp { get; set; }
+
+        internal ScrollHeadView ScrollHeadView { get; set; }
+
+        internal ScrollHeadView SinglePageScrollHeadView { get; set; }
+
+        internal bool IsZoomModeChanging { get; set; } = false;
+
+        internal bool IsSinglePageScrollViewInitializing { get; set; } = false;
+
+        #region New Phase Mobile
+
+        internal Microsoft.Maui.Controls.Grid ScrollableIndicatorEnd { get; set; }
+
+        internal Microsoft.Maui.Controls.Grid ScrollableIndicatorStart { get; set; }
+
+        internal TopToolbarView TopToolbarMobile { get; set; }
+
+        internal BottomToolbarView BottomToolbarViewMobile { get; set; }
+
+        internal ScrollableViewContainer ScrollViewGridMobile { get; set; }
+
+        internal Microsoft.Maui.Controls.Grid TopToolbarGridViewMobile { get; set; }
+
+        internal Microsoft.Maui.Controls.Grid BottomToolbarGridViewMobile { get; set; }
+
+        internal Microsoft.Maui.Controls.Border MoreOptionToolbarLayoutViewMobile { get; set; }
+
+        internal Microsoft.Maui.Controls.Border StampMoreOptionLayoutViewDesktop { get; set; }
+
+        internal ShapeAnnotationsToolbarView ShapeAnnotationsToolbarViewMobile { get; set; }
+
+        internal StickyNoteIconsToolbarView StickyNoteIconsViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView FreeTextEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView InkEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView EraserEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView LineEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView ArrowEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView RectangleEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView CircleEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView PolygonEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView PolylineEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView HighlightEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView StrikeOutEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView UnderlineEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView SquigglyEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView StickyNoteEditToolbarViewMobile { get; set; }
+
+        internal SecondaryAnnotationToolbarView StampEditToolbarViewMobile { get; set; }
+
+        internal TextMarkupToolbarView TextMarkupToolbarViewMobile { get; set; }
+
+        internal Toolbar MoreOptionToolbarViewMobile { get; set; }
+
+        internal MoreOptionToolbarLayout MatchCaseToolbarLayoutMobile { get; set; }
+
+        internal StampViewDialog StampViewDialogMobile { get; set; }
+
+        internal CustomStampDialog CustomStampViewDialog { get; set; }
+
+        internal CustomStampDialogMobile CustomStampViewDialogMobile { get; set; }
+
+        internal Toolbar SearchToolbarViewMobile { get; set; }
+
+        internal SliderToolbarView SliderToolbarViewMobile { get; set; }
+
+        internal ColorToolbarView ColorToolbarViewMobile { get; set; }
+
+        internal PageCountLabelView PageCountLabelView { get; set; }
+
+        internal PageSettingsLayoutView PageSettingsLayoutViewMobile { get; set; }
+
+        internal ZoomModeView ZoomModeViewMobile { get; set; }
+
+        internal PageLayoutModeToolbar PageSettingsLayoutMobile { get; set; }
+
+        internal ZoomToolbar ZoomModeToolbarMobile { get; set; }
+
+        #endregion
+
+        #region New Phase Desktop
+
+        internal Microsoft.Maui.Controls.Grid PrimaryToolbarGridViewDesktop { get; set; }
+
+        internal PrimaryToolbarViewDesktop TopToolbarDesktop { get; set; }
+
+        internal Microsoft.Maui.Controls.Grid SecondaryToolbarGridViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop AnnotationsToolbarViewDesktop { get; set; }
+
+        internal ScrollableViewContainer ScrollViewGridDesktop { get; set; }
+
+        internal Microsoft.Maui.Controls.Border MoreOptionToolbarLayoutViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop ShapeAnnotationsToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop FreeTextSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop InkSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop EraserSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop LineSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop ArrowSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop RectangleSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop CircleSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop PolygonSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop PolylineSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop HighlightAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop StrikeOutAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop UnderlineAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop SquigglyAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop StickyNoteSecondaryAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop StampAnnotationToolbarViewDesktop { get; set; }
+
+        internal AnnotationsToolbarViewDesktop TextMarkupToolbarViewDesktop { get; set; }
+
+        internal Toolbar MoreOptionToolbarViewDesktop { get; set; }
+
+        internal StampListView StandardStampListView { get; set; }
+
+        internal CustomStampListView CustomStampListView { get; set; }
+
+        internal StampContextMenu StampContextMenu { get; set; }
+
+        internal TextMarkupAnnotationListView TextMarkupAnnotationListView { get; set; }
+
+        internal ShapeAnnotationListView ShapeAnnotationListView { get; set; }
+
+        internal SearchDialog SearchDialog { get; set; }
+
+        internal FontSizeListView FontSizeListView { get; set; }
+
+        internal ColorPalette ColorPalette { get; set; }
+
+        internal OpacityPalette OpacityPalette { get; set; }
+
+        internal FreeTextColorPalette FreeTextColorPalette { get; set; }
+
+        internal ThicknessPalette ThicknessPalette { get; set; }
+
+        internal StrokeAndFillColorPalette StrokeAndFillColorPalette { get; set; }
+
+        internal FileOperationListView FileOperationListView { get; set; }
+
+        internal ViewModeOptions ViewModeOptionsDesktop { get; set; }
+
+        internal PageSizeListView PageSizeListView { get; set; }
+
+        internal StickyNoteIconListView StickyNoteIconListView { get; set; }
+
+        internal StickyNoteDialog StickyNoteDialog { get; set; }
+        #endregion
+
+        #region New Phase General
+
+        Microsoft.Maui.Controls.Border toast;
+
+        Label toastText;
+
+        DisplayOrientation previousDeviceOrientation;
+        /// <summary>
+        /// A zoom request recorded before the document or viewport is ready; null means nothing is
+        /// pending.
+        /// </summary>
+        double? m_zoomToRequest = null;
+
+        /// <summary>
+        /// A scroll position requested before layout could honour it; null means no pending scroll.
+        /// </summary>
+        Point? m_scrollToRequest = null;
+
+        /// <summary>
+        /// A zoom mode requested ahead of readiness; null means none is waiting, which is distinct
+        /// from ZoomMode.Default.
+        /// </summary>
+        ZoomMode? m_zoomModeRequest = null;
+
+        /// <summary>
+        /// A page requested before navigation is possible; null means no pending page jump.
+        /// </summary>
+        int? m_goToPageRequest = null;
+
+        /// <summary>
+        /// Password held for the document being opened; null when none has been supplied.
+        /// </summary>
+        string m_password = null;
+
+        /// <summary>
+        /// Flatten setting for the current load; nullable, so null stays distinct from
+        /// FlattenOptions.None.
+        /// </summary>
+        FlattenOptions? flattenOptions = FlattenOptions.None;
+
+        /// <summary>
+        /// Cancels an in-flight document load; null while no load is running.
+        /// </summary>
+        CancellationTokenSource m_cancellationTokenSource = null;
+
+        /// <summary>
+        /// Whether the pending load is asynchronous; null means no load has been requested.
+        /// </summary>
+        bool? m_isAsynchronousLoadRequest = null;
+
+        PrintService printService;
+
+        Syncfusion.Maui.Core.Annotations.InkEraserView eraserPointer;
+
+        bool eraserPressed = false;
+
+        SignatureViewOverlay signatureViewOverlay;
+
+        List<InkAnnotation> BackUpAnnotations = new List<InkAnnotation>();
+
+        bool modificationMade = false;
+
+        PasswordRequestedEventArgs m_passwordRequestedEventArgs;
+
+        KeyboardGestureManager m_keyboardGestureManager;
+
+        /// <summary>
+        /// Display density, cached once read; null means it has not been read yet.
+        /// </summary>
+        double? m_density = null;
+
+        ObservableCollection<OutlineElement> documentOutline;
+
+        /// <summary>
+        /// Layout mode asked for by the caller, defaulting to Continuous to match
+        /// PageLayoutModeProperty.
+        /// </summary>
+        PageLayoutMode m_pageLayoutModeRequest = PageLayoutMode.Continuous;
+
+        FreeTextAnnotation freeText;
+
+        internal TooltipHelper tooltipHelper = null;
+        #endregion 
+
+
+        /// <summary>
+        /// Set while a fresh document is being opened, so first-load handling can be told apart
+        /// from updates to an already loaded one.
+        /// </summary>
+        bool m_newDocumentLoad = false;
+
+        #region Private methods
+
+        void ScrollViewGridDesktop_SizeChanged(object sender, EventArgs e)
+        {
+            // A null sender is skipped, because the cast below would give a null container and the
+            // width and height reads would then throw.
+            if (sender != null)
+            {
+                // A hard cast, so this handler must only be attached to a ScrollableViewContainer
+                // or it throws.
+                ScrollableViewContainer container = (ScrollableViewContainer)sender;
+                // The single-page container exists only in single-page layout, so it is null
+                // otherwise and must be checked before use.
+                if (SinglePageViewContainer != null)
+                {
+                    // Passes the outer container's new size so the single-page view can size
+                    // itself to the space now available.
+                    SinglePageViewContainer.PdfViewerSizeAllocated(container.Width, container.Height);
+                }
+            }
+        }
+
+        #endregion
+    }
+}
