@@ -28,7 +28,7 @@ namespace IxroTra.SelectionLists.ViewModels;
 /// and multi-select, a two-step drill-down, and footer actions for release-from-hold and
 /// reset-filters.
 /// </summary>
-public class SelectionListViewModel(
+public partial class SelectionListViewModel(
     SelectionListResolver selectionListTypeResolver,
     IStateRestoreService stateRestoreService,
     INavigationService navigationService,

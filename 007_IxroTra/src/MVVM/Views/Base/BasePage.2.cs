@@ -14,7 +14,7 @@ namespace IxroTra.MVVM.Views.Base;
 /// <summary>
 /// This class is the base class for all views in the app.
 /// </summary>
-public abstract class BasePage : ContentPage, INavigationAware
+public abstract partial class BasePage : ContentPage, INavigationAware
 {
     private readonly IMasterMenuHelperService<MasterMenuItemModel> _masterMenuHelperService;
     private readonly INavigationParametersHelperService _navigationParametersHelperService;

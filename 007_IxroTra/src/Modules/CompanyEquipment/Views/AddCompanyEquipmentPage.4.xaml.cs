@@ -20,10 +20,6 @@ public partial class AddCompanyEquipmentPage : BasePage
     private string? sourceFilePath;
     private string assetName;
     private readonly bool noCamera;
-    public AddCompanyEquipmentPage()
-    {
-        InitializeComponent();
-    }
 
     private DataTemplate CreateLoadingItemTemplate()
     {

@@ -23,7 +23,7 @@ using IxroTra.Strings;
 
 namespace IxroTra.Modules.DocsAndImages.ViewModels;
 
-public class AddFilesListViewModel : ItemListViewModelBase<Document, AddFilesItemCellViewModel, ITeamNavigationService>
+public partial class AddFilesListViewModel : ItemListViewModelBase<Document, AddFilesItemCellViewModel, ITeamNavigationService>
 {
     [ObservableProperty]
     public bool canImageCellDeleted;

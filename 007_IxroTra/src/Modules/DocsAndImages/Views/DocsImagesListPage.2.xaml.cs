@@ -4,12 +4,6 @@ namespace IxroTra.Modules.DocsAndImages.Views;
 
 public partial class DocsImagesListPage : BasePage
 {
-	public DocsImagesListPage()
-	{
-		InitializeComponent();
-		// Must run after InitializeComponent, which creates contentView and docsImages.
-		BuildDataTemplates();
-	}
 
 	private void BuildDataTemplates()
 	{

@@ -26,6 +26,7 @@ public partial class DocsImagesListPage : BasePage
     public DocsImagesListPage()
     {
         InitializeComponent();
+        BuildDataTemplates();
         customListView.PullToRefresh += async (sender, e) => await CustomListView_PullToRefresh();
         customListView.SelectionChanged += CustomListView_SelectionChanged;
         customListView.SelectionChanging += CustomListView_SelectionChanging;

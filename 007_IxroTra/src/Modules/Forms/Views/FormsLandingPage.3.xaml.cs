@@ -16,16 +16,6 @@ public partial class FormsLandingPage : BasePage
   #region Lifecycle
 
   /// <summary>
-  /// Initializes a new instance of the <see cref="FormsLandingPage"/> class.
-  /// </summary>
-  public FormsLandingPage()
-  {
-    // This constructor sets no binding context, so bindings stay empty unless one is assigned
-    // afterwards.
-    InitializeComponent();
-  }
-  
-  /// <summary>
   /// Initialize new instance of the <see cref="FormsLandingPage"/> class.
   /// </summary>
   /// <param name="navigationService">A <see cref="IFormNavigationService"/> instance.</param>

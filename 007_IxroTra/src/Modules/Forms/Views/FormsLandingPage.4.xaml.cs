@@ -6,10 +6,6 @@ namespace IxroTra.Modules.Forms.Views;
 
 public partial class FormsLandingPage : BasePage
 {
-    public FormsLandingPage()
-    {
-        InitializeComponent();
-    }
 
     private DataTemplate CreateFormsLandingItemTemplate()
     {

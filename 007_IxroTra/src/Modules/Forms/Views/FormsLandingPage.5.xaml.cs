@@ -8,11 +8,5 @@ public partial class FormsLandingPage : BasePage
 {
 	#region Constructor
 
-	public FormsLandingPage()
-	{
-		// Builds the XAML tree, resolving the x:Reference names used by bindings.
-		InitializeComponent();
-	}
-
 	#endregion
 }

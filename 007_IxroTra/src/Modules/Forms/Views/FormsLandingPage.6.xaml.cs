@@ -25,13 +25,6 @@ namespace IxroTra.Modules.Forms.Views
 {
     public partial class FormsLandingPage : BasePage
     {
-        /// <summary>
-        /// Default Constructor
-        /// </summary>
-        public FormsLandingPage()
-        {
-            this.LoadFromXaml(typeof(FormsLandingPage));
-        }
 
         /// <summary>
         /// Builds the placeholder row shown while the list is loading.

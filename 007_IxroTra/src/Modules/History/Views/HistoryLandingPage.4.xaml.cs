@@ -15,11 +15,6 @@ namespace IxroTra.Modules.History.Views;
 
 public partial class HistoryLandingPage : BasePage
 {
-  public HistoryLandingPage()
-  {
-    this.InitializeComponent();
-    this.BindingContext = new HistoryLandingPageViewModel();
-  }
 
   /// <summary>
   /// Every read of this property creates a new DataTemplate instance.

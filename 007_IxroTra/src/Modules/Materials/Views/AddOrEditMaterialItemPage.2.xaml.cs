@@ -14,14 +14,6 @@ namespace IxroTra.Modules.Materials.Views;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class AddOrEditMaterialItemPage : BasePage
 {
-    /// <summary>
-    /// Code-behind only builds the page; material editing state and actions are expected from the
-    /// view model rather than this class.
-    /// </summary>
-    public AddOrEditMaterialItemPage()
-    {
-        InitializeComponent();
-    }
 
     #region Overridden Method
 

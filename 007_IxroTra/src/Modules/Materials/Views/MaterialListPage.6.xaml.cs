@@ -7,10 +7,6 @@ namespace IxroTra.Modules.Materials.Views;
 [XamlFilePath("Modules\\Materials\\Views\\MaterialListPage.xaml")]
 public partial class MaterialListPage : BasePage
 {
-    public MaterialListPage()
-    {
-        InitializeComponent();
-    }
 
     private DataTemplate CreateHorizontalDividerTemplate()
     {

@@ -13,10 +13,6 @@ namespace IxroTra.Modules.OtherCharges.Views;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class OtherChargesLandingPage : BasePage
 {
-	public OtherChargesLandingPage()
-	{
-		InitializeComponent();
-	}
 
 	private DataTemplate CreateDividerTemplate()
 	{

@@ -26,7 +26,7 @@ using IxroTra.Strings;
 
 namespace IxroTra.Modules.Payments.ViewModels;
 
-public class PaymentStatusViewModel : BaseNavigationAwareViewModel<ITeamNavigationService>
+public partial class PaymentStatusViewModel : BaseNavigationAwareViewModel<ITeamNavigationService>
 {
     #region Private Fields
     private INavigationParameters? _navParameters;

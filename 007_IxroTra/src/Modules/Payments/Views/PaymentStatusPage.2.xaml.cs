@@ -17,13 +17,6 @@ namespace IxroTra.Modules.Payments.Views;
 public partial class PaymentStatusPage : BasePage
 {
     #region Constructors
-    /// <summary>
-    /// Layout is built in code rather than XAML.
-    /// </summary>
-    public PaymentStatusPage()
-    {
-        InitializeComponent();
-    }
     #endregion
 
     #region Layout

@@ -15,7 +15,7 @@ using IxroTra.Services;
 
 namespace IxroTra.Modules.Signatures.ViewModels
 {
-    public class SignatureLaborListViewModel : ItemListViewModelBase<Technician, SignatureLaborListItemCellViewModel, ITeamNavigationService>
+    public partial class SignatureLaborListViewModel : ItemListViewModelBase<Technician, SignatureLaborListItemCellViewModel, ITeamNavigationService>
     {
         private SignatureInformation _signatureInformation;
         private BillingHeader _billingHeader;

@@ -6,19 +6,9 @@ using PreferenceKeys = IxroTra.Commons.Constants.PreferenceKeys;
 
 namespace IxroTra.Modules.Signatures.Views;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class SignatureMaterialListPage : BasePage
 {
     #region Constructors
-
-    /// <summary>
-    /// Constructor
-    /// </summary>
-    /// <returns>Instance of SignatureMaterialListPage</returns>
-    public SignatureMaterialListPage()
-    {
-        InitializeComponent();
-    }
 
     #endregion
 

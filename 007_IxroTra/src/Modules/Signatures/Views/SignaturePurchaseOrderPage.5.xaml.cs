@@ -9,8 +9,4 @@ namespace IxroTra.Modules.Signatures.Views;
 
 public partial class SignaturePurchaseOrderPage : BasePage
 {
-	public SignaturePurchaseOrderPage()
-	{
-		InitializeComponent();
-	}
 }

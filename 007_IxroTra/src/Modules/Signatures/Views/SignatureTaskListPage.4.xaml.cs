@@ -8,10 +8,6 @@ namespace IxroTra.Modules.Signatures.Views;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class SignatureTaskListPage : BasePage
 {
-    public SignatureTaskListPage()
-    {
-        this.InitializeComponent();
-    }
 
     private DataTemplate CreateFooterTemplate()
     {

@@ -12,10 +12,6 @@ namespace IxroTra.Modules.Signatures.Views
     [QueryProperty(nameof(UserId), nameof(UserId))]
     public partial class ViewAdditionalContactsPage : BasePage
     {
-        public ViewAdditionalContactsPage()
-        {
-            InitializeComponent();
-        }
 
         #region Parameters
 

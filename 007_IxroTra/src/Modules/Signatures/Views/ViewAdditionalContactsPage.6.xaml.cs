@@ -10,10 +10,6 @@ namespace IxroTra.Modules.Signatures.Views
 {
     public partial class ViewAdditionalContactsPage : BasePage
     {
-        public ViewAdditionalContactsPage()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Copies every keystroke into the collected record, so the record holds the latest text

@@ -12,10 +12,6 @@ public partial class ViewAdditionalContactsPage : BasePage
     /// this field does not overwrite that result.
     /// </summary>
     bool _isContactNameChanged = false, _isContactEmailChanged = false;
-    public ViewAdditionalContactsPage()
-    {
-        this.InitializeComponent();
-    }
 
     /// <summary>
     /// Returning true consumes the hardware back press; navigation is left to the view model's

@@ -14,10 +14,6 @@ namespace IxroTra.Modules.Tasks.Views;
 
 public partial class AddOrEditTaskPage : BasePage
 {
-    public AddOrEditTaskPage()
-    {
-        this.InitializeComponent();
-    }
 
     public AddOrEditTaskViewModel ViewModel => this.BindingContext as AddOrEditTaskViewModel;
 

@@ -48,11 +48,6 @@ public partial class TaskListPage : BasePage
     #endregion
 
     #region Constructor
-    public TaskListPage()
-    {
-        InitializeComponent();
-        Title = nameof(TaskListPage);
-    }
     #endregion
 
     #region Layout

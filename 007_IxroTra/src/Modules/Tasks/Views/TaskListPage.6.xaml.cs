@@ -7,19 +7,6 @@ namespace IxroTra.Modules.Tasks.Views
 {
     public partial class TaskListPage : BasePage
     {
-        public TaskListPage()
-        {
-            InitializeComponent();
-
-            // observa cambios de BindingContext
-            BindingContextChanged += (_, _) => TryHookCommand();
-            Loaded += (_, _) =>
-            {
-                var app = Application.Current as App;
-                // the button stays hidden when App or its configuration is missing.
-                CreateBtn.IsVisible = app?.HasPermission(app?.Configuration?.JobSiteKeyForProject, 51) ?? false;
-            };
-        }
 
         private void TryHookCommand()
         {

@@ -11,11 +11,6 @@ namespace IxroTra.Modules.Tasks.Views;
 public partial class TaskListPage : BasePage
 {
 
-	public TaskListPage()
-	{
-		InitializeComponent();
-	}
-
 	private TaskListViewModel ViewModel => BindingContext as TaskListViewModel;
 
 	protected override void OnAppearing()

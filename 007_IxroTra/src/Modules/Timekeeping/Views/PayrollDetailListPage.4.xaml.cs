@@ -13,10 +13,6 @@ namespace IxroTra.Modules.Timekeeping.Views;
 public partial class PayrollDetailListPage : BasePage
 {
     #region Constructors
-    public PayrollDetailListPage()
-    {
-        InitializeComponent();
-    }
     #endregion
 
     #region Private methods.

@@ -29,7 +29,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
     /// <summary>
     /// Handles the logic for the Assignment List Screens
     /// </summary>
-    public class AssignmentLandingViewModel : ItemListViewModelBase<Assignment, AssignmentListItemCellViewModel, ITeamNavigationService>
+    public partial class AssignmentLandingViewModel : ItemListViewModelBase<Assignment, AssignmentListItemCellViewModel, ITeamNavigationService>
     {
         /// <summary>
         /// Static, so every instance of this view model shares one gate. UpdateAssignment and

@@ -19,9 +19,6 @@ namespace IxroTra.Modules.Workorder.Views;
 public partial class AssignmentLandingPage : BasePage
 {
     #region Constructor
-    public AssignmentLandingPage()
-    {
-    }
 
     #endregion Constructor
 }

@@ -7,13 +7,8 @@ using Syncfusion.Maui.Shimmer;
 
 namespace IxroTra.Modules.Workorder.Views;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class AssignmentLandingPage : BasePage
 {
-	public AssignmentLandingPage()
-	{
-		InitializeComponent();
-	}
 
 	/// <summary>
 	/// A new template is built on every read, and each row's cell comes from CreateSkeletonCell.

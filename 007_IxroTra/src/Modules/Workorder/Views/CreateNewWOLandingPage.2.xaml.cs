@@ -34,11 +34,6 @@ public partial class CreateNewWOLandingPage : BasePage
 	private SfPullToRefresh PullToRefresh;
 	private SfListView CreateNewWOListView;
 
-	public CreateNewWOLandingPage()
-	{
-		InitializeComponent();
-	}
-
 	/// <summary>
 	/// Builds the page in code; rows 2 and 4 each hold two views whose visibility bindings are
 	/// meant to show one at a time.

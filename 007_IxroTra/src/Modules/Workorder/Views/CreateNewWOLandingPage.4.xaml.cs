@@ -10,11 +10,6 @@ namespace IxroTra.Modules.Workorder.Views
 {
     public partial class CreateNewWOLandingPage : BasePage
     {
-        public CreateNewWOLandingPage()
-        {
-            InitializeComponent();
-            SetValue(NavBarHasShadowProperty, false);
-        }
 
         private DataTemplate CreateSkeletonItemTemplate()
         {

@@ -15,6 +15,7 @@ public partial class CreateNewWOLandingPage : BasePage
     public CreateNewWOLandingPage()
     {
         InitializeComponent();
+        SetValue(NavBarHasShadowProperty, false);
         // The recognizer is added once, and only its Tapped handler is toggled per appearance.
         ParentGrid.GestureRecognizers.Add(_tapGestureRecognizer);
     }

@@ -5,9 +5,4 @@ namespace IxroTra.Modules.Workorder.Views;
 
 public partial class LaborLandingPage : BasePage
 {
-public LaborLandingPage()
-{
-// Loads the XAML layout; named elements stay null until this runs.
-InitializeComponent();
-}
 }

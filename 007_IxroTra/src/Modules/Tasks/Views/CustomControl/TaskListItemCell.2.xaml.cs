@@ -2,8 +2,4 @@ namespace IxroTra.Modules.Tasks.Views.CustomControl;
 
 public partial class TaskListItemCell : ViewCell, IDisposable
 {
-    public TaskListItemCell()
-    {
-        InitializeComponent();
-    }
 }

@@ -16,7 +16,6 @@ using Sdk.BriveRen;
 using IxroTra.Commons.Services;
 using IxroTra.Helpers;
 using IxroTra.Interfaces;
-using IxroTra.Platforms.Android;
 using IxroTra.Services;
 using Application = Microsoft.Maui.Controls.Application;
 using Console = System.Console;
@@ -32,7 +31,7 @@ namespace IxroTra;
     MainLauncher = true,
     ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation | ConfigChanges.UiMode |
                            ConfigChanges.ScreenLayout | ConfigChanges.SmallestScreenSize | ConfigChanges.Density)]
-public class MainActivity : MauiAppCompatActivity
+public partial class MainActivity : MauiAppCompatActivity
 {
     protected override void OnCreate(Bundle? savedInstanceState)
     {

@@ -13,9 +13,8 @@ namespace IxroTra;
 /// Launcher activity. The intent filter lets browsable links with this custom data scheme open the
 /// app here.
 /// </summary>
-[Activity(Theme = "@style/Maui.SplashTheme", MainLauncher = true, WindowSoftInputMode = SoftInput.AdjustNothing | SoftInput.StateHidden)]
 [IntentFilter(new[] { Intent.ActionView, Intent.CategoryDefault, Intent.CategoryBrowsable }, DataScheme = "com.example.serviceapp")]
-public class MainActivity : MauiAppCompatActivity
+public partial class MainActivity
 {
     protected override async void OnResume()
     {

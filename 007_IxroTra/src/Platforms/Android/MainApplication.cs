@@ -31,6 +31,6 @@ public class MainApplication : MauiApplication
         // Application.OnCreate runs before any activity's OnCreate, so Alsato is set up once per
         // process before MainActivity creates its telemetry service.
         base.OnCreate();
-        Alsato.Setup("<ALSATO_APP_KEY>"); //Usage docs: https://support.alsato.io/hc/en-us/articles/360042420932-Alsato-MAUI-Bindings-Android-SDK-Usage
+        Alsato.InitSDK(this, "<ALSATO_APP_KEY>", new Alsato.AlsatoInitParams()); //Usage docs: https://support.alsato.io/hc/en-us/articles/360042420932-Alsato-MAUI-Bindings-Android-SDK-Usage
     }
 }
