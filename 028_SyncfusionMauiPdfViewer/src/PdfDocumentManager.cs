@@ -931,8 +931,4 @@ namespace Syncfusion.Maui.PdfViewer
         #endregion
     }
 
-    internal class PasswordRequestedEventArgs : EventArgs
-    {
-        internal object? DocumentSource { get; set; }
-    }
 }
