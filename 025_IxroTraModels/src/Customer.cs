@@ -5,6 +5,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using SQLite;
 using IxroTra.Mobile.Common.Models;
+using Formats = PropertyChangedEventArgsCache;
 using dto = EvveRelDTO;
 
 namespace IxroTra.Models

@@ -14,7 +14,7 @@ namespace IxroTra.Models
     /// do after their most recent online sync. This information is then stored locally, and allows the technician
     /// to work offline and see information relevant to their own authorizations.
     /// </summary>
-    [Table(nameof(Profile))]
+    [System.ComponentModel.DataAnnotations.Schema.Table(nameof(Profile))]
     public class Profile : ModelBase
     {
         private string m_TechnicianCode;

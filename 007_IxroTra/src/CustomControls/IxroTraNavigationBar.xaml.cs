@@ -14,20 +14,6 @@ public partial class IxroTraNavigationBar : ContentView
     #endregion
 
     #region Bindable Properties
-    /// <summary>
-    /// PageMode selects how the bar is laid out; the task list sets it to Detail.
-    /// </summary>
-    public static readonly BindableProperty PageModeProperty =
-        BindableProperty.Create(nameof(PageMode), typeof(PageMode), typeof(IxroTraNavigationBar));
-
-    public static readonly BindableProperty PageTitleProperty =
-        BindableProperty.Create(nameof(PageTitle), typeof(string), typeof(IxroTraNavigationBar));
-
-    /// <summary>
-    /// Shown under the title; the task list binds it to WorkOrderNumber.
-    /// </summary>
-    public static readonly BindableProperty PageSubTitleProperty =
-        BindableProperty.Create(nameof(PageSubTitle), typeof(string), typeof(IxroTraNavigationBar));
 
     /// <summary>
     /// The three ICommand properties are null until a page sets or binds them.

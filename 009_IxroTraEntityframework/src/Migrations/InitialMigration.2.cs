@@ -7,8 +7,6 @@ using IxroTra.Entityframework.Database;
 namespace IxroTra.Entityframework.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DatabaseContext))]
-    [Migration("20250129052205_InitialMigration")]
     public partial class InitialMigration : Migration
     {
     }

@@ -8,8 +8,10 @@ namespace IxroTra.Entityframework.Migrations
     /// <inheritdoc />
     public partial class InitialMigration : Migration
     {
-        /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        /// <summary>
+        /// Part of Up: creates the PayPeriod table.
+        /// </summary>
+        private static void CreatePayPeriodTable(MigrationBuilder migrationBuilder)
         {
             // SQLite has no date type, so both columns are stored as TEXT.
             migrationBuilder.CreateTable(

@@ -8,8 +8,10 @@ namespace IxroTra.Entityframework.Migrations
     /// <inheritdoc />
     public partial class InitialMigration : Migration
     {
-        /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        /// <summary>
+        /// Part of Up: creates the WorkOrder table.
+        /// </summary>
+        private static void CreateWorkOrderTable(MigrationBuilder migrationBuilder)
         {
             // Creates the WorkOrder table. It runs after the Customer, Job, Phase,
             // SiteServiceContract, Site and Status tables exist, because the foreign keys below

@@ -7,8 +7,10 @@ namespace IxroTra.Entityframework.Migrations
     /// <inheritdoc />
     public partial class InitialMigration : Migration
     {
-        /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        /// <summary>
+        /// Part of Up: creates the TechnicianCostCenter table.
+        /// </summary>
+        private static void CreateTechnicianCostCenterTable(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.CreateTable(
                 name: "TechnicianCostCenter",
@@ -36,9 +38,6 @@ namespace IxroTra.Entityframework.Migrations
                         principalTable: "Technician",
                         principalColumn: "TechnicianCode",
                         onDelete: ReferentialAction.Cascade);
-                    // Every insert and update must pass this length check on TechnicianCode, or
-                    // SQLite rejects the row.
-                    table.CheckConstraint("CK_TechnicianCostCenter_TechnicianCode_Length", "LENGTH(bin(TechnicianCode)) = 6");
                 });
         }
     }
