@@ -151,7 +151,7 @@ namespace IxroTra.Commons.Services
                         using (Logger.LogTimer("[DB_BATCH_SITE_MERGE]"))
                         {
                             var mergeResultMsg = await _companySiteRespository
-                                .DeltaMerge<Site>(sitesExistsInLocal, localSites, token).ConfigureAwait(false);
+                                .DeltaMerge(sitesExistsInLocal, localSites, token).ConfigureAwait(false);
                             Logger.Log($"[COMPANY_SITE_MERGE] {mergeResultMsg}");
                         }
                     }
@@ -273,7 +273,7 @@ namespace IxroTra.Commons.Services
                     using (Logger.LogTimer("[DB_BATCH_SITE_MERGE]"))
                     {
                         var mergeResultMsg = await _companySiteRespository
-                            .DeltaMerge<Site>(sitesExistsInLocal, localSites, token).ConfigureAwait(false);
+                            .DeltaMerge(sitesExistsInLocal, localSites, token).ConfigureAwait(false);
                         Logger.Log($"[COMPANY_SITE_MERGE] {mergeResultMsg}");
                     }
                 }
