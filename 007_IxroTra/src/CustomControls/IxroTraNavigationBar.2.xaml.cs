@@ -505,11 +505,13 @@ public partial class IxroTraNavigationBar : ContentView, IDisposable
     {
         // The handler may be absent or of another type. In that case the native alignment is left
         // at its platform default.
+#if ANDROID
         if (this.RightButtonLabel.Handler is ButtonHandler handler)
         {
             //Force the Text Alignment of the Label to the right, vertically centered, on the Native Platform.
             handler!.PlatformView!.Gravity = Android.Views.GravityFlags.CenterVertical | Android.Views.GravityFlags.Right;
         }
+#endif
     }
 
     /// <summary>

@@ -22,21 +22,10 @@ public abstract partial class BasePage : ContentPage
     #endregion
 
     #region LIFE_CYCLE_METHODS
-    /// <summary>
-    /// Shimmer placeholders are applied only through UpdateShimmer; this constructor sets up
-    /// nothing, so a derived page must call it.
-    /// </summary>
-    public BasePage()
-    {
-    }
     #endregion
 
     #region OVERRIDE_METHODS
 
-    protected override void OnBindingContextChanged()
-    {
-        base.OnBindingContextChanged();
-    }
     #endregion
 
     #region PRIVATE_METHODS

@@ -4,7 +4,6 @@ using IxroTra.MVVM.Views.Base;
 
 namespace IxroTra.Modules.Materials.Views;
 
-[XamlFilePath("Modules\\Materials\\Views\\MaterialListPage.xaml")]
 public partial class MaterialListPage : BasePage
 {
 

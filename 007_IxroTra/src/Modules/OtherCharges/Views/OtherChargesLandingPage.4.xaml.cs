@@ -32,18 +32,4 @@ public partial class OtherChargesLandingPage : BasePage
 		});
 	}
 
-	/// <summary>
-	/// Checks the page's resources before the application's, so a page-level key wins; returns null
-	/// if neither has it.
-	/// </summary>
-	private object FindStaticResource(string key)
-	{
-		if (Resources != null && Resources.TryGetValue(key, out var value))
-			return value;
-
-		if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-			return value;
-
-		return null;
-	}
 }

@@ -122,15 +122,6 @@ public partial class OtherChargesLandingPage : BasePage
         return Resources.TryGetValue(key, out var value) ? value : Application.Current.Resources[key];
     }
 
-    private DataTemplate CreateDividerTemplate()
-    {
-        return new DataTemplate(() => new BoxView
-        {
-            Style = (Style)FindResource("HorizontalDividerStyle"),
-            Color = (Color)FindResource("VcsAluminum")
-        });
-    }
-
     private void ClearSelections()
     {
         // Only the work order and the loaded charges are reset. The status and work-center filters

@@ -81,15 +81,6 @@ public partial class SignatureTaskListPage : BasePage
         });
     }
 
-    private object FindResource(string key)
-    {
-        if (Resources.TryGetValue(key, out var value))
-            return value;
-        // Falls back to application-wide resources; if Application.Current is null this returns
-        // null instead of throwing, while a key missing from the app dictionary throws.
-        return Application.Current?.Resources[key];
-    }
-
     private static object ProvideExtensionValue(IMarkupExtension extension)
     {
         // Passes a null service provider, so this only works for extensions whose ProvideValue

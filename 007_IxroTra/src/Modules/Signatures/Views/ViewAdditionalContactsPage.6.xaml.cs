@@ -12,24 +12,6 @@ namespace IxroTra.Modules.Signatures.Views
     {
 
         /// <summary>
-        /// Copies every keystroke into the collected record, so the record holds the latest text
-        /// even before the Text binding pushes the value back.
-        /// </summary>
-        private void ContactName_TextChanged(object sender, TextChangedEventArgs e)
-        {
-            // The page's BindingContext is expected to be an AddSignatureContactsInformation; with
-            // any other context the cast yields null and the assignment below throws.
-            var item = this.BindingContext as AddSignatureContactsInformation;
-            item.ContactNameText = e.NewTextValue;
-        }
-
-        private void Entry_TextChanged(object sender, TextChangedEventArgs e)
-        {
-            var item = this.BindingContext as AddSignatureContactsInformation;
-            item.EmailText = e.NewTextValue;
-        }
-
-        /// <summary>
         /// Builds one contact row: name in row 0, a 1-unit divider in row 1, e-mail in row 2;
         /// captions take a fixed 140-unit column and entries take the rest.
         /// </summary>

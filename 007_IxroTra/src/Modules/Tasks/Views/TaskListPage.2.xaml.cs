@@ -419,67 +419,6 @@ public partial class TaskListPage : BasePage
 
     #region Event Handlers
 
-    private void Tapped_Outside(object sender, EventArgs e)
-    {
-        if (SearchBar.IsFocused)
-        {
-            SearchBar.Unfocus();
-        }
-    }
-
-    private void SearchTextChanged(object sender, TextChangedEventArgs e)
-    {
-        if (string.IsNullOrEmpty(e.NewTextValue))
-        {
-            // Clearing the search text points the list back at the view model's full
-            // ItemListCollection. Throws if BindingContext is not an ITaskListViewModel.
-            TaskEquipmentList.ItemsSource = ((ITaskListViewModel)BindingContext).ItemListCollection;
-        }
-    }       
-
-    /// <summary>
-    /// The switch is InputTransparent, so this tap on the surrounding layout is the only way the
-    /// user flips it; the TwoWay binding carries the change to ShowUnfinishedTasks.
-    /// </summary>
-    private void ShowUnfinishedTask_Tapped(object sender, EventArgs e)
-    {
-        if (UnfinishedToggle.IsOn)
-        {
-            UnfinishedToggle.IsOn = false;
-        }
-        else
-        {
-            UnfinishedToggle.IsOn = true;
-        }
-    }
-
-    private void TaskEquipmentList_Loaded(object sender, ListViewLoadedEventArgs e)
-    {
-        // Set on Loaded, so a TouchUp handler is added each time Loaded is raised.
-        TaskEquipmentList.GroupCollapseExpandAnimationLength = 200;
-        TaskEquipmentList.TouchUp += TaskEquipmentList_TouchUp;
-    }
-
-    private void DataSource_FilterChanged(object sender, NotifyCollectionChangedEventArgs e)
-    {
-        ((ITaskListViewModel)BindingContext).UpdateSearchAndFilterState();
-    }
-
-    private void ListDataSource_SourcePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
-    {
-        // Refreshes the view whenever the data source reports a new View, so grouping and sorting
-        // apply to it.
-        if (e.PropertyName == "View")
-        {
-            ListDataSource.View?.Refresh();
-        }
-    }
-
-    private void ListDataSource_SourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
-    {
-        ((ITaskListViewModel)BindingContext).SetEmptyTaskText();
-    }
-
     private void TaskEquipmentList_TouchUp(object? sender, EventArgs e)
     {
         SearchBar.Unfocus();

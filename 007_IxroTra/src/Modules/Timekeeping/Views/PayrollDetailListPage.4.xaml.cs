@@ -9,7 +9,6 @@ using Microsoft.Maui.Graphics;
 
 namespace IxroTra.Modules.Timekeeping.Views;
 
-[XamlFilePath("Modules\\Timekeeping\\Views\\PayrollDetailListPage.xaml")]
 public partial class PayrollDetailListPage : BasePage
 {
     #region Constructors

@@ -47,16 +47,6 @@ public partial class CreateNewWOLandingPage : BasePage
 
     }
 
-    protected override void OnAppearing()
-    {
-        base.OnAppearing();
-        SetupBreadcrumb();
-#if ANDROID
-        contentPanelSideContainer?.InvalidateLayout();
-        searchList.RefreshView();
-#endif
-    }
-
     private void SetupBreadcrumb()
     {
         BreadcrumbViewModel breadcrumbViewModel = new BreadcrumbViewModel()
@@ -140,12 +130,6 @@ public partial class CreateNewWOLandingPage : BasePage
     private void SearchBarTextChanged(object sender, EventArgs e)
     {
         searchList.RefreshView();
-    }
-
-    protected override void OnDisappearing()
-    {
-        viewModel.OnUnintentionallyLeavingPage();
-        base.OnDisappearing();
     }
 
 }

@@ -10,13 +10,6 @@ namespace IxroTra.Modules.PurchaseOrders.Views.CustomControl;
 /// </summary>
 public partial class PurchaseOrderLandingItemCell : ContentView
 {
-	/// <summary>
-	/// API method to instantiate the Component Presenter
-	/// </summary>
-	public PurchaseOrderLandingItemCell()
-	{
-		InitializeComponent();
-	}
 
 	/// <summary>
 	/// Builds the view of a single purchase order item
@@ -152,11 +145,6 @@ public partial class PurchaseOrderLandingItemCell : ContentView
 		itemGrid.Children.Add(chevronImage);
 
 		return itemGrid;
-	}
-
-	private static object GetAutomationId(string key)
-	{
-		return ((IMarkupExtension)new PurchaseOrderAutomationIdsExtension { Text = key }).ProvideValue(null);
 	}
 
 	private object FindResource(string key)

@@ -15,7 +15,6 @@ using IxroTra.Helpers;
 
 namespace IxroTra.Modules.Signatures.Views.CustomControl
 {
-	[XamlFilePath("Modules\\Signatures\\Views\\CustomControl\\SignatureOtherChargesListItemCell.xaml")]
 	public partial class SignatureOtherChargesListItemCell : ContentView
 	{
 		public SignatureOtherChargesListItemCell()

@@ -10,7 +10,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace IxroTra.Modules.Tasks.Views.CustomControl;
 
-[XamlFilePath("Modules\\Tasks\\Views\\CustomControl\\TaskListItemCell.xaml")]
 public partial class TaskListItemCell : ViewCell, IDisposable
 {
     /// <summary>
