@@ -4,7 +4,7 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Storage;
 using IxroTra.Commons.Interface;
 using IxroTra.Models;
-using Viewpoint.Mobile.MAUI.Storage;
+using IFileSystem = Viewpoint.Mobile.MAUI.Storage.IFileSystem;
 using ILogger = IxroTra.Commons.Interface.Logger.ILogger;
 
 namespace IxroTra.Entityframework.Database;

@@ -61,4 +61,13 @@ public class BackendVersionRepository : IBackendVersionRepository, ISyncableMode
             return null;
         }
     }
+
+    public Task<string> DeltaMerge(List<BackendVersion> remoteItems, List<BackendVersion> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<BackendVersion> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<BackendVersion> localItems, List<BackendVersion> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

@@ -791,4 +791,44 @@ public abstract class BaseRepository<TModel, TId>(ILogger logger, IDependencyRes
     public virtual void CustomTrackEntities(DatabaseContext dbContext, List<TModel> items)
     {
     }
+
+    /// <summary>
+    /// Merges pulled records into the given local ones, matched with GetFindQuery. Local records
+    /// not in the remote list are left alone, and a local change not pushed yet is kept.
+    /// </summary>
+    public virtual Task<string> DeltaMerge(List<TModel> remoteItems, List<TModel> localItems, CancellationToken token = default)
+        => MergeLocked(remoteItems, localItems, false, token);
+
+    /// <summary>
+    /// Replaces the stored records with the remote list; a local change not pushed yet is kept.
+    /// </summary>
+    public virtual Task<string> SimpleMerge(List<TModel> remoteItems, CancellationToken token = default)
+        => MergeLocked(remoteItems, null, true, token);
+
+    /// <summary>
+    /// Replaces the given local records with the remote ones; a local change not pushed yet is kept.
+    /// </summary>
+    public virtual Task<string> SimpleMerge(List<TModel> localItems, List<TModel> remoteItems, CancellationToken token = default)
+        => MergeLocked(remoteItems, localItems ?? [], true, token);
+
+    private async Task<string> MergeLocked(List<TModel> remoteItems, List<TModel> localItems, bool removeMissing, CancellationToken token)
+    {
+        if (RequireTransitionLock())
+        {
+            await _stateTransitionLock.WaitAsync();
+        }
+
+        try
+        {
+            return await RepositoryMerge.Merge(_dependencyResolver!, Logger, remoteItems, localItems, removeMissing,
+                GetFindQuery, token).ConfigureAwait(false);
+        }
+        finally
+        {
+            if (RequireTransitionLock())
+            {
+                _stateTransitionLock.Release();
+            }
+        }
+    }
 }

@@ -142,4 +142,13 @@ public class CompanyEquipmentItemRepository : ICompanyEquipmentItemRepository
             }
         }
     }
+
+    public Task<string> DeltaMerge(List<CompanyEquipmentItem> remoteItems, List<CompanyEquipmentItem> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<CompanyEquipmentItem> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<CompanyEquipmentItem> localItems, List<CompanyEquipmentItem> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

@@ -178,4 +178,13 @@ public class CustomItemTemplateRepository : ICustomItemTemplateRepository
             }
         }
     }
+
+    public Task<string> DeltaMerge(List<CustomItemTemplate> remoteItems, List<CustomItemTemplate> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<CustomItemTemplate> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<CustomItemTemplate> localItems, List<CustomItemTemplate> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

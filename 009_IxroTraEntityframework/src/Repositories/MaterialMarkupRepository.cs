@@ -73,4 +73,13 @@ public class MaterialMarkupRepository(ILogger logger, IDependencyResolver depend
             return new MaterialMarkup();
         }
     }
+
+    public Task<string> DeltaMerge(List<MaterialMarkup> remoteItems, List<MaterialMarkup> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<MaterialMarkup> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<MaterialMarkup> localItems, List<MaterialMarkup> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

@@ -92,5 +92,14 @@ namespace IxroTra.Entityframework.Repositories
                 }
             }
         }
+
+        public Task<string> DeltaMerge(List<OtherChargeItem> remoteItems, List<OtherChargeItem> localItems, CancellationToken token = default)
+            => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+        public Task<string> SimpleMerge(List<OtherChargeItem> remoteItems, CancellationToken token = default)
+            => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+        public Task<string> SimpleMerge(List<OtherChargeItem> localItems, List<OtherChargeItem> remoteItems, CancellationToken token = default)
+            => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
     }
 }

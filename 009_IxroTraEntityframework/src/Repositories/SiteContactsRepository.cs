@@ -138,4 +138,13 @@ public class SiteContactsRepository : ISiteContactsRepository
             }
         }
     }
+
+    public Task<string> DeltaMerge(List<SiteContacts> remoteItems, List<SiteContacts> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<SiteContacts> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<SiteContacts> localItems, List<SiteContacts> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

@@ -177,4 +177,13 @@ public class SiteEquipmentMakeRepository : ISiteEquipmentMakeRepository, ISyncab
             return new List<SiteEquipmentMake>();
         }
     }
+
+    public Task<string> DeltaMerge(List<SiteEquipmentMake> remoteItems, List<SiteEquipmentMake> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<SiteEquipmentMake> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<SiteEquipmentMake> localItems, List<SiteEquipmentMake> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

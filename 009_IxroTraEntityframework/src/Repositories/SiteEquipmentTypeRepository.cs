@@ -113,4 +113,13 @@ public class SiteEquipmentTypeRepository : ISiteEquipmentTypeRepository
             _logger.Log(e.Message);
         }
     }
+
+    public Task<string> DeltaMerge(List<SiteEquipmentType> remoteItems, List<SiteEquipmentType> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<SiteEquipmentType> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<SiteEquipmentType> localItems, List<SiteEquipmentType> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

@@ -95,4 +95,13 @@ public class SiteServiceContractRepository : ISiteServiceContractRepository
             return new List<SiteServiceContract>();
         }
     }
+
+    public Task<string> DeltaMerge(List<SiteServiceContract> remoteItems, List<SiteServiceContract> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<SiteServiceContract> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<SiteServiceContract> localItems, List<SiteServiceContract> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

@@ -95,4 +95,13 @@ public class TaskItemRepository : ITaskItemRepository
             _logger.Log(e.Message);
         }
     }
+
+    public Task<string> DeltaMerge(List<TaskItem> remoteItems, List<TaskItem> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<TaskItem> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<TaskItem> localItems, List<TaskItem> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

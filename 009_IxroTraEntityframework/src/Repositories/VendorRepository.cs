@@ -75,4 +75,13 @@ public class VendorRepository : IVendorRepository
             _logger.Log(e.Message);
         }
     }
+
+    public Task<string> DeltaMerge(List<Vendor> remoteItems, List<Vendor> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<Vendor> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<Vendor> localItems, List<Vendor> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }

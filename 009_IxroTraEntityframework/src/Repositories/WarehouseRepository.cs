@@ -190,4 +190,13 @@ public class WarehouseRepository : IWarehouseRepository
             return new MergeResult<Item> { MergeMessage = $"Exception while merging warehouse Items : Count = {remoteWarehouseItems.Count()}" };
         }
     }
+
+    public Task<string> DeltaMerge(List<Warehouse> remoteItems, List<Warehouse> localItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems, false, null, token);
+
+    public Task<string> SimpleMerge(List<Warehouse> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, null, true, null, token);
+
+    public Task<string> SimpleMerge(List<Warehouse> localItems, List<Warehouse> remoteItems, CancellationToken token = default)
+        => RepositoryMerge.Merge(_dependencyResolver, _logger, remoteItems, localItems ?? [], true, null, token);
 }
