@@ -103,8 +103,8 @@ public class StringTablesTests
             }
 
             // designer classes: XxxLocalization.Key
-            foreach (Match m in Regex.Matches(text, @"\b(\w+(?:Localization|AutomationIds))\.([A-Za-z_]\w*)"))
-                if (Designers.ContainsKey(m.Groups[1].Value) && m.Groups[2].Value is not ("ResourceManager" or "Culture"))
+            foreach (Match m in Regex.Matches(text, @"\b(" + string.Join("|", Designers.Keys) + @")\.([A-Za-z_]\w*)"))
+                if (m.Groups[2].Value is not ("ResourceManager" or "Culture"))
                     yield return (m.Groups[1].Value, m.Groups[2].Value, name);
         }
     }
