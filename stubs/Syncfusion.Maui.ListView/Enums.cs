@@ -1,0 +1,58 @@
+// Stand-in for the enums of Syncfusion.Maui.ListView (the package is not served).
+namespace Syncfusion.Maui.ListView;
+
+/// <summary>How item heights are found: fixed ItemSize, or measured from the item's content.</summary>
+public enum AutoFitMode
+{
+    None,
+    Height,
+    DynamicHeight,
+}
+
+public enum SelectionMode
+{
+    None,
+    Single,
+    SingleDeselect,
+    Multiple,
+}
+
+/// <summary>What a tapped, pressed or dragged row is.</summary>
+public enum ItemType
+{
+    Record,
+    GroupHeader,
+    Header,
+    Footer,
+    LoadMore,
+}
+
+public enum ListViewScrollState
+{
+    Idle,
+    Dragging,
+    Fling,
+    Programmatic,
+}
+
+public enum DragAction
+{
+    Start,
+    Dragging,
+    Drop,
+}
+
+public enum DragStartMode
+{
+    None,
+    OnHold,
+    OnDragIndicator,
+}
+
+public enum ListViewLoadMoreOption
+{
+    None,
+    Auto,
+    AutoOnScroll,
+    Manual,
+}
