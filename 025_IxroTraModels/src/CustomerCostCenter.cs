@@ -9,6 +9,9 @@ namespace IxroTra.Models
         public string CostCenterCode { get; set; }
         public string CustomerCode { get; set; }
 
+        [ForeignKey(nameof(CustomerCode))]
+        public Customer Customer { get; set; }
+
         /// <summary>
         /// Only pairs the two codes; neither value is checked, so null or empty codes pass through
         /// unchanged.

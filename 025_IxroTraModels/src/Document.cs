@@ -110,6 +110,22 @@ namespace IxroTra.Models
             }
         }
 
+        private bool formTemplate;
+        /// <summary>
+        /// True when the document is the file of a form template.
+        /// </summary>
+        public bool FormTemplate
+        {
+            get => formTemplate;
+            set
+            {
+                if (formTemplate == value)
+                    return;
+                formTemplate = value;
+                NotifyPropertyChanged(nameof(FormTemplate));
+            }
+        }
+
         private bool isDownloaded = false;
         public bool IsDownloaded
         {
@@ -135,6 +151,7 @@ namespace IxroTra.Models
                 Filename = documentDto.Filename,
                 Description = documentDto.Description,
                 CreationDateTime = documentDto.CreateDateTime,
+                FormTemplate = documentDto.FormTemplate,
                 IsSynced = isSynced,
                 IsDeleted = documentDto.Deleted,
                 SyncErrorCode = documentDto.SyncErrorCode,
@@ -150,6 +167,7 @@ namespace IxroTra.Models
             Filename = document.Filename,
             Description = document.Description,
             CreateDateTime = document.CreationDateTime,
+            FormTemplate = document.FormTemplate,
             Deleted = document.IsDeleted,
             LastModified = document.LastModified
         };

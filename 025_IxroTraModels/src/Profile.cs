@@ -20,6 +20,7 @@ namespace IxroTra.Models
         private string m_TechnicianCode;
         private string m_DefaultCompanyCode;
         private string m_SalesForceId;
+        private string m_ValidatedWOTypeCode;
         private TechnicianDetail m_Technician;
         private string m_Authorities;
         private List<TechnicianCostCenter> m_CostCenters;
@@ -57,6 +58,20 @@ namespace IxroTra.Models
                 if (string.Equals(m_SalesForceId, value, StringComparison.Ordinal)) return;
                 m_SalesForceId = value;
                 OnPropertyChanged(nameof(SalesForceId));
+            }
+        }
+
+        /// <summary>
+        /// How work order types are validated for the company ("2" allows only approved types).
+        /// </summary>
+        public string ValidatedWOTypeCode
+        {
+            get => m_ValidatedWOTypeCode;
+            set
+            {
+                if (string.Equals(m_ValidatedWOTypeCode, value, StringComparison.Ordinal)) return;
+                m_ValidatedWOTypeCode = value;
+                OnPropertyChanged(nameof(ValidatedWOTypeCode));
             }
         }
 
@@ -133,6 +148,7 @@ namespace IxroTra.Models
                 TechnicianCode = profileDto.Technician.TechnicianCode,
                 DefaultCompanyCode = profileDto.DefaultCompany,
                 SalesForceId = profileDto.SalesForceId,
+                ValidatedWOTypeCode = profileDto.ValidatedWOTypeCode,
                 Technician = TechnicianDetail.MapFromDto(profileDto.Technician),
                 Authorities = JsonConvert.SerializeObject(profileDto.Authorities),
                 CostCenters = profileDto.CostCenters?

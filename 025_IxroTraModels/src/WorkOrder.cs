@@ -635,6 +635,37 @@ namespace IxroTra.Models
             }
         }
 
+        private string _materialMarkupCode;
+        /// <summary>
+        /// Selects the MaterialMarkup tiers used for this order's materials.
+        /// </summary>
+        public string MaterialMarkupCode
+        {
+            get => _materialMarkupCode;
+            set
+            {
+                if (!string.Equals(_materialMarkupCode, value, StringComparison.Ordinal))
+                {
+                    _materialMarkupCode = value;
+                    OnPropertyChangedWithSQL(WorkOrderProperty.MaterialMarkupCode);
+                }
+            }
+        }
+
+        private DateTime? _effectiveDate;
+        public DateTime? EffectiveDate
+        {
+            get => _effectiveDate;
+            set
+            {
+                if (!Equals(_effectiveDate, value))
+                {
+                    _effectiveDate = value;
+                    OnPropertyChangedWithSQL(WorkOrderProperty.EffectiveDate);
+                }
+            }
+        }
+
         #region MapFromDto and MapToDto
 
         public static WorkOrder MapFromDto(EvveRelDTO.WorkOrder workOrderDto)
@@ -693,6 +724,8 @@ namespace IxroTra.Models
                 TypeCode = workOrderDto.TypeCode,
                 ServiceContract = workOrderDto.ServiceContract != null ? SiteServiceContract.MapFromDto(workOrderDto.ServiceContract) : null,
                 CustomerPONumber = workOrderDto.CustomerPONumber,
+                MaterialMarkupCode = workOrderDto.MaterialMarkupCode,
+                EffectiveDate = workOrderDto.EffectiveDate,
             };
 
             // The customer takes the order's company code. This holds even when the customer DTO
@@ -755,7 +788,9 @@ namespace IxroTra.Models
                 TypeCode = workOrder.TypeCode,
                 NewWorkOrder = workOrder.WorkOrderCode == string.Empty,
                 ServiceContract = workOrder.ServiceContract != null ? SiteServiceContract.MapToDto(workOrder.ServiceContract) : null,
-                CustomerPONumber = workOrder.CustomerPONumber
+                CustomerPONumber = workOrder.CustomerPONumber,
+                MaterialMarkupCode = workOrder.MaterialMarkupCode,
+                EffectiveDate = workOrder.EffectiveDate
             };
 
             return workOrderDto;

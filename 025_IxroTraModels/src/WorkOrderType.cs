@@ -65,6 +65,24 @@ namespace IxroTra.Models
         }
 
 
+        bool _isApproved;
+        /// <summary>
+        /// The type is approved for use; where types must be validated, only approved ones can be
+        /// picked.
+        /// </summary>
+        public bool IsApproved
+        {
+            get => _isApproved;
+            set
+            {
+                if (Equals(_isApproved, value))
+                    return;
+
+                _isApproved = value;
+                RaisePropertyChanged(nameof(IsApproved));
+            }
+        }
+
         #region Dto Mapper
 
         /// <summary>
@@ -78,7 +96,8 @@ namespace IxroTra.Models
                 {
                     TypeCode = typeDto.TypeCode,
                     Description = typeDto.Description,
-                    PriceVisibility = typeDto.PriceVisibility
+                    PriceVisibility = typeDto.PriceVisibility,
+                    IsApproved = typeDto.WOTypeApproved
                 };
             }
             else
@@ -95,6 +114,7 @@ namespace IxroTra.Models
                 TypeCode = type.TypeCode,
                 Description = type.Description,
                 PriceVisibility = type.PriceVisibility,
+                WOTypeApproved = type.IsApproved,
             };
         }
 

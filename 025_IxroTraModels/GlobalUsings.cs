@@ -1,0 +1,1 @@
+global using IxroTra.Models.Interfaces;
