@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -20,7 +21,16 @@ namespace IxroTra.Models
         private int _syncErrorCode;
         private string _syncErrorMessage;
 
+        private readonly ConcurrentDictionary<string, object> _changes = new ConcurrentDictionary<string, object>();
+
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Columns changed since the record was loaded or built, with their new values, as
+        /// recorded by SetProperty and OnPropertyChangedWithSQL; a caller may drop a pending
+        /// change before the record is written.
+        /// </summary>
+        public ConcurrentDictionary<string, object> GetChanges() => _changes;
 
         public virtual bool IsDeleted
         {
@@ -102,6 +112,7 @@ namespace IxroTra.Models
         {
             if (EqualityComparer<T>.Default.Equals(field, value)) return false;
             field = value;
+            _changes[propertyName] = value;
             OnPropertyChanged(propertyName);
             return true;
         }
@@ -111,6 +122,15 @@ namespace IxroTra.Models
 
         public void OnPropertyChanged(PropertyChangedEventArgs args)
             => PropertyChanged?.Invoke(this, args);
+
+        /// <summary>
+        /// Records the property's current value among the changes and raises PropertyChanged.
+        /// </summary>
+        protected void OnPropertyChangedWithSQL(string propertyName)
+        {
+            _changes[propertyName] = GetType().GetProperty(propertyName)?.GetValue(this);
+            OnPropertyChanged(propertyName);
+        }
 
         public void NotifyPropertyChanged([CallerMemberName] string propertyName = null)
             => OnPropertyChanged(propertyName);

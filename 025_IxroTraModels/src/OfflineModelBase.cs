@@ -102,9 +102,10 @@ namespace IxroTra.Models
         }
 
         /// <summary>
-        /// Raises PropertyChanged for a stored work order column, named by WorkOrderProperty.
+        /// Records a changed work order column, named by WorkOrderProperty, and raises
+        /// PropertyChanged for it.
         /// </summary>
         public void OnPropertyChangedWithSQL(WorkOrderProperty property)
-            => OnPropertyChanged(property.ToString());
+            => OnPropertyChangedWithSQL(property.ToString());
     }
 }
