@@ -1,0 +1,160 @@
+// Stand-in for Syncfusion.Maui.PullToRefresh's SfPullToRefresh (the package is not served): a MAUI
+// RefreshView around PullableContent. A pull raises Pulling, then Refreshing and RefreshCommand, and
+// IsRefreshing stays true until the app sets it back, which raises Refreshed.
+using System.Windows.Input;
+
+namespace Syncfusion.Maui.PullToRefresh;
+
+public enum PullToRefreshTransitionType
+{
+    SlideOnTop,
+    Push,
+}
+
+public partial class PullingEventArgs : EventArgs
+{
+    public PullingEventArgs(double progress)
+    {
+        Progress = progress;
+    }
+
+    /// <summary>How far the pull has gone, in percent of PullingThreshold.</summary>
+    public double Progress { get; }
+
+    /// <summary>Set to stop this pull from refreshing.</summary>
+    public bool Cancel { get; set; }
+}
+
+[ContentProperty(nameof(PullableContent))]
+public partial class SfPullToRefresh : ContentView
+{
+    public static readonly BindableProperty PullableContentProperty =
+        BindableProperty.Create(nameof(PullableContent), typeof(View), typeof(SfPullToRefresh), propertyChanged: (b, _, n) => ((SfPullToRefresh)b)._refreshView.Content = (View)n);
+
+    public static readonly BindableProperty IsRefreshingProperty =
+        BindableProperty.Create(nameof(IsRefreshing), typeof(bool), typeof(SfPullToRefresh), false, BindingMode.TwoWay, propertyChanged: (b, o, n) => ((SfPullToRefresh)b).OnIsRefreshingChanged((bool)o, (bool)n));
+
+    public static readonly BindableProperty RefreshCommandProperty =
+        BindableProperty.Create(nameof(RefreshCommand), typeof(ICommand), typeof(SfPullToRefresh));
+
+    public static readonly BindableProperty RefreshCommandParameterProperty =
+        BindableProperty.Create(nameof(RefreshCommandParameter), typeof(object), typeof(SfPullToRefresh));
+
+    public static readonly BindableProperty ProgressColorProperty =
+        BindableProperty.Create(nameof(ProgressColor), typeof(Color), typeof(SfPullToRefresh), null, propertyChanged: (b, _, n) => ((SfPullToRefresh)b)._refreshView.RefreshColor = (Color)n);
+
+    public static readonly BindableProperty RefreshViewHeightProperty =
+        BindableProperty.Create(nameof(RefreshViewHeight), typeof(double), typeof(SfPullToRefresh), 48d);
+
+    public static readonly BindableProperty RefreshViewWidthProperty =
+        BindableProperty.Create(nameof(RefreshViewWidth), typeof(double), typeof(SfPullToRefresh), 48d);
+
+    public static readonly BindableProperty RefreshContentProperty =
+        BindableProperty.Create(nameof(RefreshContent), typeof(View), typeof(SfPullToRefresh));
+
+    public static readonly BindableProperty TransitionModeProperty =
+        BindableProperty.Create(nameof(TransitionMode), typeof(PullToRefreshTransitionType), typeof(SfPullToRefresh), PullToRefreshTransitionType.SlideOnTop);
+
+    public static readonly BindableProperty PullingThresholdProperty =
+        BindableProperty.Create(nameof(PullingThreshold), typeof(double), typeof(SfPullToRefresh), 120d);
+
+    public static readonly BindableProperty SecondPullingThresholdProperty =
+        BindableProperty.Create(nameof(SecondPullingThreshold), typeof(double), typeof(SfPullToRefresh), 0d);
+
+    public static readonly BindableProperty RetractAnimationDurationProperty =
+        BindableProperty.Create(nameof(RetractAnimationDuration), typeof(int), typeof(SfPullToRefresh), 250);
+
+    public static readonly BindableProperty ShowProgressBarProperty =
+        BindableProperty.Create(nameof(ShowProgressBar), typeof(bool), typeof(SfPullToRefresh), true);
+
+    private readonly RefreshView _refreshView = new();
+    private bool _syncing;
+
+    public SfPullToRefresh()
+    {
+        _refreshView.Refreshing += OnRefreshViewRefreshing;
+        _refreshView.SetBinding(RefreshView.IsEnabledProperty, new Binding(nameof(IsEnabled), source: this));
+        Content = _refreshView;
+    }
+
+    public View PullableContent { get => (View)GetValue(PullableContentProperty); set => SetValue(PullableContentProperty, value); }
+    public bool IsRefreshing { get => (bool)GetValue(IsRefreshingProperty); set => SetValue(IsRefreshingProperty, value); }
+    public ICommand RefreshCommand { get => (ICommand)GetValue(RefreshCommandProperty); set => SetValue(RefreshCommandProperty, value); }
+    public object RefreshCommandParameter { get => GetValue(RefreshCommandParameterProperty); set => SetValue(RefreshCommandParameterProperty, value); }
+    public Color ProgressColor { get => (Color)GetValue(ProgressColorProperty); set => SetValue(ProgressColorProperty, value); }
+    public double RefreshViewHeight { get => (double)GetValue(RefreshViewHeightProperty); set => SetValue(RefreshViewHeightProperty, value); }
+    public double RefreshViewWidth { get => (double)GetValue(RefreshViewWidthProperty); set => SetValue(RefreshViewWidthProperty, value); }
+    public View RefreshContent { get => (View)GetValue(RefreshContentProperty); set => SetValue(RefreshContentProperty, value); }
+    public PullToRefreshTransitionType TransitionMode { get => (PullToRefreshTransitionType)GetValue(TransitionModeProperty); set => SetValue(TransitionModeProperty, value); }
+    public double PullingThreshold { get => (double)GetValue(PullingThresholdProperty); set => SetValue(PullingThresholdProperty, value); }
+    public double SecondPullingThreshold { get => (double)GetValue(SecondPullingThresholdProperty); set => SetValue(SecondPullingThresholdProperty, value); }
+    public int RetractAnimationDuration { get => (int)GetValue(RetractAnimationDurationProperty); set => SetValue(RetractAnimationDurationProperty, value); }
+    public bool ShowProgressBar { get => (bool)GetValue(ShowProgressBarProperty); set => SetValue(ShowProgressBarProperty, value); }
+
+    /// <summary>Raised while the content is pulled; setting Cancel stops the refresh.</summary>
+    public event EventHandler<PullingEventArgs> Pulling;
+
+    /// <summary>Raised when a pull starts a refresh.</summary>
+    public event EventHandler Refreshing;
+
+    /// <summary>Raised when the refresh ends (IsRefreshing set back to false).</summary>
+    public event EventHandler Refreshed;
+
+    /// <summary>Starts a refresh as a completed pull would.</summary>
+    public void StartRefreshing()
+    {
+        _refreshView.IsRefreshing = true;
+    }
+
+    /// <summary>Ends the refresh.</summary>
+    public void EndRefreshing()
+    {
+        IsRefreshing = false;
+    }
+
+    private void OnRefreshViewRefreshing(object sender, EventArgs e)
+    {
+        if (_syncing)
+            return;
+        var pulling = new PullingEventArgs(100);
+        Pulling?.Invoke(this, pulling);
+        if (pulling.Cancel)
+        {
+            SetRefreshViewState(false);
+            return;
+        }
+        _syncing = true;
+        try
+        {
+            IsRefreshing = true;
+        }
+        finally
+        {
+            _syncing = false;
+        }
+        Refreshing?.Invoke(this, EventArgs.Empty);
+        if (RefreshCommand?.CanExecute(RefreshCommandParameter) == true)
+            RefreshCommand.Execute(RefreshCommandParameter);
+    }
+
+    private void OnIsRefreshingChanged(bool oldValue, bool newValue)
+    {
+        if (!_syncing)
+            SetRefreshViewState(newValue);
+        if (oldValue && !newValue)
+            Refreshed?.Invoke(this, EventArgs.Empty);
+    }
+
+    private void SetRefreshViewState(bool refreshing)
+    {
+        _syncing = true;
+        try
+        {
+            _refreshView.IsRefreshing = refreshing;
+        }
+        finally
+        {
+            _syncing = false;
+        }
+    }
+}
