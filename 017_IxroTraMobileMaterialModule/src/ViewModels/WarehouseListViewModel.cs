@@ -5,24 +5,25 @@ using System.Threading.Tasks;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
-using IxroTra.Mobile.Common.Events;
-using IxroTra.Mobile.Common.ViewModels;
-using IxroTra.Mobile.Common.Services.Interfaces;
-using IxroTra.Mobile.MaterialModule.Services.Interfaces;
+using IxroTra.Commons.Enums;
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Interface.Logger;
+using IxroTra.Commons.Models;
+using IxroTra.Commons.PubSubEvents;
+using IxroTra.Extensions;
+using IxroTra.Interfaces;
 using IxroTra.Models;
-using IxroTra.Mobile.Common.ClientSdk;
-using Unity.Attributes;
+using IxroTra.MVVM.ViewModels.Base;
 using System.Linq;
-using IxroTra.Mobile.Common.Services.Navigation;
 using IxroTra.Strings;
 
-namespace IxroTra.Mobile.MaterialModule.ViewModels
+namespace IxroTra.Modules.Materials.ViewModels
 {
 	/// <summary>
 	/// Lists the current company's warehouses for picking materials onto a work order. Each
 	/// Warehouse entity is also its own row item.
 	/// </summary>
-	public class WarehouseListViewModel : ItemListBaseViewModel<Warehouse, Warehouse, IMaterialNavigationService>
+	public class WarehouseListViewModel : ItemListViewModelBase<Warehouse, Warehouse, ITeamNavigationService>
 	{
 		private IWarehouseService _warehouseService;
 		private ISyncInfoService _syncInfoService;
@@ -34,7 +35,6 @@ namespace IxroTra.Mobile.MaterialModule.ViewModels
 		private DelegateCommand _refreshingCommand;
 		private bool _isRefreshing;
 
-		[Dependency]
 		public IWarehouseService WarehouseService
 		{
 			get { return _warehouseService; }
@@ -48,7 +48,6 @@ namespace IxroTra.Mobile.MaterialModule.ViewModels
 				RaisePropertyChanged(nameof(WarehouseService));
 			}
 		}
-		[Dependency]
 		public ISyncInfoService SyncInfoService
 		{
 			get { return _syncInfoService; }
@@ -154,12 +153,19 @@ namespace IxroTra.Mobile.MaterialModule.ViewModels
 
 		public WarehouseListViewModel(
 			INavigationService navigationService,
-			IMaterialNavigationService teamNavigationService,
+			ITeamNavigationService teamNavigationService,
 			IEventAggregator eventAggregator,
 			INavigationMenuViewModel navigationMenuViewModel,
-			ILogger logger)
-			: base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, false)
+			ILogger logger,
+			IAppSettingService appSettingService,
+			IAlertPopupService alertPopupService,
+			ISyncManager syncManager,
+			IWarehouseService warehouseService,
+			ISyncInfoService syncInfoService)
+			: base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, appSettingService, alertPopupService, syncManager)
 		{
+			WarehouseService = warehouseService;
+			SyncInfoService = syncInfoService;
 		}
 		protected override void AddEventSubscriptions(IEventSubscriber subscriber)
 		{
@@ -176,9 +182,9 @@ namespace IxroTra.Mobile.MaterialModule.ViewModels
 				await UpdateListAsync("Warehouses Sync Completed", SyncingContentType, Cts.Token);
 			}
 		}
-		public override async void OnNavigatingTo(INavigationParameters parameters)
+		public override async void Initialize(INavigationParameters parameters)
 		{
-			base.OnNavigatingTo(parameters);
+			base.Initialize(parameters);
 			CanNavigate = true;
 			try
 			{
@@ -212,7 +218,7 @@ namespace IxroTra.Mobile.MaterialModule.ViewModels
 
 			catch (TaskCanceledException e)
 			{
-				Logger.Log($"Task cancelled on WarehouseListViewModel - OnNavigatingTo - {e.Message}");
+				Logger.Log($"Task cancelled on WarehouseListViewModel - Initialize - {e.Message}");
 			}
 		}
 		public override void OnNavigatedFrom(INavigationParameters parameters)

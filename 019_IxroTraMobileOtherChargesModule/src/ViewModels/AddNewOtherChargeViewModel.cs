@@ -7,42 +7,34 @@ using System.Windows.Input;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
-using Xamarin.Forms;
-using Xamarin.Forms.Internals;
-using IxroTra.Mobile.Common;
-using IxroTra.Mobile.Common.ClientSdk;
-using IxroTra.Mobile.Common.Events;
-using IxroTra.Mobile.Common.Extensions;
-using IxroTra.Mobile.Common.Helpers;
-using IxroTra.Mobile.Common.Helpers.Interfaces;
-using IxroTra.Mobile.Common.Models;
-using IxroTra.Mobile.Common.Repositories;
-using IxroTra.Mobile.Common.Services;
-using IxroTra.Mobile.Common.Services.Interfaces;
-using IxroTra.Mobile.Common.Services.Navigation;
-using IxroTra.Mobile.Common.ViewModels;
-using IxroTra.Mobile.Common.ViewModels.Validators;
-using IxroTra.Mobile.OtherChargesModule.Services;
-using IxroTra.Mobile.OtherChargesModule.Services.Interfaces;
-using IxroTra.Mobile.OtherChargesModule.Views;
+using IxroTra.Commons;
+using IxroTra.Commons.Enums;
+using IxroTra.Commons.Extensions;
+using IxroTra.Commons.Helpers;
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Interface.Logger;
+using IxroTra.Commons.Models;
+using IxroTra.Commons.PubSubEvents;
+using IxroTra.Extensions;
+using IxroTra.Helpers;
+using IxroTra.Interfaces;
+using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Models;
 using IxroTra.Strings;
-using Unity.Attributes;
 
-namespace IxroTra.Mobile.OtherChargesModule.ViewModels
+namespace IxroTra.Modules.OtherCharges.ViewModels
 {
     /// <summary>
     /// Screen for choosing other charge items to add to one work order. A row's selection is keyed
     /// by OtherCostItemCode, so it survives list rebuilds after a sync. For job work orders, saving
     /// also needs a phase and a cost type.
     /// </summary>
-    public class AddNewOtherChargeViewModel : ItemListBaseViewModel<OtherChargeItem, AddNewOtherChargeItemViewModel, IOtherChargesNavigationService>
+    public class AddNewOtherChargeViewModel : ItemListViewModelBase<OtherChargeItem, AddNewOtherChargeItemViewModel, ITeamNavigationService>
     {
         #region Services
 
         private IOtherChargesService _otherChargesService;
 
-        [Dependency]
         public IOtherChargesService OtherChargesService
         {
             get => _otherChargesService;
@@ -60,7 +52,6 @@ namespace IxroTra.Mobile.OtherChargesModule.ViewModels
 
         private ISyncInfoService _syncInfoService;
 
-        [Dependency]
         public ISyncInfoService SyncInfoService
         {
             get => _syncInfoService;
@@ -78,7 +69,6 @@ namespace IxroTra.Mobile.OtherChargesModule.ViewModels
 
         private IWorkOrderRepository _workOrderRepository;
 
-        [Dependency]
         public IWorkOrderRepository WorkOrderRepository
         {
             get => _workOrderRepository;
@@ -95,6 +85,8 @@ namespace IxroTra.Mobile.OtherChargesModule.ViewModels
         }
 
         #endregion
+
+        public IConnectionService ConnectionService { get; }
 
         protected override Type SyncingContentType => typeof(OtherChargeItem);
 
@@ -396,21 +388,32 @@ namespace IxroTra.Mobile.OtherChargesModule.ViewModels
         #endregion
 
         public AddNewOtherChargeViewModel(INavigationService navigationService, 
-                                         IOtherChargesNavigationService teamNavigationService,
+                                         ITeamNavigationService teamNavigationService,
                                          IEventAggregator eventAggregator,
                                          INavigationMenuViewModel navigationMenuViewModel,  
-                                         ILogger logger)
-            : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger)
+                                         ILogger logger,
+                                         IAppSettingService appSettingService,
+                                         IAlertPopupService alertPopupService,
+                                         ISyncManager syncManager,
+                                         IOtherChargesService otherChargesService,
+                                         ISyncInfoService syncInfoService,
+                                         IWorkOrderRepository workOrderRepository,
+                                         IConnectionService connectionService)
+            : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, appSettingService, alertPopupService, syncManager)
         {
+            OtherChargesService = otherChargesService;
+            SyncInfoService = syncInfoService;
+            WorkOrderRepository = workOrderRepository;
+            ConnectionService = connectionService;
         }
 
         /// <summary>
         /// Two entry paths. A new navigation reads the work order arguments. A return from the
         /// phase selection modal reads the chosen Phase. Both paths then reload the list.
         /// </summary>
-        public override async void OnNavigatingTo(INavigationParameters parameters)
+        public override async void Initialize(INavigationParameters parameters)
         {
-            base.OnNavigatingTo(parameters);
+            base.Initialize(parameters);
 
             // AddOtherCharge and NavigateToPhaseCostTypeSelectionList leave CanNavigate false.
             // Coming back to this page is what re-enables taps.
@@ -562,7 +565,7 @@ namespace IxroTra.Mobile.OtherChargesModule.ViewModels
         void DoSelectNewCharge(AddNewOtherChargeItemViewModel viewModel)
         {
             // ItemList is bound to the view, so it is changed on the main thread.
-            Device.InvokeOnMainThreadAsync(() =>
+            MainThread.InvokeOnMainThreadAsync(() =>
             {
                 // Looked up by code rather than by the passed instance. After a rebuild, the
                 // tapped view model may no longer be in ItemList.

@@ -7,28 +7,28 @@ using System.Windows.Input;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
-using IxroTra.Mobile.Common.ClientSdk;
-using IxroTra.Mobile.Common.Events;
-using IxroTra.Mobile.Common.Extensions;
-using IxroTra.Mobile.Common.Models;
-using IxroTra.Mobile.Common.Repositories;
-using IxroTra.Mobile.Common.Services.Interfaces;
-using IxroTra.Mobile.Common.Services.Navigation;
-using IxroTra.Mobile.Common.ViewModels;
-using IxroTra.Mobile.WorkOrderModule.Services.Interfaces;
+using IxroTra.Commons;
+using IxroTra.Commons.Enums;
+using IxroTra.Commons.Extensions;
+using IxroTra.Commons.Helpers;
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Interface.Logger;
+using IxroTra.Commons.Models;
+using IxroTra.Commons.PubSubEvents;
+using IxroTra.Extensions;
+using IxroTra.Helpers;
+using IxroTra.Interfaces;
+using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Models;
 using IxroTra.Strings;
-using Unity.Attributes;
-using Xamarin.Forms;
-using Xamarin.Forms.Internals;
 
-namespace IxroTra.Mobile.WorkOrderModule.ViewModels
+namespace IxroTra.Modules.CompanyEquipment.ViewModels
 {
 	/// <summary>
 	/// Lets a technician select company equipment items and save them as equipment-use labor
 	/// entries on one work order. The item type doubles as its own list view model.
 	/// </summary>
-	public class AddCompanyEquipmentViewModel : ItemListBaseViewModel<CompanyEquipmentItem, CompanyEquipmentItem, IWorkOrderNavigationService>
+	public class AddCompanyEquipmentViewModel : ItemListViewModelBase<CompanyEquipmentItem, CompanyEquipmentItem, ITeamNavigationService>
 	{
 		private string _costTypeCode;
 		private string _PhaseDescription;
@@ -38,7 +38,7 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 		private ISyncInfoService syncInfoService;
 		private IWorkOrderRepository workOrderRepository;
 		private ILaborService laborService;
-		private IPhaseService phaseCostTypeService;
+		private IPhaseCostTypeService phaseCostTypeService;
 		private INavigationParameters _navigationParameters;
 		private Guid workOrderId;
 		private string workOrderCode;
@@ -63,7 +63,6 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 		private DateTime workDate;
 		private string extraWork;
 
-		[Dependency]
 		public ICompanyEquipmentItemService CompanyEquipmentItemService
 		{
 			get => companyEquipmentItemService;
@@ -79,7 +78,6 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 			}
 		}
 
-		[Dependency]
 		public ISyncInfoService SyncInfoService
 		{
 			get => syncInfoService;
@@ -95,7 +93,6 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 			}
 		}
 
-		[Dependency]
 		public IWorkOrderRepository WorkOrderRepository
 		{
 			get => workOrderRepository;
@@ -111,7 +108,6 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 			}
 		}
 
-		[Dependency]
 		public ILaborService LaborService
 		{
 			get => laborService;
@@ -127,8 +123,7 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 			}
 		}
 
-		[Dependency]
-		public IPhaseService PhaseCostTypeService
+		public IPhaseCostTypeService PhaseCostTypeService
 		{
 			get => phaseCostTypeService;
 			set
@@ -503,9 +498,9 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 		/// The setup runs on a background task tied to NavigationToken. Only cancellation is caught
 		/// and logged here.
 		/// </summary>
-		public override async void OnNavigatingTo(INavigationParameters parameters)
+		public override async void Initialize(INavigationParameters parameters)
 		{
-			base.OnNavigatingTo(parameters);
+			base.Initialize(parameters);
 
 			_navigationParameters = parameters;
 
@@ -715,7 +710,7 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 		{
 			// ItemList is bound to the UI, so the toggle and the CanAdd update run on the main
 			// thread.
-			Xamarin.Forms.Device.InvokeOnMainThreadAsync(() =>
+			MainThread.InvokeOnMainThreadAsync(() =>
 			{
 				var itemIndex = ItemList.IndexOf(i => i.CompanyEquipmentItemCode == viewModel.CompanyEquipmentItemCode);
 				if (itemIndex >= 0)
@@ -914,10 +909,18 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 		public bool ExtraWorkDisplay => ExtraWork == "Y";
 
 		public AddCompanyEquipmentViewModel(INavigationService navigationService,
-			IWorkOrderNavigationService teamNavigationService, IEventAggregator eventAggregator,
-			INavigationMenuViewModel navigationMenuViewModel, ILogger logger
-		) : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, false)
+			ITeamNavigationService teamNavigationService, IEventAggregator eventAggregator,
+			INavigationMenuViewModel navigationMenuViewModel, ILogger logger,
+			IAppSettingService appSettingService, IAlertPopupService alertPopupService, ISyncManager syncManager,
+			ICompanyEquipmentItemService companyEquipmentItemService, ISyncInfoService syncInfoService,
+			IWorkOrderRepository workOrderRepository, ILaborService laborService, IPhaseCostTypeService phaseCostTypeService
+		) : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, appSettingService, alertPopupService, syncManager)
 		{
+			CompanyEquipmentItemService = companyEquipmentItemService;
+			SyncInfoService = syncInfoService;
+			WorkOrderRepository = workOrderRepository;
+			LaborService = laborService;
+			PhaseCostTypeService = phaseCostTypeService;
 		}
 	}
 }

@@ -1,0 +1,20 @@
+// The original app project had UseMaui (MAUI's implicit global usings) and project-wide usings;
+// plain net10.0 without the MAUI workload does not add them, so they are restored here.
+global using Microsoft.Extensions.DependencyInjection;
+global using Microsoft.Maui;
+global using Microsoft.Maui.Accessibility;
+global using Microsoft.Maui.ApplicationModel;
+global using Microsoft.Maui.ApplicationModel.Communication;
+global using Microsoft.Maui.ApplicationModel.DataTransfer;
+global using Microsoft.Maui.Authentication;
+global using Microsoft.Maui.Controls;
+global using Microsoft.Maui.Controls.Hosting;
+global using Microsoft.Maui.Devices;
+global using Microsoft.Maui.Devices.Sensors;
+global using Microsoft.Maui.Graphics;
+global using Microsoft.Maui.Hosting;
+global using Microsoft.Maui.Media;
+global using Microsoft.Maui.Networking;
+global using Microsoft.Maui.Storage;
+global using CommunityToolkit.Mvvm.ComponentModel;
+global using CommunityToolkit.Mvvm.Input;
