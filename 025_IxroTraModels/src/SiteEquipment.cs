@@ -131,6 +131,17 @@ namespace IxroTra.Models
             set => SetProperty(ref _isSynced, value);
         }
 
+        private bool _isSelected;
+        /// <summary>
+        /// Not stored; marks the equipment picked in the selection list.
+        /// </summary>
+        [NotMapped]
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set => SetProperty(ref _isSelected, value);
+        }
+
         /// <summary>
         /// The contracts are keyed to this equipment's Id.
         /// </summary>
