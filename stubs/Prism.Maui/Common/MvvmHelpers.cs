@@ -1,5 +1,6 @@
 // Stand-in for Prism.Common.MvvmHelpers (Prism.Maui, not served): finds the page a user sees, and the
 // page / view-model pair that navigation callbacks go to.
+using System.Runtime.CompilerServices;
 using Microsoft.Maui.Controls;
 
 namespace Prism.Common;
@@ -40,7 +41,16 @@ public static class MvvmHelpers
         }
     }
 
-    /// <summary>The page itself and, when it has one, its view model (its binding context).</summary>
+    private static readonly ConditionalWeakTable<Page, object> ViewModels = new ConditionalWeakTable<Page, object>();
+
+    /// <summary>Records the view model a page was created with.</summary>
+    internal static void SetViewModel(Page page, object viewModel)
+    {
+        ViewModels.AddOrUpdate(page, viewModel);
+    }
+
+    /// <summary>The page itself and, when it has one, its view model: the one it was created with, else
+    /// its own binding context (not one inherited from the page containing it).</summary>
     internal static IEnumerable<object> PageAndViewModel(Page page)
     {
         if (page == null)
@@ -48,9 +58,16 @@ public static class MvvmHelpers
             yield break;
         }
         yield return page;
-        if (page.BindingContext != null && !ReferenceEquals(page.BindingContext, page))
+
+        if (!ViewModels.TryGetValue(page, out var viewModel))
         {
-            yield return page.BindingContext;
+            var context = page.BindingContext;
+            var inherited = page.Parent != null && ReferenceEquals(page.Parent.BindingContext, context);
+            viewModel = inherited ? null : context;
+        }
+        if (viewModel != null && !ReferenceEquals(viewModel, page))
+        {
+            yield return viewModel;
         }
     }
 }

@@ -8,29 +8,38 @@ namespace Prism.Controls;
 
 public class PrismNavigationPage : NavigationPage
 {
+    private Page _shown;
+
     public PrismNavigationPage()
     {
-        Popped += OnPopped;
     }
 
     public PrismNavigationPage(Page root) : base(root)
     {
-        Popped += OnPopped;
     }
 
     /// <summary>Set while the navigation service itself pushes or pops, which tells the pages.</summary>
     internal int ServiceNavigating { get; set; }
 
-    private void OnPopped(object sender, NavigationEventArgs e)
+    protected override void OnPropertyChanged(string propertyName = null)
     {
-        if (ServiceNavigating > 0)
+        base.OnPropertyChanged(propertyName);
+        if (propertyName != nameof(CurrentPage))
+        {
+            return;
+        }
+
+        // The page shown before has left the stack: the user went back (a pop not made by the service).
+        var left = _shown;
+        _shown = CurrentPage;
+        if (ServiceNavigating > 0 || left == null || Navigation.NavigationStack.Contains(left))
         {
             return;
         }
 
         var parameters = new NavigationParameters { { NavigationParametersExtensions.NavigationModeKey, Prism.Navigation.NavigationMode.Back } };
-        PageFactory.OnNavigatedFrom(MvvmHelpers.GetVisibleLeaf(e.Page), parameters);
-        PageFactory.Destroy(e.Page);
+        PageFactory.OnNavigatedFrom(MvvmHelpers.GetVisibleLeaf(left), parameters);
+        PageFactory.Destroy(left);
         if (CurrentPage != null)
         {
             PageFactory.OnNavigatedTo(MvvmHelpers.GetVisibleLeaf(CurrentPage), parameters);

@@ -107,6 +107,10 @@ namespace Prism.Navigation
             {
                 page.BindingContext = _container.Resolve(registration.ViewModelType, parameters);
             }
+            if (page.BindingContext != null)
+            {
+                MvvmHelpers.SetViewModel(page, page.BindingContext);
+            }
             return page;
         }
 
