@@ -51,7 +51,8 @@ namespace IxroTra.Models
                 ServiceContractCode = serviceContractDto.ServiceContractCode,
                 ServiceContractDescription = serviceContractDto.ServiceContractDescription,
                 BeginDate = serviceContractDto.BeginDate,
-                EndDate = serviceContractDto.EndDate
+                EndDate = serviceContractDto.EndDate,
+                ServiceContractTypeDescription = serviceContractDto.ContractTypeDescription
             };
     }
 }

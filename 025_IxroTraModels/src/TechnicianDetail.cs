@@ -62,6 +62,7 @@ namespace IxroTra.Models
                 CompanyCode = technicianDetailDto.CompanyCode,
                 TechnicianCode = technicianDetailDto.TechnicianCode,
                 TechnicianName = technicianDetailDto.TechnicianName,
+                Phone = technicianDetailDto.Phone ?? string.Empty,
                 TechnicianStatus = technicianDetailDto.TechnicianStatus,
                 WarehouseCode = technicianDetailDto.WarehouseCode,
                 AllWareHouseFlag = technicianDetailDto.AllWarehouseFlag,
