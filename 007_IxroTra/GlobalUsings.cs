@@ -18,3 +18,8 @@ global using Microsoft.Maui.Networking;
 global using Microsoft.Maui.Storage;
 global using CommunityToolkit.Mvvm.ComponentModel;
 global using CommunityToolkit.Mvvm.Input;
+global using Prism.Commands;
+global using Prism.Events;
+global using Prism.Ioc;
+global using Prism.Navigation;
+global using Prism.Services;

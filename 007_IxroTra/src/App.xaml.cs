@@ -3,6 +3,7 @@ using IxroTra.Commons.Services;
 using DryIoc;
 using Prism.Container.DryIoc;
 using Prism.Ioc;
+using IContainer = DryIoc.IContainer;
 
 namespace IxroTra
 {

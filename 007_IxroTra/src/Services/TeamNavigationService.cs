@@ -16,6 +16,7 @@ using IxroTra.ViewModels.Base;
 using Syncfusion.Maui.DataSource.Extensions;
 using Brimeto.Firebase;
 using Viewpoint.Mobile.MAUI.Storage;
+using IFileSystem = Viewpoint.Mobile.MAUI.Storage.IFileSystem;
 
 namespace IxroTra.Services;
 

@@ -36,6 +36,7 @@ using CommunityToolkit.Mvvm.Input;
 using Microsoft.Maui.Controls;
 using Device = Microsoft.Maui.Controls.Device;
 using FilePath = System.IO.Path;
+using IFileSystem = Viewpoint.Mobile.MAUI.Storage.IFileSystem;
 
 namespace IxroTra.Modules.DocsAndImages.ViewModels
 {

@@ -19,6 +19,7 @@ using IxroTra.Strings;
 using System.Diagnostics.CodeAnalysis;
 using Syncfusion.Maui.Buttons;
 using Viewpoint.Mobile.MAUI.Storage;
+using IFileSystem = Viewpoint.Mobile.MAUI.Storage.IFileSystem;
 
 namespace IxroTra.Modules.DocsAndImages.ViewModels
 {

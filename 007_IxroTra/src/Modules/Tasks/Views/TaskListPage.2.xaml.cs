@@ -20,6 +20,7 @@ using Syncfusion.Maui.DataSource.Extensions;
 using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.Shimmer;
 using iOSSearchBar = Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific.SearchBar;
+using SearchBar = Microsoft.Maui.Controls.SearchBar;
 
 namespace IxroTra.Modules.Tasks.Views;
 public partial class TaskListPage : BasePage

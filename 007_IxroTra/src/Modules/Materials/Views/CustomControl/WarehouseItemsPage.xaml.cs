@@ -4,6 +4,7 @@ using IxroTra.MVVM.Views.Base;
 using Syncfusion.Maui.ListView;
 using Microsoft.Maui.Devices;
 using Syncfusion.Maui.DataSource.Extensions;
+using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 
 namespace IxroTra.Modules.Materials.Views.CustomControl;
 
