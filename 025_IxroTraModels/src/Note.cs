@@ -15,6 +15,7 @@ namespace IxroTra.Models
     {
         private Guid _noteId;
         private Guid _workOrderId;
+        private WorkOrder _workOrder;
         private string _noteCategory;
         private string _noteRichText;
         private bool _isSynced = true;
@@ -42,6 +43,13 @@ namespace IxroTra.Models
         {
             get => _noteRichText;
             set => SetProperty(ref _noteRichText, value);
+        }
+
+        [ForeignKey(nameof(WorkOrderId))]
+        public WorkOrder WorkOrder
+        {
+            get => _workOrder;
+            set => SetProperty(ref _workOrder, value);
         }
 
         /// <summary>

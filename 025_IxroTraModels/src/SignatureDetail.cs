@@ -27,6 +27,11 @@ namespace IxroTra.Models
         public string Task { get; set; }
 
         /// <summary>
+        /// The signature the line belongs to; null while it is not stored with one.
+        /// </summary>
+        public Guid? SignatureId { get; set; }
+
+        /// <summary>
         /// The transfer Id is ServerId, not LocalId, so the local key never reaches the server.
         /// Quantity and UnitPrice become decimal and throw on NaN, infinity or out-of-range values.
         /// Amount is copied as given and is not recomputed from them.

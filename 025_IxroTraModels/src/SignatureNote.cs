@@ -18,6 +18,11 @@ namespace IxroTra.Models
         public string NoteRichText { get; set; }
 
         /// <summary>
+        /// The signature the note belongs to; null while it is not stored with one.
+        /// </summary>
+        public Guid? SignatureId { get; set; }
+
+        /// <summary>
         /// Only the category and text are sent. LocalId stays on the device.
         /// </summary>
         public static EvveRelDTO.SignatureNote MapToDto(SignatureNote signatureNote)

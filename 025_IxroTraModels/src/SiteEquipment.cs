@@ -131,6 +131,14 @@ namespace IxroTra.Models
             set => SetProperty(ref _isSynced, value);
         }
 
+        private Site _site;
+        [ForeignKey(nameof(SiteCode))]
+        public Site Site
+        {
+            get => _site;
+            set => SetProperty(ref _site, value);
+        }
+
         private bool _isSelected;
         /// <summary>
         /// Not stored; marks the equipment picked in the selection list.
