@@ -89,23 +89,23 @@ namespace Prism.Navigation
                 ?? throw new InvalidOperationException($"No page is registered for navigation with the name '{name}'.");
 
             // The services are handed to the page and its view model before the page exists, then bound
-            // to it, so both navigate and show dialogs relative to this page.
+            // to it, so both navigate and show dialogs relative to this page. A dialog service registered
+            // in place of Prism's own is left to the container.
             var navigationService = new PageNavigationService(this);
-            var dialogService = new PageDialogService(_windows, () => navigationService.Page);
-            var parameters = new (Type, object)[]
+            var parameters = new List<(Type, object)> { (typeof(INavigationService), navigationService) };
+            if (_container.Resolve(typeof(IPageDialogService)) is PageDialogService)
             {
-                (typeof(INavigationService), navigationService),
-                (typeof(IPageDialogService), dialogService)
-            };
+                parameters.Add((typeof(IPageDialogService), new PageDialogService(_windows, () => navigationService.Page)));
+            }
 
-            var page = (Page)_container.Resolve(registration.ViewType, parameters);
+            var page = (Page)_container.Resolve(registration.ViewType, parameters.ToArray());
             navigationService.Page = page;
 
             // The view-model locator: the registered view model becomes the binding context unless the
             // page's constructor already set one.
             if (registration.ViewModelType != null && page.BindingContext == null)
             {
-                page.BindingContext = _container.Resolve(registration.ViewModelType, parameters);
+                page.BindingContext = _container.Resolve(registration.ViewModelType, parameters.ToArray());
             }
             if (page.BindingContext != null)
             {
