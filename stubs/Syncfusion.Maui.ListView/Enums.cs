@@ -56,3 +56,11 @@ public enum ListViewLoadMoreOption
     AutoOnScroll,
     Manual,
 }
+
+/// <summary>The gesture that selects a row.</summary>
+public enum TouchGesture
+{
+    Tap,
+    DoubleTap,
+    LongPress,
+}

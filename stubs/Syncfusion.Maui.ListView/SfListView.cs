@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion.Maui.ListView's SfListView (the package is not served): a thin adapter over a
-// MAUI CollectionView. Its DataSource filters, sorts and groups ItemsSource; the CollectionView shows
+// MAUI CollectionView, its only child (SfListView is an SfView, as the vendor's is). Its DataSource filters, sorts and groups ItemsSource; the CollectionView shows
 // the DataSource's DisplayItems (group headers with GroupHeaderTemplate, records with ItemTemplate),
 // HeaderTemplate/FooterTemplate/EmptyView; taps, long presses, drags, selection, scrolling and
 // load-more are raised as SfListView's own events and commands.
@@ -11,7 +11,7 @@ using Syncfusion.Maui.DataSource.Extensions;
 
 namespace Syncfusion.Maui.ListView;
 
-public partial class SfListView : ContentView
+public partial class SfListView : Syncfusion.Maui.Core.SfView
 {
     public static readonly BindableProperty ItemsSourceProperty =
         BindableProperty.Create(nameof(ItemsSource), typeof(object), typeof(SfListView), propertyChanged: (b, _, n) => ((SfListView)b).OnItemsSourceChanged());
@@ -113,6 +113,9 @@ public partial class SfListView : ContentView
     public static readonly BindableProperty IsStickyFooterProperty =
         BindableProperty.Create(nameof(IsStickyFooter), typeof(bool), typeof(SfListView), false);
 
+    public static readonly BindableProperty SelectionGestureProperty =
+        BindableProperty.Create(nameof(SelectionGesture), typeof(TouchGesture), typeof(SfListView), TouchGesture.Tap);
+
     public static readonly BindableProperty DragStartModeProperty =
         BindableProperty.Create(nameof(DragStartMode), typeof(DragStartMode), typeof(SfListView), DragStartMode.None, propertyChanged: (b, _, _) => ((SfListView)b).RefreshView());
 
@@ -136,7 +139,7 @@ public partial class SfListView : ContentView
         };
         _view.Scrolled += OnScrolled;
         _view.RemainingItemsThresholdReached += OnRemainingItemsThresholdReached;
-        Content = _view;
+        Children.Add(_view);
         UpdateLayout();
         OnDataSourceChanged(null, DataSource);
         base.Loaded += (_, _) => Loaded?.Invoke(this, new ListViewLoadedEventArgs());
@@ -176,11 +179,15 @@ public partial class SfListView : ContentView
     public bool IsStickyFooter { get => (bool)GetValue(IsStickyFooterProperty); set => SetValue(IsStickyFooterProperty, value); }
     public DragStartMode DragStartMode { get => (DragStartMode)GetValue(DragStartModeProperty); set => SetValue(DragStartModeProperty, value); }
 
+    /// <summary>The gesture that selects a row.</summary>
+    public TouchGesture SelectionGesture { get => (TouchGesture)GetValue(SelectionGestureProperty); set => SetValue(SelectionGestureProperty, value); }
+
     /// <summary>Length in milliseconds of the expand/collapse animation of groups.</summary>
     public int GroupCollapseExpandAnimationLength { get; set; } = 150;
 
     public event EventHandler<ItemTappedEventArgs> ItemTapped;
     public event EventHandler<ItemLongPressEventArgs> ItemLongPress;
+    public event EventHandler<ItemDoubleTappedEventArgs> ItemDoubleTapped;
     public event EventHandler<ItemDraggingEventArgs> ItemDragging;
     public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
     public event EventHandler<ItemSelectionChangingEventArgs> SelectionChanging;
@@ -241,6 +248,13 @@ public partial class SfListView : ContentView
                 }
             }
         }
+    }
+
+    /// <summary>Measures and lays out the rows again (after the list's size changed).</summary>
+    public void RefreshScrollDependentProperties()
+    {
+        ((IView)_view).InvalidateMeasure();
+        InvalidateMeasure();
     }
 
     public void ScrollTo(object item, ScrollToPosition position = ScrollToPosition.MakeVisible, bool animate = false)
@@ -374,6 +388,10 @@ public partial class SfListView : ContentView
         };
         view.GestureRecognizers.Add(tap);
 
+        var doubleTap = new TapGestureRecognizer { NumberOfTapsRequired = 2 };
+        doubleTap.Tapped += (_, e) => OnRowDoubleTapped(view, e.GetPosition(view) ?? Point.Zero);
+        view.GestureRecognizers.Add(doubleTap);
+
         if (!isGroupHeader && DragStartMode != DragStartMode.None)
         {
             var drag = new DragGestureRecognizer();
@@ -408,7 +426,17 @@ public partial class SfListView : ContentView
         var parameter = TapCommandParameter ?? item;
         if (TapCommand?.CanExecute(parameter) == true)
             TapCommand.Execute(parameter);
-        SelectByTap(item);
+        if (SelectionGesture == TouchGesture.Tap)
+            SelectByGesture(item);
+    }
+
+    private void OnRowDoubleTapped(View view, Point position)
+    {
+        var item = view.BindingContext;
+        var args = new ItemDoubleTappedEventArgs(item is GroupResult ? ItemType.GroupHeader : ItemType.Record, item, position);
+        ItemDoubleTapped?.Invoke(this, args);
+        if (!args.Handled && item is not GroupResult && SelectionGesture == TouchGesture.DoubleTap)
+            SelectByGesture(item);
     }
 
     private void OnRowLongPressed(View view, Point position)
@@ -416,8 +444,12 @@ public partial class SfListView : ContentView
         var item = view.BindingContext;
         var args = new ItemLongPressEventArgs(item is GroupResult ? ItemType.GroupHeader : ItemType.Record, item, position);
         ItemLongPress?.Invoke(this, args);
-        if (!args.Handled && LongPressCommand?.CanExecute(item) == true)
+        if (args.Handled)
+            return;
+        if (LongPressCommand?.CanExecute(item) == true)
             LongPressCommand.Execute(item);
+        if (item is not GroupResult && SelectionGesture == TouchGesture.LongPress)
+            SelectByGesture(item);
     }
 
     private void OnDragStarting(View view, DragStartingEventArgs e)
@@ -542,7 +574,7 @@ public partial class SfListView : ContentView
         }
     }
 
-    private void SelectByTap(object item)
+    private void SelectByGesture(object item)
     {
         switch (SelectionMode)
         {

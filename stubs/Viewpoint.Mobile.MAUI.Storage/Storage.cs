@@ -12,6 +12,14 @@ public enum CreationCollisionOption
     OpenIfExists = 3,
 }
 
+/// <summary>What a name stands for in a folder.</summary>
+public enum ExistenceCheckResult
+{
+    NotFound = 0,
+    FileExists = 1,
+    FolderExists = 2,
+}
+
 public partial interface IFileSystem
 {
     /// <summary>The app's own data folder.</summary>
@@ -28,6 +36,7 @@ public partial interface IFolder
     Task<IFile> CreateFileAsync(string desiredName, CreationCollisionOption option, CancellationToken cancellationToken = default);
     Task<IFolder> CreateFolderAsync(string desiredName, CreationCollisionOption option, CancellationToken cancellationToken = default);
     Task<IFile> GetFileAsync(string name, CancellationToken cancellationToken = default);
+    Task<ExistenceCheckResult> CheckExistsAsync(string name, CancellationToken cancellationToken = default);
 }
 
 public partial interface IFile
@@ -130,6 +139,16 @@ public partial class FileSystemFolder : IFolder
         if (!File.Exists(path))
             throw new FileNotFoundException($"File not found: {path}", path);
         return Task.FromResult<IFile>(new FileSystemFile(path));
+    }
+
+    public Task<ExistenceCheckResult> CheckExistsAsync(string name, CancellationToken cancellationToken = default)
+    {
+        cancellationToken.ThrowIfCancellationRequested();
+        var path = System.IO.Path.Combine(Path, name);
+        var result = File.Exists(path) ? ExistenceCheckResult.FileExists
+            : Directory.Exists(path) ? ExistenceCheckResult.FolderExists
+            : ExistenceCheckResult.NotFound;
+        return Task.FromResult(result);
     }
 
     private string UniquePath(string desiredName, Func<string, bool> exists)
