@@ -34,6 +34,10 @@ public class LoginWebView : WebView, ILoginView
 
     public LoginWebView()
     {
+#if !ANDROID
+        // The cookies of the sign-in live where CookieCutter can clear them.
+        Cookies = Services.CookieCutter.Cookies;
+#endif
         Navigating += OnNavigating;
         Navigated += OnNavigated;
     }
