@@ -313,11 +313,16 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
 
     private void OnViewChanged(object sender, EventArgs e)
     {
-        if (Dispatcher != null && Dispatcher.IsDispatchRequired)
-            Dispatcher.Dispatch(ShowRows);
+        var dispatcher = UiDispatcher;
+        if (dispatcher != null && dispatcher.IsDispatchRequired)
+            dispatcher.Dispatch(ShowRows);
         else
             ShowRows();
     }
+
+    /// <summary>The UI thread's dispatcher, or null where there is none (no app running).</summary>
+    private static IDispatcher UiDispatcher =>
+        Microsoft.Maui.Dispatching.Dispatcher.GetForCurrentThread() ?? Application.Current?.Dispatcher;
 
     private void ShowRows()
     {
@@ -500,9 +505,10 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
         SetScrollState(speed > 40 ? ListViewScrollState.Fling : ListViewScrollState.Dragging);
         var generation = ++_scrollGeneration;
         // The list is idle again once no scroll has been reported for a short while.
-        if (Dispatcher != null)
+        var dispatcher = UiDispatcher;
+        if (dispatcher != null)
         {
-            Dispatcher.DispatchDelayed(TimeSpan.FromMilliseconds(200), () =>
+            dispatcher.DispatchDelayed(TimeSpan.FromMilliseconds(200), () =>
             {
                 if (generation == _scrollGeneration)
                     SetScrollState(ListViewScrollState.Idle);
