@@ -20,7 +20,7 @@ public partial class PaymentsLandingPage : BasePage
     /// The view model arrives through constructor injection and is handed to the base page before
     /// the XAML is loaded, so bindings created by InitializeComponent resolve against it.
     /// </summary>
-    public PaymentsLandingPage(PaymentsLandingViewModel viewModel) : base(viewModel) => InitializeComponent();
+    public PaymentsLandingPage(PaymentsLandingViewModel viewModel) : this() => BindingContext = viewModel;
     #endregion
     #region Private Methods
 

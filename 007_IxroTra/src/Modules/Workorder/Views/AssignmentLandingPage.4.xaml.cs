@@ -14,7 +14,6 @@ using IxroTra.Models.Dtos.Workorders;
 
 namespace IxroTra.Modules.Workorder.Views;
 
-[XamlFilePath("Modules\\Workorder\\Views\\AssignmentLandingPage.xaml")]
 public partial class AssignmentLandingPage : BasePage
 {
 
