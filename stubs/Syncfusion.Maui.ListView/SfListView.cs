@@ -654,13 +654,17 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
         var marked = view.IsSet(UnselectedBackgroundProperty);
         if (selected && SelectionBackground != null)
         {
+            // Remembers the row's own background (null when it had none set) to put back on deselection.
             if (!marked)
-                view.SetValue(UnselectedBackgroundProperty, view.Background);
+                view.SetValue(UnselectedBackgroundProperty, view.IsSet(VisualElement.BackgroundProperty) ? view.Background : null);
             view.Background = SelectionBackground;
         }
         else if (marked)
         {
-            view.Background = (Brush)view.GetValue(UnselectedBackgroundProperty);
+            if (view.GetValue(UnselectedBackgroundProperty) is Brush own)
+                view.Background = own;
+            else
+                view.ClearValue(VisualElement.BackgroundProperty);
             view.ClearValue(UnselectedBackgroundProperty);
         }
     }
