@@ -1,3 +1,4 @@
+using System.Text.Json;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -99,15 +100,15 @@ public class DatabaseContext : DbContext, IDatabaseContext
 
     protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
     {
-        var connectionString = $"Data Source={_dbPath};";
+        // Foreign key checks are suppressed while migrating so that table rebuilds do not fail
+        // on existing rows; normal use keeps them on.
+        var connectionString = $"Data Source={_dbPath};" + (_isMigrationInProgress ? "Foreign Keys=False;" : string.Empty);
 
         // The context keeps this connection so Dispose can release it; EF does not dispose a
         // connection it was handed.
         _dbConnection = new SqliteConnection(connectionString);
 
-        // Foreign key checks are suppressed while migrating so that table rebuilds do not fail
-        // on existing rows; normal use keeps them on.
-        optionsBuilder.UseSqlite(_dbConnection, x => x.SuppressForeignKeyEnforcement(_isMigrationInProgress));
+        optionsBuilder.UseSqlite(_dbConnection);
 
         // Null check covers the parameterless constructor, where there are no settings.
         if (_appSettingService != null && _appSettingService.DebugMode)
@@ -140,7 +141,7 @@ public class DatabaseContext : DbContext, IDatabaseContext
         // Pay periods are identified only by their start and end times, so two periods with
         // equal bounds collide.
         modelBuilder.Entity<PayPeriod>().HasKey(pp => new { pp.StartPayPeriodDateTime, pp.EndPayPeriodDateTime });
-        modelBuilder.Entity<Phase>().HasKey(p => new { p.CostTypeCode, p.PhaseCode, p.JobCode });
+        modelBuilder.Entity<Phase>().HasKey(p => new { p.PhaseCode, p.CostTypeCode, p.JobCode });
         modelBuilder.Entity<Item>().HasKey(i => new { i.ItemCode, i.WarehouseCode });
         modelBuilder.Entity<PurchaseOrderItem>().HasKey(p => new { p.ItemCode, p.LineNumber, p.PurchaseOrderId });
         modelBuilder.Entity<VendorCostCenter>().HasKey(cc => new { cc.CostCenterCode, cc.VendorCode });
@@ -154,6 +155,53 @@ public class DatabaseContext : DbContext, IDatabaseContext
         modelBuilder.Entity<ServiceContract>().HasKey(c => new { c.ServiceContractCode, c.SiteEquipmentId });
         modelBuilder.Entity<SiteContacts>().HasKey(s => new { s.SiteCode, s.ContactId });
         modelBuilder.Entity<SiteServiceContract>().HasKey(c => new { c.ServiceContractCode, c.ServiceContractSiteCode });
+        // Table names the InitialMigration creates, where the model's own name differs.
+        modelBuilder.Entity<FormTemplate>().ToTable("FormTemplates");
+        modelBuilder.Entity<Item>().ToTable("WarehouseItems");
+        modelBuilder.Entity<Material>().ToTable("Materials");
+        modelBuilder.Entity<Payment>().ToTable("Payments");
+        modelBuilder.Entity<PreTimeCard>().ToTable("PreTimeCards");
+        // Technician details share the Technician table (one hierarchy, told apart by Discriminator).
+        modelBuilder.Entity<TechnicianDetail>().ToTable("Technician");
+
+        // A work order's lookups (customer, job, phase by its phase, cost type and job codes, service
+        // contract, site, status) cannot be deleted while a work order points at them.
+        modelBuilder.Entity<WorkOrder>().HasOne(w => w.Customer).WithMany().HasForeignKey("CustomerCode")
+            .OnDelete(DeleteBehavior.Restrict);
+        modelBuilder.Entity<WorkOrder>().HasOne(w => w.Job).WithMany().HasForeignKey(w => w.JobCode)
+            .OnDelete(DeleteBehavior.Restrict);
+        modelBuilder.Entity<WorkOrder>().HasOne(w => w.Phase).WithMany()
+            .HasForeignKey(w => new { w.PhaseCode, w.CostTypeCode, w.JobCode }).OnDelete(DeleteBehavior.Restrict);
+        modelBuilder.Entity<WorkOrder>().HasOne(w => w.ServiceContract).WithMany()
+            .HasForeignKey("ServiceContractCode", "ServiceContractSiteCode").OnDelete(DeleteBehavior.Restrict);
+        modelBuilder.Entity<WorkOrder>().HasOne(w => w.Site).WithMany().HasForeignKey("SiteCode")
+            .OnDelete(DeleteBehavior.Restrict);
+        modelBuilder.Entity<WorkOrder>().HasOne(w => w.Status).WithMany().HasForeignKey("StatusCode")
+            .OnDelete(DeleteBehavior.Restrict);
+
+        modelBuilder.Entity<Labor>().HasOne(l => l.Technician).WithMany().HasForeignKey(l => l.TechnicianCode);
+        modelBuilder.Entity<Vendor>().HasMany(v => v.CostCenters).WithOne().HasForeignKey(cc => cc.VendorCode);
+        modelBuilder.Entity<CustomItemTemplate>().HasMany(t => t.CustomItemOptions).WithOne().HasForeignKey(o => o.UserDefinedNumber);
+        // A technician's cost centers go with the technician; the profile lists its own.
+        modelBuilder.Entity<TechnicianCostCenter>().HasOne<Technician>().WithMany().HasForeignKey(cc => cc.TechnicianCode);
+
+        // Status codes come from the back office; the store never generates them.
+        modelBuilder.Entity<Status>().Property(s => s.StatusCode).ValueGeneratedNever();
+
+        // Keys the repositories match records on.
+        modelBuilder.Entity<MaterialMarkup>().HasKey(m => new { m.MarkupCode, m.CompanyCode });
+        modelBuilder.Entity<SiteEquipmentMake>().HasKey(m => new { m.Make, m.Model, m.CompanyCode });
+
+        // A billing header keeps its lines and taxes as JSON text in its own row; its lines are
+        // not signature lines (SignatureDetail rows).
+        modelBuilder.Ignore<BillingDetail>();
+        modelBuilder.Entity<BillingHeader>().Property(b => b.BillingDetails).HasConversion(
+            v => JsonSerializer.Serialize(v, (JsonSerializerOptions)null),
+            v => JsonSerializer.Deserialize<List<BillingDetail>>(v, (JsonSerializerOptions)null));
+        modelBuilder.Entity<BillingHeader>().Property(b => b.Taxes).HasConversion(
+            v => JsonSerializer.Serialize(v, (JsonSerializerOptions)null),
+            v => JsonSerializer.Deserialize<List<BillingTax>>(v, (JsonSerializerOptions)null));
+        modelBuilder.Entity<SignatureDetail>().HasKey(s => s.LocalId);
     }
 
 

@@ -19,7 +19,17 @@ namespace IxroTra.Entityframework.Migrations
                 columns: table => new
                 {
                     StartPayPeriodDateTime = table.Column<DateTime>(type: "TEXT", nullable: false),
-                    EndPayPeriodDateTime = table.Column<DateTime>(type: "TEXT", nullable: false)
+                    EndPayPeriodDateTime = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    IsDeleted = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsSoftDelete = table.Column<bool>(type: "INTEGER", nullable: false),
+                    LastModified = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    ServerLastModified = table.Column<DateTime>(type: "TEXT", nullable: true),
+                    SyncErrorCode = table.Column<int>(type: "INTEGER", nullable: false),
+                    SyncErrorMessage = table.Column<string>(type: "TEXT", nullable: true),
+                    IsPendingSend = table.Column<bool>(type: "INTEGER", nullable: false),
+                    IsPendingDelete = table.Column<bool>(type: "INTEGER", nullable: false),
+                    HasSendError = table.Column<bool>(type: "INTEGER", nullable: false),
+                    SendErrorText = table.Column<string>(type: "TEXT", nullable: true)
                 },
                 constraints: table =>
                 {
