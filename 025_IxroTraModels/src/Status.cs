@@ -21,6 +21,7 @@ namespace IxroTra.Models
         /// character cannot both be stored.
         /// </summary>
         [Key]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public char StatusCode
         {
             get => _statusCode;
