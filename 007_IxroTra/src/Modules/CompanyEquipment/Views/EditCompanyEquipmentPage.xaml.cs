@@ -72,10 +72,12 @@ public partial class EditCompanyEquipmentPage : BasePage
     void CalendarIcon_Tapped(object sender, EventArgs e)
     {
         WorkDatePicker.Focus();
+#if ANDROID
         if (WorkDatePicker.Handler is IDatePickerHandler handler)
         {
             handler.PlatformView.PerformClick();
         }
+#endif
         ViewModel.BorderlessDatePicker = WorkDatePicker;
     }
 
