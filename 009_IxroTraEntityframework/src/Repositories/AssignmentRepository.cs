@@ -6,9 +6,7 @@ using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Entityframework.Database;
 using IxroTra.Models;
-using IxroTra.Strings.Containers;
 using System.Linq.Expressions;
-using static IxroTra.Commons.Constants.IxroTraConstants;
 
 namespace IxroTra.Entityframework.Repositories;
 
@@ -94,7 +92,7 @@ public class AssignmentRepository(ILogger logger, IAppSettingService appSettingS
                     assignments = assignments.Where(a => (a.WorkOrder!.Status != null) && (filterStatuses.Contains(a.WorkOrder.Status!.StatusCode))).ToList();
                 }
                 // ScheduledDate
-                if (filter.ScheduledDate is not null && filter.ScheduledDate.FilterType != DateEnum.NONE)
+                if (filter.ScheduledDate is not null && filter.ScheduledDate.FilterType != DateFilterType.None)
                 {
                     var fromDate = filter.ScheduledDate.FromDate.Date;
                     var toDate = filter.ScheduledDate?.ToDate.Date;

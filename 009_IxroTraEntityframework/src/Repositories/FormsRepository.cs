@@ -6,7 +6,6 @@ using Prism.Ioc;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Entityframework.Database;
-using IxroTra.Entityframework.Extensions;
 using IxroTra.Models;
 
 namespace IxroTra.Entityframework.Repositories;

@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using IxroTra.Commons.Helpers;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
-using IxroTra.Entityframework.Core;
 using IxroTra.Entityframework.Database;
 using IxroTra.Models;
 using IxroTra.Strings;

@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using Prism.Ioc;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
-using IxroTra.Commons.Interface.Synchronize;
 using IxroTra.Entityframework.Database;
 using IxroTra.Models;
 using System.Linq.Expressions;

@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using Prism.Ioc;
-using IxroTra.Commons.Container;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Entityframework.Database;

@@ -63,6 +63,27 @@ public class TechnicianRepository : BaseRepository<Technician, string>, ITechnic
         {
             switch (entry.Entity)
             {
+                // A TechnicianDetail is also a Technician, so it is matched first.
+                case TechnicianDetail technicianDetail:
+                {
+                    using IScopedProvider scope = _dependencyResolver.CreateScope();
+                    try
+                    {
+                        IDatabaseContext dbContext = scope.Resolve<IDatabaseContext>();
+                        var exists = dbContext.TechnicianDetails is not null && dbContext.TechnicianDetails.IgnoreQueryFilters().AsNoTracking()
+                            .Any(t => t.TechnicianCode == technicianDetail.TechnicianCode);
+                        if (exists)
+                            entry.State = EntityState.Modified;
+                        else
+                            entry.State = EntityState.Added;
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.Log(e.Message);
+                    }
+
+                    break;
+                }
                 case Technician technician:
                 {
                     using IScopedProvider scope = _dependencyResolver.CreateScope();
@@ -82,26 +103,6 @@ public class TechnicianRepository : BaseRepository<Technician, string>, ITechnic
                     catch (Exception e)
                     {
                         // On failure the entry keeps the state it already had.
-                        Logger.Log(e.Message);
-                    }
-
-                    break;
-                }
-                case TechnicianDetail technicianDetail:
-                {
-                    using IScopedProvider scope = _dependencyResolver.CreateScope();
-                    try
-                    {
-                        IDatabaseContext dbContext = scope.Resolve<IDatabaseContext>();
-                        var exists = dbContext.TechnicianDetails is not null && dbContext.TechnicianDetails.IgnoreQueryFilters().AsNoTracking()
-                            .Any(t => t.TechnicianCode == technicianDetail.TechnicianCode);
-                        if (exists)
-                            entry.State = EntityState.Modified;
-                        else
-                            entry.State = EntityState.Added;
-                    }
-                    catch (Exception e)
-                    {
                         Logger.Log(e.Message);
                     }
 
