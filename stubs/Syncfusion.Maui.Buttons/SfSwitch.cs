@@ -1,6 +1,6 @@
 // Stand-in for Syncfusion.Maui.Buttons' SfSwitch (the package is not served): a MAUI Switch whose state
 // is IsOn (true, false, or null for the indeterminate state when AllowIndeterminateState is set); a
-// change raises StateChanging (which may cancel it) and StateChanged.
+// change raises StateChanged.
 namespace Syncfusion.Maui.Buttons;
 
 public partial class SwitchStateChangedEventArgs : EventArgs
@@ -13,19 +13,6 @@ public partial class SwitchStateChangedEventArgs : EventArgs
 
     public bool? NewValue { get; }
     public bool? OldValue { get; }
-}
-
-public partial class SwitchStateChangingEventArgs : EventArgs
-{
-    public SwitchStateChangingEventArgs(bool? newValue, bool? oldValue)
-    {
-        NewValue = newValue;
-        OldValue = oldValue;
-    }
-
-    public bool? NewValue { get; }
-    public bool? OldValue { get; }
-    public bool Cancel { get; set; }
 }
 
 public partial class SfSwitch : ContentView
@@ -55,7 +42,6 @@ public partial class SfSwitch : ContentView
     public bool? IsOn { get => (bool?)GetValue(IsOnProperty); set => SetValue(IsOnProperty, value); }
     public bool AllowIndeterminateState { get => (bool)GetValue(AllowIndeterminateStateProperty); set => SetValue(AllowIndeterminateStateProperty, value); }
 
-    public event EventHandler<SwitchStateChangingEventArgs> StateChanging;
     public event EventHandler<SwitchStateChangedEventArgs> StateChanged;
 
     private void OnToggled(object sender, ToggledEventArgs e)
@@ -70,13 +56,6 @@ public partial class SfSwitch : ContentView
             true => AllowIndeterminateState ? null : false,
             null => false,
         };
-        var changing = new SwitchStateChangingEventArgs(next, oldValue);
-        StateChanging?.Invoke(this, changing);
-        if (changing.Cancel)
-        {
-            ShowState(oldValue);
-            return;
-        }
         IsOn = next;
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion.Maui.Inputs' SfNumericEntry (the package is not served): a MAUI Entry whose
-// text is a number read and written in Culture (CustomFormat when set); Value follows the text the
+// text is a number read and written in Culture; Value follows the text the
 // user types, and each change of Value raises ValueChanged.
 using System.Globalization;
 
@@ -21,20 +21,7 @@ public partial class SfNumericEntry : Entry
 {
     public static readonly BindableProperty ValueProperty =
         BindableProperty.Create(nameof(Value), typeof(double?), typeof(SfNumericEntry), null, BindingMode.TwoWay,
-            coerceValue: (b, v) => ((SfNumericEntry)b).Coerce((double?)v),
             propertyChanged: (b, o, n) => ((SfNumericEntry)b).OnValueChanged((double?)o, (double?)n));
-
-    public static readonly BindableProperty MinimumProperty =
-        BindableProperty.Create(nameof(Minimum), typeof(double), typeof(SfNumericEntry), double.MinValue);
-
-    public static readonly BindableProperty MaximumProperty =
-        BindableProperty.Create(nameof(Maximum), typeof(double), typeof(SfNumericEntry), double.MaxValue);
-
-    public static readonly BindableProperty CustomFormatProperty =
-        BindableProperty.Create(nameof(CustomFormat), typeof(string), typeof(SfNumericEntry), null, propertyChanged: (b, _, _) => ((SfNumericEntry)b).ShowValue());
-
-    public static readonly BindableProperty AllowNullProperty =
-        BindableProperty.Create(nameof(AllowNull), typeof(bool), typeof(SfNumericEntry), true);
 
     private CultureInfo _culture = CultureInfo.CurrentCulture;
     private bool _typing;
@@ -47,10 +34,6 @@ public partial class SfNumericEntry : Entry
     }
 
     public double? Value { get => (double?)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
-    public double Minimum { get => (double)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
-    public double Maximum { get => (double)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
-    public string CustomFormat { get => (string)GetValue(CustomFormatProperty); set => SetValue(CustomFormatProperty, value); }
-    public bool AllowNull { get => (bool)GetValue(AllowNullProperty); set => SetValue(AllowNullProperty, value); }
 
     /// <summary>The culture numbers are read and written in.</summary>
     public CultureInfo Culture
@@ -64,13 +47,6 @@ public partial class SfNumericEntry : Entry
     }
 
     public event EventHandler<NumericEntryValueChangedEventArgs> ValueChanged;
-
-    private double? Coerce(double? value)
-    {
-        if (value == null)
-            return AllowNull ? null : Math.Clamp(0, Minimum, Maximum);
-        return Math.Clamp(value.Value, Minimum, Maximum);
-    }
 
     private void OnTextChanged(object sender, TextChangedEventArgs e)
     {
@@ -99,7 +75,7 @@ public partial class SfNumericEntry : Entry
 
     private void ShowValue()
     {
-        var text = Value?.ToString(string.IsNullOrEmpty(CustomFormat) ? "G" : CustomFormat, _culture) ?? string.Empty;
+        var text = Value?.ToString("G", _culture) ?? string.Empty;
         if (Text == text)
             return;
         _typing = true;

@@ -49,14 +49,6 @@ public enum DragStartMode
     OnDragIndicator,
 }
 
-public enum ListViewLoadMoreOption
-{
-    None,
-    Auto,
-    AutoOnScroll,
-    Manual,
-}
-
 /// <summary>The gesture that selects a row.</summary>
 public enum TouchGesture
 {

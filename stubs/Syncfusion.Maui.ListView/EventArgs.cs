@@ -31,21 +31,6 @@ public partial class ItemLongPressEventArgs : EventArgs
     public bool Handled { get; set; }
 }
 
-public partial class ItemDoubleTappedEventArgs : EventArgs
-{
-    public ItemDoubleTappedEventArgs(ItemType itemType, object dataItem, Point position)
-    {
-        ItemType = itemType;
-        DataItem = dataItem;
-        Position = position;
-    }
-
-    public ItemType ItemType { get; }
-    public object DataItem { get; }
-    public Point Position { get; }
-    public bool Handled { get; set; }
-}
-
 public partial class ItemDraggingEventArgs : EventArgs
 {
     public ItemDraggingEventArgs(DragAction action, object dataItem, int oldIndex, int newIndex)

@@ -67,26 +67,14 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
     public static readonly BindableProperty TapCommandProperty =
         BindableProperty.Create(nameof(TapCommand), typeof(ICommand), typeof(SfListView));
 
-    public static readonly BindableProperty TapCommandParameterProperty =
-        BindableProperty.Create(nameof(TapCommandParameter), typeof(object), typeof(SfListView));
-
-    public static readonly BindableProperty LongPressCommandProperty =
-        BindableProperty.Create(nameof(LongPressCommand), typeof(ICommand), typeof(SfListView));
-
     public static readonly BindableProperty SelectionChangedCommandProperty =
         BindableProperty.Create(nameof(SelectionChangedCommand), typeof(ICommand), typeof(SfListView));
-
-    public static readonly BindableProperty SelectionChangedCommandParameterProperty =
-        BindableProperty.Create(nameof(SelectionChangedCommandParameter), typeof(object), typeof(SfListView));
 
     public static readonly BindableProperty LoadMoreCommandProperty =
         BindableProperty.Create(nameof(LoadMoreCommand), typeof(ICommand), typeof(SfListView));
 
     public static readonly BindableProperty LoadMoreCommandParameterProperty =
         BindableProperty.Create(nameof(LoadMoreCommandParameter), typeof(object), typeof(SfListView));
-
-    public static readonly BindableProperty LoadMoreOptionProperty =
-        BindableProperty.Create(nameof(LoadMoreOption), typeof(ListViewLoadMoreOption), typeof(SfListView), ListViewLoadMoreOption.Auto);
 
     public static readonly BindableProperty IsLazyLoadingProperty =
         BindableProperty.Create(nameof(IsLazyLoading), typeof(bool), typeof(SfListView), false);
@@ -106,12 +94,6 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
 
     public static readonly BindableProperty IsStickyGroupHeaderProperty =
         BindableProperty.Create(nameof(IsStickyGroupHeader), typeof(bool), typeof(SfListView), false);
-
-    public static readonly BindableProperty IsStickyHeaderProperty =
-        BindableProperty.Create(nameof(IsStickyHeader), typeof(bool), typeof(SfListView), false);
-
-    public static readonly BindableProperty IsStickyFooterProperty =
-        BindableProperty.Create(nameof(IsStickyFooter), typeof(bool), typeof(SfListView), false);
 
     public static readonly BindableProperty SelectionGestureProperty =
         BindableProperty.Create(nameof(SelectionGesture), typeof(TouchGesture), typeof(SfListView), TouchGesture.Tap);
@@ -162,21 +144,15 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
     public Brush SelectionBackground { get => (Brush)GetValue(SelectionBackgroundProperty); set => SetValue(SelectionBackgroundProperty, value); }
     public Color SelectionBackgroundColor { get => (Color)GetValue(SelectionBackgroundColorProperty); set => SetValue(SelectionBackgroundColorProperty, value); }
     public ICommand TapCommand { get => (ICommand)GetValue(TapCommandProperty); set => SetValue(TapCommandProperty, value); }
-    public object TapCommandParameter { get => GetValue(TapCommandParameterProperty); set => SetValue(TapCommandParameterProperty, value); }
-    public ICommand LongPressCommand { get => (ICommand)GetValue(LongPressCommandProperty); set => SetValue(LongPressCommandProperty, value); }
     public ICommand SelectionChangedCommand { get => (ICommand)GetValue(SelectionChangedCommandProperty); set => SetValue(SelectionChangedCommandProperty, value); }
-    public object SelectionChangedCommandParameter { get => GetValue(SelectionChangedCommandParameterProperty); set => SetValue(SelectionChangedCommandParameterProperty, value); }
     public ICommand LoadMoreCommand { get => (ICommand)GetValue(LoadMoreCommandProperty); set => SetValue(LoadMoreCommandProperty, value); }
     public object LoadMoreCommandParameter { get => GetValue(LoadMoreCommandParameterProperty); set => SetValue(LoadMoreCommandParameterProperty, value); }
-    public ListViewLoadMoreOption LoadMoreOption { get => (ListViewLoadMoreOption)GetValue(LoadMoreOptionProperty); set => SetValue(LoadMoreOptionProperty, value); }
     public bool IsLazyLoading { get => (bool)GetValue(IsLazyLoadingProperty); set => SetValue(IsLazyLoadingProperty, value); }
     public bool IsBusy { get => (bool)GetValue(IsBusyProperty); set => SetValue(IsBusyProperty, value); }
     public bool IsScrollBarVisible { get => (bool)GetValue(IsScrollBarVisibleProperty); set => SetValue(IsScrollBarVisibleProperty, value); }
     public bool IsScrollingEnabled { get => (bool)GetValue(IsScrollingEnabledProperty); set => SetValue(IsScrollingEnabledProperty, value); }
     public bool AllowGroupExpandCollapse { get => (bool)GetValue(AllowGroupExpandCollapseProperty); set => SetValue(AllowGroupExpandCollapseProperty, value); }
     public bool IsStickyGroupHeader { get => (bool)GetValue(IsStickyGroupHeaderProperty); set => SetValue(IsStickyGroupHeaderProperty, value); }
-    public bool IsStickyHeader { get => (bool)GetValue(IsStickyHeaderProperty); set => SetValue(IsStickyHeaderProperty, value); }
-    public bool IsStickyFooter { get => (bool)GetValue(IsStickyFooterProperty); set => SetValue(IsStickyFooterProperty, value); }
     public DragStartMode DragStartMode { get => (DragStartMode)GetValue(DragStartModeProperty); set => SetValue(DragStartModeProperty, value); }
 
     /// <summary>The gesture that selects a row.</summary>
@@ -187,7 +163,6 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
 
     public event EventHandler<ItemTappedEventArgs> ItemTapped;
     public event EventHandler<ItemLongPressEventArgs> ItemLongPress;
-    public event EventHandler<ItemDoubleTappedEventArgs> ItemDoubleTapped;
     public event EventHandler<ItemDraggingEventArgs> ItemDragging;
     public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
     public event EventHandler<ItemSelectionChangingEventArgs> SelectionChanging;
@@ -204,14 +179,6 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
         if (group != null)
             group.IsExpand = true;
     }
-
-    public void CollapseGroup(GroupResult group)
-    {
-        if (group != null)
-            group.IsExpand = false;
-    }
-
-    public void ExpandAll() => SetAllGroups(DataSource?.Groups, true);
 
     public void CollapseAll() => SetAllGroups(DataSource?.Groups, false);
 
@@ -255,18 +222,6 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
     {
         ((IView)_view).InvalidateMeasure();
         InvalidateMeasure();
-    }
-
-    public void ScrollTo(object item, ScrollToPosition position = ScrollToPosition.MakeVisible, bool animate = false)
-    {
-        if (item != null)
-            _view.ScrollTo(item, position: position, animate: animate);
-    }
-
-    public void ScrollTo(int index, ScrollToPosition position = ScrollToPosition.MakeVisible, bool animate = false)
-    {
-        if (index >= 0)
-            _view.ScrollTo(index, position: position, animate: animate);
     }
 
     protected override void OnBindingContextChanged()
@@ -428,9 +383,8 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
             return;
         }
 
-        var parameter = TapCommandParameter ?? item;
-        if (TapCommand?.CanExecute(parameter) == true)
-            TapCommand.Execute(parameter);
+        if (TapCommand?.CanExecute(item) == true)
+            TapCommand.Execute(item);
         if (SelectionGesture == TouchGesture.Tap)
             SelectByGesture(item);
     }
@@ -438,9 +392,7 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
     private void OnRowDoubleTapped(View view, Point position)
     {
         var item = view.BindingContext;
-        var args = new ItemDoubleTappedEventArgs(item is GroupResult ? ItemType.GroupHeader : ItemType.Record, item, position);
-        ItemDoubleTapped?.Invoke(this, args);
-        if (!args.Handled && item is not GroupResult && SelectionGesture == TouchGesture.DoubleTap)
+        if (item is not GroupResult && SelectionGesture == TouchGesture.DoubleTap)
             SelectByGesture(item);
     }
 
@@ -449,11 +401,7 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
         var item = view.BindingContext;
         var args = new ItemLongPressEventArgs(item is GroupResult ? ItemType.GroupHeader : ItemType.Record, item, position);
         ItemLongPress?.Invoke(this, args);
-        if (args.Handled)
-            return;
-        if (LongPressCommand?.CanExecute(item) == true)
-            LongPressCommand.Execute(item);
-        if (item is not GroupResult && SelectionGesture == TouchGesture.LongPress)
+        if (!args.Handled && item is not GroupResult && SelectionGesture == TouchGesture.LongPress)
             SelectByGesture(item);
     }
 
@@ -526,7 +474,7 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
 
     private void OnRemainingItemsThresholdReached(object sender, EventArgs e)
     {
-        if (LoadMoreOption == ListViewLoadMoreOption.None || LoadMoreOption == ListViewLoadMoreOption.Manual || IsLazyLoading)
+        if (IsLazyLoading)
             return;
         var parameter = LoadMoreCommandParameter;
         if (LoadMoreCommand?.CanExecute(parameter) == true)
@@ -629,9 +577,8 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
 
         var changed = new ItemSelectionChangedEventArgs(added, removed);
         SelectionChanged?.Invoke(this, changed);
-        var parameter = SelectionChangedCommandParameter ?? SelectedItem;
-        if (SelectionChangedCommand?.CanExecute(parameter) == true)
-            SelectionChangedCommand.Execute(parameter);
+        if (SelectionChangedCommand?.CanExecute(SelectedItem) == true)
+            SelectionChangedCommand.Execute(SelectedItem);
     }
 
     private void UpdateSelectionVisuals()

@@ -1,6 +1,6 @@
-// Stand-in for Syncfusion.Maui.ProgressBar's SfLinearProgressBar (the package is not served): a track
-// with a progress bar drawn over it in ProgressFill; when IsIndeterminate, an indicator of
-// IndeterminateIndicatorWidthFactor of the width runs along the track for as long as the bar is shown.
+// Stand-in for Syncfusion.Maui.ProgressBar's SfLinearProgressBar (the package is not served; the app uses
+// it as an indeterminate bar): a track in TrackFill along which, while IsIndeterminate, an indicator in
+// ProgressFill of IndeterminateIndicatorWidthFactor of the width runs for as long as the bar is shown.
 namespace Syncfusion.Maui.ProgressBar;
 
 public enum ProgressBarAnimationEasing
@@ -16,15 +16,6 @@ public enum ProgressBarAnimationEasing
 
 public partial class SfLinearProgressBar : ContentView
 {
-    public static readonly BindableProperty ProgressProperty =
-        BindableProperty.Create(nameof(Progress), typeof(double), typeof(SfLinearProgressBar), 0d, propertyChanged: (b, _, _) => ((SfLinearProgressBar)b).UpdateBar());
-
-    public static readonly BindableProperty MinimumProperty =
-        BindableProperty.Create(nameof(Minimum), typeof(double), typeof(SfLinearProgressBar), 0d, propertyChanged: (b, _, _) => ((SfLinearProgressBar)b).UpdateBar());
-
-    public static readonly BindableProperty MaximumProperty =
-        BindableProperty.Create(nameof(Maximum), typeof(double), typeof(SfLinearProgressBar), 100d, propertyChanged: (b, _, _) => ((SfLinearProgressBar)b).UpdateBar());
-
     public static readonly BindableProperty IsIndeterminateProperty =
         BindableProperty.Create(nameof(IsIndeterminate), typeof(bool), typeof(SfLinearProgressBar), false, propertyChanged: (b, _, _) => ((SfLinearProgressBar)b).UpdateAnimation());
 
@@ -74,9 +65,6 @@ public partial class SfLinearProgressBar : ContentView
         UpdateBar();
     }
 
-    public double Progress { get => (double)GetValue(ProgressProperty); set => SetValue(ProgressProperty, value); }
-    public double Minimum { get => (double)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
-    public double Maximum { get => (double)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
     public bool IsIndeterminate { get => (bool)GetValue(IsIndeterminateProperty); set => SetValue(IsIndeterminateProperty, value); }
     public Brush ProgressFill { get => (Brush)GetValue(ProgressFillProperty); set => SetValue(ProgressFillProperty, value); }
     public Brush TrackFill { get => (Brush)GetValue(TrackFillProperty); set => SetValue(TrackFillProperty, value); }
@@ -90,15 +78,9 @@ public partial class SfLinearProgressBar : ContentView
     {
         _track.HeightRequest = _bar.HeightRequest = TrackHeight;
         var width = Width > 0 ? Width : 0;
-        if (IsIndeterminate)
-        {
-            _bar.WidthRequest = width * Math.Clamp(IndeterminateIndicatorWidthFactor, 0, 1);
-            return;
-        }
-        var range = Maximum - Minimum;
-        var fraction = range > 0 ? Math.Clamp((Progress - Minimum) / range, 0, 1) : 0;
-        _bar.TranslationX = 0;
-        _bar.WidthRequest = width * fraction;
+        // The app's bars are all indeterminate: the indicator shows only while IsIndeterminate.
+        _bar.IsVisible = IsIndeterminate;
+        _bar.WidthRequest = width * Math.Clamp(IndeterminateIndicatorWidthFactor, 0, 1);
     }
 
     private void UpdateAnimation()

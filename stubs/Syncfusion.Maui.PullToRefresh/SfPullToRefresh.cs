@@ -1,6 +1,6 @@
 // Stand-in for Syncfusion.Maui.PullToRefresh's SfPullToRefresh (the package is not served): a MAUI
 // RefreshView around PullableContent. A pull raises Pulling, then Refreshing and RefreshCommand, and
-// IsRefreshing stays true until the app sets it back, which raises Refreshed.
+// IsRefreshing stays true until the app sets it back.
 using System.Windows.Input;
 
 namespace Syncfusion.Maui.PullToRefresh;
@@ -32,13 +32,10 @@ public partial class SfPullToRefresh : ContentView
         BindableProperty.Create(nameof(PullableContent), typeof(View), typeof(SfPullToRefresh), propertyChanged: (b, _, n) => ((SfPullToRefresh)b)._refreshView.Content = (View)n);
 
     public static readonly BindableProperty IsRefreshingProperty =
-        BindableProperty.Create(nameof(IsRefreshing), typeof(bool), typeof(SfPullToRefresh), false, BindingMode.TwoWay, propertyChanged: (b, o, n) => ((SfPullToRefresh)b).OnIsRefreshingChanged((bool)o, (bool)n));
+        BindableProperty.Create(nameof(IsRefreshing), typeof(bool), typeof(SfPullToRefresh), false, BindingMode.TwoWay, propertyChanged: (b, o, n) => ((SfPullToRefresh)b).OnIsRefreshingChanged((bool)n));
 
     public static readonly BindableProperty RefreshCommandProperty =
         BindableProperty.Create(nameof(RefreshCommand), typeof(ICommand), typeof(SfPullToRefresh));
-
-    public static readonly BindableProperty RefreshCommandParameterProperty =
-        BindableProperty.Create(nameof(RefreshCommandParameter), typeof(object), typeof(SfPullToRefresh));
 
     public static readonly BindableProperty ProgressColorProperty =
         BindableProperty.Create(nameof(ProgressColor), typeof(Color), typeof(SfPullToRefresh), null, propertyChanged: (b, _, n) => ((SfPullToRefresh)b)._refreshView.RefreshColor = (Color)n);
@@ -80,7 +77,6 @@ public partial class SfPullToRefresh : ContentView
     public View PullableContent { get => (View)GetValue(PullableContentProperty); set => SetValue(PullableContentProperty, value); }
     public bool IsRefreshing { get => (bool)GetValue(IsRefreshingProperty); set => SetValue(IsRefreshingProperty, value); }
     public ICommand RefreshCommand { get => (ICommand)GetValue(RefreshCommandProperty); set => SetValue(RefreshCommandProperty, value); }
-    public object RefreshCommandParameter { get => GetValue(RefreshCommandParameterProperty); set => SetValue(RefreshCommandParameterProperty, value); }
     public Color ProgressColor { get => (Color)GetValue(ProgressColorProperty); set => SetValue(ProgressColorProperty, value); }
     public double RefreshViewHeight { get => (double)GetValue(RefreshViewHeightProperty); set => SetValue(RefreshViewHeightProperty, value); }
     public double RefreshViewWidth { get => (double)GetValue(RefreshViewWidthProperty); set => SetValue(RefreshViewWidthProperty, value); }
@@ -96,21 +92,6 @@ public partial class SfPullToRefresh : ContentView
 
     /// <summary>Raised when a pull starts a refresh.</summary>
     public event EventHandler Refreshing;
-
-    /// <summary>Raised when the refresh ends (IsRefreshing set back to false).</summary>
-    public event EventHandler Refreshed;
-
-    /// <summary>Starts a refresh as a completed pull would.</summary>
-    public void StartRefreshing()
-    {
-        _refreshView.IsRefreshing = true;
-    }
-
-    /// <summary>Ends the refresh.</summary>
-    public void EndRefreshing()
-    {
-        IsRefreshing = false;
-    }
 
     private void OnRefreshViewRefreshing(object sender, EventArgs e)
     {
@@ -133,16 +114,14 @@ public partial class SfPullToRefresh : ContentView
             _syncing = false;
         }
         Refreshing?.Invoke(this, EventArgs.Empty);
-        if (RefreshCommand?.CanExecute(RefreshCommandParameter) == true)
-            RefreshCommand.Execute(RefreshCommandParameter);
+        if (RefreshCommand?.CanExecute(null) == true)
+            RefreshCommand.Execute(null);
     }
 
-    private void OnIsRefreshingChanged(bool oldValue, bool newValue)
+    private void OnIsRefreshingChanged(bool newValue)
     {
         if (!_syncing)
             SetRefreshViewState(newValue);
-        if (oldValue && !newValue)
-            Refreshed?.Invoke(this, EventArgs.Empty);
     }
 
     private void SetRefreshViewState(bool refreshing)

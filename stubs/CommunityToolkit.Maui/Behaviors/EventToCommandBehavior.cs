@@ -1,8 +1,6 @@
 // Stand-in for CommunityToolkit.Maui's EventToCommandBehavior (the package is not served): when the
-// element raises the event named EventName, Command runs with CommandParameter (or, without one, the
-// event args through EventArgsConverter). The behaviour takes the element's BindingContext, so its
-// bindings resolve against the element's view model.
-using System.Globalization;
+// element raises the event named EventName, Command runs. The behaviour takes the element's
+// BindingContext, so its bindings resolve against the element's view model.
 using System.Reflection;
 using System.Windows.Input;
 
@@ -16,12 +14,6 @@ public partial class EventToCommandBehavior : Behavior<VisualElement>
     public static readonly BindableProperty CommandProperty =
         BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(EventToCommandBehavior));
 
-    public static readonly BindableProperty CommandParameterProperty =
-        BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(EventToCommandBehavior));
-
-    public static readonly BindableProperty EventArgsConverterProperty =
-        BindableProperty.Create(nameof(EventArgsConverter), typeof(IValueConverter), typeof(EventToCommandBehavior));
-
     private static readonly MethodInfo HandlerMethod = typeof(EventToCommandBehavior).GetMethod(nameof(OnTriggerHandled), BindingFlags.Instance | BindingFlags.NonPublic);
     private VisualElement _element;
     private EventInfo _event;
@@ -29,8 +21,6 @@ public partial class EventToCommandBehavior : Behavior<VisualElement>
 
     public string EventName { get => (string)GetValue(EventNameProperty); set => SetValue(EventNameProperty, value); }
     public ICommand Command { get => (ICommand)GetValue(CommandProperty); set => SetValue(CommandProperty, value); }
-    public object CommandParameter { get => GetValue(CommandParameterProperty); set => SetValue(CommandParameterProperty, value); }
-    public IValueConverter EventArgsConverter { get => (IValueConverter)GetValue(EventArgsConverterProperty); set => SetValue(EventArgsConverterProperty, value); }
 
     protected override void OnAttachedTo(VisualElement bindable)
     {
@@ -73,9 +63,7 @@ public partial class EventToCommandBehavior : Behavior<VisualElement>
 
     private void OnTriggerHandled(object sender, object eventArgs)
     {
-        var parameter = CommandParameter
-            ?? EventArgsConverter?.Convert(eventArgs, typeof(object), null, CultureInfo.CurrentUICulture);
-        if (Command?.CanExecute(parameter) == true)
-            Command.Execute(parameter);
+        if (Command?.CanExecute(null) == true)
+            Command.Execute(null);
     }
 }

@@ -1,14 +1,6 @@
 // Stand-in for CommunityToolkit.Maui's Expander (the package is not served): shows its Header, and under
 // it its Content while IsExpanded; a tap on the header toggles IsExpanded and raises ExpandedChanged.
-using System.Windows.Input;
-
 namespace CommunityToolkit.Maui.Views;
-
-public enum ExpandDirection
-{
-    Down,
-    Up,
-}
 
 public partial class ExpandedChangedEventArgs : EventArgs
 {
@@ -25,15 +17,6 @@ public partial class Expander : ContentView
     public static readonly BindableProperty IsExpandedProperty =
         BindableProperty.Create(nameof(IsExpanded), typeof(bool), typeof(Expander), false, BindingMode.TwoWay, propertyChanged: (b, _, n) => ((Expander)b).OnIsExpandedChanged((bool)n));
 
-    public static readonly BindableProperty DirectionProperty =
-        BindableProperty.Create(nameof(Direction), typeof(ExpandDirection), typeof(Expander), ExpandDirection.Down, propertyChanged: (b, _, _) => ((Expander)b).Arrange());
-
-    public static readonly BindableProperty CommandProperty =
-        BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(Expander));
-
-    public static readonly BindableProperty CommandParameterProperty =
-        BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(Expander));
-
     private readonly ContentView _headerHost = new();
     private readonly ContentPresenter _contentPresenter = new();
     private readonly Grid _grid = new() { RowSpacing = 0 };
@@ -48,29 +31,18 @@ public partial class Expander : ContentView
         tap.Tapped += (_, _) => IsExpanded = !IsExpanded;
         _headerHost.GestureRecognizers.Add(tap);
         ControlTemplate = new ControlTemplate(() => _grid);
-        Arrange();
+        Grid.SetRow(_contentPresenter, 1);
         _contentPresenter.IsVisible = IsExpanded;
     }
 
     public View Header { get => (View)GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
     public bool IsExpanded { get => (bool)GetValue(IsExpandedProperty); set => SetValue(IsExpandedProperty, value); }
-    public ExpandDirection Direction { get => (ExpandDirection)GetValue(DirectionProperty); set => SetValue(DirectionProperty, value); }
-    public ICommand Command { get => (ICommand)GetValue(CommandProperty); set => SetValue(CommandProperty, value); }
-    public object CommandParameter { get => GetValue(CommandParameterProperty); set => SetValue(CommandParameterProperty, value); }
 
     public event EventHandler<ExpandedChangedEventArgs> ExpandedChanged;
-
-    private void Arrange()
-    {
-        Grid.SetRow(_headerHost, Direction == ExpandDirection.Down ? 0 : 1);
-        Grid.SetRow(_contentPresenter, Direction == ExpandDirection.Down ? 1 : 0);
-    }
 
     private void OnIsExpandedChanged(bool isExpanded)
     {
         _contentPresenter.IsVisible = isExpanded;
         ExpandedChanged?.Invoke(this, new ExpandedChangedEventArgs(isExpanded));
-        if (Command?.CanExecute(CommandParameter) == true)
-            Command.Execute(CommandParameter);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Mopups' ScaleAnimation (the package is not served): the popup's content moves in from
-// PositionIn (and out to PositionOut) while scaling, over DurationIn / DurationOut milliseconds.
+// PositionIn (and out to PositionOut) while scaling, over DurationIn milliseconds each way.
 using Mopups.Interfaces;
 using Mopups.Pages;
 
@@ -16,14 +16,12 @@ public enum MoveAnimationOptions
 
 public partial class ScaleAnimation : IPopupAnimation
 {
+    private const double StartScale = 0.8;
+
+    /// <summary>Milliseconds the popup takes to come in; it goes out in the same time.</summary>
     public uint DurationIn { get; set; } = 200;
-    public uint DurationOut { get; set; } = 200;
     public MoveAnimationOptions PositionIn { get; set; } = MoveAnimationOptions.Center;
     public MoveAnimationOptions PositionOut { get; set; } = MoveAnimationOptions.Center;
-    public double ScaleIn { get; set; } = 0.8;
-    public double ScaleOut { get; set; } = 0.8;
-    public Easing EasingIn { get; set; } = Easing.SinOut;
-    public Easing EasingOut { get; set; } = Easing.SinIn;
 
     public void Preparing(View content, PopupPage page)
     {
@@ -42,19 +40,19 @@ public partial class ScaleAnimation : IPopupAnimation
         var (x, y) = Offset(PositionIn, page);
         content.TranslationX = x;
         content.TranslationY = y;
-        content.Scale = ScaleIn;
+        content.Scale = StartScale;
         content.Opacity = 1;
         await Task.WhenAll(
-            content.TranslateToAsync(0, 0, DurationIn, EasingIn),
-            content.ScaleToAsync(1, DurationIn, EasingIn));
+            content.TranslateToAsync(0, 0, DurationIn, Easing.SinOut),
+            content.ScaleToAsync(1, DurationIn, Easing.SinOut));
     }
 
     public async Task Disappearing(View content, PopupPage page)
     {
         var (x, y) = Offset(PositionOut, page);
         await Task.WhenAll(
-            content.TranslateToAsync(x, y, DurationOut, EasingOut),
-            content.ScaleToAsync(ScaleOut, DurationOut, EasingOut));
+            content.TranslateToAsync(x, y, DurationIn, Easing.SinIn),
+            content.ScaleToAsync(StartScale, DurationIn, Easing.SinIn));
     }
 
     private static (double X, double Y) Offset(MoveAnimationOptions position, Page page) => position switch

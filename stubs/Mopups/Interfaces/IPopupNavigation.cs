@@ -8,9 +8,6 @@ public partial interface IPopupNavigation
     /// <summary>The popups shown, the last one on top.</summary>
     IReadOnlyList<PopupPage> PopupStack { get; }
 
-    event EventHandler<PopupPage> Pushed;
-    event EventHandler<PopupPage> Popped;
-
     Task PushAsync(PopupPage page, bool animate = true);
     Task PopAsync(bool animate = true);
     Task PopAllAsync(bool animate = true);

@@ -12,14 +12,8 @@ public partial class PopupPage : ContentPage
     public static readonly BindableProperty CloseWhenBackgroundIsClickedProperty =
         BindableProperty.Create(nameof(CloseWhenBackgroundIsClicked), typeof(bool), typeof(PopupPage), true);
 
-    public static readonly BindableProperty BackgroundInputTransparentProperty =
-        BindableProperty.Create(nameof(BackgroundInputTransparent), typeof(bool), typeof(PopupPage), false);
-
     public static readonly BindableProperty AnimationProperty =
         BindableProperty.Create(nameof(Animation), typeof(IPopupAnimation), typeof(PopupPage), null);
-
-    public static readonly BindableProperty IsAnimationEnabledProperty =
-        BindableProperty.Create(nameof(IsAnimationEnabled), typeof(bool), typeof(PopupPage), true);
 
     public PopupPage()
     {
@@ -27,16 +21,11 @@ public partial class PopupPage : ContentPage
     }
 
     public bool CloseWhenBackgroundIsClicked { get => (bool)GetValue(CloseWhenBackgroundIsClickedProperty); set => SetValue(CloseWhenBackgroundIsClickedProperty, value); }
-    public bool BackgroundInputTransparent { get => (bool)GetValue(BackgroundInputTransparentProperty); set => SetValue(BackgroundInputTransparentProperty, value); }
     public IPopupAnimation Animation { get => (IPopupAnimation)GetValue(AnimationProperty); set => SetValue(AnimationProperty, value); }
-    public bool IsAnimationEnabled { get => (bool)GetValue(IsAnimationEnabledProperty); set => SetValue(IsAnimationEnabledProperty, value); }
 
-    public event EventHandler BackgroundClicked;
-
-    /// <summary>Handles a tap on the background: raises BackgroundClicked and closes the popup when it should.</summary>
+    /// <summary>Handles a tap on the background: closes the popup when it should.</summary>
     public async void SendBackgroundClick()
     {
-        BackgroundClicked?.Invoke(this, EventArgs.Empty);
         if (OnBackgroundClicked() && CloseWhenBackgroundIsClicked && MopupService.Instance.PopupStack.Contains(this))
             await MopupService.Instance.RemovePageAsync(this);
     }
@@ -56,7 +45,7 @@ public partial class PopupPage : ContentPage
 
     internal async Task AppearingAnimation()
     {
-        if (IsAnimationEnabled && Animation != null && Content != null)
+        if (Animation != null && Content != null)
         {
             Animation.Preparing(Content, this);
             await Animation.Appearing(Content, this);
@@ -65,7 +54,7 @@ public partial class PopupPage : ContentPage
 
     internal async Task DisappearingAnimation()
     {
-        if (IsAnimationEnabled && Animation != null && Content != null)
+        if (Animation != null && Content != null)
         {
             await Animation.Disappearing(Content, this);
             Animation.Disposing(Content, this);

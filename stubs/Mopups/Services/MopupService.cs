@@ -29,9 +29,6 @@ public partial class PopupNavigationImpl : IPopupNavigation
 
     public IReadOnlyList<PopupPage> PopupStack => _stack.AsReadOnly();
 
-    public event EventHandler<PopupPage> Pushed;
-    public event EventHandler<PopupPage> Popped;
-
     public async Task PushAsync(PopupPage page, bool animate = true)
     {
         ArgumentNullException.ThrowIfNull(page);
@@ -49,7 +46,6 @@ public partial class PopupNavigationImpl : IPopupNavigation
         }
         if (animate)
             await page.AppearingAnimation();
-        Pushed?.Invoke(this, page);
     }
 
     public async Task PopAsync(bool animate = true)
@@ -86,7 +82,6 @@ public partial class PopupNavigationImpl : IPopupNavigation
         {
             _lock.Release();
         }
-        Popped?.Invoke(this, page);
     }
 
     /// <summary>The navigation of the page the app shows now: its top modal page, or its window's page.</summary>

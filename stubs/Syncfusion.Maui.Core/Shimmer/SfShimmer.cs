@@ -32,12 +32,6 @@ public partial class SfShimmer : ContentView
     public static readonly BindableProperty TypeProperty =
         BindableProperty.Create(nameof(Type), typeof(ShimmerType), typeof(SfShimmer), ShimmerType.CirclePersona, propertyChanged: (b, _, _) => ((SfShimmer)b).UpdateState());
 
-    public static readonly BindableProperty WaveColorProperty =
-        BindableProperty.Create(nameof(WaveColor), typeof(Color), typeof(SfShimmer), Colors.White);
-
-    public static readonly BindableProperty AnimationDurationProperty =
-        BindableProperty.Create(nameof(AnimationDuration), typeof(double), typeof(SfShimmer), 1000d);
-
     private readonly ContentPresenter _contentPresenter = new();
     private readonly ContentView _placeholderHost = new();
 
@@ -57,8 +51,6 @@ public partial class SfShimmer : ContentView
     public View CustomView { get => (View)GetValue(CustomViewProperty); set => SetValue(CustomViewProperty, value); }
     public Brush Fill { get => (Brush)GetValue(FillProperty); set => SetValue(FillProperty, value); }
     public ShimmerType Type { get => (ShimmerType)GetValue(TypeProperty); set => SetValue(TypeProperty, value); }
-    public Color WaveColor { get => (Color)GetValue(WaveColorProperty); set => SetValue(WaveColorProperty, value); }
-    public double AnimationDuration { get => (double)GetValue(AnimationDurationProperty); set => SetValue(AnimationDurationProperty, value); }
 
     private void UpdateState()
     {
