@@ -31,7 +31,7 @@ public partial interface ISortDirection
     ListSortDirection SortDirection { get; set; }
 }
 
-/// <summary>Groups records by the value of a property (or of KeySelector), groups ordered by Comparer.</summary>
+/// <summary>Groups records by the value of a property, groups ordered by Comparer.</summary>
 public partial class GroupDescriptor : BindableObject
 {
     public static readonly BindableProperty PropertyNameProperty =
@@ -51,18 +51,13 @@ public partial class GroupDescriptor : BindableObject
         get => (IComparer<GroupResult>)GetValue(ComparerProperty);
         set => SetValue(ComparerProperty, value);
     }
-
-    public Func<string, object, object> KeySelector { get; set; }
 }
 
-/// <summary>Sorts records by the value of a property, or with Comparer over the records themselves.</summary>
+/// <summary>Sorts records in ascending order of a property's value, or with Comparer over the records themselves.</summary>
 public partial class SortDescriptor : BindableObject
 {
     public static readonly BindableProperty PropertyNameProperty =
         BindableProperty.Create(nameof(PropertyName), typeof(string), typeof(SortDescriptor));
-
-    public static readonly BindableProperty DirectionProperty =
-        BindableProperty.Create(nameof(Direction), typeof(ListSortDirection), typeof(SortDescriptor), ListSortDirection.Ascending);
 
     public static readonly BindableProperty ComparerProperty =
         BindableProperty.Create(nameof(Comparer), typeof(IComparer<object>), typeof(SortDescriptor));
@@ -73,12 +68,6 @@ public partial class SortDescriptor : BindableObject
         set => SetValue(PropertyNameProperty, value);
     }
 
-    public ListSortDirection Direction
-    {
-        get => (ListSortDirection)GetValue(DirectionProperty);
-        set => SetValue(DirectionProperty, value);
-    }
-
     public IComparer<object> Comparer
     {
         get => (IComparer<object>)GetValue(ComparerProperty);
@@ -86,7 +75,7 @@ public partial class SortDescriptor : BindableObject
     }
 }
 
-public partial class DataSource : BindableObject, IDisposable
+public partial class DataSource : BindableObject
 {
     private IEnumerable _source;
     private readonly List<INotifyPropertyChanged> _watchedRecords = new();
@@ -180,16 +169,6 @@ public partial class DataSource : BindableObject, IDisposable
         ViewChanged?.Invoke(this, EventArgs.Empty);
     }
 
-    public void Dispose()
-    {
-        if (_source is INotifyCollectionChanged collection)
-            collection.CollectionChanged -= OnSourceCollectionChanged;
-        foreach (var record in _watchedRecords)
-            record.PropertyChanged -= OnRecordPropertyChanged;
-        _watchedRecords.Clear();
-        _source = null;
-    }
-
     private void AddDisplayItems(GroupResult group)
     {
         _displayItems.Add(group);
@@ -226,10 +205,7 @@ public partial class DataSource : BindableObject, IDisposable
                 : Comparer<object>.Create((x, y) => Comparer<object>.Default.Compare(GetValue(x, descriptor.PropertyName), GetValue(y, descriptor.PropertyName)));
             // A custom comparer is given the records themselves and sorts in its own direction.
             Func<object, object> key = r => r;
-            var descending = descriptor.Comparer == null && descriptor.Direction == ListSortDirection.Descending;
-            ordered = ordered == null
-                ? (descending ? records.OrderByDescending(key, comparer) : records.OrderBy(key, comparer))
-                : (descending ? ordered.ThenByDescending(key, comparer) : ordered.ThenBy(key, comparer));
+            ordered = ordered == null ? records.OrderBy(key, comparer) : ordered.ThenBy(key, comparer);
         }
         return ordered.ToList();
     }
@@ -242,9 +218,7 @@ public partial class DataSource : BindableObject, IDisposable
         GroupResult nullGroup = null;
         foreach (var record in records)
         {
-            var key = descriptor.KeySelector != null
-                ? descriptor.KeySelector(descriptor.PropertyName, record)
-                : GetValue(record, descriptor.PropertyName);
+            var key = GetValue(record, descriptor.PropertyName);
             GroupResult group;
             if (key == null)
                 group = nullGroup ??= Add(null);
