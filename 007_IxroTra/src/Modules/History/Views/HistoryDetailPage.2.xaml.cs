@@ -5,7 +5,6 @@ using IxroTra.Models;
 
 namespace IxroTra.Modules.History.Views;
 
-[XamlFilePath("Modules\\History\\Views\\HistoryDetailPage.xaml")]
 public partial class HistoryDetailPage : BasePage
 {
 }
