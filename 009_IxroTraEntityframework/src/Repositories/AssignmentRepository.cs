@@ -6,6 +6,7 @@ using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Entityframework.Database;
 using IxroTra.Models;
+using IxroTra.Models.Enums;
 using System.Linq.Expressions;
 
 namespace IxroTra.Entityframework.Repositories;

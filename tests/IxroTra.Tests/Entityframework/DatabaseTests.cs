@@ -22,7 +22,7 @@ namespace IxroTra.Tests.Entityframework;
 public sealed class DatabaseTests : IDisposable
 {
     private readonly string _folder = Directory.CreateTempSubdirectory("ixrotra-ef-").FullName;
-    private readonly DryIocContainerExtension _container = new();
+    private readonly IContainerExtension _container = new DryIocContainerExtension();
 
     public DatabaseTests()
     {
