@@ -56,3 +56,12 @@ public enum TouchGesture
     DoubleTap,
     LongPress,
 }
+
+/// <summary>When a list asks for more items (LoadMoreCommand).</summary>
+public enum LoadMoreOption
+{
+    None,
+    Manual,
+    Auto,
+    AutoOnScroll,
+}

@@ -76,6 +76,9 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
     public static readonly BindableProperty LoadMoreCommandParameterProperty =
         BindableProperty.Create(nameof(LoadMoreCommandParameter), typeof(object), typeof(SfListView));
 
+    public static readonly BindableProperty LoadMoreOptionProperty =
+        BindableProperty.Create(nameof(LoadMoreOption), typeof(LoadMoreOption), typeof(SfListView), LoadMoreOption.None);
+
     public static readonly BindableProperty IsLazyLoadingProperty =
         BindableProperty.Create(nameof(IsLazyLoading), typeof(bool), typeof(SfListView), false);
 
@@ -147,6 +150,7 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
     public ICommand SelectionChangedCommand { get => (ICommand)GetValue(SelectionChangedCommandProperty); set => SetValue(SelectionChangedCommandProperty, value); }
     public ICommand LoadMoreCommand { get => (ICommand)GetValue(LoadMoreCommandProperty); set => SetValue(LoadMoreCommandProperty, value); }
     public object LoadMoreCommandParameter { get => GetValue(LoadMoreCommandParameterProperty); set => SetValue(LoadMoreCommandParameterProperty, value); }
+    public LoadMoreOption LoadMoreOption { get => (LoadMoreOption)GetValue(LoadMoreOptionProperty); set => SetValue(LoadMoreOptionProperty, value); }
     public bool IsLazyLoading { get => (bool)GetValue(IsLazyLoadingProperty); set => SetValue(IsLazyLoadingProperty, value); }
     public bool IsBusy { get => (bool)GetValue(IsBusyProperty); set => SetValue(IsBusyProperty, value); }
     public bool IsScrollBarVisible { get => (bool)GetValue(IsScrollBarVisibleProperty); set => SetValue(IsScrollBarVisibleProperty, value); }
@@ -474,7 +478,8 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
 
     private void OnRemainingItemsThresholdReached(object sender, EventArgs e)
     {
-        if (IsLazyLoading)
+        // Reaching the end loads more on its own with Auto and AutoOnScroll, never while a load is running.
+        if (IsLazyLoading || LoadMoreOption is LoadMoreOption.None or LoadMoreOption.Manual)
             return;
         var parameter = LoadMoreCommandParameter;
         if (LoadMoreCommand?.CanExecute(parameter) == true)
