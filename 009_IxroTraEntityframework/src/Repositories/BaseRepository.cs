@@ -821,7 +821,7 @@ public abstract class BaseRepository<TModel, TId>(ILogger logger, IDependencyRes
         try
         {
             return await RepositoryMerge.Merge(_dependencyResolver!, Logger, remoteItems, localItems, removeMissing,
-                GetFindQuery, token).ConfigureAwait(false);
+                GetFindQuery, token, TrackChangeEntries).ConfigureAwait(false);
         }
         finally
         {

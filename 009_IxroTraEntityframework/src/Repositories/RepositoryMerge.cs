@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Prism.Ioc;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
@@ -9,39 +10,43 @@ namespace IxroTra.Entityframework.Repositories;
 
 /// <summary>
 /// The merge side of ISyncableModelRepository: writes what a pull brought into the local
-/// database in one context and one save. A local record with a change that has not been pushed
-/// yet (pending send, pending delete or a failed send) is never overwritten or removed by a merge.
+/// database. A local record with a change that has not been pushed yet (pending send, pending
+/// delete or a failed send) is never overwritten or removed by a merge.
 /// </summary>
 internal static class RepositoryMerge
 {
     /// <summary>
     /// Remote records are matched to local ones with <paramref name="findQuery"/> (built from the
     /// remote record), or by the mapped primary key when none is given. Remote records marked
-    /// deleted remove their local counterpart; the others are created or update it. With
+    /// deleted remove their local counterpart; the others are created or update it, each with its
+    /// related records, in a context and save of its own (as CreateAll does), so one failing record
+    /// does not undo the others. <paramref name="trackChangeEntries"/> is the repository's hook that
+    /// sets the final state of the tracked entries before each save. With
     /// <paramref name="removeMissing"/>, local records that have no remote counterpart are removed.
     /// A null <paramref name="localItems"/> merges against every stored record.
     /// </summary>
     public static async Task<string> Merge<T>(IDependencyResolver dependencyResolver, ILogger logger,
         List<T> remoteItems, List<T> localItems, bool removeMissing, Func<T, Func<T, bool>> findQuery,
-        CancellationToken token)
+        CancellationToken token, Action<IEnumerable<EntityEntry>> trackChangeEntries = null)
         where T : class
     {
         var name = typeof(T).Name;
         token.ThrowIfCancellationRequested();
-        using var scope = dependencyResolver.CreateScope();
+        remoteItems ??= [];
+        int created = 0, updated = 0, deleted = 0, kept = 0, failed = 0;
         try
         {
-            var dbContext = scope.Resolve<IDatabaseContext>();
-            var set = dbContext.Set<T>();
-            remoteItems ??= [];
-            localItems ??= set.IgnoreQueryFilters().AsNoTracking().ToList();
-            findQuery ??= KeyQuery<T>(dbContext);
+            using (var scope = dependencyResolver.CreateScope())
+            {
+                var dbContext = scope.Resolve<IDatabaseContext>();
+                localItems ??= dbContext.Set<T>().IgnoreQueryFilters().AsNoTracking().ToList();
+                findQuery ??= KeyQuery<T>(dbContext);
+            }
 
-            int created = 0, updated = 0, deleted = 0, kept = 0;
             var matchedLocals = new HashSet<T>(ReferenceEqualityComparer.Instance);
-
             foreach (var remote in remoteItems.Where(r => r != null))
             {
+                token.ThrowIfCancellationRequested();
                 var local = localItems.FirstOrDefault(findQuery(remote));
                 if (local != null) matchedLocals.Add(local);
 
@@ -50,35 +55,49 @@ internal static class RepositoryMerge
                     kept++;
                     continue;
                 }
+                if (local == null && remote is ModelBase { IsDeleted: true })
+                {
+                    continue;
+                }
 
+                using var scope = dependencyResolver.CreateScope();
                 try
                 {
+                    var dbContext = scope.Resolve<IDatabaseContext>();
                     if (remote is ModelBase { IsDeleted: true })
                     {
-                        if (local == null) continue;
-                        dbContext.Entry(local).State = EntityState.Deleted;
-                        deleted++;
+                        dbContext.Set<T>().Remove(local);
                     }
                     else if (local == null)
                     {
-                        dbContext.Entry(remote).State = EntityState.Added;
-                        created++;
+                        await dbContext.Set<T>().AddAsync(remote);
                     }
                     else
                     {
-                        dbContext.Entry(remote).State = EntityState.Modified;
-                        updated++;
+                        dbContext.Set<T>().Update(remote);
                     }
+                    trackChangeEntries?.Invoke(dbContext.ChangeTracker.Entries());
+                    await dbContext.SaveChangesAsync();
+
+                    if (remote is ModelBase { IsDeleted: true }) deleted++;
+                    else if (local == null) created++;
+                    else updated++;
                 }
-                catch (InvalidOperationException ex)
+                catch (Exception ex) when (ex is not OperationCanceledException)
                 {
-                    // A second remote record with the key of one already in this merge.
-                    logger.Log($"Skipped a repeated {name} while merging : {ex.Message}");
+                    failed++;
+                    logger.Log($"Exception while merging {name} : {ex.Message}");
+                    if (ex.InnerException != null)
+                    {
+                        logger.Log(ex.InnerException.Message);
+                    }
                 }
             }
 
             if (removeMissing)
             {
+                using var scope = dependencyResolver.CreateScope();
+                var dbContext = scope.Resolve<IDatabaseContext>();
                 foreach (var local in localItems.Where(l => l != null && !matchedLocals.Contains(l)))
                 {
                     if (HasLocalChange(local))
@@ -86,22 +105,22 @@ internal static class RepositoryMerge
                         kept++;
                         continue;
                     }
-                    dbContext.Entry(local).State = EntityState.Deleted;
+                    dbContext.Set<T>().Remove(local);
                     deleted++;
                 }
+                await dbContext.SaveChangesAsync();
             }
 
-            await dbContext.SaveChangesAsync();
-            return $"Merge results for {name} : Deleted ({deleted}), Updated ({updated}), Created ({created}), Kept local changes ({kept})";
+            return $"Merge results for {name} : Deleted ({deleted}), Updated ({updated}), Created ({created}), Kept local changes ({kept}), Failed ({failed})";
         }
-        catch (Exception ex)
+        catch (Exception ex) when (ex is not OperationCanceledException)
         {
             logger.Log($"Exception while merging {name} : {ex.Message}");
             if (ex.InnerException != null)
             {
                 logger.Log(ex.InnerException.Message);
             }
-            return $"Exception while merging {name} : Count = {remoteItems?.Count ?? 0}";
+            return $"Exception while merging {name} : Count = {remoteItems.Count}";
         }
     }
 
