@@ -5,10 +5,19 @@ using System.Windows.Input;
 
 namespace Syncfusion.Maui.PullToRefresh;
 
+/// <summary>How the refresh indicator comes in (the app's XAML also names PullToRefresh).</summary>
 public enum PullToRefreshTransitionType
 {
     SlideOnTop,
     Push,
+    PullToRefresh,
+}
+
+/// <summary>Whether a pull on the content refreshes (Pull) or does nothing (None).</summary>
+public enum PullToRefreshInteractionMode
+{
+    Pull,
+    None,
 }
 
 public partial class PullingEventArgs : EventArgs
@@ -52,6 +61,9 @@ public partial class SfPullToRefresh : ContentView
     public static readonly BindableProperty TransitionModeProperty =
         BindableProperty.Create(nameof(TransitionMode), typeof(PullToRefreshTransitionType), typeof(SfPullToRefresh), PullToRefreshTransitionType.SlideOnTop);
 
+    public static readonly BindableProperty InteractionModeProperty =
+        BindableProperty.Create(nameof(InteractionMode), typeof(PullToRefreshInteractionMode), typeof(SfPullToRefresh), PullToRefreshInteractionMode.Pull, propertyChanged: (b, _, _) => ((SfPullToRefresh)b).UpdateEnabled());
+
     public static readonly BindableProperty PullingThresholdProperty =
         BindableProperty.Create(nameof(PullingThreshold), typeof(double), typeof(SfPullToRefresh), 120d);
 
@@ -70,7 +82,11 @@ public partial class SfPullToRefresh : ContentView
     public SfPullToRefresh()
     {
         _refreshView.Refreshing += OnRefreshViewRefreshing;
-        _refreshView.SetBinding(RefreshView.IsEnabledProperty, new Binding(nameof(IsEnabled), source: this));
+        PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(IsEnabled))
+                UpdateEnabled();
+        };
         Content = _refreshView;
     }
 
@@ -82,6 +98,7 @@ public partial class SfPullToRefresh : ContentView
     public double RefreshViewWidth { get => (double)GetValue(RefreshViewWidthProperty); set => SetValue(RefreshViewWidthProperty, value); }
     public View RefreshContent { get => (View)GetValue(RefreshContentProperty); set => SetValue(RefreshContentProperty, value); }
     public PullToRefreshTransitionType TransitionMode { get => (PullToRefreshTransitionType)GetValue(TransitionModeProperty); set => SetValue(TransitionModeProperty, value); }
+    public PullToRefreshInteractionMode InteractionMode { get => (PullToRefreshInteractionMode)GetValue(InteractionModeProperty); set => SetValue(InteractionModeProperty, value); }
     public double PullingThreshold { get => (double)GetValue(PullingThresholdProperty); set => SetValue(PullingThresholdProperty, value); }
     public double SecondPullingThreshold { get => (double)GetValue(SecondPullingThresholdProperty); set => SetValue(SecondPullingThresholdProperty, value); }
     public int RetractAnimationDuration { get => (int)GetValue(RetractAnimationDurationProperty); set => SetValue(RetractAnimationDurationProperty, value); }
@@ -92,6 +109,12 @@ public partial class SfPullToRefresh : ContentView
 
     /// <summary>Raised when a pull starts a refresh.</summary>
     public event EventHandler Refreshing;
+
+    /// <summary>Pulling refreshes only while the control is enabled and its InteractionMode is Pull.</summary>
+    private void UpdateEnabled()
+    {
+        _refreshView.IsEnabled = IsEnabled && InteractionMode == PullToRefreshInteractionMode.Pull;
+    }
 
     private void OnRefreshViewRefreshing(object sender, EventArgs e)
     {
