@@ -2,6 +2,7 @@ using System.Globalization;
 using CommunityToolkit.Maui.Converters;
 using IxroTra.Modules.Tasks.ViewModels;
 using IxroTra.MVVM.Views.Base;
+using Syncfusion.Maui.Inputs;
 
 namespace IxroTra.Modules.Tasks.Views
 {
@@ -53,8 +54,8 @@ namespace IxroTra.Modules.Tasks.Views
             // The read-only price and the price editor share SellPrice; IsPriceInEditMode,
             // inverted here, decides which one is on screen, so they never show together.
             sellPriceContainer.SetBinding(VisualElement.IsVisibleProperty, static (AddOrEditTaskViewModel vm) => vm.IsPriceInEditMode, BindingMode.OneWay, converter: new InvertedBoolConverter());
-            sellPriceLbl.SetBinding(SfCurrencyTextBox.ValueProperty, static (AddOrEditTaskViewModel vm) => vm.SellPrice);
-            sellPriceEntry.SetBinding(SfCurrencyTextBox.ValueProperty, static (AddOrEditTaskViewModel vm) => vm.SellPrice);
+            sellPriceLbl.SetBinding(SfNumericEntry.ValueProperty, static (AddOrEditTaskViewModel vm) => vm.SellPrice);
+            sellPriceEntry.SetBinding(SfNumericEntry.ValueProperty, static (AddOrEditTaskViewModel vm) => vm.SellPrice);
             sellPriceEntry.SetBinding(VisualElement.IsVisibleProperty, static (AddOrEditTaskViewModel vm) => vm.IsPriceInEditMode);
             // The edit button is tied to CanEditPrice on its own, separately from the edit-mode
             // flag that swaps the price views.
