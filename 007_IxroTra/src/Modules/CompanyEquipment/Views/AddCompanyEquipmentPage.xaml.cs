@@ -141,8 +141,10 @@ public partial class AddCompanyEquipmentPage : BasePage
         WorkDatePicker.Focus();
 
         // This gets the platform date picker so that its native dialog opens directly on a tap.
+#if ANDROID
         var androidHandler = WorkDatePicker.Handler as Microsoft.Maui.Handlers.IDatePickerHandler;
         androidHandler.PlatformView.PerformClick();
+#endif
     }
 
     private void OpenSlideMenuEventHandler(object sender, TappedEventArgs e)
