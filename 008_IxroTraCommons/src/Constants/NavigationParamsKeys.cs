@@ -1,4 +1,3 @@
-using IxroTra.Models.Responses;
 
 
 namespace IxroTra.Commons.Constants

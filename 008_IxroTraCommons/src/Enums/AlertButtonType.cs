@@ -12,6 +12,27 @@ namespace IxroTra.Commons.Enums
     /// </summary>
     Primary,
     Secondary,
-    Cancel
-  }
+    Cancel,
+    // Names the callers use: other names of the members above, then new members.
+    DEFAULT = Primary,
+    Default = Primary,
+    Accept = Primary,
+    Approve = Primary,
+    Confirm = Primary,
+    Positive = Primary,
+    Save = Primary,
+    IsPreferred = Primary,
+    Normal = Primary,
+    CANCEL = Cancel,
+    Negative = Cancel,
+    NotPreferred = Secondary,
+    Destroy = Secondary,
+    Destructive = Secondary,
+    Discard = Secondary,
+    Dynamic = Secondary,
+    Neutral = Secondary,
+    Other = Secondary,
+    System = Secondary,
+    OkCancel = Secondary,
+}
 }

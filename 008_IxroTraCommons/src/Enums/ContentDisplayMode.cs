@@ -10,6 +10,10 @@ namespace IxroTra.Commons.Enums
     /// NoNavigationBar is the default value.
     /// </summary>
     NoNavigationBar,
-    NavigationBar
-  }
+    NavigationBar,
+    // Names the callers use: other names of the members above, then new members.
+    Default = NavigationBar,
+    TitleAndSubTitle,
+    TitleWithSubTitle,
+}
 }

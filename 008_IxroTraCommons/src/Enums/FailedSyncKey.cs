@@ -25,5 +25,15 @@ public enum FailedSyncKey
     /// 526 is not a standard HTTP status code, but here it signals that an upgrade is needed.
     /// </summary>
     UpgradeRequired = 526,
-    RequestEntityTooLarge = 413
+    RequestEntityTooLarge = 413,
+    // Names the callers use: other names of the members above, then new members.
+    RestApiFailed = 527,
+    NoInternet = Offline,
+    Network = Offline,
+    TimeOut = GatewayTimedout,
+    ServerError = ErrorOccured,
+    AuthenticationFailed = UnAuthorized,
+    IsAlreadyPresent = 528,
+    RecordClassification = 529,
+    StripeConnectAccountStatus = 530,
 }

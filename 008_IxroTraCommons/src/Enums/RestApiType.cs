@@ -6,5 +6,21 @@ namespace IxroTra.Commons.Enums;
 public enum RestApiType
 {
     Demo = 0,
-    Rest = 1
+    Rest = 1,
+    // Names the callers use: other names of the members above, then new members.
+    DemoData = Demo,
+    DemoService = Demo,
+    AppDemo = Demo,
+    WODemo = Demo,
+    LocalDb = Demo,
+    Mock = Demo,
+    BaseData = Rest,
+    RestApiService = Rest,
+    Default = Rest,
+    DotNet = Rest,
+    EsbPortal = Rest,
+    SmmUI = Rest,
+    WO = Rest,
+    Live = Rest,
+    Real = Rest,
 }

@@ -9,5 +9,7 @@ public enum SortOption
     Priority = 1,
     SiteName = 2,
     WorkOrderNumber = 3,
-    LastWorked = 4
+    LastWorked = 4,
+    // Names the callers use: other names of the members above, then new members.
+    DateDesc = 5,
 }

@@ -9,7 +9,7 @@ public interface IConnectionService
 {
     Task<bool> CheckConnectionForLogin(CancellationToken ct);
 
-    Task<bool> CheckConnectionForPortal(CancellationToken ct);
+    Task<bool> CheckConnectionForPortal(CancellationToken ct = default);
 
     /// <summary>
     /// Every identifier is needed to build the link, and area picks the portal section.

@@ -1,4 +1,4 @@
-using Viewpoint.Mobile.DocumentCache.MAUI.Helper;
+using Viewpoint.Mobile.MAUI.Storage;
 
 namespace IxroTra.Commons.Interface;
 

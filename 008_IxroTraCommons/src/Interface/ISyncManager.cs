@@ -20,7 +20,7 @@ public interface ISyncManager
     /// <summary>
     /// Pulls a single item by id for the given model.
     /// </summary>
-    void StartBackgroundPull<TSyncableModel, TKey>(TKey id, bool userRequestedRefresh, bool shouldPush = true)
+    void StartBackgroundPull<TSyncableModel, TKey>(TKey id, bool userRequestedRefresh = false, bool shouldPush = true)
         where TSyncableModel : ISyncableModel;
 
     /// <summary>

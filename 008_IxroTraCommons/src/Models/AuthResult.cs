@@ -38,7 +38,7 @@ public class AuthResult : IAuthResult
             {
                 BearerToken = loginResult.AccessToken,
                 RefreshToken = loginResult.RefreshToken,
-                AccessTokenExpiration = loginResult.AccessTokenExpiration.LocalDateTime
+                AccessTokenExpiration = loginResult.AccessTokenExpiration.ToLocalTime()
             };
         }
     }

@@ -21,8 +21,18 @@ namespace IxroTra.Commons.Models
         /// <summary>
         /// Task here is the entity type for work order tasks, not System.Threading.Tasks.Task.
         /// </summary>
-        Task = 13
-    }
+        Task = 13,
+    // Names the callers use: other names of the members above, then new members.
+    OtherCharge = OtherCharges,
+    WorkOrderCustomItem = CustomItem,
+    WorkOrderDocument = Document,
+    WorkOrderEquipment = SiteEquipment,
+    WorkOrderMaterial = Material,
+    WorkOrderNote = Note,
+    WorkOrderSignature = Signature,
+    WorkOrderTask = Task,
+    WorkOrderTimeTicket = Labor,
+}
 
     /// <summary>
     /// Explicit values are set; None means no error, and Other covers failures besides size.
@@ -31,6 +41,12 @@ namespace IxroTra.Commons.Models
     {
         None = 0,
         ExceededSize = 1,
-        Other = 2
-    }
+        Other = 2,
+    // Names the callers use: other names of the members above, then new members.
+    FileOverSizeLimit = ExceededSize,
+    FileSize = ExceededSize,
+    FileSizeExceeded = ExceededSize,
+    MultipleFileUploadError = 3,
+    Unknown = Other,
+}
 }

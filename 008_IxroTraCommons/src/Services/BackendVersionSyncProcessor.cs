@@ -13,7 +13,7 @@ public class BackendVersionSyncProcessor : BaseSyncProcessor<BackendVersion>, IB
     private readonly IBackendVersionRepository _backendVersionRepository;
 
     public BackendVersionSyncProcessor(
-        Logger.ILogger logger, 
+        Interface.Logger.ILogger logger, 
         ISyncManager syncManager,
         IConnectionService connectionService, 
         IBackendVersionRepository backendVersionRepository, 
@@ -45,12 +45,12 @@ public class BackendVersionSyncProcessor : BaseSyncProcessor<BackendVersion>, IB
         // lastSyncTime is null and forceSync false, so the fetch is gated only by the "version"
         // key's delay.
         var response = await TryFetchRemoteEntities<BackendVersion>(entityItemIdentifier,
-            syncKey: "version",
-            syncDelayInSeconds: AppSettingService.SyncDelay.VersionSyncDelaySeconds,
-            token: token,
+            entityName: "version",
+            syncDelaySeconds: AppSettingService.SyncDelay.VersionSyncDelaySeconds,
+            cancellationToken: token,
             userRequested: userRequested,
-            forceSync: false,
-            lastSyncTime: null).ConfigureAwait(false);
+            addLastModifiedParam: false,
+            lastModified: null).ConfigureAwait(false);
 
         var result = response.Result;
         // Errors are reported to the user before the null check, so an error result stops here

@@ -7,7 +7,7 @@ namespace IxroTra.Commons.Services;
 /// no-op.
 /// </summary>
 public class CustomItemService(ICustomItemRepository customItemRepository, ISyncManager syncManager,
-IAppSettingService appSettingService, Logger.ILogger _logger) : BaseService(syncManager, appSettingService, _logger), ICustomItemService
+IAppSettingService appSettingService, Interface.Logger.ILogger _logger) : BaseService(syncManager, appSettingService, _logger), ICustomItemService
 {
     public ICustomItemRepository CustomItemRepository { get; set; } = customItemRepository;
 

@@ -72,16 +72,16 @@ namespace IxroTra.Commons.Services
             var synkey = customItemsEntityIdentifier.GetSyncKey();
             var existingCustomItemSyncInfo = await _syncInfoRepository.Read(synkey, token);
 
-            var customItemsBatchResponse = await TryBatchFetchRemoteEntities(customItemsEntityIdentifier,
+            var customItemsBatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<EvveRelDTO.CustomItem>>(customItemsEntityIdentifier,
                 "customItems",
                 AppSettingService.SyncDelay.CustomItemSyncDelaySeconds,
                 requestBody,
                 token,
                 userRequested: userRequested,
-                lastSyncTime: lastSyncTime,
+                lastModified: lastSyncTime,
                 endpoint: endpoint,
-                retryCount: retryCount,
-                partialRetryCount: partialRetryCount).ConfigureAwait(false);
+                numberOfRetry: retryCount,
+                numberOfPartialRetry: partialRetryCount).ConfigureAwait(false);
 
             var remoteCustomItemsBatchResult = customItemsBatchResponse.Result;
 
@@ -210,16 +210,16 @@ namespace IxroTra.Commons.Services
 
         private async Task FetchBatchHistoryCustomItems(EntityItemIdentifier customItemEntityIdentifier, List<string> requestBody, bool userRequested, DateTimeOffset? lastSyncTime = null, CancellationToken token = default, string? endpoint = null, int retryCount = 0, int partialRetryCount = 0)
         {
-            var customitemsBatchResponse = await TryBatchFetchRemoteEntities(customItemEntityIdentifier,
+            var customitemsBatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<EvveRelDTO.CustomItem>>(customItemEntityIdentifier,
                 "historyCustomItems",
                 AppSettingService.SyncDelay.ChildHistorySyncDelaySeconds,
                 requestBody,
                 token,
                 userRequested: userRequested,
-                lastSyncTime: lastSyncTime,
+                lastModified: lastSyncTime,
                 endpoint: endpoint,
-                retryCount: retryCount,
-                partialRetryCount: partialRetryCount).ConfigureAwait(false);
+                numberOfRetry: retryCount,
+                numberOfPartialRetry: partialRetryCount).ConfigureAwait(false);
 
             var remoteCustomItemsBatchResult = customitemsBatchResponse.Result;
 
@@ -379,7 +379,7 @@ namespace IxroTra.Commons.Services
             }
 
             CrashAnalytics.Instance?.LogEvent($"{nameof(CustomItemSyncProcessor)}.PushError");
-            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(isPending: false, hasError: true, entityItemIdentifier));
+            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, true, entityItemIdentifier));
         }
 
         private async Task ProcessPushSuccess(IEnumerable<EvveRelDTO.CustomItem> customItemsDto, IEnumerable<CustomItem> dirtyLocalCustomItems, EntityItemIdentifier entityItemIdentifier, CancellationToken token)
@@ -457,7 +457,7 @@ namespace IxroTra.Commons.Services
                 await StartPushAsync(token);
             }
 
-            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(isPending: false, hasError: false, entityItemIdentifier));
+            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
         }
 
         #endregion

@@ -8,7 +8,7 @@ namespace IxroTra.Commons.Services;
 /// cancelled.
 /// </summary>
 public class CustomItemTemplateService(ICustomItemTemplateRepository customItemTemplateRepository,
-    ISyncManager syncManager, IAppSettingService appSettingService, Logger.ILogger logger)
+    ISyncManager syncManager, IAppSettingService appSettingService, Interface.Logger.ILogger logger)
     : BaseService(syncManager, appSettingService, logger), ICustomItemTemplateService
 {
     public ICustomItemTemplateRepository CustomItemTemplateRepository { get; set; } = customItemTemplateRepository;

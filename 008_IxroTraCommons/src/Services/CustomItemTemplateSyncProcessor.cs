@@ -6,7 +6,6 @@ using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
 using IxroTra.Commons.ServicesResolver;
-using IxroTra.Commons.Utils;
 using IxroTra.Models;
 using Prism.Events;
 using System.Collections;

@@ -1,5 +1,4 @@
 using IxroTra.Commons.Interface;
-using IxroTra.DemoData.Data;
 using IxroTra.Models;
 using System.Threading;
 
@@ -14,7 +13,7 @@ public class CustomerService : BaseService, ICustomerService
     public ICustomerRepository _customerRepository { get; set; }
 
     public CustomerService(ICustomerRepository CustomerRepository, ISyncManager syncManager,
-        IAppSettingService appSettingService, Logger.ILogger logger) : base(syncManager, appSettingService, logger)
+        IAppSettingService appSettingService, Interface.Logger.ILogger logger) : base(syncManager, appSettingService, logger)
     {
         _customerRepository = CustomerRepository;
     }

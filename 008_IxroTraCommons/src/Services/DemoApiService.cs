@@ -35,35 +35,34 @@ public class DemoApiService : IRestApiService
         {
             if (Guid.TryParse(entityItemIdentifier.ParentId, out Guid parentid) && parentid != Guid.Empty)
             {
-                // Each branch re-wraps the filtered sequence as TModel. This works only when
-                // TModel is IEnumerable<T>, because Where returns a lazy IEnumerable<T> and not
-                // the original list type.
+                // Each branch hands back the filtered records as a list, which fits whichever
+                // sequence type (IEnumerable<T>, List<T>) the caller asked for.
                 if (result is IEnumerable<Labor> dtoLabors)
                 {
                     dtoLabors = dtoLabors.Where(c => c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-                    result = (TModel)dtoLabors;
+                    result = (TModel)(object)dtoLabors.ToList();
                 }
                 else if (result is IEnumerable<Document> dtoDocuments)
                 {
                     dtoDocuments = dtoDocuments.Where(c => c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-                    result = (TModel)dtoDocuments;
+                    result = (TModel)(object)dtoDocuments.ToList();
                 }
                 else if (result is IEnumerable<OtherCharge> dtoOtherCharges)
                 {
                     dtoOtherCharges = dtoOtherCharges.Where(c => c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-                    result = (TModel)dtoOtherCharges;
+                    result = (TModel)(object)dtoOtherCharges.ToList();
                 }
                 else if (result is IEnumerable<SiteEquipment> dtoSiteEquipments)
                 {
                     // Site equipment is keyed by SiteCode, not by a work order, so ParentId here
                     // is compared against the site code's string form.
                     dtoSiteEquipments = dtoSiteEquipments.Where(c => c.SiteCode.ToString() == entityItemIdentifier.ParentId);
-                    result = (TModel)dtoSiteEquipments;
+                    result = (TModel)(object)dtoSiteEquipments.ToList();
                 }
                 else if(result is IEnumerable<CustomItem> dtoCustomItems)
                 {
                     dtoCustomItems = dtoCustomItems.Where(c => c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-                    result = (TModel)dtoCustomItems;
+                    result = (TModel)(object)dtoCustomItems.ToList();
                 }
             }
         }
@@ -77,8 +76,8 @@ public class DemoApiService : IRestApiService
 
     /// <summary>
     /// Batch variant. The first matching branch wins, so the SiteEquipment check, which has no GUID
-    /// or ItemType condition, runs before the typed branches. The requestBody list is consulted
-    /// only for form templates.
+    /// or ItemType condition, runs before the typed branches. A pull of work order children names
+    /// its work orders in requestBody, and only their records are answered.
     /// </summary>
     public async Task<MobileResponse<TModel>> GetBatchMobileResponse<TModel>(EntityItemIdentifier entityItemIdentifier,
         List<string> requestBody = null, bool appendLastModifiedParam = false,
@@ -86,11 +85,15 @@ public class DemoApiService : IRestApiService
         DateTimeOffset? lastModified = default, BaseUriType baseUriType = BaseUriType.MobileApi)
     {
         var result = GetListDemomData<TModel>(entityItemIdentifier);
+        if (entityItemIdentifier.ParentItemType == EntityItemType.WorkOrder && requestBody != null && requestBody.Count > 0)
+        {
+            result = OnlyForWorkOrders(result, requestBody);
+        }
         if (result is IEnumerable<SiteEquipment> dtoSiteEquipments && !string.IsNullOrEmpty(entityItemIdentifier.ParentId))
         {
             dtoSiteEquipments = dtoSiteEquipments.Where(c =>
                 c.SiteCode.ToString() == entityItemIdentifier.ParentId);
-            result = (TModel)dtoSiteEquipments;
+            result = (TModel)(object)dtoSiteEquipments.ToList();
         }
         else if (entityItemIdentifier.ItemType == EntityItemType.Labor &&
                  !string.IsNullOrEmpty(entityItemIdentifier.ParentId) &&
@@ -98,7 +101,7 @@ public class DemoApiService : IRestApiService
                  result is IEnumerable<Labor> dtoLabors)
         {
             dtoLabors = dtoLabors.Where(c => c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-            result = (TModel)dtoLabors;
+            result = (TModel)(object)dtoLabors.ToList();
         }
         else if (entityItemIdentifier.ItemType == EntityItemType.Document &&
                  !string.IsNullOrEmpty(entityItemIdentifier.ParentId) &&
@@ -107,7 +110,7 @@ public class DemoApiService : IRestApiService
         {
             dtoDocuments = dtoDocuments.Where(c =>
                 c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-            result = (TModel)dtoDocuments;
+            result = (TModel)(object)dtoDocuments.ToList();
         }
         else if (entityItemIdentifier.ItemType == EntityItemType.OtherCharges &&
                  !string.IsNullOrEmpty(entityItemIdentifier.ParentId) &&
@@ -116,20 +119,20 @@ public class DemoApiService : IRestApiService
         {
             dtoOtherCharges = dtoOtherCharges.Where(c =>
                 c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-            result = (TModel)dtoOtherCharges;
+            result = (TModel)(object)dtoOtherCharges.ToList();
         }
         else if (entityItemIdentifier.ItemType == EntityItemType.Tasks &&
                  !string.IsNullOrEmpty(entityItemIdentifier.ParentId) &&
                  Guid.Parse(entityItemIdentifier.ParentId) != Guid.Empty && result is IEnumerable<WorkOrderTask> dtoTasks)
         {
             dtoTasks = dtoTasks.Where(c => c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-            result = (TModel)dtoTasks;
+            result = (TModel)(object)dtoTasks.ToList();
         }
         else if (entityItemIdentifier.ItemType == EntityItemType.History &&
                  !string.IsNullOrEmpty(entityItemIdentifier.ParentId) && result is IEnumerable<WorkOrder> dtoHistoryWorkOrders)
         {
             dtoHistoryWorkOrders = dtoHistoryWorkOrders.Where(w => w.JobSiteId == entityItemIdentifier.ParentId);
-            result = (TModel)dtoHistoryWorkOrders;
+            result = (TModel)(object)dtoHistoryWorkOrders.ToList();
         }else if (entityItemIdentifier.ItemType == EntityItemType.CustomItem &&
                  !string.IsNullOrEmpty(entityItemIdentifier.ParentId) &&
                  Guid.Parse(entityItemIdentifier.ParentId) != Guid.Empty &&
@@ -137,7 +140,7 @@ public class DemoApiService : IRestApiService
         {
             dtoCustomItems = dtoCustomItems.Where(c =>
                 c.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
-            result = (TModel)dtoCustomItems;
+            result = (TModel)(object)dtoCustomItems.ToList();
         }
         else if (entityItemIdentifier.ItemType == EntityItemType.FormTemplate &&
                  result is IEnumerable<FormTemplate> dtoFormTemplate)
@@ -150,13 +153,13 @@ public class DemoApiService : IRestApiService
                 dtoFormTemplate = dtoFormTemplate.Where(f =>
                     f.SiteCode == entityItemIdentifier.ParentId ||
                     string.IsNullOrEmpty(f.SiteCode) && f.CompanyCode == AppSettingService.CurrentCompanyCode);
-                result = (TModel)dtoFormTemplate;
+                result = (TModel)(object)dtoFormTemplate.ToList();
             }
             else if (string.IsNullOrEmpty(entityItemIdentifier.ParentId) && (requestBody == null || requestBody.Count == 0))
             {
                 dtoFormTemplate = dtoFormTemplate.Where(f =>
                     string.IsNullOrEmpty(f.SiteCode) && f.CompanyCode.ToString() == AppSettingService.CurrentCompanyCode);
-                result = (TModel)dtoFormTemplate;
+                result = (TModel)(object)dtoFormTemplate.ToList();
             }
 
         }
@@ -297,6 +300,30 @@ public class DemoApiService : IRestApiService
     }
 
     /// <summary>
+    /// Keeps the records that belong to the given work orders (ids, or codes for payments); other
+    /// kinds of result pass unchanged.
+    /// </summary>
+    private static TModel OnlyForWorkOrders<TModel>(TModel result, List<string> workOrderIds)
+    {
+        var ids = new HashSet<string>(workOrderIds, StringComparer.OrdinalIgnoreCase);
+        object filtered = result switch
+        {
+            IEnumerable<Labor> labors => labors.Where(l => ids.Contains(l.WorkOrderId.ToString())).ToList(),
+            IEnumerable<Material> materials => materials.Where(m => ids.Contains(m.WorkOrderId.ToString())).ToList(),
+            IEnumerable<Note> notes => notes.Where(n => ids.Contains(n.WorkOrderId.ToString())).ToList(),
+            IEnumerable<Document> documents => documents.Where(d => ids.Contains(d.WorkOrderId.ToString())).ToList(),
+            IEnumerable<OtherCharge> otherCharges => otherCharges.Where(o => ids.Contains(o.WorkOrderId.ToString())).ToList(),
+            IEnumerable<PurchaseOrder> purchaseOrders => purchaseOrders.Where(p => ids.Contains(p.WorkOrderId.ToString())).ToList(),
+            IEnumerable<WorkOrderTask> tasks => tasks.Where(t => ids.Contains(t.WorkOrderId.ToString())).ToList(),
+            IEnumerable<CustomItem> customItems => customItems.Where(c => ids.Contains(c.WorkOrderId.ToString())).ToList(),
+            IEnumerable<Payment> payments => payments.Where(p => ids.Contains(p.WorkOrderCode) ||
+                DemoWorkOrder.WorkOrderList.Any(w => w.WorkOrderCode == p.WorkOrderCode && ids.Contains(w.Id.ToString()))).ToList(),
+            _ => result
+        };
+        return (TModel)filtered;
+    }
+
+    /// <summary>
     /// Maps the requested model type to its canned demo list. TModel is usually
     /// IEnumerable&lt;T&gt;, so the element type T picks the branch; a type with no branch returns
     /// default (null for reference types). Each cast to TModel only succeeds if the demo list's
@@ -349,10 +376,9 @@ public class DemoApiService : IRestApiService
                     entityItemIdentifier.ItemId != Guid.Empty.ToString() &&
                     Guid.TryParse(entityItemIdentifier.ItemId, out Guid itemId))
                 {
-                    // Returns straight away, skipping the shared return at the end; the result is
-                    // still a lazy Where over the copied list.
+                    // Returns straight away, skipping the shared return at the end.
                     var temp = DemoWorkOrder.WorkOrderList.ToList();
-                    return (TModel)temp.Where(l => l.Id == itemId);
+                    return (TModel)(object)temp.Where(l => l.Id == itemId).ToList();
                 }
 
                 result = (TModel)DemoWorkOrder.WorkOrderList;
@@ -375,8 +401,8 @@ public class DemoApiService : IRestApiService
                     .Select(w => w.Id)
                     .ToList();
 
-                result = (TModel)DemoHistoryLabors.HistoryLaborList
-                    .Where(l => siteWorkOrderIds.Contains(l.WorkOrderId));
+                result = (TModel)(object)DemoHistoryLabors.HistoryLaborList
+                    .Where(l => siteWorkOrderIds.Contains(l.WorkOrderId)).ToList();
             }
             else
             {
@@ -400,13 +426,13 @@ public class DemoApiService : IRestApiService
                         .Select(w => w.Id)
                         .ToList();
 
-                    result = (TModel)DemoHistoryMaterials.HistoryMaterialList
-                        .Where(m => siteWorkOrderIds.Contains(m.WorkOrderId));
+                    result = (TModel)(object)DemoHistoryMaterials.HistoryMaterialList
+                        .Where(m => siteWorkOrderIds.Contains(m.WorkOrderId)).ToList();
                 }
                 else
                 {
-                    result = (TModel)DemoMaterial.MaterialList
-                    .Where(d => d.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
+                    result = (TModel)(object)DemoMaterial.MaterialList
+                    .Where(d => d.WorkOrderId.ToString() == entityItemIdentifier.ParentId).ToList();
                 }
             }
            
@@ -430,8 +456,8 @@ public class DemoApiService : IRestApiService
                     .Select(w => w.Id)
                     .ToList();
 
-                result = (TModel)DemoHistoryNotes.Total_HistoryWorkOrderNotes
-                    .Where(n => siteWorkOrderIds.Contains(n.WorkOrderId));
+                result = (TModel)(object)DemoHistoryNotes.Total_HistoryWorkOrderNotes
+                    .Where(n => siteWorkOrderIds.Contains(n.WorkOrderId)).ToList();
             }
             else
             {
@@ -521,13 +547,13 @@ public class DemoApiService : IRestApiService
                         .Select(w => w.Id)
                         .ToList();
 
-                    result = (TModel)DemoHistoryDocuments.HistoryDocumentsList
-                        .Where(d => siteWorkOrderIds.Contains(d.WorkOrderId));
+                    result = (TModel)(object)DemoHistoryDocuments.HistoryDocumentsList
+                        .Where(d => siteWorkOrderIds.Contains(d.WorkOrderId)).ToList();
                 }
                 else
                 {
-                    result = (TModel)DemoDocument.DocumentsList
-                    .Where(d => d.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
+                    result = (TModel)(object)DemoDocument.DocumentsList
+                    .Where(d => d.WorkOrderId.ToString() == entityItemIdentifier.ParentId).ToList();
                 }
             }
         }
@@ -547,7 +573,7 @@ public class DemoApiService : IRestApiService
         {
             // Guid.Parse throws when ParentId is null or not a GUID, so billing headers require a
             // valid work order id as ParentId.
-            result = (TModel)DemoBillingHeader.GetBillingHeaderForDemoRecordDTO(Guid.Parse(entityItemIdentifier.ParentId));
+            result = (TModel)(object)DemoBillingHeader.GetBillingHeaderForDemoRecordDTO(Guid.Parse(entityItemIdentifier.ParentId));
         }
         else if (type == typeof(Warehouse))
         {
@@ -581,15 +607,15 @@ public class DemoApiService : IRestApiService
                         .Select(w => w.Id)
                         .ToList();
 
-                    result = (TModel)DemoPurchaseOrder.PurchaseOrderList
+                    result = (TModel)(object)DemoPurchaseOrder.PurchaseOrderList
                         .Where(p => siteNonHistoryWorkOrderIds.Contains(p.WorkOrderId))
                         .Concat(DemoHistoryPurchaseOrders.PurchaseOrderList
-                            .Where(p => siteWorkOrderIds.Contains(p.WorkOrderId)));
+                            .Where(p => siteWorkOrderIds.Contains(p.WorkOrderId))).ToList();
                 }
                 else
                 {
-                    result = (TModel)DemoPurchaseOrder.PurchaseOrderList
-                    .Where(p => p.WorkOrderId.ToString() == entityItemIdentifier.ParentId);
+                    result = (TModel)(object)DemoPurchaseOrder.PurchaseOrderList
+                    .Where(p => p.WorkOrderId.ToString() == entityItemIdentifier.ParentId).ToList();
                 }
             }
             
@@ -611,8 +637,8 @@ public class DemoApiService : IRestApiService
                     .Select(w => w.Id)
                     .ToList();
 
-                result = (TModel)DemoHistoryOtherCharges.HistoryOtherChargesList
-                    .Where(o => siteWorkOrderIds.Contains(o.WorkOrderId));
+                result = (TModel)(object)DemoHistoryOtherCharges.HistoryOtherChargesList
+                    .Where(o => siteWorkOrderIds.Contains(o.WorkOrderId)).ToList();
             }
             else
             {
@@ -648,8 +674,8 @@ public class DemoApiService : IRestApiService
                     .Select(w => w.Id)
                     .ToList();
 
-                result = (TModel)DemoHistoryTask.HistoryTaskList
-                    .Where(t => siteWorkOrderIds.Contains(t.WorkOrderId));
+                result = (TModel)(object)DemoHistoryTask.HistoryTaskList
+                    .Where(t => siteWorkOrderIds.Contains(t.WorkOrderId)).ToList();
             }
             else
             {
@@ -670,8 +696,8 @@ public class DemoApiService : IRestApiService
                     .Select(w => w.Id)
                     .ToList();
 
-                result = (TModel)DemoHistoryCustomItem.HistoryCustomItemList
-                    .Where(t => siteWorkOrderIds.Contains(t.WorkOrderId));
+                result = (TModel)(object)DemoHistoryCustomItem.HistoryCustomItemList
+                    .Where(t => siteWorkOrderIds.Contains(t.WorkOrderId)).ToList();
             }
             else
             {

@@ -5,6 +5,7 @@ using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
 using IxroTra.Strings;
+using Viewpoint.Mobile.MAUI.Storage;
 
 namespace IxroTra.Commons.Services
 {
@@ -81,6 +82,34 @@ namespace IxroTra.Commons.Services
         public bool IsInDemoMode()
         {
             return SettingsService.AppInDemoMode;
+        }
+
+        public Task<IFile> SaveDemoImageAttachment(IFolder destinationFolder)
+        {
+            return SaveEmbeddedFile(ImageAttachmentFullName, DemoImageFileName, destinationFolder);
+        }
+
+        public Task<IFile> SaveDemoPdfAttachment(IFolder destinationFolder)
+        {
+            return SaveEmbeddedFile(PdfAttachmentFullName, DemoPdfFileName, destinationFolder);
+        }
+
+        /// <summary>
+        /// Copies a demo file shipped inside this assembly into the folder, replacing an earlier
+        /// copy.
+        /// </summary>
+        private async Task<IFile> SaveEmbeddedFile(string resourceName, string fileName, IFolder destinationFolder)
+        {
+            using var resource = typeof(DemoModeService).Assembly.GetManifestResourceStream(resourceName)
+                ?? throw new FileNotFoundException("Demo file is missing from the assembly", resourceName);
+            var file = await destinationFolder.CreateFileAsync(fileName, CreationCollisionOption.ReplaceExisting).ConfigureAwait(false);
+            using (var target = await file.OpenAsync(FileAccess.ReadWrite).ConfigureAwait(false))
+            {
+                target.SetLength(0);
+                await resource.CopyToAsync(target).ConfigureAwait(false);
+            }
+            Logger.Log($"[Demo Mode] Saved {fileName} to {destinationFolder.Path}");
+            return file;
         }
     }
 }

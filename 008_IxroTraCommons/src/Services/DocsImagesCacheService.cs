@@ -9,7 +9,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using System.IO;
-using Trimble.Firebase.Services;
 using Prism.Events;
 
 namespace IxroTra.Commons.Services;

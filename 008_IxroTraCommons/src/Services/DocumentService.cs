@@ -13,7 +13,7 @@ namespace IxroTra.Commons.Services;
 /// </summary>
 public class DocumentService : BaseService, IDocumentService
 {
-	public DocumentService(IDocumentRepository documentRepository, IDocsImagesCacheService documentCacheService, ISyncManager syncManager, IAppSettingService appSettingService, Logger.ILogger _logger) : 
+	public DocumentService(IDocumentRepository documentRepository, IDocsImagesCacheService documentCacheService, ISyncManager syncManager, IAppSettingService appSettingService, Interface.Logger.ILogger _logger) : 
 		base(syncManager, appSettingService, _logger)
 	{
         DocumentRepository = documentRepository;

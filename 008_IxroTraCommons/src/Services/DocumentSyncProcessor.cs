@@ -10,10 +10,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using IxroTra.Commons.ServicesResolver;
 using System.Net.Http;
-using IxroTra.Commons.Http;
 using IxroTra.Commons.Models;
 using IxroTra.Models;
-using IxroTra.Models.Helpers;
 using Brimeto.Firebase;
 using System.Linq.Expressions;
 using System;
@@ -188,7 +186,7 @@ namespace IxroTra.Commons.Services;
                     ItemType = EntityItemType.WorkOrder,
                     ItemId = documentEntityIdentifier.ParentId,
                 };
-                _syncManager.StartBackgroundPull<IxroTra.Models.WorkOrder>(workOrderEntity);
+                _syncManager.StartBackgroundPull<IxroTra.Models.WorkOrder, EntityItemIdentifier>(workOrderEntity, true, false);
             }
             if (batchDocuments_hasError)
                 return;
@@ -379,7 +377,7 @@ namespace IxroTra.Commons.Services;
                             ItemType = EntityItemType.WorkOrder,
                             ItemId = entityItemIdentifier.ParentId,
                         };
-                        _syncManager.StartBackgroundPull<IxroTra.Models.WorkOrder>(workOrderEntity);
+                        _syncManager.StartBackgroundPull<IxroTra.Models.WorkOrder, EntityItemIdentifier>(workOrderEntity, true, false);
                     }
 
                     if (response.HttpStatusCode == HttpStatusCode.RequestEntityTooLarge)
@@ -566,7 +564,7 @@ namespace IxroTra.Commons.Services;
             var isAssignedWorkOrder = await _workOrderRepository.IsWorkOrderAssignedToTechnician(Guid.Parse(entityItemIdentifier.ParentId), cancellationToken);
             // The history endpoint is used when the caller asks for history or when the work order
             // is not assigned to the current technician.
-            var response = await _restApiService.GetFile(entityItemIdentifier, cancellationToken, queryParameters: !isAssignedWorkOrder || forHistory ? $"?history=true" : null);
+            var response = await _restApiService.GetFile(entityItemIdentifier, cancellationToken, endpoint: !isAssignedWorkOrder || forHistory ? $"?history=true" : null);
             // A 409 or 504 response is retried by recursion while retryCount is below 3. That
             // allows the first request plus up to three retries, four requests in all.
             if ((response.HttpStatusCode == HttpStatusCode.Conflict || response.HttpStatusCode == HttpStatusCode.GatewayTimeout) && retryCount < 3)

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using Trimble.Firebase.Services;
 using Viewpoint.Mobile.DocumentCache.MAUI;
 
 namespace IxroTra.Commons.Services;

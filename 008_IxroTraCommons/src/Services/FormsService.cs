@@ -1,5 +1,4 @@
 using IxroTra.Commons.Interface;
-using IxroTra.DemoData.Data;
 using IxroTra.Models;
 
 namespace IxroTra.Commons.Services;
@@ -9,7 +8,7 @@ namespace IxroTra.Commons.Services;
 /// </summary>
 public class FormsService : BaseService, IFormsService
 {
-    public FormsService(ISyncManager syncManager, IAppSettingService _appSettingService, Logger.ILogger _logger, IFormsRepository formsRepository) : base(syncManager, _appSettingService, _logger)
+    public FormsService(ISyncManager syncManager, IAppSettingService _appSettingService, Interface.Logger.ILogger _logger, IFormsRepository formsRepository) : base(syncManager, _appSettingService, _logger)
     {
         this.FormsRepository = formsRepository;
     }

@@ -2,7 +2,6 @@ using System.Net;
 using CommunityToolkit.Mvvm.Messaging;
 using DryIoc;
 using Microsoft.Maui.ApplicationModel;
-using IxroTra.Commons.ExceptionClasses;
 using IxroTra.Commons.Extensions;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
@@ -135,7 +134,7 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
 
         // Get Labor records from remote to merge with local
         var laborsBatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<EvveRelDTO.Labor>>(laborEntityIdentifier, "labors", AppSettingService.SyncDelay.LaborSyncDelaySeconds,
-            requestBody, token, userRequested, lastSyncTime: lastSyncTime, endpoint: endpoint, retryCount: retryCount, partialRetryCount: partialRetryCount).ConfigureAwait(false);
+            requestBody, token, userRequested, lastModified: lastSyncTime, endpoint: endpoint, numberOfRetry: retryCount, numberOfPartialRetry: partialRetryCount).ConfigureAwait(false);
         var remoteLaborsBatchResult = laborsBatchResponse.Result;
         var batchLabors_hasError = NotifyIfErrorOccured(laborsBatchResponse.Key, laborEntityIdentifier, userRequested);
 
@@ -546,7 +545,7 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
     {
         // Get Labor records from remote to merge with local
         var historyLaborsBatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<EvveRelDTO.Labor>>(historyLaborEntityIdentifier, "historyLabor", AppSettingService.SyncDelay.LaborSyncDelaySeconds,
-            requestBody, token, userRequested, lastSyncTime: lastSyncTime, endpoint: endpoint, retryCount: retryCount, partialRetryCount: partialRetryCount).ConfigureAwait(false);
+            requestBody, token, userRequested, lastModified: lastSyncTime, endpoint: endpoint, numberOfRetry: retryCount, numberOfPartialRetry: partialRetryCount).ConfigureAwait(false);
         var remoteHistoryLaborsBatchResult = historyLaborsBatchResponse.Result;
         var batchLabors_hasError = NotifyIfErrorOccured(historyLaborsBatchResponse.Key, historyLaborEntityIdentifier, userRequested);
 

@@ -36,9 +36,9 @@ namespace IxroTra.Commons.Services
             var response = await this.TryFetchRemoteEntities<IEnumerable<EvveRelDTO.MaterialMarkup>>(
               equipmentTypeIdentifier,
               "materialMarkups",
-              syncDelayInSeconds: AppSettingService.SyncDelay.MaterialMarkupSyncDelaySeconds,
+              syncDelaySeconds: AppSettingService.SyncDelay.MaterialMarkupSyncDelaySeconds,
               token,
-              overrideWithUserRequested: userRequested
+              userRequested: userRequested
             ).ConfigureAwait(false);
 
             var materialMarkupResponse = response.Result;

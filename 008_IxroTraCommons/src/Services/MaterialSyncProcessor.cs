@@ -14,6 +14,7 @@ using EvveRelDTO;
 using Trimble.Firebase;
 using Material = IxroTra.Models.Material;
 using MaterialDto = EvveRelDTO.Material;
+using WorkOrder = IxroTra.Models.WorkOrder;
 
 namespace IxroTra.Commons.Services;
 
@@ -127,9 +128,9 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
         var materialsBatchResponse = await
             TryBatchFetchRemoteEntities<IEnumerable<MaterialDto>>(materialEntityIdentifier,
                 "materials", AppSettingService.SyncDelay.MaterialSyncDelaySeconds, requestBody, token, userRequested,
-                lastSyncTime: lastSyncTime, endpoint: endpoint,
-                retryCount: retryCount,
-                partialRetryCount: partialRetryCount).ConfigureAwait(false);
+                lastModified: lastSyncTime, endpoint: endpoint,
+                numberOfRetry: retryCount,
+                numberOfPartialRetry: partialRetryCount).ConfigureAwait(false);
         var remoteMaterialsBatchResult = materialsBatchResponse.Result;
 
         //if dont have any error then store the data, else add entity to retry
@@ -608,9 +609,9 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
         CancellationToken token = default, string? endpoint = null, int retryCount = 0, int partialRetryCount = 0)
     {
         
-        var materialsBatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<MaterialDto>>(materialEntityIdentifier, "historyMaterial", AppSettingService.SyncDelay.ChildHistorySyncDelaySeconds, requestBody, token, userRequested, lastSyncTime: lastSyncTime, endpoint: endpoint,
-            retryCount: retryCount,
-            partialRetryCount: partialRetryCount).ConfigureAwait(false);
+        var materialsBatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<MaterialDto>>(materialEntityIdentifier, "historyMaterial", AppSettingService.SyncDelay.ChildHistorySyncDelaySeconds, requestBody, token, userRequested, lastModified: lastSyncTime, endpoint: endpoint,
+            numberOfRetry: retryCount,
+            numberOfPartialRetry: partialRetryCount).ConfigureAwait(false);
         var remoteMaterialsBatchResult = materialsBatchResponse.Result;
         //if dont have any error then store the data, else add entity to retry
         var batchMaterials_hasError = NotifyIfErrorOccured(materialsBatchResponse.Key, materialEntityIdentifier, userRequested);

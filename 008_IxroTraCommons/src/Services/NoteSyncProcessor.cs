@@ -17,6 +17,7 @@ using Prism.Events;
 using IxroTra.Commons.ServicesResolver;
 using Note = IxroTra.Models.Note;
 using NoteDto = EvveRelDTO.Note;
+using WorkOrder = IxroTra.Models.WorkOrder;
 
 namespace IxroTra.Commons.Services
 {
@@ -159,7 +160,7 @@ namespace IxroTra.Commons.Services
             var existingNoteSyncInfo = await _syncInfoRepository.Read(synkey, token);
 
             var notesBatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<NoteDto>>(notesEntityIdentifier, "notes",
-            AppSettingService.SyncDelay.NoteSyncDelaySeconds, requestBody, token, userRequested, isSecureCallNeeded:true, lastSyncTime, endpoint, retryCount, partialRetryCount).ConfigureAwait(false);
+            AppSettingService.SyncDelay.NoteSyncDelaySeconds, requestBody, token, userRequested, addLastModifiedParam:true, lastSyncTime, endpoint, retryCount, partialRetryCount).ConfigureAwait(false);
 
             var remoteNotesBatchResult = notesBatchResponse.Result;
 
@@ -570,7 +571,7 @@ namespace IxroTra.Commons.Services
             // History uses its own endpoint and delay, and is merged in one DeltaMerge call over
             // all the requested work orders.
             var notesBatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<NoteDto>>(notesEntityIdentifier, "historyNotes",
-                AppSettingService.SyncDelay.ChildHistorySyncDelaySeconds, requestBody, token, userRequested, isSecureCallNeeded: true, lastSyncTime, endpoint, retryCount, partialRetryCount).ConfigureAwait(false);
+                AppSettingService.SyncDelay.ChildHistorySyncDelaySeconds, requestBody, token, userRequested, addLastModifiedParam: true, lastSyncTime, endpoint, retryCount, partialRetryCount).ConfigureAwait(false);
 
             var remoteNotesBatchResult = notesBatchResponse.Result;
             var batchNotes_hasError = NotifyIfErrorOccured(notesBatchResponse.Key, notesEntityIdentifier, userRequested);

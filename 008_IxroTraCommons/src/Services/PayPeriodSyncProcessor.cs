@@ -1,7 +1,6 @@
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Extensions;
 using IxroTra.Commons.Interface;
-using IxroTra.Commons.Interface.Http;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
@@ -97,7 +96,7 @@ namespace IxroTra.Commons.Services
 
             // The work order id list is always empty here; the period range in queryParams is what
             // scopes the request.
-            var labors_BatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<EvveRelDTO.Labor>>(timekeepingItemIdentifier, "labors", AppSettingService.SyncDelay.TimekeepingSyncDelaySeconds, workOrderIds, token, userRequested, queryParams: queryParams).ConfigureAwait(false);
+            var labors_BatchResponse = await TryBatchFetchRemoteEntities<IEnumerable<EvveRelDTO.Labor>>(timekeepingItemIdentifier, "labors", AppSettingService.SyncDelay.TimekeepingSyncDelaySeconds, workOrderIds, token, userRequested, endpoint: queryParams).ConfigureAwait(false);
             var remoteLaborsBatchResult = labors_BatchResponse.Result;
             var batchLabors_hasError = NotifyIfErrorOccured(labors_BatchResponse.Key, timekeepingItemIdentifier, userRequested);
 
@@ -138,7 +137,7 @@ namespace IxroTra.Commons.Services
 
             // Uses the same "labors" endpoint as the work-order fetch; the identifier type and DTO
             // type tell the two results apart.
-            var preTimeCardBatchResponse = await TryFetchRemoteEntities<IEnumerable<EvveRelDTO.PreTimeCard>>(nonWorkOrderTimekeepingIdentifier, "labors", AppSettingService.SyncDelay.TimekeepingSyncDelaySeconds, token, userRequested, queryParams: queryParams).ConfigureAwait(false);
+            var preTimeCardBatchResponse = await TryFetchRemoteEntities<IEnumerable<EvveRelDTO.PreTimeCard>>(nonWorkOrderTimekeepingIdentifier, "labors", AppSettingService.SyncDelay.TimekeepingSyncDelaySeconds, token, userRequested, endpoint: queryParams).ConfigureAwait(false);
             var remotePreTimeCardsBatchResult = preTimeCardBatchResponse.Result;
             var batchPreTimeCards_hasError = NotifyIfErrorOccured(preTimeCardBatchResponse.Key, nonWorkOrderTimekeepingIdentifier, userRequested);
 

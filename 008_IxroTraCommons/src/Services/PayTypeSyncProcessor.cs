@@ -1,6 +1,5 @@
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Interface;
-using IxroTra.Commons.Interface.Http;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;

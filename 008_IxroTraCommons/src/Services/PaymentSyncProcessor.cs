@@ -6,7 +6,6 @@ using IxroTra.Commons.Enums;
 using IxroTra.Commons.Extensions;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
-using IxroTra.Commons.Messages;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
 using IxroTra.Commons.ServicesResolver;

@@ -184,7 +184,7 @@ namespace IxroTra.Commons.Services
                     ItemType = EntityItemType.WorkOrder,
                     ItemId = purchaseOrdersEntityIdentifier.ParentId
                 };
-                _syncManager.StartBackgroundPull<WorkOrder, EntityItemIdentifier>(workOrderEntity, userRequested: true, workOrderHasNewerCopy: false);
+                _syncManager.StartBackgroundPull<WorkOrder, EntityItemIdentifier>(workOrderEntity, true, false);
             }
 
             // On error, the method returns before the merge and before the success event, so no

@@ -9,7 +9,6 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using EvveRelDTO;
 using IxroTra.Models;
-using IxroTra.Commons.Attributes;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Extensions;
 using IxroTra.Commons.Models;

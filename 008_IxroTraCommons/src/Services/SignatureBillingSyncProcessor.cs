@@ -111,7 +111,7 @@ public class SignatureBillingSyncProcessor : BaseSyncProcessor<IxroTra.Models.Bi
             // Company equipment is read through the labor repository, not a separate one.
             var unbilledCompanyEquips = await _laborRepository.GetUnBilledCompanyEquipments(workOrderId, token);
             return DemoBillingHeader.GetBillingHeaderForDemoLaborFromLaborTable(workOrderId,
-                unbilledLabors.Concat(unbilledMaterials).Concat(unbilledOtherCharges)
+                unbilledLabors.Cast<object>().Concat(unbilledMaterials).Concat(unbilledOtherCharges)
                     .Concat(unbilledTasks).Concat(unbilledCompanyEquips));
         }
         catch (Exception prepareDemoBillingHeaderException)

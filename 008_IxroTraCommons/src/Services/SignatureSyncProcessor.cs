@@ -118,7 +118,7 @@ public class SignatureSyncProcessor : BaseSyncProcessor<Signature>, ISignatureSy
         var signatureDTOToPush = Signature.MapToDto(signatureToPush);
         var response = await _restApiService.Post<EvveRelDTO.Signature, SignatureResponse>(entityItemIdentifier,
                     requestBody: signatureDTOToPush,
-                    token: token,
+                    cancellationToken: token,
                     baseUriType:BaseUriType.MobileApi).ConfigureAwait(false);
         // The sync key comes from the HTTP status code alone, so NotifyIfErrorOccured judges
         // success by status.
@@ -257,7 +257,7 @@ public class SignatureSyncProcessor : BaseSyncProcessor<Signature>, ISignatureSy
                 title: $"Work Order : {workOrder?.WorkOrderCode}",
                 uniqueId: string.Empty,
                 subTitle: $"{workOrder?.Site?.SiteName} - {workOrder?.WorkOrderCode}",
-                formattedHours: false,
+                isSynced: false,
                 syncableEntityType: SyncableEntityType.Signature, 
                 errorMessageButtonText: errorMessageButtonText);
         }

@@ -72,8 +72,8 @@ public class SiteContactsSyncProcessor : BaseSyncProcessor<IxroTra.Models.SiteCo
                     "siteContacts",
                     AppSettingService.SyncDelay.SiteContactsSyncDelaySeconds,
                     pageNumber, pageSize, requestBody,
-                    token, userRequested, endpoint: endpoint, retryCount: retryCount,
-                    partialRetryCount: partialRetryCount
+                    token, userRequested, endpoint: endpoint, numberOfRetry: retryCount,
+                    numberOfPartialRetry: partialRetryCount
                 ).ConfigureAwait(false);
 
             var remoteSiteContactBatchResult = siteContactBatchResponse.Result;

@@ -8,6 +8,8 @@ using IxroTra.Commons.ServicesResolver;
 using IxroTra.Models;
 using IxroTra.Strings;
 using EvveRelDTO;
+using SiteEquipment = IxroTra.Models.SiteEquipment;
+using Site = IxroTra.Models.Site;
 using System.Net;
 using Trimble.Firebase;
 
@@ -182,7 +184,7 @@ namespace IxroTra.Commons.Services
             {
                 // The null-forgiving casts assume SyncErrorCode and SyncErrorMessage are set on
                 // the record whenever the status is 200 and an error was still flagged.
-                await _siteEquipmentRepository.UpdateFailedToSend(
+                await _siteEquipmentRepository.UpdateFailedToSend<SiteEquipment>(
                                                 changedSiteEquipment.Id,
                                                 mobileResponse.HttpStatusCode == HttpStatusCode.OK ? (int)changedSiteEquipment.SyncErrorCode! : (int)mobileResponse.HttpStatusCode,
                                                 mobileResponse.HttpStatusCode == HttpStatusCode.OK ? changedSiteEquipment.SyncErrorMessage!
@@ -192,7 +194,7 @@ namespace IxroTra.Commons.Services
             }
 
             CrashAnalytics.Instance?.LogEvent("SiteEquipmentSyncProcessor.PushError", null);
-            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, syncError: true, entityItemIdentifier));
+            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, true, entityItemIdentifier));
         }
         /// <summary>
         /// Handles a response whose HTTP status raised no error. Each returned item carries its own
@@ -242,7 +244,7 @@ namespace IxroTra.Commons.Services
                 foreach (SiteEquipment badRequestSiteEquipment in badRequestAndForbiddenSiteEquipments)
                 {
                     await _siteEquipmentRepository
-                    .UpdateFailedToSend(
+                    .UpdateFailedToSend<SiteEquipment>(
                         badRequestSiteEquipment.Id,
                         (int)badRequestSiteEquipment.SyncErrorCode!,
                         badRequestSiteEquipment.SyncErrorMessage!,
@@ -268,7 +270,7 @@ namespace IxroTra.Commons.Services
                 await StartPushAsync(token);
             }
 
-            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, syncError: false, entityItemIdentifier));
+            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
         }
 
         /// <summary>
@@ -327,7 +329,7 @@ namespace IxroTra.Commons.Services
                 requestBody,
                 token,
                 userRequested: userRequested,
-                batchFetch: true,
+                addLastModifiedParam: true,
                 lastSyncTime,
                 endpoint,
                 retryCount,

@@ -52,12 +52,12 @@ namespace IxroTra.Commons.Services
             var entityItemIdentifier = identifier as EntityItemIdentifier;
             // Fetch all equipment types
             var response = await TryFetchRemoteEntities<IEnumerable<EvveRelDTO.SiteEquipmentType>>(
-                entityIdentifierItem: entityItemIdentifier,
-                endPoint: "types",
+                entityItemIdentifier: entityItemIdentifier,
+                entityName: "types",
                 syncDelaySeconds: AppSettingService.SyncDelay.SiteEquipmentTypeSyncDelaySeconds,
-                token: token,
+                cancellationToken: token,
                 userRequested: userRequested,
-                checkLastSyncTime: false).ConfigureAwait(false);
+                addLastModifiedParam: false).ConfigureAwait(false);
             var result = response.Result;
 
             // Log fetch errors

@@ -7,6 +7,7 @@ using IxroTra.Commons.Services;
 using IxroTra.Commons.ServicesResolver;
 using IxroTra.Models;
 using EvveRelDTO;
+using ServiceContract = EvveRelDTO.ServiceContract;
 using System.Collections.Generic;
 using System.Linq;
 using System;
@@ -72,13 +73,13 @@ namespace IxroTra.Commons.Services
 
             // Fetch service contracts
             var response = await TryBatchFetchRemoteEntities<IEnumerable<ServiceContract>>(
-                entityIdentifierItem: entityItemIdentifier,
-                endPoint: "serviceContracts",
+                entityItemIdentifier: entityItemIdentifier,
+                entityName: "serviceContracts",
                 syncDelaySeconds: AppSettingService.SyncDelay.SiteEquipmentTypeSyncDelaySeconds,
-                parentIds: siteIds,
-                token: token,
+                requestBody: siteIds,
+                cancellationToken: token,
                 userRequested: userRequested,
-                checkLastSyncTime: false).ConfigureAwait(false);
+                addLastModifiedParam: false).ConfigureAwait(false);
             var result = response.Result;
 
             var syncError = NotifyIfErrorOccured(

@@ -47,12 +47,12 @@ namespace IxroTra.Commons.Services
             // The direct cast throws InvalidCastException for an identifier of another type,
             // unlike the "as" casts in the other processors.
             var response = await TryFetchRemoteEntities<IEnumerable<EvveRelDTO.Status>>(
-                entityIdentifierItem: (EntityItemIdentifier)identifier,
-                endPoint: "workOrderStatus",
+                entityItemIdentifier: (EntityItemIdentifier)identifier,
+                entityName: "workOrderStatus",
                 syncDelaySeconds: AppSettingService.SyncDelay.WorkOrderSyncDelaySeconds,
-                token: token,
+                cancellationToken: token,
                 userRequested: userRequested,
-                checkLastSyncTime: false).ConfigureAwait(false);
+                addLastModifiedParam: false).ConfigureAwait(false);
             var result = response.Result;
 
             var syncError = NotifyIfErrorOccured(
@@ -73,7 +73,7 @@ namespace IxroTra.Commons.Services
             {
                 // ToList() materialises the mapped statuses once so the merge works on a fixed
                 // list.
-                var remoteStatuses = result.Select(s => Status.MapFromDto(s, isFromOdata: true)).ToList();
+                var remoteStatuses = result.Select(s => Status.MapFromDto(s, true)).ToList();
 
                 // Merge into local DB
                 using (Logger.LogTimer("[DB_STATUS_MERGE]"))

@@ -50,13 +50,13 @@ namespace IxroTra.Commons.Services
             {
                 // Fetch account status
                 var paymentKeysResponse = await TryFetchRemoteEntities<EvveRelDTO.StripeConnectAccountStatus>(
-                    entityIdentifierItem: stripeConnectAccountStatusEntityIdentifier,
-                    endPoint: "accountStatus",
+                    entityItemIdentifier: stripeConnectAccountStatusEntityIdentifier,
+                    entityName: "accountStatus",
                     syncDelaySeconds: AppSettingService.SyncDelay.SignatureBillingSyncDelaySeconds,
-                    token: token,
+                    cancellationToken: token,
                     userRequested: userRequested,
-                    checkLastSyncTime: false,
-                    lastSyncTime: lastSyncTime,
+                    addLastModifiedParam: false,
+                    lastModified: lastSyncTime,
                     endpoint: endpoint,
                     retryCount: retryCount).ConfigureAwait(false);
                 // In demo mode the server fetch is still made, but its result is replaced by

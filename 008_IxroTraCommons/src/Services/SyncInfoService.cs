@@ -15,7 +15,7 @@ public class SyncInfoService : BaseService, ISyncInfoService
         ISyncInfoRepository syncInfoRepository,
         ISyncManager syncManager,
         IAppSettingService appSettingService,
-        Logger.ILogger logger)
+        Interface.Logger.ILogger logger)
         : base(syncManager, appSettingService, logger)
     {
         _syncInfoRepository = syncInfoRepository;

@@ -429,7 +429,7 @@ namespace IxroTra.Commons.Services
                                         {
                                             // Tasks that are not synced and billed keep the 412
                                             // code and message so they show as errored.
-                                            await _taskRepository.UpdateFailedToSend(task.Id, task.SyncErrorCode,
+                                            await _taskRepository.UpdateFailedToSend<WorkOrderTask>(task.Id, task.SyncErrorCode,
                                                     task.SyncErrorMessage, token)
                                                 .ConfigureAwait(false);
                                         }
@@ -461,7 +461,7 @@ namespace IxroTra.Commons.Services
             {
                 foreach (var badRequestTask in badRequestAndForbiddenTasks)
                 {
-                    await _taskRepository.UpdateFailedToSend(badRequestTask.Id, badRequestTask.SyncErrorCode, badRequestTask.SyncErrorMessage, token)
+                    await _taskRepository.UpdateFailedToSend<WorkOrderTask>(badRequestTask.Id, badRequestTask.SyncErrorCode, badRequestTask.SyncErrorMessage, token)
                         .ConfigureAwait(false);
                 }
 
@@ -483,7 +483,7 @@ namespace IxroTra.Commons.Services
                 await StartPushAsync(token);
             }
 
-            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(IsBundledPostOperation: false, PostItemHasToolboxItemError: false, entityItemIdentifier));
+            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
         }
 
         private async Task ProcessPushError(IEnumerable<WorkOrderTask> changdTasks, EvveRelDTO.MobileResponse<IEnumerable<EvveRelDTO.WorkOrderTask>> mobileResponse, EntityItemIdentifier entityItemIdentifier, CancellationToken token)
@@ -495,7 +495,7 @@ namespace IxroTra.Commons.Services
                 // An OK status with an error flag keeps each task's own code and message. Any
                 // other status stores the HTTP status and the response message on every task in
                 // the group.
-                await _taskRepository.UpdateFailedToSend(changedTask.Id,
+                await _taskRepository.UpdateFailedToSend<WorkOrderTask>(changedTask.Id,
                         mobileResponse.HttpStatusCode == HttpStatusCode.OK
                             ? changedTask.SyncErrorCode
                             : (int)mobileResponse.HttpStatusCode,
@@ -505,7 +505,7 @@ namespace IxroTra.Commons.Services
                     .ConfigureAwait(false);
             }
             Trimble.Firebase.CrashAnalytics.Instance?.LogEvent("TaskSyncProcessor.PushError", null);
-            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(IsBundledPostOperation: false, PostItemHasToolboxItemError: true, entityItemIdentifier));
+            EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, true, entityItemIdentifier));
         }
     }
 }

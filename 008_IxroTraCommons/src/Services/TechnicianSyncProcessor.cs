@@ -14,6 +14,8 @@ using IxroTra.Commons.PubSubEvents;
 using IxroTra.Commons.ServicesResolver;
 using IxroTra.Models;
 using EvveRelDTO;
+using Technician = IxroTra.Models.Technician;
+using TechnicianDetail = EvveRelDTO.TechnicianDetail;
 
 namespace IxroTra.Commons.Services
 {

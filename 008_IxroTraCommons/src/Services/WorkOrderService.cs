@@ -42,7 +42,7 @@ public class WorkOrderService(
     IFormsRepository formsRepository,
     ISyncManager syncManager,
     IAppSettingService appSettingService,
-    Logger.ILogger logger)
+    Interface.Logger.ILogger logger)
     : BaseService(syncManager, appSettingService, logger), IWorkOrderService
 {
     private readonly IWorkOrderRepository _workOrderRepository = workOrderRepository;

@@ -12,6 +12,17 @@ using EvveRelDTO;
 using Trimble.Firebase;
 using WorkOrder = EvveRelDTO.WorkOrder;
 using IxroTra.Models;
+using Site = IxroTra.Models.Site;
+using Note = IxroTra.Models.Note;
+using Document = IxroTra.Models.Document;
+using Material = IxroTra.Models.Material;
+using PurchaseOrder = IxroTra.Models.PurchaseOrder;
+using OtherCharge = IxroTra.Models.OtherCharge;
+using SiteEquipment = IxroTra.Models.SiteEquipment;
+using WorkOrderTask = IxroTra.Models.WorkOrderTask;
+using CustomItem = IxroTra.Models.CustomItem;
+using SiteContacts = IxroTra.Models.SiteContacts;
+using FormTemplate = IxroTra.Models.FormTemplate;
 using Prism.Events;
 
 namespace IxroTra.Commons.Services;
@@ -478,7 +489,7 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
         }
     }
 
-    public async Task PullItem(EntityItemIdentifier workOrderIdentifier, bool userRequested, CancellationToken token, DateTimeOffset? lastModified = default)
+    public async Task PullItem(EntityItemIdentifier workOrderIdentifier, bool userRequested, CancellationToken token = default, DateTimeOffset? lastModified = default)
     {
         // The Guid.Empty comparison is made against a string, so it never matches. Only a null or
         // empty ItemId reaches the throw. NotSyncingEvent is published before throwing so that the
@@ -708,7 +719,7 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
                 // Event for billing aggregate
                 var workOrderEntityIdentifier = new EntityItemIdentifier(workorder);
                 EventAggregator.GetEvent<EntityPostResponseEvent>()
-                                    .Publish(new EntityPostStateChanged(isPushing: false, isFailed: false, workOrderEntityIdentifier));
+                                    .Publish(new EntityPostStateChanged(false, false, workOrderEntityIdentifier));
             }
             else
             {
@@ -718,7 +729,7 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
                 // throws.
                 if (syncKey == FailedSyncKey.PreconditionFailed)
                 {
-                    await _workOrderRepository.UpdateAsSent(workorder.Id);
+                    await _workOrderRepository.UpdateAsSent<IxroTra.Models.WorkOrder>(workorder.Id);
 
                     // Workorder changed locally post push, now merge the delta of updated work order
                     var localWO = await _workOrderRepository.Read(workorder.Id, token);
@@ -763,7 +774,7 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
             Logger.Log($"[WorkOrder.PUSH] Error in Updating WorkOrder with Id {dirtyWorkOrder.Id}");
             // Each order keeps the code and message given to it here. A later push picks it up
             // through GetAllRecordsWithSendError.
-            await _workOrderRepository.UpdateFailedToSend(dirtyWorkOrder.Id, syncErrorCode, syncErrorMessage, token).ConfigureAwait(false);
+            await _workOrderRepository.UpdateFailedToSend<IxroTra.Models.WorkOrder>(dirtyWorkOrder.Id, syncErrorCode, syncErrorMessage, token).ConfigureAwait(false);
         }
 
         // Silent crash report when push fails -getting timeout exceptions in issue report
@@ -772,7 +783,7 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
 
         // Event for billing aggregate
         EventAggregator.GetEvent<EntityPostResponseEvent>()
-                            .Publish(new EntityPostStateChanged(isPushing: false, isFailed: true, entityItemIdentifier));
+                            .Publish(new EntityPostStateChanged(false, true, entityItemIdentifier));
     }
     #endregion SyncPush
 

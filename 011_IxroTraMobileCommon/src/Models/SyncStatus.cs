@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
 
-namespace IxroTra.Mobile.Common.Models
+using IxroTra.Commons.Enums;
+
+namespace IxroTra.Commons.Models
 {
     public class SyncStatus : INotifyPropertyChanged
     {

@@ -1,4 +1,6 @@
-namespace IxroTra.Mobile.Common.Sync.Interfaces
+using IxroTra.Commons.Enums;
+
+namespace IxroTra.Commons.Models
 {
     /// <summary>
     /// Holds the outcome of one upload attempt; CollectErrors folds several outcomes into one.
