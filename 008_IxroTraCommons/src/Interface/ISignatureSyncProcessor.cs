@@ -1,0 +1,10 @@
+using IxroTra.Models;
+
+namespace IxroTra.Commons.Interface;
+
+/// <summary>
+/// Pushes signatures.
+/// </summary>
+public interface ISignatureSyncProcessor : ISyncProcessor<Signature>, IPushRecords
+{
+}
