@@ -43,7 +43,12 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
         BindableProperty.Create(nameof(ItemSize), typeof(double), typeof(SfListView), 48d, propertyChanged: (b, _, _) => ((SfListView)b).RefreshView());
 
     public static readonly BindableProperty ItemSpacingProperty =
-        BindableProperty.Create(nameof(ItemSpacing), typeof(Thickness), typeof(SfListView), default(Thickness), propertyChanged: (b, _, _) => ((SfListView)b).RefreshView());
+        BindableProperty.Create(nameof(ItemSpacing), typeof(Thickness), typeof(SfListView), default(Thickness), propertyChanged: (b, _, _) =>
+        {
+            var list = (SfListView)b;
+            list.UpdateLayout();
+            list.RefreshView();
+        });
 
     public static readonly BindableProperty OrientationProperty =
         BindableProperty.Create(nameof(Orientation), typeof(ItemsLayoutOrientation), typeof(SfListView), ItemsLayoutOrientation.Vertical, propertyChanged: (b, _, _) => ((SfListView)b).UpdateLayout());
