@@ -374,6 +374,17 @@ public static class MobileApiEndpoints
         return merged;
     }
 
+    /// <summary>
+    /// The device sends the time of its edit as lastModified; a stored record changed later than
+    /// that was edited from a stale copy. Without a time nothing is compared.
+    /// </summary>
+    private static bool ChangedAfter(JsonObject stored, JsonObject pushed)
+    {
+        var edited = Store.ParseDate(Store.Str(pushed, "lastModified"));
+        var changed = Store.ParseDate(Store.Str(stored, "lastModified"));
+        return edited != null && changed != null && changed > edited;
+    }
+
     private static void Replace(JsonArray list, JsonObject stored, JsonObject merged)
     {
         if (stored != null)
@@ -452,6 +463,11 @@ public static class MobileApiEndpoints
             {
                 return Rejected(item, 412, "The record has been billed and can no longer be changed");
             }
+
+            if (ChangedAfter(existing, item))
+            {
+                return Rejected(item, 412, "The record changed on the server after this edit; pull it again");
+            }
         }
 
         var merged = Merge(existing, item);
@@ -486,6 +502,12 @@ public static class MobileApiEndpoints
                 if (existing != null && (Store.Bool(existing, "complete") || Store.Bool(existing, "deleted")))
                 {
                     result.Add(Rejected(item, 412, "The work order is closed on the server"));
+                    continue;
+                }
+
+                if (existing != null && ChangedAfter(existing, item))
+                {
+                    result.Add(Rejected(item, 412, "The work order changed on the server after this edit; pull it again"));
                     continue;
                 }
 

@@ -1,0 +1,55 @@
+// Stands in for the hosting of the mobile API and identity servers: builds the one ASP.NET Core
+// application that serves both (see Program.cs for the options).
+using IxroTra.MobileApi.Api;
+using IxroTra.MobileApi.Identity;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
+
+namespace IxroTra.MobileApi;
+
+public static class MobileApiHost
+{
+    public const string DefaultUrl = "http://127.0.0.1:9190";
+
+    public static WebApplication Build(string[] args)
+    {
+        var builder = WebApplication.CreateBuilder(new WebApplicationOptions
+        {
+            Args = args,
+            ContentRootPath = AppContext.BaseDirectory
+        });
+        builder.Configuration.AddEnvironmentVariables("IXROTRA_MOBILEAPI_");
+        if (string.IsNullOrEmpty(builder.Configuration["urls"]))
+        {
+            builder.WebHost.UseUrls(DefaultUrl);
+        }
+
+        var seed = builder.Configuration["Seed"];
+        if (string.IsNullOrEmpty(seed))
+        {
+            seed = Path.Combine(AppContext.BaseDirectory, "seed.json");
+        }
+
+        builder.Services.AddSingleton(new Store(seed, builder.Configuration["Data"]));
+        builder.Services.AddSingleton(new TokenStore
+        {
+            AccessTokenLifetimeSeconds = int.TryParse(builder.Configuration["AccessTokenLifetimeSeconds"], out var lifetime) ? lifetime : 3600
+        });
+        builder.Services.AddSingleton<Jwt>();
+
+        var app = builder.Build();
+        ApiContext.UseRegionPrefix(app);
+        ApiContext.UseChecks(app);
+        app.UseRouting();
+        IdentityEndpoints.Map(app);
+        MobileApiEndpoints.Map(app);
+        AdminEndpoints.Map(app);
+        return app;
+    }
+
+    /// <summary>
+    /// The address the started application listens on (the first one), e.g. "http://127.0.0.1:9190".
+    /// </summary>
+    public static string Address(WebApplication app) =>
+        app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>()?.Addresses.FirstOrDefault();
+}
