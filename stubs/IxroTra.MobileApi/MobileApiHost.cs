@@ -38,6 +38,24 @@ public static class MobileApiHost
         builder.Services.AddSingleton<Jwt>();
 
         var app = builder.Build();
+        // A failure inside the stand-in answers 500 with the body RestApiService reads for it.
+        app.Use(async (http, next) =>
+        {
+            try
+            {
+                await next();
+            }
+            catch (System.Text.Json.JsonException e) when (!http.Response.HasStarted)
+            {
+                http.Response.Clear();
+                await ApiContext.Error(400, "The body is not valid JSON: " + e.Message).ExecuteAsync(http);
+            }
+            catch (Exception e) when (!http.Response.HasStarted)
+            {
+                http.Response.Clear();
+                await Results.Json(new { message = e.Message, traceId = http.TraceIdentifier }, statusCode: 500).ExecuteAsync(http);
+            }
+        });
         ApiContext.UseRegionPrefix(app);
         ApiContext.UseChecks(app);
         app.UseRouting();

@@ -160,7 +160,7 @@ public static class MobileApiEndpoints
                              (IsAssigned(w, ctx.TechnicianCode) || ids.Any(id => Store.SameId(id, Store.Str(w, "id")))) &&
                              Store.ChangedSince(w, since)))
                 {
-                    result.Add(workOrder.DeepClone());
+                    result.Add(Out(workOrder));
                 }
 
                 foreach (var id in ids.Where(id => !workOrders.Any(w => Store.SameId(id, Store.Str(w, "id")))))
@@ -251,7 +251,30 @@ public static class MobileApiEndpoints
 
     public static IResult Json(JsonNode node) => Results.Text(node.ToJsonString(), "application/json");
 
-    private static JsonArray Copy(IEnumerable<JsonObject> items) => new(items.Select(i => (JsonNode)i.DeepClone()).ToArray());
+    private static JsonArray Copy(IEnumerable<JsonObject> items) => new(items.Select(i => (JsonNode)Out(i)).ToArray());
+
+    /// <summary>
+    /// A record as it is pulled. One marked "locked" (a test marks it so through /admin) is being
+    /// changed on the server and comes back as a conflict: its ids and SyncErrorCode 409, which
+    /// the app retries.
+    /// </summary>
+    private static JsonObject Out(JsonObject record)
+    {
+        if (!Store.Bool(record, "locked"))
+        {
+            return Store.Clone(record);
+        }
+
+        var conflict = new JsonObject { ["id"] = Store.Str(record, "id"), ["syncErrorCode"] = 409, ["syncErrorMessage"] = Locked };
+        if (record["workOrderId"] != null)
+        {
+            conflict["workOrderId"] = Store.Str(record, "workOrderId");
+        }
+
+        return conflict;
+    }
+
+    private const string Locked = "The record is being changed on the server; try again";
 
     private static IEnumerable<JsonObject> Page(IEnumerable<JsonObject> items, string pageNumber, string pageSize)
     {
@@ -448,6 +471,11 @@ public static class MobileApiEndpoints
             return Rejected(item, 410, "Deleted");
         }
 
+        if (existing != null && Store.Bool(existing, "locked"))
+        {
+            return Rejected(item, 409, Locked);
+        }
+
         if (existing != null && !Store.Bool(existing, "deleted"))
         {
             if (list == "labors")
@@ -496,6 +524,12 @@ public static class MobileApiEndpoints
                 if (existing == null && !Store.Bool(item, "newWorkOrder"))
                 {
                     result.Add(Rejected(item, 410, "Work order not found"));
+                    continue;
+                }
+
+                if (existing != null && Store.Bool(existing, "locked"))
+                {
+                    result.Add(Rejected(item, 409, Locked));
                     continue;
                 }
 
