@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion.Maui.Inputs' SfNumericEntry (the package is not served): a MAUI Entry whose
-// text is a number read and written in Culture; Value follows the text the
+// text is a number read and written in Culture, kept between Minimum and Maximum; Value follows the text the
 // user types, and each change of Value raises ValueChanged.
 using System.Globalization;
 
@@ -21,7 +21,14 @@ public partial class SfNumericEntry : Entry
 {
     public static readonly BindableProperty ValueProperty =
         BindableProperty.Create(nameof(Value), typeof(double?), typeof(SfNumericEntry), null, BindingMode.TwoWay,
+            coerceValue: (b, v) => ((SfNumericEntry)b).Clamp((double?)v),
             propertyChanged: (b, o, n) => ((SfNumericEntry)b).OnValueChanged((double?)o, (double?)n));
+
+    public static readonly BindableProperty MinimumProperty =
+        BindableProperty.Create(nameof(Minimum), typeof(double), typeof(SfNumericEntry), double.MinValue, propertyChanged: (b, _, _) => ((SfNumericEntry)b).CoerceValue(ValueProperty));
+
+    public static readonly BindableProperty MaximumProperty =
+        BindableProperty.Create(nameof(Maximum), typeof(double), typeof(SfNumericEntry), double.MaxValue, propertyChanged: (b, _, _) => ((SfNumericEntry)b).CoerceValue(ValueProperty));
 
     private CultureInfo _culture = CultureInfo.CurrentCulture;
     private bool _typing;
@@ -35,6 +42,12 @@ public partial class SfNumericEntry : Entry
 
     public double? Value { get => (double?)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
 
+    /// <summary>The smallest value; a smaller one is raised to it.</summary>
+    public double Minimum { get => (double)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
+
+    /// <summary>The largest value; a larger one is lowered to it.</summary>
+    public double Maximum { get => (double)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
+
     /// <summary>The culture numbers are read and written in.</summary>
     public CultureInfo Culture
     {
@@ -47,6 +60,9 @@ public partial class SfNumericEntry : Entry
     }
 
     public event EventHandler<NumericEntryValueChangedEventArgs> ValueChanged;
+
+    private double? Clamp(double? value) =>
+        value == null ? null : Math.Max(Minimum, Math.Min(Maximum, value.Value));
 
     private void OnTextChanged(object sender, TextChangedEventArgs e)
     {

@@ -27,12 +27,13 @@ public enum ItemType
     LoadMore,
 }
 
+/// <summary>How the list is scrolling: Dragging when a scroll starts, Scrolling while it goes on, Fling when fast.</summary>
 public enum ListViewScrollState
 {
     Idle,
     Dragging,
+    Scrolling,
     Fling,
-    Programmatic,
 }
 
 public enum DragAction

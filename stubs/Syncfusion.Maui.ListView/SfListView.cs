@@ -459,7 +459,9 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
     private void OnScrolled(object sender, ItemsViewScrolledEventArgs e)
     {
         var speed = Math.Abs(Orientation == ItemsLayoutOrientation.Vertical ? e.VerticalDelta : e.HorizontalDelta);
-        SetScrollState(speed > 40 ? ListViewScrollState.Fling : ListViewScrollState.Dragging);
+        SetScrollState(speed > 40 ? ListViewScrollState.Fling
+            : _scrollState == ListViewScrollState.Idle ? ListViewScrollState.Dragging
+            : ListViewScrollState.Scrolling);
         var generation = ++_scrollGeneration;
         // The list is idle again once no scroll has been reported for a short while.
         var dispatcher = UiDispatcher;
