@@ -233,6 +233,30 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
         InvalidateMeasure();
     }
 
+    /// <summary>Measures the list inside its Padding; a bounded side takes the space it is given.</summary>
+    protected override Size MeasureContent(double widthConstraint, double heightConstraint)
+    {
+        var padding = Padding;
+        var size = ((IView)_view).Measure(
+            Math.Max(0, widthConstraint - padding.HorizontalThickness),
+            Math.Max(0, heightConstraint - padding.VerticalThickness));
+        var width = double.IsInfinity(widthConstraint) ? size.Width + padding.HorizontalThickness : WidthRequest >= 0 ? WidthRequest : widthConstraint;
+        var height = double.IsInfinity(heightConstraint) ? size.Height + padding.VerticalThickness : HeightRequest >= 0 ? HeightRequest : heightConstraint;
+        return new Size(width, height);
+    }
+
+    /// <summary>Places the list inside its Padding.</summary>
+    protected override Size ArrangeContent(Rect bounds)
+    {
+        var padding = Padding;
+        ((IView)_view).Arrange(new Rect(
+            bounds.X + padding.Left,
+            bounds.Y + padding.Top,
+            Math.Max(0, bounds.Width - padding.HorizontalThickness),
+            Math.Max(0, bounds.Height - padding.VerticalThickness)));
+        return bounds.Size;
+    }
+
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();
