@@ -7,7 +7,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Core.Annotations;
-using Syncfusion.Maui.Graphics.Internals;
 
 namespace Syncfusion.Maui.PdfViewer
 {

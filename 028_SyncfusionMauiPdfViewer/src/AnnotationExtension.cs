@@ -2,6 +2,7 @@ using Microsoft.Maui.Graphics;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Interactive;
+using Syncfusion.Pdf.Parsing;
 using System.Globalization;
 
 namespace Syncfusion.Maui.PdfViewer

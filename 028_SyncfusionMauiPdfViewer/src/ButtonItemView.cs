@@ -66,10 +66,12 @@ namespace Syncfusion.Maui.PdfViewer
                     label.FontSize = height * 0.50;
                     // The native TextView is resized too, in device-independent pixels, so the
                     // platform size matches FontSize once the handler exists.
+#if ANDROID
                     if (label.Handler != null && label.Handler.PlatformView is Android.Widget.TextView textView)
                     {
                         textView.SetTextSize(Android.Util.ComplexUnitType.Dip, (float)label.FontSize);
                     }
+#endif
                 }
             }
         }

@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Linq;
 using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Graphics;
-using Syncfusion.Maui.Core.Carousel;
 
 namespace Syncfusion.Maui.PdfViewer
 {

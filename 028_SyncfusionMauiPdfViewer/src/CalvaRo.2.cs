@@ -15,7 +15,6 @@ using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Dispatching;
-using Syncfusion.Maui.PdfViewer.Helpers;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -13,8 +13,6 @@ using Syncfusion.Maui.Core.InternalDevice;
 using Rect = Microsoft.Maui.Graphics.Rect;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
-using Syncfusion.Maui.Core.Carousel;
-using Syncfusion.Maui.Core.Platform;
 #if WINDOWS
 using Microsoft.UI.Xaml;
 #endif
@@ -23,11 +21,8 @@ using UIKit;
 using Foundation;
 #endif
 using Syncfusion.Pdf.Interactive;
-using Syncfusion.Maui.Core.Carousel.Position;
 using Microsoft.Maui.Platform;
-using Syncfusion.Maui.Core.Graphics;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.PdfViewer.Internal;
 using System.ComponentModel.DataAnnotations;
 using Syncfusion.Pdf.Graphics;
 

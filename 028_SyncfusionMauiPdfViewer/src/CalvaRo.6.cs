@@ -6,8 +6,6 @@ using Microsoft.Maui.Platform;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
-using Syncfusion.Maui.Core.Utils;
-using Syncfusion.Maui.PdfViewer.Internal;
 using Syncfusion.Maui.Themes;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
@@ -17,7 +15,6 @@ using System.Text.Json;
 using System.Collections.Concurrent;
 using Syncfusion.Maui.ListView;
 using static Microsoft.Maui.ApplicationModel.Permissions;
-using Syncfusion.Maui.SignaturePad;
 using static Microsoft.Maui.ApplicationModel.Platform;
 using Microsoft.Maui.ApplicationModel;
 using Syncfusion.Maui.PdfToImageConverter;
@@ -26,7 +23,6 @@ using Syncfusion.Maui.Sliders;
 using System.ComponentModel.DataAnnotations;
 using System.Numerics;
 using Syncfusion.Maui.TabView;
-using Syncfusion.Maui.Sliders.Internals;
 
 namespace Syncfusion.Maui.PdfViewer
 {

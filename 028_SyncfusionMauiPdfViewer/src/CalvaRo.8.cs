@@ -618,8 +618,15 @@ namespace Syncfusion.Maui.PdfViewer
             annotationsLoader?.SaveDocumentForPrinting(stream);
             if (stream.Length != 0)
             {
+#if ANDROID
                 printService ??= new PrintService();
                 printService.Print(stream, Window.Handler, PageCount);
+#else
+                // Off Android the document is handed to the system's PDF handler, which prints it.
+                string path = System.IO.Path.Combine(FileSystem.CacheDirectory, "CalvaRoPrint.pdf");
+                File.WriteAllBytes(path, stream.ToArray());
+                _ = Launcher.Default.OpenAsync(new OpenFileRequest("Print", new ReadOnlyFile(path, "application/pdf")));
+#endif
             }
         }
         #endregion

@@ -1,5 +1,4 @@
 using Syncfusion.Maui.Core;
-using Syncfusion.Maui.PdfViewer.Internal;
 using System.ComponentModel;
 #if NET10_0_OR_GREATER
 using System.Numerics;
@@ -7,10 +6,8 @@ using System.Numerics;
 using Syncfusion.Maui.Core.Internals;
 using System.Runtime.CompilerServices;
 using Syncfusion.Maui.Themes;
-using Syncfusion.Maui.PdfViewer.Interfaces;
 using EventArgs = System.EventArgs;
 using System.IO;
-using Syncfusion.Maui.PdfViewer.Helpers;
 using Microsoft.Maui.Storage;
 #if !WINDOWS
 using Microsoft.Maui.Devices;

@@ -8,9 +8,7 @@ using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Graphics;
-using Syncfusion.Pdf.Collections;
 using Syncfusion.Pdf.Security;
-using Syncfusion.Pdf.Navigation;
 using Syncfusion.Maui.Core;
 
 namespace Syncfusion.Maui.PdfViewer

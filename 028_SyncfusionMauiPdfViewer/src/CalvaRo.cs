@@ -352,7 +352,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         bool? m_isAsynchronousLoadRequest = null;
 
+#if ANDROID
         PrintService printService;
+#endif
 
         Syncfusion.Maui.Core.Annotations.InkEraserView eraserPointer;
 

@@ -1,5 +1,4 @@
 using Microsoft.Maui.Graphics;
-using Syncfusion.Maui.Internals;
 using System.ComponentModel;
 
 namespace Syncfusion.Maui.PdfViewer

@@ -1,4 +1,3 @@
-using Syncfusion.Maui.PdfViewer.Store;
 using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Parsing;
 

@@ -15,7 +15,6 @@ namespace Syncfusion.Maui.PdfViewer
     using GEPoint = Microsoft.Maui.Graphics.Point;
     using System.Windows.Input;
 #endif
-    using Syncfusion.PdfToImageConverter;
     using Syncfusion.Maui.Themes;
     /// <summary>
     /// Represents the color palette component used in the CalvaRo for annotation. 

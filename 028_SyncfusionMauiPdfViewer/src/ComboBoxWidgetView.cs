@@ -118,10 +118,12 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 // Label font is half the view height, matching the button caption sizing.
                 this.label.FontSize = height * 0.50;
+#if ANDROID
                 if (this.label.Handler != null && this.label.Handler.PlatformView is Android.Widget.TextView textView)
                 {
                     textView.SetTextSize(Android.Util.ComplexUnitType.Dip, (float)this.label.FontSize);
                 }
+#endif
             }
         }
 

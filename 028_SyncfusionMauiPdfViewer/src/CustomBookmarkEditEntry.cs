@@ -1,6 +1,12 @@
+#if ANDROID
 using Android.Content;
+#endif
+#if ANDROID
 using Android.Views;
+#endif
+#if ANDROID
 using Android.Views.InputMethods;
+#endif
 using Microsoft.Maui;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
@@ -84,14 +90,19 @@ namespace Syncfusion.Maui.PdfViewer
             // TextView.
             if (this.Handler is IElementHandler handler)
             {
+#if ANDROID
                 if (handler?.PlatformView is Android.Widget.TextView inputView)
                 {
                     HideKeyboard(inputView);
                 }
+#else
+                this.Unfocus();
+#endif
             }
         }
 
 
+#if ANDROID
         /// <summary>
         /// Hide the keyboard.
         /// </summary>
@@ -113,6 +124,7 @@ namespace Syncfusion.Maui.PdfViewer
                 }
             }
         }
+#endif
 
         #endregion
     }

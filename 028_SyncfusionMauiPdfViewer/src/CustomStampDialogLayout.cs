@@ -1,7 +1,9 @@
 using Syncfusion.Maui.Core;
 using Microsoft.Maui.Controls.Shapes;
 #if ANDROID
+#if ANDROID
 using Android.Views.InputMethods;
+#endif
 #endif
 namespace Syncfusion.Maui.PdfViewer
 {
@@ -338,11 +340,15 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void ShowKeyboard()
         {
+#if ANDROID
             if (this.CustomEntry?.Handler is { } handler &&
                 handler.PlatformView is Android.Widget.TextView inputView)
             {
                 this.ShowKeyboard(inputView);
             }
+#else
+            this.CustomEntry?.Focus();
+#endif
         }
 
         /// <summary>
@@ -350,13 +356,18 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void HideKeyboard()
         {
+#if ANDROID
             if (this.CustomEntry?.Handler is { } handler &&
                 handler.PlatformView is Android.Widget.TextView inputView)
             {
                 this.HideKeyboard(inputView);
             }
+#else
+            this.CustomEntry?.Unfocus();
+#endif
         }
 
+#if ANDROID
         private void ShowKeyboard(Android.Views.View inputView)
         {
             if (inputView.Context == null)
@@ -367,7 +378,9 @@ namespace Syncfusion.Maui.PdfViewer
             using var inputMethodManager = (InputMethodManager?)inputView.Context.GetSystemService("input_method");
             inputMethodManager?.ShowSoftInput(inputView, ShowFlags.Implicit);
         }
+#endif
 
+#if ANDROID
         private void HideKeyboard(Android.Views.View inputView)
         {
             using var inputMethodManager = (InputMethodManager?)inputView.Context?.GetSystemService("input_method");
@@ -378,6 +391,7 @@ namespace Syncfusion.Maui.PdfViewer
                 Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.Window?.DecorView.ClearFocus();
             }
         }
+#endif
 
         /// <summary>
         /// Handles text changed events in the custom entry.

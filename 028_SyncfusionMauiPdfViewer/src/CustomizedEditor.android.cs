@@ -1,7 +1,15 @@
+#if ANDROID
 using Android.Content;
+#endif
+#if ANDROID
 using Android.Views;
+#endif
+#if ANDROID
 using Android.Views.InputMethods;
+#endif
+#if ANDROID
 using AndroidX.AppCompat.Widget;
+#endif
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Platform;
@@ -36,10 +44,12 @@ namespace Syncfusion.Maui.PdfViewer
             base.Focused += this.CustomizedEditorFocused;
             // Select-all is applied only while a handler exists, because the native view it
             // targets lives on the handler.
+#if ANDROID
             if (this.SelectAllOnFocus && this.Handler != null && this.Handler is EditorHandler handler)
             {
                 handler.PlatformView.SetSelectAllOnFocus(true);
             }
+#endif
 
             // The base call comes after the wiring, so the focus handler and select-all are in
             // place before MAUI finishes handler setup.
@@ -61,10 +71,14 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // The native view is reached through the handler, so without a handler there is
             // nothing to show the keyboard for.
+#if ANDROID
             if (this.Handler != null && (this.Handler as IElementHandler)?.PlatformView is Android.Widget.TextView inputView)
             {
                 ShowKeyboard(inputView);
             }
+#else
+            this.Focus();
+#endif
         }
 
         /// <summary>
@@ -72,12 +86,17 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal void HideKeyboard()
         {
+#if ANDROID
             if (this.Handler != null && (this.Handler as IElementHandler)?.PlatformView is Android.Widget.TextView inputView)
             {
                 HideKeyboard(inputView);
             }
+#else
+            this.Unfocus();
+#endif
         }
 
+#if ANDROID
         private void ShowKeyboard(Android.Views.View inputView)
         {
             if (inputView.Context == null)
@@ -90,7 +109,9 @@ namespace Syncfusion.Maui.PdfViewer
                 manager?.ShowSoftInput(inputView, ShowFlags.Forced);
             }
         }
+#endif
 
+#if ANDROID
         private void HideKeyboard(Android.Views.View inputView)
         {
             using (InputMethodManager? manager = (InputMethodManager?)inputView.Context?.GetSystemService(Context.InputMethodService))
@@ -107,5 +128,6 @@ namespace Syncfusion.Maui.PdfViewer
                 }
             }
         }
+#endif
     }
 }

@@ -1,9 +1,21 @@
+#if ANDROID
 using Android.App;
+#endif
+#if ANDROID
 using Android.Content;
+#endif
+#if ANDROID
 using Android.Graphics;
+#endif
+#if ANDROID
 using Android.Views;
+#endif
+#if ANDROID
 using Android.Views.InputMethods;
+#endif
+#if ANDROID
 using AndroidX.AppCompat.Widget;
+#endif
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Platform;
@@ -38,10 +50,14 @@ namespace Syncfusion.Maui.PdfViewer
                 // again on each handler change.
                 this.Focused += this.CustomizedEntryFocused;
                 this.Unfocused += this.CustomizedEntry_Unfocused;
+#if ANDROID
                 entryHandler.PlatformView.SetSelectAllOnFocus(true);
+#endif
                 // A transparent native background removes the platform underline box so the entry
                 // blends into the page.
+#if ANDROID
                 entryHandler.PlatformView.SetBackgroundColor(Android.Graphics.Color.Transparent);
+#endif
                 // The height is sampled once here, so it reflects the keyboard state at attach
                 // time and stays stale until the handler changes again.
                 this.CalculateKeyBoardHeight();
@@ -64,6 +80,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.HideKeyboard();
         }
 
+#if ANDROID
         private void CalculateKeyBoardHeight()
         {
             var activity = Microsoft.Maui.ApplicationModel.Platform.CurrentActivity;
@@ -86,16 +103,27 @@ namespace Syncfusion.Maui.PdfViewer
                 this.KeyboardHeight = Math.Max(this.KeyboardHeight, 0); // Clamp to 0
             }
         }
+#else
+        private void CalculateKeyBoardHeight()
+        {
+            // No on-screen keyboard is measured off Android.
+            this.KeyboardHeight = 0;
+        }
+#endif
 
         /// <summary>
         /// Opens the keyboard for input.
         /// </summary>
         internal void ShowKeyboard()
         {
+#if ANDROID
             if (this.Handler != null && (this.Handler as IElementHandler)?.PlatformView is Android.Widget.TextView inputView)
             {
                 ShowKeyboard(inputView);
             }
+#else
+            this.Focus();
+#endif
         }
 
         /// <summary>
@@ -103,12 +131,17 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal void HideKeyboard()
         {
+#if ANDROID
             if (this.Handler != null && (this.Handler as IElementHandler)?.PlatformView is Android.Widget.TextView inputView)
             {
                 HideKeyboard(inputView);
             }
+#else
+            this.Unfocus();
+#endif
         }
 
+#if ANDROID
         private void ShowKeyboard(Android.Views.View inputView)
         {
             if (inputView.Context == null)
@@ -119,7 +152,9 @@ namespace Syncfusion.Maui.PdfViewer
                 manager?.ShowSoftInput(inputView, ShowFlags.Forced);
             }
         }
+#endif
 
+#if ANDROID
         private void HideKeyboard(Android.Views.View inputView)
         {
             var activity = Microsoft.Maui.ApplicationModel.Platform.CurrentActivity;
@@ -139,5 +174,6 @@ namespace Syncfusion.Maui.PdfViewer
                 manager.HideSoftInputFromWindow(windowToken, HideSoftInputFlags.None);
             }
         }
+#endif
     }
 }

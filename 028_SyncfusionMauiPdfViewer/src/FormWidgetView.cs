@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Syncfusion.Maui.Core;
-using Syncfusion.Maui.Graphics.Internals;
 using Syncfusion.Pdf.Graphics;
 
 namespace Syncfusion.Maui.PdfViewer

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
+using Syncfusion.Maui.Core.Annotations;
 using static Microsoft.Maui.ApplicationModel.Permissions;
 
 namespace Syncfusion.Maui.PdfViewer

@@ -1,4 +1,4 @@
-#if MACCATALYST || IOS || ANDROID
+#if !WINDOWS
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
 namespace Syncfusion.Maui.PdfViewer

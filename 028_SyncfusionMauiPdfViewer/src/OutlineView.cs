@@ -1,3 +1,4 @@
+using PropertyChangingEventArgs = Microsoft.Maui.Controls.PropertyChangingEventArgs;
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;

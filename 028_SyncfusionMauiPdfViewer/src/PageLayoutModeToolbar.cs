@@ -1,5 +1,4 @@
 using Syncfusion.Maui.Core.Internals;
-using Syncfusion.Maui.PdfViewer.Internals;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -1,5 +1,4 @@
 using Syncfusion.Maui.Core.Internals;
-using Syncfusion.Maui.PdfViewer.Internals;
 using Syncfusion.Maui.Themes;
 using System.ComponentModel;
 

@@ -2,15 +2,24 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Handlers;
 using System;
 using System.IO;
+#if ANDROID
 using Android.Graphics.Drawables;
+#endif
+#if ANDROID
 using Android.Graphics;
+#endif
+#if ANDROID
 using Android.Widget;
+#endif
 
 namespace Syncfusion.Maui.PdfViewer
 {
     internal class PdfPageContentView : Image
     {
         private Stream? m_currentContentStream = null;
+
+        /// <summary>The PNG bytes of the rendered page shown by this view (kept off Android).</summary>
+        internal byte[]? ContentBytes { get; private set; }
 
         /// <summary>
         /// A null or closed source is ignored. When the handler exists, the stream is decoded at
@@ -20,6 +29,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (source != null && !IsStreamClosed(source))
             {
+#if ANDROID
                 if(this.Handler != null)
                 {
                     var platformImage = (this.Handler as ImageHandler)!.PlatformView as ImageView;
@@ -36,6 +46,16 @@ namespace Syncfusion.Maui.PdfViewer
                     m_currentContentStream = source;
                     this.HandlerChanged += OnHandlerChanged;
                 }
+#else
+                // Off Android the PNG is kept and shown through an image source; this view owns the bytes.
+                using (var copy = new MemoryStream())
+                {
+                    source.CopyTo(copy);
+                    ContentBytes = copy.ToArray();
+                }
+                byte[] bytes = ContentBytes;
+                Source = ImageSource.FromStream(() => new MemoryStream(bytes));
+#endif
             }
         }
 
@@ -63,6 +83,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // UWP-132995 - Proper disposal of Bitmap (especially on iOS) is necessary to prevent memory leaks.
             // uninitializing the source does not properly release the Bitmap, we need to handle it manually.
+#if ANDROID
             if (Handler is ImageHandler imageHandler)
             {
                 if (imageHandler.PlatformView is ImageView platformImage)
@@ -81,6 +102,10 @@ namespace Syncfusion.Maui.PdfViewer
                     }
                 }
             }
+#else
+            Source = null;
+            ContentBytes = null;
+#endif
 
             DisposeCurrentStream();
         }

@@ -186,12 +186,15 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal async void CaptureImage()
         {
+#if ANDROID
             Android.Views.View? view = null;
+#endif
             // The 100 ms delay gives the native label time to lay out and draw. Without it the
             // width and height may still be zero.
             await Task.Delay(100);
             var annotation = Annotation;
             var stamp = annotation as StampAnnotation;
+#if ANDROID
             // Only a Border holding a Label with a live native handler is captured. Any other
             // stamp content leaves Stream unchanged.
             if (stamp != null && stamp.View is Microsoft.Maui.Controls.Border frame &&
@@ -228,6 +231,21 @@ namespace Syncfusion.Maui.PdfViewer
                     }
                 }
             }
+#else
+            // Off Android the label is captured through MAUI's screenshot API.
+            if (stamp != null && stamp.View is Microsoft.Maui.Controls.Border frame &&
+                frame.Content is Microsoft.Maui.Controls.Label label && label.Handler != null)
+            {
+                var capture = await label.CaptureAsync();
+                if (capture != null)
+                {
+                    stamp.Stream = new System.IO.MemoryStream();
+                    await capture.CopyToAsync(stamp.Stream, ScreenshotFormat.Png, 100);
+                    if (stamp.Stream.CanSeek)
+                        stamp.Stream.Position = 0;
+                }
+            }
+#endif
         }
 
         #endregion

@@ -5,7 +5,6 @@ using System.Linq;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.TabView;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.PdfViewer.Internal;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
 using Syncfusion.Maui.Themes;

@@ -1,7 +1,15 @@
+#if ANDROID
 using Android.App;
+#endif
+#if ANDROID
 using Android.Content;
+#endif
+#if ANDROID
 using Android.OS;
+#endif
+#if ANDROID
 using Android.Views.InputMethods;
+#endif
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Handlers;
 
@@ -24,10 +32,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private TextFormField? textField;
 
+#if ANDROID
         /// <summary>
         /// The layout listener used to track the keyboard.
         /// </summary>
         private LayoutListener? _layoutListener;
+#endif
 
         #endregion
 
@@ -104,11 +114,15 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (this.Handler != null)
             {
+#if ANDROID
                 if (this.Handler is EntryHandler entryHandler
                     && entryHandler.PlatformView is Android.Widget.TextView view)
                 {
                     ShowKeyboard(view);
                 }
+#else
+                this.Focus();
+#endif
             }
         }
 
@@ -119,14 +133,19 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (this.Handler != null)
             {
+#if ANDROID
                 if (this.Handler is EntryHandler entryHandler
                     && entryHandler.PlatformView is Android.Widget.TextView view)
                 {
                     HideKeyboard(view);
                 }
+#else
+                this.Unfocus();
+#endif
             }
         }
 
+#if ANDROID
         /// <summary>
         /// Shows the keyboard for the specified input view.
         /// </summary>
@@ -141,7 +160,9 @@ namespace Syncfusion.Maui.PdfViewer
                 inputMethodManager?.ShowSoftInput(inputView, ShowFlags.Forced);
             }
         }
+#endif
 
+#if ANDROID
         /// <summary>
         /// Hides the keyboard for the specified input view.
         /// </summary>
@@ -163,6 +184,7 @@ namespace Syncfusion.Maui.PdfViewer
                 }
             }
         }
+#endif
 
         /// <summary>
         /// Handles the change of the handler for the text input view.
@@ -172,6 +194,7 @@ namespace Syncfusion.Maui.PdfViewer
             base.OnHandlerChanged();
             if (this.Handler != null)
             {
+#if ANDROID
                 if (this.Handler is EntryHandler handler)
                 {
                     // Resource id zero clears the native background, which removes the underline.
@@ -213,6 +236,7 @@ namespace Syncfusion.Maui.PdfViewer
                         textView?.SetTextSize(Android.Util.ComplexUnitType.Dip, (float)this.FontSize);
                     }
                 }
+#endif
                 // Cleared after first use, so a later handler change skips padding and does not
                 // register another layout listener.
                 textFieldWidget = null;
@@ -221,6 +245,7 @@ namespace Syncfusion.Maui.PdfViewer
             }
         }
 
+#if ANDROID
         /// <summary>
         /// Clears the listeners attached to the text input view.
         /// </summary>
@@ -239,6 +264,12 @@ namespace Syncfusion.Maui.PdfViewer
                 this._layoutListener = null;
             }
         }
+#else
+        private void ClearListeners()
+        {
+            // Layout listeners are only registered on Android.
+        }
+#endif
 
         /// <summary>
         /// Dispose the Text Input View

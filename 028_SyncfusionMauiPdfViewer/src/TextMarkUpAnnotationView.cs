@@ -1,5 +1,6 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
+using Path = Microsoft.Maui.Controls.Shapes.Path;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;

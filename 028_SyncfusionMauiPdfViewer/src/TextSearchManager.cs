@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Drawing;
 using Syncfusion.Pdf.Parsing;
-using Syncfusion.Pdf.Barcode;
 using Syncfusion.Pdf;
 using System.Threading;
 using Microsoft.Maui.Handlers;

@@ -30,8 +30,6 @@ namespace Syncfusion.Pdf.Interactive
 
     public enum PdfFormFieldVisibility { Visible, Hidden, VisibleNotPrintable, HiddenPrintable }
 
-    public enum AnnotationDataFormat { XFdf, Fdf, Json }
-
     public class PdfAnnotationBorder
     {
         private readonly PdfAnnotation owner;
@@ -340,9 +338,9 @@ namespace Syncfusion.Pdf.Interactive
 
     internal static class InkGeometry
     {
-        internal static List<float[]> Read(SharpPdf.PdfDictionary inner)
+        internal static List<List<float>> Read(SharpPdf.PdfDictionary inner)
         {
-            var result = new List<float[]>();
+            var result = new List<List<float>>();
             var list = inner.Elements.GetArray("/InkList");
             if (list == null)
                 return result;
@@ -350,25 +348,25 @@ namespace Syncfusion.Pdf.Interactive
             {
                 var stroke = (item is SharpPdf.Advanced.PdfReference r ? r.Value : item) as SharpPdf.PdfArray;
                 if (stroke != null)
-                    result.Add(stroke.Elements.Select((_, i) => (float)stroke.Elements.GetReal(i)).ToArray());
+                    result.Add(stroke.Elements.Select((_, i) => (float)stroke.Elements.GetReal(i)).ToList());
             }
             return result;
         }
 
-        internal static void Write(SharpPdf.PdfDictionary inner, List<float[]> strokes)
+        internal static void Write(SharpPdf.PdfDictionary inner, List<List<float>> strokes)
         {
             var list = new SharpPdf.PdfArray();
-            foreach (var stroke in strokes ?? new List<float[]>())
+            foreach (var stroke in strokes ?? new List<List<float>>())
                 list.Elements.Add(PdfAnnotation.WriteArray(stroke.Select(v => (double)v)));
             inner.Elements["/InkList"] = list;
         }
 
-        internal static void Draw(XGraphics g, PdfLoadedPage page, PdfAnnotation a, IEnumerable<float[]> strokes, float width)
+        internal static void Draw(XGraphics g, PdfLoadedPage page, PdfAnnotation a, IEnumerable<List<float>> strokes, float width)
         {
             var pen = new XPen(a.StrokeXColor, Math.Max(0.1, width)) { LineCap = XLineCap.Round, LineJoin = XLineJoin.Round };
             foreach (var stroke in strokes)
             {
-                var points = Enumerable.Range(0, stroke.Length / 2).Select(i => PdfAnnotation.ToXPoint(page, stroke[2 * i], stroke[2 * i + 1])).ToArray();
+                var points = Enumerable.Range(0, stroke.Count / 2).Select(i => PdfAnnotation.ToXPoint(page, stroke[2 * i], stroke[2 * i + 1])).ToArray();
                 if (points.Length > 1)
                     g.DrawLines(pen, points);
             }
@@ -378,7 +376,7 @@ namespace Syncfusion.Pdf.Interactive
     public class PdfLoadedInkAnnotation : PdfLoadedStyledAnnotation
     {
         internal PdfLoadedInkAnnotation(SharpPdf.PdfDictionary inner, PdfLoadedPage page) : base(inner, page) { }
-        public List<float[]> InkPointsCollection { get => InkGeometry.Read(Inner); set => InkGeometry.Write(Inner, value); }
+        public List<List<float>> InkPointsCollection { get => InkGeometry.Read(Inner); set => InkGeometry.Write(Inner, value); }
         public int BorderWidth { get => (int)Math.Round(GetBorderWidth()); set => SetBorderWidth(value); }
         public float BorderLineWidth { get => GetBorderWidth(); set => SetBorderWidth(value); }
         internal override void DrawFlattened(XGraphics g, PdfLoadedPage page) => InkGeometry.Draw(g, page, this, InkPointsCollection, GetBorderWidth());
@@ -386,10 +384,10 @@ namespace Syncfusion.Pdf.Interactive
 
     public class PdfInkAnnotation : PdfAnnotation
     {
-        private List<float[]> points = new();
+        private List<List<float>> points = new();
         public PdfInkAnnotation() : base("Ink", RectangleF.Empty) { }
-        public PdfInkAnnotation(RectangleF bounds, List<float> points) : base("Ink", bounds) { this.points = new List<float[]> { points.ToArray() }; }
-        public List<float[]> InkPointsCollection
+        public PdfInkAnnotation(RectangleF bounds, List<float> points) : base("Ink", bounds) { this.points = new List<List<float>> { points.ToList() }; }
+        public List<List<float>> InkPointsCollection
         {
             get => LoadedPage != null ? InkGeometry.Read(Inner) : points;
             set { points = value; if (LoadedPage != null) InkGeometry.Write(Inner, value); }
@@ -399,7 +397,7 @@ namespace Syncfusion.Pdf.Interactive
         internal override void OnAttached()
         {
             InkGeometry.Write(Inner, points);
-            if (Bounds.IsEmpty && points.Any(p => p.Length >= 2))
+            if (Bounds.IsEmpty && points.Any(p => p.Count >= 2))
             {
                 var xs = points.SelectMany(p => p.Where((_, i) => i % 2 == 0)).ToList();
                 var ys = points.SelectMany(p => p.Where((_, i) => i % 2 == 1)).ToList();

@@ -188,6 +188,8 @@ namespace Syncfusion.Pdf.Parsing
 {
     public enum DataFormat { Xml, Fdf, XFdf, Json }
 
+    public enum AnnotationDataFormat { XFdf, Fdf, Json }
+
     public class ImportFormSettings
     {
         public DataFormat DataFormat { get; set; } = DataFormat.Fdf;

@@ -216,3 +216,14 @@ namespace Syncfusion.Maui.Core.Internals
         }
     }
 }
+
+namespace Syncfusion.Maui.Core.Internals
+{
+    /// <summary>Raised when a zoom gesture ends, with the resulting zoom factor.</summary>
+    public class ZoomEventArgs : EventArgs
+    {
+        public ZoomEventArgs(double zoomFactor, Point zoomOrigin) { ZoomFactor = zoomFactor; ZoomOrigin = zoomOrigin; }
+        public double ZoomFactor { get; }
+        public Point ZoomOrigin { get; }
+    }
+}

@@ -204,3 +204,22 @@ namespace Syncfusion.Maui.Core.Internals
         }
     }
 }
+
+namespace Syncfusion.Maui.Core.Internals
+{
+    /// <summary>A thin line between toolbar items.</summary>
+    public class SeparatorView : BoxView
+    {
+        public SeparatorView(bool isVertical)
+        {
+            IsVertical = isVertical;
+            Color = Color.FromArgb("#FFCAC4D0");
+            if (isVertical)
+                WidthRequest = 1;
+            else
+                HeightRequest = 1;
+        }
+
+        public bool IsVertical { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Syncfusion.Maui.PdfViewer
+{
+    internal partial class PdfDocumentView : AbsoluteLayout
+    {
+    }
+}

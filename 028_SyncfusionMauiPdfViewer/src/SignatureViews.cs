@@ -1,0 +1,10 @@
+namespace Syncfusion.Maui.PdfViewer
+{
+    internal partial class SignatureViewOverlay : ContentView
+    {
+    }
+
+    internal partial class SignaturePadDialog : ContentView
+    {
+    }
+}

@@ -1,0 +1,428 @@
+// Stand-in for Syncfusion.Maui.Core.Annotations: the interactive annotation layer the vendor's controls share —
+// graphics views that draw ink, shapes, text and stamps and a selection border; canvases that collect a stroke or a
+// shape while the user draws; and the container that selects, moves and resizes its views and erases ink.
+using Syncfusion.Maui.Core.Internals;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
+
+namespace Syncfusion.Maui.Core.Annotations
+{
+    public enum BorderStyle { Solid, Cloudy }
+
+    /// <summary>Raised when the eraser removed ink points from an ink view.</summary>
+    public class InkErasedEventArgs : EventArgs
+    {
+        public InkErasedEventArgs(InteractiveGraphicsView view, List<List<float>> oldPointsCollection, List<List<float>> newPointsCollection)
+        {
+            View = view;
+            OldPointsCollection = oldPointsCollection;
+            NewPointsCollection = newPointsCollection;
+        }
+
+        public InteractiveGraphicsView View { get; }
+        public List<List<float>> OldPointsCollection { get; }
+        public List<List<float>> NewPointsCollection { get; }
+    }
+
+    /// <summary>A drawn annotation view that can be selected (it then draws a selection border).</summary>
+    public abstract class InteractiveGraphicsView : SfView
+    {
+        private bool isSelected;
+
+        protected InteractiveGraphicsView()
+        {
+            DrawingOrder = DrawingOrder.AboveContent;
+        }
+
+        internal virtual int OriginalZIndex => ZIndex;
+        internal virtual Color SelectorColor => Colors.Blue;
+        internal virtual Color StrokeColor => Colors.Black;
+        internal virtual Color FillColor => Colors.Transparent;
+        internal new virtual float Opacity => (float)base.Opacity;
+        internal virtual float OriginalScale => 1f;
+        internal virtual float StrokeThickness => 1f;
+        internal virtual float PageMultiplier => 1f;
+
+        /// <summary>Bounds the view had when it was selected (before a move or resize).</summary>
+        internal Rect InitialBounds { get; set; }
+
+        internal bool IsSelected
+        {
+            get => isSelected;
+            set
+            {
+                if (isSelected == value)
+                    return;
+                isSelected = value;
+                InvalidateDrawable();
+            }
+        }
+
+        protected override void OnDraw(ICanvas canvas, RectF dirtyRect)
+        {
+            DrawContent(canvas, dirtyRect);
+            if (IsSelected)
+                DrawSelectionBorder(canvas);
+        }
+
+        /// <summary>Draws the annotation itself.</summary>
+        protected virtual void DrawContent(ICanvas canvas, RectF dirtyRect)
+        {
+        }
+
+        protected virtual void DrawSelectionBorder(ICanvas canvas)
+        {
+            canvas.StrokeColor = SelectorColor;
+            canvas.StrokeSize = 1;
+            canvas.DrawRectangle(new RectF(0.5f, 0.5f, (float)Math.Max(0, Width - 1), (float)Math.Max(0, Height - 1)));
+        }
+    }
+
+    /// <summary>Draws ink strokes (lists of x, y pairs in view units).</summary>
+    public class InkDrawableView : InteractiveGraphicsView
+    {
+        private List<List<float>> pointsCollection = new();
+
+        public InkDrawableView(float thickness, float opacity, Color color)
+        {
+            Thickness = thickness;
+            InkOpacity = opacity;
+            InkColor = color;
+        }
+
+        internal float Thickness { get; set; }
+        internal float InkOpacity { get; set; }
+        internal Color InkColor { get; set; }
+        internal bool IsSignature { get; set; }
+
+        internal List<List<float>> PointsCollection => pointsCollection;
+
+        internal void SetPointsCollection(List<List<float>> points)
+        {
+            pointsCollection = points ?? new();
+            InvalidateDrawable();
+        }
+
+        protected override void DrawContent(ICanvas canvas, RectF dirtyRect)
+        {
+            canvas.StrokeColor = (StrokeColor ?? InkColor).WithAlpha(Opacity);
+            canvas.StrokeSize = StrokeThickness;
+            canvas.StrokeLineCap = LineCap.Round;
+            canvas.StrokeLineJoin = LineJoin.Round;
+            foreach (var stroke in pointsCollection)
+            {
+                if (stroke.Count < 4)
+                    continue;
+                var path = new PathF((float)(stroke[0] - Bounds.X), (float)(stroke[1] - Bounds.Y));
+                for (int i = 2; i + 1 < stroke.Count; i += 2)
+                    path.LineTo((float)(stroke[i] - Bounds.X), (float)(stroke[i + 1] - Bounds.Y));
+                canvas.DrawPath(path);
+            }
+        }
+    }
+
+    /// <summary>Draws a shape: a rectangle or ellipse over its bounds, a line, or a polyline / polygon.</summary>
+    public class ShapeDrawableView : InteractiveGraphicsView
+    {
+        internal float[] LinePoints { get; set; }
+        internal List<float> PolylinePoints { get; set; } = new();
+        internal BorderStyle BorderStyle { get; set; } = BorderStyle.Solid;
+        internal bool IsEllipse { get; set; }
+        internal bool IsClosed { get; set; }
+        internal bool HasArrowHead { get; set; }
+
+        protected override void DrawContent(ICanvas canvas, RectF dirtyRect)
+        {
+            canvas.StrokeColor = StrokeColor.WithAlpha(Opacity);
+            canvas.StrokeSize = StrokeThickness;
+            canvas.FillColor = FillColor;
+            float inset = StrokeThickness / 2;
+            if (LinePoints != null && LinePoints.Length >= 4)
+            {
+                canvas.DrawLine((float)(LinePoints[0] - Bounds.X), (float)(LinePoints[1] - Bounds.Y), (float)(LinePoints[2] - Bounds.X), (float)(LinePoints[3] - Bounds.Y));
+            }
+            else if (PolylinePoints != null && PolylinePoints.Count >= 4)
+            {
+                var path = new PathF((float)(PolylinePoints[0] - Bounds.X), (float)(PolylinePoints[1] - Bounds.Y));
+                for (int i = 2; i + 1 < PolylinePoints.Count; i += 2)
+                    path.LineTo((float)(PolylinePoints[i] - Bounds.X), (float)(PolylinePoints[i + 1] - Bounds.Y));
+                if (IsClosed)
+                {
+                    path.Close();
+                    canvas.FillPath(path);
+                }
+                canvas.DrawPath(path);
+            }
+            else
+            {
+                var rect = new RectF(inset, inset, (float)Math.Max(0, Width - 2 * inset), (float)Math.Max(0, Height - 2 * inset));
+                if (IsEllipse)
+                {
+                    canvas.FillEllipse(rect);
+                    canvas.DrawEllipse(rect);
+                }
+                else
+                {
+                    canvas.FillRectangle(rect);
+                    canvas.DrawRectangle(rect);
+                }
+            }
+        }
+    }
+
+    /// <summary>Hosts a free text annotation's label or editor.</summary>
+    public class FreeTextView : InteractiveGraphicsView
+    {
+    }
+
+    /// <summary>Hosts a stamp's content.</summary>
+    public class StampView : InteractiveGraphicsView
+    {
+    }
+
+    /// <summary>The eraser pointer: a circle of the eraser's thickness.</summary>
+    public class InkEraserView : InteractiveGraphicsView
+    {
+        internal float Thickness { get; set; } = 10;
+
+        protected override void DrawContent(ICanvas canvas, RectF dirtyRect)
+        {
+            canvas.StrokeColor = Colors.Gray;
+            canvas.StrokeSize = 1;
+            canvas.DrawEllipse(0.5f, 0.5f, Thickness - 1, Thickness - 1);
+        }
+    }
+
+    /// <summary>A surface that collects what the user draws: strokes (ink) or a start and end point (shapes).</summary>
+    public abstract class AnnotationCanvas : SfView, ITouchListener
+    {
+        private List<float> currentStroke;
+
+        protected AnnotationCanvas()
+        {
+            DrawingOrder = DrawingOrder.AboveContent;
+            this.AddTouchListener(this);
+        }
+
+        /// <summary>Strokes collected so far (x, y pairs in canvas units).</summary>
+        internal List<List<float>> Strokes { get; } = new();
+
+        internal Point? StartPoint { get; private set; }
+
+        internal Point? CurrentPoint { get; private set; }
+
+        public virtual void OnTouch(PointerEventArgs e)
+        {
+            switch (e.Action)
+            {
+                case PointerActions.Pressed:
+                    StartPoint = CurrentPoint = e.TouchPoint;
+                    currentStroke = new List<float> { (float)e.TouchPoint.X, (float)e.TouchPoint.Y };
+                    Strokes.Add(currentStroke);
+                    OnDrawingStarted(e.TouchPoint);
+                    break;
+                case PointerActions.Moved when currentStroke != null:
+                    CurrentPoint = e.TouchPoint;
+                    currentStroke.Add((float)e.TouchPoint.X);
+                    currentStroke.Add((float)e.TouchPoint.Y);
+                    OnDrawing(e.TouchPoint);
+                    break;
+                case PointerActions.Released when currentStroke != null:
+                case PointerActions.Cancelled when currentStroke != null:
+                    CurrentPoint = e.TouchPoint;
+                    currentStroke = null;
+                    OnDrawingEnded(e.TouchPoint);
+                    break;
+            }
+            InvalidateDrawable();
+        }
+
+        protected virtual void OnDrawingStarted(Point point) { }
+
+        protected virtual void OnDrawing(Point point) { }
+
+        protected virtual void OnDrawingEnded(Point point) { }
+
+        /// <summary>Clears what was drawn.</summary>
+        internal virtual void Reset()
+        {
+            Strokes.Clear();
+            StartPoint = CurrentPoint = null;
+            currentStroke = null;
+            InvalidateDrawable();
+        }
+
+        protected override void OnDraw(ICanvas canvas, RectF dirtyRect)
+        {
+            canvas.StrokeColor = Colors.Black;
+            canvas.StrokeSize = 1;
+            foreach (var stroke in Strokes)
+            {
+                if (stroke.Count < 4)
+                    continue;
+                var path = new PathF(stroke[0], stroke[1]);
+                for (int i = 2; i + 1 < stroke.Count; i += 2)
+                    path.LineTo(stroke[i], stroke[i + 1]);
+                canvas.DrawPath(path);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Holds a page's annotation views: selects one on a tap, moves or resizes the selected one while the pointer
+    /// drags, and erases ink points under the eraser.
+    /// </summary>
+    public abstract class AnnotationContainer : SfView, ITouchListener
+    {
+        private Point? dragStart;
+        private Rect dragStartBounds;
+        private bool resizing;
+
+        protected AnnotationContainer()
+        {
+            this.AddTouchListener(this);
+        }
+
+        internal InteractiveGraphicsView SelectedAnnotationView { get; private set; }
+
+        internal bool IsDrawingModeOn { get; set; }
+
+        internal InkEraserView InkEraserView { get; set; }
+
+        internal virtual bool IsZooming => false;
+        internal virtual double PageSizeMultiplier => 1;
+        internal virtual bool CanMoveSelectedAnnotation => true;
+        internal virtual bool CanResizeSelectedAnnotation => true;
+        internal virtual float ZoomFactor => 1f;
+        internal virtual Size AnnotationMaxSize => new Size(double.MaxValue, double.MaxValue);
+        internal virtual Size AnnotationMinimumSize => new Size(10, 10);
+        internal virtual bool IsStylusMode => false;
+        internal virtual float SelectedAnnotationAspectRatio => 0;
+
+        internal event EventHandler<EventArgs> SelectionChanged;
+
+        /// <summary>Selects the view (deselecting any other).</summary>
+        internal virtual void Select(InteractiveGraphicsView view, bool raiseEvent = true)
+        {
+            if (SelectedAnnotationView == view)
+                return;
+            if (SelectedAnnotationView != null)
+                SelectedAnnotationView.IsSelected = false;
+            SelectedAnnotationView = view;
+            if (view != null)
+            {
+                view.IsSelected = true;
+                view.InitialBounds = view.Bounds;
+            }
+            if (raiseEvent)
+                SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal virtual void Deselect(InteractiveGraphicsView view)
+        {
+            if (view == null || SelectedAnnotationView != view)
+                return;
+            view.IsSelected = false;
+            SelectedAnnotationView = null;
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Whether a tap at the point (view units) selects the view: it lies inside the view's bounds.</summary>
+        internal virtual bool CanSelectAnnotationOnTap(IView annotationView, Point scaledPoint)
+            => annotationView is View view && view.IsVisible && view.Bounds.Contains(scaledPoint);
+
+        /// <summary>Selects the topmost view under the tap; returns true when one was selected.</summary>
+        internal virtual bool OnTapToSelect(TapEventArgs e)
+        {
+            var hit = Children.OfType<InteractiveGraphicsView>().Where(v => !(v is InkEraserView))
+                .OrderByDescending(v => v.ZIndex).FirstOrDefault(v => CanSelectAnnotationOnTap(v, e.TapPoint));
+            if (hit == null)
+            {
+                if (SelectedAnnotationView != null)
+                    Deselect(SelectedAnnotationView);
+                return false;
+            }
+            Select(hit);
+            return true;
+        }
+
+        internal virtual RectF GetSelectedAnnotationBounds()
+            => SelectedAnnotationView == null ? RectF.Zero : (RectF)SelectedAnnotationView.Bounds;
+
+        internal virtual bool CanEraseInkView(InteractiveGraphicsView inkView) => true;
+
+        /// <summary>Removes the ink points within half the eraser's thickness of the point, splitting strokes where points go.</summary>
+        internal List<List<float>> EraseInkPoints(PointF point, InkDrawableView view, float eraserThickness)
+        {
+            float radius = eraserThickness / 2;
+            var result = new List<List<float>>();
+            foreach (var stroke in view.PointsCollection)
+            {
+                var current = new List<float>();
+                for (int i = 0; i + 1 < stroke.Count; i += 2)
+                {
+                    float dx = stroke[i] - point.X, dy = stroke[i + 1] - point.Y;
+                    if (dx * dx + dy * dy <= radius * radius)
+                    {
+                        if (current.Count >= 2)
+                            result.Add(current);
+                        current = new List<float>();
+                    }
+                    else
+                    {
+                        current.Add(stroke[i]);
+                        current.Add(stroke[i + 1]);
+                    }
+                }
+                if (current.Count >= 2)
+                    result.Add(current);
+            }
+            var old = view.PointsCollection;
+            view.SetPointsCollection(result);
+            OnInkErased(new InkErasedEventArgs(view, old, result));
+            return result;
+        }
+
+        internal event EventHandler<InkErasedEventArgs> InkErased;
+
+        protected virtual void OnInkErased(InkErasedEventArgs e) => InkErased?.Invoke(this, e);
+
+        /// <summary>Moves (or, from the bottom-right corner, resizes) the selected view while the pointer drags.</summary>
+        public virtual void OnTouch(PointerEventArgs e)
+        {
+            var selected = SelectedAnnotationView;
+            switch (e.Action)
+            {
+                case PointerActions.Pressed when selected != null && selected.Bounds.Inflate(10, 10).Contains(e.TouchPoint):
+                    dragStart = e.TouchPoint;
+                    dragStartBounds = selected.Bounds;
+                    resizing = CanResizeSelectedAnnotation && new Rect(selected.Bounds.Right - 15, selected.Bounds.Bottom - 15, 30, 30).Contains(e.TouchPoint);
+                    break;
+                case PointerActions.Moved when dragStart.HasValue && selected != null:
+                    double dx = e.TouchPoint.X - dragStart.Value.X, dy = e.TouchPoint.Y - dragStart.Value.Y;
+                    Rect bounds = dragStartBounds;
+                    if (resizing)
+                    {
+                        double w = Math.Clamp(bounds.Width + dx, AnnotationMinimumSize.Width, AnnotationMaxSize.Width);
+                        double h = SelectedAnnotationAspectRatio > 0 ? w / SelectedAnnotationAspectRatio : Math.Clamp(bounds.Height + dy, AnnotationMinimumSize.Height, AnnotationMaxSize.Height);
+                        bounds = new Rect(bounds.X, bounds.Y, w, h);
+                    }
+                    else if (CanMoveSelectedAnnotation)
+                        bounds = new Rect(bounds.X + dx, bounds.Y + dy, bounds.Width, bounds.Height);
+                    AbsoluteLayout.SetLayoutBounds(selected, bounds);
+                    break;
+                case PointerActions.Released:
+                case PointerActions.Cancelled:
+                    if (dragStart.HasValue && selected != null)
+                        OnSelectedViewMoved(selected, dragStartBounds, selected.Bounds);
+                    dragStart = null;
+                    resizing = false;
+                    break;
+            }
+        }
+
+        /// <summary>Called when a drag ended with the selected view's old and new bounds.</summary>
+        protected virtual void OnSelectedViewMoved(InteractiveGraphicsView view, Rect oldBounds, Rect newBounds)
+        {
+        }
+    }
+}
