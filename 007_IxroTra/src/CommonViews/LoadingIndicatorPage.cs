@@ -1,4 +1,3 @@
-using IxroTra.Commons.BaseClasses;
 using System.Runtime.CompilerServices;
 using Microsoft.Maui.Graphics;
 

@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using IxroTra.Collections;
 using IxroTra.Helpers;
 using IxroTra.Models.Enums;
 using IxroTra.Strings;

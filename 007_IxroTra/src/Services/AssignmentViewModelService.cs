@@ -1,5 +1,4 @@
 using IxroTra.Commons.Interface.Logger;
-using IxroTra.Interface;
 using IxroTra.Models;
 
 namespace IxroTra.Services;

@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Media;
 using FFImageLoading.Maui;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Interface;

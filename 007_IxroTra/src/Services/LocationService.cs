@@ -7,11 +7,8 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.Services;
-using IxroTra.Commons.Strings;
-using IxroTra.Entityframework.Repository;
 using IxroTra.Interfaces;
 using IxroTra.Models;
-using IxroTra.Repositories.Interface;
 using WorkOrder = IxroTra.Models.WorkOrder;
 
 namespace IxroTra.Services;

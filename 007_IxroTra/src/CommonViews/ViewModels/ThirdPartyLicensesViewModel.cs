@@ -1,7 +1,6 @@
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Interfaces;
 using IxroTra.MVVM.ViewModels.Base;
-using static IxroTra.Commons.Constants.NavigationConstants;
 
 namespace IxroTra.CommonViews.ViewModels
 {

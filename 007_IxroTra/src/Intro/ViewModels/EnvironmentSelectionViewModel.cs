@@ -6,7 +6,6 @@ using Prism.Navigation;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models.DataCenter;
-using IxroTra.Commons.Utilities;
 using IxroTra.Interfaces;
 using IxroTra.MVVM.ViewModels.Base;
 using System.Collections.ObjectModel;

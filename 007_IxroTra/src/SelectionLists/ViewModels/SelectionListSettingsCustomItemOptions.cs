@@ -12,7 +12,6 @@ using IxroTra.Interfaces;
 using IxroTra.Models;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.SelectionLists.ViewModels;
-using IxroTra.SelectionLists.ViewModels.Base;
 using IxroTra.Strings;
 using System;
 using System.Collections.Generic;

@@ -8,8 +8,6 @@ using IxroTra.Commons.PubSubEvents;
 using IxroTra.Interfaces;
 using IxroTra.Models;
 using IxroTra.MVVM.ViewModels.Base;
-using IxroTra.MVVM.ViewModels.Base.Interface;
-using IxroTra.ViewModels;
 using Prism.Events;
 using Prism.Navigation;
 using System;

@@ -1,6 +1,5 @@
 using IxroTra.CustomControls;
 using IxroTra.Helpers;
-using IxroTra.Commons.DataModels;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
@@ -9,7 +8,6 @@ using IxroTra.Commons.PubSubEvents;
 using IxroTra.Interfaces;
 using IxroTra.Models;
 using IxroTra.MVVM.ViewModels.Base;
-using IxroTra.MVVM.ViewModels.Base.Interface;
 using Prism.Events;
 using Prism.Navigation;
 using System;

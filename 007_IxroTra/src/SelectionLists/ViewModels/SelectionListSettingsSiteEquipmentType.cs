@@ -3,7 +3,6 @@ using System.Linq;
 using IxroTra.Models;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using IxroTra.Views.TemplateSelectors.Items;
 using Microsoft.Maui.Controls;
 using Prism.Navigation;
 using IxroTra.Strings;

@@ -19,7 +19,6 @@ using IxroTra.MVVM.ViewModels;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Models;
 using IxroTra.SelectionLists.Views;
-using IxroTra.MVVM.ViewModels.Tasks;
 using Prism.Common;
 using IxroTra.Commons;
 

@@ -21,7 +21,7 @@ using Brimeto.Firebase;
 namespace IxroTra.MVVM.ViewModels.Base;
 
 public abstract partial class ItemListViewModelBase<TEntity, TEntityViewModel, TNavigation> : BaseNavigationAwareViewModel<TNavigation>
-    where TEntity : class, new()
+    where TEntity : class
     where TEntityViewModel : class
     where TNavigation : class, ITeamNavigationService
 {

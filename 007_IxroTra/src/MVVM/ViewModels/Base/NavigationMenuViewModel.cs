@@ -1,4 +1,3 @@
-using IxroTra.Commons.Converters;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
@@ -14,7 +13,6 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Interfaces;
 using IxroTra.Models;
-using IxroTra.MVVM.Models;
 using IxroTra.Helpers;
 using IxroTra.Strings;
 using Microsoft.Maui.Graphics;

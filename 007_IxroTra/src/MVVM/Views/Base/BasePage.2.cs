@@ -1,13 +1,8 @@
 using System.ComponentModel;
 using Prism.Behaviors;
-using Prism.Regions;
 using IxroTra.Commons;
 using IxroTra.Commons.Constants;
-using IxroTra.Commons.Enums.Base;
-using IxroTra.MVVM.Helpers.Base;
-using IxroTra.MVVM.Services.Base;
 using IxroTra.MVVM.ViewModels.Base;
-using IxroTra.Strings.Resources;
 
 namespace IxroTra.MVVM.Views.Base;
 

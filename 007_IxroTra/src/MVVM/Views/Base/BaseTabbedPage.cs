@@ -1,5 +1,4 @@
 using IxroTra.Commons;
-using IxroTra.MVVM.Helpers.Base;
 
 namespace IxroTra.MVVM.Views.Base;
 

@@ -3,13 +3,9 @@ using CommunityToolkit.Maui.Converters;
 using Microsoft.Maui.Graphics;
 using Prism.Navigation;
 using Microsoft.Maui.Controls;
-using IxroTra.Commons.ApplicationInformation;
 using IxroTra.Models;
-using IxroTra.Models.Common;
 using IxroTra.Modules.About.ViewModels;
-using IxroTra.Modules.About.Helpers;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Strings.LanguageResource;
 
 namespace IxroTra.Modules.About.Views;
 
@@ -25,7 +21,7 @@ public partial class AboutPage : BasePage
 	/// Re-runs on every appearance, so bindings, visibility and the sync button reflect the current
 	/// view model each time.
 	/// </summary>
-	public override void OnAppearing()
+	protected override void OnAppearing()
 	{
 		// Set any data bound properties if applicable
 
@@ -64,7 +60,7 @@ public partial class AboutPage : BasePage
 		UpdateSyncButtonText();
 	}
 
-	public override void OnDisappearing()
+	protected override void OnDisappearing()
 	{
 	}
 

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Linq.Expressions;
 using CommunityToolkit.Mvvm.ComponentModel;
-using LocalNotification;
 using Prism.Events;
 using Prism.Navigation;
 using IxroTra.Commons;

@@ -4,12 +4,9 @@ using Microsoft.Maui.Graphics;
 using IxroTra.Commons;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Exceptions;
-using IxroTra.Commons.Validations;
 using IxroTra.Models;
 using IxroTra.Modules.CompanyEquipment.ViewModels;
-using IxroTra.MVVM.Utilities;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Strings.SharedResources;
 using Syncfusion.Maui.Shimmer;
 
 namespace IxroTra.Modules.CompanyEquipment.Views;

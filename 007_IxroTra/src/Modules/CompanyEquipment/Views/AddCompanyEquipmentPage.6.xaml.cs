@@ -1,12 +1,9 @@
-using IxroTra.Modules.BaseInfo.Views;
 using IxroTra.Modules.CompanyEquipment.ViewModels;
 using Microsoft.Maui.Controls;
-using IxroTra.Models.Models.Mobile.CompanyEquipment;
 using Microsoft.Maui.Layouts;
 using IxroTra.CustomControls;
 using Syncfusion.Maui.PullToRefresh;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.ListView.Helpers;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Controls.Xaml;
@@ -16,7 +13,6 @@ using Microsoft.Maui.Layouts;
 using IxroTra.MVVM.Views.Base;
 using Color = Microsoft.Maui.Graphics.Color;
 using IxroTra.Strings.XamlMarkupExtension;
-using IxroTra.Strings.Resources;
 
 namespace IxroTra.Modules.CompanyEquipment.Views;
 

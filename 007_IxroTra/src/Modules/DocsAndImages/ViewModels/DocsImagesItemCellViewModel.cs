@@ -3,7 +3,6 @@ using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics.Platform;
-using IxroTra.Commons.Converters;
 using IxroTra.Commons.Helpers;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;

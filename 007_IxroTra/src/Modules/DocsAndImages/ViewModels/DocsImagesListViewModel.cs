@@ -977,5 +977,14 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
             SyncInfoService = null;
             PopupNavigation = null;
         }
+
+        /// <summary>
+        /// Tapping a document opens it, as OpenFileCommand does.
+        /// </summary>
+        protected override async Task<Document> NavigateToDetailAsync(DocsImagesItemCellViewModel itemDetail)
+        {
+            await OnFileSelected(itemDetail.Document);
+            return itemDetail.Document;
+        }
     }
 }

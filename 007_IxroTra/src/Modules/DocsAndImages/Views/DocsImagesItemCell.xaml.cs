@@ -3,7 +3,6 @@ using Microsoft.Maui.Devices;
 using Prism.Commands;
 using IxroTra.Modules.DocsAndImages.ViewModels;
 using IxroTra.Models;
-using IxroTra.Resources.Strings;
 
 namespace IxroTra.Modules.DocsAndImages.Views;
 public partial class DocsImagesItemCell : ContentView

@@ -1,9 +1,7 @@
 using System.Threading;
 using IxroTra.Commons.Helpers;
-using IxroTra.MVVM.ViewModels.Modules.DocsAndImages;
 using IxroTra.MVVM.Views.Base;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.ListView.Helpers;
 using Syncfusion.Maui.Shimmer;
 using SkiaSharp;
 

@@ -1,13 +1,10 @@
 using CommunityToolkit.Maui.Views;
-using IxroTra.Commons.Messages;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.Services;
-using IxroTra.Commons.Views;
 using IxroTra.Interfaces;
 using IxroTra.Modules.DocsAndImages.ViewModels;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.ViewModels.Items;
 
 namespace IxroTra.Modules.DocsAndImages.Views;
 

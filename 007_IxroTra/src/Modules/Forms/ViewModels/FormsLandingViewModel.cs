@@ -31,7 +31,7 @@ using WorkOrderDeletedEvent = IxroTra.Commons.PubSubEvents.WorkOrderDeletedEvent
 using SiteSyncPayload = IxroTra.Commons.Models.SiteSyncPayload;
 using EntityItemType = IxroTra.Commons.Enums.EntityItemType;
 using IAppSettingService = IxroTra.Commons.Interface.IAppSettingService;
-using IFileSystem = Obratra.Mobile.MAUI.Storage.IFileSystem;
+using IFileSystem = Viewpoint.Mobile.MAUI.Storage.IFileSystem;
 using IxroTraLocalization = IxroTra.Strings.IxroTraLocalization;
 using FormsLocalization = IxroTra.Strings.FormsLocalization;
 
@@ -472,6 +472,15 @@ namespace IxroTra.Modules.Forms.ViewModels
             LocalNotificationService = null;
             SiteFormsList = null;
             CompanyFormsList = null;
+        }
+
+        /// <summary>
+        /// Tapping a form opens it, as OpenFileCommand does.
+        /// </summary>
+        protected override async Task<FormTemplate> NavigateToDetailAsync(FormsLandingItemCellViewModel itemDetail)
+        {
+            await OnFileSelected(itemDetail.FormTemplate);
+            return itemDetail.FormTemplate;
         }
     }
 }

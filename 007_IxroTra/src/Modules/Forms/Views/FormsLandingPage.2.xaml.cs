@@ -18,6 +18,16 @@ namespace IxroTra.Modules.Forms.Views;
 
 public partial class FormsLandingPage : BasePage
 {
+    // Named views this C# body builds (a page's XAML would declare them).
+    private FormsLandingPage formsLandingPage;
+    private SearchBar SearchBar;
+    private SfPullToRefresh FormsPullToRefresh;
+    private ScrollView ParentScroll;
+    private Grid parentGrid;
+    private Label NoFormsExistMessage;
+    private SfListView SiteFormsListView;
+    private SfListView CompanyFormsListView;
+
     /// <summary>
     /// Builds the page in code and assigns every named field before returning, as the MemberNotNull
     /// attributes promise. Both form sections sit in a two-row grid; the site section is hidden for

@@ -1,5 +1,4 @@
 using Syncfusion.Maui.PullToRefresh;
-using IxroTra.Enums;
 using IxroTra.Extensions;
 using IxroTra.Interfaces;
 using IxroTra.Models;
@@ -7,7 +6,6 @@ using IxroTra.MVVM.Views.Base;
 using IxroTra.Modules.Forms.ViewModels;
 using Application = Microsoft.Maui.Controls.Application;
 using CommunityToolkit.Maui.Core;
-using IxroTra.Resx;
 
 namespace IxroTra.Modules.Forms.Views;
 

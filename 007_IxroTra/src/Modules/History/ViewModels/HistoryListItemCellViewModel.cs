@@ -1,4 +1,3 @@
-using IxroTra.Commons.Interface.Mediators;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Services;
 using IxroTra.Strings;

@@ -1,6 +1,5 @@
 using IxroTra.Models;
 using IxroTra.MVVM.Views.Base;
-using Syncfusion.Maui.TextInputLayout;
 
 namespace IxroTra.Modules.History.Views;
 

@@ -1,12 +1,8 @@
 using CommunityToolkit.Maui.Converters;
-using CommunityToolkit.Maui.Layouts;
-using IxroTra.Constants;
 using IxroTra.Helpers;
-using IxroTra.Managers;
 using IxroTra.Models;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Modules.History.ViewModels;
-using IxroTra.UI.Components.Bottomsheet;
 
 namespace IxroTra.Modules.History.Views;
 

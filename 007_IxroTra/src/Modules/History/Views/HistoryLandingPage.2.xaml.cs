@@ -1,6 +1,4 @@
-using IxroTra.Controls.MenuCustomControl;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Resources.Styles;
 
 namespace IxroTra.Modules.History.Views
 {

@@ -1,10 +1,7 @@
 using IxroTra.Modules.History.ViewModels;
 using IxroTra.Strings;
-using IxroTra.ViewControl;
-using IxroTra.ViewControl.Views;
 using System.ComponentModel;
 using Mopups.Services;
-using IxroTra.ViewControl.Views.Base;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.MVVM.Views.Base;
 using CommunityToolkit.Maui.Behaviors;

@@ -1,12 +1,9 @@
 using CommunityToolkit.Mvvm.Messaging;
 using IxroTra.Modules.History.ViewModels;
-using IxroTra.MVVM.DataTemplateSelectors.ShimmerView;
 using IxroTra.MVVM.Views.Base;
 using Syncfusion.Maui.ListView;
 using System.Runtime.CompilerServices;
 using Syncfusion.Maui.Shimmer;
-using IxroTra.Modules.History.Events;
-using CommunityToolkit.Maui.Extensions;
 using IxroTra.Strings;
 using Microsoft.Maui.Controls;
 using IxroTra.Modules.History.Views.CustomControl;

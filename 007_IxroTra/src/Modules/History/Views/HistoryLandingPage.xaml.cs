@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Maui.Controls;
-using IxroTra.Commons.Constants.Alsato;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Strings.XamlMarkupExtension;
 

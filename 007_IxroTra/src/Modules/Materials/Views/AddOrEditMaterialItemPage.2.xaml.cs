@@ -1,12 +1,4 @@
-using IxroTra.Commons.Services.Interface;
-using IxroTra.Commons.Services.LocalNotification;
-using IxroTra.CustomCellControl.CustomMaterialControl;
-using IxroTra.CustomCellControl.CustomPopupControl;
-using IxroTra.Fonts;
-using IxroTra.Modules.Materials.CustomControls;
-using IxroTra.Modules.Materials.Messages;
 using IxroTra.Modules.Materials.ViewModels;
-using IxroTra.MVVM.Helper;
 using IxroTra.MVVM.Views.Base;
 
 namespace IxroTra.Modules.Materials.Views;

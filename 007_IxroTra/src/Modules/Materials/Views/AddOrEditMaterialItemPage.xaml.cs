@@ -1,4 +1,3 @@
-using IxroTra.CustomControls.Extensions;
 using IxroTra.Modules.Materials.ViewModels;
 using IxroTra.MVVM.Views.Base;
 using Syncfusion.Maui.Inputs;

@@ -1,20 +1,14 @@
 using Microsoft.Maui.Controls;
-using IxroTra.Resources.Styles;
 using IxroTra.Modules.Materials.ViewModels;
-using IxroTra.Modules.Materials.Views.Cells;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.MVVM.Utils;
 using IxroTra.Strings;
 using IxroTra.Interfaces;
 using Prism.Ioc;
-using IxroTra.Interfaces.FileStorages;
 using Prism.Navigation;
-using IxroTra.Utils;
 using Syncfusion.Maui.ListView;
 
 
 #if !MACCATALYST && !WINDOWS
-using IxroTra.Platforms.Android.Services;
 #else
 using IxroTra.Platforms.iOS.Services;
 #endif

@@ -7,7 +7,6 @@ using IxroTra.Commons.Enums;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
-using IxroTra.Commons.Models.Parameters;
 using IxroTra.Helpers;
 using IxroTra.Interfaces;
 using IxroTra.Models;

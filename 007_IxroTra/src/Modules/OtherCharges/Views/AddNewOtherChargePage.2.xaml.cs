@@ -1,10 +1,4 @@
-using IxroTra.Commons.Theme;
-using IxroTra.Models.General.Response.Dropdown;
-using IxroTra.Models.OtherCharges;
-using IxroTra.Models.Projects;
-using IxroTra.Modules.OtherCharges.Services;
 using IxroTra.Modules.OtherCharges.ViewModels;
-using IxroTra.Modules.Projects.Views.Popup;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Strings;
 using Syncfusion.Maui.DataSource;

@@ -3,10 +3,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Resources;
-using IxroTra.Resources.Styles;
-using IxroTra.Services.SettingService;
-using IxroTra.TempExtensions;
 
 namespace IxroTra.Modules.OtherCharges.Views;
 

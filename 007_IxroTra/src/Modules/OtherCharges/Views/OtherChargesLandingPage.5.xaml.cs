@@ -1,8 +1,4 @@
 using IxroTra.Commons.Helpers;
-using IxroTra.Commons.Utility;
-using IxroTra.Models.Entities;
-using IxroTra.Models.Vertex;
-using IxroTra.Modules.OtherCharges.Entities;
 using IxroTra.Modules.OtherCharges.ViewModels;
 using IxroTra.MVVM.Views.Base;
 using Syncfusion.Maui.PullToRefresh;

@@ -2,12 +2,10 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Controls;
 using IxroTra.Commons.Constants;
 using IxroTra.Commons.Enums;
-using IxroTra.Models.Helpers;
 using IxroTra.Modules.OtherCharges.ViewModels;
 using IxroTra.Modules.OtherCharges.Views.CustomControl;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Strings.Helpers;
 
 namespace IxroTra.Modules.OtherCharges.Views;
 

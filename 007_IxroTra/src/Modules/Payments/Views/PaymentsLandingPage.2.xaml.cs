@@ -3,7 +3,6 @@
 using Microsoft.Maui.Controls.Shapes;
 using IxroTra.Modules.Payments.ViewModels;
 using IxroTra.MVVM.Views.Base;
-using Token = IxroTra.CommonClasses.Constants.Token;
 
 namespace IxroTra.Modules.Payments.Views;
 

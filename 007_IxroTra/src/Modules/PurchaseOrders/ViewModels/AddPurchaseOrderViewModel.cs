@@ -9,22 +9,15 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.Services;
-using IxroTra.Commons.Services.Analytics;
-using IxroTra.Commons.Services.Sync;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Models;
 using IxroTra.Services;
 using IxroTra.Strings;
 using Prism.Events;
 using IxroTra.Commons.PubSubEvents;
-using IxroTra.Models.Supervisor;
 using IxroTra.Interfaces;
-using IxroTra.Interfaces.ModuleNames;
-using IxroTra.Managers;
-using Mopups.Extensions;
 using System.Runtime;
 using Mopups.Interfaces;
-using Trimble.Firebase.FirebaseServices;
 
 namespace IxroTra.Modules.PurchaseOrders.ViewModels
 {

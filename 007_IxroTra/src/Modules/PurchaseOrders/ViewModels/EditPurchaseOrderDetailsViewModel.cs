@@ -6,19 +6,14 @@ using IxroTra.Commons;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Helpers;
 using IxroTra.Commons.Interface;
-using IxroTra.Commons.Interface.Analytics;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
-using IxroTra.Commons.Services.Analytics;
-using IxroTra.Commons.Services.Sync;
-using IxroTra.Commons.TimeService;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Models;
 using IxroTra.Services;
 using IxroTra.Strings;
 using System.Windows.Input;
-using Trimble.Firebase.FirebaseServices;
 using IxroTra.Interfaces;
 
 namespace IxroTra.Modules.PurchaseOrders.ViewModels

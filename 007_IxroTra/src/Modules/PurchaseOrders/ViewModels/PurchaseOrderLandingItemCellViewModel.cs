@@ -5,7 +5,6 @@ using System.Linq;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Maui.Controls;
-using IxroTra.Commons.DependencyServices;
 using IxroTra.Commons.Helpers;
 using IxroTra.Models;
 using static Microsoft.Maui.ApplicationModel.Permissions;

@@ -2,20 +2,19 @@ using Microsoft.Maui.Controls.Xaml;
 using IxroTra.Extensions;
 using IxroTra.Helpers;
 using IxroTra.MVVM.ViewModels.Base;
-using IxroTra.Modules.PurchaseOrders.Helpers;
 using IxroTra.MVVM.Views.Base;
+using IxroTra.Modules.PurchaseOrders.ViewModels;
 using Syncfusion.Maui.DataSource;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.ListView.Helpers;
 
 namespace IxroTra.Modules.PurchaseOrders.Views;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class PurchaseOrderLandingPage : BasePage
 {
-    public PurchaseOrderLandingPage(ViewModelBase viewModel) : base(viewModel)
+    public PurchaseOrderLandingPage(PurchaseOrderLandingViewModel viewModel) : this()
     {
-        InitializeComponent();
+        BindingContext = viewModel;
 
         POListView.SelectedItem = false;
 

@@ -23,7 +23,6 @@ using IxroTra.Models;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Services;
 using IxroTra.Strings;
-using IxroTra.Views.Popups;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

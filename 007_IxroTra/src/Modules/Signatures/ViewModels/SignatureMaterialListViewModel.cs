@@ -4,7 +4,6 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
-using IxroTra.Commons.Security;
 using IxroTra.Helpers;
 using IxroTra.Interfaces;
 using IxroTra.Models;

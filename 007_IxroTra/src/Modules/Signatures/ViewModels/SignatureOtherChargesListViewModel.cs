@@ -11,7 +11,6 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
-using IxroTra.EntityFramework;
 using IxroTra.Helpers;
 using IxroTra.Interfaces;
 using IxroTra.Models;

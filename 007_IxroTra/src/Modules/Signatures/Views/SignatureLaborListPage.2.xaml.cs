@@ -2,14 +2,8 @@ using CommunityToolkit.Maui.Core;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
-using IxroTra.Core;
-using IxroTra.Logging.Services;
-using IxroTra.Models.Events;
 using IxroTra.Modules.Signatures.ViewModels;
-using IxroTra.MVVM.Behaviors;
-using IxroTra.MVVM.Services;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.MVVM.Views.Popups;
 using Syncfusion.Maui.Shimmer;
 
 namespace IxroTra.Modules.Signatures.Views;

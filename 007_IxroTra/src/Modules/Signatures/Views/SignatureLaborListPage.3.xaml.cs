@@ -1,13 +1,6 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Prism.Navigation;
-using IxroTra.Common.Constants;
-using IxroTra.Common.Enums.Analytics;
-using IxroTra.Enums.Offline;
-using IxroTra.Enums.Signatures;
-using IxroTra.Messages;
-using IxroTra.Modules.Signatures.Messages;
-using IxroTra.Modules.Signatures.Models;
 using IxroTra.Modules.Signatures.ViewModels;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Strings.XamlMarkupExtension;

@@ -1,8 +1,6 @@
 using Microsoft.Maui.Controls.Xaml;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Strings.XamlMarkupExtension;
-using ManagePreferences = Viewpoint.Mobile.Storage.Preferences.Preferences;
-using PreferenceKeys = IxroTra.Commons.Constants.PreferenceKeys;
 
 namespace IxroTra.Modules.Signatures.Views;
 

@@ -1,6 +1,5 @@
 using Microsoft.Maui.Controls;
 using IxroTra.Modules.Signatures.ViewModels;
-using IxroTra.MVVM.States;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Strings.XamlMarkupExtension;

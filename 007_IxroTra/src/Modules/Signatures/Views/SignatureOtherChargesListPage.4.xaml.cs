@@ -2,7 +2,6 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Constants;
 using IxroTra.Commons.Extensions;
 using IxroTra.Modules.Signatures;
 using IxroTra.Modules.Signatures.ViewModels;

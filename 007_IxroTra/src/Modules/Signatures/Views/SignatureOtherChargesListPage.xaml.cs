@@ -15,6 +15,11 @@ namespace IxroTra.Modules.Signatures.Views;
 [global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Modules\\Signatures\\Views\\SignatureOtherChargesListPage.xaml")]
 public partial class SignatureOtherChargesListPage : global::IxroTra.MVVM.Views.Base.BasePage
 {
+    // Named views this C# body builds (a page's XAML would declare them).
+    private SignatureOtherChargesListPage signatureOtherChargesListPage;
+    private IxroTraNavigationBar SignatureOtherChargesListPage_NavigationBar;
+    private Label NoOCExistMessage;
+
 	/// <summary>
 	/// The header and list show only when the skeleton is hidden, and the empty-list message has
 	/// its own binding.

@@ -8,7 +8,6 @@ using Microsoft.Maui.Graphics;
 using Prism.Events;
 using IxroTra.Commons.Enums;
 using IxroTra.CustomControls;
-using IxroTra.Modules.Signatures.Constants;
 using IxroTra.MVVM.ViewModels;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.MVVM.Views.Base;

@@ -1,5 +1,6 @@
 using CommunityToolkit.Maui.Behaviors;
 using IxroTra.MVVM.Views.Base;
+using IxroTra.Modules.Signatures.ViewModels;
 using IxroTra.Strings.XamlMarkupExtension;
 
 namespace IxroTra.Modules.Signatures.Views;
@@ -13,8 +14,9 @@ public partial class SignaturePurchaseOrderPage : BasePage
     /// Page constructor.
     /// </summary>
     /// <param name="viewModel">Page ViewModel to be injected.</param>
-    public SignaturePurchaseOrderPage(BaseViewModel viewModel)
-        : base(viewModel)
+    public SignaturePurchaseOrderPage(SignaturePurchaseOrderViewModel viewModel)
+        : this()
     {
+        BindingContext = viewModel;
     }
 }

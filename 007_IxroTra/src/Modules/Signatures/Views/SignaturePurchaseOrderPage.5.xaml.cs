@@ -1,8 +1,6 @@
 using CommunityToolkit.Maui.Views;
 using IxroTra.Commons.Helpers;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Strings.Resources;
-using IxroTra.Enums.Signature;
 using IxroTra.Modules.Signatures.ViewModels;
 
 namespace IxroTra.Modules.Signatures.Views;

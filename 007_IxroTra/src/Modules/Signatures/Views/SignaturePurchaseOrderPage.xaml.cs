@@ -1,4 +1,3 @@
-using IxroTra.Models.Models.PO;
 using IxroTra.Modules.Signatures.ViewModels;
 using IxroTra.MVVM.Views.Base;
 using System;

@@ -2,7 +2,6 @@ using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Maui.Core;
 using IxroTra.Models;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.ListView.Helpers;
 
 namespace IxroTra.Modules.Signatures.Views;
 

@@ -1,6 +1,5 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
-using IxroTra.MVVM.Base;
 using IxroTra.MVVM.Views.Base;
 using Syncfusion.Maui.PullToRefresh;
 

@@ -1,13 +1,11 @@
 using DryIoc;
 using Prism.Common;
 using Prism.Ioc;
-using IxroTra.ModuleInterfaces.Signatures.ViewModels;
 using IxroTra.Modules.Signatures.ViewModels;
 using IxroTra.MVVM.Views.Base;
 using Prism.Behaviors;
 using System.Runtime.CompilerServices;
 using Microsoft.Maui.Controls;
-using IxroTra.Modules.Signatures.Models;
 using Microsoft.Maui.Controls.Shapes;
 using Rectangle = Microsoft.Maui.Controls.Shapes.Rectangle;
 using Microsoft.Maui.Layouts;

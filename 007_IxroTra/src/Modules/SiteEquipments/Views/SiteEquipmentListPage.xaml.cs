@@ -25,13 +25,6 @@ public partial class SiteEquipmentListPage : BasePage
         InitializeComponent();
     }
 
-    protected override void UpdateBackground()
-    {
-        // siteEquipmentListPage is only assigned in InitializeComponent, so this must not run
-        // before the constructor has built the page.
-        siteEquipmentListPage.BackgroundColor = Application.Current.Resources[IxroTraColorsConstants.BritetecAluminum] as Color;
-    }
-
     private void InitializeComponent()
     {
         siteEquipmentListPage = this;

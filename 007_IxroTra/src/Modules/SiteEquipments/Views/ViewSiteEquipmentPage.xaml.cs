@@ -1,7 +1,6 @@
 using Prism.Ioc;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Modules.SiteEquipments.ViewModels;
-using IxroTra.Entityframework.Models;
 using IxroTra.Commons.Constants;
 using IxroTra.MVVM.ViewModels;
 using CommunityToolkit.Maui.Converters;

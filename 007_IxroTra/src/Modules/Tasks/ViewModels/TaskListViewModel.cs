@@ -458,4 +458,13 @@ public partial class TaskListViewModel : ItemListViewModelBase<WorkOrderTask, Ta
 
    
     #endregion
+
+    /// <summary>
+    /// Tapping a task opens it for editing, as EditTaskCommand does.
+    /// </summary>
+    protected override async Task<WorkOrderTask> NavigateToDetailAsync(TaskListItemCellViewModel itemDetail)
+    {
+        await EditTask(itemDetail);
+        return itemDetail.Task;
+    }
 }

@@ -3,10 +3,8 @@ using System.Threading.Tasks;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
 using IxroTra.Commons;
-using IxroTra.Framework;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Modules.Tasks.ViewModels;
-using IxroTra.ArchitectureReference.MVVM.ViewModels.Tasks;
 using Microsoft.Maui.Graphics.Text;
 using Syncfusion.Maui.Inputs;
 

@@ -1,4 +1,3 @@
-using ETCoreSQLite.Modules.Tasks.ViewModels;
 using IxroTra.Extensions;
 using IxroTra.MVVM.Views.Base;
 using Syncfusion.Maui.ProgressBar;

@@ -242,5 +242,14 @@ namespace IxroTra.Modules.Timekeeping.ViewModels
                 await TeamNavigationService.RemoveCurrentPageAndPushAddLaborPage(entityItemIdentifier, parameters);
             }
         }
+
+        /// <summary>
+        /// Tapping a work order adds a time record to it, as AddLaborCommand does.
+        /// </summary>
+        protected override async Task<WorkOrder> NavigateToDetailAsync(CreateNewTimeRecordListItemCellViewModel itemDetail)
+        {
+            await OnAddLaborTapped(itemDetail);
+            return itemDetail.WorkOrder;
+        }
     }
 }

@@ -15,7 +15,7 @@ public partial class PayrollListItemCellViewModel : ObservableObject
     public double hoursWorked;
 
     [ObservableProperty]
-    public List<Models.PayType> payTypes;
+    public List<IxroTra.Models.PayType> payTypes;
 
     [ObservableProperty]
     public string payTypesAvailableInCurrentTimekeeping;

@@ -412,4 +412,13 @@ public partial class PayrollListViewModel : ItemListViewModelBase<Commons.Models
         // The reload uses local data immediately rather than waiting for the pulls to finish.
         await LoadPayPeriod();
     }
+
+    /// <summary>
+    /// Tapping a day opens its labor entries, as NavigateToPayrollDetailsCommand does.
+    /// </summary>
+    protected override async Task<Commons.Models.Timekeeping> NavigateToDetailAsync(PayrollListItemCellViewModel itemDetail)
+    {
+        await HandleOpenPayrollDetail(itemDetail);
+        return new Commons.Models.Timekeeping(itemDetail.TimekeepingDate, itemDetail.PayTypes, itemDetail.HoursWorked);
+    }
 }

@@ -5,7 +5,6 @@ using IxroTra.Models;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Modules.Timekeeping.ViewModels;
 using IxroTra.Modules.Timekeeping.Views.CustomControl;
-using IxroTra.Resources;
 namespace IxroTra.Modules.Timekeeping.Views;
 
 public partial class CreateNewTimeRecordPage

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Maui.Controls;
-using Prism.Navigation.Xaml;
 using IxroTra.Commons.Models;
 using IxroTra.Modules.Timekeeping.ViewModels;
 

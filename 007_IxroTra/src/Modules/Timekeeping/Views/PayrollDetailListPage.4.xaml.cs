@@ -1,5 +1,4 @@
 using IxroTra.MVVM.Views.Base;
-using IxroTra.MVVM.ViewModels.Interfaces;
 using DryIoc;
 using IxroTra.Strings.XamlMarkupExtension;
 using Microsoft.Maui;

@@ -1,6 +1,5 @@
 using Microsoft.Maui.Controls;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Models.Constants;
 
 namespace IxroTra.Modules.Timekeeping.Views;
 

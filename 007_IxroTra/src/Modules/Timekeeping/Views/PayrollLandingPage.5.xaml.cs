@@ -1,4 +1,3 @@
-using Prism.Navigation.Xaml;
 using IxroTra.MVVM.Views.Base;
 
 namespace IxroTra.Modules.Timekeeping.Views;

@@ -10,7 +10,6 @@ using IxroTra.Converters;
 using IxroTra.CustomControls;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Modules.Timekeeping.ViewModels;
-using IxroTra.SkeletonListViewItem;
 using IxroTra.Strings.XamlMarkupExtension;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.ListView;

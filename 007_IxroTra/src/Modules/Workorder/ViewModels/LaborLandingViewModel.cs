@@ -8,9 +8,7 @@ using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
 using IxroTra.Interfaces;
 using IxroTra.Models;
-using IxroTra.Modules.PendingEntity;
 using IxroTra.MVVM.ViewModels.Base;
-using IxroTra.MVVM.ViewModels.Notes;
 using IxroTra.Services;
 using IxroTra.Strings;
 using System;
@@ -116,7 +114,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
         public IAssignmentService AssignmentService { get; set; }
 
-        public ObservableCollection<Models.Labor> Labors { get; set; } = new();
+        public ObservableCollection<IxroTra.Models.Labor> Labors { get; set; } = new();
 
         public IGeoService GeoService { get; set; }
 

@@ -11,20 +11,15 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
-using IxroTra.Commons.Utils;
-using IxroTra.CustomElements.Enums;
-using IxroTra.Enums;
 using IxroTra.Extensions;
 using IxroTra.Helpers;
 using IxroTra.Interfaces;
 using IxroTra.Interfaces.LoadingService;
 using IxroTra.Models;
-using IxroTra.MVVM.Lifecycle;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Services;
 using IxroTra.Services.Modules.Workorder;
 using IxroTra.SelectionLists.ViewModels;
-using IxroTra.Services.Repositories.Interfaces.UnitOfWork;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -304,4 +299,13 @@ public partial class SelectNewWOStatusViewModel : ItemListViewModelBase<Status, 
         LoadingPageService = null;
     }
 
+
+    /// <summary>
+    /// Tapping a status selects it for the work order.
+    /// </summary>
+    protected override async Task<Status> NavigateToDetailAsync(SelectableListItemViewModel itemDetail)
+    {
+        await SelectWorkOrderStatus(itemDetail);
+        return itemDetail.Item as Status;
+    }
 }

@@ -1,5 +1,5 @@
+using CommunityToolkit.Mvvm.Collections;
 using CommunityToolkit.Mvvm.Input;
-using IxroTra.Commons.Database.Entities;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
@@ -22,7 +22,7 @@ namespace IxroTra.Modules.Workorder.ViewModels;
 public partial class WorkOrderAssignmentsViewModel : BaseNavigationAwareViewModel<ITeamNavigationService>
 {
     [ObservableProperty]
-    public List<ObservableGroupCollection<string, Assignment>> groupedAssignments;
+    public List<ObservableGroup<string, Assignment>> groupedAssignments;
 
     [ObservableProperty]
     public string workOrderCode;
@@ -104,7 +104,7 @@ public partial class WorkOrderAssignmentsViewModel : BaseNavigationAwareViewMode
                     .OrderBy(x => x.ScheduledDateTime == System.DateTimeOffset.MinValue)
                     .GroupBy(a => a.ScheduledDateTime.Equals(System.DateTimeOffset.MinValue) ? WorkOrderLocalization.DefaultTimePlaceHolder :
                         a.ScheduleTimeEmpty ? string.Format(WorkOrderLocalization.DateFormat, a.ScheduledDateTime) : string.Format(TimeFormat, a.ScheduledDateTime.DateTime) + " " + string.Format(WorkOrderLocalization.DateFormat, a.ScheduledDateTime))
-                    .Select(a => new ObservableGroupCollection<string, Assignment>(a))
+                    .Select(a => new ObservableGroup<string, Assignment>(a))
                     .ToList();
 			}
 
@@ -199,7 +199,7 @@ public partial class WorkOrderAssignmentsViewModel : BaseNavigationAwareViewMode
             .OrderBy(x => x.ScheduledDateTime == System.DateTimeOffset.MinValue)
               .GroupBy(a => a.ScheduledDateTime.Equals(System.DateTimeOffset.MinValue) ? WorkOrderLocalization.DefaultTimePlaceHolder :
                                     a.ScheduleTimeEmpty ? string.Format(WorkOrderLocalization.DateFormat, a.ScheduledDateTime) : string.Format(TimeFormat, a.ScheduledDateTime.DateTime) + " " + string.Format(WorkOrderLocalization.DateFormat, a.ScheduledDateTime))
-              .Select(a => new ObservableGroupCollection<string, Assignment>(a))
+              .Select(a => new ObservableGroup<string, Assignment>(a))
               .ToList();
     }
 

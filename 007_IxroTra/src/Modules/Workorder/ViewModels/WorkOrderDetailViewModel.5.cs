@@ -2,16 +2,13 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using IxroTra.Commons;
 using IxroTra.Commons.Extensions;
-using IxroTra.Commons.Resources;
 using Prism.Navigation;
-using IxroTra.Entityframework.Audit;
 using IxroTra.Interfaces;
 using IxroTra.Models;
 using IxroTra.Modules.Workorder;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Services;
-using IxroTra.SQLite;
 using System.Diagnostics.CodeAnalysis;
 
 namespace IxroTra.Modules.Workorder.ViewModels

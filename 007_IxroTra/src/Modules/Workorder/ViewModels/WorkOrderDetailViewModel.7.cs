@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Storage;
@@ -6,26 +5,11 @@ using Microsoft.Maui.ApplicationModel;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Interface.Logger;
 using IxroTra.Commons.Models;
-using IxroTra.Commons.Services.AppSettingService;
-using IxroTra.Commons.Services.AppSettingService.SettingsValidators;
-using IxroTra.Commons.Services.SynchronizationService;
-using IxroTra.Commons.Static;
-using IxroTra.Entityframework.Enums;
 using IxroTra.Interfaces;
 using IxroTra.Modules.Forms.ViewModels;
-using IxroTra.Modules.Labor.Views;
-using IxroTra.Modules.Settings.Models;
 using IxroTra.Modules.Workorder.Models;
-using IxroTra.Modules.WorkOrder.Views;
 using IxroTra.Modules.Workorder.Views;
-using IxroTra.MVVM.Services;
 using IxroTra.MVVM.ViewModels.Base;
-using IxroTra.MVVM.ViewModels.Collaboration.Chat;
-using IxroTra.MVVM.ViewModels.Collaboration.WorkOrder;
-using IxroTra.MVVM.ViewModels.Workorder.Equipment;
-using IxroTra.MVVM.Views.Collaboration.Conversation;
-using IxroTra.MVVM.Views.Collaboration.WorkOrder;
-using IxroTra.MVVM.Views.Workorder;
 using IxroTra.Strings;
 using Syncfusion.Maui.ListView;
 using System;
@@ -33,8 +17,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Maui.Graphics;
-using IxroTra.Modules.Customer.Views;
-using IxroTra.MVVM.ViewModels.Workorder.Filter;
 
 
 namespace IxroTra.Modules.Workorder.ViewModels

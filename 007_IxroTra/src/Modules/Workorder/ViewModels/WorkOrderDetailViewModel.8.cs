@@ -6,17 +6,11 @@ using Prism.Services;
 using IxroTra.Commons;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Models;
-using IxroTra.Comms.DTO.Request;
-using IxroTra.Constants;
-using IxroTra.Entityframework.Interface;
 using IxroTra.Helpers;
 using IxroTra.Interfaces;
-using IxroTra.Mobile.Core.Services.Interfaces;
 using IxroTra.Models;
-using IxroTra.MVVM.Commands;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Services;
-using IxroTra.Services.Interfaces;
 using IxroTra.Strings;
 using Syncfusion.Maui.ListView;
 using System.Collections.ObjectModel;
@@ -81,7 +75,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             }
         }
 
-        public override async Task OnNavigatedToAsync(INavigationParameters parameters)
+        public async Task OnNavigatedToAsync(INavigationParameters parameters)
         {
             try
             {

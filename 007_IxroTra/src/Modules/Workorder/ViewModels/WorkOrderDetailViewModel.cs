@@ -11,33 +11,19 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Task = System.Threading.Tasks.Task;
-using IxroTra.Modules.HamburgerMenu.Views;
 using IxroTra.Commons;
-using IxroTra.Commons.Activities;
-using IxroTra.Commons.Commands;
 using IxroTra.Commons.Extensions;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
 using IxroTra.Commons.PubSubEvents;
-using IxroTra.Helper;
 using IxroTra.Helpers;
 using IxroTra.Interfaces;
-using ConnectionRequestEvent = IxroTra.Reporting.ConnectionRequestEvent;
-using DialogPopups = IxroTra.Commons.Enums.DialogPopups;
 using ILogger = IxroTra.Commons.Interface.Logger.ILogger;
-using IxroTra.Models.AppConstant;
-using IxroTra.Modules.Settings.Views;
-using IxroTra.Modules.UploadDocument.Constants;
-using IxroTra.Modules.Workorder.Constants;
 using IxroTra.Modules.Workorder.Models;
 using IxroTra.MVVM.ViewModels.Base;
-using IxroTra.Resx;
-using IxroTra.Reporting;
-using IxroTra.Reporting.Constants;
 using IxroTra.Services;
 using IxroTra.Strings;
 using CommunityToolkit.Maui.Core.Extensions;
-using PreviousViewParameterKeys = IxroTra.MVVM.Constants.PreviousViewParameterKeys;
 
 namespace IxroTra.Modules.Workorder.ViewModels
 {
@@ -458,6 +444,8 @@ namespace IxroTra.Modules.Workorder.ViewModels
             base.OnNavigatedTo(parameters);
 
             _navParameters = parameters;
+            // Results of a selection list opened from this page (WorkOrderDetailViewModel.8).
+            await OnNavigatedToAsync(parameters);
 
             CanNavigate = true;
 

@@ -1,10 +1,5 @@
 using Microsoft.Maui.Controls;
 using Prism.Navigation;
-using IxroTra.Commons.Events;
-using IxroTra.Commons.Events.Masterdata;
-using IxroTra.Commons.Utilities;
-using IxroTra.Masterdata.Enumerations;
-using IxroTra.Masterdata.Services;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.MVVM.Views.Base;
 using static Microsoft.Maui.Controls.Internals.Profile;

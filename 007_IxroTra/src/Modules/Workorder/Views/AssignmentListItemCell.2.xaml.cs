@@ -1,13 +1,10 @@
 using Prism.Events;
-using IxroTra.Base;
 using IxroTra.Entityframework;
 using IxroTra.Models;
 using IxroTra.Modules.Workorder.ViewModels;
-using IxroTra.Resx;
 using Prism.Commands;
 using IxroTra.Helpers;
 using IxroTra.Services;
-using IxroTra.Views;
 using Syncfusion.Maui.ListView;
 using WorkOrder = IxroTra.Models.WorkOrder;
 using Prism.Navigation;

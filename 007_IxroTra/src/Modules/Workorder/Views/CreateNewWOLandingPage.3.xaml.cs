@@ -7,9 +7,7 @@ using IxroTra.MVVM.Views.Base;
 using IxroTra.Strings;
 using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.DataSource;
-using IxroTra.MVVM.Views.Components;
 using IxroTra.Modules.Workorder.Models;
-using IxroTra.Modules.Workorder.Views.Components;
 using Microsoft.Maui.Controls;
 using System.Linq;
 

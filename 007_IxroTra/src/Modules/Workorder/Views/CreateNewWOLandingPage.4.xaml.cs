@@ -4,7 +4,6 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Shimmer;
-using IxroTra.ViewModels.Workorder;
 
 namespace IxroTra.Modules.Workorder.Views
 {

@@ -5,7 +5,6 @@ using Prism.Ioc;
 using IxroTra.Commons.Services;
 using IxroTra.Interfaces;
 using IxroTra.MVVM.Views.Base;
-using IxroTra.Modules.Workorder.Interfaces;
 using IxroTra.Modules.Workorder.ViewModels;
 using System;
 using System.Linq;
@@ -14,10 +13,10 @@ namespace IxroTra.Modules.Workorder.Views;
 
 public partial class LaborLandingPage : BasePage
 {
-    public LaborLandingPage(IResolver resolver, LaborLandingViewModel vm)
-        : base(resolver, vm)
+    public LaborLandingPage(LaborLandingViewModel vm)
+        : this()
     {
-        InitializeComponent();
+        BindingContext = vm;
         // The -1 bottom margin pulls the line one unit past its container.
         StrokeLine.Margin = new Thickness(0, 0, 0, -1);
 

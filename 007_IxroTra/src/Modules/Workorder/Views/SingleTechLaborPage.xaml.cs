@@ -3,8 +3,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using IxroTra.MVVM.Views.Base;
 using IxroTra.Modules.Workorder.ViewModels;
-using IxroTra.Resources;
-using IxroTra.Resources.Components;
 using Syncfusion.Maui.Shimmer;
 
 namespace IxroTra.Modules.Workorder.Views

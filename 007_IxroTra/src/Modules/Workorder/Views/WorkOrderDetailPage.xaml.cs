@@ -1,4 +1,3 @@
-using IxroTra.Common.Actions;
 using IxroTra.Models;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.MVVM.Views.Base;

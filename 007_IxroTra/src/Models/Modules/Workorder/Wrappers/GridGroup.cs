@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Maui.Controls;
-using IxroTra.Models.Modules.Transaction.Wrappers;
 using System.Collections.ObjectModel;
 
 namespace IxroTra.Models.Modules.Workorder.Wrappers

@@ -1,14 +1,10 @@
-using CommunityToolkit.Maui.Alerts;
-using IxroTra.Models.MaterialsAndDispatch;
 using IxroTra.Modules.Materials.ViewModels;
 using IxroTra.MVVM.Views.Base;
 using Syncfusion.Maui.ListView;
 using System.Runtime.CompilerServices;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
-using IxroTra.Materials.Localization;
 using IxroTra.Modules.Materials.Views;
-using IxroTra.Prius.View;
 using Color = Microsoft.Maui.Graphics.Color;
 
 namespace IxroTra.Modules.Materials.Views.CustomControl;

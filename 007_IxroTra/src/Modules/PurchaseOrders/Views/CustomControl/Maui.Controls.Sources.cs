@@ -11,6 +11,11 @@ namespace IxroTra.Modules.PurchaseOrders.Views.CustomControl
 {
 	public partial class PurchaseOrderLandingItemCell : ContentView
 	{
+    // Named views this C# body builds (a page's XAML would declare them).
+    private PurchaseOrderLandingItemCell purchaseOrderLandingItemCell;
+    private Label vendorNameLabel;
+    private StackLayout POItemView;
+
 		/// <summary>
 		/// Builds the cell in code: a white grid of divider, tappable order details, items divider,
 		/// item list, bottom divider and a 9-unit spacer. Tapping the details sends this cell's

@@ -1,7 +1,6 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
-using Mopups.PreBuilt.Pages;
 using Prism.Commands;
 using IxroTra.Modules.PurchaseOrders.ViewModels;
 

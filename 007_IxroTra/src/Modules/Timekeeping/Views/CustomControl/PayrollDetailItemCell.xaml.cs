@@ -10,6 +10,18 @@ namespace IxroTra.Modules.Timekeeping.Views.CustomControl;
 
 public partial class PayrollDetailItemCell : ViewCell
 {
+    // Named views this C# body builds (a page's XAML would declare them).
+    private PayrollDetailItemCell payrollDetailItemCell;
+    private Label TimeInLabel;
+    private Label TimeOutLabel;
+    private Label HoursWorkedLabel;
+    private Label BillingHoursLabel;
+    private Label PayTypeLabel;
+    private Label BillingCodeLabel;
+    private Label DescriptionLabel;
+    private Label JobSiteLabel;
+    private Label PhaseCostTypeLabel;
+
 	/// <summary>
 	/// Builds the cell in code; the card binds to View.BindingContext.TimekeepingCard, while edit
 	/// tap passes the whole View.BindingContext.
