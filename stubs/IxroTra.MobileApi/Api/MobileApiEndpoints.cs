@@ -155,10 +155,21 @@ public static class MobileApiEndpoints
             lock (store.Sync)
             {
                 var workOrders = store.List(ctx.EnterpriseId, "workOrders").OfType<JsonObject>().ToList();
+                // A work order counts as changed when one of its records did, so that the app,
+                // which pulls the records of the work orders it gets back, picks the change up.
+                var changedChildren = Children.Values.Distinct()
+                    .SelectMany(list => store.List(ctx.EnterpriseId, list).OfType<JsonObject>())
+                    .Where(c => since != null && Store.ChangedSince(c, since))
+                    .Select(c => Store.Str(c, "workOrderId")).ToList();
+                var changedPayments = store.List(ctx.EnterpriseId, "payments").OfType<JsonObject>()
+                    .Where(p => since != null && Store.ChangedSince(p, since))
+                    .Select(p => (Store.Str(p, "companyCode"), Store.Str(p, "workOrderCode"))).ToHashSet();
                 var result = new JsonArray();
                 foreach (var workOrder in workOrders.Where(w =>
                              (IsAssigned(w, ctx.TechnicianCode) || ids.Any(id => Store.SameId(id, Store.Str(w, "id")))) &&
-                             Store.ChangedSince(w, since)))
+                             (Store.ChangedSince(w, since) ||
+                              changedChildren.Any(id => Store.SameId(id, Store.Str(w, "id"))) ||
+                              changedPayments.Contains((Store.Str(w, "companyCode"), Store.Str(w, "workOrderCode"))))))
                 {
                     result.Add(Out(workOrder));
                 }
