@@ -57,6 +57,7 @@ public enum SyncKey
     CompanyEquipment = CompanyEquipmentItems,
     TaskItemTemplateSync = TaskItems,
     TaskItemSync = TaskItems,
+    TaskItemPulled = TaskItems,
     CustomItemTemplateSync = CustomItemTemplates,
     CustomItemTemplate = CustomItemTemplates,
     OtherChargesItemTemplateSync = OtherChargeItems,

@@ -1,23 +1,33 @@
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using IxroTra.Mobile.Common.ClientSdk;
-using IxroTra.Mobile.Common.Events;
-using IxroTra.Mobile.Common.Repositories;
-using IxroTra.Mobile.Common.Sync;
-using IxroTra.Mobile.Common.Sync.Processors;
-using IxroTra.Mobile.TaskModule.Sync.Interfaces;
+using Prism.Events;
+using IxroTra.Commons.Enums;
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Interface.Logger;
+using IxroTra.Commons.Models;
+using IxroTra.Commons.PubSubEvents;
+using IxroTra.Commons.ServicesResolver;
 using IxroTra.Models;
 using EvveRelDTO;
 
-namespace IxroTra.Mobile.TaskModule.Sync
+namespace IxroTra.Commons.Services
 {
     /// <summary>
     /// Pulls task items for one entity, upserts them into the local store and publishes
     /// TaskItemPulled when the pull did not fail.
     /// </summary>
-    public class TaskItemSyncProcessor : BaseSyncProcessor<ITaskItemRepository, IxroTra.Models.TaskItem>, ITaskItemSyncProcessor
+    public class TaskItemSyncProcessor : BaseSyncProcessor<IxroTra.Models.TaskItem>, ITaskItemSyncProcessor
     {
+        private ITaskItemRepository Repository { get; }
+
+        public TaskItemSyncProcessor(ILogger logger, ISyncManager syncManager, RestApiServiceResolver restApiServiceResolver, IConnectionService connectionService,
+            ISyncInfoService syncInfoService, IAppSettingService appSettingService, IEventAggregator eventAggregator, ITaskItemRepository repository)
+            : base(logger, syncManager, restApiServiceResolver, connectionService, syncInfoService, appSettingService, eventAggregator)
+        {
+            Repository = repository;
+        }
+
         public override async Task Pull(bool userRequested, object identifier, CancellationToken token, object requestBody = null, System.DateTimeOffset? lastModified = null)
         {
             // The as cast yields null when identifier is not an EntityItemIdentifier, and that
