@@ -226,7 +226,17 @@ public class SyncManager : ISyncManager
         }
     }
 
-    private static string SyncingKey(Type modelType, object id) => id == null ? modelType.FullName : $"{modelType.FullName}/{id}";
+    /// <summary>
+    /// A single-record pull by identifier counts for the record it names.
+    /// </summary>
+    private static string SyncingKey(Type modelType, object id)
+    {
+        if (id is EntityItemIdentifier identifier)
+        {
+            id = identifier.ItemId ?? identifier.ParentId;
+        }
+        return id == null ? modelType.FullName : $"{modelType.FullName}/{id}";
+    }
 
     public bool IsSyncingItem<TSyncableModel>(object itemId) where TSyncableModel : ISyncableModel
         => itemId != null && _syncingItems.ContainsKey(SyncingKey(typeof(TSyncableModel), itemId));
