@@ -94,6 +94,9 @@ namespace Syncfusion.Maui.PdfViewer
             set => Change(nameof(Subject), ref subject, value ?? string.Empty);
         }
 
+        /// <summary>When the annotation was last changed, as shown to the user (sticky notes).</summary>
+        public string DateTime { get; set; } = string.Empty;
+
         public string CustomData
         {
             get => customData;
@@ -482,5 +485,8 @@ namespace Syncfusion.Maui.PdfViewer
         internal void SetBorderThickness(float value) => borderWidth = value;
 
         internal void SetFreeTextRotation(float value) => FreeTextRotation = value;
+
+        /// <summary>Takes the text rotation from the page rotation (0, 90, 180 or 270 degrees).</summary>
+        internal void SetFreeTextRotation(Syncfusion.Pdf.PdfPageRotateAngle rotation) => FreeTextRotation = (int)rotation * 90;
     }
 }

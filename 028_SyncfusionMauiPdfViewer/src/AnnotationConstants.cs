@@ -225,3 +225,18 @@ namespace Syncfusion.Maui.PdfViewer
         }
     }
 }
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// The viewer's theme resources: an app merges it (or a copy with its own colours) into its resources; the
+    /// viewer's parts read their colours from these keys through dynamic resources.
+    /// </summary>
+    internal class CalvaRoTheme : ResourceDictionary
+    {
+        internal CalvaRoTheme()
+        {
+            Add("CalvaRoNormalDialogCancelButtonCornerRadius", 20d);
+        }
+    }
+}

@@ -959,7 +959,7 @@ namespace Syncfusion.Maui.PdfViewer
                         // Draw dashed border for Polygon annotation when border style property changes.
                         if (annotationView is ShapeDrawableView shapeDrawableView)
                         {
-                            shapeDrawableView.BorderStyle = polygonAnnotation.BorderStyle;
+                            shapeDrawableView.BorderStyle = (Syncfusion.Maui.Core.Annotations.BorderStyle)polygonAnnotation.BorderStyle;
                         }
                         annotationView.InvalidateDrawable();
                     }
@@ -992,7 +992,7 @@ namespace Syncfusion.Maui.PdfViewer
                         // Draw dashed border for square annotation when border style property changes.
                         if (annotationView is ShapeDrawableView shapeDrawableView)
                         {
-                            shapeDrawableView.BorderStyle = sqrAnntt.BorderStyle;
+                            shapeDrawableView.BorderStyle = (Syncfusion.Maui.Core.Annotations.BorderStyle)sqrAnntt.BorderStyle;
                         }
                         annotationView.InvalidateDrawable();
                     }

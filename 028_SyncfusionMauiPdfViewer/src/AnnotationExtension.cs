@@ -37,7 +37,7 @@ namespace Syncfusion.Maui.PdfViewer
                     if (annotation.FlattenOnSave || (isPrinting && !annotation.Hidden))
                         pdfSquareAnnotation.Flatten = true;
                     var borderEffect = pdfSquareAnnotation.BorderEffect;
-                    borderEffect.Style = square.BorderStyle;
+                    borderEffect.Style = (PdfBorderEffectStyle)square.BorderStyle;
                     // The border effect is read, changed and then assigned back, so the changed
                     // style reaches the annotation whether the getter returns a copy or a live
                     // object.
@@ -54,7 +54,7 @@ namespace Syncfusion.Maui.PdfViewer
                         if (annotation.FlattenOnSave || (isPrinting && !annotation.Hidden)) loadedSquareAnnotation.Flatten = true;
                         loadedSquareAnnotation.Border.BorderLineWidth = (int)square.BorderWidth;
                         var borderEffect = loadedSquareAnnotation.BorderEffect;
-                        borderEffect.Style = square.BorderStyle;
+                        borderEffect.Style = (PdfBorderEffectStyle)square.BorderStyle;
                         borderEffect.Intensity = 2;
                         loadedSquareAnnotation.BorderEffect = borderEffect;
                     }
@@ -67,7 +67,7 @@ namespace Syncfusion.Maui.PdfViewer
                         loadedRectangleAnnotation.Border.Width = (float)(int)square.BorderWidth;
                         loadedRectangleAnnotation.LineBorder.BorderLineWidth = (float)(int)square.BorderWidth;
                         var borderEffect = loadedRectangleAnnotation.BorderEffect;
-                        borderEffect.Style = square.BorderStyle;
+                        borderEffect.Style = (PdfBorderEffectStyle)square.BorderStyle;
                         borderEffect.Intensity = 2;
                         loadedRectangleAnnotation.BorderEffect = borderEffect;
                     }
@@ -253,7 +253,7 @@ namespace Syncfusion.Maui.PdfViewer
                         loadedPolylineAnnotation.Border.BorderWidth = (int)polygon.BorderWidth;
                         loadedPolylineAnnotation.PolygonPoints = polygonPoint;
                         var link = loadedPolylineAnnotation.BorderEffect;
-                        link.Style = polygon.BorderStyle;
+                        link.Style = (PdfBorderEffectStyle)polygon.BorderStyle;
                         link.Intensity = 2;
                         loadedPolylineAnnotation.BorderEffect = link;
                     }
@@ -384,7 +384,7 @@ namespace Syncfusion.Maui.PdfViewer
                     else
                     {
                         PdfRubberStampAnnotation rubberStampAnnotation = new PdfRubberStampAnnotation(rectangle);
-                        rubberStampAnnotation.Icon = stampAnnotation.StampType;
+                        rubberStampAnnotation.Icon = (PdfRubberStampAnnotationIcon)stampAnnotation.StampType;
                         rubberStampAnnotation.Rotate = rotate;
                         if ((annotation.FlattenOnSave) || (isPrinting && rubberStampAnnotation != null))
                         {
@@ -406,7 +406,7 @@ namespace Syncfusion.Maui.PdfViewer
                                 PdfBitmap bitmapImage = new PdfBitmap(image);
                                 // Here the page rotation value is assigned straight to Rotate,
                                 // unlike the mapped angle used when a stamp is created.
-                                rubberStampAnnotation.Rotate = loadedPage.Rotation;
+                                rubberStampAnnotation.Rotate = (PdfAnnotationRotateAngle)loadedPage.Rotation;
                                 rubberStampAnnotation.Appearance.Normal.Graphics.DrawImage(bitmapImage, new Syncfusion.Drawing.RectangleF(0, 0, annotation.BoundingBox.Width, annotation.BoundingBox.Height));
                             }
                         }
@@ -483,7 +483,7 @@ namespace Syncfusion.Maui.PdfViewer
                 if (pdfAnnotation == null)
                 {
                     PdfPopupAnnotation stickyNoteAnnotation = new PdfPopupAnnotation(boundingBox);
-                    stickyNoteAnnotation.Icon = sticky.Icon;
+                    stickyNoteAnnotation.Icon = (PdfPopupIcon)sticky.Icon;
                     stickyNoteAnnotation.Text = sticky.Text;
                     var culture = CultureInfo.CurrentCulture;
                     var formattedDatePattern = culture.DateTimeFormat.ShortDatePattern + " " + culture.DateTimeFormat.ShortTimePattern;
@@ -561,7 +561,7 @@ namespace Syncfusion.Maui.PdfViewer
                     if (annotation.FlattenOnSave || (isPrinting && !annotation.Hidden))
                         popup.Flatten = true;
                     popup.Text = newStickyAnnotation.Text;
-                    popup.Icon = newStickyAnnotation.Icon;
+                    popup.Icon = (PdfPopupIcon)newStickyAnnotation.Icon;
                     pdfAnnotation = popup;
                 }
                 // The byte values are reused for the fill colour, so from here on 'a' is the fill
@@ -576,7 +576,7 @@ namespace Syncfusion.Maui.PdfViewer
                     loadedFreeTextAnnotation.BorderColor = new PdfColor(ba, rb, gb, bb);
                     var annotationobj = (FreeTextAnnotation)annotation;
                     loadedFreeTextAnnotation.Font = new PdfStandardFont(PdfFontFamily.Helvetica, (float)annotationobj.FontSize);
-                    loadedFreeTextAnnotation.Rotate = loadedPage.Rotation;
+                    loadedFreeTextAnnotation.Rotate = (PdfAnnotationRotateAngle)loadedPage.Rotation;
                     loadedFreeTextAnnotation.TextMarkupColor = pdfAnnotation.Color;
                     // A fill with zero alpha is written as transparent so that no opaque
                     // background is painted.

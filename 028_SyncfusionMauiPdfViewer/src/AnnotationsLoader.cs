@@ -1545,7 +1545,7 @@ namespace Syncfusion.Maui.PdfViewer
                     }
 
                     bounds = (Rect)AdjustForStickyRotation(loadedAnnotation.Page.Size.Width, loadedAnnotation.Page.Size.Height, loadedAnnotation.Page.Rotation, bounds);
-                    userAnnotation = new StickyNoteAnnotation(pageNumber, bounds, pdfAnnotation.Text, loadedStickyNoteAnnotation.Icon);
+                    userAnnotation = new StickyNoteAnnotation(pageNumber, bounds, pdfAnnotation.Text, (StickyNoteIcon)loadedStickyNoteAnnotation.Icon);
                     System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.CurrentCulture;
                     string dateFormat = string.Concat(ci.DateTimeFormat.ShortDatePattern, " ", ci.DateTimeFormat.ShortTimePattern);
                     userAnnotation.DateTime = pdfAnnotation.ModifiedDate.ToString(dateFormat, ci);
@@ -1681,16 +1681,16 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     BorderStyle borderStyle = squareAnnotation.BorderStyle;
                     if (loadedAnnotation is PdfLoadedRectangleAnnotation rectangleAnnotation)
-                        borderStyle = rectangleAnnotation.BorderEffect.Style;
+                        borderStyle = (BorderStyle)rectangleAnnotation.BorderEffect.Style;
                     else if (loadedAnnotation is PdfLoadedSquareAnnotation squareannotation)
-                        borderStyle = squareannotation.BorderEffect.Style;
+                        borderStyle = (BorderStyle)squareannotation.BorderEffect.Style;
                     squareAnnotation.SetBorderStyleWithoutNotification(borderStyle);
                 }
                 else if (shapeAnnotation is PolygonAnnotation polygonAnnotation)
                 {
                     BorderStyle borderStyle = polygonAnnotation.BorderStyle;
                     if (loadedAnnotation is PdfLoadedPolygonAnnotation polyAnnotation)
-                        borderStyle = polyAnnotation.BorderEffect.Style;
+                        borderStyle = (BorderStyle)polyAnnotation.BorderEffect.Style;
                     polygonAnnotation.SetBorderStyleWithoutNotification(borderStyle);
                 }
             }

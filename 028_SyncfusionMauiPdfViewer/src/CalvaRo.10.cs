@@ -1,3 +1,4 @@
+using RoundRectangle = Microsoft.Maui.Controls.Shapes.RoundRectangle;
 using Microsoft.Maui.Graphics.Text;
 using Microsoft.Maui.Storage;
 using System;

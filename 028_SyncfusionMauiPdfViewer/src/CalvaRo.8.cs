@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace Syncfusion.Maui.PdfViewer
 {
-#if ANDROID || IOS
+#if !WINDOWS && !MACCATALYST
     /// <summary>
     /// CalvaRo renders a PDF file, and offers support to navigate to a page and print document.
     /// </summary>

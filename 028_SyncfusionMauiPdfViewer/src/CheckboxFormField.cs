@@ -1,3 +1,4 @@
+using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Parsing;
 
@@ -105,7 +106,7 @@ namespace Syncfusion.Maui.PdfViewer
             // The field's backing flag is set directly, bypassing the setter, so loading raises no
             // property change and the read-only rule does not apply.
             isChecked = loadedCheckBox.Checked;
-            Style = loadedCheckBox.Style;
+            Style = (CheckBoxStyle)loadedCheckBox.Style;
             SetHidden(loadedCheckBox.Visibility == PdfFormFieldVisibility.Hidden || !loadedCheckBox.Visible);
             if (loadedCheckBox.Items.Count == 0)
             {

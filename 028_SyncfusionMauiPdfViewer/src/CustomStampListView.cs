@@ -1,3 +1,4 @@
+using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.ListView;
 using System.Collections.ObjectModel;

@@ -40,33 +40,35 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>The standard stamps offered by the stamp toolbar.</summary>
     public enum StampType
     {
-        Approved,
-        NotApproved,
-        Draft,
-        Final,
-        Completed,
-        Confidential,
-        ForPublicRelease,
-        NotForPublicRelease,
-        ForComment,
-        Void,
-        PreliminaryResults,
-        InformationOnly,
-        AsIs,
-        Departmental,
-        Expired,
+        // The values are those of the PDF rubber stamp icons, so a stamp type converts to its icon by value.
+        Approved = 0,
+        AsIs = 1,
+        Confidential = 2,
+        Departmental = 3,
+        Draft = 4,
+        Expired = 6,
+        Final = 7,
+        ForComment = 8,
+        ForPublicRelease = 9,
+        NotApproved = 10,
+        NotForPublicRelease = 11,
+        Completed = 14,
+        Void = 15,
+        InformationOnly = 16,
+        PreliminaryResults = 17,
     }
 
     /// <summary>Icons of sticky notes.</summary>
     public enum StickyNoteIcon
     {
-        Comment,
-        Help,
-        Insert,
-        Key,
-        NewParagraph,
-        Note,
-        Paragraph,
+        // The values are those of the PDF note icons, so an icon converts by value.
+        Note = 0,
+        Comment = 1,
+        Help = 2,
+        Insert = 3,
+        Key = 4,
+        NewParagraph = 5,
+        Paragraph = 6,
     }
 
     /// <summary>Border style of shape annotations.</summary>
@@ -158,10 +160,11 @@ namespace Syncfusion.Maui.PdfViewer
         internal bool Cancel { get; set; }
     }
 
+    /// <summary>Asks for a text markup over the selection; the type is the menu's (localised) text.</summary>
     internal class TextMarkupRequestedEventArgs : EventArgs
     {
-        internal TextMarkupRequestedEventArgs(TextMarkupAnnotationType textMarkupAnnotationType) => TextMarkupAnnotationType = textMarkupAnnotationType;
+        internal TextMarkupRequestedEventArgs(string textMarkupAnnotationType) => TextMarkupAnnotationType = textMarkupAnnotationType;
 
-        internal TextMarkupAnnotationType TextMarkupAnnotationType { get; }
+        internal string TextMarkupAnnotationType { get; }
     }
 }

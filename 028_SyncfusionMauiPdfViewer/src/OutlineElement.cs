@@ -1,3 +1,4 @@
+using Syncfusion.Pdf.Parsing;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Interactive;

@@ -1,3 +1,4 @@
+using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 using PropertyChangingEventArgs = Microsoft.Maui.Controls.PropertyChangingEventArgs;
 using System;
 using System.Collections.ObjectModel;

@@ -1,3 +1,4 @@
+using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 using System.Collections.Generic;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;

@@ -56,11 +56,13 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal async void NotifyInvalidPassword()
         {
+#if ANDROID
             if (SystemServicesHelper.IsScreenReaderOn())
             {
                 SemanticScreenReader.Default?.Announce(PasswordErrorText);
                 await Task.Delay(1000);
             }
+#endif
             // The error state and focus are set through the dispatcher, because after the await
             // this may be running off the UI thread.
             DispatcherUtils.Dispatch(this, () =>

@@ -1,3 +1,4 @@
+using Syncfusion.Pdf;
 using System;
 using System.Threading.Tasks;
 using Microsoft.Maui;
@@ -496,6 +497,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal async void NotifyNoMatchesFound()
         {
             // Notify that no matches are found
+#if ANDROID
             if (SystemServicesHelper.IsScreenReaderOn())
             {
                 // Index 0 or index total-1 means navigation hit an end of the result list, so "no
@@ -510,6 +512,7 @@ namespace Syncfusion.Maui.PdfViewer
                 // Add a delay to give time for the annoucement to complete.
                 await Task.Delay(1000);
             }
+#endif
 
             DispatcherUtils.Dispatch(this, () =>
             {

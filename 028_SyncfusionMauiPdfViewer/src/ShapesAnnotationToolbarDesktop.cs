@@ -285,3 +285,20 @@ namespace Syncfusion.Maui.PdfViewer
     }
     
 }
+
+namespace Syncfusion.Maui.PdfViewer
+{
+    /// <summary>
+    /// Stamps get opacity only: like sticky notes, the thickness button is hidden, and the colour picker stays
+    /// hidden as a stamp keeps its own colours.
+    /// </summary>
+    internal class StampAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
+    {
+        public StampAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        {
+            if (this.ThicknessButton != null) this.ThicknessButton.IsVisible = false;
+            if (this.ColorPickerButton != null) this.ColorPickerButton.IsVisible = false;
+            this.Name = "StampAnnotationEditToolbar";
+        }
+    }
+}

@@ -251,11 +251,11 @@ namespace Syncfusion.Maui.PdfViewer
                 if (this.isPartiallyMovedForward)
                 {
                     // Navigation starts from the translation recorded at pan start.
-                    await singlePageViewContainer.GoToNextPage((double)this.previousTranslateX);
+                    await singlePageViewContainer.GoToNextPage(this.previousTranslateX);
                 }
                 else if (this.isPartiallyMovedBackward)
                 {
-                    await singlePageViewContainer.GoToPreviousPage((double)this.previousTranslateX);
+                    await singlePageViewContainer.GoToPreviousPage(this.previousTranslateX);
                 }
             }
         }
@@ -275,7 +275,7 @@ namespace Syncfusion.Maui.PdfViewer
                     if (singlePageViewContainer.CurrentPageNumber != 1)
                     {
                         singlePageViewContainer.IsMovedByScrollHead = false;
-                        await singlePageViewContainer.GoToPreviousPage((double)this.previousTranslateX);
+                        await singlePageViewContainer.GoToPreviousPage(this.previousTranslateX);
                     }
                 }
             }
@@ -288,7 +288,7 @@ namespace Syncfusion.Maui.PdfViewer
                     if (Parent is SinglePageViewContainer singlePageViewContainer)
                     {
                         singlePageViewContainer.IsMovedByScrollHead = false;
-                        await singlePageViewContainer.GoToNextPage((double)this.previousTranslateX);
+                        await singlePageViewContainer.GoToNextPage(this.previousTranslateX);
                     }
                 }
             }

@@ -83,5 +83,22 @@ namespace Syncfusion.Maui.PdfViewer
         /// This is an int, unlike the rest. It matches the 40 button height used for toolbar icons.
         /// </summary>
         internal static int IconSize = 40;
+    
+        /// <summary>Extra top offset of list popups under the desktop toolbar.</summary>
+        internal static double TopMarginOffset = 8;
+
+        /// <summary>Names of the bottom toolbar items (and the resource keys of their tooltips).</summary>
+        internal const string TextMarkup = "TextMarkup";
+        internal const string TextMarkups = "TextMarkups";
+        internal const string FreeText = "FreeText";
+        internal const string Ink = "Ink";
+        internal const string Eraser = "Eraser";
+        internal const string InkEraser = "InkEraser";
+        internal const string Shape = "Shape";
+        internal const string Shapes = "Shapes";
+        internal const string Stamp = "Stamp";
+        internal const string Stamps = "Stamps";
+        internal const string Signature = "Signature";
+        internal const string StickyNote = "StickyNote";
     }
 }

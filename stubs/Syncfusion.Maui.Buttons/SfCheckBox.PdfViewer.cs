@@ -24,6 +24,20 @@ public partial class SfCheckBox : ContentView
 
     public Color CheckedColor { get => checkBox.Color; set => checkBox.Color = value; }
 
+    /// <summary>Colour of the box while unchecked (the platform box keeps one colour; it shows while unchecked).</summary>
+    public Color UncheckedColor
+    {
+        get => uncheckedColor;
+        set
+        {
+            uncheckedColor = value;
+            if (IsChecked != true && value != null)
+                checkBox.Color = value;
+        }
+    }
+
+    private Color uncheckedColor;
+
     private void OnIsCheckedChanged(bool? oldValue, bool? newValue)
     {
         checkBox.IsChecked = newValue == true;

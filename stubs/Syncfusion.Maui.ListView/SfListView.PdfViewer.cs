@@ -4,8 +4,39 @@ namespace Syncfusion.Maui.ListView
 {
     public partial class SfListView
     {
+        private ListViewLayout itemsLayout = new LinearLayout();
+
         /// <summary>The view that shows the items (the list's content).</summary>
         internal View ItemsContainer => Children.OfType<View>().FirstOrDefault();
+
+        /// <summary>How items are arranged: one column (linear) or a grid of SpanCount columns.</summary>
+        public ListViewLayout ItemsLayout
+        {
+            get => itemsLayout;
+            set
+            {
+                itemsLayout = value ?? new LinearLayout();
+                _view.ItemsLayout = itemsLayout is GridLayout grid
+                    ? new GridItemsLayout(Math.Max(1, grid.SpanCount), ItemsLayoutOrientation.Vertical)
+                    : LinearItemsLayout.Vertical;
+            }
+        }
+
+        /// <summary>The item the user is on (set by taps and by code).</summary>
+        public object CurrentItem { get; set; }
+    }
+
+    public abstract class ListViewLayout
+    {
+    }
+
+    public class LinearLayout : ListViewLayout
+    {
+    }
+
+    public class GridLayout : ListViewLayout
+    {
+        public int SpanCount { get; set; } = 1;
     }
 
     /// <summary>An item's view; styles target it to colour item backgrounds.</summary>

@@ -42,6 +42,7 @@ namespace Syncfusion.Pdf.Interactive
             set { width = value; owner?.SetBorderWidth(value); }
         }
         public float BorderWidth { get => Width; set => Width = value; }
+        public float BorderLineWidth { get => Width; set => Width = value; }
         public float HorizontalRadius { get; set; }
         public float VerticalRadius { get; set; }
     }
@@ -294,6 +295,9 @@ namespace Syncfusion.Pdf.Interactive
     public class PdfLoadedAnnotation : PdfAnnotation
     {
         internal PdfLoadedAnnotation(SharpPdf.PdfDictionary inner, PdfLoadedPage page) : base(inner, page) { }
+
+        /// <summary>The loaded page that holds the annotation.</summary>
+        public new PdfLoadedPage Page => LoadedPage;
 
         /// <summary>Wraps a page's annotation dictionary in the class that matches its subtype.</summary>
         internal static PdfAnnotation Create(SharpPdf.PdfDictionary dict, PdfLoadedPage page)

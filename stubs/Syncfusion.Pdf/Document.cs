@@ -103,7 +103,7 @@ namespace Syncfusion.Pdf
     {
         internal PdfCatalogNames(PdfDictionary dictionary) => m_dictionary = dictionary;
 
-        internal PdfDictionary m_dictionary;
+        public PdfDictionary m_dictionary;
     }
 }
 
@@ -303,13 +303,21 @@ namespace Syncfusion.Pdf.Parsing
             return matchedItems.Count > 0;
         }
 
+        /// <summary>Searches a page for the text; the result holds the bounds of each match.</summary>
+        public bool FindText(string text, int pageIndex, TextSearchOptions options, out List<RectangleF> matchRects)
+        {
+            bool found = FindText(text, pageIndex, options, out List<MatchedItem> items);
+            matchRects = items.Select(m => m.Bounds).ToList();
+            return found;
+        }
+
         /// <summary>Searches every page; the result maps page index to the match bounds.</summary>
         public bool FindText(string text, out Dictionary<int, List<RectangleF>> matchRects)
         {
             matchRects = new Dictionary<int, List<RectangleF>>();
             for (int i = 0; i < PageCount; i++)
             {
-                if (FindText(text, i, TextSearchOptions.None, out var items))
+                if (FindText(text, i, TextSearchOptions.None, out List<MatchedItem> items))
                     matchRects[i] = items.Select(m => m.Bounds).ToList();
             }
             return matchRects.Count > 0;

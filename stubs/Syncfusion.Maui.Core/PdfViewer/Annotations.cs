@@ -124,7 +124,7 @@ namespace Syncfusion.Maui.Core.Annotations
     public class ShapeDrawableView : InteractiveGraphicsView
     {
         internal float[] LinePoints { get; set; }
-        internal List<float> PolylinePoints { get; set; } = new();
+        internal List<PointF> PolylinePoints { get; set; } = new();
         internal BorderStyle BorderStyle { get; set; } = BorderStyle.Solid;
         internal bool IsEllipse { get; set; }
         internal bool IsClosed { get; set; }
@@ -140,11 +140,11 @@ namespace Syncfusion.Maui.Core.Annotations
             {
                 canvas.DrawLine((float)(LinePoints[0] - Bounds.X), (float)(LinePoints[1] - Bounds.Y), (float)(LinePoints[2] - Bounds.X), (float)(LinePoints[3] - Bounds.Y));
             }
-            else if (PolylinePoints != null && PolylinePoints.Count >= 4)
+            else if (PolylinePoints != null && PolylinePoints.Count >= 2)
             {
-                var path = new PathF((float)(PolylinePoints[0] - Bounds.X), (float)(PolylinePoints[1] - Bounds.Y));
-                for (int i = 2; i + 1 < PolylinePoints.Count; i += 2)
-                    path.LineTo((float)(PolylinePoints[i] - Bounds.X), (float)(PolylinePoints[i + 1] - Bounds.Y));
+                var path = new PathF((float)(PolylinePoints[0].X - Bounds.X), (float)(PolylinePoints[0].Y - Bounds.Y));
+                for (int i = 1; i < PolylinePoints.Count; i++)
+                    path.LineTo((float)(PolylinePoints[i].X - Bounds.X), (float)(PolylinePoints[i].Y - Bounds.Y));
                 if (IsClosed)
                 {
                     path.Close();

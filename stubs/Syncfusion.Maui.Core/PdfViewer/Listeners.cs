@@ -2,7 +2,22 @@
 // and MAUI's pointer, tap, long-press (tap held), pan and pinch recognizers feed it the vendor's event arguments.
 namespace Syncfusion.Maui.Core.Internals
 {
-    public enum PointerActions { Pressed, Moved, Released, Cancelled, Entered, Exited }
+    public enum PointerActions
+    {
+        Pressed,
+        Moved,
+        Released,
+        Cancelled,
+        Entered,
+        Exited,
+        /// <summary>The pointer moves over the view without a button pressed.</summary>
+        Hover,
+        /// <summary>Toolbar item actions: pressed down, moved, pointer over and pointer left.</summary>
+        Down,
+        Move,
+        Over,
+        Leave,
+    }
 
     public enum PointerDeviceType { Touch, Mouse, Stylus }
 
@@ -133,6 +148,16 @@ namespace Syncfusion.Maui.Core.Internals
     {
         private static readonly BindableProperty KeyboardListenersProperty =
             BindableProperty.CreateAttached("KeyboardListeners", typeof(List<IKeyboardListener>), typeof(GestureExtensions), null);
+
+        /// <summary>Runs the action on the element's dispatcher (at once when already on it or when there is none).</summary>
+        public static void Dispatch(this BindableObject element, Action action)
+        {
+            var dispatcher = element.Dispatcher;
+            if (dispatcher == null || !dispatcher.IsDispatchRequired)
+                action();
+            else
+                dispatcher.Dispatch(action);
+        }
 
         public static void AddTouchListener(this View view, ITouchListener listener)
         {

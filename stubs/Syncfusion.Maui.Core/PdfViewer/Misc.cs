@@ -107,6 +107,26 @@ namespace Syncfusion.Maui.Core
 
         public bool HasError { get; set; }
 
+        /// <summary>Shows an eye button that toggles an entry's password masking.</summary>
+        public bool EnablePasswordVisibilityToggle
+        {
+            get => enablePasswordVisibilityToggle;
+            set
+            {
+                enablePasswordVisibilityToggle = value;
+                if (value && TrailingView == null)
+                {
+                    var toggle = new Label { Text = "\U0001F441", VerticalTextAlignment = TextAlignment.Center, Padding = new Thickness(8, 0) };
+                    var tap = new TapGestureRecognizer();
+                    tap.Tapped += (s, e) => { if (inputView is Entry entry) entry.IsPassword = !entry.IsPassword; };
+                    toggle.GestureRecognizers.Add(tap);
+                    TrailingView = toggle;
+                }
+            }
+        }
+
+        private bool enablePasswordVisibilityToggle;
+
         public string ErrorText { get; set; }
 
         public LabelStyle ErrorLabelStyle { get; set; } = new LabelStyle();
@@ -281,6 +301,8 @@ namespace Syncfusion.Maui.Themes
         private static string currentTheme = "Default";
 
         public static string CurrentTheme => currentTheme;
+
+        public static void InitializeThemeResources(this VisualElement element, string controlKey) => InitializeThemeResources((object)element, controlKey);
 
         public static void InitializeThemeResources(object element, string controlKey)
         {

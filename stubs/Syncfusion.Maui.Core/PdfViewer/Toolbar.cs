@@ -71,7 +71,7 @@ namespace Syncfusion.Maui.Core.Internals
         }
     }
 
-    public partial class SfToolbar : ContentView
+    public partial class SfToolbar : SfView
     {
         private ObservableCollection<SfToolbarItem> items = new();
         private ObservableCollection<SfToolbarItem> leadingItems = new();
@@ -85,7 +85,7 @@ namespace Syncfusion.Maui.Core.Internals
             ToolbarLayout = new ToolbarLayout { Orientation = StackOrientation.Horizontal };
             scrollView = new ScrollView { Orientation = ScrollOrientation.Horizontal, Content = ToolbarLayout };
             scrollView.Scrolled += (s, e) => ScrollChanged?.Invoke(this, new ScrollChangedEventArgs(e.ScrollX, e.ScrollY));
-            Content = scrollView;
+            Children.Add(scrollView);
             Subscribe(items);
             Subscribe(leadingItems);
             Subscribe(trailingItems);
@@ -124,6 +124,19 @@ namespace Syncfusion.Maui.Core.Internals
             var old = selectedItem;
             selectedItem = item;
             Tapped?.Invoke(this, new ToolbarTappedEventArgs(old, item));
+        }
+
+        /// <summary>Releases the items: handlers, item views and collections.</summary>
+        public void Dispose()
+        {
+            Tapped = null;
+            Touch = null;
+            LongPressed = null;
+            ScrollChanged = null;
+            foreach (var view in hooked)
+                view.GestureRecognizers.Clear();
+            hooked.Clear();
+            ToolbarLayout.Children.Clear();
         }
 
         internal void RaiseTouch(SfToolbarItem item, PointerActions action, Point point) => Touch?.Invoke(this, new ToolbarTouchEventArgs(item, action, point));
