@@ -321,8 +321,8 @@ public class RestApiService : IRestApiService
     
     /// <summary>
     /// The settings are built on every call. Indented formatting only makes the body larger. Dates
-    /// are written with a literal Z and no offset conversion, so DateTime values that are not UTC
-    /// are sent with a wrong zone.
+    /// are converted to UTC before they are written with the literal Z, so local times are sent in
+    /// the right zone.
     /// </summary>
     static void AddJsonBody<TRequestType>(HttpRequestMessage request, TRequestType mobileRequest)
     {
@@ -334,7 +334,8 @@ public class RestApiService : IRestApiService
                 NamingStrategy = new CamelCaseNamingStrategy()
             },
             Formatting = Formatting.Indented,
-            DateFormatString = "yyyy-MM-ddTHH:mm:ss.fffZ"
+            DateFormatString = "yyyy-MM-ddTHH:mm:ss.fffZ",
+            DateTimeZoneHandling = DateTimeZoneHandling.Utc
         };
 
         string serializedRequest = JsonConvert.SerializeObject(mobileRequest, settings);
@@ -450,9 +451,11 @@ public class RestApiService : IRestApiService
             {
                 var value = dateCollection.FirstOrDefault();
 
-                // Parse throws on a malformed header, and the catch below then treats the whole
-                // response as a deserialization failure.
-                date = DateTimeOffset.Parse(value);
+                // A malformed header keeps the local time rather than failing the response.
+                if (DateTimeOffset.TryParse(value, out var serverDate))
+                {
+                    date = serverDate;
+                }
             }
 
             return new MobileResponse<TOut>
@@ -498,7 +501,10 @@ public class RestApiService : IRestApiService
         {
             var value = dateCollection.FirstOrDefault();
 
-            date = DateTimeOffset.Parse(value);
+            if (DateTimeOffset.TryParse(value, out var serverDate))
+            {
+                date = serverDate;
+            }
         }
 
         if (!response.IsSuccessStatusCode)
