@@ -20,4 +20,30 @@ public class DemoApiServiceTests
         Assert.NotEmpty(response.Result);
         Assert.All(response.Result, labor => Assert.Equal(DemoIds.WorkOrder7, labor.WorkOrderId));
     }
+
+    [Fact]
+    public void Demo_records_belong_to_the_demo_work_orders_sites_and_customers()
+    {
+        var workOrderIds = DemoWorkOrder.WorkOrderList.Concat(DemoHistoryWorkOrder.HistoryWorkOrderList).Select(w => w.Id).ToHashSet();
+        var siteCodes = DemoSite.SiteList.Select(s => s.SiteCode).ToHashSet();
+        var customerCodes = DemoCustomer.CustomerList.Select(c => c.CustomerCode).ToHashSet();
+
+        Assert.All(DemoWorkOrder.WorkOrderList.Concat(DemoHistoryWorkOrder.HistoryWorkOrderList), w =>
+        {
+            Assert.Contains(w.JobSiteId, siteCodes);
+            Assert.Contains(w.Customer.CustomerCode, customerCodes);
+        });
+        var childWorkOrderIds = DemoLabor.LaborList.Select(l => l.WorkOrderId)
+            .Concat(DemoMaterial.MaterialList.Select(m => m.WorkOrderId))
+            .Concat(DemoNote.Total_WorkOrderNotes.Select(n => n.WorkOrderId))
+            .Concat(DemoDocument.DocumentsList.Select(d => d.WorkOrderId))
+            .Concat(DemoOtherCharges.OtherChargesList.Select(o => o.WorkOrderId))
+            .Concat(DemoPurchaseOrder.PurchaseOrderList.Select(p => p.WorkOrderId))
+            .Concat(DemoWorkOrderTask.TaskList.Select(t => t.WorkOrderId))
+            .Concat(DemoCustomItem.CustomItemList.Select(c => c.WorkOrderId))
+            .Concat(DemoHistoryLabors.HistoryLaborList.Select(l => l.WorkOrderId));
+        Assert.All(childWorkOrderIds, id => Assert.Contains(id, workOrderIds));
+        Assert.All(DemoSiteEquipment.SiteEquipmentList, e => Assert.Contains(e.SiteCode, siteCodes));
+        Assert.All(DemoDocument.DocumentsList, d => Assert.NotNull(DemoDocument.DownloadFile(d.Id.ToString())));
+    }
 }
