@@ -36,3 +36,4 @@ global using IxroTra.Interfaces;
 global using IxroTra.Models;
 global using IxroTra.MVVM.ViewModels.Base;
 global using IxroTra.MVVM.Views.Base;
+global using IxroTra.Commons.Extensions;

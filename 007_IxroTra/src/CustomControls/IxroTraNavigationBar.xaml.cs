@@ -34,4 +34,28 @@ public partial class IxroTraNavigationBar : ContentView
     public static readonly BindableProperty AutomationIdsProperty =
         BindableProperty.Create(nameof(AutomationIds), typeof(IxroTraNavigationBarAutomationIdsExtension), typeof(IxroTraNavigationBar));
     #endregion
+
+    public ICommand BackButtonCommand
+    {
+        get => (ICommand)GetValue(BackButtonCommandProperty);
+        set => SetValue(BackButtonCommandProperty, value);
+    }
+
+    public ICommand SearchBarTapCommand
+    {
+        get => (ICommand)GetValue(SearchBarTapCommandProperty);
+        set => SetValue(SearchBarTapCommandProperty, value);
+    }
+
+    public ICommand SyncButtonCommand
+    {
+        get => (ICommand)GetValue(SyncButtonCommandProperty);
+        set => SetValue(SyncButtonCommandProperty, value);
+    }
+
+    public IxroTraNavigationBarAutomationIdsExtension AutomationIds
+    {
+        get => (IxroTraNavigationBarAutomationIdsExtension)GetValue(AutomationIdsProperty);
+        set => SetValue(AutomationIdsProperty, value);
+    }
 }

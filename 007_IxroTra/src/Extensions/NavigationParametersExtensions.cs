@@ -33,7 +33,7 @@ public static class NavigationParametersExtensions
                 {
                     castResult = Guid.Parse(navParams[key].ToString());
                 }
-                else if (typeof(T).IsEnum())
+                else if (typeof(T).IsEnum)
                 {
                     castResult = Enum.Parse(typeof(T), navParams[key].ToString());
                 }

@@ -80,6 +80,8 @@ namespace IxroTra.Helpers
         /// </summary>
         public static Microsoft.Maui.Graphics.Color BritetecTransparent => Microsoft.Maui.Graphics.Color.FromArgb("#00000000");
 
+        public static Microsoft.Maui.Graphics.Color VcsTransparent => Microsoft.Maui.Graphics.Color.FromArgb("#00000000");
+
         public static Microsoft.Maui.Graphics.Color BritetecRed100 => Microsoft.Maui.Graphics.Color.FromArgb("#FDD3D6");
 
         public static Microsoft.Maui.Graphics.Color BritetecRed300 => Microsoft.Maui.Graphics.Color.FromArgb("#FA929A");

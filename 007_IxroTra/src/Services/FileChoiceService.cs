@@ -7,6 +7,8 @@ using IxroTra.Helpers;
 using IxroTra.Interfaces;
 using IxroTra.Strings;
 
+using IxroTra.Services.PlatformServices;
+
 namespace IxroTra.Services;
 
 /// <summary>
@@ -304,7 +306,7 @@ public class FileChoiceService : IFileChoiceService
 
         try
         {
-            List<FileResult>? photos = await LocalNotification.ServiceHelper.GetService<IImagePickerService>().PickImagesAsync();
+            List<FileResult>? photos = await BaseImagePickerService.CreateImagePickerService().PickImagesAsync();
             // An empty pick returns the response with no files and no error code.
             if(photos.Count == 0)
                 return response;

@@ -500,8 +500,8 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
             // Other sync keys published on the same event are ignored.
             if (syncKey == SyncKey.OtherChargeItems)
             {
-                await UpdateListAsync("Other Charges Items Sync Completed", SyncingContentType, Cts.Token,
-                    isBackgroundSync: false);
+                await UpdateListAsync("Other Charges Items Sync Completed", SyncingContentType, Cts.Token
+                    );
             }
         }
 
@@ -712,7 +712,7 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                 navParams.Add(SelectionListNavParams.WorkOrderId, WorkOrderId);
 
                 // A single-select phase list scoped to the current company, job and work order.
-                await TeamNavigationService.PushSelectionListModal(navParams, ignoreMultipleCheck: false);
+                await TeamNavigationService.PushSelectionListModal(navParams);
             }
         }
 

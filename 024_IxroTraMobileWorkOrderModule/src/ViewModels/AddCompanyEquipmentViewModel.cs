@@ -575,7 +575,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 						SyncManager.StartBackgroundPull<CompanyEquipmentItem>(false, listParameters, false, null);
 					});
 
-					await UpdateListAsync(result: "Initial fetch", contentType: SyncingContentType, ct: Cts.Token, isSearch: false).ConfigureAwait(false);
+					await UpdateListAsync().ConfigureAwait(false);
 				}, NavigationToken.Token);
 			}
 			catch (System.Threading.Tasks.TaskCanceledException exception)

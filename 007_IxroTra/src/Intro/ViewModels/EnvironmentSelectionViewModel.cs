@@ -94,7 +94,7 @@ public partial class EnvironmentSelectionViewModel : BaseNavigationAwareViewMode
         if (center is not null)
         {
             SelectedDataCenter = center;
-            if (center.IsDemo)
+            if (center.ShortName == DataCenter.Demo.ShortName)
             {
                 await RecordDataCenterTap(center);
             }

@@ -226,12 +226,12 @@ namespace IxroTra.SelectionLists.ViewModels
                     x,
                     x.CostTypeDescription,
                     selectedItemsInList.Any(ph => ((Phase)ph)?.CostTypeCode == x.CostTypeCode),
-                    displayItemCode: DisplayItemCode,
-                    listTypeName: nameof(SelectionListSettingsCostType),
-                    isDisplayCodeVisible: true,
-                    secondaryItemDescription: !string.IsNullOrEmpty(x.PhaseCode) ? x.Description : IxroTraLocalization.PhaseNotSelected,
-                    showSecondaryDescription: !string.IsNullOrEmpty(x.PhaseCode),
-                    secondaryItemDisplayCode: x.PhaseCode as string
+                    displayItemCode: DisplayItemCode
+                    
+                    
+                    
+                    
+                    
                     )).ToList();
             }
 
@@ -239,12 +239,12 @@ namespace IxroTra.SelectionLists.ViewModels
                 x,
                 x.CostTypeDescription,
                 originalSelections != null && originalSelections.Count > 0 && originalSelections.Any(ph => ph.CostTypeCode == x.CostTypeCode),
-                displayItemCode: DisplayItemCode,
-                listTypeName: nameof(SelectionListSettingsCostType),
-                isDisplayCodeVisible: true,
-                secondaryItemDescription: !string.IsNullOrEmpty(x.PhaseCode) ? x.Description : IxroTraLocalization.PhaseNotSelected,
-                showSecondaryDescription: !string.IsNullOrEmpty(x.PhaseCode),
-                secondaryItemDisplayCode: x.PhaseCode as string
+                displayItemCode: DisplayItemCode
+                
+                
+                
+                
+                
                 )).ToList();
         }
 
@@ -272,7 +272,7 @@ namespace IxroTra.SelectionLists.ViewModels
                     ItemType = EntityItemType.Phase,
                     ParentItemType = EntityItemType.Job
                 },
-                parentKeys: new List<string>() { jobCode });
+                requestBody: new List<string>() { jobCode });
         }
 
         protected override void AddEventSubscriptions(IEventSubscriber subscriber)

@@ -139,7 +139,7 @@ namespace IxroTra.SelectionLists.ViewModels
             bool isUserRequested = false)
         {
             syncManager.StartBackgroundPull<Customer>(
-                isUserRequested: true,
+                userRequested: true,
                 new EntityItemIdentifier()
                 {
                     ItemType = EntityItemType.Customer

@@ -117,8 +117,8 @@ namespace IxroTra.SelectionLists.ViewModels
                 $"{x.ElementAt(0).WorkDate?.Date.ToString("ddd MMM dd, yyyy")}" +
                 $"  {WorkOrderLocalization.Total_Hrs_Caps} : {Math.Round(x.Sum(l => l.HoursWorked), 2, MidpointRounding.AwayFromZero).ToString()}" +
                 $" , ({x.Count()} {WorkOrderLocalization.Records})",
-                selectedItemsInList.Any(s => ((Labor)s).WorkDate?.Date == x.ElementAt(0).WorkDate?.Date),
-                fontSize: 14)).ToList() : null;
+                selectedItemsInList.Any(s => ((Labor)s).WorkDate?.Date == x.ElementAt(0).WorkDate?.Date)
+                )).ToList() : null;
             }
 
             // The initial selections count only when the first one is non-null; otherwise no row
@@ -128,7 +128,7 @@ namespace IxroTra.SelectionLists.ViewModels
                 $"{x.ElementAt(0).WorkDate?.Date.ToString("ddd MMM dd, yyyy")}" +
                 $"  {WorkOrderLocalization.Total_Hrs_Caps} : {Math.Round(x.Sum(l => l.HoursWorked), 2, MidpointRounding.AwayFromZero).ToString()}" +
                 $" , ({x.Count()} {WorkOrderLocalization.Records})",
-                originalSelections != null && originalSelections.Count > 0 && originalSelections[0] != null && originalSelections.Any(s => s.WorkDate?.Date == x.ElementAt(0).WorkDate?.Date), fontSize: 14)).ToList() : null;
+                originalSelections != null && originalSelections.Count > 0 && originalSelections[0] != null && originalSelections.Any(s => s.WorkDate?.Date == x.ElementAt(0).WorkDate?.Date))).ToList() : null;
         }
 
         /// <summary>

@@ -229,7 +229,7 @@ namespace IxroTra.SelectionLists.ViewModels
 
             // Phases are pulled under the job costing details of the job. This call always passes
             // true for the user-requested flag and ignores isUserRequested.
-            syncManager.StartBackgroundPull<Phase>(true, new EntityItemIdentifier { ItemType = EntityItemType.PhaseCostType, ParentItemType = EffectiveParentType }, parentUniqueKeys : new List<string> { jobCode });
+            syncManager.StartBackgroundPull<Phase>(true, new EntityItemIdentifier { ItemType = EntityItemType.PhaseCostType, ParentItemType = EffectiveParentType }, requestBody : new List<string> { jobCode });
         }
 
         protected override void AddEventSubscriptions(IEventSubscriber subscriber)

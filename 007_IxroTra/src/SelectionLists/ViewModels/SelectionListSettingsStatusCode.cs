@@ -100,16 +100,16 @@ namespace IxroTra.SelectionLists.ViewModels
                 // reaching a match.
                 return items.Select(x => new SelectableListItemViewModel(x, x.StatusCodeDescription,
                     isSelected: selectedItemsInList.Any(s => ((Status)s).StatusCode == x.StatusCode),
-                    null, null, false,
-                    isControlVisible: x.Selectable)).ToList();
+                    null, null, false
+                    )).ToList();
             }
 
             // Earlier choices are matched by StatusCode.
             return items.Select(x => new SelectableListItemViewModel(x, x.StatusCodeDescription,
                 isSelected: (originalSelections != null && originalSelections.Count > 0 &&
                              originalSelections.Any(s => s.StatusCode == x.StatusCode)),
-                null, null, false,
-                isControlVisible: x.Selectable)).ToList();
+                null, null, false
+                )).ToList();
         }
 
         public SelectionListType PrimarySelectionListType => SelectionListType.NotSet;

@@ -17,7 +17,7 @@ public class LoadingPageService : ILoadingPageService
 
     public async void ShowLoadingPage()
     {
-        _loadingPage ??= new CommonViews.LoadingIndicatorPage();
+        _loadingPage ??= new global::IxroTra.CommonViews.LoadingIndicatorPage();
         var navigation = Application.Current?.Windows.FirstOrDefault()?.Page?.Navigation;
         if (_isShown || navigation is null)
             return;

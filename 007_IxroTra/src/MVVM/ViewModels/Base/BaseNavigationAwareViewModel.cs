@@ -22,6 +22,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Brimeto.Firebase;
+using NavigationMode = Prism.Navigation.NavigationMode;
 
 namespace IxroTra.MVVM.ViewModels.Base
 {
@@ -228,11 +229,11 @@ namespace IxroTra.MVVM.ViewModels.Base
         {
             Logger.Log($"[OnSyncFailed] {syncIdentifier.Result.ItemType}:{syncIdentifier.Key}");
             // Only a failed profile sync triggers a retry; other failures are just logged.
-            if (syncIdentifier.Key == Commons.Enums.FailedSyncKey.Profile)
+            if (syncIdentifier.Result.ItemType == EntityItemType.Profile)
             {
                 //Fire and forget
 #pragma warning disable CS8625 // Cannot convert null literal to non-nullable reference type.
-                _ = this.SyncManager.StartBackgroundPull<Profile>(true, new EntityItemIdentifier { ItemType = EntityItemType.Profile }, false);
+                this.SyncManager.StartBackgroundPull<Profile>(true, new EntityItemIdentifier { ItemType = EntityItemType.Profile }, false);
 #pragma warning restore CS8625 // Cannot convert null literal to non-nullable reference type.
             }
         }

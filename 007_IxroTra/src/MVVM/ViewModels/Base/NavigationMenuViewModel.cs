@@ -186,7 +186,7 @@ namespace IxroTra.MVVM.ViewModels.Base
                 }
                 else
                 {
-                    _syncManager.StartBackgroundPush(flushWhileSyncIsInProgress: true);
+                    _syncManager.StartBackgroundPush();
                 }
                 CanNavigate = true;
             }

@@ -145,7 +145,7 @@ public partial class CompanyEquipmentLandingViewModel
                         ParentItemType = EntityItemType.JobSite,
                         ItemType = EntityItemType.History
                     };
-                    SyncManager.StartHistoryBackgroundPull<Models.Labor>(fireAndForget: false, filterIdentifier: entityItemIdentifierHistory, filterUsingInMemory: true, filtersList: new List<string> { WorkOrderId.ToString() });
+                    SyncManager.StartHistoryBackgroundPull<Models.Labor>();
                 }
                 else
                 {
@@ -155,7 +155,7 @@ public partial class CompanyEquipmentLandingViewModel
                         ParentItemType = EntityItemType.WorkOrder,
                         ItemType = EntityItemType.CompanyEquipment
                     };
-                    SyncManager.StartBackgroundPull<Models.Labor>(fireAndForget: false, filterIdentifier: entityItemIdentifier, filterUsingInMemory: true, filtersList: new List<string> { entityItemIdentifier.ParentId });
+                    SyncManager.StartBackgroundPull<Models.Labor>();
                 }
 
                 // Fills the list from whatever is stored locally; sync success events trigger
@@ -200,7 +200,7 @@ public partial class CompanyEquipmentLandingViewModel
                     };
 
                     // Always a live pull, even when the screen was opened for history.
-                    SyncManager.StartBackgroundPull<Models.Labor>(fireAndForget: false, filterIdentifier: entityItemIdentifier, filterUsingInMemory: true, filtersList: new List<string> { entityItemIdentifier.ParentId });
+                    SyncManager.StartBackgroundPull<Models.Labor>();
 
                     await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token, false);
                 });

@@ -404,7 +404,7 @@ public partial class EditCompanyEquipmentViewModel : BaseNavigationAwareViewMode
             // The deletion is pushed right away so the server stays in step with local storage
             // before the page closes.
             SyncManager.StartBackgroundPush(true);
-            await TeamNavigationService.Pop(backParameters: null, animate: true);
+            await TeamNavigationService.Pop(navParams: null, animate: true);
         }
     }
 

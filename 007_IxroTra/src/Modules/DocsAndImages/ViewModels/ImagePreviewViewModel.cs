@@ -260,7 +260,7 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
                 }
                 else
                 {
-                    pathResult = await CacheService!.GetFilePathResultAsync(Document!, forceRedownload: false);
+                    pathResult = await CacheService!.GetFilePathResultAsync(Document!);
                 }
 
                 if (pathResult != null)
@@ -342,7 +342,7 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
         /// <returns></returns>
         protected override async Task GoBack()
         {
-            await TeamNavigationService.Pop(ignoreScanDeleteAlert: true);
+            await TeamNavigationService.Pop();
         }
 
         #endregion Commands

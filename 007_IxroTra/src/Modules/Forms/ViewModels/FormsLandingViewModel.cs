@@ -166,7 +166,7 @@ namespace IxroTra.Modules.Forms.ViewModels
 
                         // Passes false as the first argument, where pull-to-refresh passes true.
                         SyncManager.StartBackgroundPull<FormTemplate>(false, identifier,
-                            parentItemsIds: new List<string> { identifier.ParentId });
+                            requestBody: new List<string> { identifier.ParentId });
                     });
 
                     await UpdateListAsync("Initial fetch", SyncingContentType, Cts.Token).ConfigureAwait(false);
@@ -223,7 +223,7 @@ namespace IxroTra.Modules.Forms.ViewModels
                         };
 
                         SyncManager.StartBackgroundPull<FormTemplate>(false, identifier,
-                            parentItemsIds: new List<string> { identifier.ParentId });
+                            requestBody: new List<string> { identifier.ParentId });
 
                         await UpdateListAsync("Initial fetch", SyncingContentType, Cts.Token).ConfigureAwait(false);
                     }));
@@ -401,7 +401,7 @@ namespace IxroTra.Modules.Forms.ViewModels
                 ItemType = EntityItemType.FormTemplate
             };
             SyncManager.StartBackgroundPull<FormTemplate>(true, identifier,
-                parentItemsIds: new List<string> { identifier.ParentId });
+                requestBody: new List<string> { identifier.ParentId });
             IsRefreshing = false;
             IsRefreshPage = true;
         }

@@ -14,6 +14,7 @@ using IxroTra.MVVM.ViewModels.Base;
 using Trimble.Firebase;
 using static IxroTra.Strings.IxroTraLocalization;
 using Microsoft.Maui.Controls;
+using IBrowser = IdentityModel.OidcClient.Browser.IBrowser;
 
 namespace IxroTra.Modules.Login.ViewModels;
 

@@ -246,14 +246,14 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                 var accountStatusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.StripeConnectAccountStatus };
                 // This pull is not awaited. Its result arrives through
                 // StripeConnectAccountStatusSyncSuccessfulEvent.
-                SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(sendFullRefresh: false, accountStatusIdentifier);
+                SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(accountStatusIdentifier);
             });
             await Task.Run(async () =>
             {
                 var billingIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
                 // The billing header arrives later through SignatureBillingSyncSuccessfulEvent.
                 // The totals are computed then, not here.
-                SyncManager.StartBackgroundPull<BillingHeader>(sendFullRefresh: false, billingIdentifier);
+                SyncManager.StartBackgroundPull<BillingHeader>(billingIdentifier);
                 await Task.Run(async () =>
                 {
                     await UpdatePaymentDetails();
@@ -304,10 +304,10 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                 await Task.Run(() =>
                 {
                     var accountStatusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.StripeConnectAccountStatus };
-                    SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(sendFullRefresh: false, accountStatusIdentifier);
+                    SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(accountStatusIdentifier);
                 });
                 var billingIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-                SyncManager.StartBackgroundPull<BillingHeader>(sendFullRefresh: false, billingIdentifier);
+                SyncManager.StartBackgroundPull<BillingHeader>(billingIdentifier);
                 await Task.Run(async () =>
                 {
                     await UpdatePaymentDetails();
@@ -610,11 +610,11 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
     private async void Current_ConnectivityChanged(object? sender, Microsoft.Maui.Networking.ConnectivityChangedEventArgs e)
     {
         var billingIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-        SyncManager.StartBackgroundPull<BillingHeader>(sendFullRefresh: false, billingIdentifier);
+        SyncManager.StartBackgroundPull<BillingHeader>(billingIdentifier);
         await Task.Run(() =>
         {
             var accountStatusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.StripeConnectAccountStatus };
-            SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(sendFullRefresh: false, accountStatusIdentifier);
+            SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(accountStatusIdentifier);
         });
         // Availability comes from a portal check, not just from network presence.
         IsConnectivityExists = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
@@ -638,19 +638,19 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
             IsRefreshing = true;
             Logger.Log("PaymentsLandingPage - Pull to refresh initiated for Labors, Materials, Othercharges, tasks and Billing details");
             var laborIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Labor, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<Labor>(sendFullRefresh: true, laborIdentifier, false, parentIds: new List<string> { laborIdentifier.ParentId });
+            SyncManager.StartBackgroundPull<Labor>(laborIdentifier, false);
             var materialIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Material, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<Material>(sendFullRefresh: true, materialIdentifier, false, parentIds: new List<string> { materialIdentifier.ParentId });
+            SyncManager.StartBackgroundPull<Material>(materialIdentifier, false);
             var otherChargeIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.OtherChargeDetail, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<OtherCharge>(sendFullRefresh: true, otherChargeIdentifier, false, parentIds: new List<string> { otherChargeIdentifier.ParentId });
+            SyncManager.StartBackgroundPull<OtherCharge>(otherChargeIdentifier, false);
             var notesIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Note, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<Note>(sendFullRefresh: true, notesIdentifier, false, parentIds: new List<string> { notesIdentifier.ParentId });
+            SyncManager.StartBackgroundPull<Note>(notesIdentifier, false);
             var purchaseOrdersIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.PurchaseOrders, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<PurchaseOrder>(sendFullRefresh: true, purchaseOrdersIdentifier, false, parentIds: new List<string> { purchaseOrdersIdentifier.ParentId });
+            SyncManager.StartBackgroundPull<PurchaseOrder>(purchaseOrdersIdentifier, false);
             var taskIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Task, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<WorkOrderTask>(sendFullRefresh: true, taskIdentifier, false, parentIds: new List<string> { taskIdentifier.ParentId });
+            SyncManager.StartBackgroundPull<WorkOrderTask>(taskIdentifier, false);
             var billingIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<BillingHeader>(sendFullRefresh: true, billingIdentifier);
+            SyncManager.StartBackgroundPull<BillingHeader>(billingIdentifier);
             IsRefreshing = false;
         }
         catch (Exception ex)
@@ -871,7 +871,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                     var accountStatusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.StripeConnectAccountStatus };
                     // Refreshes the account flags for the next tap. This tap uses the current
                     // values, because the pull is not awaited.
-                    SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(sendFullRefresh: false, accountStatusIdentifier);
+                    SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(accountStatusIdentifier);
                     if (_isPaymentEnabled && _isPaidStatusValid && _hasPaymentAccess)
                     {
                         CanNavigate = false;
@@ -949,7 +949,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
     protected override async Task GoBack()
     {
         await CloseSnackBar();
-        await TeamNavigationService.Pop(navParameters: null);
+        await TeamNavigationService.Pop(navParams: null);
     }
     /// <summary>
     /// Disposes the token source used for the signature information loads.

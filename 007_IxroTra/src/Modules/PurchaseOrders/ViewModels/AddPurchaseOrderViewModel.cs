@@ -173,7 +173,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                 await PurchaseOrderService.UpsertPurchaseOrder(purchaseOrder);
                 // The order is written locally first and then pushed in the background. The push
                 // is not awaited, so navigation does not wait on the network.
-                SyncManager.StartBackgroundPush(IsFromManualSync: true);
+                SyncManager.StartBackgroundPush();
                 _navigationParameters.Add(NavigationParamsKeys.AddedPurchaseOrder, purchaseOrder.Id);
                 // Navigates two levels up and passes the same parameters the page was opened with,
                 // plus the new order's id, so the screen it lands on can pick up the added

@@ -329,7 +329,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                 // close while the push is still running.
                 _ = Task.Run(async () =>
                 {
-                    SyncManager.StartBackgroundPush(IsFromManualSync: true);
+                    SyncManager.StartBackgroundPush();
                 }).ConfigureAwait(false);
                 // CanNavigate is restored before GoBack, which this class calls only when
                 // CanNavigate allows it, and through ExitEditPoDetailPage.

@@ -110,8 +110,8 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                             ParentItemType = EntityItemType.JobSite,
                             ItemType = EntityItemType.PurchaseOrderHistory
                         };
-                        SyncManager.StartHistoryBackgroundPull<PurchaseOrder>(false, historyPoSyncContext,
-                            restApiSynced: true, pullIds: new List<string> { WorkOrderId.ToString() });
+                        SyncManager.StartHistoryBackgroundPull<PurchaseOrder>(false, historyPoSyncContext
+                            );
                     }
                     else
                     {
@@ -123,7 +123,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                         };
                         // The pull id is the work order id string. It is the same value used as
                         // the context's ParentId.
-                        SyncManager.StartBackgroundPull<PurchaseOrder>(false, poSyncContext, restApiSynced: true, pullIds: new List<string> { poSyncContext.ParentId });
+                        SyncManager.StartBackgroundPull<PurchaseOrder>(false, poSyncContext);
                     }
 
                     // The list is refreshed right after the background pull is started, without
@@ -162,8 +162,8 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                                 ParentItemType = EntityItemType.JobSite,
                                 ItemType = EntityItemType.PurchaseOrderHistory
                             };
-                            SyncManager.StartHistoryBackgroundPull<PurchaseOrder>(false, historyPoSyncContext,
-                                restApiSynced: true, pullIds: new List<string> { WorkOrderId.ToString() });
+                            SyncManager.StartHistoryBackgroundPull<PurchaseOrder>(false, historyPoSyncContext
+                                );
                         }
                         else
                         {
@@ -173,7 +173,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                                 ParentItemType = EntityItemType.WorkOrder,
                                 ItemType = EntityItemType.PurchaseOrder
                             };
-                            SyncManager.StartBackgroundPull<PurchaseOrder>(false, poSyncContext, restApiSynced: true, pullIds: new List<string> {poSyncContext.ParentId });
+                            SyncManager.StartBackgroundPull<PurchaseOrder>(false, poSyncContext);
 
                         }
                         await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token);

@@ -302,7 +302,7 @@ public partial class SignaturePurchaseOrderViewModel : ItemListViewModelBase<Pur
             navParams.Add("CompanyCode", AppSettingService.CurrentCompanyCode);
             // The picker is not recorded in navigation history; the new purchase order id arrives
             // back through the AddedPurchaseOrder parameter.
-            await TeamNavigationService.PushSelectionListModal(navParams, addNavHistory: false, animated: true);
+            await TeamNavigationService.PushSelectionListModal(navParams, animated: true);
         }
     }
 

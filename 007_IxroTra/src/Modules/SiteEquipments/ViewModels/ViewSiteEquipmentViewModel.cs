@@ -537,7 +537,7 @@ namespace IxroTra.Modules.SiteEquipments.ViewModels
                     parameters.Add("SiteId", SiteCode);
                 }
 
-                await TeamNavigationService.PushSelectionListModal(parameters, isNextTabbed: false, isPreviousTabbed: true);
+                await TeamNavigationService.PushSelectionListModal(parameters);
 
                 CanNavigate = true;
             }

@@ -17,6 +17,7 @@ using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.Shimmer;
 using iOSSearchBar = Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific.SearchBar;
 using SearchBar = Microsoft.Maui.Controls.SearchBar;
+using VisualElement = Microsoft.Maui.Controls.VisualElement;
 
 namespace IxroTra.Modules.Tasks.Views;
 public partial class TaskListPage : BasePage

@@ -99,7 +99,7 @@ namespace IxroTra.Modules.Timekeeping.ViewModels
                             ItemType = EntityItemType.WorkOrder
                         }, true);
 
-                        await UpdateListAsync(title: "Initial Sync", SyncingContentType, Cts.Token).ConfigureAwait(false);
+                        await UpdateListAsync(SyncingContentType, Cts.Token).ConfigureAwait(false);
                     }, NavigationToken.Token);
                 }
                 catch (TaskCanceledException ex)
@@ -137,7 +137,7 @@ namespace IxroTra.Modules.Timekeeping.ViewModels
                         ItemType = EntityItemType.WorkOrder
                     }, true);
 
-                    await UpdateListAsync(title: "Initial Sync", SyncingContentType, Cts.Token).ConfigureAwait(false);
+                    await UpdateListAsync(SyncingContentType, Cts.Token).ConfigureAwait(false);
                 }, NavigationToken.Token);
             }
             catch (TaskCanceledException ex)
@@ -191,7 +191,7 @@ namespace IxroTra.Modules.Timekeeping.ViewModels
             base.AddEventSubscriptions(subscriber);
             subscriber.Subscribe<WorkOrderSyncSuccessfulEvent, WorkOrderSyncPayload>(async syncPayload =>
             {
-                await UpdateListAsync(title: "Work Orders sync finished", typeof(WorkOrder), Cts.Token);
+                await UpdateListAsync(typeof(WorkOrder), Cts.Token);
             });
         }
         private async Task OnAddLaborTapped(CreateNewTimeRecordListItemCellViewModel item)

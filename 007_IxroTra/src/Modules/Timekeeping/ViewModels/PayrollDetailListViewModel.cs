@@ -240,7 +240,7 @@ public partial class PayrollDetailListViewModel : ItemListViewModelBase<TimeKeep
 		// AddEventSubscriptions, so it cannot be relied on to remove that subscription.
 		EventAggregator.GetEvent<TimekeepingSyncSuccessfulEvent>().Unsubscribe(async delegate
 		{
-			await UpdateListAsync("Timekeeping sync finished", typeof(Labor), Cts.Token, isTimecardSync: false);
+			await UpdateListAsync("Timekeeping sync finished", typeof(Labor), Cts.Token);
 		});
 		base.OnNavigatedFrom(parameters);
 	}
@@ -385,7 +385,7 @@ public partial class PayrollDetailListViewModel : ItemListViewModelBase<TimeKeep
 		// screen shows a single day, not timecards.
 		subscriber.Subscribe<TimekeepingSyncSuccessfulEvent, PayPeriod>(async delegate
 		{
-			await UpdateListAsync("Timekeeping sync finished", typeof(Labor), Cts.Token, isTimecardSync: false);
+			await UpdateListAsync("Timekeeping sync finished", typeof(Labor), Cts.Token);
 		});
 	}
 }

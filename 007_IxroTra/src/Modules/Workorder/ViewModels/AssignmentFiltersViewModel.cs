@@ -196,8 +196,8 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         if (_assignmentListFilter.ScheduledDate != null && _assignmentListFilter.ScheduledDate.FilterType != DateFilterType.None)
                         {
                             SelectedDateFilterType = _assignmentListFilter.ScheduledDate.FilterType;
-                            ScheduledDateFrom = _assignmentListFilter.ScheduledDate.FromDate.DateTime;
-                            ScheduledDateTo = _assignmentListFilter.ScheduledDate.ToDate.DateTime;
+                            ScheduledDateFrom = _assignmentListFilter.ScheduledDate.FromDate;
+                            ScheduledDateTo = _assignmentListFilter.ScheduledDate.ToDate;
                         }
                     }
 

@@ -649,7 +649,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
                 MainThreadHelper.BeginInvokeOnMainThread(() =>
                 {
-                    LocalNotificationService.ShowSnackNotification(string.Format(IxroTraLocalization.FetchingLatestUpdates_Message, AppSettingService.SyncProgressPercentage), IxroTraLocalization.SyncStatus_Details_AllCaps, NavigateToSyncStatusPage, duration: duration, color: ColorsHelper.BritetecOrange500);
+                    LocalNotificationService.ShowSnackNotification(string.Format(IxroTraLocalization.FetchingLatestUpdates_Message, AppSettingService.SyncProgressPercentage), IxroTraLocalization.SyncStatus_Details_AllCaps, NavigateToSyncStatusPage, duration: duration, actionTextColor: ColorsHelper.BritetecOrange500);
                 });
 
                 _isInitialSyncUpdateSnackbarDisplayed = true;
@@ -665,7 +665,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 CanNavigate = false;
                 var parameters = new NavigationParameters();
                 parameters.Add(nameof(IsLoadingOpenAssignments), IsLoadingOpenAssignments);
-                parameters.Add(nameof(SyncStatusDetailPageViewModel.IsNavigatingFromAssignmentsList), true);
+                parameters.Add("IsNavigatingFromAssignmentsList", true);
                 this.TeamNavigationService.PushSyncStatusDetailPage(parameters);
             }
         }
@@ -757,7 +757,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
                 // The profile pull is awaited before the work order pull starts. So the work order
                 // pull runs only after the profile pull has finished.
-                ISyncProcessor<Models.Profile> profileSyncProcessor = SyncManager.GetSyncProcessorByModel<Models.Profile>();
+                ISyncProcessor<IxroTra.Models.Profile> profileSyncProcessor = SyncManager.GetSyncProcessorByModel<IxroTra.Models.Profile>();
                 await profileSyncProcessor.Pull(false, new EntityItemIdentifier { ItemType = EntityItemType.Profile }, Cts.Token);
 
                 SyncManager.StartBackgroundPull<WorkOrder>(false, new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder });
@@ -884,7 +884,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
             await base.OnProfileSyncCompleted(syncKey);
 
-            await UpdateListAsync("Profile sync finished", typeof(Models.Profile), Cts.Token);
+            await UpdateListAsync("Profile sync finished", typeof(IxroTra.Models.Profile), Cts.Token);
         }
 
         private async Task TryUpdateFromSyncChange(WorkOrderSyncKey syncKey)
@@ -911,10 +911,10 @@ namespace IxroTra.Modules.Workorder.ViewModels
             {
                 EntityItemIdentifier identifier = new EntityItemIdentifier(assignment);
                 var parameters = new NavigationParameters();
-                parameters.Add(nameof(WorkOrderDetailPageViewModel.IsLoadingOpenAssignments), IsLoadingOpenAssignments);
-                parameters.Add(nameof(WorkOrderDetailPageViewModel.IsNavigatingFromAssignmentsList), true);
+                parameters.Add("IsLoadingOpenAssignments", IsLoadingOpenAssignments);
+                parameters.Add("IsNavigatingFromAssignmentsList", true);
                 // An empty string is passed instead of null when there is no search.
-                parameters.Add(nameof(WorkOrderDetailPageViewModel.WOSearchPredicate), string.IsNullOrEmpty(SearchPredicate) ? string.Empty : SearchPredicate);
+                parameters.Add("WOSearchPredicate", string.IsNullOrEmpty(SearchPredicate) ? string.Empty : SearchPredicate);
                 await this.TeamNavigationService.PushWorkOrderDetails(identifier, parameters);
             });
             return assignment;
@@ -1385,7 +1385,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             if (!_isFilterPageVisible)
             {
                 _isFilterPageVisible = true;
-                await TeamNavigationService.PushAssignmentFilters();
+                await TeamNavigationService.PushAssignmentFilters(new NavigationParameters());
             }
         }
 
@@ -1460,7 +1460,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
                 navigationParams.Add(nameof(Phase.JobCode), CurrentAssignmentViewModel.Assignment.WorkOrder?.JobCode);
 
-                navigationParams.Add(nameof(Labor.WorkOrderId), CurrentAssignmentViewModel.Assignment.WorkOrderId);
+                navigationParams.Add(nameof(IxroTra.Models.Labor.WorkOrderId), CurrentAssignmentViewModel.Assignment.WorkOrderId);
 
                 navigationParams.Add("isNewRecordForSelectionList", true);
                

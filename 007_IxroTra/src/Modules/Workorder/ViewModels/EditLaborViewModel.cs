@@ -919,7 +919,7 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
             Task.Run(async () =>
             {
                 // start pushing updated labor to database
-                SyncManager.StartBackgroundPush(pushEquipment: true);
+                SyncManager.StartBackgroundPush();
 
             }).ConfigureAwait(false);
             CanNavigate = true;

@@ -236,10 +236,10 @@ public partial class SelectNewWOStatusViewModel : ItemListViewModelBase<Status, 
                 }
 
                 await TeamNavigationService.PushWorkOrderDetails(EntityId,
-                                                                 navParameters,
-                                                                 isNavigating: false,
-                                                                 isDueToday: false,
-                                                                 isOpenWorkOrders: false);
+                                                                 navParameters
+                                                                 
+                                                                 
+                                                                 );
        
             }
             // Also runs when CreateWorkOrder returned null, so the loading page is dismissed on

@@ -298,10 +298,10 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
                             // Initial sync
                             SyncManager.StartBackgroundPull<Labor>(
-                                syncAllLocal: false,
-                                itemIdentifier: entityItemIdentifier,
-                                ignoreRecent: true, // Initial sync should allow recently sync'd items
-                                extraIds: new List<string> { entityItemIdentifier.ParentId }
+                                
+                                
+                                // Initial sync should allow recently sync'd items
+                                
                             );
 
                             TechnicianCode = parameters.GetParameter<string>("TechnicianCode");
@@ -341,7 +341,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         }
                     }
 
-                    await UpdateListAsync("Initial Fetch", SyncingContentType, cancellationToken: Cts.Token, muteLoadingIndicator: false);
+                    await UpdateListAsync("Initial Fetch", SyncingContentType, token: Cts.Token);
                 }, NavigationToken.Token);
             }
             catch (TaskCanceledException tce)
@@ -463,13 +463,13 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
                     // Initial sync
                     SyncManager.StartBackgroundPull<Labor>(
-                        syncAllLocal: false,
-                        itemIdentifier: entityItemIdentifier,
-                        ignoreRecent: true,
-                        extraIds: new List<string> { entityItemIdentifier.ParentId }
+                        
+                        
+                        
+                        
                     );
 
-                    await UpdateListAsync("Initial Fetch", SyncingContentType, cancellationToken: Cts.Token, muteLoadingIndicator: false);
+                    await UpdateListAsync("Initial Fetch", SyncingContentType, token: Cts.Token);
                 }, NavigationToken.Token);
             }
             catch (TaskCanceledException tce)
@@ -710,12 +710,12 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
             subscriber.Subscribe<BillingCodeSyncSuccessfulEvent, SyncKey>(async key =>
             {
-                await UpdateListAsync("Billing Code Sync Completed", cancellationToken: Cts.Token, muteLoadingIndicator: false);
+                await UpdateListAsync("Billing Code Sync Completed", token: Cts.Token);
             });
 
             subscriber.Subscribe<PayTypeSyncSuccessfulEvent, SyncKey>(async key =>
             {
-                await UpdateListAsync("Pay Type Sync Completed", cancellationToken: Cts.Token, muteLoadingIndicator: false);
+                await UpdateListAsync("Pay Type Sync Completed", token: Cts.Token);
             });
 
             subscriber.Subscribe<LaborSyncSuccessfulEvent, WorkOrderSyncPayload>(async syncPayload =>
@@ -736,7 +736,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             {
                 if (postState.ItemIdentifier.ItemType == EntityItemType.Labor)
                 {
-                    await UpdateListAsync("Labors post sync finished", typeof(Labor), cancellationToken: Cts.Token, muteLoadingIndicator: false);
+                    await UpdateListAsync("Labors post sync finished", typeof(Labor), token: Cts.Token);
                 }
             }
         }
@@ -823,7 +823,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     // Reload the labors list for clocked in/clocked out statuses etc.
                     await LoadLaborForTechnician(false);
 
-                    await UpdateListAsync("Labor Sync Completed", cancellationToken: Cts.Token, muteLoadingIndicator: false);
+                    await UpdateListAsync("Labor Sync Completed", token: Cts.Token);
                 }
             }
         }
@@ -929,7 +929,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             Labors = await LaborService.GetLaborsForTechnicianAsync(WorkOrderId, TechnicianCode);
 
             // Update our items to reflect new clocked out state
-            await UpdateListAsync("Clocked Out", typeof(Labor), cancellationToken: Cts.Token, muteLoadingIndicator: false);
+            await UpdateListAsync("Clocked Out", typeof(Labor), token: Cts.Token);
 
             // Totals are refreshed explicitly, because the list may keep the same items and count,
             // and then no change notification fires.

@@ -262,82 +262,82 @@ namespace IxroTra.Modules.Workorder.ViewModels
             if (entityName == WorkOrderSyncKey.WorkOrder.ToString()) //WorkOrder
             {
                 var workOrderIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder };
-                SyncManager.StartBackgroundPull<Models.WorkOrder>(true, workOrderIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.WorkOrder>(true, workOrderIdentifier);
             }
             else if (entityName == SyncKey.Site.ToString()) //Site
             {
                 var siteIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Site };
-                SyncManager.StartBackgroundPull<Models.Site>(true, siteIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Site>(true, siteIdentifier);
             }
             else if (entityName == SyncKey.Customer.ToString()) //Customer
             {
                 var customerIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Customer };
-                SyncManager.StartBackgroundPull<Models.Customer>(true, customerIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Customer>(true, customerIdentifier);
             }
             else if (entityName == SyncKey.Status.ToString()) //Status
             {
                 var statusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Status };
-                SyncManager.StartBackgroundPull<Models.Status>(true, statusIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Status>(true, statusIdentifier);
             }
             else if (entityName == SyncKey.Technician.ToString()) //Technician
             {
                 var technicianIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Technician };
-                SyncManager.StartBackgroundPull<Models.Technician>(true, technicianIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Technician>(true, technicianIdentifier);
             }
             else if (entityName == SyncKey.WorkOrderType.ToString()) //WorkOrderType
             {
                 var technicianIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrderType };
-                SyncManager.StartBackgroundPull<Models.WorkOrderType>(true, technicianIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.WorkOrderType>(true, technicianIdentifier);
             }
             else if (entityName == SyncKey.BillingCode.ToString()) //BillingCode
             {
                 var billingCodeIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingCode };
-                SyncManager.StartBackgroundPull<Models.BillingCode>(true, billingCodeIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.BillingCode>(true, billingCodeIdentifier);
             }
             else if (entityName == SyncKey.PayType.ToString()) //PayType
             {
                 var payTypeIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.PayType };
-                SyncManager.StartBackgroundPull<Models.PayType>(true, payTypeIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.PayType>(true, payTypeIdentifier);
             }
             else if (entityName == SyncKey.Warehouse.ToString()) //Warehouse
             {
                 var warehouseIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Warehouse };
-                SyncManager.StartBackgroundPull<Models.Warehouse>(true, warehouseIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Warehouse>(true, warehouseIdentifier);
             }
             else if (entityName == SyncKey.Vendor.ToString()) //Vendor
             {
                 var vendorIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Vendor };
-                SyncManager.StartBackgroundPull<Models.Vendor>(true, vendorIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Vendor>(true, vendorIdentifier);
             }
             else if (entityName == SyncKey.CompanyEquipment.ToString()) //CompanyEquipment
             {
                 var companyEquipmentIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.CompanyEquipment };
-                SyncManager.StartBackgroundPull<Models.CompanyEquipmentItem>(true, companyEquipmentIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.CompanyEquipmentItem>(true, companyEquipmentIdentifier);
             }
             else if (entityName == SyncKey.TaskType.ToString()) //Task
             {
                 var taskIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Task };
-                SyncManager.StartBackgroundPull<Models.TaskItem>(true, taskIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.TaskItem>(true, taskIdentifier);
             }
             else if (entityName == SyncKey.CustomItemTemplate.ToString()) //CustomItemTemplate
             {
                 var customItemTemplateIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.CustomItemTemplate };
-                SyncManager.StartBackgroundPull<Models.CustomItemTemplate>(true, customItemTemplateIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.CustomItemTemplate>(true, customItemTemplateIdentifier);
             }
             else if (entityName == SyncKey.OtherChargeItem.ToString()) //OtherChargeItem
             {
                 var otherChargeItemIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.OtherChargeItem };
-                SyncManager.StartBackgroundPull<Models.OtherChargeItem>(true, otherChargeItemIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.OtherChargeItem>(true, otherChargeItemIdentifier);
             }
             else if (entityName == SyncKey.SiteEquipmentMake.ToString()) //SiteEquipmentMake
             {
                 var siteEquipmentMakeIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.EquipmentMake };
-                SyncManager.StartBackgroundPull<Models.SiteEquipmentMake>(true, siteEquipmentMakeIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.SiteEquipmentMake>(true, siteEquipmentMakeIdentifier);
             }
             else if (entityName == SyncKey.SiteEquipmentType.ToString()) //SiteEquipmentType
             {
                 var siteEquipmentTypeIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.EquipmentType };
-                SyncManager.StartBackgroundPull<Models.SiteEquipmentType>(true, siteEquipmentTypeIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.SiteEquipmentType>(true, siteEquipmentTypeIdentifier);
             }
             /****************
             *Work Order
@@ -352,7 +352,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 // Work-order child entities are pulled with pagination and limited to the ids of
                 // the technician's local work orders. If that list is empty, the pull has no
                 // parent ids to use.
-                SyncManager.StartBackgroundPull<Models.Labor>(true, laborIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Labor>(true, laborIdentifier);
             }
             else if (entityName == WorkOrderSyncKey.Note.ToString()) //WorkOrder - Note
             {
@@ -361,7 +361,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Note,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<Models.Note>(true, noteIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Note>(true, noteIdentifier);
             }
             else if (entityName == WorkOrderSyncKey.Attachment.ToString()) //WorkOrder - Attachment
             {
@@ -370,7 +370,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Attachment,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<Models.Document>(true, attachmentIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Document>(true, attachmentIdentifier);
             }
             else if (entityName == WorkOrderSyncKey.Material.ToString()) //WorkOrder - Material
             {
@@ -379,7 +379,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Material,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<Models.Material>(true, materialIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Material>(true, materialIdentifier);
             }
             else if (entityName == WorkOrderSyncKey.PurchaseOrder.ToString()) //WorkOrder - PurchaseOrder
             {
@@ -388,7 +388,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.PurchaseOrder,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<Models.PurchaseOrder>(true, purchaseOrderIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.PurchaseOrder>(true, purchaseOrderIdentifier);
             }
             else if (entityName == WorkOrderSyncKey.OtherCharge.ToString()) //WorkOrder - OtherCharge
             {
@@ -397,7 +397,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.OtherCharge,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<Models.OtherCharge>(true, otherChargeIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.OtherCharge>(true, otherChargeIdentifier);
             }
             else if (entityName == WorkOrderSyncKey.WorkOrderTask.ToString()) //WorkOrder - WorkOrderTask
             {
@@ -406,7 +406,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.WorkOrderTask,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<Models.WorkOrderTask>(true, workOrderTaskIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.WorkOrderTask>(true, workOrderTaskIdentifier);
 
             }
             else if (entityName == WorkOrderSyncKey.CustomItem.ToString()) //WorkOrder - CustomItem
@@ -416,7 +416,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.CustomItem,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<Models.CustomItem>(true, customItemIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.CustomItem>(true, customItemIdentifier);
             }
             /****************
             *Site
@@ -430,7 +430,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 };
                 // Site child entities are pulled without parent ids, unlike the work-order
                 // children above.
-                SyncManager.StartBackgroundPull<Models.SiteEquipment>(true, siteEquipmentsIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.SiteEquipment>(true, siteEquipmentsIdentifier);
             }
             else if (entityName == SiteSyncKey.SiteContacts.ToString()) //Site Contacts
             {
@@ -439,7 +439,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.SiteContact,
                     ParentItemType = EntityItemType.Site
                 };
-                SyncManager.StartBackgroundPull<Models.SiteContacts>(true, siteContactsIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.SiteContacts>(true, siteContactsIdentifier);
             }
             else if (entityName == SiteSyncKey.WorkOrderHistory.ToString()) //Work Order History
             {
@@ -450,7 +450,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 };
                 // Work order history is pulled through the history-specific pull, typed as
                 // WorkOrder, and not through the plain background pull.
-                SyncManager.StartHistoryBackgroundPull<Models.WorkOrder>(true, workOrderHistoryIdentifier);
+                SyncManager.StartHistoryBackgroundPull<IxroTra.Models.WorkOrder>(true, workOrderHistoryIdentifier);
             }
 
             /****************
@@ -466,7 +466,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 };
                 // The default warehouse uses the other StartBackgroundPull overload, which takes
                 // only the identifier. Its parent is the configured default warehouse code.
-                SyncManager.StartBackgroundPull<Models.Warehouse, EntityItemIdentifier>(defaultWarehouseIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Warehouse, EntityItemIdentifier>(defaultWarehouseIdentifier);
             }
             else if (entityName == SyncKey.Forms.ToString()) //Forms
             {
@@ -475,7 +475,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Form,
                     ParentItemType = EntityItemType.Site,
                 };
-                SyncManager.StartBackgroundPull<Models.FormTemplate>(true, formsIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.FormTemplate>(true, formsIdentifier);
             }
             else if (entityName == WorkOrderSyncKey.Payments.ToString()) //WorkOrder - Payments
             {
@@ -484,7 +484,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Payments,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<Models.Payment>(true, paymentIdentifier, paginationEnabled: true, parentIdGuids: localWorkOrderIds);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Payment>(true, paymentIdentifier);
             }
             else if (entityName == SiteSyncKey.AgreementAssets.ToString()) //Agreement Assets
             {
@@ -493,7 +493,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.AgreementAssets,
                     ParentItemType = EntityItemType.Site
                 };
-                SyncManager.StartBackgroundPull<Models.SiteServiceContract>(true, siteServiceContractIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.SiteServiceContract>(true, siteServiceContractIdentifier);
             }
 
             //Update progress bar

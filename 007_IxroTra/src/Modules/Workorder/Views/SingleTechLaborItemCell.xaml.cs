@@ -8,6 +8,16 @@ namespace IxroTra.Modules.Workorder.Views;
 
 public partial class SingleTechLaborItemCell : ViewCell
 {
+    // Named views this C# body builds (a XAML file would declare them).
+    private Label BillingCodeLabel;
+    private Label BillingHoursLabel;
+    private Label DescriptionLabel;
+    private Label HoursWorkedLabel;
+    private Label PayTypeLabel;
+    private Label TimeInLabel;
+    private Label TimeOutLabel;
+    private SingleTechLaborItemCell singleTechLaborItemCell;
+
     /// <summary>
     /// Builds the cell in code rather than XAML. Bindings without a source resolve against the
     /// labour entry in BindingContext, while the edit tap binds to this cell so it can pass the

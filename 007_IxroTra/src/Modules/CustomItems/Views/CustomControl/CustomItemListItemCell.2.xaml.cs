@@ -14,6 +14,18 @@ namespace IxroTra.Modules.CustomItems.Views.CustomControl;
 
 public partial class CustomItemListItemCell : ContentView
 {
+    // Named views this C# body builds (a XAML file would declare them).
+    private Label AlphaDescription;
+    private STMEntry AlphaDescriptionText;
+    private Label AmountField;
+    private STMEntry AmountValueText;
+    private Label DisplayMaskLabel;
+    private Label Prompt;
+    private Label WorkDateMaskLabel;
+    private BorderlessDatePicker WorkDatePicker;
+    private Label WorkDateValue;
+    private CustomItemListItemCell customItemListItemCell;
+
     /// <summary>
     /// Looks up an app-level resource by key; returns null when there is no current Application or
     /// the key is absent, so callers receive null rather than an exception.
