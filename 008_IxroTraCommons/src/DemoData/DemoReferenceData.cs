@@ -388,8 +388,3 @@ public static class DemoMaterialMarkup
         }
     };
 }
-
-public static class DemoStripeAccount
-{
-    public static StripeConnectAccountStatus AccountStatus => new StripeConnectAccountStatus { CompanyCode = DemoIds.CompanyCode, IsPaymentEnabled = true, IsPaidStatusValid = true };
-}
