@@ -36,4 +36,3 @@ global using IxroTra.Interfaces;
 global using IxroTra.Models;
 global using IxroTra.MVVM.ViewModels.Base;
 global using IxroTra.MVVM.Views.Base;
-global using IxroTra.Commons.Extensions;

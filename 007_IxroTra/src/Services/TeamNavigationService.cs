@@ -14,6 +14,7 @@ using Syncfusion.Maui.DataSource.Extensions;
 using Brimeto.Firebase;
 using Viewpoint.Mobile.MAUI.Storage;
 using IFileSystem = Viewpoint.Mobile.MAUI.Storage.IFileSystem;
+using IxroTra.Commons.Extensions;
 
 namespace IxroTra.Services;
 

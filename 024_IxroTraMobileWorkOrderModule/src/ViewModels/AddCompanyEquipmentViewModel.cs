@@ -575,7 +575,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 						SyncManager.StartBackgroundPull<CompanyEquipmentItem>(false, listParameters, false, null);
 					});
 
-					await UpdateListAsync().ConfigureAwait(false);
+					await UpdateListAsync("Initial fetch", SyncingContentType, Cts.Token).ConfigureAwait(false);
 				}, NavigationToken.Token);
 			}
 			catch (System.Threading.Tasks.TaskCanceledException exception)

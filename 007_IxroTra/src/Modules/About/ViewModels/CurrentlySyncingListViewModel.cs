@@ -218,7 +218,7 @@ namespace IxroTra.Modules.About.ViewModels
                                     // ServerLastModified.Value throws when it has no value; the
                                     // catch below then logs the error and the list refresh is
                                     // skipped.
-                                    await workOrderSyncProcessor.PullItem(pullParameter, true, lastModified: syncingEntity.ServerLastModified.Value.AddMinutes(-1));
+                                    await workOrderSyncProcessor.PullItem(pullParameter, true, CancellationToken.None, lastModified: syncingEntity.ServerLastModified.Value.AddMinutes(-1));
                                 }
                             }
                             break;
@@ -238,7 +238,7 @@ namespace IxroTra.Modules.About.ViewModels
                                     // child list of that work order is fetched again, not just the
                                     // discarded row.
                                     var ids = new List<string> { parameter.ParentId };
-                                    await syncTimeTicketProcessor.Pull(true, parameter, requestBody: ids);
+                                    await syncTimeTicketProcessor.Pull(true, parameter, CancellationToken.None, requestBody: ids, lastModified: syncingEntity.ServerLastModified.Value.AddMinutes(-1));
                                 }
                             }
                             break;
@@ -254,7 +254,7 @@ namespace IxroTra.Modules.About.ViewModels
                             var syncParameter = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrderNote, ParentId = syncingEntity.ParentId.ToString(), ParentItemType = EntityItemType.WorkOrder };
                             var syncNoteProcessor = GetSyncProcessorByModel<Note>();
                             var idParams = new List<string> { syncParameter.ParentId };
-                            await syncNoteProcessor.Pull(true, syncParameter, requestBody: idParams);
+                            await syncNoteProcessor.Pull(true, syncParameter, CancellationToken.None, requestBody: idParams, lastModified: syncingEntity.ServerLastModified.Value.AddMinutes(-1));
 
                             break;
                         case SyncableEntityType.WorkOrderDocument:
@@ -269,7 +269,7 @@ namespace IxroTra.Modules.About.ViewModels
                                     var parameter = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrderDocument, ParentId = syncingEntity.ParentId.ToString(), ParentItemType = EntityItemType.WorkOrder };
                                     var docProcessor = GetSyncProcessorByModel<Document>();
                                     var ids = new List<string> { parameter.ParentId };
-                                    await docProcessor.Pull(true, parameter, requestBody: ids);
+                                    await docProcessor.Pull(true, parameter, CancellationToken.None, requestBody: ids, lastModified: syncingEntity.ServerLastModified.Value.AddMinutes(-1));
                                 }
                             }
                             break;
@@ -294,7 +294,7 @@ namespace IxroTra.Modules.About.ViewModels
                                     var parameter = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrderMaterial, ParentId = syncingEntity.ParentId.ToString(), ParentItemType = EntityItemType.WorkOrder };
                                     var materialProcessor = GetSyncProcessorByModel<Material>();
                                     var ids = new List<string> { parameter.ParentId };
-                                    await materialProcessor.Pull(true, parameter, requestBody: ids);
+                                    await materialProcessor.Pull(true, parameter, CancellationToken.None, requestBody: ids, lastModified: syncingEntity.ServerLastModified.Value.AddMinutes(-1));
                                 }
                             }
                             break;
@@ -313,7 +313,7 @@ namespace IxroTra.Modules.About.ViewModels
                                     // This uses a fixed early cutoff instead of the entity's
                                     // server timestamp, so this branch does not need
                                     // ServerLastModified to have a value.
-                                    await purchaseProcessor.Pull(true, parameter, requestBody: ids);
+                                    await purchaseProcessor.Pull(true, parameter, CancellationToken.None, requestBody: ids, lastModified: new DateTimeOffset(1967, 1, 1, 0, 0, 0, TimeSpan.Zero));
                                 }
                             }
                             break;
@@ -329,7 +329,7 @@ namespace IxroTra.Modules.About.ViewModels
                                     var parameter = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrderOtherCharge, ParentId = syncingEntity.ParentId.ToString(), ParentItemType = EntityItemType.WorkOrder };
                                     var chargeProcessor = GetSyncProcessorByModel<OtherCharge>();
                                     var ids = new List<string> { parameter.ParentId };
-                                    await chargeProcessor.Pull(true, parameter, requestBody: ids);
+                                    await chargeProcessor.Pull(true, parameter, CancellationToken.None, requestBody: ids, lastModified: new DateTimeOffset(1967, 1, 1, 0, 0, 0, TimeSpan.Zero));
                                 }
                             }
                             break;
@@ -345,7 +345,7 @@ namespace IxroTra.Modules.About.ViewModels
                                     var parameter = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrderTask, ParentId = syncingEntity.ParentId.ToString(), ParentItemType = EntityItemType.WorkOrder };
                                     var woTaskProcessor = GetSyncProcessorByModel<WorkOrderTask>();
                                     var ids = new List<string> { parameter.ParentId };
-                                    await woTaskProcessor.Pull(true, parameter, requestBody: ids);
+                                    await woTaskProcessor.Pull(true, parameter, CancellationToken.None, requestBody: ids, lastModified: new DateTimeOffset(1967, 1, 1, 0, 0, 0, TimeSpan.Zero));
                                 }
                             }
 
@@ -361,7 +361,7 @@ namespace IxroTra.Modules.About.ViewModels
                                 var parameter = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrderAdHocItem, ParentId = syncingEntity.ParentId.ToString(), ParentItemType = EntityItemType.WorkOrder };
                                 var processor = GetSyncProcessorByModel<CustomItem>();
                                 var ids = new List<string> { parameter.ParentId };
-                                await processor.Pull(true, parameter, requestBody: ids);
+                                await processor.Pull(true, parameter, CancellationToken.None, requestBody: ids, lastModified: new DateTimeOffset(1967, 1, 1, 0, 0, 0, TimeSpan.Zero));
                             }
 
                             break;
@@ -380,7 +380,7 @@ namespace IxroTra.Modules.About.ViewModels
                                     var parameter = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrderSiteEquipment, ParentId = syncingEntity.ParentIdString, ParentItemType = EntityItemType.Site };
                                     var siteEquipmentprocessor = GetSyncProcessorByModel<SiteEquipment>();
                                     var ids = new List<string> { parameter.ParentId };
-                                    await siteEquipmentprocessor.Pull(true, parameter, requestBody: ids);
+                                    await siteEquipmentprocessor.Pull(true, parameter, CancellationToken.None, requestBody: ids, lastModified: new DateTimeOffset(1967, 1, 1, 0, 0, 0, TimeSpan.Zero));
                                 }
                             }
                             break;

@@ -145,7 +145,7 @@ public partial class CompanyEquipmentLandingViewModel
                         ParentItemType = EntityItemType.JobSite,
                         ItemType = EntityItemType.History
                     };
-                    SyncManager.StartHistoryBackgroundPull<Models.Labor>();
+                    SyncManager.StartHistoryBackgroundPull<IxroTra.Models.Labor>(false, entityItemIdentifierHistory, requestBody: new List<string> { WorkOrderId.ToString() });
                 }
                 else
                 {
@@ -155,7 +155,7 @@ public partial class CompanyEquipmentLandingViewModel
                         ParentItemType = EntityItemType.WorkOrder,
                         ItemType = EntityItemType.CompanyEquipment
                     };
-                    SyncManager.StartBackgroundPull<Models.Labor>();
+                    SyncManager.StartBackgroundPull<IxroTra.Models.Labor>(false, entityItemIdentifier, requestBody: new List<string> { entityItemIdentifier.ParentId });
                 }
 
                 // Fills the list from whatever is stored locally; sync success events trigger
@@ -200,7 +200,7 @@ public partial class CompanyEquipmentLandingViewModel
                     };
 
                     // Always a live pull, even when the screen was opened for history.
-                    SyncManager.StartBackgroundPull<Models.Labor>();
+                    SyncManager.StartBackgroundPull<IxroTra.Models.Labor>(false, entityItemIdentifier, requestBody: new List<string> { entityItemIdentifier.ParentId });
 
                     await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token, false);
                 });

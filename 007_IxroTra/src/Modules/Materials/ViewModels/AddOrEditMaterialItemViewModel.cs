@@ -566,7 +566,7 @@ namespace IxroTra.Modules.Materials.ViewModels
                     //adding a background pull to stock materials as well to handle the warningtext here at ixrotra repo
                     var materialMarkupIdentifierForSync = new EntityItemIdentifier { ItemType = EntityItemType.WarehouseItemMarkup };
 
-                    SyncManager.StartBackgroundPull<MaterialMarkup>(materialMarkupIdentifierForSync, true, null);
+                    SyncManager.StartBackgroundPull<MaterialMarkup>(true, materialMarkupIdentifierForSync, requestBody: null);
 
                     // Cost is shown only for non-stock material on non-job work orders. This must
                     // be set before LoadMaterial because it affects IsUnitPriceEditable, which

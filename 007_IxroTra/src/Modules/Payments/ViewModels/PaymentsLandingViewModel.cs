@@ -246,14 +246,14 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                 var accountStatusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.StripeConnectAccountStatus };
                 // This pull is not awaited. Its result arrives through
                 // StripeConnectAccountStatusSyncSuccessfulEvent.
-                SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(accountStatusIdentifier);
+                SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(false, accountStatusIdentifier);
             });
             await Task.Run(async () =>
             {
                 var billingIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
                 // The billing header arrives later through SignatureBillingSyncSuccessfulEvent.
                 // The totals are computed then, not here.
-                SyncManager.StartBackgroundPull<BillingHeader>(billingIdentifier);
+                SyncManager.StartBackgroundPull<BillingHeader>(false, billingIdentifier);
                 await Task.Run(async () =>
                 {
                     await UpdatePaymentDetails();
@@ -304,10 +304,10 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                 await Task.Run(() =>
                 {
                     var accountStatusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.StripeConnectAccountStatus };
-                    SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(accountStatusIdentifier);
+                    SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(false, accountStatusIdentifier);
                 });
                 var billingIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-                SyncManager.StartBackgroundPull<BillingHeader>(billingIdentifier);
+                SyncManager.StartBackgroundPull<BillingHeader>(false, billingIdentifier);
                 await Task.Run(async () =>
                 {
                     await UpdatePaymentDetails();
@@ -610,11 +610,11 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
     private async void Current_ConnectivityChanged(object? sender, Microsoft.Maui.Networking.ConnectivityChangedEventArgs e)
     {
         var billingIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-        SyncManager.StartBackgroundPull<BillingHeader>(billingIdentifier);
+        SyncManager.StartBackgroundPull<BillingHeader>(false, billingIdentifier);
         await Task.Run(() =>
         {
             var accountStatusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.StripeConnectAccountStatus };
-            SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(accountStatusIdentifier);
+            SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(false, accountStatusIdentifier);
         });
         // Availability comes from a portal check, not just from network presence.
         IsConnectivityExists = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
@@ -638,19 +638,19 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
             IsRefreshing = true;
             Logger.Log("PaymentsLandingPage - Pull to refresh initiated for Labors, Materials, Othercharges, tasks and Billing details");
             var laborIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Labor, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<Labor>(laborIdentifier, false);
+            SyncManager.StartBackgroundPull<Labor>(false, laborIdentifier, requestBody: new List<string> { laborIdentifier.ParentId });
             var materialIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Material, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<Material>(materialIdentifier, false);
+            SyncManager.StartBackgroundPull<Material>(false, materialIdentifier, requestBody: new List<string> { materialIdentifier.ParentId });
             var otherChargeIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.OtherChargeDetail, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<OtherCharge>(otherChargeIdentifier, false);
+            SyncManager.StartBackgroundPull<OtherCharge>(false, otherChargeIdentifier, requestBody: new List<string> { otherChargeIdentifier.ParentId });
             var notesIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Note, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<Note>(notesIdentifier, false);
+            SyncManager.StartBackgroundPull<Note>(false, notesIdentifier, requestBody: new List<string> { notesIdentifier.ParentId });
             var purchaseOrdersIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.PurchaseOrders, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<PurchaseOrder>(purchaseOrdersIdentifier, false);
+            SyncManager.StartBackgroundPull<PurchaseOrder>(false, purchaseOrdersIdentifier, requestBody: new List<string> { purchaseOrdersIdentifier.ParentId });
             var taskIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Task, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<WorkOrderTask>(taskIdentifier, false);
+            SyncManager.StartBackgroundPull<WorkOrderTask>(false, taskIdentifier, requestBody: new List<string> { taskIdentifier.ParentId });
             var billingIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
-            SyncManager.StartBackgroundPull<BillingHeader>(billingIdentifier);
+            SyncManager.StartBackgroundPull<BillingHeader>(false, billingIdentifier);
             IsRefreshing = false;
         }
         catch (Exception ex)
@@ -871,7 +871,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                     var accountStatusIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.StripeConnectAccountStatus };
                     // Refreshes the account flags for the next tap. This tap uses the current
                     // values, because the pull is not awaited.
-                    SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(accountStatusIdentifier);
+                    SyncManager.StartBackgroundPull<StripeConnectAccountStatus>(false, accountStatusIdentifier);
                     if (_isPaymentEnabled && _isPaidStatusValid && _hasPaymentAccess)
                     {
                         CanNavigate = false;

@@ -110,8 +110,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                             ParentItemType = EntityItemType.JobSite,
                             ItemType = EntityItemType.PurchaseOrderHistory
                         };
-                        SyncManager.StartHistoryBackgroundPull<PurchaseOrder>(false, historyPoSyncContext
-                            );
+                        SyncManager.StartHistoryBackgroundPull<PurchaseOrder>(false, historyPoSyncContext, requestBody: new List<string> { WorkOrderId.ToString() });
                     }
                     else
                     {
@@ -123,7 +122,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                         };
                         // The pull id is the work order id string. It is the same value used as
                         // the context's ParentId.
-                        SyncManager.StartBackgroundPull<PurchaseOrder>(false, poSyncContext);
+                        SyncManager.StartBackgroundPull<PurchaseOrder>(false, poSyncContext, requestBody: new List<string> { poSyncContext.ParentId });
                     }
 
                     // The list is refreshed right after the background pull is started, without
@@ -162,8 +161,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                                 ParentItemType = EntityItemType.JobSite,
                                 ItemType = EntityItemType.PurchaseOrderHistory
                             };
-                            SyncManager.StartHistoryBackgroundPull<PurchaseOrder>(false, historyPoSyncContext
-                                );
+                            SyncManager.StartHistoryBackgroundPull<PurchaseOrder>(false, historyPoSyncContext, requestBody: new List<string> { WorkOrderId.ToString() });
                         }
                         else
                         {
@@ -173,7 +171,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                                 ParentItemType = EntityItemType.WorkOrder,
                                 ItemType = EntityItemType.PurchaseOrder
                             };
-                            SyncManager.StartBackgroundPull<PurchaseOrder>(false, poSyncContext);
+                            SyncManager.StartBackgroundPull<PurchaseOrder>(false, poSyncContext, requestBody: new List<string> { poSyncContext.ParentId });
 
                         }
                         await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token);

@@ -15,6 +15,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System.Reflection.PortableExecutable;
 using Microsoft.Maui.Networking;
+using IxroTra.Commons.Constants;
 
 namespace IxroTra.Modules.Signatures.ViewModels
 {
@@ -158,13 +159,13 @@ namespace IxroTra.Modules.Signatures.ViewModels
                     {
                         if (parameters is not null)
                         {
-                            WorkOrderId = parameters.GetParameter<Guid>(NavigationParameter.ItemId);
-                            WorkOrderCode = parameters.GetParameter<string>(NavigationParameter.WorkOrderCode);
-                            WorkOrderStatusFlag = parameters.GetParameter<string>(NavigationParameter.WorkorderStatusFlag);
+                            WorkOrderId = parameters.GetParameter<Guid>(NavigationParamsKeys.ItemId);
+                            WorkOrderCode = parameters.GetParameter<string>(NavigationParamsKeys.WorkOrderCode);
+                            WorkOrderStatusFlag = parameters.GetParameter<string>(NavigationParamsKeys.WorkorderStatusFlag);
                             // Materials can be added only when a status flag is present and it is
                             // not "Proposed". An empty or missing flag disables adding.
                             CanAddMaterial = !string.IsNullOrEmpty(WorkOrderStatusFlag) && WorkOrderStatusFlag != "Proposed";
-                            ShowPricingLocal = parameters.GetParameter<bool>(NavigationParameter.CanShowPricing);
+                            ShowPricingLocal = parameters.GetParameter<bool>(NavigationParamsKeys.CanShowPricing);
                         }
 
                         var billingIdentifier = new EntityItemIdentifier
@@ -269,10 +270,10 @@ namespace IxroTra.Modules.Signatures.ViewModels
         {
             var navParams = new NavigationParameters
             {
-                { NavigationParameter.WorkOrderCode, WorkOrderCode },
-                { NavigationParameter.WorkOrderId, WorkOrderId },
-                { NavigationParameter.ItemId, itemDetail.Material.Id },
-                { NavigationParameter.NewNonStockItem, false }
+                { NavigationParamsKeys.WorkOrderCode, WorkOrderCode },
+                { NavigationParamsKeys.WorkOrderId, WorkOrderId },
+                { NavigationParamsKeys.ItemId, itemDetail.Material.Id },
+                { NavigationParamsKeys.NewNonStockItem, false }
             };
 
             await TeamNavigationService.PushAddOrEditMaterialItemPage(navParams);
@@ -379,8 +380,8 @@ namespace IxroTra.Modules.Signatures.ViewModels
                 CanNavigate = false;
                 INavigationParameters navParams = new NavigationParameters
                 {
-                    { NavigationParameter.WorkOrderId, WorkOrderId },
-                    { NavigationParameter.WorkOrderCode, WorkOrderCode }
+                    { NavigationParamsKeys.WorkOrderId, WorkOrderId },
+                    { NavigationParamsKeys.WorkOrderCode, WorkOrderCode }
                 };
                 await TeamNavigationService.PushWarehousesListPage(navParams);
             }

@@ -136,7 +136,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
                             ParentItemType = EntityItemType.WorkOrder,
                             ItemType = EntityItemType.OtherCharge
                         };
-                        SyncManager.StartBackgroundPull<OtherCharge>(entityItemIdentifier, true, new List<string> { entityItemIdentifier.ParentId });
+                        SyncManager.StartBackgroundPull<OtherCharge>(true, entityItemIdentifier, requestBody: new List<string> { entityItemIdentifier.ParentId });
                     });
 
                     await UpdateListAsync("Initial fetch", SyncingContentType, Cts.Token);
@@ -183,7 +183,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
                                 ParentItemType = EntityItemType.WorkOrder,
                                 ItemType = EntityItemType.OtherCharge
                             };
-                            SyncManager.StartBackgroundPull<OtherCharge>(entityItemIdentifier, true, new List<string> { entityItemIdentifier.ParentId });
+                            SyncManager.StartBackgroundPull<OtherCharge>(true, entityItemIdentifier, requestBody: new List<string> { entityItemIdentifier.ParentId });
 
                             //Start billing information sync
                             var entityItemIdentifi = new EntityItemIdentifier() { ItemType = EntityItemType.BillingHeader, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };

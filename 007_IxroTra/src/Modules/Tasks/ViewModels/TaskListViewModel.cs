@@ -164,14 +164,14 @@ public partial class TaskListViewModel : ItemListViewModelBase<WorkOrderTask, Ta
                 {
                     var identifierPullHistory = new EntityItemIdentifier { ParentId = WorkOrder?.JobSiteId, ParentItemType = EntityItemType.Site, ItemType = EntityItemType.Task };
 
-                    SyncManager.StartHistoryBackgroundPull<WorkOrderTask>(identifierPullHistory, true, new List<string> { WorkOrderId.ToString() });
+                    SyncManager.StartHistoryBackgroundPull<WorkOrderTask>(true, identifierPullHistory, requestBody: new List<string> { WorkOrderId.ToString() });
                 }
                 else
                 {
                     var identifier = new EntityItemIdentifier
                     { ParentId = WorkOrderId.ToString(), ParentItemType = EntityItemType.WorkOrder, ItemType = EntityItemType.WorkOrderTask };
 
-                    SyncManager.StartBackgroundPull<WorkOrderTask>(identifier, true, new List<string> { identifier.ParentId });
+                    SyncManager.StartBackgroundPull<WorkOrderTask>(true, identifier, requestBody: new List<string> { identifier.ParentId });
 
                 }
 
@@ -210,14 +210,14 @@ public partial class TaskListViewModel : ItemListViewModelBase<WorkOrderTask, Ta
                     {
                         var identifierPullHistory = new EntityItemIdentifier { ParentId = WorkOrder?.JobSiteId, ParentItemType = EntityItemType.Site, ItemType = EntityItemType.Task };
 
-                        SyncManager.StartHistoryBackgroundPull<WorkOrderTask>(identifierPullHistory, true, new List<string> { WorkOrderId.ToString() });
+                        SyncManager.StartHistoryBackgroundPull<WorkOrderTask>(true, identifierPullHistory, requestBody: new List<string> { WorkOrderId.ToString() });
                     }
                     else
                     {
                         var identifier = new EntityItemIdentifier
                         { ParentId = WorkOrderId.ToString(), ParentItemType = EntityItemType.WorkOrder, ItemType = EntityItemType.WorkOrderTask };
 
-                        SyncManager.StartBackgroundPull<WorkOrderTask>(identifier, true, new List<string> { identifier.ParentId });
+                        SyncManager.StartBackgroundPull<WorkOrderTask>(true, identifier, requestBody: new List<string> { identifier.ParentId });
 
                     }
 

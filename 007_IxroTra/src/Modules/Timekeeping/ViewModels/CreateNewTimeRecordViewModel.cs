@@ -99,7 +99,7 @@ namespace IxroTra.Modules.Timekeeping.ViewModels
                             ItemType = EntityItemType.WorkOrder
                         }, true);
 
-                        await UpdateListAsync(SyncingContentType, Cts.Token).ConfigureAwait(false);
+                        await UpdateListAsync("Refresh", SyncingContentType, Cts.Token).ConfigureAwait(false);
                     }, NavigationToken.Token);
                 }
                 catch (TaskCanceledException ex)
@@ -137,7 +137,7 @@ namespace IxroTra.Modules.Timekeeping.ViewModels
                         ItemType = EntityItemType.WorkOrder
                     }, true);
 
-                    await UpdateListAsync(SyncingContentType, Cts.Token).ConfigureAwait(false);
+                    await UpdateListAsync("Refresh", SyncingContentType, Cts.Token).ConfigureAwait(false);
                 }, NavigationToken.Token);
             }
             catch (TaskCanceledException ex)
@@ -191,7 +191,7 @@ namespace IxroTra.Modules.Timekeeping.ViewModels
             base.AddEventSubscriptions(subscriber);
             subscriber.Subscribe<WorkOrderSyncSuccessfulEvent, WorkOrderSyncPayload>(async syncPayload =>
             {
-                await UpdateListAsync(typeof(WorkOrder), Cts.Token);
+                await UpdateListAsync("Refresh", typeof(WorkOrder), Cts.Token);
             });
         }
         private async Task OnAddLaborTapped(CreateNewTimeRecordListItemCellViewModel item)

@@ -297,12 +297,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                             };
 
                             // Initial sync
-                            SyncManager.StartBackgroundPull<Labor>(
-                                
-                                
-                                // Initial sync should allow recently sync'd items
-                                
-                            );
+                            SyncManager.StartBackgroundPull<Labor>(false, entityItemIdentifier, requestBody: new List<string> { entityItemIdentifier.ParentId }); // initial sync allows recently synced items
 
                             TechnicianCode = parameters.GetParameter<string>("TechnicianCode");
                             TechnicianName = parameters.GetParameter<string>("TechnicianName");
@@ -462,12 +457,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     };
 
                     // Initial sync
-                    SyncManager.StartBackgroundPull<Labor>(
-                        
-                        
-                        
-                        
-                    );
+                    SyncManager.StartBackgroundPull<Labor>(false, entityItemIdentifier, requestBody: new List<string> { entityItemIdentifier.ParentId }); // initial sync allows recently synced items
 
                     await UpdateListAsync("Initial Fetch", SyncingContentType, token: Cts.Token);
                 }, NavigationToken.Token);

@@ -352,7 +352,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 // Work-order child entities are pulled with pagination and limited to the ids of
                 // the technician's local work orders. If that list is empty, the pull has no
                 // parent ids to use.
-                SyncManager.StartBackgroundPull<IxroTra.Models.Labor>(true, laborIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Labor>(true, laborIdentifier, requestBody: localWorkOrderIds);
             }
             else if (entityName == WorkOrderSyncKey.Note.ToString()) //WorkOrder - Note
             {
@@ -361,7 +361,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Note,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<IxroTra.Models.Note>(true, noteIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Note>(true, noteIdentifier, requestBody: localWorkOrderIds);
             }
             else if (entityName == WorkOrderSyncKey.Attachment.ToString()) //WorkOrder - Attachment
             {
@@ -370,7 +370,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Attachment,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<IxroTra.Models.Document>(true, attachmentIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Document>(true, attachmentIdentifier, requestBody: localWorkOrderIds);
             }
             else if (entityName == WorkOrderSyncKey.Material.ToString()) //WorkOrder - Material
             {
@@ -379,7 +379,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Material,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<IxroTra.Models.Material>(true, materialIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Material>(true, materialIdentifier, requestBody: localWorkOrderIds);
             }
             else if (entityName == WorkOrderSyncKey.PurchaseOrder.ToString()) //WorkOrder - PurchaseOrder
             {
@@ -388,7 +388,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.PurchaseOrder,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<IxroTra.Models.PurchaseOrder>(true, purchaseOrderIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.PurchaseOrder>(true, purchaseOrderIdentifier, requestBody: localWorkOrderIds);
             }
             else if (entityName == WorkOrderSyncKey.OtherCharge.ToString()) //WorkOrder - OtherCharge
             {
@@ -397,7 +397,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.OtherCharge,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<IxroTra.Models.OtherCharge>(true, otherChargeIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.OtherCharge>(true, otherChargeIdentifier, requestBody: localWorkOrderIds);
             }
             else if (entityName == WorkOrderSyncKey.WorkOrderTask.ToString()) //WorkOrder - WorkOrderTask
             {
@@ -406,7 +406,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.WorkOrderTask,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<IxroTra.Models.WorkOrderTask>(true, workOrderTaskIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.WorkOrderTask>(true, workOrderTaskIdentifier, requestBody: localWorkOrderIds);
 
             }
             else if (entityName == WorkOrderSyncKey.CustomItem.ToString()) //WorkOrder - CustomItem
@@ -416,7 +416,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.CustomItem,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<IxroTra.Models.CustomItem>(true, customItemIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.CustomItem>(true, customItemIdentifier, requestBody: localWorkOrderIds);
             }
             /****************
             *Site
@@ -484,7 +484,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ItemType = EntityItemType.Payments,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                SyncManager.StartBackgroundPull<IxroTra.Models.Payment>(true, paymentIdentifier);
+                SyncManager.StartBackgroundPull<IxroTra.Models.Payment>(true, paymentIdentifier, requestBody: localWorkOrderIds);
             }
             else if (entityName == SiteSyncKey.AgreementAssets.ToString()) //Agreement Assets
             {

@@ -19,6 +19,7 @@ using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Services;
 using IxroTra.Strings;
 using Syncfusion.Maui.DataSource.Extensions;
+using IxroTra.Commons.Extensions;
 
 namespace IxroTra.Modules.Workorder.ViewModels
 {
