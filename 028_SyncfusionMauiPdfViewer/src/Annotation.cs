@@ -43,7 +43,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal int ZOrder { get; set; }
 
         /// <summary>True once the view must be rebuilt from the annotation.</summary>
-        internal bool MarkAnnotationViewDirty { get; private set; }
+        internal bool MarkAnnotationViewDirty { get; set; }
 
         public Color Color
         {
@@ -470,7 +470,7 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>Rotation of the text in degrees (follows the page rotation).</summary>
-        internal float FreeTextRotation { get; private set; }
+        internal float FreeTextRotation { get; set; }
         internal bool IsNewlyAdded { get; set; } = true;
         internal bool IsConfirmed { get; set; } = true;
         internal bool IsChangedToLabel { get; set; }

@@ -174,6 +174,10 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal StampType GetStampType() => StampType;
 
+        /// <summary>The standard stamp type a label names ("Not Approved" is NotApproved); custom labels keep the current type.</summary>
+        internal StampType GetStampType(string labelText)
+            => Enum.TryParse((labelText ?? string.Empty).Replace(" ", string.Empty), true, out StampType type) ? type : StampType;
+
         internal void Select(bool selected, Color selectionColor)
         {
             SelectionBorderColor = selected ? selectionColor : Colors.Transparent;
@@ -192,9 +196,9 @@ namespace Syncfusion.Maui.PdfViewer
                 StandardStampItems.Add(new StandardStamps { StampType = type, LabelText = type.ToString(), BorderHeight = 30 });
         }
 
-        public System.Collections.ObjectModel.ObservableCollection<StandardStamps> StandardStampItems { get; } = new();
+        public System.Collections.ObjectModel.ObservableCollection<StandardStamps> StandardStampItems { get; set; } = new();
 
-        public System.Collections.ObjectModel.ObservableCollection<StandardStamps> CustomStampItems { get; } = new();
+        public System.Collections.ObjectModel.ObservableCollection<StandardStamps> CustomStampItems { get; set; } = new();
     }
 
     /// <summary>An option in the combo box and list box dialogs.</summary>

@@ -102,13 +102,26 @@ namespace Syncfusion.Maui.PdfViewer
                     break;
                 case "StokeColor":
                 case "FillColor":
-                    if (pdfViewer.ColorToolbarViewMobile != null)
-                        pdfViewer.ColorToolbarViewMobile.IsVisible = !pdfViewer.ColorToolbarViewMobile.IsVisible;
+                    if (pdfViewer.ColorToolbarViewMobile?.FixedToolbarView != null)
+                    {
+                        bool fill = e.NewToolbarItem.Name == "FillColor";
+                        bool show = fill ? !pdfViewer.ColorToolbarViewMobile.IsFillColorToolbarVisible : !pdfViewer.ColorToolbarViewMobile.IsStrokeColorToolbarVisible;
+                        pdfViewer.ColorToolbarViewMobile.IsFillColorToolbarVisible = show && fill;
+                        pdfViewer.ColorToolbarViewMobile.IsStrokeColorToolbarVisible = show && !fill;
+                        pdfViewer.ColorToolbarViewMobile.FixedToolbarView.IsVisible = show;
+                    }
                     break;
                 case "Thickness":
                 case "Opacity":
-                    if (pdfViewer.SliderToolbarViewMobile != null)
-                        pdfViewer.SliderToolbarViewMobile.IsVisible = !pdfViewer.SliderToolbarViewMobile.IsVisible;
+                    if (pdfViewer.SliderToolbarViewMobile?.FixedToolbarView != null)
+                    {
+                        bool thickness = e.NewToolbarItem.Name == "Thickness";
+                        bool show = thickness ? !pdfViewer.SliderToolbarViewMobile.IsThicknessToolbarVisible : !pdfViewer.SliderToolbarViewMobile.IsStrokeOpacityToolbarVisible;
+                        pdfViewer.SliderToolbarViewMobile.IsThicknessToolbarVisible = show && thickness;
+                        pdfViewer.SliderToolbarViewMobile.IsStrokeOpacityToolbarVisible = show && !thickness;
+                        pdfViewer.SliderToolbarViewMobile.SetSliderValues();
+                        pdfViewer.SliderToolbarViewMobile.FixedToolbarView.IsVisible = show;
+                    }
                     break;
                 case "BorderStyle":
                     if (selected is PolygonAnnotation polygon)

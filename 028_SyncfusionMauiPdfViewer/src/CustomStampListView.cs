@@ -1,4 +1,3 @@
-using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.ListView;
 using System.Collections.ObjectModel;
@@ -261,7 +260,7 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         // Event handler for when an item in the list view is tapped
-        private void CustomStampListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void CustomStampListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             // Change mode to be stamp
             if (pdfViewer != null)

@@ -125,17 +125,6 @@ namespace Syncfusion.Maui.PdfViewer
         Stylus,
     }
 
-    /// <summary>Shapes drawn by the shape canvas.</summary>
-    internal enum ShapeType
-    {
-        Square,
-        Circle,
-        Line,
-        Arrow,
-        Polygon,
-        Polyline,
-    }
-
     /// <summary>State of an ink stroke being drawn: still being drawn (wet) or finished (dry).</summary>
     internal enum InkState
     {

@@ -1,4 +1,3 @@
-using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
@@ -823,7 +822,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// toggles the item. Otherwise it only checks the item, so tapping a checked radio row
         /// leaves it checked.
         /// </summary>
-        private void ListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void ListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             FormListItem item = (FormListItem)e.DataItem;
             if (listBoxField != null && listBoxField.IsMultiSelect == true)

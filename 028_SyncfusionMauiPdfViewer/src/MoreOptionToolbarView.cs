@@ -197,7 +197,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             if (e?.NewToolbarItem?.View is not null)
             {
-                e.NewToolbarItem.View.SetAccessibility(name: itemName, hintText: "");
+                e.NewToolbarItem.View.SetAccessibility(description: itemName, hint: "");
             }
 
             // Both actions clear annotation mode and hide the menu before acting, so the menu

@@ -1,4 +1,3 @@
-using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 using PropertyChangingEventArgs = Microsoft.Maui.Controls.PropertyChangingEventArgs;
 using System;
 using System.Collections.ObjectModel;
@@ -1252,7 +1251,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Chooses the action by comparing the tapped item's display name with the localized names.
         /// Any other item just closes the menu.
         /// </summary>
-        private void EditListItem_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void EditListItem_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             if (e.DataItem is ContextMenuItem context)
             {
@@ -1570,7 +1569,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// The panel closes before raising the event. Handlers receive the tapped data item as the
         /// sender.
         /// </summary>
-        void SfListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        void SfListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             Close();
             this.OutlineListViewItemTapped?.Invoke(e.DataItem, EventArgs.Empty);
@@ -1579,7 +1578,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Same as the outline tap, but the sender is the tapped bookmark wrapper.
         /// </summary>
-        void CustomBookmarkListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        void CustomBookmarkListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             Close();
             this.CustomBookmarkItemTapped?.Invoke(e.DataItem, EventArgs.Empty);
@@ -2232,7 +2231,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             semiTransparentBackgroundView.GestureRecognizers.Add(new TapGestureRecognizer()
             {
-                Command = new Command(delegate
+                Command = new Command(delegate ()
                 {
                     Close();
                 })

@@ -1,4 +1,3 @@
-using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 using System.Collections.Generic;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -250,7 +249,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         /// <param name="sender">current instance.</param>
         /// <param name="e">event arguments.</param>
-        private void SfListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void SfListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             // Taps are ignored once DisposeItem has cleared pdfViewer, or when the tapped data is
             // not an AnnotationButtonItem.

@@ -1,4 +1,3 @@
-using ItemTappedEventArgs = Syncfusion.Maui.ListView.ItemTappedEventArgs;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
@@ -202,7 +201,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         /// <param name="sender">The event sender.</param>
         /// <param name="e">The item tapped event arguments.</param>
-        private void SfListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void SfListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             // Taps after DisposeItem are ignored, because pdfViewer is null by then.
             if (e.DataItem is AnnotationButtonItem shapeItem && pdfViewer != null)

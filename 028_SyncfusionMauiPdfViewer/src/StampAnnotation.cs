@@ -36,6 +36,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// Gets or sets the type of the stamp annotation.
         /// </summary>
         public StampType StampType { get; set; }
+
+        /// <summary>The view that shows the stamp (a label in a border, or an image).</summary>
+        internal View View { get; set; }
+
+        /// <summary>The stamp's image (PNG), for image and custom stamps.</summary>
+        internal Stream Stream { get; set; }
         #endregion
 
         #region Internal Properties

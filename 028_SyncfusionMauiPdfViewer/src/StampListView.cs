@@ -99,7 +99,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.Content = standardStampListView;
         }
 
-        private void StandardStampsListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void StandardStampsListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             // pdfViewer is null only after DisposeItem; a late tap then does nothing, not even
             // closing the pop-up.

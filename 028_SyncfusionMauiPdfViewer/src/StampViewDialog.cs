@@ -713,7 +713,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// then hides the dialog. An item with no label still closes the dialog but leaves
         /// StampType unchanged.
         /// </summary>
-        private void StandardStampsListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void StandardStampsListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             if (sender is SfListView listView)
             {
@@ -735,7 +735,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Otherwise, the tapped custom stamp becomes CustomStampData, CustomStamp is set to true,
         /// and the dialog closes.
         /// </summary>
-        private void CustomStampListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void CustomStampListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             if (sender is SfListView listView)
             {

@@ -171,7 +171,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// IconName in ItemsSource must come from the same resource key compared here. If no name
         /// matches, nothing changes and the list stays open.
         /// </summary>
-        private void SfListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void SfListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             if (pdfViewer != null && e.DataItem is AnnotationButtonItem annotationButtonItem)
             {

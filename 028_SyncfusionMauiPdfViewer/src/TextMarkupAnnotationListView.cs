@@ -144,7 +144,7 @@ namespace Syncfusion.Maui.PdfViewer
                                 Name = "PointerOver",
                                 Setters =
                                 {
-                                    new Setter { Property = Layout.BackgroundColorProperty, Value = TextMarkupAnnotationListViewHoverColor }
+                                    new Setter { Property = Microsoft.Maui.Controls.Layout.BackgroundColorProperty, Value = TextMarkupAnnotationListViewHoverColor }
                                 }
                             },
                         }
@@ -179,7 +179,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         /// <param name="sender">Object contains the informations about the view can be obtained.</param>
         /// <param name="e">Event arguments</param>
-        private void SfListView_ItemTapped(object? sender, ItemTappedEventArgs? e)
+        private void SfListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs? e)
         {
             // A tap is ignored unless it hits an AnnotationButtonItem and the viewer is still
             // attached. After DisposeItem, pdfViewer is null.

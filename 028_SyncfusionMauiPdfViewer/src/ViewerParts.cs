@@ -159,7 +159,6 @@ namespace Syncfusion.Maui.PdfViewer
             switch (pdfViewer.SelectedAnnotation)
             {
                 case ShapeAnnotation shape: shape.BorderWidth = thickness; break;
-                case LineAnnotation line: line.BorderWidth = thickness; break;
                 case InkAnnotation ink: ink.BorderWidth = thickness; break;
                 case FreeTextAnnotation freeText: freeText.BorderWidth = thickness; break;
             }

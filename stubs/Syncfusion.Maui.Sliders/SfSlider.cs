@@ -105,6 +105,13 @@ namespace Syncfusion.Maui.Sliders
 
         public SliderTooltip Tooltip { get; set; } = new();
 
+        /// <summary>Releases the slider: its handlers and the platform slider.</summary>
+        public void Clear()
+        {
+            ValueChangeEnd = null;
+            Content = null;
+        }
+
         /// <summary>Raises ValueChangeEnd (the platform slider raises it when a drag ends).</summary>
         internal void RaiseValueChangeEnd() => ValueChangeEnd?.Invoke(this, EventArgs.Empty);
 

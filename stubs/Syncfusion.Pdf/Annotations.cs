@@ -58,17 +58,35 @@ namespace Syncfusion.Pdf.Interactive
     public class PdfBorderEffect
     {
         private readonly PdfAnnotation owner;
+        private PdfBorderEffectStyle style;
+        private float intensity;
+
+        public PdfBorderEffect() { }
+
         internal PdfBorderEffect(PdfAnnotation owner) => this.owner = owner;
+
         public PdfBorderEffectStyle Style
         {
-            get => owner.Inner.Elements.GetDictionary("/BE")?.Elements.GetName("/S") == "/C" ? PdfBorderEffectStyle.Cloudy : PdfBorderEffectStyle.Solid;
-            set => BorderEffect.Elements.SetName("/S", value == PdfBorderEffectStyle.Cloudy ? "/C" : "/S");
+            get => owner == null ? style : owner.Inner.Elements.GetDictionary("/BE")?.Elements.GetName("/S") == "/C" ? PdfBorderEffectStyle.Cloudy : PdfBorderEffectStyle.Solid;
+            set
+            {
+                style = value;
+                if (owner != null)
+                    BorderEffect.Elements.SetName("/S", value == PdfBorderEffectStyle.Cloudy ? "/C" : "/S");
+            }
         }
+
         public float Intensity
         {
-            get => (float)(owner.Inner.Elements.GetDictionary("/BE")?.Elements.GetReal("/I") ?? 0);
-            set => BorderEffect.Elements.SetReal("/I", value);
+            get => owner == null ? intensity : (float)(owner.Inner.Elements.GetDictionary("/BE")?.Elements.GetReal("/I") ?? 0);
+            set
+            {
+                intensity = value;
+                if (owner != null)
+                    BorderEffect.Elements.SetReal("/I", value);
+            }
         }
+
         private SharpPdf.PdfDictionary BorderEffect
         {
             get
@@ -162,7 +180,11 @@ namespace Syncfusion.Pdf.Interactive
             set => Inner.Elements.SetInteger("/F", (int)value);
         }
 
-        public PdfAnnotationBorder Border => new PdfAnnotationBorder(this);
+        public PdfAnnotationBorder Border
+        {
+            get => new PdfAnnotationBorder(this);
+            set => SetBorderWidth(value?.Width ?? 1);
+        }
 
         public PdfAnnotationRotateAngle Rotate
         {
@@ -452,14 +474,34 @@ namespace Syncfusion.Pdf.Interactive
     public class PdfLoadedSquareAnnotation : PdfLoadedStyledAnnotation
     {
         internal PdfLoadedSquareAnnotation(SharpPdf.PdfDictionary inner, PdfLoadedPage page) : base(inner, page) { }
-        public PdfBorderEffect BorderEffect => new PdfBorderEffect(this);
+        public PdfBorderEffect BorderEffect
+        {
+            get => new PdfBorderEffect(this);
+            set
+            {
+                var target = new PdfBorderEffect(this);
+                target.Style = value?.Style ?? PdfBorderEffectStyle.Solid;
+                target.Intensity = value?.Intensity ?? 0;
+            }
+        }
         internal override void DrawFlattened(XGraphics g, PdfLoadedPage page) => ShapeDrawing.Rectangle(g, page, this, false);
     }
 
-    public class PdfLoadedRectangleAnnotation : PdfLoadedSquareAnnotation
+    public class PdfLoadedRectangleAnnotation : PdfLoadedStyledAnnotation
     {
         internal PdfLoadedRectangleAnnotation(SharpPdf.PdfDictionary inner, PdfLoadedPage page) : base(inner, page) { }
         public LineBorder LineBorder => new LineBorder(this);
+        public PdfBorderEffect BorderEffect
+        {
+            get => new PdfBorderEffect(this);
+            set
+            {
+                var target = new PdfBorderEffect(this);
+                target.Style = value?.Style ?? PdfBorderEffectStyle.Solid;
+                target.Intensity = value?.Intensity ?? 0;
+            }
+        }
+        internal override void DrawFlattened(XGraphics g, PdfLoadedPage page) => ShapeDrawing.Rectangle(g, page, this, false);
     }
 
     public class PdfLoadedCircleAnnotation : PdfLoadedStyledAnnotation
@@ -468,15 +510,25 @@ namespace Syncfusion.Pdf.Interactive
         internal override void DrawFlattened(XGraphics g, PdfLoadedPage page) => ShapeDrawing.Rectangle(g, page, this, true);
     }
 
-    public class PdfLoadedEllipseAnnotation : PdfLoadedCircleAnnotation
+    public class PdfLoadedEllipseAnnotation : PdfLoadedStyledAnnotation
     {
         internal PdfLoadedEllipseAnnotation(SharpPdf.PdfDictionary inner, PdfLoadedPage page) : base(inner, page) { }
+        internal override void DrawFlattened(XGraphics g, PdfLoadedPage page) => ShapeDrawing.Rectangle(g, page, this, true);
     }
 
     public class PdfSquareAnnotation : PdfAnnotation
     {
         public PdfSquareAnnotation(RectangleF bounds) : base("Square", bounds) { }
-        public PdfBorderEffect BorderEffect => new PdfBorderEffect(this);
+        public PdfBorderEffect BorderEffect
+        {
+            get => new PdfBorderEffect(this);
+            set
+            {
+                var target = new PdfBorderEffect(this);
+                target.Style = value?.Style ?? PdfBorderEffectStyle.Solid;
+                target.Intensity = value?.Intensity ?? 0;
+            }
+        }
         internal override void DrawFlattened(XGraphics g, PdfLoadedPage page) => ShapeDrawing.Rectangle(g, page, this, false);
     }
 
@@ -539,7 +591,16 @@ namespace Syncfusion.Pdf.Interactive
     {
         internal PdfLoadedPolygonAnnotation(SharpPdf.PdfDictionary inner, PdfLoadedPage page) : base(inner, page) { }
         public int[] PolygonPoints { get => ReadIntArray(Inner.Elements.GetArray("/Vertices")); set => Inner.Elements["/Vertices"] = WriteArray(value.Select(v => (double)v)); }
-        public PdfBorderEffect BorderEffect => new PdfBorderEffect(this);
+        public PdfBorderEffect BorderEffect
+        {
+            get => new PdfBorderEffect(this);
+            set
+            {
+                var target = new PdfBorderEffect(this);
+                target.Style = value?.Style ?? PdfBorderEffectStyle.Solid;
+                target.Intensity = value?.Intensity ?? 0;
+            }
+        }
         internal override void DrawFlattened(XGraphics g, PdfLoadedPage page) => ShapeDrawing.Poly(g, page, this, PolygonPoints, true);
     }
 
@@ -555,7 +616,16 @@ namespace Syncfusion.Pdf.Interactive
     {
         public PdfPolygonAnnotation(int[] points, string text) : base("Polygon", RectangleF.Empty) { PolygonPoints = points; Text = text; }
         public int[] PolygonPoints { get => ReadIntArray(Inner.Elements.GetArray("/Vertices")); set => Inner.Elements["/Vertices"] = WriteArray((value ?? Array.Empty<int>()).Select(v => (double)v)); }
-        public PdfBorderEffect BorderEffect => new PdfBorderEffect(this);
+        public PdfBorderEffect BorderEffect
+        {
+            get => new PdfBorderEffect(this);
+            set
+            {
+                var target = new PdfBorderEffect(this);
+                target.Style = value?.Style ?? PdfBorderEffectStyle.Solid;
+                target.Intensity = value?.Intensity ?? 0;
+            }
+        }
         internal override void OnAttached() => AttachToPoints(this, PolygonPoints);
         internal override void DrawFlattened(XGraphics g, PdfLoadedPage page) => ShapeDrawing.Poly(g, page, this, PolygonPoints, true);
 
@@ -866,10 +936,10 @@ namespace Syncfusion.Pdf.Interactive
         public string Uri { get => Inner.Elements.GetDictionary("/A")?.Elements.GetString("/URI"); set => Inner.Elements.GetDictionary("/A")?.Elements.SetString("/URI", value); }
     }
 
-    public class PdfLoadedWebLinkAnnotation : PdfLoadedUriAnnotation
+    public class PdfLoadedWebLinkAnnotation : PdfLoadedStyledAnnotation
     {
         internal PdfLoadedWebLinkAnnotation(SharpPdf.PdfDictionary inner, PdfLoadedPage page) : base(inner, page) { }
-        public string Url => Uri;
+        public string Url => Inner.Elements.GetDictionary("/A")?.Elements.GetString("/URI");
     }
 
     public class PdfLoadedTextWebLinkAnnotation : PdfLoadedWebLinkAnnotation

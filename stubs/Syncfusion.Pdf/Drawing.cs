@@ -44,6 +44,10 @@ namespace Syncfusion.Drawing
             return new RectangleF(x, y, Math.Max(a.Right, b.Right) - x, Math.Max(a.Bottom, b.Bottom) - y);
         }
         public override string ToString() => $"{{X={X},Y={Y},Width={Width},Height={Height}}}";
+        public override bool Equals(object obj) => obj is RectangleF r && r.X == X && r.Y == Y && r.Width == Width && r.Height == Height;
+        public override int GetHashCode() => HashCode.Combine(X, Y, Width, Height);
+        public static bool operator ==(RectangleF a, RectangleF b) => a.Equals(b);
+        public static bool operator !=(RectangleF a, RectangleF b) => !a.Equals(b);
     }
 
     public struct Color

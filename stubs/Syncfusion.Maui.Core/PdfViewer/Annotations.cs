@@ -8,6 +8,9 @@ namespace Syncfusion.Maui.Core.Annotations
 {
     public enum BorderStyle { Solid, Cloudy }
 
+    /// <summary>Shapes a shape view draws.</summary>
+    public enum ShapeType { Square, Circle, Line, Arrow, Polygon, Polyline }
+
     /// <summary>Raised when the eraser removed ink points from an ink view.</summary>
     public class InkErasedEventArgs : EventArgs
     {
@@ -27,6 +30,9 @@ namespace Syncfusion.Maui.Core.Annotations
     public abstract class InteractiveGraphicsView : SfView
     {
         private bool isSelected;
+
+        /// <summary>True when the view is scaled with the zoom instead of being laid out again.</summary>
+        internal bool CanScaleViewWithZoom { get; set; }
 
         protected InteractiveGraphicsView()
         {
@@ -68,6 +74,9 @@ namespace Syncfusion.Maui.Core.Annotations
         protected virtual void DrawContent(ICanvas canvas, RectF dirtyRect)
         {
         }
+
+        /// <summary>The rectangle the selection border is drawn on (the view, inset by half the border).</summary>
+        internal RectF GetSelectionBounds() => new RectF(1, 1, (float)Math.Max(0, Width - 2), (float)Math.Max(0, Height - 2));
 
         protected virtual void DrawSelectionBorder(ICanvas canvas)
         {
@@ -123,6 +132,24 @@ namespace Syncfusion.Maui.Core.Annotations
     /// <summary>Draws a shape: a rectangle or ellipse over its bounds, a line, or a polyline / polygon.</summary>
     public class ShapeDrawableView : InteractiveGraphicsView
     {
+        public ShapeDrawableView(ShapeType shapeType, float thickness, float opacity, Color color, Color fillColor)
+        {
+            ShapeType = shapeType;
+            ShapeThickness = thickness;
+            ShapeOpacity = opacity;
+            ShapeColor = color;
+            ShapeFillColor = fillColor;
+            IsEllipse = shapeType == ShapeType.Circle;
+            IsClosed = shapeType == ShapeType.Polygon;
+            HasArrowHead = shapeType == ShapeType.Arrow;
+        }
+
+        internal ShapeType ShapeType { get; }
+        internal float ShapeThickness { get; set; }
+        internal float ShapeOpacity { get; set; }
+        internal Color ShapeColor { get; set; }
+        internal Color ShapeFillColor { get; set; }
+
         internal float[] LinePoints { get; set; }
         internal List<PointF> PolylinePoints { get; set; } = new();
         internal BorderStyle BorderStyle { get; set; } = BorderStyle.Solid;
@@ -177,6 +204,12 @@ namespace Syncfusion.Maui.Core.Annotations
     /// <summary>Hosts a stamp's content.</summary>
     public class StampView : InteractiveGraphicsView
     {
+        public StampView(float opacity)
+        {
+            StampOpacity = opacity;
+        }
+
+        internal float StampOpacity { get; set; }
     }
 
     /// <summary>The eraser pointer: a circle of the eraser's thickness.</summary>
@@ -343,6 +376,67 @@ namespace Syncfusion.Maui.Core.Annotations
             }
             Select(hit);
             return true;
+        }
+
+        /// <summary>Adds an annotation view at its bounds, stacked by its z-order.</summary>
+        internal void AddAnnotationView(InteractiveGraphicsView view, Rect bounds, int zOrder)
+        {
+            int index = GetChildIndex(zOrder);
+            view.ZIndex = zOrder;
+            AbsoluteLayout.SetLayoutBounds(view, bounds);
+            if (index >= Children.Count)
+                Children.Add(view);
+            else
+                Children.Insert(index, view);
+            OnAnnotationViewAdded(view);
+        }
+
+        /// <summary>The child position for a view of the z-order: after every view with a lower or equal z-order.</summary>
+        internal int GetChildIndex(int zOrder)
+        {
+            int index = 0;
+            for (int i = 0; i < Children.Count; i++)
+            {
+                if (Children[i] is InteractiveGraphicsView view && view.ZIndex <= zOrder)
+                    index = i + 1;
+            }
+            return index;
+        }
+
+        /// <summary>Called when an annotation view was added (a newly drawn annotation is selected).</summary>
+        internal virtual void OnAnnotationViewAdded(InteractiveGraphicsView view)
+        {
+            if (view != null && IsDrawingModeOn)
+                Select(view, false);
+        }
+
+        /// <summary>Bounds of a view as laid out.</summary>
+        internal Rect GetAnnotationBounds(View view) => view == null ? Rect.Zero : AbsoluteLayout.GetLayoutBounds(view) is Rect r && r.Width >= 0 ? r : view.Bounds;
+
+        /// <summary>Bounds without the zoom scale (for views drawn at a fixed size whatever the zoom).</summary>
+        internal Rect GetUnscalableBounds(Rect bounds) => ZoomFactor > 0 ? new Rect(bounds.X, bounds.Y, bounds.Width / ZoomFactor, bounds.Height / ZoomFactor) : bounds;
+
+        /// <summary>Bounds of a sticky note icon, which keeps its size while the page zooms.</summary>
+        internal Rect GetUnscalableStickyAnnotationBounds(Rect bounds) => GetUnscalableBounds(bounds);
+
+        /// <summary>Shows the eraser pointer (a circle of the eraser's thickness).</summary>
+        internal void AddInkEraserView(float thickness)
+        {
+            if (InkEraserView == null)
+                InkEraserView = new InkEraserView { InputTransparent = true };
+            InkEraserView.Thickness = thickness;
+            AbsoluteLayout.SetLayoutBounds(InkEraserView, new Rect(0, 0, thickness, thickness));
+            if (InkEraserView.Parent == null)
+                Children.Add(InkEraserView);
+        }
+
+        internal void RemoveInkEraserView()
+        {
+            if (InkEraserView != null)
+            {
+                Children.Remove(InkEraserView);
+                InkEraserView = null;
+            }
         }
 
         internal virtual RectF GetSelectedAnnotationBounds()

@@ -71,7 +71,12 @@ namespace Syncfusion.Maui.Core.Internals
                     ZoomChangingCompleted?.Invoke(this, EventArgs.Empty);
             };
             GestureRecognizers.Add(pinch);
-            SizeChanged += (s, e) => ClampAndApply();
+            SizeChanged += (s, e) =>
+            {
+                ClampAndApply();
+                OnPropertyChanged(nameof(ViewportWidth));
+                OnPropertyChanged(nameof(ViewportHeight));
+            };
         }
 
         internal PanZoomListener m_panZoomListener = new PanZoomListener();

@@ -46,6 +46,16 @@ namespace Syncfusion.Maui.Core
 
         protected override ILayoutManager CreateLayoutManager() => new SfViewLayoutManager(this);
 
+        /// <summary>Runs the action on the view's dispatcher (at once when already on it or when there is none).</summary>
+        public void Dispatch(Action action)
+        {
+            var dispatcher = Dispatcher;
+            if (dispatcher == null || !dispatcher.IsDispatchRequired)
+                action();
+            else
+                dispatcher.Dispatch(action);
+        }
+
         /// <summary>Asks the platform view to redraw (it calls <see cref="OnDraw"/> again).</summary>
         public void InvalidateDrawable()
         {
