@@ -879,8 +879,8 @@ namespace Syncfusion.Maui.PdfViewer
                     pageRect.Y *= MaxPageSizeMultiplier;
                     pageRect.Width *= MaxPageSizeMultiplier;
                     pageRect.Height *= MaxPageSizeMultiplier;
-                    // Centring uses the width from before rescaling.
-                    pageRect.X = (MaxPageWidth - rect.Value.Width) / 2;
+                    // Centring uses the rescaled width, so narrower pages sit in the middle of the widest.
+                    pageRect.X = (MaxPageWidth - pageRect.Width) / 2;
                     PagesBoundsInfo[rect.Key] = pageRect;
                 }
                 // Total height is scaled the same way so that later pages stack after the rescaled

@@ -246,7 +246,7 @@ namespace Syncfusion.Pdf.Parsing
 
         public int PageCount => Document.PageCount;
 
-        public PdfLoadedForm Form => form ??= Document.AcroForm == null && !Document.Internals.Catalog.Elements.ContainsKey("/AcroForm") ? null : new PdfLoadedForm(this);
+        public PdfLoadedForm Form => form ??= Document.Internals.Catalog.Elements.ContainsKey("/AcroForm") ? new PdfLoadedForm(this) : null;
 
         public PdfSecurity Security { get; }
 

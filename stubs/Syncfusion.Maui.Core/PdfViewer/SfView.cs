@@ -132,9 +132,10 @@ namespace Syncfusion.Maui.Core
                         continue;
                     if (child is BindableObject bindable && bindable.IsSet(AbsoluteLayout.LayoutBoundsProperty))
                     {
+                        // An auto-sized child fills the rest of the view from its position.
                         Rect rect = AbsoluteLayout.GetLayoutBounds(bindable);
-                        double w = rect.Width < 0 ? child.DesiredSize.Width : rect.Width;
-                        double h = rect.Height < 0 ? child.DesiredSize.Height : rect.Height;
+                        double w = rect.Width < 0 ? Math.Max(child.DesiredSize.Width, bounds.Width - rect.X) : rect.Width;
+                        double h = rect.Height < 0 ? Math.Max(child.DesiredSize.Height, bounds.Height - rect.Y) : rect.Height;
                         child.Arrange(new Rect(bounds.X + rect.X, bounds.Y + rect.Y, w, h));
                     }
                     else
