@@ -546,7 +546,7 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
             }
 
             return otherChargeItems
-                   .OrderBy(o => o.OtherCostItemCode, new StringsAsNumbersComparer())
+                   .OrderBy(o => o.OtherCostItemCode, new IxroTra.Commons.Helpers.StringsAsNumbersComparer())
                    .ToList();
         }
 
@@ -596,7 +596,7 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                     {
                         ButtonName = IxroTraLocalization.Save,
                         ButtonAction = async action => await AlertAction(action),
-                        ButtonType = AlertButtonType.Ok
+                        ButtonType = AlertButtonType.Primary
                     },
                     new AlertButton()
                     {

@@ -26,9 +26,10 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 {
 	/// <summary>
 	/// Lets a technician select company equipment items and save them as equipment-use labor
-	/// entries on one work order. The item type doubles as its own list view model.
+	/// entries on one work order. Each row wraps its item in an AddCompanyEquipmentItemCellViewModel,
+	/// which carries the row's selection.
 	/// </summary>
-	public class AddCompanyEquipmentViewModel : ItemListViewModelBase<CompanyEquipmentItem, CompanyEquipmentItem, ITeamNavigationService>
+	public class AddCompanyEquipmentViewModel : ItemListViewModelBase<CompanyEquipmentItem, AddCompanyEquipmentItemCellViewModel, ITeamNavigationService>
 	{
 		private string _costTypeCode;
 		private string _PhaseDescription;
@@ -330,7 +331,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 			_refreshingCommand ?? (_refreshingCommand = new DelegateCommand(() => DoRefreshList()));
 
 		public ICommand SelectEquipmentItemCommand => _selectEquipmentItemCommand ?? (_selectEquipmentItemCommand =
-			new DelegateCommand<CompanyEquipmentItem>(vm => DoSelectCompanyEquipmentItem(vm)));
+			new DelegateCommand<AddCompanyEquipmentItemCellViewModel>(vm => DoSelectCompanyEquipmentItem(vm)));
 
 		/// <summary>
 		/// Each opening of the menu resets the entry to today, one hour and no extra work, and
@@ -470,7 +471,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 				// on what is already chosen.
 				var listParameters = new SelectionListParameters
 				{
-					SelectionListType = SelectionListType.JobBasedPhaseOnly,
+					SelectionListType = SelectionListType.PhaseCostType,
 					InitialSelectedItems = new List<Phase>
 					{
 						new Phase
@@ -570,7 +571,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 					{
 						var listParameters = new EntityItemIdentifier
 						{
-							ItemType = EntityItemType.EquipmentCompanyItem
+							ItemType = EntityItemType.CompanyEquipmentItem
 						};
 						SyncManager.StartBackgroundPull<CompanyEquipmentItem>(false, listParameters, false, null);
 					});
@@ -604,9 +605,9 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 						{
 							// A Phase from a phase-type list overwrites all four fields together,
 							// including with null values.
-							if ((parameters.SelectionListType == SelectionListType.ManualPhase
+							if ((parameters.SelectionListType == SelectionListType.PhaseCode
 							    ||
-							    parameters.SelectionListType == SelectionListType.JobBasedPhaseOnly)
+							    parameters.SelectionListType == SelectionListType.PhaseCostType)
 							    && parameters.SelectedListItemsForBack is Phase phaseItem)
 							{
 								CostTypeCode = phaseItem.CostTypeCode;
@@ -631,7 +632,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 		{
 			// Only the equipment-items sync key reloads the list. Other keys on this event are
 			// ignored.
-			if (syncKey == SyncKey.FetchEquipmentCompanyItems)
+			if (syncKey == SyncKey.CompanyEquipmentItems)
 			{
 				await UpdateListAsync("Company Equipment Items Sync Completed", SyncingContentType, Cts.Token, false);
 			}
@@ -641,33 +642,28 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 		/// There is no detail page. The item is returned unchanged, and selection goes through
 		/// SelectEquipmentItemCommand.
 		/// </summary>
-		protected override async Task<CompanyEquipmentItem> NavigateToDetailAsync(CompanyEquipmentItem itemDetail)
+		protected override Task<CompanyEquipmentItem> NavigateToDetailAsync(AddCompanyEquipmentItemCellViewModel itemDetail)
 		{
-			return itemDetail;
+			return Task.FromResult(itemDetail?.CompanyEquipmentItem);
 		}
 
 		/// <summary>
 		/// Entities and list items are matched by equipment code, not by Id.
 		/// </summary>
-		protected override bool IsEntityEqualToEntityViewModel(CompanyEquipmentItem vmItem, CompanyEquipmentItem entity)
+		protected override bool IsEntityEqualToEntityViewModel(AddCompanyEquipmentItemCellViewModel vmItem, CompanyEquipmentItem entity)
 		{
 			return vmItem.CompanyEquipmentItemCode == entity.CompanyEquipmentItemCode;
 		}
 
 		/// <summary>
-		/// Items are their own view models, so a reload hands in fresh instances. IsSelected is
-		/// copied from the entry with the same code so that a sync arriving mid-selection doesn't
+		/// A reload hands in fresh items, each wrapped in a new row. IsSelected is
+		/// copied from the row with the same code so that a sync arriving mid-selection doesn't
 		/// clear the technician's picks.
 		/// </summary>
-		protected override CompanyEquipmentItem CreateItemViewModel(CompanyEquipmentItem item)
+		protected override AddCompanyEquipmentItemCellViewModel CreateItemViewModel(CompanyEquipmentItem item)
 		{
 			var existingItem = ItemList.FirstOrDefault(i => i.CompanyEquipmentItemCode == item.CompanyEquipmentItemCode);
-			if (existingItem != null)
-			{
-				item.IsSelected = existingItem.IsSelected;
-			}
-
-			return item;
+			return new AddCompanyEquipmentItemCellViewModel(item, existingItem?.IsSelected ?? false);
 		}
 
 		protected override async Task<List<CompanyEquipmentItem>> GetCurrentItems(CancellationToken ct)
@@ -678,7 +674,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 			{
 				var lastSyncedItem = new EntityItemIdentifier
 				{
-					ItemType = EntityItemType.EquipmentCompanyItem
+					ItemType = EntityItemType.CompanyEquipmentItem
 				};
 				var lastSyncTime = await SyncInfoService.GetLastSyncedTimeForEntity(lastSyncedItem);
 				IsCompanyEquipmentItemsSynced = lastSyncTime != null;
@@ -701,12 +697,12 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 		private void DoRefreshList()
 		{
 			IsRefreshing = true;
-			var listParameters = new EntityItemIdentifier {ItemType = EntityItemType.EquipmentCompanyItem};
+			var listParameters = new EntityItemIdentifier {ItemType = EntityItemType.CompanyEquipmentItem};
 			SyncManager.StartBackgroundPull<CompanyEquipmentItem>(true, listParameters, false, null);
 			IsRefreshing = false;
 		}
 
-		private void DoSelectCompanyEquipmentItem(CompanyEquipmentItem viewModel)
+		private void DoSelectCompanyEquipmentItem(AddCompanyEquipmentItemCellViewModel viewModel)
 		{
 			// ItemList is bound to the UI, so the toggle and the CanAdd update run on the main
 			// thread.
@@ -779,7 +775,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 				// ToList builds each Labor once. A lazy Select would call
 				// CreateNewCompanyEquipment again on every enumeration, giving new Guids each
 				// time.
-				var newLabors = selectedCompanyEquipmentList.Select(CreateNewCompanyEquipment).ToList();
+				var newLabors = selectedCompanyEquipmentList.Select(x => CreateNewCompanyEquipment(x.CompanyEquipmentItem)).ToList();
 
 				// Labors are created one at a time, in list order, before the push starts.
 				foreach (var labor in newLabors)
@@ -908,12 +904,17 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 		/// </summary>
 		public bool ExtraWorkDisplay => ExtraWork == "Y";
 
+		public IKeyBoardHelper KeyBoardHelper { get; }
+
+		public IConnectionService ConnectionService { get; }
+
 		public AddCompanyEquipmentViewModel(INavigationService navigationService,
 			ITeamNavigationService teamNavigationService, IEventAggregator eventAggregator,
 			INavigationMenuViewModel navigationMenuViewModel, ILogger logger,
 			IAppSettingService appSettingService, IAlertPopupService alertPopupService, ISyncManager syncManager,
 			ICompanyEquipmentItemService companyEquipmentItemService, ISyncInfoService syncInfoService,
-			IWorkOrderRepository workOrderRepository, ILaborService laborService, IPhaseCostTypeService phaseCostTypeService
+			IWorkOrderRepository workOrderRepository, ILaborService laborService, IPhaseCostTypeService phaseCostTypeService,
+			IKeyBoardHelper keyBoardHelper, IConnectionService connectionService
 		) : base(navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, appSettingService, alertPopupService, syncManager)
 		{
 			CompanyEquipmentItemService = companyEquipmentItemService;
@@ -921,6 +922,8 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 			WorkOrderRepository = workOrderRepository;
 			LaborService = laborService;
 			PhaseCostTypeService = phaseCostTypeService;
+			KeyBoardHelper = keyBoardHelper;
+			ConnectionService = connectionService;
 		}
 	}
 }

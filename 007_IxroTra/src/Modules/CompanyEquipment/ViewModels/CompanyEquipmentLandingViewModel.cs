@@ -121,7 +121,7 @@ public partial class CompanyEquipmentLandingViewModel
             {
                 var workOrderStr = Strings.WorkOrderLocalization.WorkOrder;
 
-                WorkOrderCode = parameters.GetParameter<string>(Commons.NavigationParameters.WorkOrderCode);
+                WorkOrderCode = parameters.GetParameter<string>(IxroTra.Commons.Constants.NavigationParamsKeys.WorkOrderCode);
 
                 if (WorkOrderCode != null)
                 {
@@ -130,7 +130,7 @@ public partial class CompanyEquipmentLandingViewModel
 
                 WorkOrderId = parameters.GetParameter<Guid>("ItemId");
                 WorkOrder = await WorkOrderService.GetWorkOrderAsync(WorkOrderId);
-                HistoryNavigation = parameters.GetParameter<bool>(Commons.NavigationParameters.HistoryNavigation);
+                HistoryNavigation = parameters.GetParameter<bool>(IxroTra.Commons.Constants.NavigationParamsKeys.HistoryNavigation);
                 // Adding is blocked for history, proposed, excluded or complete orders, and while
                 // the work order is not found.
                 CanAddCompanyEquipment = !HistoryNavigation && WorkOrder != null && !WorkOrder.Proposed && !WorkOrder.Excluded && !WorkOrder.Complete;
@@ -334,8 +334,8 @@ public partial class CompanyEquipmentLandingViewModel
 
             var navigationParams = new Prism.Navigation.NavigationParameters()
             {
-                { Commons.NavigationParameters.WorkOrderId, WorkOrderId },
-                { Commons.NavigationParameters.WorkOrderCode, WorkOrderCode }
+                { IxroTra.Commons.Constants.NavigationParamsKeys.WorkOrderId, WorkOrderId },
+                { IxroTra.Commons.Constants.NavigationParamsKeys.WorkOrderCode, WorkOrderCode }
             };
 
             await TeamNavigationService.PushAddCompanyEquipmentPage(navigationParams);
@@ -350,8 +350,8 @@ public partial class CompanyEquipmentLandingViewModel
 
             var navigationParams = new Prism.Navigation.NavigationParameters()
             {
-                { Commons.NavigationParameters.CompanyEquipmentCode, string.IsNullOrEmpty(itemDetail.EquipmentCode) ? string.Empty : itemDetail.EquipmentCode},
-                { Commons.NavigationParameters.WorkOrderId, WorkOrderId }
+                { IxroTra.Commons.Constants.NavigationParamsKeys.CompanyEquipmentCode, string.IsNullOrEmpty(itemDetail.EquipmentCode) ? string.Empty : itemDetail.EquipmentCode},
+                { IxroTra.Commons.Constants.NavigationParamsKeys.WorkOrderId, WorkOrderId }
             };
 
             await TeamNavigationService.PushCompanyEquipmentDetailPage(navigationParams);

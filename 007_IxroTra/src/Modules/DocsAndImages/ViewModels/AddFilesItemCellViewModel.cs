@@ -201,7 +201,7 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
                         // Resizing to a fixed width and height ignores the aspect ratio, so a
                         // 4000x3000 photo becomes a 200x200 image.
                         var resizeImage = original.Resize(new SKImageInfo(width, height),
-                            SKFilterQuality.Low);
+                            new SKSamplingOptions(SKFilterMode.Linear, SKMipmapMode.None));
                         using var image = SKImage.FromBitmap(resizeImage);
                         // JPEG at quality 70 keeps the preview bytes small; the result is only a
                         // list thumbnail.

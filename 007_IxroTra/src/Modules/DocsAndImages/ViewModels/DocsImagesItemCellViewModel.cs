@@ -161,7 +161,7 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
 
                 if (IsImage)
                 {
-                    var filePathResult = new PathResult(Document.Id, cacheFilePathByIdAndExtension);
+                    var filePathResult = new PathResult(Document.Id, cacheFilePathByIdAndExtension, null);
                     await LoadThumbnailFromPathResult(filePathResult);
                 }
             }

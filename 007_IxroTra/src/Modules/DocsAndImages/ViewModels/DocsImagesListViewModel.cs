@@ -219,7 +219,7 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
                         };
 
                         SyncManager.StartBackgroundPull<Document>(false, identifier, true,
-                            [identifier.ParentId]);
+                            new List<string> { identifier.ParentId });
                     }
 
                     //This needs to happen in a Background thread (Task.Run)
@@ -288,7 +288,7 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
                             };
 
                             SyncManager.StartBackgroundPull<Document>(false, identifier, true,
-                                [identifier.ParentId]);
+                                new List<string> { identifier.ParentId });
                         }
 
                         //This needs to happen in a Background thread (Task.Run)

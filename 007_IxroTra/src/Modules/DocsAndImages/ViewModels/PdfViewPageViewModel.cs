@@ -1,4 +1,8 @@
 using System.IO;
+using IxroTra.Commons.Constants;
+using IxroTra.Commons.Helpers;
+using IxroTra.Strings;
+using IFileSystem = Viewpoint.Mobile.MAUI.Storage.IFileSystem;
 
 namespace IxroTra.Modules.DocsAndImages.ViewModels;
 

@@ -7,7 +7,7 @@ public partial class DocsImagesListPage : BasePage
 
 	private void BuildDataTemplates()
 	{
-		contentView.ItemTemplate = new Microsoft.Maui.Controls.DataTemplate(() =>
+		DocsImagesListView.ItemTemplate = new Microsoft.Maui.Controls.DataTemplate(() =>
 		{
 			var cell = new DocsImagesItemCell();
 			// A cell's own context is its row item, so the commands are taken from docsImages's

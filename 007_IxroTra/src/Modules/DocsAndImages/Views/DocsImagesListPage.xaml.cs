@@ -16,8 +16,11 @@ public partial class DocsImagesListPage : BasePage
 	/// </summary>
 	private void Document_MoreButtonClicked(object sender, object e)
 	{
-		// Setting IsPresented slides the flyout open; FlyoutPage must already be assigned or this
-		// throws.
-		FlyoutPage.IsPresented = true;
+		// Setting IsPresented slides the app's flyout open; nothing happens while the window's
+		// root is not a FlyoutPage.
+		if (Application.Current?.Windows.FirstOrDefault()?.Page is FlyoutPage flyoutPage)
+		{
+			flyoutPage.IsPresented = true;
+		}
 	}
 }

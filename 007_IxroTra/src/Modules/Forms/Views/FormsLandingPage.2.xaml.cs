@@ -18,6 +18,12 @@ namespace IxroTra.Modules.Forms.Views;
 
 public partial class FormsLandingPage : BasePage
 {
+    // Item templates of the two form lists and of the skeleton list.
+    private sealed class SiteFormsTemplateLoader : ViewTemplateLoader<Modules.Forms.Views.CustomControl.FormsLandingItemCell> { }
+    private sealed class CompanyFormsTemplateLoader : ViewTemplateLoader<Modules.Forms.Views.CustomControl.FormsLandingItemCell> { }
+    private sealed class SkeletonTemplateLoader : ViewTemplateLoader<SkeletonItemCell> { }
+
+
     // Named views this C# body builds (a page's XAML would declare them).
     private FormsLandingPage formsLandingPage;
     private SearchBar SearchBar;

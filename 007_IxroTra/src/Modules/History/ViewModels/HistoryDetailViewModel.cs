@@ -256,7 +256,7 @@ public partial class HistoryDetailViewModel : BaseNavigationAwareViewModel<ITeam
           n.NoteRichText = HtmlAgilityHelper.ParseWorkOrderNotesUsingHtmlAgility(n.NoteRichText);
           return n;
         })
-          .Where(n => !string.IsNullOrEmpty(n.NoteRichText)).OrderBy(notes => notes.NoteCategory, new CaseInsensitiveComparer()).ToList();
+          .Where(n => !string.IsNullOrEmpty(n.NoteRichText)).OrderBy(notes => notes.NoteCategory, StringComparer.OrdinalIgnoreCase).ToList();
 
       IsNoteExists = NotesList.Count > 0;
 

@@ -11,7 +11,9 @@ public partial class HistoryLandingPage : BasePage
 
     private protected virtual void Page_SizeChanged(object sender, EventArgs e)
     {
-        ResponsiveUiManager?.ManageUiVisibilityChange();
+        // The page lays itself out again at its new size; this app has no responsive UI manager of
+        // its own to tell.
+        InvalidateMeasure();
     }
 
     #endregion

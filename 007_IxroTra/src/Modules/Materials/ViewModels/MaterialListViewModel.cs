@@ -125,7 +125,7 @@ public partial class MaterialListViewModel : ItemListViewModelBase<Material, Mat
                     var identifier = new EntityItemIdentifier { ParentId = WorkOrder?.JobSiteId, ParentItemType = EntityItemType.JobSite, ItemType = EntityItemType.Material };
                     SyncManager.StartHistoryBackgroundPull<Material>(
                         false,
-                        identifier, true, [WorkOrderId.ToString()]);
+                        identifier, true, new List<string> { WorkOrderId.ToString() });
                 }
                 else
                 {
@@ -169,7 +169,7 @@ public partial class MaterialListViewModel : ItemListViewModelBase<Material, Mat
                     var identifier = new EntityItemIdentifier { ParentId = WorkOrder?.JobSiteId, ParentItemType = EntityItemType.JobSite, ItemType = EntityItemType.Material };
                     SyncManager.StartHistoryBackgroundPull<Material>(
                         false,
-                        identifier, true, [WorkOrderId.ToString()]);
+                        identifier, true, new List<string> { WorkOrderId.ToString() });
                 }
                 else
                 {

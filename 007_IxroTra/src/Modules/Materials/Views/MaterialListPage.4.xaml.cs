@@ -8,7 +8,6 @@ public partial class MaterialListPage : BasePage
 	public MaterialListPage(MaterialListViewModel viewModel)
 	{
 		InitializeComponent();
-		SetBindings();
 		
 		// Set after the controls are built so their bindings resolve against this view model.
 		BindingContext = viewModel;

@@ -16,6 +16,15 @@ namespace IxroTra.Modules.Notes.Views;
 
 public partial class NotesListPage : BasePage
 {
+    // Named views this C# body builds (a XAML file would declare them).
+    private NotesListPage notesPage;
+    private IxroTraNavigationBar NotesPageNavigationBar;
+
+  // Item templates of the notes list and of the skeleton list.
+  private sealed class NoteItemTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.NoteItemView> { }
+  private sealed class SkeletonItemTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.SkeletonItemCell> { }
+
+
   /// <summary>
   /// Builds the page in code. The named elements are registered in the page's name scope and
   /// assigned to their fields, so the MemberNotNull guarantees hold on return.

@@ -16,6 +16,12 @@ namespace IxroTra.Modules.OtherCharges.Views
 {
     public partial class OtherChargesLandingPage : BasePage
     {
+    // Named views this C# body builds (a XAML file would declare them).
+    private DataTemplate GroupHeaderTemplate;
+    private IxroTraNavigationBar NavigationBar;
+    private SfListView OtherChargesListView;
+    private OtherChargesLandingPage otherChargesLandingPage;
+
         public OtherChargesLandingPage()
         {
             InitializeComponent();

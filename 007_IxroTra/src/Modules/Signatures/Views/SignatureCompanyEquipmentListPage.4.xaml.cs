@@ -12,6 +12,9 @@ namespace IxroTra.Modules.Signatures.Views
 	{
 		private sealed partial class FooterTemplateBuilder
 		{
+			/// <summary>The template and the elements around it, nearest first (used in resource lookups).</summary>
+			internal object[] parentValues = Array.Empty<object>();
+
 			/// <summary>
 			/// Builds the footer cell in code; each call returns a new ViewCell, so every list
 			/// using this template gets its own grid and labels.

@@ -15,6 +15,12 @@ namespace IxroTra.Modules.Signatures.Views;
 [global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Modules\\Signatures\\Views\\SignatureOtherChargesListPage.xaml")]
 public partial class SignatureOtherChargesListPage : global::IxroTra.MVVM.Views.Base.BasePage
 {
+	// Item, footer and skeleton templates of the list.
+	private sealed class SkeletonItemTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.SkeletonItemCell> { }
+	private sealed class OtherChargeItemTemplateLoader : ViewTemplateLoader<IxroTra.Modules.Signatures.Views.CustomControl.SignatureOtherChargesListItemCell> { }
+	private sealed class FooterTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.SignatureTotalFooterView> { }
+
+
     // Named views this C# body builds (a page's XAML would declare them).
     private SignatureOtherChargesListPage signatureOtherChargesListPage;
     private IxroTraNavigationBar SignatureOtherChargesListPage_NavigationBar;

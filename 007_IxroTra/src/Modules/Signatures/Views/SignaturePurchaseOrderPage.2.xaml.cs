@@ -19,6 +19,12 @@ namespace IxroTra.Modules.Signatures.Views;
 
 public partial class SignaturePurchaseOrderPage : BasePage
 {
+    // Named views this C# body builds (a XAML file would declare them).
+    private Label NoPurchaseOrderExistMessage;
+    private IxroTraNavigationBar SignaturePurchaseOrderListPageNavigationBar;
+    private StackLayout poList;
+    private SignaturePurchaseOrderPage signaturePurchaseOrderPage;
+
     /// <summary>
     /// Tells the compiler these four fields are set once this method returns.
     /// </summary>

@@ -15,7 +15,6 @@ using IxroTra.Modules.Signatures.Views.CustomControl;
 
 namespace IxroTra.Modules.Signatures.Views;
 
-[XamlFilePath("Modules\\Signatures\\Views\\ViewAdditionalContactsPage.xaml")]
 public partial class ViewAdditionalContactsPage : BasePage
 {
     private DataTemplate CreateAdditionalContactItemTemplate()

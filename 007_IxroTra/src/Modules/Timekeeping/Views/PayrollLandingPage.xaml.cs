@@ -19,6 +19,10 @@ namespace IxroTra.Modules.Timekeeping.Views;
 #nullable                                                       enable
 public partial class PayrollLandingPage : BasePage
 {
+    // Named views this C# body builds (a XAML file would declare them).
+    private IxroTraNavigationBar NavigationBar;
+    private PayrollLandingPage payrollLandingPage;
+
     public PayrollLandingPage()
     {
         InitializeComponent();

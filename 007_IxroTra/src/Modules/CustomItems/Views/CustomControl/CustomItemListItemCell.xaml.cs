@@ -121,9 +121,13 @@ public partial class CustomItemListItemCell : ContentView
         }
 
         // Opens the native picker by simulating a click on the platform view. This does nothing if
-        // the handler is not an IDatePickerHandler.
+        // the handler is not an IDatePickerHandler; off Android the picker takes focus instead.
+#if ANDROID
         var platformPicker = this.WorkDatePicker.Handler as Microsoft.Maui.Handlers.IDatePickerHandler;
         platformPicker?.PlatformView.PerformClick();
+#else
+        WorkDatePicker.Focus();
+#endif
     }
 
     private async void AmountValueText_Focused(object sender, FocusEventArgs e)

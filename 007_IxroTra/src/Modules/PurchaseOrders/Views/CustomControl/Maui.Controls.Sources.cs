@@ -11,6 +11,10 @@ namespace IxroTra.Modules.PurchaseOrders.Views.CustomControl
 {
 	public partial class PurchaseOrderLandingItemCell : ContentView
 	{
+		// Template of one line of the purchase order.
+		private sealed class POItemTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.PurchaseOrderItemView> { }
+
+
     // Named views this C# body builds (a page's XAML would declare them).
     private PurchaseOrderLandingItemCell purchaseOrderLandingItemCell;
     private Label vendorNameLabel;
