@@ -586,16 +586,23 @@ namespace Syncfusion.Maui.PdfViewer
             return false;
         }
 
-        internal void ShowToolbar()
-        {
-            if (ToolbarGridView != null)
-                ToolbarGridView.IsVisible = true;
-        }
+        /// <summary>Shows the top and bottom toolbars around the pages.</summary>
+        internal void ShowToolbar() => SetToolbarsVisible(true);
 
-        internal void HideToolbar()
+        /// <summary>Hides the top and bottom toolbars; the pages take their room.</summary>
+        internal void HideToolbar() => SetToolbarsVisible(false);
+
+        private void SetToolbarsVisible(bool visible)
         {
-            if (ToolbarGridView != null)
-                ToolbarGridView.IsVisible = false;
+            if (TopToolbarGridViewMobile != null)
+                TopToolbarGridViewMobile.IsVisible = visible;
+            if (BottomToolbarGridViewMobile != null)
+                BottomToolbarGridViewMobile.IsVisible = visible;
+            if (ToolbarGridView?.RowDefinitions.Count >= 3)
+            {
+                ToolbarGridView.RowDefinitions[0].Height = visible ? new GridLength(64) : new GridLength(0);
+                ToolbarGridView.RowDefinitions[2].Height = visible ? new GridLength(64) : new GridLength(0);
+            }
         }
 
         internal void ShowOutlineView() => IsOutlineViewVisible = true;

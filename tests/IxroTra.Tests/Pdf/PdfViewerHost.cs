@@ -1,0 +1,156 @@
+using Microsoft.Maui.Dispatching;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using Syncfusion.Maui.PdfViewer;
+
+namespace IxroTra.Tests.Pdf;
+
+/// <summary>Makes PDFs for the tests and shows them in the viewer, laid out at a given size with no platform behind it.</summary>
+internal static class PdfViewerHost
+{
+    static PdfViewerHost()
+    {
+        if (Dispatcher.GetForCurrentThread() == null)
+            DispatcherProvider.SetCurrent(new InlineDispatcherProvider());
+    }
+
+    /// <summary>A PDF with pages of the given sizes (points); each page has a black 100 x 100 square at (10, 10) and its number as text.</summary>
+    internal static byte[] MakePdf(params (double Width, double Height)[] pageSizes)
+    {
+        var document = new PdfDocument();
+        int number = 1;
+        foreach (var (width, height) in pageSizes)
+        {
+            var page = document.AddPage();
+            page.Width = XUnit.FromPoint(width);
+            page.Height = XUnit.FromPoint(height);
+            using var graphics = XGraphics.FromPdfPage(page);
+            graphics.DrawRectangle(XBrushes.Black, 10, 10, 100, 100);
+            number++;
+        }
+        return Save(document);
+    }
+
+    /// <summary>A one-page PDF (300 x 400 points) with a text field named "Name" at (50, 200, 200, 30).</summary>
+    internal static byte[] MakeFormPdf()
+    {
+        var document = new PdfDocument();
+        var page = document.AddPage();
+        page.Width = XUnit.FromPoint(300);
+        page.Height = XUnit.FromPoint(400);
+        var field = new PdfDictionary(document);
+        field.Elements.SetName("/Type", "/Annot");
+        field.Elements.SetName("/Subtype", "/Widget");
+        field.Elements.SetName("/FT", "/Tx");
+        field.Elements.SetString("/T", "Name");
+        field.Elements.SetString("/DA", "/Helv 12 Tf 0 g");
+        field.Elements.SetInteger("/F", 4);
+        field.Elements.SetRectangle("/Rect", new PdfRectangle(new XPoint(50, 170), new XPoint(250, 200)));
+        document.Internals.AddObject(field);
+        field.Elements["/P"] = page.Reference;
+        var annots = new PdfArray(document);
+        annots.Elements.Add(field.Reference);
+        page.Elements["/Annots"] = annots;
+        var acroForm = new PdfDictionary(document);
+        var fields = new PdfArray(document);
+        fields.Elements.Add(field.Reference);
+        acroForm.Elements["/Fields"] = fields;
+        document.Internals.AddObject(acroForm);
+        document.Internals.Catalog.Elements["/AcroForm"] = acroForm.Reference;
+        return Save(document);
+    }
+
+    private static byte[] Save(PdfDocument document)
+    {
+        using var stream = new MemoryStream();
+        document.Save(stream, false);
+        return stream.ToArray();
+    }
+
+    /// <summary>A viewer of the given size showing the PDF, once its pages are laid out and rendered.</summary>
+    internal static async Task<CalvaRo> ShowAsync(byte[] pdf, double width = 400, double height = 800)
+    {
+        var viewer = new CalvaRo { ShowToolbars = false, ShowScrollHead = false };
+        viewer.DocumentSource = new MemoryStream(pdf);
+        Arrange(viewer, new Rect(0, 0, width, height));
+        await WaitUntil(() => viewer.PageCount > 0 && viewer.DocumentView?.Pages.Count > 0);
+        await WaitForRendering(viewer);
+        return viewer;
+    }
+
+    internal static async Task WaitForRendering(CalvaRo viewer)
+        => await WaitUntil(() => viewer.DocumentView.Pages.Values.All(p => p.IsContentRendered));
+
+    internal static async Task WaitUntil(Func<bool> condition)
+    {
+        for (int i = 0; i < 200 && !condition(); i++)
+            await Task.Delay(50);
+        Assert.True(condition(), "the viewer did not get there in time");
+    }
+
+    /// <summary>Measures and arranges the view tree as the platform would.</summary>
+    internal static void Arrange(IView view, Rect bounds)
+    {
+        view.Measure(bounds.Width, bounds.Height);
+        view.Arrange(bounds);
+        if (view is Microsoft.Maui.ILayout layout)
+        {
+            layout.CrossPlatformMeasure(bounds.Width, bounds.Height);
+            layout.CrossPlatformArrange(new Rect(0, 0, bounds.Width, bounds.Height));
+            foreach (var child in layout.ToList())
+                Arrange(child, child.Frame);
+        }
+        else if (view is IContentView content && content.PresentedContent is IView presented)
+        {
+            content.CrossPlatformMeasure(bounds.Width, bounds.Height);
+            content.CrossPlatformArrange(new Rect(0, 0, bounds.Width, bounds.Height));
+            Arrange(presented, presented.Frame);
+        }
+    }
+
+    private sealed class InlineDispatcherProvider : IDispatcherProvider
+    {
+        public IDispatcher GetForCurrentThread() => new InlineDispatcher();
+    }
+
+    /// <summary>Runs dispatched work at once (the tests have no UI thread).</summary>
+    private sealed class InlineDispatcher : IDispatcher
+    {
+        public bool IsDispatchRequired => false;
+
+        public bool Dispatch(Action action)
+        {
+            action();
+            return true;
+        }
+
+        public bool DispatchDelayed(TimeSpan delay, Action action)
+        {
+            Task.Delay(delay).ContinueWith(_ => action());
+            return true;
+        }
+
+        public IDispatcherTimer CreateTimer() => new Timer();
+
+        private sealed class Timer : IDispatcherTimer
+        {
+            private System.Threading.Timer timer;
+            public TimeSpan Interval { get; set; }
+            public bool IsRepeating { get; set; }
+            public bool IsRunning { get; private set; }
+            public event EventHandler Tick;
+
+            public void Start()
+            {
+                IsRunning = true;
+                timer = new System.Threading.Timer(_ => Tick?.Invoke(this, EventArgs.Empty), null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+            }
+
+            public void Stop()
+            {
+                IsRunning = false;
+                timer?.Dispose();
+            }
+        }
+    }
+}
