@@ -27,3 +27,26 @@ public static class ListExtensions
         return -1;
     }
 }
+
+/// <summary>
+/// Adding several items to a bound collection.
+/// </summary>
+public static class ObservableCollectionExtensions
+{
+    /// <summary>
+    /// Adds the items one by one, in order (each raises its own change notification).
+    /// </summary>
+    public static void AddRange<T>(this System.Collections.ObjectModel.ObservableCollection<T> collection, IEnumerable<T> items)
+    {
+        ArgumentNullException.ThrowIfNull(collection);
+        if (items is null)
+        {
+            return;
+        }
+
+        foreach (var item in items)
+        {
+            collection.Add(item);
+        }
+    }
+}

@@ -80,6 +80,8 @@ namespace IxroTra.Helpers
         /// </summary>
         public static Microsoft.Maui.Graphics.Color BritetecTransparent => Microsoft.Maui.Graphics.Color.FromArgb("#00000000");
 
+        public static Microsoft.Maui.Graphics.Color VcsAsphaltDark => Microsoft.Maui.Graphics.Color.FromArgb("#252A2E");
+
         public static Microsoft.Maui.Graphics.Color VcsTransparent => Microsoft.Maui.Graphics.Color.FromArgb("#00000000");
 
         public static Microsoft.Maui.Graphics.Color BritetecRed100 => Microsoft.Maui.Graphics.Color.FromArgb("#FDD3D6");

@@ -12,7 +12,7 @@ public static class HtmlAgilityHelper
     /// The text of the HTML: line breaks and paragraph ends become new lines, entities are decoded
     /// and the ends are trimmed. Null or empty input gives an empty string.
     /// </summary>
-    public static string ParseWorkOrderNotesUsingHtmlAgility(string html)
+    public static string ParseWorkOrderNotesUsingHtmlAgility(this string html)
     {
         if (string.IsNullOrWhiteSpace(html))
             return string.Empty;

@@ -479,11 +479,26 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                         SyncManager.StartBackgroundPull<OtherChargeItem>(false, syncKey);
                     });
                     await UpdateListAsync("Initial fetch", SyncingContentType, Cts.Token).ConfigureAwait(false);
+                    IsInitialFetchDone = true;
                 }, NavigationToken.Token);
             }
             catch (TaskCanceledException exception)
             {
                 Logger.Log($"Task cancelled on AddNewOtherChargeViewModel - OnNavigatingTo - {exception.Message}");
+            }
+        }
+
+        /// <summary>
+        /// Called by the page when it leaves the screen: an initial fetch still running is
+        /// cancelled, as the page will not show its result.
+        /// </summary>
+        private bool IsInitialFetchDone { get; set; }
+
+        public void OnDisappearing()
+        {
+            if (NavigationToken is { IsCancellationRequested: false } && !IsInitialFetchDone)
+            {
+                NavigationToken.Cancel();
             }
         }
 

@@ -130,9 +130,9 @@ namespace IxroTra.SelectionLists.ViewModels
             Boolean isNewRecordForSelectionList = false;
             SelectionListParameters listParameters = null;
             var defaultCostType = string.Empty;
-            if (parameters is not null && parameters.ContainsKey(nameof(WOInstance.JobCode)))
+            if (parameters is not null && parameters.ContainsKey(IxroTra.Commons.Constants.SelectionListNavParams.JobCode))
             {
-                jobCode = parameters[nameof(WOInstance.JobCode)]?.ToString();
+                jobCode = parameters[IxroTra.Commons.Constants.SelectionListNavParams.JobCode]?.ToString();
             }
             if (parameters is not null && parameters.ContainsKey("isNewRecordForSelectionList") && parameters["isNewRecordForSelectionList"] is not null)
             {
@@ -260,9 +260,9 @@ namespace IxroTra.SelectionLists.ViewModels
         {
             var jobCode = string.Empty;
             // Without a job code the pull runs with an empty parent key.
-            if (parameters.ContainsKey(nameof(WOInstance.JobCode)))
+            if (parameters.ContainsKey(IxroTra.Commons.Constants.SelectionListNavParams.JobCode))
             {
-                jobCode = parameters[nameof(WOInstance.JobCode)].ToString();
+                jobCode = parameters[IxroTra.Commons.Constants.SelectionListNavParams.JobCode].ToString();
             }
 
             syncManager.StartBackgroundPull<Phase>(

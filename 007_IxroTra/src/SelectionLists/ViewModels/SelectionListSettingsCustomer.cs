@@ -78,9 +78,9 @@ namespace IxroTra.SelectionLists.ViewModels
             var woCostCenterCode = string.Empty;
             if (parameters is not null)
             {
-                if (parameters.ContainsKey(nameof(WOInstance.CompanyCode)))
+                if (parameters.ContainsKey(IxroTra.Commons.Constants.SelectionListNavParams.CompanyCode))
                 {
-                    companyCode = parameters[nameof(WOInstance.CompanyCode)]?.ToString();
+                    companyCode = parameters[IxroTra.Commons.Constants.SelectionListNavParams.CompanyCode]?.ToString();
                 }
                 if (parameters.ContainsKey("WOCostCenterCode"))
                 {

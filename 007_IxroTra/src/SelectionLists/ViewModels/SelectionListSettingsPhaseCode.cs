@@ -135,9 +135,9 @@ namespace IxroTra.SelectionLists.ViewModels
                 }
                 // A DefaultCostType key with a null value is skipped, so defaultCostTypeCode stays
                 // empty.
-                if(parameters is not null && parameters.ContainsKey(nameof(CostType.DefaultCostType)) && parameters[nameof(CostType.DefaultCostType)] is not null)
+                if(parameters is not null && parameters.ContainsKey(IxroTra.Commons.Constants.SelectionListNavParams.DefaultCostType) && parameters[IxroTra.Commons.Constants.SelectionListNavParams.DefaultCostType] is not null)
                 {
-                    defaultCostTypeCode = parameters[nameof(CostType.DefaultCostType)].ToString();
+                    defaultCostTypeCode = parameters[IxroTra.Commons.Constants.SelectionListNavParams.DefaultCostType].ToString();
                 }
 
             }

@@ -293,9 +293,9 @@ public class SelectionListSettingsSiteEquipmentMake : BaseSelectionListSettings,
 
     public void HandleUpdateEvent(IxroTra.Commons.Enums.SyncKey syncKey)
     {
-        // Only the MakeModel sync key triggers a refresh. It runs on the main thread and is
+        // Only the site equipment make (and model) sync key triggers a refresh. It runs on the main thread and is
         // skipped if the command is not set.
-        if (syncKey == IxroTra.Commons.Enums.SyncKey.MakeModel)
+        if (syncKey == IxroTra.Commons.Enums.SyncKey.SiteEquipmentMake)
         {
             MainThreadHelper.BeginInvokeOnMainThread(() => UpdateListCommand?.Execute(null));    
         }

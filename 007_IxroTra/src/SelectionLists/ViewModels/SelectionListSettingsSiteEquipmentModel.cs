@@ -298,7 +298,7 @@ public class SelectionListSettingsSiteEquipmentModel : BaseSelectionListSettings
 
     public void HandleUpdateEvent(IxroTra.Commons.Enums.SyncKey syncKey)
     {
-        if (syncKey == IxroTra.Commons.Enums.SyncKey.MakeModel)
+        if (syncKey == IxroTra.Commons.Enums.SyncKey.SiteEquipmentMake)
         {
             MainThreadHelper.BeginInvokeOnMainThread(() => UpdateListCommand?.Execute(null));
         }

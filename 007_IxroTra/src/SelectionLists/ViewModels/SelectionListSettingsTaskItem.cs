@@ -34,6 +34,11 @@ namespace IxroTra.SelectionLists.ViewModels
         public ITaskService TaskService { get; set; }
         #endregion
 
+        public SelectionListSettingsTaskItem(IConnectionService connectionService, IAppSettingService appSettingService, ITaskService taskService, INavigationService navigationService, ITeamNavigationService teamNavigationService, IEventAggregator eventAggregator, INavigationMenuViewModel navigationMenuViewModel, ILogger logger, IStateRestoreService stateRestoreService, ISyncInfoService syncInfoService) : base(connectionService, appSettingService, navigationService, teamNavigationService, eventAggregator, navigationMenuViewModel, logger, stateRestoreService, syncInfoService)
+        {
+            TaskService = taskService;
+        }
+
         #region private fields
         /// <summary>
         /// This is captured from "ParentItemId" when items load, and handed to the task editor when

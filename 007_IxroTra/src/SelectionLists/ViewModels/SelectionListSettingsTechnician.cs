@@ -138,7 +138,7 @@ namespace IxroTra.SelectionLists.ViewModels
             {
                 // This cast throws if any selected item is not a Technician.
                 return list.Select(x => new SelectableListItemViewModel(x, x.TechnicianName?.Trim() ?? "",
-                    selectedItemsInList.Any(t => ((Technician)t)?.TechnicianCode == x.TechnicianCode), null, null, false, null, true)).ToList();
+                    selectedItemsInList.Any(t => ((Technician)t)?.TechnicianCode == x.TechnicianCode), null, null, false, null, isSelectable: true)).ToList();
             }
 
             if (existingTechs != null)
@@ -151,7 +151,7 @@ namespace IxroTra.SelectionLists.ViewModels
             // Initial selections are read as TechnicianDetail but compared after a cast to
             // Technician, so the match relies on that cast succeeding.
             return list.Select(x => new SelectableListItemViewModel(x, x.TechnicianName?.Trim() ?? ""
-                , originalSelections != null && originalSelections.Count > 0 && originalSelections.Any(s => ((Technician)s).TechnicianCode == x.TechnicianCode), null, null, DisplayItemCode, null, true)).ToList();
+                , originalSelections != null && originalSelections.Count > 0 && originalSelections.Any(s => ((Technician)s).TechnicianCode == x.TechnicianCode), null, null, DisplayItemCode, null, isSelectable: true)).ToList();
         }
 
         public void StartInitialPull(INavigationParameters parameters, ISyncManager syncManager, bool isUserRequested = false)

@@ -116,7 +116,7 @@ namespace IxroTra.SelectionLists.ViewModels
             // A vendor is preselected when its code matches an initial selection. The item code is
             // always displayed.
             return list.Select(v => new SelectableListItemViewModel(v, v.VendorName,
-                     originalSelections != null && originalSelections.Count > 0 && originalSelections.Any(s => s.VendorCode == v.VendorCode), null, null, true, null, true)).ToList();
+                     originalSelections != null && originalSelections.Count > 0 && originalSelections.Any(s => s.VendorCode == v.VendorCode), null, null, true, null, isSelectable: true)).ToList();
         }
 
         public void StartInitialPull(INavigationParameters parameters, ISyncManager syncManager, bool isUserRequested = false)

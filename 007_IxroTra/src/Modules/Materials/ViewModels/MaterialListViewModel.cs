@@ -248,7 +248,7 @@ public partial class MaterialListViewModel : ItemListViewModelBase<Material, Mat
             // "No materials used" is shown when online, in demo mode, or after at least one sync.
             // Only an offline device that never synced this order is told the data is incomplete.
             EmptyMaterialsText = ConnectionService.IsOnline() || AppSettingService.AppInDemoMode || IsMaterialSynced
-                ? MaterialLocalization.EmptyMaterialsText
+                ? MaterialLocalization.ResourceManager.GetString("EmptyMaterialsText", MaterialLocalization.Culture) ?? "No materials used"
                 : IxroTraLocalization.IncompleteDataDownload;
         }
 

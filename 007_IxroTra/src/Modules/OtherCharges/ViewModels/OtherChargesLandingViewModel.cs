@@ -204,7 +204,7 @@ public partial class OtherChargesLandingViewModel : ItemListViewModelBase<OtherC
             {
                 ButtonName = IxroTraLocalization.Delete,
                 ButtonType = AlertButtonType.Primary,
-                ButtonAction = async _ =>
+                ButtonAction = async buttonName =>
                 {
                     await OtherChargesService.DeleteOtherCharge(item.OtherCharge);
                     _ = Task.Run(() => SyncManager.StartBackgroundPush());

@@ -502,7 +502,7 @@ public partial class PaymentStatusViewModel : BaseNavigationAwareViewModel<ITeam
                 ItemId = TransactionId,
                 ParentId = WorkOrderCode
             };
-            await PaymentSyncProcessor.GetPaymentStatus(entityItemIdentifier);
+            await PaymentSyncProcessor.GetPaymentStatus(entityItemIdentifier, true);
         }
     }
 

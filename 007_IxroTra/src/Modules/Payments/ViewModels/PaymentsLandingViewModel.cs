@@ -853,7 +853,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                     {
                         MainThreadHelper.BeginInvokeOnMainThread(() =>
                         {
-                            LocalNotificationService.ShowSnackNotification(SignatureLocalization.PaymentPageAmountMinimumLimitMessage);
+                            LocalNotificationService.ShowSnackNotification(SignatureLocalization.PaymentPageAmountMinimumLimitMessage, string.Empty, null, 3, ColorsHelper.VcsTransparent);
                         });
                         return;
                     }
@@ -861,7 +861,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                     {
                         MainThreadHelper.BeginInvokeOnMainThread(() =>
                         {
-                            LocalNotificationService.ShowSnackNotification(SignatureLocalization.PaymentPageAmountMaximumLimitMessage);
+                            LocalNotificationService.ShowSnackNotification(SignatureLocalization.PaymentPageAmountMaximumLimitMessage, string.Empty, null, 3, ColorsHelper.VcsTransparent);
                         });
                         return;
                     }

@@ -62,7 +62,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
             base.Initialize(parameters);
             // The filter limits the popup to deletions of this work order, and only while a popup
             // may be raised.
-            EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup, ThreadOption.UIThread, true, (deletedWorkOrder) => deletedWorkOrder?.Id == WorkOrderId && CanRaisePopup);
+            EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread, true, (deletedWorkOrder) => deletedWorkOrder?.Id == WorkOrderId && CanRaisePopup);
             MainThreadHelper.BeginInvokeOnMainThread(() =>
             NetworkConnectivityService.ConnectivityChanged += Current_ConnectivityChanged);
             IsConnectivityExists = NetworkConnectivityService.HasNetworkAccess;
@@ -118,7 +118,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
             // fresh navigation has them added in Initialize instead.
             if (parameters != null && IsBackNavigation(parameters))
             {
-                EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup, ThreadOption.UIThread, true, (deletedWorkOrder) => deletedWorkOrder?.Id == WorkOrderId && CanRaisePopup);
+                EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread, true, (deletedWorkOrder) => deletedWorkOrder?.Id == WorkOrderId && CanRaisePopup);
                 MainThreadHelper.BeginInvokeOnMainThread(() =>
                 NetworkConnectivityService.ConnectivityChanged += Current_ConnectivityChanged);
                 IsConnectivityExists = NetworkConnectivityService.HasNetworkAccess;
@@ -160,7 +160,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
             base.OnNavigatedFrom(parameters);
             // Pairs with the subscriptions in Initialize and OnNavigatedTo, so a hidden page
             // neither shows the deletion popup nor refreshes on connectivity changes.
-            EventAggregator.GetEvent<WorkOrderDeletedEvent>().Unsubscribe(WorkOrderDeletedPopup);
+            EventAggregator.GetEvent<WorkOrderDeletedEvent>().Unsubscribe(WorkOrderDeletedPopup());
             MainThreadHelper.BeginInvokeOnMainThread(() =>
             NetworkConnectivityService.ConnectivityChanged -= Current_ConnectivityChanged);
         }

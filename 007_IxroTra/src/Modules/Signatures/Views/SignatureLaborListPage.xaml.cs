@@ -101,7 +101,7 @@ public partial class SignatureLaborListPage : BasePage
         skeletonListView.SetValue(ItemsView<Cell>.ItemTemplateProperty, new DataTemplate(() =>
         {
             var skeletonLaborListRow = new Grid();
-            skeletonLaborListRow.SetValue(Layout.PaddingProperty, new Thickness(16, 10, 16, 10));
+            skeletonLaborListRow.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(16, 10, 16, 10));
             skeletonLaborListRow.SetValue(Grid.ColumnSpacingProperty, 10d);
             skeletonLaborListRow.SetValue(Grid.RowDefinitionsProperty, new RowDefinitionCollection(new RowDefinition(new GridLength(20))));
             skeletonLaborListRow.SetValue(Grid.ColumnDefinitionsProperty, new ColumnDefinitionCollection(
@@ -147,7 +147,7 @@ public partial class SignatureLaborListPage : BasePage
         shimmerEffect.SetValue(VisualElement.BackgroundColorProperty, Colors.White);
         shimmerEffect.SetValue(View.MarginProperty, new Thickness(0, 4, 0, 10));
 
-        shimmerContent.SetValue(Layout.PaddingProperty, new Thickness(16, 10, 16, 10));
+        shimmerContent.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(16, 10, 16, 10));
         shimmerContent.SetValue(Grid.ColumnSpacingProperty, 10d);
         shimmerContent.SetValue(Grid.RowDefinitionsProperty, new RowDefinitionCollection(new RowDefinition(new GridLength(20d))));
         shimmerContent.SetValue(Grid.ColumnDefinitionsProperty, new ColumnDefinitionCollection(
@@ -198,7 +198,7 @@ public partial class SignatureLaborListPage : BasePage
         }, VisualElement.BackgroundColorProperty, nameScope, signatureLaborList, mainLayout, this));
         signatureLaborList.SetBinding(VisualElement.IsVisibleProperty, new Binding("LoadingState.IsContentVisible"));
         signatureLaborList.SetBinding(SfListView.ItemsSourceProperty, new Binding("ItemList"));
-        signatureLaborList.SetValue(SfListView.ItemTemplateProperty, new DataTemplate(() => new SignatureLaborListItemCellView()));
+        signatureLaborList.SetValue(SfListView.ItemTemplateProperty, new DataTemplate(() => new IxroTra.Modules.Signatures.Views.CustomControl.SignatureLaborListItemCell()));
         signatureLaborList.SetValue(SfListView.FooterTemplateProperty, new DataTemplate(() => new Grid()));
         mainLayout.Children.Add(signatureLaborList);
 

@@ -14,7 +14,7 @@ public partial class SignatureOtherChargesListPage : BasePage
 {
     public SignatureOtherChargesListPage()
     {
-        InitializeBinding();
+        InitializeComponent();
     }
 
     /// <summary>

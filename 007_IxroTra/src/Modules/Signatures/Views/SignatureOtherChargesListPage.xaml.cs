@@ -17,7 +17,10 @@ public partial class SignatureOtherChargesListPage : global::IxroTra.MVVM.Views.
 {
 	// Item, footer and skeleton templates of the list.
 	private sealed class SkeletonItemTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.SkeletonItemCell> { }
-	private sealed class OtherChargeItemTemplateLoader : ViewTemplateLoader<IxroTra.Modules.Signatures.Views.CustomControl.SignatureOtherChargesListItemCell> { }
+	private sealed class OtherChargeItemTemplateLoader : ViewTemplateLoader
+	{
+		public override object LoadDataTemplate() => ((SignatureOtherChargesListPage)root).CreateOtherChargeItemTemplate().CreateContent();
+	}
 	private sealed class FooterTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.SignatureTotalFooterView> { }
 
 

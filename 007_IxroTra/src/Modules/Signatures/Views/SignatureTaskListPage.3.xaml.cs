@@ -12,15 +12,8 @@ public partial class SignatureTaskListPage:BasePage
 		InitializeComponent();
 	}
 
-    protected override void OnDisappearing()
-    {
-        // Skips the notification when the context is not this view model.
-        if (BindingContext is SignatureTaskListPageViewModelCA viewModel)
-        {
-            viewModel?.OnNavigatedfromPage();
-        }
-        base.OnDisappearing();
-    } 
+    // The view model clears its handlers in OnNavigatedFrom, which Prism calls as the page
+    // leaves the stack.
 
     private DataTemplate CreateSignatureTaskItemTemplate()
     {

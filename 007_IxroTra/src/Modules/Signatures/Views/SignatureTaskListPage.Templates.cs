@@ -1,5 +1,4 @@
 using IxroTra.CustomControls;
-using IxroTra.Modules.Signatures.Views.CustomControl;
 
 namespace IxroTra.Modules.Signatures.Views;
 
@@ -8,9 +7,7 @@ public partial class SignatureTaskListPage
 {
     private object CreateSkeletonItem() => new SkeletonItemCell();
 
-    private object CreateTaskItem() => new SignatureTaskListItemCell()
-        .WithPageCommand(SignatureTaskListItemCell.OpenDetailsCommandProperty, this, "OpenDetailsCommand")
-        .WithPageCommand(SignatureTaskListItemCell.CanShowPricingProperty, this, "CanShowPricing");
+    private object CreateTaskItem() => CreateSignatureTaskItemTemplate().CreateContent();
 
     private object CreateListFooter() => new SignatureTotalFooterView();
 }

@@ -118,7 +118,11 @@ namespace IxroTra.Modules.SiteEquipments.ViewModels
 
         public bool IsModelSelectionEnabled => !string.IsNullOrEmpty(Make);
 
-        public bool CanSave => _canSave;
+        public bool CanSave
+        {
+            get => _canSave;
+            private set => SetProperty(ref _canSave, value);
+        }
 
         /// <summary>
         /// The title shows the equipment code for existing records and the add-new caption
@@ -686,7 +690,7 @@ namespace IxroTra.Modules.SiteEquipments.ViewModels
             // than whitespace, while the type only has to be non-empty.
             if (string.IsNullOrWhiteSpace(SiteEquipmentCode) || string.IsNullOrEmpty(EquipmentTypeCode))
             {
-                base.CanSave = false;
+                CanSave = false;
             }
             else if (SiteEquipment is not null)
             {
@@ -706,11 +710,11 @@ namespace IxroTra.Modules.SiteEquipments.ViewModels
                     SiteEquipment.ServiceContractList?.Count == ContractList?.Count &&
                     (ContractList == null || !ContractList.Any(s => SiteEquipment.ServiceContractList != null && !SiteEquipment.ServiceContractList.Select(sl => sl.ServiceContractCode).Contains(s.ServiceContractCode))))
                 {
-                    base.CanSave = false;
+                    CanSave = false;
                 }
                 else
                 {
-                    base.CanSave = true;
+                    CanSave = true;
                 }
             }
         }

@@ -536,14 +536,14 @@ namespace IxroTra.Modules.Tasks.ViewModels
                     {
                         ButtonName = IxroTraLocalization.Save,
                         ButtonAction = async (action) => await AlertAction(action),
-                        ButtonType = Commons.Enums.AlertButtonType.PositiveButton
+                        ButtonType = Commons.Enums.AlertButtonType.Primary
                     },
                     //Discard Button
                     new AlertButton
                     {
                         ButtonName = IxroTraLocalization.Discard,
                         ButtonAction = async (action) => await AlertAction(action),
-                        ButtonType = Commons.Enums.AlertButtonType.NagativeButton
+                        ButtonType = Commons.Enums.AlertButtonType.Cancel
                     }
                 };
 

@@ -37,11 +37,11 @@ namespace IxroTra.Modules.Tasks.Views
             siteEquipmentCodeEntry.SetBinding(Entry.TextProperty, static (AddOrEditTaskViewModel vm) => vm.SiteEquipmentCode);
             // The code entry shows only when adding a task; when editing, the existing site or
             // equipment cannot be re-entered by code.
-            siteEquipmentCodeEntry.SetBinding(Entry.IsVisibleProperty, static (AddOrEditTaskViewModel vm) => vm.IsAddTask);
+            siteEquipmentCodeEntry.SetBinding(Entry.IsVisibleProperty, nameof(AddOrEditTaskViewModel.IsAddTask));
             //~ setting work order No.
             taskNumberEntry.SetBinding(Entry.TextProperty, static (AddOrEditTaskViewModel vm) => vm.TaskCode);
             // As with the site code, the task number is entered only for a new task.
-            taskNumberEntry.SetBinding(Entry.IsVisibleProperty, static (AddOrEditTaskViewModel vm) => vm.IsAddTask);
+            taskNumberEntry.SetBinding(Entry.IsVisibleProperty, nameof(AddOrEditTaskViewModel.IsAddTask)); // by name: the setter is private
             //~ setting work order detail
             chargeableWorkOrderDescriptionEntry.SetBinding(Editor.TextProperty, static (AddOrEditTaskViewModel vm) => vm.TaskDescription);
 

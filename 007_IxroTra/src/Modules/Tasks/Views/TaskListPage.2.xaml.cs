@@ -400,7 +400,7 @@ public partial class TaskListPage : BasePage
             return value;
         }
 
-        if (Application.Current?.Resources.TryGetValue(key, out value) == true)
+        if (Microsoft.Maui.Controls.Application.Current?.Resources.TryGetValue(key, out value) == true)
         {
             return value;
         }
@@ -419,9 +419,8 @@ public partial class TaskListPage : BasePage
 
     private void TaskEquipmentList_TouchUp(object? sender, EventArgs e)
     {
+        // Any touch on the list closes the search keyboard.
         SearchBar.Unfocus();
-        // Any touch on the list closes the search keyboard and an open attachment progress.
-        AttachmentPage.CloseActiveProgressIfOpenState();
     }
 
     #endregion

@@ -5,13 +5,16 @@ namespace IxroTra.Modules.Tasks.Views;
 
 public partial class TaskListPage : BasePage
 {
+    /// <summary>The placeholder row of the skeleton list (LoadSkeletonItemTemplate builds it).</summary>
+    private DataTemplate _skeletonItemTemplate;
+
     public TaskListPage()
     {
         InitializeComponent();
 
         // The template builds a new card each time a row is created, so the resource lookup below
         // runs once per placeholder row.
-        list_loading.ItemTemplate = new DataTemplate(() =>
+        _skeletonItemTemplate = new DataTemplate(() =>
         {
             var card = new ViewCell();
             // The fixed 120 height keeps every placeholder row the same size, and the 4 bottom

@@ -5,5 +5,8 @@ namespace IxroTra.Modules.Timekeeping.Models;
 public enum TimekeepingType
 {
     WorkOrderTime,
-    NonWorkOrderTime
+    NonWorkOrderTime,
+
+    // Labor cards are the work order time.
+    Labor = WorkOrderTime,
 }

@@ -1,3 +1,4 @@
+using IxroTra.Modules.Timekeeping.Models;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
@@ -403,7 +404,7 @@ public partial class PayrollListViewModel : ItemListViewModelBase<Commons.Models
     {
         // The loading state is raised before the sync starts so the indicator appears at once. The
         // sync events end it later.
-        await NotifyLoadingStateOfSyncChange(new SyncStateChanged(true, SyncingContentType));
+        await NotifyLoadingStateOfSyncChange(new SyncStateChanged(true, SyncingContentType, true));
         
         SyncManager.StartBackgroundPush(true);
         SyncManager.StartBackgroundPull<PayType>(false, new EntityItemIdentifier { ItemType = EntityItemType.PayType }, false);

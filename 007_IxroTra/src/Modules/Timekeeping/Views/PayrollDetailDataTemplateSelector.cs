@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Maui.Controls;
 using IxroTra.Commons.Models;
+using IxroTra.Modules.Timekeeping.Models;
 using IxroTra.Modules.Timekeeping.ViewModels;
 
 namespace IxroTra.Modules.Timekeeping.Views
@@ -20,14 +21,13 @@ namespace IxroTra.Modules.Timekeeping.Views
             {
                 switch (cell.Type)
                 {
-                    case PayrollDetailCellType.WorkOrder:
+                    case TimekeepingType.WorkOrderTime:
                         return WorkOrderTimeTemplate;
                     default:
-                    case PayrollDetailCellType.RestTime:
-                    case PayrollDetailCellType.TimeWithoutWorkOrder:
+                    case TimekeepingType.NonWorkOrderTime:
                         // Any cell type not listed, including values added to
-                        // PayrollDetailCellType later, gets the non-work-order layout; only
-                        // WorkOrder maps to the work-order one.
+                        // TimekeepingType later, gets the non-work-order layout; only
+                        // work order time maps to the work-order one.
                         return NonWorkOrderTimeTemplate;
                 }
             }

@@ -15,8 +15,7 @@ public partial class PayrollDetailListPage : BasePage
     public PayrollDetailListPage()
 	{
         InitializeComponent();
-            // layoutRoot is only assigned by InitializeComponent, so setting its binding context
-            // must come after that call.
-            this.layoutRoot.BindingContext = this.ViewModel;
+        // The page's BindingContext (its view model, set on navigation) flows to the whole
+        // layout, so no element needs its own.
     }
 }

@@ -40,8 +40,8 @@ public partial class PayrollLandingPage : BasePage
 
         var nameScope = new NameScope();
         NameScope.SetNameScope(this, nameScope);
-        nameScope.RegisterName("payrollLandingPage", this);
-        nameScope.RegisterName("NavigationBar", NavigationBar);
+        ((INameScope)nameScope).RegisterName("payrollLandingPage", this);
+        ((INameScope)nameScope).RegisterName("NavigationBar", NavigationBar);
 
         Title = "PayrollLandingPage";
         SetValue(AutomationIdProperty, ProvideMarkupValue(new TimekeepingAutomationIdExtension { Text = "PayrollListPage" }));
@@ -197,7 +197,7 @@ public partial class PayrollLandingPage : BasePage
         };
         noContentTrigger.Setters.Add(new Setter
         {
-            Property = Layout.PaddingProperty,
+            Property = Microsoft.Maui.Controls.Layout.PaddingProperty,
             Value = new Thickness(0d, 0d, 0d, 0d)
         });
         contentStack.Triggers.Add(noContentTrigger);

@@ -268,7 +268,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             IsRefreshing = true;
             EntityItemIdentifier ids = new EntityItemIdentifier { ItemType = EntityItemType.Site };
             // Sites push local changes before pulling, while customers only pull.
-            SyncManager.StartBackgroundPull<Site>(ids);
+            SyncManager.StartBackgroundPull<Site>(false, ids);
             SyncManager.StartBackgroundPull<Customer>(false, new EntityItemIdentifier
             {
                 ItemType = EntityItemType.Customer

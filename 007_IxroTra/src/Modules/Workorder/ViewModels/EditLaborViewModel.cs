@@ -519,8 +519,13 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
                         CanSave = true;
                 }
                 TimeInEmpty = false;
+                // Opens the native picker; off Android the picker takes the focus instead.
+#if ANDROID
                 var handler = ((BorderlessTimePicker)x).Handler as ITimePickerHandler;
-                handler.PlatformView.PerformClick();
+                handler?.PlatformView.PerformClick();
+#else
+                ((BorderlessTimePicker)x).Focus();
+#endif
                 var currentTime = ((BorderlessTimePicker)x).Time;
                 //if time does not have a date, apply the work date
                 TimeIn = WorkDate == null ? (DateTime?)null : WorkDate.GetValueOrDefault().Date + currentTime;
@@ -546,8 +551,13 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
                         CanSave = true;
                 }
                 TimeOutEmpty = false;
+                // Opens the native picker; off Android the picker takes the focus instead.
+#if ANDROID
                 var handler = ((BorderlessTimePicker)x).Handler as ITimePickerHandler;
-                handler.PlatformView.PerformClick();
+                handler?.PlatformView.PerformClick();
+#else
+                ((BorderlessTimePicker)x).Focus();
+#endif
                 var currentTime = ((BorderlessTimePicker)x).Time;
                 //if time does not have a date, apply the work date
                 if (TimeOut == null)
@@ -1084,7 +1094,7 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
             Labor.IsTimekeeping = IsLaborFromTimeKeeping;
             await LaborService.DeleteLabor(Labor);
             SyncManager.StartBackgroundPush(true);
-            var navParameter = new NavigationParameters { { Constants.NavigationParamsKeys.LaborDeleted , true } };
+            var navParameter = new NavigationParameters { { IxroTra.Commons.Constants.NavigationParamsKeys.LaborDeleted , true } };
             await TeamNavigationService.Pop(navParameter);
         }
     }

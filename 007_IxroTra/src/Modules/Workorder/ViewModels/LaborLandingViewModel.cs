@@ -380,7 +380,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             // Deleted labor is included so hours and per-technician cells reflect it; Labors is
             // replaced before cells are created because CreateItemViewModel filters it by
             // technician code.
-            List<Labor> labors = await LaborService.GetLaborsAsync(WorkOrderId, sortBy: SortOption.DateDesc, ct);
+            List<Labor> labors = await LaborService.GetLaborsAsync(WorkOrderId, SortOption.DateDesc, cancellationToken: ct);
             Labors = new ObservableCollection<Labor>(labors);
 
             // Totals cover every labor record of the work order, e.g. records of 1.5 and 2.25

@@ -119,7 +119,7 @@ public partial class SelectNewWOStatusViewModel : ItemListViewModelBase<Status, 
                 }
 
                 // Silently refresh from the server in the background
-                _ = Task.Run(() => SyncManager.StartBackgroundPull<Status>(false));
+                _ = Task.Run(() => SyncManager.StartBackgroundPull<Status>(false, new EntityItemIdentifier { ItemType = EntityItemType.Status }));
 
                 await UpdateListAsync("Initial fetch", SyncingContentType, Cts.Token).ConfigureAwait(false);
             }, NavigationToken.Token);

@@ -273,8 +273,8 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     //Start background job on thread pool thread
                     _ = Task.Run(() =>
                     {
-                        SyncManager.StartBackgroundPull(typeof(BillingCode));
-                        SyncManager.StartBackgroundPull(typeof(PayType));
+                        SyncManager.StartBackgroundPull<BillingCode>(false, new EntityItemIdentifier { ItemType = EntityItemType.BillingCode });
+                        SyncManager.StartBackgroundPull<PayType>(false, new EntityItemIdentifier { ItemType = EntityItemType.PayType });
                     });
 
                     // Only initialize on new navigations, refresh methods should handle themselves

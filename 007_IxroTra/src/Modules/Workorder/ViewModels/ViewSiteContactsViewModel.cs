@@ -133,7 +133,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
                     // The pull is not awaited. The list is filled from local data right away and
                     // reloaded when SiteContactsSyncSuccessfulEvent reports the pull finished.
-                    _ = SyncManager.StartBackgroundPull<SiteContacts>(false, entityItemIdentifier, false, new List<string>() { entityItemIdentifier.ParentId });
+                    SyncManager.StartBackgroundPull<SiteContacts>(false, entityItemIdentifier, false, new List<string>() { entityItemIdentifier.ParentId });
                     await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token);
                 });
             }
@@ -164,7 +164,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                             ItemType = EntityItemType.SiteContacts
                         };
 
-                        _ = SyncManager.StartBackgroundPull<SiteContacts>(false, entityItemIdentifier, false, new List<string>() { entityItemIdentifier.ParentId });
+                        SyncManager.StartBackgroundPull<SiteContacts>(false, entityItemIdentifier, false, new List<string>() { entityItemIdentifier.ParentId });
                         await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token);
                     });
                 }
@@ -250,7 +250,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     ParentId = SiteCode
                 };
 
-                _ = SyncManager.StartBackgroundPull<SiteContacts>(true, entityItemIdentifier, false, new List<string> { entityItemIdentifier.ParentId });
+                SyncManager.StartBackgroundPull<SiteContacts>(true, entityItemIdentifier, false, new List<string> { entityItemIdentifier.ParentId });
                 // This is cleared as soon as the pull starts, not when it completes, because the
                 // pull is not awaited.
                 IsRefreshing = false;

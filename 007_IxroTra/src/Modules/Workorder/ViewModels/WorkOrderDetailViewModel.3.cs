@@ -560,7 +560,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             if (CanNavigate)
             {
                 CanNavigate = false;
-                await NavigateToSelectionList(SelectionListType.Customer, CurrentCustomer, true);
+                await NavigateToSelectionList<Customer>(SelectionListType.Customer, CurrentCustomer, true);
             }
         }
 
@@ -570,7 +570,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             if (CanNavigate)
             {
                 CanNavigate = false;
-                await NavigateToSelectionList(SelectionListType.Status, CurrentStatus, true);
+                await NavigateToSelectionList<Status>(SelectionListType.Status, CurrentStatus, true);
             }
         }
 

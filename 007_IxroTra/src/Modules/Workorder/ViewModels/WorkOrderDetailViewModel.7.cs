@@ -28,7 +28,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
         /// fills placeholders instead. It can then start a background sync. Cancellation and any
         /// other failure are logged here and never reach the caller.
         /// </summary>
-        private async Task Initialize(Guid workOrderClientId, Guid currentAssignmentId, bool userRequested, bool doSync, CancellationToken token)
+        private async Task InitializeWorkOrder(Guid workOrderClientId, Guid currentAssignmentId, CancellationToken token, bool doSync = true, bool userRequested = false)
         {
             try
             {
@@ -41,13 +41,10 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
                 if (WorkOrderData is not null)
                 {
-                    // The lock runs in the background and is not awaited, so loading continues
-                    // without waiting for it. The token only stops it from starting if
-                    // cancellation has already been requested.
-                    Task.Run(() => WorkOrderData?.LockByAssignmentId(currentAssignmentId, AppSettingService.CurrentTechnicianCode), token);
+                    // The current technician's assignment is the one the page was opened for.
 
                     CurrentCustomer = WorkOrderData?.Customer;
-                    CurrentAssignment = WorkOrderData?.Assignments.Find(assignment => assignment.AssignmentClientId == AppSettingService.CurrentAssignmentId);
+                    CurrentAssignment = WorkOrderData?.Assignments?.Find(assignment => assignment.Id == currentAssignmentId);
                     // ReleaseHold takes precedence over the status lookup. It also sets
                     // forceWorkOrderPull, which is handed to the detail sync below.
                     if (WorkOrderData.ReleaseHold)
@@ -145,7 +142,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     // site contact.
                     CanNavigateToSiteContactSelection = (!IsJobWorkOrder && SiteContactsCount != 0);
                     var companyEquipments = WorkOrderData?.Labors?
-                        .Where(l => l.IsCompanyEquipment() == true)?
+                        .Where(l => !string.IsNullOrEmpty(l.CompanyEquipmentItemCode))?
                         .ToList();
                     CompanyEquipmentHours = companyEquipments?
                         .Sum(l => l.CompanyEquipmentHours) ?? 0;

@@ -383,7 +383,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 // Proposed work orders never show Clock Out. Otherwise Clock Out shows only when
                 // the logged-in technician has a labor entry that is still clocked in on this work
                 // order.
-                if (WorkOrderData is not null && WorkOrderData.StatusFlag != nameof(eStatus.Proposed))
+                if (WorkOrderData is not null && WorkOrderData.StatusFlag != "Proposed")
                 {
                     isClockOutVisible = WorkOrderData.Labors != null && WorkOrderData.Labors.Any(labor =>
                         labor.TechnicianCode == AppSettingService.LoggedInTechnicianCode && labor.IsClockedIn);
@@ -397,7 +397,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             get
             {
                 // if CLOCK OUT is NOT visible then CLOCK IN is visible
-                return WorkOrderData is not null && WorkOrderData.StatusFlag != nameof(eStatus.Proposed) && !IsClockOutVisible;
+                return WorkOrderData is not null && WorkOrderData.StatusFlag != "Proposed" && !IsClockOutVisible;
             }
         }
 
@@ -406,7 +406,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             get
             {
                 // Proposed workorders cannot change status
-                bool canEditStatus = WorkOrderData is not null && WorkOrderData.StatusFlag != nameof(eStatus.Proposed);
+                bool canEditStatus = WorkOrderData is not null && WorkOrderData.StatusFlag != "Proposed";
                 return canEditStatus;
             }
         }

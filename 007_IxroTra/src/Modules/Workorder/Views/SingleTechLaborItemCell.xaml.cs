@@ -12,6 +12,7 @@ public partial class SingleTechLaborItemCell : ViewCell
     private Label BillingCodeLabel;
     private Label BillingHoursLabel;
     private Label DescriptionLabel;
+    private Label Phase;
     private Label HoursWorkedLabel;
     private Label PayTypeLabel;
     private Label TimeInLabel;

@@ -45,7 +45,7 @@ public partial class PurchaseOrderLandingItemCell : ContentView
 
 		var itemCodeLabel = new Label
 		{
-			AutomationId = GetAutomationId("ItemText"),
+			AutomationId = (string)GetAutomationId("ItemText"),
 			FontSize = 12,
 			FontFamily = (string)FindResource("OpenSansRegular"),
 			Padding = new Thickness(15, 0, 0, 0),
@@ -64,7 +64,7 @@ public partial class PurchaseOrderLandingItemCell : ContentView
 		var itemDescription = new Label
 		{
 			StyleId = "itemDescription",
-			AutomationId = GetAutomationId("POItem_Item_Description"),
+			AutomationId = (string)GetAutomationId("POItem_Item_Description"),
 			FontSize = 16,
 			FontFamily = (string)FindResource("OpenSansRegular"),
 			Margin = new Thickness(0, 0, 0, 0),
@@ -100,7 +100,7 @@ public partial class PurchaseOrderLandingItemCell : ContentView
 
 		var quantityLabel = new Label
 		{
-			AutomationId = GetAutomationId("POItem_UMandQuantity"),
+			AutomationId = (string)GetAutomationId("POItem_UMandQuantity"),
 			Margin = new Thickness(0, 2, 0, 0),
 			VerticalTextAlignment = TextAlignment.Center,
 			FontSize = 16,
@@ -118,7 +118,7 @@ public partial class PurchaseOrderLandingItemCell : ContentView
 
 		var chevronImage = new TintImage
 		{
-			AutomationId = GetAutomationId("ChevronRightIcon"),
+			AutomationId = (string)GetAutomationId("ChevronRightIcon"),
 			HeightRequest = 25,
 			WidthRequest = 25,
 			HorizontalOptions = LayoutOptions.Start,
