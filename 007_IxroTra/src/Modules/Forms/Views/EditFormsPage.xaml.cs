@@ -47,13 +47,13 @@ public partial class EditFormsPage : BasePage
                 {
                     ButtonName = IxroTraLocalization.Confirm,
                     ButtonAction = async (action) => { await AlertActionForFinish(action); },
-                    ButtonType = Commons.Enums.AlertButtonType.PrimaryButton
+                    ButtonType = Commons.Enums.AlertButtonType.Primary
                 },
                 new AlertButton()
                 {
                     ButtonName = IxroTraLocalization.Cancel,
                     ButtonAction = async (action) => { await AlertActionForFinish(action); },
-                    ButtonType = Commons.Enums.AlertButtonType.SecondaryButton
+                    ButtonType = Commons.Enums.AlertButtonType.Secondary
                 }
             };
 
@@ -87,14 +87,14 @@ public partial class EditFormsPage : BasePage
             {
                 ButtonName = IxroTraLocalization.Save,
                 ButtonAction = async (action) => { await AlertAction(action); },
-                ButtonType = Commons.Enums.AlertButtonType.PrimaryButton
+                ButtonType = Commons.Enums.AlertButtonType.Primary
             });
 
             buttons.Add(new AlertButton
             {
                 ButtonName = IxroTraLocalization.Discard,
                 ButtonAction = async (action) => { await AlertAction(action); },
-                ButtonType = Commons.Enums.AlertButtonType.SecondaryButton
+                ButtonType = Commons.Enums.AlertButtonType.Secondary
             });
             await ViewModel.AlertPopupService.DisplayAlertPoup(IxroTraLocalization.Alert_Dialog_Unsaved_Changes, IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message, buttons);
         }
@@ -134,7 +134,7 @@ public partial class EditFormsPage : BasePage
         {
             if(ViewModel.PdfStream.Length > 0 )
             {
-                path = Path.Combine(path, $"{fileNameId}.pdf");
+                path = System.IO.Path.Combine(path, $"{fileNameId}.pdf");
                 using (var fileStream = File.Create(path))
                 {
                     pdfViewerControl.SaveDocument(fileStream);
