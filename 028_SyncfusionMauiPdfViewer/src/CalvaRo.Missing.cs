@@ -138,6 +138,25 @@ namespace Syncfusion.Maui.PdfViewer
             ScrollToOffset((pageBounds.X + location.X * factor) * zoom, (pageBounds.Y + location.Y * factor) * zoom);
         }
 
+        /// <summary>Scrolls the continuous view so that a search match (page layout units) is in view, centred.</summary>
+        internal void ShowSearchMatch(int pageIndex, Rect match)
+        {
+            if (ScrollView == null || m_viewportManager?.PagesBoundsInfo == null || !m_viewportManager.PagesBoundsInfo.TryGetValue(pageIndex, out Rect pageBounds))
+                return;
+            double zoom = ZoomFactor;
+            double left = (pageBounds.X + match.X) * zoom, right = (pageBounds.X + match.Right) * zoom;
+            double top = (pageBounds.Y + match.Y) * zoom, bottom = (pageBounds.Y + match.Bottom) * zoom;
+            double x = ScrollView.ScrollX, y = ScrollView.ScrollY;
+            double width = ScrollView.ViewportWidth, height = ScrollView.ViewportHeight;
+            if (top < y || bottom > y + height)
+                y = Math.Max(0, (top + bottom - height) / 2);
+            if (left < x || right > x + width)
+                x = Math.Max(0, (left + right - width) / 2);
+            ScrollToOffset(x, y);
+            if (PageNumber != pageIndex + 1)
+                PageNumber = pageIndex + 1;
+        }
+
         /// <summary>Sets the zoom for the zoom mode: the page width fills the view, or the whole page fits.</summary>
         internal void AdjustZoomForZoomMode(ZoomMode zoomMode)
         {

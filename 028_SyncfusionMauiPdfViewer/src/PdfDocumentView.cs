@@ -61,12 +61,14 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 textSearchManager.SearchEnded -= OnSearchChanged;
                 textSearchManager.CurrentMatchChanged -= OnSearchChanged;
+                textSearchManager.CurrentMatchChanged -= OnCurrentMatchChanged;
             }
             textSearchManager = manager;
             if (textSearchManager != null)
             {
                 textSearchManager.SearchEnded += OnSearchChanged;
                 textSearchManager.CurrentMatchChanged += OnSearchChanged;
+                textSearchManager.CurrentMatchChanged += OnCurrentMatchChanged;
             }
         }
 
@@ -184,6 +186,21 @@ namespace Syncfusion.Maui.PdfViewer
         {
             foreach (var page in pages.Values)
                 HighlightMatches(page);
+        });
+
+        /// <summary>Brings the current match into view (the viewer scrolls to it).</summary>
+        private void OnCurrentMatchChanged(object sender, EventArgs e) => DispatcherUtils.Dispatch(this, () =>
+        {
+            var search = textSearchManager;
+            if (search == null || !search.MatchCollection.TryGetValue(search.CurrentInstancePageIndex, out var matches) || matches == null)
+                return;
+            int item = search.CurrentInstanceItemIndex;
+            if (item < 0 || item >= matches.Count)
+                return;
+            Element parent = Parent;
+            while (parent != null && parent is not CalvaRo)
+                parent = parent.Parent;
+            (parent as CalvaRo)?.ShowSearchMatch(search.CurrentInstancePageIndex, matches[item]);
         });
 
         internal void InvokeMatchingTextChanged()

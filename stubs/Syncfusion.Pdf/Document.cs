@@ -128,7 +128,24 @@ namespace Syncfusion.Pdf.Security
     {
         private readonly SharpPdf.PdfDocument document;
 
-        internal PdfSecurity(SharpPdf.PdfDocument document) => this.document = document;
+        internal PdfSecurity(SharpPdf.PdfDocument document, string password = null)
+        {
+            this.document = document;
+            userPassword = ownerPassword = document.SecuritySettings.IsEncrypted ? password ?? string.Empty : string.Empty;
+        }
+
+        /// <summary>With both passwords empty the document is saved without encryption.</summary>
+        private void ApplyPasswords()
+        {
+            if (userPassword.Length == 0 && ownerPassword.Length == 0)
+            {
+                if (document.SecuritySettings.IsEncrypted)
+                    document.SecurityHandler.SetEncryptionToNoneAndResetPasswords();
+                return;
+            }
+            document.SecuritySettings.UserPassword = userPassword;
+            document.SecuritySettings.OwnerPassword = ownerPassword;
+        }
 
         public string UserPassword
         {
@@ -136,7 +153,7 @@ namespace Syncfusion.Pdf.Security
             set
             {
                 userPassword = value ?? string.Empty;
-                document.SecuritySettings.UserPassword = userPassword;
+                ApplyPasswords();
             }
         }
 
@@ -148,7 +165,7 @@ namespace Syncfusion.Pdf.Security
             set
             {
                 ownerPassword = value ?? string.Empty;
-                document.SecuritySettings.OwnerPassword = ownerPassword;
+                ApplyPasswords();
             }
         }
 
@@ -220,7 +237,7 @@ namespace Syncfusion.Pdf.Parsing
             {
                 Document = password == null
                     ? PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(data), SharpPdf.IO.PdfDocumentOpenMode.Modify)
-                    : PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(data), password, SharpPdf.IO.PdfDocumentOpenMode.Modify);
+                    : OpenWithPassword(data, password);
             }
             catch (PdfSharp.Pdf.IO.PdfReaderException ex) when (ex.Message.Contains("password", StringComparison.OrdinalIgnoreCase))
             {
@@ -234,11 +251,47 @@ namespace Syncfusion.Pdf.Parsing
             {
                 throw new PdfDocumentException(ex.Message, ex);
             }
-            Security = new PdfSecurity(Document);
+            Security = new PdfSecurity(Document, password);
             Catalog = new PdfCatalog(Document);
         }
 
         internal SharpPdf.PdfDocument Document { get; }
+
+        /// <summary>
+        /// Opens a protected document for changes. Should PDFsharp refuse to change it with the password given (it may
+        /// ask for the owner password), its pages are copied into a new, unprotected document that can be changed and saved.
+        /// </summary>
+        private static SharpPdf.PdfDocument OpenWithPassword(byte[] data, string password)
+        {
+            SharpPdf.PdfDocument opened = null;
+            try
+            {
+                opened = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(data), password, SharpPdf.IO.PdfDocumentOpenMode.Modify);
+            }
+            catch (PdfSharp.Pdf.IO.PdfReaderException ex) when (ex.Message.Contains("owner password", StringComparison.OrdinalIgnoreCase))
+            {
+            }
+            if (opened != null)
+            {
+                // PDFsharp saves a protected document only with its passwords set, and reads neither back: the
+                // document is saved protected by the password it was opened with (as user and owner password).
+                if (opened.SecuritySettings.IsEncrypted)
+                {
+                    opened.SecuritySettings.UserPassword = password;
+                    opened.SecuritySettings.OwnerPassword = password;
+                }
+                return opened;
+            }
+            {
+                var source = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(data), password, SharpPdf.IO.PdfDocumentOpenMode.Import);
+                var copy = new SharpPdf.PdfDocument();
+                foreach (SharpPdf.PdfPage page in source.Pages)
+                    copy.AddPage(page);
+                var stream = new MemoryStream();
+                copy.Save(stream, false);
+                return PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(stream.ToArray()), SharpPdf.IO.PdfDocumentOpenMode.Modify);
+            }
+        }
 
         internal string Password { get; }
 

@@ -31,6 +31,37 @@ internal static class PdfViewerHost
         return Save(document);
     }
 
+    /// <summary>A PDF with one 300 x 400 page per text; each text is written at (50, 300) in 24 pt Helvetica.</summary>
+    internal static byte[] MakeTextPdf(params string[] pageTexts)
+    {
+        var document = new PdfDocument();
+        foreach (var text in pageTexts)
+        {
+            var page = document.AddPage();
+            page.Width = XUnit.FromPoint(300);
+            page.Height = XUnit.FromPoint(400);
+            var font = new PdfDictionary(document);
+            font.Elements.SetName("/Type", "/Font");
+            font.Elements.SetName("/Subtype", "/Type1");
+            font.Elements.SetName("/BaseFont", "/Helvetica");
+            document.Internals.AddObject(font);
+            var fonts = new PdfDictionary(document);
+            fonts.Elements["/F1"] = font.Reference;
+            page.Resources.Elements["/Font"] = fonts;
+            page.Contents.AppendContent().CreateStream(System.Text.Encoding.ASCII.GetBytes($"BT /F1 24 Tf 50 300 Td ({text}) Tj ET"));
+        }
+        return Save(document);
+    }
+
+    /// <summary>The PDF protected with a user password.</summary>
+    internal static byte[] Protect(byte[] pdf, string password)
+    {
+        var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(pdf), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+        document.SecuritySettings.UserPassword = password;
+        document.SecuritySettings.OwnerPassword = password + "-owner";
+        return Save(document);
+    }
+
     /// <summary>A one-page PDF (300 x 400 points) with a text field named "Name" at (50, 200, 200, 30).</summary>
     internal static byte[] MakeFormPdf()
     {

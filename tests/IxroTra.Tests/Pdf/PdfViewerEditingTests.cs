@@ -1,0 +1,78 @@
+using Syncfusion.Maui.PdfViewer;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Parsing;
+
+namespace IxroTra.Tests.Pdf;
+
+public class PdfViewerEditingTests
+{
+    [Fact]
+    public async Task Searching_finds_every_match_and_goes_through_them()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeTextPdf("Valve one", "No match", "Valve two"));
+
+        var result = await viewer.SearchTextAsync("valve");
+
+        Assert.Equal(2, result.TotalMatchesCount);
+        // The match index counts from 0: the first match is current after the search.
+        Assert.Equal(0, result.CurrentMatchIndex);
+        result.GoToNextMatch();
+        Assert.Equal(1, result.CurrentMatchIndex);
+        Assert.Equal(3, viewer.PageNumber);
+    }
+
+    [Fact]
+    public async Task An_added_ink_annotation_is_in_the_saved_document()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
+        var ink = new InkAnnotation(new List<List<float>> { new() { 100, 100, 150, 120, 200, 100 } }, 1) { Color = Colors.Red, BorderWidth = 2 };
+
+        viewer.AddAnnotation(ink);
+        using var saved = new MemoryStream();
+        viewer.SaveDocument(saved);
+
+        using var pdf = UglyToad.PdfPig.PdfDocument.Open(saved.ToArray());
+        var annotation = Assert.Single(pdf.GetPage(1).ExperimentalAccess.GetAnnotations());
+        Assert.Equal(UglyToad.PdfPig.Annotations.AnnotationType.Ink, annotation.Type);
+        // The ink spans x 100..200 and, measured from the top, y 100..120 (PDF y 280..300 on a 400 high page).
+        Assert.InRange(annotation.Rectangle.Left, 97, 100);
+        Assert.InRange(annotation.Rectangle.Right, 200, 203);
+        Assert.InRange(annotation.Rectangle.Top, 300, 303);
+        Assert.InRange(annotation.Rectangle.Bottom, 277, 280);
+    }
+
+    [Fact]
+    public async Task Form_data_export_carries_the_field_values()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeFormPdf(), 300, 400);
+        await PdfViewerHost.WaitUntil(() => viewer.FormFields.Count == 1);
+        ((TextFormField)viewer.FormFields[0]).Text = "Pump 7";
+
+        using var exported = new MemoryStream();
+        viewer.ExportFormData(exported, DataFormat.Json);
+
+        Assert.Equal("{\"Name\":\"Pump 7\"}", System.Text.Encoding.UTF8.GetString(exported.ToArray()));
+    }
+
+    [Fact]
+    public async Task A_protected_document_asks_for_its_password_and_opens_with_the_right_one()
+    {
+        var pdf = PdfViewerHost.Protect(PdfViewerHost.MakePdf((300, 400), (300, 400)), "secret");
+        var viewer = new CalvaRo { ShowToolbars = false };
+        PasswordRequestedEventArgs request = null;
+        viewer.PasswordRequested += (s, e) => { request = e; e.Handled = true; };
+        viewer.DocumentSource = new MemoryStream(pdf);
+        PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400));
+        await PdfViewerHost.WaitUntil(() => request != null);
+        Assert.Equal(0, viewer.PageCount);
+
+        string failure = null;
+        viewer.DocumentLoadFailed += (s, e) => failure = e.Message;
+        viewer.LoadDocument(new MemoryStream(pdf), "wrong");
+        await PdfViewerHost.WaitUntil(() => failure != null);
+        Assert.Equal(0, viewer.PageCount);
+
+        viewer.LoadDocument(new MemoryStream(pdf), "secret");
+        await PdfViewerHost.WaitUntil(() => viewer.PageCount == 2);
+    }
+}
