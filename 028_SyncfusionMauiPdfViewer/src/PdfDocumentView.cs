@@ -155,9 +155,27 @@ namespace Syncfusion.Maui.PdfViewer
 
         private PdfPageView PageOf(Annotation annotation) => annotation != null && pages.TryGetValue(annotation.PageNumber - 1, out var page) ? page : null;
 
-        internal void AddAnnotation(Annotation annotation) => PageOf(annotation)?.AddOrQueueAnnotation(annotation);
+        /// <summary>Adds the annotation to the document's annotations (on top of its page) and shows it if its page is in view.</summary>
+        internal void AddAnnotation(Annotation annotation)
+        {
+            if (annotationsLoader?.Annotations is null)
+                return;
+            var pageAnnotations = annotationsLoader.Annotations.Where(x => x.PageNumber == annotation.PageNumber);
+            if (annotation.ZOrder == -1)
+                annotation.ZOrder = pageAnnotations.Any() ? pageAnnotations.Max(x => x.ZOrder) + 1 : 0;
+            annotationsLoader.Annotations.Add(annotation);
+            PageOf(annotation)?.AddOrQueueAnnotation(annotation);
+            annotationsLoader.UpdateRemovedAnnotationCollection(annotation, false);
+        }
 
-        internal void RemoveAnnotation(Annotation annotation) => PageOf(annotation)?.RemoveAnnotation(annotation);
+        internal void RemoveAnnotation(Annotation annotation)
+        {
+            if (annotation == null)
+                return;
+            annotationsLoader?.Annotations?.Remove(annotation);
+            PageOf(annotation)?.RemoveAnnotation(annotation);
+            annotationsLoader?.UpdateRemovedAnnotationCollection(annotation, true);
+        }
 
         internal void SelectAnnotation(Annotation annotation) => PageOf(annotation)?.SelectAnnotation(annotation);
 
