@@ -323,7 +323,10 @@ public partial class SfListView : Syncfusion.Maui.Core.SfView
         var spacing = Orientation == ItemsLayoutOrientation.Vertical
             ? ItemSpacing.Top + ItemSpacing.Bottom
             : ItemSpacing.Left + ItemSpacing.Right;
-        _view.ItemsLayout = new LinearItemsLayout(Orientation) { ItemSpacing = spacing };
+        // A grid of columns set on the list stays a grid; otherwise the rows form one line.
+        _view.ItemsLayout = _view.ItemsLayout is GridItemsLayout grid
+            ? new GridItemsLayout(grid.Span, Orientation) { VerticalItemSpacing = spacing, HorizontalItemSpacing = spacing }
+            : new LinearItemsLayout(Orientation) { ItemSpacing = spacing };
     }
 
     private void UpdateHeaderAndFooter()
