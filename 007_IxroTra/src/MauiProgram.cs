@@ -101,6 +101,33 @@ namespace IxroTra;
 public static class MauiProgram
 {
     /// <summary>
+    /// The app as the platform head starts it: the App with its Prism container (RegisterTypes
+    /// when the app is built, OnInitialized once its first window exists, which launches the
+    /// lifecycle service and from there the first page), and the fonts the styles name. Returns a
+    /// new MauiApp on every call; each has its own container.
+    /// </summary>
+    public static MauiApp CreateMauiApp()
+    {
+        var builder = MauiApp.CreateBuilder();
+        builder
+            .UseMauiApp<App>()
+            .UsePrism(prism => prism
+                .RegisterTypes(RegisterTypes)
+                .OnInitialized(OnInitialized))
+            .ConfigureFonts(fonts =>
+            {
+                // The aliases the styles use (Resources/Styles/Styles.xaml); the files ship with the
+                // Android head.
+                fonts.AddFont("OpenSans-Light.ttf", "OpenSansLight");
+                fonts.AddFont("OpenSans-Regular.ttf", "OpenSansRegular");
+                fonts.AddFont("OpenSans-SemiBold.ttf", "OpenSansSemiBold");
+                fonts.AddFont("OpenSans-Bold.ttf", "OpenSansBold");
+            });
+
+        return builder.Build();
+    }
+
+    /// <summary>
     /// Registers every service, page and selection-list setting, then records the finished set of
     /// registrations in RegisteredServices and appends the push order to the static
     /// SyncManager.ProcessorsThatPush. The snapshot is taken after the last registration, so

@@ -48,6 +48,16 @@ namespace IxroTra.Helpers
             await MainThread.InvokeOnMainThreadAsync(action);
         }
 
+        public static async Task<T> InvokeOnMainThreadAsync<T>(Func<Task<T>> function)
+        {
+            //For UnitTest Platform is Unknown
+            if (DeviceInfo.Platform == DevicePlatform.Unknown)
+            {
+                return await Task.Run(function);
+            }
+            return await MainThread.InvokeOnMainThreadAsync(function);
+        }
+
         public static bool IsMainThread {
             get {
                 //For UnitTest Platform is Unknown

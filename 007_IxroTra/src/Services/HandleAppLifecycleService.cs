@@ -831,7 +831,7 @@ namespace IxroTra.Services
 
             // Navigation is forced onto the main thread, because after the Task.Run above the
             // continuation may not be on it.
-            await MainThread.InvokeOnMainThreadAsync(async () =>
+            await IxroTra.Helpers.MainThreadHelper.InvokeOnMainThreadAsync(async () =>
               {
                   await _teamNavigationService.ResetToIntroScreen();
               });

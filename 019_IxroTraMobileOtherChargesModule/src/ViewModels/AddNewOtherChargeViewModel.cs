@@ -580,7 +580,7 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
         void DoSelectNewCharge(AddNewOtherChargeItemViewModel viewModel)
         {
             // ItemList is bound to the view, so it is changed on the main thread.
-            MainThread.InvokeOnMainThreadAsync(() =>
+            IxroTra.Helpers.MainThreadHelper.InvokeOnMainThreadAsync(() =>
             {
                 // Looked up by code rather than by the passed instance. After a rebuild, the
                 // tapped view model may no longer be in ItemList.

@@ -706,7 +706,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 		{
 			// ItemList is bound to the UI, so the toggle and the CanAdd update run on the main
 			// thread.
-			MainThread.InvokeOnMainThreadAsync(() =>
+			IxroTra.Helpers.MainThreadHelper.InvokeOnMainThreadAsync(() =>
 			{
 				var itemIndex = ItemList.IndexOf(i => i.CompanyEquipmentItemCode == viewModel.CompanyEquipmentItemCode);
 				if (itemIndex >= 0)

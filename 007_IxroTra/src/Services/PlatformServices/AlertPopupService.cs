@@ -18,7 +18,7 @@ public class AlertPopupService : IAlertPopupService
             return;
 
         var list = buttons?.ToList() ?? new List<AlertButton>();
-        var chosen = await MainThread.InvokeOnMainThreadAsync(async () =>
+        var chosen = await IxroTra.Helpers.MainThreadHelper.InvokeOnMainThreadAsync(async () =>
         {
             switch (list.Count)
             {

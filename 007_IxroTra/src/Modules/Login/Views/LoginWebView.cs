@@ -88,7 +88,7 @@ public class LoginWebView : WebView, ILoginView
             Error = "Login cancelled."
         }));
 
-        await MainThread.InvokeOnMainThreadAsync(() => Source = options.StartUrl);
+        await IxroTra.Helpers.MainThreadHelper.InvokeOnMainThreadAsync(() => Source = options.StartUrl);
 
         return await tcs.Task.ConfigureAwait(false);
     }

@@ -177,7 +177,7 @@ public partial class WarehouseItemsViewModel : ItemListViewModelBase<Item, Item,
     {
         await base.UpdateListAsync(callerMessage, syncingContentType, token, willNavigate);
         // The page re-applies its search filter to the fresh list.
-        MainThread.BeginInvokeOnMainThread(() => MessagingCenter.Send(this, "RefreshPage"));
+        IxroTra.Helpers.MainThreadHelper.BeginInvokeOnMainThread(() => MessagingCenter.Send(this, "RefreshPage"));
     }
 
     protected override async Task<List<Item>> GetCurrentItems(CancellationToken ct)
