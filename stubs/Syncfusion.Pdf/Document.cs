@@ -316,10 +316,24 @@ namespace Syncfusion.Pdf.Parsing
             ApplyPendingChanges();
             var ms = new MemoryStream();
             Document.Save(ms, false);
+            AllowFurtherChanges(Document);
             byte[] bytes = ms.ToArray();
             stream.Write(bytes, 0, bytes.Length);
             sourceBytes = bytes;
             textOutdated = true;
+        }
+
+        private static readonly System.Reflection.FieldInfo documentState =
+            typeof(SharpPdf.PdfDocument).GetField("_state", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        /// <summary>
+        /// PDFsharp marks a document as saved and then refuses changes and further saves; a loaded document is
+        /// changed and saved again and again, so the mark (DocumentState.Saved, 4096) is taken off.
+        /// </summary>
+        private static void AllowFurtherChanges(SharpPdf.PdfDocument document)
+        {
+            if (documentState?.GetValue(document) is Enum state)
+                documentState.SetValue(document, Enum.ToObject(documentState.FieldType, Convert.ToInt32(state) & ~4096));
         }
 
         public override void Close(bool completely)

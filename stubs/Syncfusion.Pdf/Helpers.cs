@@ -364,7 +364,7 @@ namespace Syncfusion.Pdf.Interactive
                 AnnotationDataFormat.Json => JsonDocument.Parse(bytes).RootElement.GetProperty("pdfAnnotation").EnumerateArray()
                     .Select(e => e.EnumerateObject().ToDictionary(p => p.Name, p => p.Value.GetString())).ToList(),
                 AnnotationDataFormat.Fdf => FromFdf(Encoding.Latin1.GetString(bytes)),
-                _ => XDocument.Parse(Encoding.UTF8.GetString(bytes)).Root.Element("annots")?.Elements()
+                _ => XDocument.Parse(Encoding.UTF8.GetString(bytes)).Root.Elements().FirstOrDefault(e => e.Name.LocalName == "annots")?.Elements()
                     .Select(e => e.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value)).ToList() ?? new(),
             };
             foreach (var record in records)
