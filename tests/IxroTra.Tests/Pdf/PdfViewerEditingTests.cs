@@ -75,4 +75,29 @@ public class PdfViewerEditingTests
         viewer.LoadDocument(new MemoryStream(pdf), "secret");
         await PdfViewerHost.WaitUntil(() => viewer.PageCount == 2);
     }
+
+    [Fact]
+    public async Task Check_box_combo_list_and_radio_choices_are_saved()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeChoiceFormPdf(), 300, 400);
+        await PdfViewerHost.WaitUntil(() => viewer.FormFields.Count == 4);
+
+        viewer.FormFields.OfType<CheckboxFormField>().Single().IsChecked = true;
+        var combo = viewer.FormFields.OfType<ComboBoxFormField>().Single();
+        Assert.Equal(new[] { "Pump", "Valve", "Pipe" }, combo.Items);
+        combo.SelectedItem = "Valve";
+        viewer.FormFields.OfType<ListBoxFormField>().Single().SelectedItems = new() { "B" };
+        var radio = viewer.FormFields.OfType<RadioButtonFormField>().Single();
+        Assert.Equal(new[] { "Low", "High" }, radio.Items);
+        radio.SelectedItem = "High";
+
+        using var saved = new MemoryStream();
+        viewer.SaveDocument(saved);
+        var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(saved.ToArray()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+        var values = document.AcroForm.Fields.Names.ToDictionary(n => n, n => document.AcroForm.Fields[n].Elements["/V"]?.ToString());
+        Assert.Equal("/Yes", values["Done"]);
+        Assert.Equal("(Valve)", values["Kind"]);
+        Assert.Matches(@"^\[?\(B\)\]?$", values["Parts"]);
+        Assert.Equal("/High", values["Priority"]);
+    }
 }

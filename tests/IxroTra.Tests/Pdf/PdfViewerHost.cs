@@ -91,6 +91,101 @@ internal static class PdfViewerHost
         return Save(document);
     }
 
+    /// <summary>
+    /// A one-page PDF (300 x 400 points) with a check box "Done", a combo box "Kind" (Pump, Valve, Pipe), a list box
+    /// "Parts" (A, B, C) and radio buttons "Priority" (Low, High), nothing chosen.
+    /// </summary>
+    internal static byte[] MakeChoiceFormPdf()
+    {
+        var document = new PdfDocument();
+        var page = document.AddPage();
+        page.Width = XUnit.FromPoint(300);
+        page.Height = XUnit.FromPoint(400);
+        var annots = new PdfArray(document);
+        page.Elements["/Annots"] = annots;
+        var fields = new PdfArray(document);
+        PdfDictionary Widget(PdfDictionary parent, double y, double x = 50)
+        {
+            var widget = new PdfDictionary(document);
+            widget.Elements.SetName("/Type", "/Annot");
+            widget.Elements.SetName("/Subtype", "/Widget");
+            widget.Elements.SetInteger("/F", 4);
+            widget.Elements.SetRectangle("/Rect", new PdfRectangle(new XPoint(x, y), new XPoint(x + 100, y + 20)));
+            document.Internals.AddObject(widget);
+            widget.Elements["/P"] = page.Reference;
+            if (parent != null)
+                widget.Elements["/Parent"] = parent.Reference;
+            annots.Elements.Add(widget.Reference);
+            return widget;
+        }
+        PdfArray Options(params string[] items)
+        {
+            var array = new PdfArray(document);
+            foreach (var item in items)
+                array.Elements.Add(new PdfString(item));
+            return array;
+        }
+        void Field(PdfDictionary field, string type, string name, int flags)
+        {
+            field.Elements.SetName("/FT", type);
+            field.Elements.SetString("/T", name);
+            field.Elements.SetString("/DA", "/Helv 10 Tf 0 g");
+            field.Elements.SetInteger("/Ff", flags);
+            fields.Elements.Add(field.Reference);
+        }
+        PdfDictionary OnOff(string onName)
+        {
+            var states = new PdfDictionary(document);
+            foreach (var state in new[] { onName, "Off" })
+            {
+                var stream = new PdfDictionary(document);
+                stream.Elements.SetName("/Type", "/XObject");
+                stream.Elements.SetName("/Subtype", "/Form");
+                stream.Elements.SetRectangle("/BBox", new PdfRectangle(new XPoint(0, 0), new XPoint(100, 20)));
+                stream.CreateStream(System.Text.Encoding.ASCII.GetBytes(state == "Off" ? "" : "0 g 2 2 16 16 re f"));
+                document.Internals.AddObject(stream);
+                states.Elements["/" + state] = stream.Reference;
+            }
+            var ap = new PdfDictionary(document);
+            ap.Elements["/N"] = states;
+            return ap;
+        }
+
+        var check = Widget(null, 330);
+        Field(check, "/Btn", "Done", 0);
+        check.Elements["/AP"] = OnOff("Yes");
+        check.Elements.SetName("/V", "/Off");
+        check.Elements.SetName("/AS", "/Off");
+
+        var combo = Widget(null, 290);
+        Field(combo, "/Ch", "Kind", 1 << 17);
+        combo.Elements["/Opt"] = Options("Pump", "Valve", "Pipe");
+
+        var list = Widget(null, 230);
+        Field(list, "/Ch", "Parts", 1 << 21);
+        list.Elements["/Opt"] = Options("A", "B", "C");
+
+        var radio = new PdfDictionary(document);
+        document.Internals.AddObject(radio);
+        Field(radio, "/Btn", "Priority", 1 << 15);
+        radio.Elements.SetName("/V", "/Off");
+        var kids = new PdfArray(document);
+        foreach (var (state, x) in new[] { ("Low", 50.0), ("High", 160.0) })
+        {
+            var widget = Widget(radio, 180, x);
+            widget.Elements["/AP"] = OnOff(state);
+            widget.Elements.SetName("/AS", "/Off");
+            kids.Elements.Add(widget.Reference);
+        }
+        radio.Elements["/Kids"] = kids;
+
+        var acroForm = new PdfDictionary(document);
+        acroForm.Elements["/Fields"] = fields;
+        document.Internals.AddObject(acroForm);
+        document.Internals.Catalog.Elements["/AcroForm"] = acroForm.Reference;
+        return Save(document);
+    }
+
     private static byte[] Save(PdfDocument document)
     {
         using var stream = new MemoryStream();
