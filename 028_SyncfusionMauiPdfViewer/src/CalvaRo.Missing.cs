@@ -128,10 +128,15 @@ namespace Syncfusion.Maui.PdfViewer
             m_viewportManager?.UpdateScrollData(ScrollView.ScrollX, ScrollView.ScrollY, ScrollView.ViewportWidth, ScrollView.ViewportHeight, false);
         }
 
-        /// <summary>Scrolls so that a point of a page (page units) is at the top-left of the view.</summary>
-        internal void ScrollToLocation(int pageNumber, Point location)
+        /// <summary>Scrolls so that a point of a page (0-based index; points from the page's top-left) is at the top-left of the view.</summary>
+        internal void ScrollToLocation(int pageIndex, Point location)
         {
-            if (m_viewportManager?.PagesBoundsInfo == null || !m_viewportManager.PagesBoundsInfo.TryGetValue(pageNumber - 1, out Rect pageBounds))
+            if (PageLayoutMode == PageLayoutMode.Single)
+            {
+                GoToPage(pageIndex + 1);
+                return;
+            }
+            if (m_viewportManager?.PagesBoundsInfo == null || !m_viewportManager.PagesBoundsInfo.TryGetValue(pageIndex, out Rect pageBounds))
                 return;
             double zoom = ZoomFactor;
             double factor = m_documentManager?.PageSizeMultiplier ?? 1;
@@ -624,7 +629,54 @@ namespace Syncfusion.Maui.PdfViewer
             }
         }
 
-        internal void ShowOutlineView() => IsOutlineViewVisible = true;
+        /// <summary>
+        /// Shows the outline pane over the pages (made on first use): the document's outline and the custom bookmarks;
+        /// tapping an entry goes to its place.
+        /// </summary>
+        internal void ShowOutlineView()
+        {
+            if (!IsOutlineViewVisible)
+            {
+                // Setting the property comes back here through its changed handler.
+                IsOutlineViewVisible = true;
+                return;
+            }
+            if (OutlineView == null)
+            {
+                OutlineView = new OutlineView { FlowDirection = FlowDirection };
+                OutlineView.OutlineListViewItemTapped += OnOutlineItemTapped;
+                OutlineView.CustomBookmarkItemTapped += OnCustomBookmarkItemTapped;
+                OutlineView.AddCustomBookmarkPressed += OnAddCustomBookmarkPressed;
+                OutlineView.AssignCustomBookmarkCollection(CustomBookmarks);
+            }
+            if (m_documentManager?.LoadedDocument != null)
+            {
+                OutlineView.PopulateInitialBookmarks(m_documentManager.LoadedDocument.Bookmarks);
+                OutlineView.PopulateCustomBookmarks();
+                OutlineView.UpdateOutlineViewPageNumber(PageNumber);
+            }
+            if (!Children.Contains(OutlineView))
+                Children.Add(OutlineView);
+        }
+
+        private void OnOutlineItemTapped(object sender, EventArgs e)
+        {
+            if (sender is BookmarkPaneBindingContext entry)
+                ScrollToLocation(entry.PageIndex, new Point(entry.Destination.X, entry.Destination.Y));
+        }
+
+        private void OnCustomBookmarkItemTapped(object sender, EventArgs e)
+        {
+            if (sender is CustomBookmarkBindingContext entry)
+                GoToBookmark(entry.Bookmark);
+        }
+
+        /// <summary>The add button of the bookmarks tab bookmarks the page in view.</summary>
+        private void OnAddCustomBookmarkPressed(object sender, EventArgs e)
+        {
+            if (m_isDocumentLoaded && PageNumber > 0)
+                Bookmark(PageNumber, $"Page {PageNumber}");
+        }
 
         /// <summary>Keeps the focused sticky note's editor next to the note after a zoom.</summary>
         internal void PositionStickyNoteOnZoom()

@@ -999,8 +999,8 @@ namespace Syncfusion.Pdf.Interactive
             }
             else if ((kind == "/FitH" || kind == "/FitBH") && array.Elements.Count >= 3 && array.Elements[2] is SharpPdf.PdfInteger or SharpPdf.PdfReal)
                 top = array.Elements.GetReal(2);
-            // Syncfusion reports the location with y measured from the page bottom (PDF space).
-            return new PdfDestination(page, new PointF((float)(left - page.MediaLeft), (float)(top - page.Page.MediaBox.Y1))) { PageIndex = index };
+            // The location is measured from the page's top-left corner, as the viewer scrolls to it.
+            return new PdfDestination(page, page.ToPoint(left, top)) { PageIndex = index };
         }
 
         private static SharpPdf.PdfItem NamedDestination(PdfLoadedDocument document, string name)
