@@ -186,11 +186,24 @@ namespace Syncfusion.Maui.PdfViewer
 
         #region Annotations and form fields
 
+        /// <summary>
+        /// A tap on the page while a created signature waits to be placed: the signature goes there. The tap is in
+        /// page view units; the loader takes the place in page points over the zoom factor (it scales by the zoom).
+        /// </summary>
+        private void OnTapToAddSignature(object sender, TapEventArgs e)
+        {
+            double factor = (documentManager?.PageSizeMultiplier ?? 1) * AnnotationConstants.ZoomFactor;
+            if (factor <= 0)
+                return;
+            annotationsLoader?.OnTapToAddSignature(PageNumber, new Syncfusion.Drawing.PointF((float)(e.TapPoint.X / factor), (float)(e.TapPoint.Y / factor)));
+        }
+
         private AnnotationContainerExt EnsureAnnotationContainer()
         {
             if (annotationContainer == null && annotationsLoader?.Settings != null)
             {
                 annotationContainer = new AnnotationContainerExt(PageNumber, annotationsLoader.Settings);
+                annotationContainer.OnTapToAddSignature += OnTapToAddSignature;
                 if (viewportManager != null)
                     annotationContainer.AssignViewportManager(viewportManager);
                 Size size = PageSize;

@@ -71,4 +71,32 @@ public class PdfViewerAnnotationTests
         Assert.Equal(new[] { AnnotationType.Square, AnnotationType.FreeText }, saved.Select(a => a.Type));
         Assert.Equal(330, Math.Round(saved[0].Rectangle.Bottom));
     }
+
+    [Fact]
+    public async Task A_drawn_signature_is_placed_where_the_page_is_tapped()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
+        viewer.ToggleSignatureViewVisibility();
+        var overlay = PdfViewerHost.Descendants(viewer).OfType<SignatureViewOverlay>().Single();
+        var pad = PdfViewerHost.Descendants(overlay).OfType<SignaturePadView>().Single();
+        pad.Strokes.Add(new List<float> { 10, 10, 50, 30, 90, 10 });
+        overlay.CreateSignature();
+
+        var page = PdfViewerHost.Descendants(viewer.DocumentView).OfType<AnnotationContainerExt>().Single();
+        page.OnTapToSelect(new Syncfusion.Maui.Core.Internals.TapEventArgs(new Point(150, 200), 1));
+
+        // A signature drawn on the page is flattened into it when saved: the page shows the ink, 80 x 20, at the tap.
+        using var stream = new MemoryStream();
+        viewer.SaveDocument(stream);
+        using var page1 = PDFtoImage.Conversion.ToImage(stream.ToArray(), 0, null, new PDFtoImage.RenderOptions(Width: 300, Height: 400));
+        var inked = Enumerable.Range(0, 300).SelectMany(x => Enumerable.Range(0, 400).Select(y => (x, y)))
+            .Where(p => (p.x > 115 || p.y > 115) && page1.GetPixel(p.x, p.y).Red < 128).ToList();
+        Assert.NotEmpty(inked);
+        var (left, right, top, bottom) = (inked.Min(p => p.x), inked.Max(p => p.x), inked.Min(p => p.y), inked.Max(p => p.y));
+        Assert.InRange(right - left, 78, 86);
+        Assert.InRange(bottom - top, 18, 26);
+        Assert.InRange(150, left, right);
+        Assert.InRange(200, top, bottom);
+    }
 }
+

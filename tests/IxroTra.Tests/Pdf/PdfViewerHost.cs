@@ -215,6 +215,15 @@ internal static class PdfViewerHost
     }
 
     /// <summary>Measures and arranges the view tree as the platform would.</summary>
+    /// <summary>The view and every view under it.</summary>
+    internal static IEnumerable<object> Descendants(IVisualTreeElement element)
+    {
+        yield return element;
+        foreach (var child in element.GetVisualChildren())
+            foreach (var descendant in Descendants(child))
+                yield return descendant;
+    }
+
     internal static void Arrange(IView view, Rect bounds)
     {
         view.Measure(bounds.Width, bounds.Height);
