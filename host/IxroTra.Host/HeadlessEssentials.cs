@@ -99,8 +99,11 @@ internal class HeadlessPreferences : IPreferences
             : new();
     }
 
-    protected void Save(string sharedName, Dictionary<string, string> values) =>
+    protected void Save(string sharedName, Dictionary<string, string> values)
+    {
+        Directory.CreateDirectory(_folder);
         File.WriteAllText(FileName(sharedName), JsonSerializer.Serialize(values));
+    }
 
     public bool ContainsKey(string key, string sharedName = null)
     {

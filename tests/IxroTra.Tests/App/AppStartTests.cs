@@ -1,0 +1,68 @@
+using IxroTra.Host;
+using IxroTra.Intro.ViewModels;
+using IxroTra.Intro.Views;
+using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
+
+namespace IxroTra.Tests.App;
+
+/// <summary>
+/// The app started as the host starts it (MauiProgram.CreateMauiApp, window, start), each test in
+/// a data folder of its own. The app keeps static state (Application.Current, the Essentials), so
+/// these tests run one at a time.
+/// </summary>
+[Collection(nameof(AppStartCollection))]
+public class AppStartTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-app-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task Start_with_no_one_signed_in_shows_the_intro_page()
+    {
+        var app = HeadlessApp.Start(_dataDirectory);
+
+        var intro = await app.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
+
+        Assert.NotNull(intro);
+        Assert.IsType<IntroViewModel>(intro.BindingContext);
+    }
+
+    [Fact]
+    public async Task Demo_mode_on_the_intro_page_shows_the_assignment_list_with_the_demo_work_orders()
+    {
+        var app = HeadlessApp.Start(_dataDirectory);
+        var intro = await app.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
+
+        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+
+        var list = await app.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30));
+        Assert.True(list is not null, "The page stack is " + app.DescribeStack());
+        var viewModel = Assert.IsType<AssignmentLandingViewModel>(list.BindingContext);
+        var codes = await WaitForAsync(() => viewModel.ItemList?.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode).ToList(),
+            c => c is { Count: > 0 }, TimeSpan.FromSeconds(30));
+        Assert.Contains("WO-1001", codes);
+    }
+
+    private static async Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan timeout)
+    {
+        var deadline = DateTime.UtcNow + timeout;
+        var value = read();
+        while (!done(value) && DateTime.UtcNow < deadline)
+        {
+            await Task.Delay(100);
+            value = read();
+        }
+
+        return value;
+    }
+}
+
+[CollectionDefinition(nameof(AppStartCollection), DisableParallelization = true)]
+public class AppStartCollection
+{
+}
