@@ -274,7 +274,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>A tap on the page: a link under it is followed (returns true); otherwise the page tap is reported.</summary>
         internal bool OnTapped(TapEventArgs e)
         {
-            var link = Children.OfType<LinkView>().FirstOrDefault(l => l.IsVisible && l.Bounds.Contains(e.TapPoint));
+            var link = Children.OfType<LinkView>().FirstOrDefault(l => l.IsVisible && AbsoluteLayout.GetLayoutBounds(l).Contains(e.TapPoint));
             if (link != null)
             {
                 annotationsLoader?.OnLinkTapped(link);

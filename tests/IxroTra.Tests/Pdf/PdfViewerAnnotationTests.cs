@@ -27,11 +27,16 @@ public class PdfViewerAnnotationTests
         viewer.AddAnnotation(new FreeTextAnnotation("Check valve", 1, new RectF(20, 250, 120, 30)));
         viewer.AddAnnotation(new StickyNoteAnnotation(StickyNoteIcon.Comment, "See here", 1, new PointF(200, 250)));
         viewer.AddAnnotation(new StampAnnotation(StampType.Approved, 1, new PointF(150, 320)));
+        viewer.AddAnnotation(new UnderlineAnnotation(1, new List<RectF> { new(150, 180, 100, 20) }));
+        viewer.AddAnnotation(new StrikeOutAnnotation(1, new List<RectF> { new(150, 210, 100, 20) }));
+        viewer.AddAnnotation(new SquigglyAnnotation(1, new List<RectF> { new(150, 240, 100, 20) }));
+        viewer.AddAnnotation(new PolylineAnnotation(new List<PointF> { new(200, 20), new(250, 60), new(280, 20) }, 1));
 
         var saved = Saved(viewer);
 
         Assert.Equal(
-            new[] { AnnotationType.Square, AnnotationType.Circle, AnnotationType.Line, AnnotationType.Polygon, AnnotationType.Highlight, AnnotationType.FreeText, AnnotationType.Text, AnnotationType.Stamp },
+            new[] { AnnotationType.Square, AnnotationType.Circle, AnnotationType.Line, AnnotationType.Polygon, AnnotationType.Highlight, AnnotationType.FreeText, AnnotationType.Text, AnnotationType.Stamp,
+                AnnotationType.Underline, AnnotationType.StrikeOut, AnnotationType.Squiggly, AnnotationType.PolyLine },
             saved.Where(a => a.Type != AnnotationType.Popup).Select(a => a.Type));
         // The square at (20, 30) from the top, 60 x 40: PDF y 330..370 on the 400 high page.
         var square = saved[0].Rectangle;

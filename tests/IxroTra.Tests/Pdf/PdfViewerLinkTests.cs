@@ -1,0 +1,49 @@
+using PdfSharp.Pdf;
+using Syncfusion.Maui.PdfViewer;
+
+namespace IxroTra.Tests.Pdf;
+
+public class PdfViewerLinkTests
+{
+    /// <summary>Three 300 x 400 pages; page 1 has a web link at (50, 80, 100, 20) and a link to page 3 at (50, 180, 100, 20), from the top.</summary>
+    private static byte[] MakeLinkedPdf()
+    {
+        var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(PdfViewerHost.MakePdf((300, 400), (300, 400), (300, 400))), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+        var page = document.Pages[0];
+        page.AddWebLink(new PdfRectangle(new PdfSharp.Drawing.XPoint(50, 300), new PdfSharp.Drawing.XPoint(150, 320)), "https://example.com/manual");
+        page.AddDocumentLink(new PdfRectangle(new PdfSharp.Drawing.XPoint(50, 200), new PdfSharp.Drawing.XPoint(150, 220)), 3);
+        using var stream = new MemoryStream();
+        document.Save(stream, false);
+        return stream.ToArray();
+    }
+
+    private static void Tap(CalvaRo viewer, double x, double y)
+    {
+        var page = PdfViewerHost.Descendants(viewer.DocumentView.Pages[0]).OfType<AnnotationContainerExt>().First();
+        page.OnTapToSelect(new Syncfusion.Maui.Core.Internals.TapEventArgs(new Point(x, y), 1));
+    }
+
+    [Fact]
+    public async Task Tapping_a_web_link_reports_its_address()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(MakeLinkedPdf(), 300, 300);
+        string clicked = null;
+        viewer.HyperlinkClicked += (s, e) => { clicked = e.Uri; e.Handled = true; };
+
+        Tap(viewer, 60, 150);
+        Assert.Null(clicked);
+        Tap(viewer, 100, 90);
+        Assert.Equal("https://example.com/manual", clicked);
+    }
+
+    [Fact]
+    public async Task Tapping_a_link_to_a_page_goes_there()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(MakeLinkedPdf(), 300, 300);
+
+        Tap(viewer, 100, 190);
+        await PdfViewerHost.WaitUntil(() => viewer.PageNumber == 3);
+
+        Assert.Equal(2 * 404, viewer.VerticalOffset.Value, 1);
+    }
+}
