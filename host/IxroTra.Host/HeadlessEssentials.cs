@@ -34,6 +34,7 @@ public static class HeadlessEssentials
         Set(typeof(DeviceInfo), "SetCurrent", new HeadlessDeviceInfo());
         Set(typeof(DeviceDisplay), "SetCurrent", new HeadlessDeviceDisplay());
         Set(typeof(AppInfo), "SetCurrent", new HeadlessAppInfo());
+        FilePickerStandIn.Install(); MediaPickerStandIn.Install();
 
         if (!_dispatcherInstalled)
         {
