@@ -123,11 +123,11 @@ public static class DemoProfile
 
 public static class DemoWorkOrderStatus
 {
-    public static Status Open => new Status { CompanyCode = DemoIds.CompanyCode, StatusFlag = "Open", StatusDescription = "Open", Selectable = true };
-    public static Status Assigned => new Status { CompanyCode = DemoIds.CompanyCode, StatusFlag = "Assigned", StatusDescription = "Assigned", Selectable = true };
-    public static Status Arrived => new Status { CompanyCode = DemoIds.CompanyCode, StatusFlag = "Arrived", StatusDescription = "Arrived", Selectable = true };
-    public static Status Hold => new Status { CompanyCode = DemoIds.CompanyCode, StatusFlag = "Hold", StatusDescription = "On Hold", Selectable = true };
-    public static Status Finished => new Status { CompanyCode = DemoIds.CompanyCode, StatusFlag = "Finished", StatusDescription = "Finished", Selectable = true };
+    public static Status Open => new Status { CompanyCode = DemoIds.CompanyCode, DispatchStatusCode = 'O', StatusFlag = "Open", StatusDescription = "Open", Selectable = true };
+    public static Status Assigned => new Status { CompanyCode = DemoIds.CompanyCode, DispatchStatusCode = 'A', StatusFlag = "Assigned", StatusDescription = "Assigned", Selectable = true };
+    public static Status Arrived => new Status { CompanyCode = DemoIds.CompanyCode, DispatchStatusCode = 'R', StatusFlag = "Arrived", StatusDescription = "Arrived", Selectable = true };
+    public static Status Hold => new Status { CompanyCode = DemoIds.CompanyCode, DispatchStatusCode = 'H', StatusFlag = "Hold", StatusDescription = "On Hold", Selectable = true };
+    public static Status Finished => new Status { CompanyCode = DemoIds.CompanyCode, DispatchStatusCode = 'F', StatusFlag = "Finished", StatusDescription = "Finished", Selectable = true };
 
     public static IEnumerable<Status> StatusList => new List<Status> { Open, Assigned, Arrived, Hold, Finished };
 }
