@@ -164,6 +164,10 @@ namespace Syncfusion.Maui.PdfViewer
             IsContentRendered = true;
             StopShowBusy();
             EnsureAnnotationContainer();
+            // The page's text is read (in the background, once) so that it can be selected.
+            SetTextInfoManager();
+            if (textInfoManager != null && textInfoManager.EnableTextSelection)
+                textInfoManager.StoreTextAsync(PageNumber);
             InvokeContentRendered();
         }
 
@@ -284,11 +288,14 @@ namespace Syncfusion.Maui.PdfViewer
             return false;
         }
 
-        /// <summary>A long press selects the word under it.</summary>
+        /// <summary>A long press selects the word under it; the selection is then reported (highlights, menu, event).</summary>
         internal void OnLongPress(LongPressEventArgs e)
         {
-            if (textInfoManager != null && textInfoManager.EnableTextSelection)
-                textInfoManager.SelectWord(PageNumber, e.TouchPoint);
+            if (textInfoManager == null || !textInfoManager.EnableTextSelection)
+                return;
+            textInfoManager.SelectWord(PageNumber, e.TouchPoint);
+            if (textInfoManager.CurrentSelectionPageNumber == PageNumber && textInfoManager.SelectedText.Length > 0)
+                textInfoManager.InformSelectionChanged();
         }
 
         internal void OnFormFieldTapped(Widget widget) => annotationsLoader?.OnFormFieldTapped(widget);

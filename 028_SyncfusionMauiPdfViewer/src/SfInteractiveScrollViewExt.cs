@@ -6,12 +6,17 @@ namespace Syncfusion.Maui.PdfViewer
     /// The viewer's scroll view: it tells the viewport manager where it is scrolled and how far it is zoomed
     /// (so the manager can work out the visible pages), and it scrolls when the manager asks (going to a page).
     /// </summary>
-    internal class SfInteractiveScrollViewExt : SfInteractiveScrollView
+    internal class SfInteractiveScrollViewExt : SfInteractiveScrollView, ILongPressGestureListener
     {
         private ViewportManager viewportManager;
         private double lastScrollY;
         private bool isActive;
         private int scrollPauses;
+
+        internal SfInteractiveScrollViewExt()
+        {
+            this.AddGestureListener(this);
+        }
 
         internal event EventHandler<ScrollChangedEventArgs> ScrollChanged;
 
@@ -111,6 +116,26 @@ namespace Syncfusion.Maui.PdfViewer
             double max => Math.Max(max, MinZoomFactor),
             _ => value,
         };
+
+        /// <summary>
+        /// A long press on the pages (continuous layout) goes to the page under it, at the point on that page
+        /// (unzoomed page units): the page selects the word there.
+        /// </summary>
+        public void OnLongPress(LongPressEventArgs e)
+        {
+            if (Content is not PdfDocumentView documentView || ZoomFactor <= 0)
+                return;
+            var point = new Point((ScrollX + e.TouchPoint.X) / ZoomFactor, (ScrollY + e.TouchPoint.Y) / ZoomFactor);
+            foreach (var page in documentView.Pages.Values)
+            {
+                Rect bounds = AbsoluteLayout.GetLayoutBounds(page);
+                if (bounds.Contains(point))
+                {
+                    page.OnLongPress(new LongPressEventArgs(new Point(point.X - bounds.X, point.Y - bounds.Y)));
+                    return;
+                }
+            }
+        }
 
         /// <summary>Returns to the top and forgets the document's size.</summary>
         internal void Unload()

@@ -100,4 +100,24 @@ public class PdfViewerEditingTests
         Assert.Matches(@"^\[?\(B\)\]?$", values["Parts"]);
         Assert.Equal("/High", values["Priority"]);
     }
+
+    [Fact]
+    public async Task A_long_press_selects_the_word_under_it()
+    {
+        // "Valve one" is written in 24 pt Helvetica from (50, 100) from the top, baseline at PDF y 300.
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeTextPdf("Valve one"), 300, 400);
+        TextSelectionChangedEventArgs selection = null;
+        viewer.TextSelectionChanged += (s, e) => selection = e;
+
+        // The page's text is read in the background once the page is shown: until then a long press selects nothing.
+        await PdfViewerHost.WaitUntil(() =>
+        {
+            viewer.ScrollView.OnLongPress(new Syncfusion.Maui.Core.Internals.LongPressEventArgs(new Point(140, 92)));
+            return selection != null;
+        });
+
+        Assert.Equal("one", selection.SelectedText.Trim());
+        Assert.Equal(1, selection.PageNumber);
+    }
 }
+
