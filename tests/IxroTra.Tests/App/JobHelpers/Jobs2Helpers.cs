@@ -1,0 +1,95 @@
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Models;
+using IxroTra.Host;
+using IxroTra.Modules.Workorder.ViewModels;
+using Microsoft.Maui.Controls;
+using Prism.Ioc;
+using Prism.Services;
+
+namespace IxroTra.Tests.App.JobHelpers;
+
+/// <summary>
+/// The demo started from the program's start with dialogs answered by the test (MAUI's alerts never
+/// complete without a screen), then a work order's module page opened from its tile.
+/// </summary>
+public sealed class Jobs2Session
+{
+    public HeadlessApp App { get; private init; }
+
+    public WorkOrderDetailViewModel Detail { get; private init; }
+
+    /// <summary>What the app showed in alerts and action sheets, in order.</summary>
+    public List<string> Shown { get; } = new();
+
+    /// <summary>The button an action sheet or a two-button alert is answered with (by name); null cancels.</summary>
+    public Func<IReadOnlyList<string>, string> Answer { get; set; } = buttons => null;
+
+    /// <summary>Navigation failures the Prism stand-in traced.</summary>
+    public List<string> Errors { get; private init; }
+
+    public static async Task<Jobs2Session> OpenDemoWorkOrderAsync(string dataDirectory, string workOrderCode)
+    {
+        var errors = new List<string>();
+        System.Diagnostics.Trace.Listeners.Add(new ErrorListener(errors));
+        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(dataDirectory, workOrderCode);
+        var session = new Jobs2Session { App = app, Detail = detail, Errors = errors };
+        var registry = app.Container.Resolve<IContainerRegistry>();
+        registry.RegisterInstance<IPageDialogService>(new Dialogs(session));
+        registry.RegisterInstance<IAlertPopupService>(new Alerts(session));
+        return session;
+    }
+
+    public T Resolve<T>() => App.Container.Resolve<T>();
+
+    public async Task<TPage> TapTileAsync<TPage>(string viewName) where TPage : Page
+        => await Jobs3Helpers.TapTileAsync<TPage>(App, Detail, viewName);
+
+    public async Task<TPage> WaitForPageAsync<TPage>() where TPage : Page
+    {
+        var page = await App.WaitForPageAsync<TPage>(Jobs3Helpers.Timeout);
+        Assert.True(page is not null, "The page stack is " + App.DescribeStack() + Environment.NewLine + string.Join(Environment.NewLine, Errors));
+        await App.WaitForStackAsync(Jobs3Helpers.Timeout, TimeSpan.FromMilliseconds(300));
+        return page;
+    }
+
+    public static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done) => Jobs3Helpers.WaitForAsync(read, done);
+
+    private sealed class ErrorListener(List<string> errors) : System.Diagnostics.TraceListener
+    {
+        public override void Write(string message) { }
+
+        public override void WriteLine(string message)
+        {
+            lock (errors) errors.Add(message);
+        }
+    }
+
+    private sealed class Dialogs(Jobs2Session session) : IPageDialogService
+    {
+        public Task DisplayAlertAsync(string title, string message, string cancelButton)
+        {
+            session.Shown.Add(message);
+            return Task.CompletedTask;
+        }
+
+        public Task<string> DisplayActionSheetAsync(string title, string cancelButton, string destroyButton, params string[] otherButtons)
+        {
+            session.Shown.Add(title);
+            var buttons = new[] { destroyButton }.Concat(otherButtons ?? Array.Empty<string>()).Where(b => b != null).ToList();
+            return Task.FromResult(session.Answer(buttons) ?? cancelButton);
+        }
+    }
+
+    private sealed class Alerts(Jobs2Session session) : IAlertPopupService
+    {
+        public Task DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
+        {
+            session.Shown.Add(message);
+            var list = buttons?.ToList() ?? new List<AlertButton>();
+            var name = list.Count == 0 ? null : session.Answer(list.Select(b => b.ButtonName).ToList());
+            var chosen = list.FirstOrDefault(b => b.ButtonName == name);
+            chosen?.ButtonAction?.Invoke(chosen.ButtonName);
+            return Task.CompletedTask;
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using IxroTra.Commons.Interface;
+using IxroTra.Models;
+using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
+using IxroTra.SelectionLists.ViewModels;
+using IxroTra.SelectionLists.Views;
+using IxroTra.Tests.App.JobHelpers;
+
+namespace IxroTra.Tests.App.Jobs2;
+
+[Collection(nameof(AppStartCollection))]
+public class LaborJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs2-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task Labor_is_added_with_hours_changed_to_another_pay_type_and_deleted()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var landingPage = await session.TapTileAsync<LaborLandingPage>("LaborLandingPage");
+        var landing = (LaborLandingViewModel)landingPage.BindingContext;
+        var me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLaborExists), c => c is not null);
+        Assert.NotNull(me);
+        Assert.Equal(1.5, landing.HoursWorked, 3);
+
+        // Add time: the technician's entries, then "add", hours worked and billed, save.
+        landing.OpenDetailsCommand.Execute(me);
+        var singlePage = await session.WaitForPageAsync<SingleTechLaborPage>();
+        var single = (SingleTechLaborViewModel)singlePage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => single.ItemList?.Count > 0 && single.CanNavigate, c => c);
+        await single.AddLaborCommand.ExecuteAsync(null);
+        var editPage = await session.WaitForPageAsync<EditLaborPage>();
+        var edit = (EditLaborViewModel)editPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.Labor, l => l is not null);
+        Assert.True(edit.IsAddLabor);
+        edit.HoursWorked = 2.25;
+        edit.BillingHours = 2;
+        await edit.SaveCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<SingleTechLaborPage>();
+
+        var repository = session.Resolve<ILaborRepository>();
+        var saved = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(session.Detail.WorkOrderData.Id).Result, l => l.Count == 2);
+        var added = Assert.Single(saved, l => Math.Abs(l.Hours - 2.25) < 0.001);
+        Assert.Equal(2, added.HoursBilled, 3);
+        Assert.Equal("R", added.PayType);
+        Assert.True(added.IsPendingSend || added.IsSynced, "the new entry is neither queued nor pushed");
+
+        // Change it: another pay type from the list.
+        var cell = await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(c => c.Labor.Id == added.Id), c => c is not null);
+        Assert.NotNull(cell);
+        single.OpenDetailsCommand.Execute(cell);
+        editPage = await session.WaitForPageAsync<EditLaborPage>();
+        edit = (EditLaborViewModel)editPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.Labor, l => l is not null);
+        edit.ChangePayTypeTappedCommand.Execute(null);
+        var listPage = await session.WaitForPageAsync<SelectionListPage>();
+        var list = (SelectionListViewModel)listPage.BindingContext;
+        var overtime = await Jobs2Session.WaitForAsync(() => list.ItemSource?.FirstOrDefault(i => (i.Item as PayType)?.PayTypeCode != "R" && i.Item is PayType), i => i is not null);
+        Assert.NotNull(overtime);
+        list.ItemSelectedCommand.Execute(overtime);
+        await session.WaitForPageAsync<EditLaborPage>();
+        var newPayType = ((PayType)overtime.Item).PayTypeCode;
+        await Jobs2Session.WaitForAsync(() => edit.PayType, p => p == newPayType);
+        Assert.True(edit.CanSave);
+        await edit.SaveCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<SingleTechLaborPage>();
+        Assert.Equal(newPayType, (await repository.GetAllLaborsAsync(session.Detail.WorkOrderData.Id)).Single(l => l.Id == added.Id).PayType);
+
+        // Delete it, confirming the action sheet.
+        cell = await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(c => c.Labor.Id == added.Id), c => c is not null);
+        single.OpenDetailsCommand.Execute(cell);
+        editPage = await session.WaitForPageAsync<EditLaborPage>();
+        edit = (EditLaborViewModel)editPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.Labor, l => l is not null);
+        session.Answer = buttons => buttons.First();
+        await edit.DeleteLaborCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<SingleTechLaborPage>();
+        var left = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(session.Detail.WorkOrderData.Id).Result,
+            l => l.All(x => x.Id != added.Id || x.IsPendingDelete));
+        Assert.All(left.Where(l => l.Id == added.Id), l => Assert.True(l.IsPendingDelete));
+    }
+}
