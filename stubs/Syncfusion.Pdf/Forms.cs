@@ -81,7 +81,7 @@ namespace Syncfusion.Pdf.Parsing
                 default:
                     XNamespace ns = "http://ns.adobe.com/xfdf/";
                     bytes = Encoding.UTF8.GetBytes(new XDocument(new XElement(ns + "xfdf", new XElement(ns + "fields",
-                        values.Select(v => new XElement(ns + "field", new XAttribute("name", v.Key), new XElement(ns + "value", v.Value))))), new XElement(ns + "f", new XAttribute("href", formName ?? string.Empty))).ToString());
+                        values.Select(v => new XElement(ns + "field", new XAttribute("name", v.Key), new XElement(ns + "value", v.Value)))), new XElement(ns + "f", new XAttribute("href", formName ?? string.Empty)))).ToString());
                     break;
             }
             stream.Write(bytes, 0, bytes.Length);

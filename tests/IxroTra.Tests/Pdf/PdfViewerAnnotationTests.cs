@@ -58,18 +58,21 @@ public class PdfViewerAnnotationTests
         Assert.Equal(new[] { AnnotationType.Square, AnnotationType.Circle }, Saved(viewer).Select(a => a.Type));
     }
 
-    [Fact]
-    public async Task Annotations_exported_as_xfdf_come_back_in_another_document()
+    [Theory]
+    [InlineData(AnnotationDataFormat.XFdf)]
+    [InlineData(AnnotationDataFormat.Fdf)]
+    [InlineData(AnnotationDataFormat.Json)]
+    public async Task Exported_annotations_come_back_in_another_document(AnnotationDataFormat format)
     {
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
         viewer.AddAnnotation(new SquareAnnotation(new RectF(20, 30, 60, 40), 1));
         viewer.AddAnnotation(new FreeTextAnnotation("Check valve", 1, new RectF(20, 250, 120, 30)));
         using var exported = new MemoryStream();
-        viewer.ExportAnnotations(exported, AnnotationDataFormat.XFdf);
+        viewer.ExportAnnotations(exported, format);
 
         var other = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
         exported.Position = 0;
-        other.ImportAnnotations(exported, AnnotationDataFormat.XFdf);
+        other.ImportAnnotations(exported, format);
         await PdfViewerHost.WaitUntil(() => other.Annotations.Count == 2);
 
         var saved = Saved(other);

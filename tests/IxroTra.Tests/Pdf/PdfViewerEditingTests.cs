@@ -119,5 +119,26 @@ public class PdfViewerEditingTests
         Assert.Equal("one", selection.SelectedText.Trim());
         Assert.Equal(1, selection.PageNumber);
     }
+
+    [Fact]
+    public async Task Form_data_exported_as_xfdf_fills_the_form_of_another_viewer()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeFormPdf(), 300, 400);
+        await PdfViewerHost.WaitUntil(() => viewer.FormFields.Count == 1);
+        ((TextFormField)viewer.FormFields[0]).Text = "Pump 7";
+        using var exported = new MemoryStream();
+        viewer.ExportFormData(exported, DataFormat.XFdf);
+
+        var other = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeFormPdf(), 300, 400);
+        await PdfViewerHost.WaitUntil(() => other.FormFields.Count == 1);
+        exported.Position = 0;
+        other.ImportFormData(exported, DataFormat.XFdf);
+
+        Assert.Equal("Pump 7", ((TextFormField)other.FormFields[0]).Text);
+        using var saved = new MemoryStream();
+        other.SaveDocument(saved);
+        var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(saved.ToArray()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+        Assert.Equal("Pump 7", document.AcroForm.Fields["Name"].Elements.GetString("/V"));
+    }
 }
 
