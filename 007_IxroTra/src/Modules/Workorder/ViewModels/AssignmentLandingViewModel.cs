@@ -473,7 +473,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
 
                 SyncManager.StartBackgroundPull<WorkOrder>(false, new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder });
-                ValidateReSync();
+                await ValidateReSync();
                 if (ReSync)
                 {
                     await ReSyncOnSyncFailure();
@@ -525,7 +525,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 await Task.Run(async () =>
                 {
                     SyncManager.StartBackgroundPull<WorkOrder>(false, new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder });
-                    ValidateReSync();
+                    await ValidateReSync();
                     if (ReSync)
                     {
                         await ReSyncOnSyncFailure();
@@ -683,7 +683,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         syncIdentifier.Key == FailedSyncKey.Conflict ||
                         syncIdentifier.Key == FailedSyncKey.ServerError ||
                         syncIdentifier.Key == FailedSyncKey.TimeOut)
-                        ValidateReSync(syncIdentifier);
+                        await ValidateReSync(syncIdentifier);
                     else
                     {
                         await UpdateListAsync("[SYNC FAILURE] Resync work orders", typeof(WorkOrder), Cts.Token);
@@ -696,14 +696,14 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         syncIdentifier.Key == FailedSyncKey.Conflict ||
                         syncIdentifier.Key == FailedSyncKey.ServerError ||
                         syncIdentifier.Key == FailedSyncKey.TimeOut)
-                        ValidateReSync();
+                        await ValidateReSync();
                     break;
                 default:
                     if (syncIdentifier.Key == FailedSyncKey.Network ||
                         syncIdentifier.Key == FailedSyncKey.Conflict ||
                         syncIdentifier.Key == FailedSyncKey.ServerError ||
                         syncIdentifier.Key == FailedSyncKey.TimeOut)
-                        ValidateReSync(syncIdentifier);
+                        await ValidateReSync(syncIdentifier);
                     break;
             }
 
@@ -715,7 +715,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
         /// asks for a resync. A network, timeout, server or conflict failure asks for one only when
         /// no assignments are stored locally.
         /// </summary>
-        private void ValidateReSync(object syncIdentifier = null)
+        private async Task ValidateReSync(object syncIdentifier = null)
         {
             if (!AppSettingService.AppInDemoMode)
             {
@@ -725,7 +725,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     return;
                 }
 
-                if (SyncInfoService?.GetLastSyncedTimeForKey(EntityItemType.WorkOrder.ToString()) is null)
+                if (SyncInfoService is null || await SyncInfoService.GetLastSyncedTimeForKey(EntityItemType.WorkOrder.ToString()) is null)
                 {
                     ReSync = true;
                     return;
@@ -766,7 +766,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             {
                 // With a known technician, work orders are pulled again only when they have never
                 // synced or nothing is stored locally.
-                if (SyncInfoService.GetLastSyncedTimeForKey(EntityItemType.WorkOrder.ToString()) is null
+                if (await SyncInfoService.GetLastSyncedTimeForKey(EntityItemType.WorkOrder.ToString()) is null
                     || AssignmentService.GetAssignmentsCount(Cts.Token) == 0)
                 {
                     Logger.Log("[SYNC FAILURE] Resync work orders");

@@ -1,0 +1,81 @@
+using IxroTra.Commons.Enums;
+using IxroTra.Commons.PubSubEvents;
+using Prism.Events;
+using IxroTra.Models;
+using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
+using IxroTra.SelectionLists.ViewModels;
+using IxroTra.SelectionLists.Views;
+using Syncfusion.Maui.ListView;
+
+namespace IxroTra.Tests.App.Jobs1;
+
+/// <summary>The assignment list of the demo: filter, sort, search, pull to refresh, tap.</summary>
+[Collection(nameof(AppStartCollection))]
+public class AssignmentListTests
+{
+    [Fact]
+    public async Task Filter_sort_search_refresh_and_tap_work_on_the_assignment_list()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var page = await jobs.PageAsync<AssignmentLandingPage>();
+            var list = (AssignmentLandingViewModel)page.BindingContext;
+            string Codes() => string.Join(",", list.ItemList.Select(i => i.Assignment.WorkOrder.WorkOrderCode));
+            Assert.True(await Jobs1App.WaitAsync(() => list.ItemList.Count == 3), Codes());
+
+            // Filter page -> status list -> "Arrived" -> apply: only WO-1003 is left.
+            list.ChangeFilterCommand.Execute(null);
+            var filters = (AssignmentFiltersViewModel)(await jobs.PageAsync<AssignmentFiltersPage>()).BindingContext;
+            filters.OpenStatusSelectionCommand.Execute(null);
+            var statuses = (SelectionListViewModel)(await jobs.PageAsync<SelectionListPage>()).BindingContext;
+            await Jobs1App.WaitAsync(() => statuses.ItemSource.Count == 5);
+            statuses.MultiSelectItemSelectedCommand.Execute(statuses.ItemSource.Single(i => ((Status)i.Item).StatusFlag == "Arrived"));
+            statuses.CompleteCommand.Execute(null);
+            await jobs.PageAsync<AssignmentFiltersPage>();
+            filters.RightButtonCommand.Execute(null);
+            await jobs.PageAsync<AssignmentLandingPage>();
+            Assert.True(await Jobs1App.WaitAsync(() => Codes() == "WO-1003"), Codes());
+            Assert.True(list.IsFilterActive);
+
+            // Cleared again.
+            list.ChangeFilterCommand.Execute(null);
+            filters = (AssignmentFiltersViewModel)(await jobs.PageAsync<AssignmentFiltersPage>()).BindingContext;
+            await Jobs1App.WaitAsync(() => filters.SelectedStatuses.Count == 1);
+            filters.ClearFiltersCommand.Execute(null);
+            filters.RightButtonCommand.Execute(null);
+            await jobs.PageAsync<AssignmentLandingPage>();
+            Assert.True(await Jobs1App.WaitAsync(() => list.ItemList.Count == 3), Codes());
+
+            // Sort by work order number, descending.
+            list.ChangeSortCommand.Execute(null);
+            list.CurrentSort = SortOption.WorkOrderNumber;
+            list.IsDescendingSort = true;
+            list.SortCommand.Execute(null);
+            Assert.True(await Jobs1App.WaitAsync(() => Codes() == "WO-1003,WO-1002,WO-1001"), Codes());
+
+            // Search on the summary text.
+            page.FindByName<SearchBar>("SearchBar").Text = "boiler";
+            var shown = page.FindByName<SfListView>("AssignmentsList").DataSource.Items;
+            Assert.Equal("WO-1003", Assert.IsType<AssignmentListItemCellViewModel>(Assert.Single(shown)).Assignment.WorkOrder.WorkOrderCode);
+            page.FindByName<SearchBar>("SearchBar").Text = string.Empty;
+
+            // Pull to refresh pulls the work orders again.
+            var pulled = 0;
+            jobs.Resolve<IEventAggregator>().GetEvent<BatchSyncSuccessfulEvent>().Subscribe(_ => pulled++, ThreadOption.PublisherThread, true);
+            list.RefreshingCommand.Execute();
+            Assert.True(await Jobs1App.WaitAsync(() => pulled > 0));
+            Assert.False(list.IsRefreshing);
+
+            // A tap opens the work order.
+            list.OpenDetailsCommand.Execute(list.ItemList.Single(i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1002"));
+            var detail = (WorkOrderDetailViewModel)(await jobs.PageAsync<WorkOrderDetailPage>()).BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "WO-1002"));
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System.Diagnostics;
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Models;
+using IxroTra.Host;
+using IxroTra.Intro.ViewModels;
+using IxroTra.Intro.Views;
+using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
+using Prism.Ioc;
+using Prism.Services;
+
+namespace IxroTra.Tests.App.Jobs1;
+
+/// <summary>
+/// The app from its start in demo mode, at the assignment list, with alerts answered by the test
+/// (headless MAUI alerts never complete) and Prism's navigation failures collected.
+/// </summary>
+internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
+{
+    private readonly NavigationTrace _trace = new();
+
+    public HeadlessApp App { get; private set; }
+
+    public string DataDirectory { get; } = Path.Combine(Path.GetTempPath(), "ixrotra-jobs1-" + Guid.NewGuid().ToString("N"));
+
+    /// <summary>Titles and messages of the alerts shown, in order.</summary>
+    public List<string> Alerts { get; } = new();
+
+    /// <summary>Picks the button of an alert (default: the first).</summary>
+    public Func<IReadOnlyList<AlertButton>, AlertButton> Answer { get; set; } = b => b.FirstOrDefault();
+
+    public IReadOnlyList<string> NavigationFailures => _trace.Lines;
+
+    public static async Task<Jobs1App> StartDemoAsync()
+    {
+        var jobs = new Jobs1App();
+        Trace.Listeners.Add(jobs._trace);
+        jobs.App = HeadlessApp.Start(jobs.DataDirectory);
+        var registry = (IContainerRegistry)jobs.App.Container;
+        registry.RegisterInstance<IAlertPopupService>(jobs);
+        registry.RegisterInstance<IPageDialogService>(jobs);
+        var intro = await jobs.App.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
+        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        var list = await jobs.App.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30));
+        Assert.True(list is not null, "The page stack is " + jobs.App.DescribeStack());
+        var viewModel = (AssignmentLandingViewModel)list.BindingContext;
+        await WaitAsync(() => viewModel.ItemList.Count > 0);
+        return jobs;
+    }
+
+    public T Resolve<T>() => App.Container.Resolve<T>();
+
+    public async Task<TPage> PageAsync<TPage>(int seconds = 20) where TPage : Page
+    {
+        var page = await App.WaitForPageAsync<TPage>(TimeSpan.FromSeconds(seconds));
+        Assert.True(page is not null, $"Expected {typeof(TPage).Name}; the page stack is {App.DescribeStack()}; {string.Join("; ", NavigationFailures)}");
+        return page;
+    }
+
+    public static async Task<bool> WaitAsync(Func<bool> done, int seconds = 20)
+    {
+        var deadline = DateTime.UtcNow.AddSeconds(seconds);
+        while (!done() && DateTime.UtcNow < deadline)
+        {
+            await Task.Delay(100);
+        }
+
+        return done();
+    }
+
+    public void Close()
+    {
+        Trace.Listeners.Remove(_trace);
+        try { Directory.Delete(DataDirectory, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+    }
+
+    Task IAlertPopupService.DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
+    {
+        Alerts.Add(title + ": " + message);
+        var list = buttons?.ToList() ?? new List<AlertButton>();
+        var chosen = Answer(list);
+        chosen?.ButtonAction?.Invoke(chosen.ButtonName);
+        return Task.CompletedTask;
+    }
+
+    Task IPageDialogService.DisplayAlertAsync(string title, string message, string cancelButton)
+    {
+        Alerts.Add(title + ": " + message);
+        return Task.CompletedTask;
+    }
+
+    Task<string> IPageDialogService.DisplayActionSheetAsync(string title, string cancelButton, string destroyButton, params string[] otherButtons)
+    {
+        Alerts.Add(title);
+        return Task.FromResult(otherButtons.FirstOrDefault() ?? cancelButton);
+    }
+
+    private sealed class NavigationTrace : TraceListener
+    {
+        public List<string> Lines { get; } = new();
+
+        public override void Write(string message) { }
+
+        public override void WriteLine(string message)
+        {
+            lock (Lines) { Lines.Add(message); }
+        }
+    }
+}
