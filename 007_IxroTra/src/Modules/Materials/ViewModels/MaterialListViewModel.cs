@@ -206,7 +206,7 @@ public partial class MaterialListViewModel : ItemListViewModelBase<Material, Mat
 
     private async Task TryUpdateFromSuccessfulSync(WorkOrderSyncPayload syncPayload)
     {
-        if (syncPayload.SyncKey == WorkOrderSyncKey.MaterialHistory)
+        if (syncPayload.SyncKey == WorkOrderSyncKey.Materials)
         {
             // A payload with an empty Id is treated as covering every work order, so the list
             // reloads for any broadcast sync as well as for one aimed at this order.
