@@ -4,6 +4,7 @@ using UglyToad.PdfPig.Annotations;
 
 namespace IxroTra.Tests.Pdf;
 
+[Collection("PdfViewer")] // the viewer keeps some state in statics (zoom, pending signature, open dialog): its tests run one at a time
 public class PdfViewerAnnotationTests
 {
     private static List<UglyToad.PdfPig.Annotations.Annotation> Saved(CalvaRo viewer)

@@ -3,6 +3,7 @@ using Syncfusion.Maui.PdfViewer;
 
 namespace IxroTra.Tests.Pdf;
 
+[Collection("PdfViewer")] // the viewer keeps some state in statics (zoom, pending signature, open dialog): its tests run one at a time
 public class PdfViewerBookmarkTests
 {
     [Fact]

@@ -4,6 +4,7 @@ using Syncfusion.Pdf.Parsing;
 
 namespace IxroTra.Tests.Pdf;
 
+[Collection("PdfViewer")] // the viewer keeps some state in statics (zoom, pending signature, open dialog): its tests run one at a time
 public class PdfViewerEditingTests
 {
     [Fact]

@@ -3,6 +3,7 @@ using Syncfusion.Maui.PdfViewer;
 
 namespace IxroTra.Tests.Pdf;
 
+[Collection("PdfViewer")] // the viewer keeps some state in statics (zoom, pending signature, open dialog): its tests run one at a time
 public class PdfViewerLinkTests
 {
     /// <summary>Three 300 x 400 pages; page 1 has a web link at (50, 80, 100, 20) and a link to page 3 at (50, 180, 100, 20), from the top.</summary>
