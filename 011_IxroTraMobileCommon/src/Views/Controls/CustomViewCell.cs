@@ -1,6 +1,7 @@
-using Xamarin.Forms;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
 
-namespace IxroTra.Mobile.Common.Views.Controls
+namespace IxroTra.CustomControls
 {
 	public class CustomViewCell : ViewCell
 	{
@@ -8,7 +9,7 @@ namespace IxroTra.Mobile.Common.Views.Controls
 		/// Defaults to transparent; bindings flow only from source to cell.
 		/// </summary>
 		public static readonly BindableProperty CellBackgroundColorProperty =
-			BindableProperty.Create(nameof(CellBackgroundColor), typeof(Color), typeof(CustomViewCell), Color.Transparent, BindingMode.OneWay);
+			BindableProperty.Create(nameof(CellBackgroundColor), typeof(Color), typeof(CustomViewCell), Colors.Transparent, BindingMode.OneWay);
 
 		public Color CellBackgroundColor
 		{
