@@ -129,10 +129,10 @@ public static class MauiProgram
 
     /// <summary>
     /// Registers every service, page and selection-list setting, then records the finished set of
-    /// registrations in RegisteredServices and appends the push order to the static
+    /// registrations in RegisteredServices and sets the push order in the static
     /// SyncManager.ProcessorsThatPush. The snapshot is taken after the last registration, so
-    /// anything registered later is missing from it. Because AddRange appends, calling this method
-    /// twice would list each push processor twice.
+    /// anything registered later is missing from it. The push order is set once per process: a
+    /// later call (another CreateMauiApp) finds it set and leaves it as it is.
     /// </summary>
     private static void RegisterTypes(IContainerRegistry containerRegistry)
     {
@@ -534,27 +534,30 @@ public static class MauiProgram
         #region Process Queueing
 
         // Set the order of which Processors process the Sync Queue -- reads from top down
-        SyncManager.ProcessorsThatPush.AddRange(new Type[]
+        if (SyncManager.ProcessorsThatPush.Count == 0)
         {
-            // Process Work Orders First
-            typeof(IWorkOrderSyncProcessor),
-            typeof(ISiteEquipmentSyncProcessor),
+            SyncManager.ProcessorsThatPush.AddRange(new Type[]
+            {
+                // Process Work Orders First
+                typeof(IWorkOrderSyncProcessor),
+                typeof(ISiteEquipmentSyncProcessor),
 
-            // Associated with Work Orders
-            typeof(ILaborSyncProcessor),
-            typeof(IPurchaseOrderSyncProcessor),
-            typeof(IOtherChargesSyncProcessor),
-            typeof(ITaskSyncProcessor),
-            typeof(IMaterialSyncProcessor),
-            typeof(INoteSyncProcessor),
+                // Associated with Work Orders
+                typeof(ILaborSyncProcessor),
+                typeof(IPurchaseOrderSyncProcessor),
+                typeof(IOtherChargesSyncProcessor),
+                typeof(ITaskSyncProcessor),
+                typeof(IMaterialSyncProcessor),
+                typeof(INoteSyncProcessor),
 
-            // Rest
-            typeof(IDocumentSyncProcessor),
-            typeof(IFormsSyncProcessor),
-            typeof(ICustomItemSyncProcessor),
-            typeof(ISignatureSyncProcessor),
-            typeof(IPaymentSyncProcessor)
-        });
+                // Rest
+                typeof(IDocumentSyncProcessor),
+                typeof(IFormsSyncProcessor),
+                typeof(ICustomItemSyncProcessor),
+                typeof(ISignatureSyncProcessor),
+                typeof(IPaymentSyncProcessor)
+            });
+        }
 
         #endregion
     }

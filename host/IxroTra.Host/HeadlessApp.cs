@@ -29,11 +29,13 @@ public sealed class HeadlessApp
     public IContainerProvider Container => MauiApp.Services.GetRequiredService<IContainerProvider>();
 
     /// <summary>
-    /// Installs this machine's Essentials over <paramref name="dataDirectory"/>, builds the app,
+    /// Begins as a new process would (see FreshProcessState), installs this machine's Essentials
+    /// over <paramref name="dataDirectory"/>, builds the app,
     /// creates its window (which runs MauiProgram.OnInitialized and so the launch) and sends start.
     /// </summary>
     public static HeadlessApp Start(string dataDirectory, bool online = true)
     {
+        FreshProcessState.Reset();
         HeadlessEssentials.Install(dataDirectory, online);
         var mauiApp = MauiProgram.CreateMauiApp();
         var application = (Application)mauiApp.Services.GetRequiredService<IApplication>();

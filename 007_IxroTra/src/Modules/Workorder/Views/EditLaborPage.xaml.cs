@@ -239,6 +239,18 @@ public partial class EditLaborPage : BasePage
     /// <summary>
     /// A tap on the page background closes any open date or time picker.
     /// </summary>
+    /// <summary>
+    /// A date the user picks becomes the labor's work date (the picker only shows the view
+    /// model's date, so binding it does not write back before the labor is loaded).
+    /// </summary>
+    private void WorkDatePicker_DateSelected(object sender, DateChangedEventArgs e)
+    {
+        if (ViewModel?.Labor is not null && e.NewDate is DateTime date && ViewModel.WorkDate != date)
+        {
+            ViewModel.WorkDate = date;
+        }
+    }
+
     private void OnScreenTapped(object sender, TappedEventArgs e)
     {
         this.WorkDatePicker.Unfocus();
