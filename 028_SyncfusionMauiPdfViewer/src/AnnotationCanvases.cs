@@ -45,6 +45,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (settings.Ink.AggregateInkStrokes)
                 unconfirmedInk = ink;
             AnnotationDrawingCompleted?.Invoke(this, new AnnotationEventArgs(ink));
+            (Parent?.Parent as PdfPageView)?.OnAnnotationDrawn(ink);
         }
 
         protected override void OnDraw(ICanvas canvas, RectF dirtyRect)
@@ -135,7 +136,10 @@ namespace Syncfusion.Maui.PdfViewer
                     break;
             }
             if (annotation != null)
+            {
                 AnnotationDrawingCompleted?.Invoke(this, new AnnotationEventArgs(annotation));
+                (Parent?.Parent as PdfPageView)?.OnAnnotationDrawn(annotation);
+            }
         }
 
         private Annotation Apply(ShapeAnnotation shape, ShapeAnnotationSettings s)

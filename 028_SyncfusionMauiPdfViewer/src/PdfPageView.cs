@@ -298,6 +298,9 @@ namespace Syncfusion.Maui.PdfViewer
                 textInfoManager.InformSelectionChanged();
         }
 
+        /// <summary>An annotation drawn on the page (ink or shape; its view is on the page already) joins the document.</summary>
+        internal void OnAnnotationDrawn(Annotation annotation) => annotationsLoader?.OnAnnotationAdded(annotation);
+
         internal void OnFormFieldTapped(Widget widget) => annotationsLoader?.OnFormFieldTapped(widget);
 
         internal void OnStickyNoteDoubleTapped(Annotation annotation) => annotationsLoader?.OnStickyNoteDoubleTapped(annotation);

@@ -1,4 +1,5 @@
 using Syncfusion.Maui.PdfViewer;
+using PointerActions = Syncfusion.Maui.Core.Internals.PointerActions;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 
@@ -23,12 +24,15 @@ public class PdfViewerEditingTests
     }
 
     [Fact]
-    public async Task An_added_ink_annotation_is_in_the_saved_document()
+    public async Task Ink_drawn_on_a_page_is_in_the_saved_document()
     {
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
-        var ink = new InkAnnotation(new List<List<float>> { new() { 100, 100, 150, 120, 200, 100 } }, 1) { Color = Colors.Red, BorderWidth = 2 };
+        viewer.AnnotationMode = AnnotationMode.Ink;
+        var canvas = PdfViewerHost.Descendants(viewer.DocumentView).OfType<InkCanvasExt>().Single();
+        foreach (var (action, x, y) in new[] { (PointerActions.Pressed, 100, 100), (PointerActions.Moved, 150, 120), (PointerActions.Moved, 200, 100), (PointerActions.Released, 200, 100) })
+            canvas.OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(1, action, new Point(x, y)));
+        viewer.AnnotationMode = AnnotationMode.None;
 
-        viewer.AddAnnotation(ink);
         using var saved = new MemoryStream();
         viewer.SaveDocument(saved);
 
