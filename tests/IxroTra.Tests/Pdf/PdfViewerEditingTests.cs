@@ -47,11 +47,16 @@ public class PdfViewerEditingTests
     }
 
     [Fact]
-    public async Task Form_data_export_carries_the_field_values()
+    public async Task A_filled_field_reports_its_change_and_its_value_is_exported()
     {
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeFormPdf(), 300, 400);
         await PdfViewerHost.WaitUntil(() => viewer.FormFields.Count == 1);
+        FormFieldValueChangedEventArgs change = null;
+        viewer.FormFieldValueChanged += (s, e) => change = e;
+
         ((TextFormField)viewer.FormFields[0]).Text = "Pump 7";
+
+        Assert.Equal(("Name", "", "Pump 7"), (change?.FormField.Name, change?.OldValue as string, change?.NewValue as string));
 
         using var exported = new MemoryStream();
         viewer.ExportFormData(exported, DataFormat.Json);
