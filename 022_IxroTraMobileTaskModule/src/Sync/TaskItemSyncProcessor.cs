@@ -56,7 +56,7 @@ namespace IxroTra.Commons.Services
             {
                 // Select is lazy, so MapFromDto runs again for every enumeration, once in the
                 // upsert and again in Count for the log line.
-                var remoteTaskItems = remoteTaskItemDtos.Select(item => IxroTra.Models.TaskItem.MapFromDto(item)); //ok that items default revisioned status is true
+                var remoteTaskItems = remoteTaskItemDtos.Select(item => IxroTra.Models.TaskItem.MapFromDto(item, isLookup: true)); // the pulled list is the lookup the task item pick-list reads
 
                 using (Logger.LogTimer("[DB_TASK_ITEMS_MERGE]"))
                 {
