@@ -1,0 +1,48 @@
+using IxroTra.Commons.Interface;
+using IxroTra.Modules.Notes.ViewModels;
+using IxroTra.Modules.Notes.Views;
+using IxroTra.Modules.Notes.Views.CustomControl;
+using IxroTra.Tests.App.JobHelpers;
+
+namespace IxroTra.Tests.App.Jobs2;
+
+[Collection(nameof(AppStartCollection))]
+public class NotesJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs2-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task Notes_are_listed_by_category_and_one_category_note_is_edited_and_queued()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var listPage = await session.TapTileAsync<NotesListPage>("NotesListPage");
+        var list = (NotesListViewModel)listPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
+        Assert.Equal(new[] { "Dispatch", "Technician" }, list.ItemList.Select(n => n.NoteCategory));
+        Assert.Contains("works from home", list.ItemList[0].ParsedNotesContent);
+        Assert.DoesNotContain("<b>", list.ItemList[0].ParsedNotesContent);
+
+        list.OpenDetailsCommand.Execute(list.ItemList[1]);
+        var detail = (NoteCategoryDetailViewModel)(await session.WaitForPageAsync<NoteCategoryDetailPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => detail.CategoryNotes, n => n is not null);
+        Assert.StartsWith("Capacitor failed", detail.ModifiedCategoryNote);
+        Assert.False(detail.CanSave);
+        detail.ModifiedCategoryNote += "\nCustomer signed off.";
+        Assert.True(detail.CanSave);
+        detail.OnSaveButtonTapped.Execute(null);
+        await session.WaitForPageAsync<NotesListPage>();
+        await Jobs2Session.WaitForAsync(() => list.ItemList?.ElementAtOrDefault(1)?.ParsedNotesContent, t => t?.Contains("signed off") == true);
+        Assert.Contains("Customer signed off.", list.ItemList[1].ParsedNotesContent);
+
+        var notes = await session.Resolve<INoteRepository>().GetWorkOrderNotes(session.Detail.WorkOrderData.Id);
+        var saved = notes.Single(n => n.NoteCategory == "Technician");
+        Assert.EndsWith("<br>Customer signed off.", saved.NoteRichText);
+        Assert.True(saved.IsPendingSend || saved.IsSynced);
+        Assert.False(notes.Single(n => n.NoteCategory == "Dispatch").IsPendingSend);
+    }
+}
