@@ -503,14 +503,32 @@ namespace Syncfusion.Pdf.Parsing
 
         internal int Index => LoadedDocument.Pages.IndexOf(this);
 
-        /// <summary>Height of the media box, used to turn PDF (bottom-left) positions into top-left ones.</summary>
-        internal double MediaHeight => Page.MediaBox.Height;
+        /// <summary>
+        /// The part of the page that is shown: the crop box where the page has one (within the media box), else the
+        /// media box. Positions are measured from its top-left corner, as the page is rendered.
+        /// </summary>
+        internal SharpPdf.PdfRectangle VisibleBox
+        {
+            get
+            {
+                var media = Page.MediaBox;
+                if (!Page.Elements.ContainsKey("/CropBox"))
+                    return media;
+                var crop = Page.CropBox;
+                double x1 = Math.Max(crop.X1, media.X1), y1 = Math.Max(crop.Y1, media.Y1);
+                double x2 = Math.Min(crop.X2, media.X2), y2 = Math.Min(crop.Y2, media.Y2);
+                return x2 > x1 && y2 > y1 ? new SharpPdf.PdfRectangle(new PdfSharp.Drawing.XPoint(x1, y1), new PdfSharp.Drawing.XPoint(x2, y2)) : media;
+            }
+        }
 
-        internal double MediaTop => Page.MediaBox.Y2;
+        /// <summary>Height of the shown box, used to turn PDF (bottom-left) positions into top-left ones.</summary>
+        internal double MediaHeight => VisibleBox.Height;
 
-        internal double MediaLeft => Page.MediaBox.X1;
+        internal double MediaTop => VisibleBox.Y2;
 
-        public override SizeF Size => new SizeF((float)Page.MediaBox.Width, (float)Page.MediaBox.Height);
+        internal double MediaLeft => VisibleBox.X1;
+
+        public override SizeF Size => new SizeF((float)VisibleBox.Width, (float)VisibleBox.Height);
 
         public override PdfPageRotateAngle Rotation
         {
