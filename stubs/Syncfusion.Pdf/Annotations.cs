@@ -310,7 +310,7 @@ namespace Syncfusion.Pdf.Interactive
         internal XColor FillXColor => InnerColor.IsEmpty ? XColor.Empty : XColor.FromArgb((int)Math.Round(Opacity * 255), InnerColor.R, InnerColor.G, InnerColor.B);
 
         /// <summary>A point given in PDF user space, moved to the top-left based space XGraphics draws in.</summary>
-        internal static XPoint ToXPoint(PdfLoadedPage page, double x, double y) => new XPoint(x - page.MediaLeft, page.MediaTop - y);
+        internal static XPoint ToXPoint(PdfLoadedPage page, double x, double y) => new XPoint(x - page.Page.MediaBox.X1, page.Page.MediaBox.Y2 - y); // drawing on the page is placed from its media box
     }
 
     /// <summary>An annotation read from a page.</summary>
