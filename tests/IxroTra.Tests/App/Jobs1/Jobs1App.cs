@@ -6,6 +6,7 @@ using IxroTra.Intro.ViewModels;
 using IxroTra.Intro.Views;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
+using Microsoft.Maui.Devices.Sensors;
 using Prism.Ioc;
 using Prism.Services;
 
@@ -53,7 +54,7 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
     public async Task<TPage> PageAsync<TPage>(int seconds = 20) where TPage : Page
     {
         var page = await App.WaitForPageAsync<TPage>(TimeSpan.FromSeconds(seconds));
-        Assert.True(page is not null, $"Expected {typeof(TPage).Name}; the page stack is {App.DescribeStack()}; {string.Join("; ", NavigationFailures)}");
+        Assert.True(page is not null, $"Expected {typeof(TPage).Name}; the page stack is {App.DescribeStack()}; {string.Join("; ", NavigationFailures.TakeLast(5))}");
         return page;
     }
 
@@ -66,6 +67,34 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         }
 
         return done();
+    }
+
+    /// <summary>Opens a work order from the assignment list as a tap does; returns its view model once loaded.</summary>
+    public async Task<WorkOrderDetailViewModel> OpenWorkOrderAsync(string code)
+    {
+        var list = (AssignmentLandingViewModel)(await PageAsync<AssignmentLandingPage>()).BindingContext;
+        await WaitAsync(() => list.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == code));
+        list.OpenDetailsCommand.Execute(list.ItemList.First(i => i.Assignment.WorkOrder.WorkOrderCode == code));
+        var detail = (WorkOrderDetailViewModel)(await PageAsync<WorkOrderDetailPage>()).BindingContext;
+        Assert.True(await WaitAsync(() => detail.WorkOrderCode == code && detail.WorkOrderData is not null), "work order " + detail.WorkOrderCode);
+        return detail;
+    }
+
+    /// <summary>The device's location as the platform reports it (MAUI's Geolocation.Default).</summary>
+    public static void UseDeviceLocation(Location location) =>
+        typeof(Geolocation).GetMethod("SetDefault", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+            .Invoke(null, new object[] { new FixedGeolocation(location) });
+
+    private sealed class FixedGeolocation(Location location) : IGeolocation
+    {
+        public bool IsListeningForeground => false;
+        public bool IsEnabled => true;
+        public event EventHandler<GeolocationLocationChangedEventArgs> LocationChanged { add { } remove { } }
+        public event EventHandler<GeolocationListeningFailedEventArgs> ListeningFailed { add { } remove { } }
+        public Task<Location> GetLastKnownLocationAsync() => Task.FromResult(location);
+        public Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken) => Task.FromResult(location);
+        public Task<bool> StartListeningForegroundAsync(GeolocationListeningRequest request) => Task.FromResult(false);
+        public void StopListeningForeground() { }
     }
 
     public void Close()
