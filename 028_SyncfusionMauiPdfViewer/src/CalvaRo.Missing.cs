@@ -326,17 +326,37 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void AnnotationsLoader_StickyNoteDoubleTapped(object sender, AnnotationEventArgs e) => ShowStickyNoteDialog(e.Annotation, true);
 
-        /// <summary>The keyboard of a text field opened: the view scrolls so the field stays above it.</summary>
+        /// <summary>How far the view was scrolled to keep a field above the keyboard, and where that left it.</summary>
+        private double keyboardScrollAdjustment;
+        private double keyboardScrollTarget;
+
+        /// <summary>
+        /// The keyboard of a text field opened (continuous layout): when it covers the field, the view scrolls so the
+        /// field sits just above it.
+        /// </summary>
         private void AnnotationsLoader_TextBoxKeyBoardAppeared(object sender, AndroidKeyboardEventArgs e)
         {
-            if (ScrollView != null && e != null && e.KeyboardHeight > 0 && ScrollView.ViewportHeight > 0)
-                ScrollView.TranslationY = 0;
+            if (sender is not Widget widget || e == null || e.KeyboardHeight <= 0 || ScrollView == null || PageLayoutMode != PageLayoutMode.Continuous)
+                return;
+            if (m_viewportManager?.PagesBoundsInfo == null || !m_viewportManager.PagesBoundsInfo.TryGetValue(widget.PageIndex, out Rect pageBounds))
+                return;
+            const double margin = 8;
+            double factor = m_documentManager?.PageSizeMultiplier ?? 1;
+            double fieldBottom = (pageBounds.Y + widget.Bounds.Bottom * factor) * ZoomFactor - ScrollView.ScrollY;
+            double visibleHeight = ScrollView.ViewportHeight - e.KeyboardHeight;
+            if (visibleHeight <= 0 || fieldBottom + margin <= visibleHeight)
+                return;
+            keyboardScrollAdjustment = fieldBottom + margin - visibleHeight;
+            keyboardScrollTarget = ScrollView.ScrollY + keyboardScrollAdjustment;
+            ScrollToOffset(ScrollView.ScrollX, keyboardScrollTarget);
         }
 
+        /// <summary>The keyboard closed: a scroll made for it is taken back, unless the user has scrolled since.</summary>
         private void AnnotationsLoader_TextBoxKeyBoardDisappeared(object sender, AndroidKeyboardEventArgs e)
         {
-            if (ScrollView != null)
-                ScrollView.TranslationY = 0;
+            if (ScrollView != null && keyboardScrollAdjustment > 0 && Math.Abs(ScrollView.ScrollY - keyboardScrollTarget) < 1)
+                ScrollToOffset(ScrollView.ScrollX, Math.Max(0, ScrollView.ScrollY - keyboardScrollAdjustment));
+            keyboardScrollAdjustment = 0;
         }
 
         #endregion
@@ -678,11 +698,23 @@ namespace Syncfusion.Maui.PdfViewer
                 Bookmark(PageNumber, $"Page {PageNumber}");
         }
 
-        /// <summary>Keeps the focused sticky note's editor next to the note after a zoom.</summary>
+        /// <summary>After a zoom: the open note dialog is closed when its sticky note is no longer in view (continuous layout).</summary>
         internal void PositionStickyNoteOnZoom()
         {
-            if (focusedStickyNote != null && StickyNoteDialog?.Parent != null)
-                StickyNoteDialog.TranslationY = 0;
+            if (focusedStickyNote == null || StickyNoteDialog?.Parent == null || ScrollView == null || PageLayoutMode != PageLayoutMode.Continuous)
+                return;
+            if (m_viewportManager?.PagesBoundsInfo == null || !m_viewportManager.PagesBoundsInfo.TryGetValue(focusedStickyNote.PageNumber - 1, out Rect pageBounds))
+                return;
+            double factor = m_documentManager?.PageSizeMultiplier ?? 1;
+            var note = focusedStickyNote.Bounds;
+            var onScreen = new Rect((pageBounds.X + note.X * factor) * ZoomFactor - ScrollView.ScrollX, (pageBounds.Y + note.Y * factor) * ZoomFactor - ScrollView.ScrollY,
+                note.Width * factor * ZoomFactor, note.Height * factor * ZoomFactor);
+            if (!onScreen.IntersectsWith(new Rect(0, 0, ScrollView.ViewportWidth, ScrollView.ViewportHeight)))
+            {
+                CloseDialog(StickyNoteDialog, false);
+                focusedStickyNote.Unfocus();
+                focusedStickyNote = null;
+            }
         }
 
         /// <summary>Gives the page views the text selection manager.</summary>
