@@ -110,7 +110,7 @@ public static class DemoProfile
                     CompanyName = IxroTraLocalization.DemoCompanyName,
                     DefaultLaborCostType = "L",
                     DefaultMaterialCostType = "M",
-                    DefaultNewWOStatus = "Open",
+                    DefaultNewWOStatus = "O",
                     DefaultWOPriceType = "T",
                     DefaultMaterialMarkupCode = "STD",
                     RollUpHours = 0,

@@ -49,6 +49,10 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         return jobs;
     }
 
+    /// <summary>The side menu's view model (the flyout's binding context).</summary>
+    public IxroTra.MVVM.ViewModels.Base.NavigationMenuViewModel Menu =>
+        (IxroTra.MVVM.ViewModels.Base.NavigationMenuViewModel)App.PageStack.OfType<FlyoutPage>().First().BindingContext;
+
     public T Resolve<T>() => App.Container.Resolve<T>();
 
     public async Task<TPage> PageAsync<TPage>(int seconds = 20) where TPage : Page
