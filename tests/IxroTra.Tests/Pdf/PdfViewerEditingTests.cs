@@ -13,8 +13,12 @@ public class PdfViewerEditingTests
     {
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeTextPdf("Valve one", "No match", "Valve two"));
 
+        int pagesSearched = 0;
+        viewer.TextSearchProgress += (s, e) => pagesSearched = Math.Max(pagesSearched, e.TotalPagesSearched);
+
         var result = await viewer.SearchTextAsync("valve");
 
+        Assert.Equal(3, pagesSearched);
         Assert.Equal(2, result.TotalMatchesCount);
         // The match index counts from 0: the first match is current after the search.
         Assert.Equal(0, result.CurrentMatchIndex);
