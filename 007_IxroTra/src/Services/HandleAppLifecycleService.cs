@@ -904,6 +904,9 @@ namespace IxroTra.Services
             // storing the data fails. Only IOException is caught; other exceptions propagate to
             // the caller.
             _teamNavigationService.SaveCurrentNavigationStack();
+            // The next launch restores what was just saved (StateRestoreService.Initialize reads
+            // and clears the flag).
+            _appSettingsService.ShouldRestoreState = true;
 
             try
             {

@@ -48,6 +48,27 @@ public class AppStartTests : IDisposable
         Assert.Contains("WO-1001", codes);
     }
 
+    [Fact]
+    public async Task A_stack_saved_on_sleep_is_restored_on_the_next_start()
+    {
+        var app = HeadlessApp.Start(_dataDirectory);
+        var intro = await app.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
+        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        var list = await app.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30));
+        var viewModel = (AssignmentLandingViewModel)list.BindingContext;
+        await app.WaitForStackAsync(TimeSpan.FromSeconds(10));
+        var first = await WaitForAsync(() => viewModel.CanNavigate ? viewModel.ItemList?.FirstOrDefault() : null, i => i is not null, TimeSpan.FromSeconds(30));
+        viewModel.OpenDetailsCommand.Execute(first);
+        Assert.True(await app.WaitForPageAsync<WorkOrderDetailPage>(TimeSpan.FromSeconds(30)) is not null, app.DescribeStack());
+        var saved = await app.WaitForStackAsync(TimeSpan.FromSeconds(10));
+
+        await app.SleepAsync();
+        var restarted = HeadlessApp.Start(_dataDirectory);
+
+        Assert.True(await restarted.WaitForPageAsync<WorkOrderDetailPage>(TimeSpan.FromSeconds(30)) is not null, restarted.DescribeStack());
+        Assert.Equal(saved, await restarted.WaitForStackAsync(TimeSpan.FromSeconds(10)));
+    }
+
     private static async Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan timeout)
     {
         var deadline = DateTime.UtcNow + timeout;
