@@ -1,0 +1,61 @@
+using IxroTra.Commons.Interface;
+using IxroTra.Models;
+using IxroTra.Modules.PurchaseOrders.ViewModels;
+using IxroTra.Modules.PurchaseOrders.Views;
+using IxroTra.SelectionLists.ViewModels;
+using IxroTra.SelectionLists.Views;
+using IxroTra.Tests.App.JobHelpers;
+
+namespace IxroTra.Tests.App.Jobs2;
+
+[Collection(nameof(AppStartCollection))]
+public class PurchaseOrdersJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs2-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task Purchase_orders_are_added_for_vendors_and_one_note_is_edited()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var landingPage = await session.TapTileAsync<PurchaseOrderLandingPage>("PurchaseOrderLandingPage");
+        var landing = (PurchaseOrderLandingViewModel)landingPage.BindingContext;
+        var workOrderId = session.Detail.WorkOrderData.Id;
+        var repository = session.Resolve<IPurchaseOrderRepository>();
+
+        // Two new purchase orders: the vendor list, a vendor, a note, save.
+        foreach (var note in new[] { "Two filters\nfor the unit", "A capacitor" })
+        {
+            await Jobs2Session.WaitForAsync(() => landing.CanNavigate, c => c);
+            landing.AddPurchaseOrderCommand.Execute(null);
+            var vendors = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
+            var vendor = await Jobs2Session.WaitForAsync(() => vendors.ItemSource?.FirstOrDefault(v => v.Item is Vendor), v => v is not null);
+            Assert.NotNull(vendor);
+            vendors.ItemSelectedCommand.Execute(vendor);
+            var add = (AddPurchaseOrderViewModel)(await session.WaitForPageAsync<AddPurchaseOrderPage>()).BindingContext;
+            Assert.Equal(((Vendor)vendor.Item).VendorCode, add.VendorCode);
+            add.PurchaseOrderNote = note;
+            await add.RightButtonCommand.ExecuteAsync(null);
+            await session.WaitForPageAsync<PurchaseOrderLandingPage>();
+        }
+
+        await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
+        Assert.Equal(2, landing.ItemList.Count);
+        var saved = await repository.GetWorkOrderPurchaseOrders(workOrderId);
+        var first = saved.Single(p => p.Notes == "Two filters<br>for the unit");
+        Assert.All(saved, p => Assert.True((p.IsPendingSend || p.IsSynced) && p.VendorCode != null));
+
+        // A note edited.
+        landing.OpenDetailsCommand.Execute(landing.ItemList.Single(p => p.PurchaseOrderId == first.Id));
+        var edit = (EditPurchaseOrderDetailsViewModel)(await session.WaitForPageAsync<EditPurchaseOrderDetailsPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.PurchaseOrderNote, n => n is not null);
+        edit.PurchaseOrderNote = "Three filters";
+        await edit.RightButtonCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<PurchaseOrderLandingPage>();
+        Assert.Equal("Three filters", (await repository.GetWorkOrderPurchaseOrders(workOrderId)).Single(p => p.Id == first.Id).Notes);
+    }
+}
