@@ -17,9 +17,13 @@ public class DocsMediaFile
         FileResult = fileResult;
     }
 
+    /// <summary>
+    /// The pickers hand over a local copy at FilePath, which is read where it lies; the platform's
+    /// stream is used when there is no such file.
+    /// </summary>
     public async Task <Stream> GetFileStream()
     {
-        return await FileResult.OpenReadAsync();
+        return File.Exists(FilePath) ? File.OpenRead(FilePath) : await FileResult.OpenReadAsync();
     }
 
     /// <summary>
