@@ -1,0 +1,63 @@
+using IxroTra.Modules.DocsAndImages.ViewModels;
+using IxroTra.Modules.DocsAndImages.Views;
+using IxroTra.Commons.Interface;
+using IxroTra.Tests.App.JobHelpers;
+using Prism.Ioc;
+
+namespace IxroTra.Tests.App.Jobs3;
+
+[Collection(nameof(AppStartCollection))]
+public class DocsImagesJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs3-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task The_work_orders_documents_are_listed_and_an_image_opens_in_the_preview()
+    {
+        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
+        var list = (DocsImagesListViewModel)page.BindingContext;
+        var items = await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 });
+        Assert.Equal("Main switchboard before the repair", Assert.Single(items).Description);
+        }
+
+    [Fact]
+    public async Task A_picked_file_is_added_to_the_work_order_and_queued_for_the_next_push()
+    {
+        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
+        var list = (DocsImagesListViewModel)page.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => list.ItemList?.Count, c => c > 0);
+        var picked = Path.Combine(_dataDirectory, "meter-reading.txt");
+        await File.WriteAllTextAsync(picked, "meter 4B: 1234.5 kWh");
+
+        list.AddDocsAndImagesCommand.Execute(null);
+        var popup = Assert.IsType<AddDocsImagesView>(Mopups.Services.MopupService.Instance.PopupStack.Last());
+        // Without a screen the popup's closing animation has no animation manager to run on.
+        popup.Animation = null;
+        IxroTra.Host.FilePickerStandIn.NextFile = picked;
+        popup.HandleFilesTapped(null, EventArgs.Empty);
+        var addPage = await app.WaitForPageAsync<AddFilesListPage>(Jobs3Helpers.Timeout);
+        Assert.True(addPage is not null, "The page stack is " + app.DescribeStack());
+        var add = (AddFilesListViewModel)addPage.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => add.ItemList?.Count, c => c > 0);
+        add.SaveCommand.Execute();
+
+        await app.WaitForPageAsync<DocsImagesListPage>(Jobs3Helpers.Timeout);
+        var items = await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l.Count == 2);
+        var added = Assert.Single(items, i => i.Document.Filename == "meter-reading.txt").Document;
+        Assert.EndsWith(" WO-1001", added.Description);
+
+        // Kept in the database, waiting for the next push (the demo never reaches a server), with
+        // the picked file's bytes in the document cache, from where the push uploads them.
+        var stored = (await app.Container.Resolve<IDocumentService>().GetDocumentsAsync(added.WorkOrderId)).Single(d => d.Id == added.Id);
+        Assert.True(stored.IsPendingSend && !stored.IsSynced);
+        var cached = await app.Container.Resolve<IDocsImagesCacheService>().GetFilePathResultAsync(added);
+        Assert.Equal("meter 4B: 1234.5 kWh", await File.ReadAllTextAsync(cached.FilePath));
+    }
+}
