@@ -185,9 +185,6 @@ public class DatabaseContext : DbContext, IDatabaseContext
         // A technician's cost centers go with the technician; the profile lists its own.
         modelBuilder.Entity<TechnicianCostCenter>().HasOne<Technician>().WithMany().HasForeignKey(cc => cc.TechnicianCode);
 
-        // Status codes come from the back office; the store never generates them.
-        modelBuilder.Entity<Status>().Property(s => s.StatusCode).ValueGeneratedNever();
-
         // Keys the repositories match records on.
         modelBuilder.Entity<MaterialMarkup>().HasKey(m => new { m.MarkupCode, m.CompanyCode });
         modelBuilder.Entity<SiteEquipmentMake>().HasKey(m => new { m.Make, m.Model, m.CompanyCode });
