@@ -226,8 +226,8 @@ public static class DemoPayType
 {
     public static IEnumerable<PayType> PayTypeList => new List<PayType>
     {
-        new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "1", PayTypeDescription = "Regular", WoTimeSelectable = true, NonWoTimeSelectable = true },
-        new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "2", PayTypeDescription = "Overtime", WoTimeSelectable = true, NonWoTimeSelectable = false },
+        new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "R", PayTypeDescription = "Regular", WoTimeSelectable = true, NonWoTimeSelectable = true },
+        new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "O", PayTypeDescription = "Overtime", WoTimeSelectable = true, NonWoTimeSelectable = false },
         new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "5", PayTypeDescription = "Training", WoTimeSelectable = false, NonWoTimeSelectable = true }
     };
 }

@@ -115,7 +115,7 @@ public static class DemoLabor
             DateTimeOut = timeIn.AddHours((double)hours),
             Hours = hours,
             HoursBilled = hours,
-            PayType = "1",
+            PayType = "R",
             LaborBillingCode = "REG",
             BillCustomer = "Y",
             CostTypeCode = "L",
