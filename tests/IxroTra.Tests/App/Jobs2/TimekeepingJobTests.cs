@@ -1,0 +1,61 @@
+using IxroTra.Commons.Interface;
+using IxroTra.MVVM.ViewModels.Base;
+using IxroTra.Modules.Timekeeping.Models;
+using IxroTra.Modules.Timekeeping.ViewModels;
+using IxroTra.Modules.Timekeeping.Views;
+using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
+using IxroTra.Strings;
+using IxroTra.Tests.App.JobHelpers;
+
+namespace IxroTra.Tests.App.Jobs2;
+
+[Collection(nameof(AppStartCollection))]
+public class TimekeepingJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs2-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task The_pay_period_shows_the_days_hours_and_a_time_record_is_added_from_a_day()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        ((NavigationMenuViewModel)session.Resolve<INavigationMenuViewModel>()).NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_Timekeeping);
+        var payroll = (PayrollListViewModel)(await session.WaitForPageAsync<PayrollLandingPage>()).BindingContext;
+        var today = await Jobs2Session.WaitForAsync(() => payroll.ItemList?.FirstOrDefault(d => d.TimekeepingDate == DateTime.Today), d => d is not null);
+        Assert.NotNull(today);
+        // The demo's labor today: 1.5 h on WO-1001 and 1 h on WO-1003.
+        Assert.Equal(2.5, today.HoursWorked, 3);
+        Assert.True(payroll.TotalHrsInSelectedPayPeriod >= 2.5);
+
+        payroll.NavigateToPayrollDetailsCommand.Execute(today);
+        var day = (PayrollDetailListViewModel)(await session.WaitForPageAsync<PayrollDetailListPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => day.ItemList?.Count, c => c == 2);
+        Assert.Equal(2, day.ItemList.Count);
+
+        // A new time record: the work order list, a work order, the hours, save.
+        await Jobs2Session.WaitForAsync(() => day.CanNavigate, c => c);
+        await day.AddCommand.ExecuteAsync(null);
+        var create = (CreateNewTimeRecordViewModel)(await session.WaitForPageAsync<CreateNewTimeRecordPage>()).BindingContext;
+        var order = await Jobs2Session.WaitForAsync(() => create.ItemList?.FirstOrDefault(w => w.WorkOrder.WorkOrderCode == "WO-1002"), w => w is not null);
+        Assert.NotNull(order);
+        create.AddLaborCommand.Execute(order);
+        var edit = (EditLaborViewModel)(await session.WaitForPageAsync<EditLaborPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.Labor, l => l is not null);
+        edit.HoursWorked = 3;
+        edit.BillingHours = 3;
+        await edit.SaveCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<PayrollDetailListPage>();
+        await Jobs2Session.WaitForAsync(() => day.ItemList?.Count, c => c == 3);
+        Assert.Equal(3, day.ItemList.Count);
+
+        var labors = await session.Resolve<ILaborRepository>().GetAllLaborsAsync(order.WorkOrder.Id);
+        var added = Assert.Single(labors, l => l.IsTimekeeping);
+        Assert.Equal((3.0, DateTime.Today), (added.Hours, added.WorkDate?.Date ?? default));
+        Assert.True(added.IsPendingSend || added.IsSynced);
+    }
+}
