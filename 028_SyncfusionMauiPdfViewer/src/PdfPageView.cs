@@ -191,6 +191,26 @@ namespace Syncfusion.Maui.PdfViewer
         #region Annotations and form fields
 
         /// <summary>
+        /// Ink was rubbed out on the page: the ink annotation takes the remaining strokes (page units), the change is
+        /// reported (for undo), and an ink with nothing left is removed.
+        /// </summary>
+        private void OnInkErased(object sender, Syncfusion.Maui.Core.Annotations.InkErasedEventArgs e)
+        {
+            if (e.View is not IAnnotationView { Annotation: InkAnnotation ink })
+                return;
+            double factor = documentManager?.PageSizeMultiplier ?? 1;
+            ink.SetRotatedPointsCollection(e.NewPointsCollection.Select(stroke => stroke.Select(v => (float)(v / factor)).ToList()).ToList());
+            annotationsLoader?.OnInkErased(e);
+            if (ink.PointsCollection.Count == 0)
+            {
+                Element parent = Parent;
+                while (parent != null && parent is not CalvaRo)
+                    parent = parent.Parent;
+                (parent as CalvaRo)?.RemoveAnnotation(ink);
+            }
+        }
+
+        /// <summary>
         /// A tap on the page while a created signature waits to be placed: the signature goes there. The tap is in
         /// page view units; the loader takes the place in page points over the zoom factor (it scales by the zoom).
         /// </summary>
@@ -208,6 +228,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 annotationContainer = new AnnotationContainerExt(PageNumber, annotationsLoader.Settings);
                 annotationContainer.OnTapToAddSignature += OnTapToAddSignature;
+                annotationContainer.InkErased += OnInkErased;
                 if (viewportManager != null)
                     annotationContainer.AssignViewportManager(viewportManager);
                 Size size = PageSize;

@@ -449,6 +449,7 @@ namespace Syncfusion.Maui.Core.Annotations
         {
             float radius = eraserThickness / 2;
             var result = new List<List<float>>();
+            bool erased = false;
             foreach (var stroke in view.PointsCollection)
             {
                 var current = new List<float>();
@@ -457,6 +458,7 @@ namespace Syncfusion.Maui.Core.Annotations
                     float dx = stroke[i] - point.X, dy = stroke[i + 1] - point.Y;
                     if (dx * dx + dy * dy <= radius * radius)
                     {
+                        erased = true;
                         if (current.Count >= 2)
                             result.Add(current);
                         current = new List<float>();
@@ -470,6 +472,8 @@ namespace Syncfusion.Maui.Core.Annotations
                 if (current.Count >= 2)
                     result.Add(current);
             }
+            if (!erased)
+                return view.PointsCollection;
             var old = view.PointsCollection;
             view.SetPointsCollection(result);
             OnInkErased(new InkErasedEventArgs(view, old, result));
@@ -480,9 +484,23 @@ namespace Syncfusion.Maui.Core.Annotations
 
         protected virtual void OnInkErased(InkErasedEventArgs e) => InkErased?.Invoke(this, e);
 
-        /// <summary>Moves (or, from the bottom-right corner, resizes) the selected view while the pointer drags.</summary>
+        /// <summary>
+        /// With the ink eraser on, the eraser follows the pointer and rubs out the ink under it; otherwise the selected
+        /// view is moved (or, from its bottom-right corner, resized) while the pointer drags.
+        /// </summary>
         public virtual void OnTouch(PointerEventArgs e)
         {
+            if (InkEraserView != null)
+            {
+                if (e.Action is PointerActions.Pressed or PointerActions.Moved)
+                {
+                    float thickness = InkEraserView.Thickness;
+                    AbsoluteLayout.SetLayoutBounds(InkEraserView, new Rect(e.TouchPoint.X - thickness / 2, e.TouchPoint.Y - thickness / 2, thickness, thickness));
+                    foreach (var ink in Children.OfType<InkDrawableView>().Where(v => CanEraseInkView(v)).ToList())
+                        EraseInkPoints(new PointF((float)e.TouchPoint.X, (float)e.TouchPoint.Y), ink, thickness);
+                }
+                return;
+            }
             var selected = SelectedAnnotationView;
             switch (e.Action)
             {

@@ -1,4 +1,5 @@
 using Syncfusion.Maui.PdfViewer;
+using PointerActions = Syncfusion.Maui.Core.Internals.PointerActions;
 using Syncfusion.Pdf.Parsing;
 using UglyToad.PdfPig.Annotations;
 
@@ -106,6 +107,32 @@ public class PdfViewerAnnotationTests
         Assert.InRange(bottom - top, 18, 26);
         Assert.InRange(150, left, right);
         Assert.InRange(200, top, bottom);
+    }
+
+    [Fact]
+    public async Task The_eraser_cuts_ink_in_two_and_undo_mends_it()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
+        var line = Enumerable.Range(0, 21).SelectMany(i => new[] { 100f + 5 * i, 200f }).ToList();
+        viewer.AddAnnotation(new InkAnnotation(new List<List<float>> { line }, 1));
+        viewer.AnnotationMode = AnnotationMode.InkEraser;
+        var page = PdfViewerHost.Descendants(viewer.DocumentView).OfType<AnnotationContainerExt>().Single();
+        foreach (var (action, y) in new[] { (PointerActions.Pressed, 185), (PointerActions.Moved, 200), (PointerActions.Moved, 215), (PointerActions.Released, 215) })
+            page.OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(1, action, new Point(150, y)));
+        viewer.AnnotationMode = AnnotationMode.None;
+
+        Assert.Equal(2, InkStrokes(viewer));
+        viewer.Undo();
+        Assert.Equal(1, InkStrokes(viewer));
+    }
+
+    private static int InkStrokes(CalvaRo viewer)
+    {
+        using var stream = new MemoryStream();
+        viewer.SaveDocument(stream);
+        var document = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(stream.ToArray()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+        var ink = (PdfSharp.Pdf.PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)document.Pages[0].Elements.GetArray("/Annots").Elements[0]).Value;
+        return ink.Elements.GetArray("/InkList").Elements.Count;
     }
 }
 
