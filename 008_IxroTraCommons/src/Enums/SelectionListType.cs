@@ -65,14 +65,16 @@ public enum SelectionListType
     SearchAddTechnician = Technician,
     CustomItem = CustomItemOption,
     CustomItems = CustomItemOption,
+    // The custom item options list is resolved under this name (SelectionListResolver).
+    ExtendedProperty = CustomItemOption,
+    // The labor date list the single technician page opens.
+    MultiDateTime = LaborWorkDate,
     CostCenter = 26,
     CostTypeFinQueryFilteredByCostCode = 27,
     EQUIPMENT_PHASE = 28,
-    ExtendedProperty = 29,
     JobCostTypeForPhaseCostType = 30,
     LABOR_PHASE = 31,
     MasterSelection = 32,
-    MultiDateTime = 33,
     PhaseCostType = 34,
     PhaseCostTypeLabor = 35,
     PhaseCostTypeWithCustomer = 36,
