@@ -191,6 +191,52 @@ namespace Syncfusion.Maui.PdfViewer
         #region Annotations and form fields
 
         /// <summary>
+        /// A selected annotation was dragged (moved or resized) on the page: the annotation takes the new place (page
+        /// units), which records the change for undo and is saved with the document.
+        /// </summary>
+        private void OnAnnotationViewMoved(object sender, Syncfusion.Maui.Core.Annotations.AnnotationViewMovedEventArgs e)
+        {
+            if (e.View is not IAnnotationView { Annotation: { } annotation } || e.OldBounds.Width <= 0 || e.OldBounds.Height <= 0)
+                return;
+            double factor = documentManager?.PageSizeMultiplier ?? 1;
+            RectF box = annotation.BoundingBox;
+            float sx = (float)(e.NewBounds.Width / e.OldBounds.Width), sy = (float)(e.NewBounds.Height / e.OldBounds.Height);
+            var moved = new RectF(box.X + (float)((e.NewBounds.X - e.OldBounds.X) / factor), box.Y + (float)((e.NewBounds.Y - e.OldBounds.Y) / factor), box.Width * sx, box.Height * sy);
+            PointF Map(PointF p) => new PointF(moved.X + (p.X - box.X) * sx, moved.Y + (p.Y - box.Y) * sy);
+            switch (annotation)
+            {
+                case InkAnnotation ink:
+                    ink.Bounds = moved;
+                    break;
+                case LineAnnotation line:
+                    var ends = new[] { Map(new PointF(line.Points[0], line.Points[1])), Map(new PointF(line.Points[2], line.Points[3])) };
+                    line.Points = new[] { ends[0].X, ends[0].Y, ends[1].X, ends[1].Y };
+                    line.SetBounds(moved);
+                    break;
+                case PolygonAnnotation polygon:
+                    polygon.Points = polygon.Points.Select(Map).ToList();
+                    polygon.SetBounds(moved);
+                    break;
+                case PolylineAnnotation polyline:
+                    polyline.Points = polyline.Points.Select(Map).ToList();
+                    polyline.SetBounds(moved);
+                    break;
+                case ShapeAnnotation shape:
+                    shape.Bounds = moved;
+                    break;
+                case StampAnnotation stamp:
+                    stamp.Bounds = moved;
+                    break;
+                case FreeTextAnnotation freeText:
+                    freeText.Bounds = moved;
+                    break;
+                case StickyNoteAnnotation note:
+                    note.Position = new PointF(moved.X, moved.Y);
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Ink was rubbed out on the page: the ink annotation takes the remaining strokes (page units), the change is
         /// reported (for undo), and an ink with nothing left is removed.
         /// </summary>
@@ -229,6 +275,7 @@ namespace Syncfusion.Maui.PdfViewer
                 annotationContainer = new AnnotationContainerExt(PageNumber, annotationsLoader.Settings);
                 annotationContainer.OnTapToAddSignature += OnTapToAddSignature;
                 annotationContainer.InkErased += OnInkErased;
+                annotationContainer.SelectedViewMoved += OnAnnotationViewMoved;
                 if (viewportManager != null)
                     annotationContainer.AssignViewportManager(viewportManager);
                 Size size = PageSize;

@@ -12,6 +12,21 @@ namespace Syncfusion.Maui.Core.Annotations
     public enum ShapeType { Square, Circle, Line, Arrow, Polygon, Polyline }
 
     /// <summary>Raised when the eraser removed ink points from an ink view.</summary>
+    /// <summary>An annotation view dragged (moved or resized) from one place to another, in its container's units.</summary>
+    public class AnnotationViewMovedEventArgs : EventArgs
+    {
+        public AnnotationViewMovedEventArgs(InteractiveGraphicsView view, Rect oldBounds, Rect newBounds)
+        {
+            View = view;
+            OldBounds = oldBounds;
+            NewBounds = newBounds;
+        }
+
+        public InteractiveGraphicsView View { get; }
+        public Rect OldBounds { get; }
+        public Rect NewBounds { get; }
+    }
+
     public class InkErasedEventArgs : EventArgs
     {
         public InkErasedEventArgs(InteractiveGraphicsView view, List<List<float>> oldPointsCollection, List<List<float>> newPointsCollection)
@@ -361,7 +376,7 @@ namespace Syncfusion.Maui.Core.Annotations
 
         /// <summary>Whether a tap at the point (view units) selects the view: it lies inside the view's bounds.</summary>
         internal virtual bool CanSelectAnnotationOnTap(IView annotationView, Point scaledPoint)
-            => annotationView is View view && view.IsVisible && view.Bounds.Contains(scaledPoint);
+            => annotationView is View view && view.IsVisible && GetAnnotationBounds(view).Contains(scaledPoint);
 
         /// <summary>Selects the topmost view under the tap; returns true when one was selected.</summary>
         internal virtual bool OnTapToSelect(TapEventArgs e)
@@ -504,10 +519,10 @@ namespace Syncfusion.Maui.Core.Annotations
             var selected = SelectedAnnotationView;
             switch (e.Action)
             {
-                case PointerActions.Pressed when selected != null && selected.Bounds.Inflate(10, 10).Contains(e.TouchPoint):
+                case PointerActions.Pressed when selected != null && GetAnnotationBounds(selected).Inflate(10, 10).Contains(e.TouchPoint):
                     dragStart = e.TouchPoint;
-                    dragStartBounds = selected.Bounds;
-                    resizing = CanResizeSelectedAnnotation && new Rect(selected.Bounds.Right - 15, selected.Bounds.Bottom - 15, 30, 30).Contains(e.TouchPoint);
+                    dragStartBounds = GetAnnotationBounds(selected);
+                    resizing = CanResizeSelectedAnnotation && new Rect(dragStartBounds.Right - 15, dragStartBounds.Bottom - 15, 30, 30).Contains(e.TouchPoint);
                     break;
                 case PointerActions.Moved when dragStart.HasValue && selected != null:
                     double dx = e.TouchPoint.X - dragStart.Value.X, dy = e.TouchPoint.Y - dragStart.Value.Y;
@@ -525,16 +540,21 @@ namespace Syncfusion.Maui.Core.Annotations
                 case PointerActions.Released:
                 case PointerActions.Cancelled:
                     if (dragStart.HasValue && selected != null)
-                        OnSelectedViewMoved(selected, dragStartBounds, selected.Bounds);
+                        OnSelectedViewMoved(selected, dragStartBounds, GetAnnotationBounds(selected));
                     dragStart = null;
                     resizing = false;
                     break;
             }
         }
 
+        /// <summary>Raised when a drag of the selected view ended, with its old and new bounds.</summary>
+        internal event EventHandler<AnnotationViewMovedEventArgs> SelectedViewMoved;
+
         /// <summary>Called when a drag ended with the selected view's old and new bounds.</summary>
         protected virtual void OnSelectedViewMoved(InteractiveGraphicsView view, Rect oldBounds, Rect newBounds)
         {
+            if (oldBounds != newBounds)
+                SelectedViewMoved?.Invoke(this, new AnnotationViewMovedEventArgs(view, oldBounds, newBounds));
         }
     }
 }

@@ -126,6 +126,22 @@ public class PdfViewerAnnotationTests
         Assert.Equal(1, InkStrokes(viewer));
     }
 
+    [Fact]
+    public async Task A_selected_annotation_dragged_elsewhere_is_saved_there()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
+        viewer.AddAnnotation(new SquareAnnotation(new RectF(20, 30, 60, 40), 1));
+        var page = PdfViewerHost.Descendants(viewer.DocumentView).OfType<AnnotationContainerExt>().Single();
+
+        page.OnTapToSelect(new Syncfusion.Maui.Core.Internals.TapEventArgs(new Point(50, 50), 1));
+        foreach (var (action, x, y) in new[] { (PointerActions.Pressed, 50, 50), (PointerActions.Moved, 100, 100), (PointerActions.Moved, 150, 150), (PointerActions.Released, 150, 150) })
+            page.OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(1, action, new Point(x, y)));
+
+        // Moved 100 right and 100 down: (120, 130) from the top, 60 x 40, so PDF x 120..180, y 230..270.
+        var square = Assert.Single(Saved(viewer)).Rectangle;
+        Assert.Equal((120, 180, 230, 270), (Math.Round(square.Left), Math.Round(square.Right), Math.Round(square.Bottom), Math.Round(square.Top)));
+    }
+
     private static int InkStrokes(CalvaRo viewer)
     {
         using var stream = new MemoryStream();
