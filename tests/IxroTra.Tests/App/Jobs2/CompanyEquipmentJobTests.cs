@@ -1,0 +1,61 @@
+using IxroTra.Commons.Interface;
+using IxroTra.Modules.CompanyEquipment.ViewModels;
+using IxroTra.Modules.CompanyEquipment.Views;
+using IxroTra.Tests.App.JobHelpers;
+
+namespace IxroTra.Tests.App.Jobs2;
+
+[Collection(nameof(AppStartCollection))]
+public class CompanyEquipmentJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs2-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task Two_pieces_of_company_equipment_are_added_with_hours_and_one_entry_is_edited()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var landing = (CompanyEquipmentLandingViewModel)(await session.TapTileAsync<CompanyEquipmentLandingPage>("CompanyEquipmentLandingPage")).BindingContext;
+        await Jobs2Session.WaitForAsync(() => landing.CanNavigate, c => c);
+
+        // Add: the equipment items, both picked, 2.5 hours each, save.
+        landing.AddCompanyEquipmentCommand.Execute();
+        var add = (AddCompanyEquipmentViewModel)(await session.WaitForPageAsync<AddCompanyEquipmentPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
+        foreach (var item in add.ItemList.ToList())
+        {
+            add.SelectEquipmentItemCommand.Execute(item);
+        }
+
+        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
+        add.AddHrsCommand.Execute(null);
+        add.HoursUsed = 2.5m;
+        add.SaveCommand.Execute(null);
+        await session.WaitForPageAsync<CompanyEquipmentLandingPage>();
+        await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
+        Assert.Equal(5m, landing.TotalCEHours);
+
+        var labors = session.Resolve<ILaborRepository>();
+        var workOrderId = session.Detail.WorkOrderData.Id;
+        var equipment = await labors.GetWorkOrderCompanyEquipments(workOrderId);
+        Assert.Equal(new[] { "LIFT-01", "RECOV-01" }, equipment.Select(l => l.CompanyEquipmentItemCode).OrderBy(c => c));
+        Assert.All(equipment, l => Assert.True(l.CompanyEquipmentHours == 2.5m && l.WorkDate == DateTime.Today && (l.IsPendingSend || l.IsSynced)));
+
+        // The lift's entries, one opened and its hours changed.
+        landing.CompanyEquipmentDetailCommand.Execute(landing.ItemList.Single(i => i.EquipmentCode == "LIFT-01"));
+        var detail = (CompanyEquipmentDetailViewModel)(await session.WaitForPageAsync<CompanyEquipmentDetailPage>()).BindingContext;
+        var entry = await Jobs2Session.WaitForAsync(() => detail.ItemList?.FirstOrDefault(), e => e is not null);
+        Assert.NotNull(entry);
+        detail.OpenDetailsCommand.Execute(entry);
+        var edit = (EditCompanyEquipmentViewModel)(await session.WaitForPageAsync<EditCompanyEquipmentPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.HoursUsed, h => h == 2.5m);
+        edit.HoursUsed = 4m;
+        edit.SaveCommand.Execute(null);
+        await session.WaitForPageAsync<CompanyEquipmentDetailPage>();
+        Assert.Equal(4m, (await labors.GetWorkOrderCompanyEquipments(workOrderId)).Single(l => l.CompanyEquipmentItemCode == "LIFT-01").CompanyEquipmentHours);
+    }
+}
