@@ -142,6 +142,23 @@ public class PdfViewerAnnotationTests
         Assert.Equal((120, 180, 230, 270), (Math.Round(square.Left), Math.Round(square.Right), Math.Round(square.Bottom), Math.Round(square.Top)));
     }
 
+    [Fact]
+    public async Task Selecting_a_word_in_highlight_mode_highlights_it()
+    {
+        // "Valve one" in 24 pt Helvetica from (50, 100) from the top: "one" spans about x 117..157.
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeTextPdf("Valve one"), 300, 400);
+        viewer.AnnotationMode = AnnotationMode.Highlight;
+
+        await PdfViewerHost.RepeatUntil(
+            () => viewer.ScrollView.OnLongPress(new Syncfusion.Maui.Core.Internals.LongPressEventArgs(new Point(140, 92))),
+            () => viewer.Annotations.Count > 0);
+
+        var highlight = Assert.Single(Saved(viewer));
+        Assert.Equal(AnnotationType.Highlight, highlight.Type);
+        Assert.InRange(highlight.Rectangle.Left, 114, 119);
+        Assert.InRange(highlight.Rectangle.Right, 155, 160);
+    }
+
     private static int InkStrokes(CalvaRo viewer)
     {
         using var stream = new MemoryStream();

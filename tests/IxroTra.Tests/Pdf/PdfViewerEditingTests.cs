@@ -124,11 +124,9 @@ public class PdfViewerEditingTests
         viewer.TextSelectionChanged += (s, e) => selection = e;
 
         // The page's text is read in the background once the page is shown: until then a long press selects nothing.
-        await PdfViewerHost.WaitUntil(() =>
-        {
-            viewer.ScrollView.OnLongPress(new Syncfusion.Maui.Core.Internals.LongPressEventArgs(new Point(140, 92)));
-            return selection != null;
-        });
+        await PdfViewerHost.RepeatUntil(
+            () => viewer.ScrollView.OnLongPress(new Syncfusion.Maui.Core.Internals.LongPressEventArgs(new Point(140, 92))),
+            () => selection != null);
 
         Assert.Equal("one", selection.SelectedText.Trim());
         Assert.Equal(1, selection.PageNumber);

@@ -214,7 +214,19 @@ internal static class PdfViewerHost
         Assert.True(condition(), "the viewer did not get there in time");
     }
 
-    /// <summary>Measures and arranges the view tree as the platform would.</summary>
+    /// <summary>Does the action until the condition holds (for actions that only work once the viewer has read the page).</summary>
+    internal static async Task RepeatUntil(Action action, Func<bool> condition)
+    {
+        for (int i = 0; i < 200; i++)
+        {
+            action();
+            if (condition())
+                return;
+            await Task.Delay(50);
+        }
+        Assert.Fail("the viewer did not get there in time");
+    }
+
     /// <summary>The view and every view under it.</summary>
     internal static IEnumerable<object> Descendants(IVisualTreeElement element)
     {
@@ -224,6 +236,7 @@ internal static class PdfViewerHost
                 yield return descendant;
     }
 
+    /// <summary>Measures and arranges the view tree as the platform would.</summary>
     internal static void Arrange(IView view, Rect bounds)
     {
         view.Measure(bounds.Width, bounds.Height);
