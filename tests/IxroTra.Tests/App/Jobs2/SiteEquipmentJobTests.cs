@@ -1,0 +1,66 @@
+using IxroTra.Commons.Interface;
+using IxroTra.Models;
+using IxroTra.Modules.SiteEquipments.ViewModels;
+using IxroTra.Modules.SiteEquipments.Views;
+using IxroTra.SelectionLists.ViewModels;
+using IxroTra.SelectionLists.Views;
+using IxroTra.Tests.App.JobHelpers;
+
+namespace IxroTra.Tests.App.Jobs2;
+
+[Collection(nameof(AppStartCollection))]
+public class SiteEquipmentJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs2-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task Site_equipment_is_added_with_its_type_and_another_piece_is_edited()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var list = (SiteEquipmentListViewModel)(await session.TapTileAsync<SiteEquipmentListPage>("SiteEquipmentListPage")).BindingContext;
+        await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 1);
+        Assert.Equal("RTU-1", list.ItemList.Single().ItemCode);
+        var siteCode = session.Detail.WorkOrderData.JobSiteId;
+        var repository = session.Resolve<ISiteEquipmentRepository>();
+
+        // Add: code, description, the type from its list, save.
+        await Jobs2Session.WaitForAsync(() => list.CanNavigate, c => c);
+        await list.AddSiteEquipmentCommand.ExecuteAsync(null);
+        var add = (ViewSiteEquipmentViewModel)(await session.WaitForPageAsync<ViewSiteEquipmentPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => add.SiteEquipment, e => e is not null);
+        add.SiteEquipmentCode = "EF-1";
+        add.Description = "Exhaust fan";
+        Assert.False(add.CanSave);
+        add.EquipmentTypeTappedCommand.Execute(null);
+        var types = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
+        var boiler = await Jobs2Session.WaitForAsync(() => types.ItemSource?.FirstOrDefault(t => (t.Item as SiteEquipmentType)?.SystemType == "BLR"), t => t is not null);
+        Assert.NotNull(boiler);
+        types.ItemSelectedCommand.Execute(boiler);
+        await session.WaitForPageAsync<ViewSiteEquipmentPage>();
+        await Jobs2Session.WaitForAsync(() => add.CanSave, c => c);
+        Assert.Equal("BLR", add.EquipmentTypeCode);
+        await add.RightButtonCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<SiteEquipmentListPage>();
+        await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
+        Assert.Equal(2, list.ItemList.Count);
+
+        var added = (await repository.GetSiteEquipmentForSite(siteCode)).Single(e => e.SiteEquipmentCode == "EF-1");
+        Assert.Equal(("Exhaust fan", "BLR"), (added.Description, added.SystemType));
+        Assert.True(added.IsPendingSend || added.IsSynced);
+
+        // Edit the rooftop unit's location.
+        list.OpenDetailsCommand.Execute(list.ItemList.Single(e => e.ItemCode == "RTU-1"));
+        var edit = (ViewSiteEquipmentViewModel)(await session.WaitForPageAsync<ViewSiteEquipmentPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.SiteEquipmentCode, c => c == "RTU-1");
+        edit.Location = "North roof";
+        Assert.True(edit.CanSave);
+        await edit.RightButtonCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<SiteEquipmentListPage>();
+        Assert.Equal("North roof", (await repository.GetSiteEquipmentForSite(siteCode)).Single(e => e.SiteEquipmentCode == "RTU-1").Location);
+    }
+}
