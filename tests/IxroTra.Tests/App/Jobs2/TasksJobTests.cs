@@ -44,13 +44,14 @@ public class TasksJobTests : IDisposable
         equipment.SiteEquipmentSelectedCommand.Execute(unit);
         await session.WaitForPageAsync<AddOrEditTaskPage>();
         await Jobs2Session.WaitForAsync(() => add.SiteEquipmentCode, c => c == unit.SiteEquipmentCode);
+        add.Quantity = 2;
         await add.RightButtonCommand.ExecuteAsync(null);
         await session.WaitForPageAsync<TaskListPage>();
         await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 3);
 
         var tasks = session.Resolve<ITaskRepository>();
         var saved = (await tasks.GetWorkOrderTasks(workOrderId)).Single(t => !before.Contains(t.Id));
-        Assert.Equal(("PM-COIL", unit.SiteEquipmentCode, false, 1m, 120m), (saved.TaskItem?.TaskCode, saved.SiteEquipmentCode, saved.IsTaskCompleted, saved.Quantity, saved.TotalPrice));
+        Assert.Equal(("PM-COIL", unit.SiteEquipmentCode, false, 1m, 120m), (saved.TaskItem?.TaskCode, saved.SiteEquipmentCode, saved.IsTaskCompleted, saved.Quantity / 2, saved.TotalPrice / 2));
         Assert.True(saved.IsPendingSend || saved.IsSynced);
 
         // Complete the filter change.
@@ -63,5 +64,26 @@ public class TasksJobTests : IDisposable
         await edit.RightButtonCommand.ExecuteAsync(null);
         await session.WaitForPageAsync<TaskListPage>();
         Assert.True((await tasks.GetWorkOrderTasks(workOrderId)).Single(t => t.Id == filter.Task.Id).IsTaskCompleted);
+    }
+
+    [Fact]
+    public async Task A_task_marked_done_on_the_list_is_saved_and_moves_below_the_open_tasks()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
+        var list = (TaskListViewModel)(await session.TapTileAsync<TaskListPage>("TaskListPage")).BindingContext;
+        await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
+        var first = list.ItemList[0];
+
+        // What the cell's done switch does.
+        first.Task.IsTaskCompleted = true;
+        first.Task.IsTaskCompletedUpdate = true;
+        await list.UpdateTask(first.Task);
+        await list.UpdateList(first, CancellationToken.None);
+
+        await Jobs2Session.WaitForAsync(() => list.ItemList.LastOrDefault()?.TaskId, id => id == first.TaskId);
+        Assert.Equal(first.TaskId, list.ItemList.Last().TaskId);
+        Assert.True(list.ItemList.Last().IsTaskCompleted);
+        var saved = (await session.Resolve<ITaskRepository>().GetWorkOrderTasks(session.Detail.WorkOrderData.Id)).Single(t => t.Id == first.TaskId);
+        Assert.True(saved.IsTaskCompleted && (saved.IsPendingSend || saved.IsSynced));
     }
 }
