@@ -195,6 +195,11 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
             // result that matches.
             if (pathResult.FileId == Document?.Id)
             {
+                // Unsubscribed first: the lookup below publishes this event again for the same
+                // document, which would call back in here without end.
+                EventAggregator.GetEvent<FilePathSuccessfulEvent>().Unsubscribe(FileDownloadSuccess);
+                token?.Dispose();
+
                 // A result with no error and no path means nothing is ready yet, so the document
                 // is looked up again. Any other result is passed on to be shown.
                 if (!pathResult.HasError && string.IsNullOrEmpty(pathResult.FilePath))
@@ -205,9 +210,6 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
                 {
                     LoadDocument(pathResult);
                 }
-
-                EventAggregator.GetEvent<FilePathSuccessfulEvent>().Unsubscribe(FileDownloadSuccess);
-                token?.Dispose();
             }
         }
 

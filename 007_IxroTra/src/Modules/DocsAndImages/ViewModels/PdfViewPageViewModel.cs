@@ -171,6 +171,12 @@ public partial class PdfViewPageViewModel : BaseNavigationAwareViewModel<ITeamNa
     {
         if (pathResult.FileId == Document?.Id)
         {
+            // Only the first event for this document's Id is handled. After that, further download
+            // events are no longer received (unsubscribed first: the lookup below publishes this
+            // event again for the same document, which would call back in here without end).
+            EventAggregator.GetEvent<FilePathSuccessfulEvent>().Unsubscribe(FileDownloadSuccess);
+            token.Dispose();
+
             // A success with no path means nothing was resolved yet, so the cache lookup and fetch
             // run again. An error or a real path goes to LoadDocument.
             if (!pathResult.HasError && string.IsNullOrEmpty(pathResult.FilePath))
@@ -181,11 +187,6 @@ public partial class PdfViewPageViewModel : BaseNavigationAwareViewModel<ITeamNa
             {
                 LoadDocument(pathResult);
             }
-
-            // Only the first event for this document's Id is handled. After that, further download
-            // events are no longer received.
-            EventAggregator.GetEvent<FilePathSuccessfulEvent>().Unsubscribe(FileDownloadSuccess);
-            token.Dispose();
         }
     }
 
