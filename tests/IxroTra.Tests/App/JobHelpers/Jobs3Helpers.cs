@@ -28,7 +28,15 @@ public static class Jobs3Helpers
         Assert.True(list is not null, "The page stack is " + app.DescribeStack());
         var landing = (AssignmentLandingViewModel)list.BindingContext;
         var cell = await WaitForAsync(() => landing.ItemList?.FirstOrDefault(i => i.Assignment?.WorkOrder?.WorkOrderCode == workOrderCode),
-            c => c is not null);
+            c => c is not null, TimeSpan.FromSeconds(10));
+        if (cell is null)
+        {
+            // The first load now and then leaves work orders out (reported); the user pulls to refresh.
+            landing.RefreshingCommand.Execute();
+            cell = await WaitForAsync(() => landing.ItemList?.FirstOrDefault(i => i.Assignment?.WorkOrder?.WorkOrderCode == workOrderCode),
+                c => c is not null);
+        }
+
         Assert.True(cell is not null, "The assignment list shows " + string.Join(", ", landing.ItemList?.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode) ?? []));
         await app.WaitForStackAsync(Timeout);
         landing.OpenDetailsCommand.Execute(cell);

@@ -1,6 +1,8 @@
 using IxroTra.Modules.DocsAndImages.ViewModels;
 using IxroTra.Modules.DocsAndImages.Views;
 using IxroTra.Commons.Interface;
+using IxroTra.Commons.Models;
+using IxroTra.Interfaces;
 using IxroTra.Tests.App.JobHelpers;
 using Prism.Ioc;
 
@@ -23,8 +25,49 @@ public class DocsImagesJobTests : IDisposable
         var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
         var list = (DocsImagesListViewModel)page.BindingContext;
         var items = await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 });
-        Assert.Equal("Main switchboard before the repair", Assert.Single(items).Description);
-        }
+        var image = Assert.Single(items);
+        Assert.Equal("Main switchboard before the repair", image.Description);
+
+        list.OpenFileCommand.Execute(image.Document);
+        var previewPage = await app.WaitForPageAsync<ImagePreviewPage>(Jobs3Helpers.Timeout);
+        Assert.True(previewPage is not null, "The page stack is " + app.DescribeStack());
+        var preview = (ImagePreviewViewModel)previewPage.BindingContext;
+        var shown = await Jobs3Helpers.WaitForAsync(() => preview.ImageFilePath, p => p is not null && File.Exists(p));
+        Assert.Equal(0xFF, File.ReadAllBytes(shown)[0]);
+        Assert.False(preview.HasError);
+    }
+
+    /// <summary>Which preview a document opens in, by its file name (and size, for images).</summary>
+    [Theory]
+    [InlineData("drawing.PDF", typeof(PdfViewPage))]
+    [InlineData("photo.jpeg", typeof(ImagePreviewPage))]
+    [InlineData("scan.heic", typeof(ImagePreviewPage))]
+    [InlineData("photo.webp", typeof(UnSupportedDocPreviewPage))]
+    [InlineData("quote.docx", typeof(UnSupportedDocPreviewPage))]
+    [InlineData("README", typeof(UnSupportedDocPreviewPage))]
+    public async Task A_document_opens_in_the_preview_its_file_type_calls_for(string fileName, Type previewPage)
+    {
+        var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var document = new IxroTra.Models.Document { Id = Guid.NewGuid(), Filename = fileName, WorkOrderId = Guid.NewGuid() };
+
+        await app.Container.Resolve<ITeamNavigationService>().PushDocumentViewModal(new EntityItemIdentifier(document), document);
+
+        Assert.Equal(previewPage, app.CurrentPage?.GetType());
+    }
+
+    [Fact]
+    public async Task A_cached_image_of_ten_megabytes_opens_as_unsupported()
+    {
+        var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var document = new IxroTra.Models.Document { Id = Guid.NewGuid(), Filename = "big.jpg", WorkOrderId = Guid.NewGuid() };
+        var cacheFolder = Path.Combine(app.Container.Resolve<Viewpoint.Mobile.MAUI.Storage.IFileSystem>().LocalStorage.Path, "DocumentCache", "RecentlyUsed");
+        Directory.CreateDirectory(cacheFolder);
+        await File.WriteAllBytesAsync(Path.Combine(cacheFolder, document.Id + ".jpg"), new byte[10 * 1024 * 1024]);
+
+        await app.Container.Resolve<ITeamNavigationService>().PushDocumentViewModal(new EntityItemIdentifier(document), document);
+
+        Assert.IsType<UnSupportedDocPreviewPage>(app.CurrentPage);
+    }
 
     [Fact]
     public async Task A_picked_file_is_added_to_the_work_order_and_queued_for_the_next_push()
