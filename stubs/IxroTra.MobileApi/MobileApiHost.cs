@@ -38,6 +38,13 @@ public static class MobileApiHost
         builder.Services.AddSingleton<Jwt>();
 
         var app = builder.Build();
+        // One line per request on the console: what the app asked for and what it got.
+        var requests = app.Services.GetRequiredService<ILoggerFactory>().CreateLogger("IxroTra.MobileApi.Requests");
+        app.Use(async (http, next) =>
+        {
+            await next();
+            requests.LogInformation("{Method} {Path}{Query} -> {Status}", http.Request.Method, http.Request.Path, http.Request.QueryString, http.Response.StatusCode);
+        });
         // A failure inside the stand-in answers 500 with the body RestApiService reads for it.
         app.Use(async (http, next) =>
         {

@@ -1,0 +1,216 @@
+using System.Text.Json.Nodes;
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Models;
+using IxroTra.Commons.Enums;
+using IxroTra.Host;
+using IxroTra.Intro.ViewModels;
+using IxroTra.Intro.Views;
+using IxroTra.Modules.Login.Views;
+using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using IxroTra.Entityframework.Database;
+using Prism.Ioc;
+using Labor = IxroTra.Models.Labor;
+using Status = IxroTra.Models.Status;
+using WorkOrder = IxroTra.Models.WorkOrder;
+
+namespace IxroTra.Tests.Server;
+
+/// <summary>
+/// The app, started as the host starts it, against the stand-in on loopback: the localhost data
+/// centre picked on the environment page, sign-in on the login page, the first download, and
+/// later pushes and pulls. Runs with the app's own tests, one at a time (the app keeps static
+/// state).
+/// </summary>
+[Collection("AppStartCollection")]
+public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
+{
+    private readonly StandInServer _server;
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-server-" + Guid.NewGuid().ToString("N"));
+    private static readonly TimeSpan Wait = TimeSpan.FromSeconds(90);
+
+    public SignInAndSyncTests(StandInServer server)
+    {
+        _server = server;
+        // The setting that points the "Mobile localhost/Team develop" data centre at this machine's
+        // stand-in (its default is http://localhost:9190).
+        Environment.SetEnvironmentVariable("IXROTRA_LOCALHOST", server.BaseUrl);
+    }
+
+    private HeadlessApp _app;
+
+    public Task InitializeAsync() => Task.CompletedTask;
+
+    /// <summary>
+    /// Signs out as the app does (the app keeps the signed-in user in static state, which would
+    /// carry over into the next test's start).
+    /// </summary>
+    public async Task DisposeAsync()
+    {
+        if (_app != null)
+        {
+            await _app.Container.Resolve<IHandleAppLifecycleService>().OnLogout();
+        }
+
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    /// <summary>
+    /// Plays the phone's web view under the login page: loads the address the page points it at and
+    /// reports each address it is then sent to, as a navigation the page may stop.
+    /// </summary>
+    private static void PlayWebView(WebView webView)
+    {
+        async Task Load(string url)
+        {
+            using var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+            while (url != null && !((IWebView)webView).Navigating(WebNavigationEvent.NewPage, url))
+            {
+                var location = (await client.GetAsync(url)).Headers.Location;
+                url = location == null ? null : new Uri(new Uri(url), location).ToString();
+            }
+        }
+
+        webView.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(WebView.Source) && webView.Source is UrlWebViewSource source) _ = Load(source.Url);
+        };
+        if (webView.Source is UrlWebViewSource current) _ = Load(current.Url);
+    }
+
+    /// <summary>
+    /// Intro page (seven taps open the environment page), the localhost data centre, sign in; the
+    /// first download ends on the assignment list.
+    /// </summary>
+    private async Task<(HeadlessApp App, AssignmentLandingViewModel List)> SignInAsync()
+    {
+        var app = _app = HeadlessApp.Start(_dataDirectory);
+        await app.WaitForStackAsync(Wait);
+        if (app.CurrentPage is not IntroPage)
+        {
+            // An earlier start in this process left someone in (demo mode, say): sign out first.
+            await app.Container.Resolve<IHandleAppLifecycleService>().OnLogout();
+        }
+
+        var introPage = await app.WaitForPageAsync<IntroPage>(Wait);
+        Assert.True(introPage is not null, "The page stack is " + app.DescribeStack());
+        var intro = (IntroViewModel)introPage.BindingContext;
+        for (var tap = 0; tap < 7; tap++) intro.GoToEnvironmentSelectionCommand.Execute(null);
+        var environments = await app.WaitForPageAsync<EnvironmentSelectionPage>(Wait);
+        Assert.True(environments is not null, "The page stack is " + app.DescribeStack());
+        var environment = (EnvironmentSelectionViewModel)environments.BindingContext;
+        await environment.DataCenterTapped(environment.DataCenterList.Single(d => d.Name == "Mobile localhost/Team develop"));
+        Assert.NotNull(await app.WaitForPageAsync<IntroPage>(Wait));
+
+        intro.SignInCommand.Execute(null);
+        var login = await app.WaitForPageAsync<LoginPage>(Wait);
+        Assert.True(login is not null, "The page stack is " + app.DescribeStack());
+        PlayWebView((WebView)login.WebView);
+
+        var list = await app.WaitForPageAsync<AssignmentLandingPage>(Wait);
+        Assert.True(list is not null, "The page stack is " + app.DescribeStack() + Environment.NewLine + _server.Output);
+        return (app, (AssignmentLandingViewModel)list.BindingContext);
+    }
+
+    private static async Task<T> WaitForAsync<T>(Func<Task<T>> read, Func<T, bool> done)
+    {
+        var deadline = DateTime.UtcNow + Wait;
+        var value = await read();
+        while (!done(value) && DateTime.UtcNow < deadline)
+        {
+            await Task.Delay(200);
+            value = await read();
+        }
+
+        return value;
+    }
+
+    /// <summary>Reads the app's SQLite database through its own context.</summary>
+    private static async Task<List<T>> Stored<T>(HeadlessApp app) where T : class
+    {
+        using var scope = app.Container.CreateScope();
+        var context = (DbContext)scope.Resolve<IDatabaseContext>();
+        return await context.Set<T>().AsNoTracking().ToListAsync();
+    }
+
+    [StandInFact]
+    public async Task Signing_in_on_the_localhost_data_centre_downloads_the_work_orders_their_records_and_the_reference_data()
+    {
+        var (app, list) = await SignInAsync();
+
+        var codes = await WaitForAsync(() => Task.FromResult(list.ItemList?.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode).ToList()),
+            c => c is { Count: 3 });
+        Assert.Equal(new[] { "1001", "1002", "1004" }, codes.OrderBy(c => c));
+        var labors = await WaitForAsync(() => Stored<Labor>(app), l => l.Count >= 2);
+        Assert.Contains(labors, l => l.Hours == 2 && l.WorkOrderCode == "1001");
+        Assert.Equal(6, (await WaitForAsync(() => Stored<Status>(app), s => s.Count == 6)).Count);
+        Assert.Equal(2, (await WaitForAsync(() => Stored<IxroTra.Models.Customer>(app), c => c.Count == 2)).Count);
+        Assert.Equal(2, (await WaitForAsync(() => Stored<IxroTra.Models.Note>(app), n => n.Count >= 2)).Count);
+        Assert.Single(await WaitForAsync(() => Stored<IxroTra.Models.Material>(app), m => m.Count > 0));
+    }
+
+    [StandInFact]
+    public async Task A_status_changed_in_the_app_reaches_the_server_and_a_labor_changed_on_the_server_reaches_the_app()
+    {
+        var (app, _) = await SignInAsync();
+        var workOrders = await WaitForAsync(() => Stored<WorkOrder>(app), w => w.Count >= 3);
+        var workOrder = workOrders.Single(w => w.WorkOrderCode == "1001");
+        var working = (await Stored<Status>(app)).Single(s => s.StatusFlag == "Arrived");
+
+        await app.Container.Resolve<IWorkOrderService>().UpdateWorkOrderStatus(workOrder.Id, working);
+        app.Container.Resolve<ISyncManager>().StartBackgroundPush();
+        var pushed = await WaitForAsync(() => _server.AdminGet($"data/workOrders/{workOrder.Id}"), w => (string)w?["statusFlag"] == "Arrived");
+        Assert.Equal("Arrived", (string)pushed["statusFlag"]);
+
+        var labor = (await Stored<Labor>(app)).Single(l => l.WorkOrderCode == "1001");
+        await _server.Admin(HttpMethod.Put, $"data/labors/{labor.Id}", "{\"hours\": 5, \"hoursBilled\": 5}");
+        app.Container.Resolve<ISyncManager>().StartBackgroundPull<WorkOrder>(true, new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder });
+        var pulled = await WaitForAsync(() => Stored<Labor>(app), l => l.Any(x => x.Id == labor.Id && x.Hours == 5));
+        Assert.Contains(pulled, l => l.Id == labor.Id && l.Hours == 5);
+    }
+
+    [StandInFact]
+    public async Task A_token_the_server_refuses_makes_the_app_ask_for_sign_in_again()
+    {
+        var (app, _) = await SignInAsync();
+        await WaitForAsync(() => Stored<WorkOrder>(app), w => w.Count >= 3);
+
+        await _server.Admin(HttpMethod.Post, "tokens/revoke");
+        app.Container.Resolve<ISyncManager>().StartBackgroundPull<WorkOrder>(true, new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder });
+
+        var intro = await app.WaitForPageAsync<IntroPage>(Wait);
+        Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
+        Assert.False(app.Container.Resolve<IAuthenticationService>().HasToken);
+    }
+}
+
+/// <summary>
+/// A test of the app against the stand-in: it runs once the app's "Mobile localhost/Team develop"
+/// data centre follows the IXROTRA_LOCALHOST setting (in 008's ConnectionService), and is skipped
+/// until then, since without it the app signs in at the Development identity host.
+/// </summary>
+public sealed class StandInFactAttribute : FactAttribute
+{
+    public StandInFactAttribute()
+    {
+        const string name = "IXROTRA_LOCALHOST";
+        var before = Environment.GetEnvironmentVariable(name);
+        try
+        {
+            Environment.SetEnvironmentVariable(name, "http://127.0.0.1:1");
+            var localhost = new IxroTra.Commons.Services.ConnectionService(null, null, null).GetAvailableDataCenters()
+                .Single(d => d.ShortName == "LocalHost");
+            if (localhost.IdentityBaseUri?.StartsWith("http://127.0.0.1:1") != true || localhost.BaseUri?.StartsWith("http://127.0.0.1:1") != true)
+            {
+                Skip = "The localhost data centre does not follow " + name + " yet (008 ConnectionService).";
+            }
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable(name, before);
+        }
+    }
+}
