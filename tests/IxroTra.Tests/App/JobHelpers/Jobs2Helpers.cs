@@ -1,7 +1,11 @@
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
 using IxroTra.Host;
+using IxroTra.Intro.ViewModels;
+using IxroTra.Intro.Views;
+using IxroTra.Models.Enums;
 using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
 using Microsoft.Maui.Controls;
 using Prism.Ioc;
 using Prism.Services;
@@ -27,16 +31,56 @@ public sealed class Jobs2Session
     /// <summary>Navigation failures the Prism stand-in traced.</summary>
     public List<string> Errors { get; private init; }
 
-    public static async Task<Jobs2Session> OpenDemoWorkOrderAsync(string dataDirectory, string workOrderCode)
+    public static async Task<Jobs2Session> OpenDemoWorkOrderAsync(string dataDirectory, string workOrderCode, int daysAhead = 0)
     {
         var errors = new List<string>();
         System.Diagnostics.Trace.Listeners.Add(new ErrorListener(errors));
-        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(dataDirectory, workOrderCode);
+        var (app, detail) = daysAhead > 0
+            ? await OpenScheduledWorkOrderAsync(dataDirectory, workOrderCode, daysAhead)
+            : await Jobs3Helpers.OpenDemoWorkOrderAsync(dataDirectory, workOrderCode);
         var session = new Jobs2Session { App = app, Detail = detail, Errors = errors };
         var registry = app.Container.Resolve<IContainerRegistry>();
         registry.RegisterInstance<IPageDialogService>(new Dialogs(session));
         registry.RegisterInstance<IAlertPopupService>(new Alerts(session));
         return session;
+    }
+
+    /// <summary>
+    /// A work order scheduled after today: the assignment list's filter set to the dates from today
+    /// to <paramref name="daysAhead"/> days on, then the work order opened.
+    /// </summary>
+    private static async Task<(HeadlessApp, WorkOrderDetailViewModel)> OpenScheduledWorkOrderAsync(string dataDirectory, string workOrderCode, int daysAhead)
+    {
+        var app = HeadlessApp.Start(dataDirectory);
+        var intro = await app.WaitForPageAsync<IntroPage>(Jobs3Helpers.Timeout);
+        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        var list = await app.WaitForPageAsync<AssignmentLandingPage>(Jobs3Helpers.Timeout);
+        Assert.True(list is not null, "The page stack is " + app.DescribeStack());
+        var landing = (AssignmentLandingViewModel)list.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => landing.ItemList?.Count, c => c > 0);
+        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        landing.ChangeFilterCommand.Execute(null);
+        var filtersPage = await app.WaitForPageAsync<AssignmentFiltersPage>(Jobs3Helpers.Timeout);
+        Assert.True(filtersPage is not null, "The page stack is " + app.DescribeStack());
+        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        var filters = (AssignmentFiltersViewModel)filtersPage.BindingContext;
+        filters.SelectedDateFilterType = DateFilterType.Date;
+        filters.ScheduledDateFrom = DateTime.Today;
+        filters.ScheduledDateTo = DateTime.Today.AddDays(daysAhead);
+        Assert.True(filters.CanApply, "the filter cannot be applied");
+        await filters.RightButton();
+        Assert.NotNull(await app.WaitForPageAsync<AssignmentLandingPage>(Jobs3Helpers.Timeout));
+        var cell = await Jobs3Helpers.WaitForAsync(() => landing.ItemList?.FirstOrDefault(i => i.Assignment?.WorkOrder?.WorkOrderCode == workOrderCode),
+            c => c is not null);
+        Assert.True(cell is not null, string.Join(",", landing.ItemList.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode)));
+        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        landing.OpenDetailsCommand.Execute(cell);
+        var detailPage = await app.WaitForPageAsync<WorkOrderDetailPage>(Jobs3Helpers.Timeout);
+        Assert.True(detailPage is not null, "The page stack is " + app.DescribeStack());
+        var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => detail.WorkOrderData, w => w is not null);
+        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        return (app, detail);
     }
 
     public T Resolve<T>() => App.Container.Resolve<T>();

@@ -2,6 +2,7 @@ using IxroTra.Commons.Interface;
 using IxroTra.Models;
 using IxroTra.Modules.PurchaseOrders.ViewModels;
 using IxroTra.Modules.PurchaseOrders.Views;
+using IxroTra.Modules.PurchaseOrders.Views.CustomControl;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
@@ -57,5 +58,19 @@ public class PurchaseOrdersJobTests : IDisposable
         await edit.RightButtonCommand.ExecuteAsync(null);
         await session.WaitForPageAsync<PurchaseOrderLandingPage>();
         Assert.Equal("Three filters", (await repository.GetWorkOrderPurchaseOrders(workOrderId)).Single(p => p.Id == first.Id).Notes);
+    }
+
+    [Fact]
+    public async Task A_purchase_orders_items_are_listed_and_an_items_details_shown()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1008", daysAhead: 3);
+        var landing = (PurchaseOrderLandingViewModel)(await session.TapTileAsync<PurchaseOrderLandingPage>("PurchaseOrderLandingPage")).BindingContext;
+        var po = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(), p => p is not null);
+        Assert.Equal(("PO-2002", 2), (po?.PurchaseOrderCode, po?.Items.Count ?? 0));
+
+        landing.OpenItemDetailsCommand.Execute(po.Items.Single(i => i.ItemCode == "LS-25"));
+        var item = (ViewPurchaseOrderItemDetailsViewModel)(await session.WaitForPageAsync<ViewPurchaseOrderItemDetailsPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => item.ItemDescription, d => d is not null);
+        Assert.Equal(("Line set 25 ft", 1m, 0m), (item.ItemDescription, item.QuantityOrdered, item.QuantityReceived));
     }
 }
