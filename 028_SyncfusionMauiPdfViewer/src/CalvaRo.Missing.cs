@@ -418,6 +418,13 @@ namespace Syncfusion.Maui.PdfViewer
                     var ink = new InkAnnotation(strokes, widget.PageIndex + 1) { IsSignature = true, IsFormFieldSignature = true, Color = item.Color };
                     signatureFormField.Signature = ink;
                 }
+                else if (e.Signature is TypeSignatureItem typed && signatureFormField.Widgets.FirstOrDefault() is Widget typedWidget)
+                {
+                    // A typed name is put in the field as a text stamp, centred on it.
+                    var bounds = typedWidget.Bounds;
+                    var center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+                    signatureFormField.Signature = new StampAnnotation(typedWidget.PageIndex + 1, center, typed.Text, typed.FontFamily, typed.TextColor ?? Colors.Black) { IsFormFieldSignature = true };
+                }
                 CloseDialog(dialog);
             };
             ShowDialog(dialog);

@@ -63,20 +63,27 @@ namespace Syncfusion.Maui.PdfViewer
     }
 
     /// <summary>
-    /// The signature panel shown over the viewer: a signing pad with Clear, Cancel and Create. Create hands the
-    /// signature (its strokes, scaled to fit the largest freehand signature size) to the viewer, which places it
-    /// where the user taps next.
+    /// The signature panel shown over the viewer: a signing pad, or a line to type a name on, with Clear, Cancel and
+    /// Create. Create hands the signature (the drawn strokes, scaled to fit the largest freehand signature size, or
+    /// the typed name) to the viewer, which places it where the user taps next.
     /// </summary>
     internal class SignatureViewOverlay : ContentView
     {
         private readonly SignaturePadView pad = new();
+
+        /// <summary>The typed signature (used when the pad is left empty).</summary>
+        private readonly Entry typedName = new() { FontSize = 28, Placeholder = "Type your name" };
 
         internal SignatureViewOverlay()
         {
             var clear = new Button { Text = CalvaRoResources.GetLocalizedString("Clear") is { Length: > 0 } c ? c : "Clear" };
             var cancel = new Button { Text = CalvaRoResources.GetLocalizedString("Cancel") is { Length: > 0 } x ? x : "Cancel" };
             var create = new Button { Text = CalvaRoResources.GetLocalizedString("Create") is { Length: > 0 } y ? y : "Create" };
-            clear.Clicked += (s, e) => pad.Clear();
+            clear.Clicked += (s, e) =>
+            {
+                pad.Clear();
+                typedName.Text = string.Empty;
+            };
             cancel.Clicked += (s, e) => CloseRequested?.Invoke(this, EventArgs.Empty);
             create.Clicked += (s, e) => CreateSignature();
             Content = new Border
@@ -87,7 +94,7 @@ namespace Syncfusion.Maui.PdfViewer
                 Content = new VerticalStackLayout
                 {
                     Spacing = 8,
-                    Children = { pad, new HorizontalStackLayout { Spacing = 8, HorizontalOptions = LayoutOptions.End, Children = { clear, cancel, create } } },
+                    Children = { pad, typedName, new HorizontalStackLayout { Spacing = 8, HorizontalOptions = LayoutOptions.End, Children = { clear, cancel, create } } },
                 },
             };
             Loaded += (s, e) => IntegratedSignatureViewAppearning?.Invoke(this, new FormFieldModalViewAppearingEventArgs(null));
@@ -99,15 +106,29 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal event EventHandler<FormFieldModalViewAppearingEventArgs> IntegratedSignatureViewAppearning;
 
-        /// <summary>The signature just created (a drawn signature).</summary>
-        internal DrawSignatureItem CreatedItem { get; private set; }
+        /// <summary>The signature just created (drawn or typed).</summary>
+        internal SignatureItem CreatedItem { get; private set; }
 
-        /// <summary>Turns the pad's strokes into a signature item, scaled to fit the maximum signature size.</summary>
+        /// <summary>The line the name is typed on.</summary>
+        internal Entry TypedName => typedName;
+
+        /// <summary>
+        /// Turns the pad's strokes into a signature item, scaled to fit the maximum signature size; with nothing drawn,
+        /// the typed name becomes the signature.
+        /// </summary>
         internal void CreateSignature()
         {
             var strokes = pad.Strokes.Where(s => s.Count >= 4).ToList();
             if (strokes.Count == 0)
+            {
+                if (string.IsNullOrWhiteSpace(typedName.Text))
+                    return;
+                var label = new Label { Text = typedName.Text.Trim(), TextColor = pad.InkColor, FontFamily = typedName.FontFamily, FontSize = typedName.FontSize };
+                CreatedItem = new TypeSignatureItem(label);
+                SignatureCreated?.Invoke(this, new SignatureCreatedEventArgs(CreatedItem));
+                typedName.Text = string.Empty;
                 return;
+            }
             float minX = strokes.SelectMany(s => s.Where((_, i) => i % 2 == 0)).Min();
             float minY = strokes.SelectMany(s => s.Where((_, i) => i % 2 == 1)).Min();
             float maxX = strokes.SelectMany(s => s.Where((_, i) => i % 2 == 0)).Max();

@@ -110,6 +110,23 @@ public class PdfViewerAnnotationTests
     }
 
     [Fact]
+    public async Task A_typed_signature_is_placed_where_the_page_is_tapped()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
+        viewer.ToggleSignatureViewVisibility();
+        var overlay = PdfViewerHost.Descendants(viewer).OfType<SignatureViewOverlay>().Single();
+        overlay.TypedName.Text = "J. Doe";
+        overlay.CreateSignature();
+
+        var page = PdfViewerHost.Descendants(viewer.DocumentView).OfType<AnnotationContainerExt>().Single();
+        page.OnTapToSelect(new Syncfusion.Maui.Core.Internals.TapEventArgs(new Point(150, 200), 1));
+
+        var stamp = Assert.Single(viewer.Annotations.OfType<StampAnnotation>());
+        Assert.True(stamp.IsSignature);
+        Assert.Equal((1, new Point(150, 200)), (stamp.PageNumber, stamp.Position));
+    }
+
+    [Fact]
     public async Task The_eraser_cuts_ink_in_two_and_undo_mends_it()
     {
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
