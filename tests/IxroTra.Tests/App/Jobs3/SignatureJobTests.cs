@@ -1,0 +1,44 @@
+using IxroTra.Commons.Interface;
+using IxroTra.CustomControls;
+using IxroTra.Modules.Signatures.ViewModels;
+using IxroTra.Modules.Signatures.Views;
+using IxroTra.Modules.Workorder.Views;
+using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Graphics;
+
+namespace IxroTra.Tests.App.Jobs3;
+
+[Collection(nameof(AppStartCollection))]
+public class SignatureJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs3-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public async Task The_customer_signs_and_the_signature_with_its_billing_lines_is_queued_for_the_server()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        session.Answer = buttons => buttons.FirstOrDefault();
+        var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
+        var signature = (SignatureLandingViewModel)page.BindingContext;
+        var signer = await Jobs3Helpers.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
+        Assert.False(signature.CanConfirmSignature);
+
+        page.FindByName<SignaturePadView>("SignaturePadView").AddStroke(new[] { new PointF(10, 40), new PointF(60, 10), new PointF(120, 45) });
+        await Jobs3Helpers.WaitForAsync(() => signature.CanConfirmSignature, c => c);
+        signature.ClickConfirmButtonCommand.Execute(null);
+
+        await session.WaitForPageAsync<WorkOrderDetailPage>();
+        // Queued for the push (the demo never reaches a server) with its detail lines.
+        var stored = (await session.Resolve<ISignatureRepository>().GetAllRecordsPendingSend<IxroTra.Models.Signature>()).Single();
+        Assert.Equal(signer, stored.CustomerName);
+        var png = Convert.FromBase64String(stored.Base64Signature);
+        Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
+        Assert.Contains(stored.SignatureDetails, d => d.Type == "labor");
+        Assert.Contains(stored.SignatureDetails, d => d.Type == "othercharge");
+    }
+}
