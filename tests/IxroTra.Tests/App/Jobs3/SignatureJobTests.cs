@@ -1,4 +1,6 @@
 using IxroTra.Commons.Interface;
+using IxroTra.Commons.Models;
+using IxroTra.Strings;
 using IxroTra.CustomControls;
 using IxroTra.Modules.Signatures.ViewModels;
 using IxroTra.Modules.Signatures.Views;
@@ -40,5 +42,42 @@ public class SignatureJobTests : IDisposable
         Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
         Assert.Contains(stored.SignatureDetails, d => d.Type == "labor");
         Assert.Contains(stored.SignatureDetails, d => d.Type == "othercharge");
+    }
+
+    /// <summary>
+    /// A signature is submitted only once the pad holds a drawing and every e-mail it goes to
+    /// (the signer's and the additional contacts') is well formed; a bad address is reported.
+    /// </summary>
+    [Theory]
+    [InlineData(false, null, false)]
+    [InlineData(true, "facilities@harborview.example", true)]
+    [InlineData(true, "facilities(at)harborview", false)]
+    public async Task A_signature_needs_a_drawing_and_valid_emails_before_it_is_submitted(bool drawn, string additionalEmail, bool submitted)
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
+        var signature = (SignatureLandingViewModel)page.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
+        if (additionalEmail is not null)
+        {
+            signature.SelectedContactsForCommunication.Add(new ContactsInformation { ContactName = "Facilities", Email = additionalEmail, IsSelected = true });
+        }
+
+        if (drawn)
+        {
+            page.FindByName<SignaturePadView>("SignaturePadView").AddStroke(new[] { new PointF(10, 40), new PointF(60, 10) });
+            await Jobs3Helpers.WaitForAsync(() => signature.CanConfirmSignature, c => c);
+        }
+
+        signature.ClickConfirmButtonCommand.Execute(null);
+
+        var pending = await Jobs3Helpers.WaitForAsync(() => session.Resolve<ISignatureRepository>().GetAllRecordsPendingSend<IxroTra.Models.Signature>(),
+            l => l.Count > 0, TimeSpan.FromSeconds(submitted ? 30 : 2));
+        Assert.Equal(submitted, pending.Count == 1);
+        Assert.Equal(drawn && !submitted, session.Shown.Contains(IxroTraLocalization.InvalidEmailAlertMessage));
+        if (submitted)
+        {
+            Assert.EndsWith("; " + additionalEmail, pending[0].CustomerEmails);
+        }
     }
 }
