@@ -1,5 +1,7 @@
 using IxroTra.Commons.Interface;
+using IxroTra.Commons.PubSubEvents;
 using IxroTra.Models;
+using Prism.Events;
 using IxroTra.Modules.CustomItems.ViewModels;
 using IxroTra.Modules.CustomItems.Views;
 using IxroTra.SelectionLists.ViewModels;
@@ -22,7 +24,12 @@ public class CustomItemsJobTests : IDisposable
     public async Task A_custom_item_takes_another_option_of_its_template_and_a_date_and_both_are_saved()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
+        // The page reloads its rows when its pull ends; the rows are read after that.
+        var pulled = new TaskCompletionSource();
+        session.Resolve<IEventAggregator>().GetEvent<CustomItemSyncSuccessfulEvent>().Subscribe(_ => pulled.TrySetResult(), ThreadOption.PublisherThread, true);
         var landing = (CustomItemLandingViewModel)(await session.TapTileAsync<CustomItemLandingPage>("CustomItemLandingPage")).BindingContext;
+        await Task.WhenAny(pulled.Task, Task.Delay(Jobs3Helpers.Timeout));
+        await Task.Delay(500);
         await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
         var size = landing.ItemList.Single(i => i.UserDefinedNumber == "01");
         var visit = landing.ItemList.Single(i => i.UserDefinedNumber == "02");
@@ -37,6 +44,7 @@ public class CustomItemsJobTests : IDisposable
         options.ItemSelectedCommand.Execute(other);
         await session.WaitForPageAsync<CustomItemLandingPage>();
         await Jobs2Session.WaitForAsync(() => size.AlphaValue, v => v == "16x25");
+        Assert.Equal("16x25", size.AlphaValue);
         var nextVisit = DateTime.Today.AddMonths(6);
         visit.DateValue = nextVisit;
         Assert.True(landing.CanSave);

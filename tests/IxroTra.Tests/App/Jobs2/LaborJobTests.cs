@@ -19,7 +19,7 @@ public class LaborJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Labor_is_added_with_hours_changed_to_another_pay_type_and_deleted()
+    public async Task Labor_is_added_with_a_billing_code_and_hours_changed_to_another_pay_type_and_deleted()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
         var landingPage = await session.TapTileAsync<LaborLandingPage>("LaborLandingPage");
@@ -38,6 +38,14 @@ public class LaborJobTests : IDisposable
         var edit = (EditLaborViewModel)editPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => edit.Labor, l => l is not null);
         Assert.True(edit.IsAddLabor);
+        Assert.Equal("REG", edit.BillingCode);
+        edit.BillingCodeTappedCommand.Execute(null);
+        var codes = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
+        var overtimeCode = await Jobs2Session.WaitForAsync(() => codes.ItemSource?.FirstOrDefault(i => (i.Item as BillingCode)?.RateCode == "OT"), i => i is not null);
+        Assert.NotNull(overtimeCode);
+        codes.ItemSelectedCommand.Execute(overtimeCode);
+        await session.WaitForPageAsync<EditLaborPage>();
+        await Jobs2Session.WaitForAsync(() => edit.BillingCode, c => c == "OT");
         edit.HoursWorked = 2.25;
         edit.BillingHours = 2;
         await edit.SaveCommand.ExecuteAsync(null);
@@ -47,7 +55,7 @@ public class LaborJobTests : IDisposable
         var saved = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(session.Detail.WorkOrderData.Id).Result, l => l.Count == 2);
         var added = Assert.Single(saved, l => Math.Abs(l.Hours - 2.25) < 0.001);
         Assert.Equal(2, added.HoursBilled, 3);
-        Assert.Equal("R", added.PayType);
+        Assert.Equal(("R", "OT"), (added.PayType, added.LaborBillingCode));
         Assert.True(added.IsPendingSend || added.IsSynced, "the new entry is neither queued nor pushed");
 
         // Change it: another pay type from the list.
