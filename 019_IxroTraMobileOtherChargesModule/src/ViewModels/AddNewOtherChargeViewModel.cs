@@ -288,7 +288,7 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                 }
                 else if (string.IsNullOrEmpty(PhaseCode))
                 {
-                    detail = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                    detail = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
                 }
                 else
                 {

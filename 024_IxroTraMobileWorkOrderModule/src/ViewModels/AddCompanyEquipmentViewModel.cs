@@ -246,7 +246,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 				}
 				else if (string.IsNullOrEmpty(PhaseCode))
 				{
-					detailString = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+					detailString = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
 				}
 				else if (string.IsNullOrEmpty(PhaseDescription))
 				{

@@ -57,7 +57,7 @@ public sealed class Jobs2Session
         var list = await app.WaitForPageAsync<AssignmentLandingPage>(Jobs3Helpers.Timeout);
         Assert.True(list is not null, "The page stack is " + app.DescribeStack());
         var landing = (AssignmentLandingViewModel)list.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => landing.ItemList?.Count, c => c > 0);
+        await WaitForAsync(() => landing.ItemList?.Count, c => c > 0);
         await app.WaitForStackAsync(Jobs3Helpers.Timeout);
         landing.ChangeFilterCommand.Execute(null);
         var filtersPage = await app.WaitForPageAsync<AssignmentFiltersPage>(Jobs3Helpers.Timeout);
@@ -70,7 +70,7 @@ public sealed class Jobs2Session
         Assert.True(filters.CanApply, "the filter cannot be applied");
         await filters.RightButton();
         Assert.NotNull(await app.WaitForPageAsync<AssignmentLandingPage>(Jobs3Helpers.Timeout));
-        var cell = await Jobs3Helpers.WaitForAsync(() => landing.ItemList?.FirstOrDefault(i => i.Assignment?.WorkOrder?.WorkOrderCode == workOrderCode),
+        var cell = await WaitForAsync(() => landing.ItemList?.FirstOrDefault(i => i.Assignment?.WorkOrder?.WorkOrderCode == workOrderCode),
             c => c is not null);
         Assert.True(cell is not null, string.Join(",", landing.ItemList.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode)));
         await app.WaitForStackAsync(Jobs3Helpers.Timeout);
@@ -78,9 +78,14 @@ public sealed class Jobs2Session
         var detailPage = await app.WaitForPageAsync<WorkOrderDetailPage>(Jobs3Helpers.Timeout);
         Assert.True(detailPage is not null, "The page stack is " + app.DescribeStack());
         var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => detail.WorkOrderData, w => w is not null);
+        await WaitForAsync(() => detail.WorkOrderData, w => w is not null);
         await app.WaitForStackAsync(Jobs3Helpers.Timeout);
         return (app, detail);
+    }
+
+    private string[] ErrorsNow()
+    {
+        lock (Errors) return Errors.ToArray();
     }
 
     public T Resolve<T>() => App.Container.Resolve<T>();
@@ -91,12 +96,38 @@ public sealed class Jobs2Session
     public async Task<TPage> WaitForPageAsync<TPage>() where TPage : Page
     {
         var page = await App.WaitForPageAsync<TPage>(Jobs3Helpers.Timeout);
-        Assert.True(page is not null, "The page stack is " + App.DescribeStack() + Environment.NewLine + string.Join(Environment.NewLine, Errors));
+        Assert.True(page is not null, "The page stack is " + App.DescribeStack() + Environment.NewLine + string.Join(Environment.NewLine, ErrorsNow()));
         await App.WaitForStackAsync(Jobs3Helpers.Timeout, TimeSpan.FromMilliseconds(300));
         return page;
     }
 
-    public static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done) => Jobs3Helpers.WaitForAsync(read, done);
+    /// <summary>Reads until <paramref name="done"/> or the timeout; a list changing under the read is read again.</summary>
+    public static async Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done)
+    {
+        var deadline = DateTime.UtcNow + Jobs3Helpers.Timeout;
+        while (true)
+        {
+            T value = default;
+            try
+            {
+                value = read();
+                if (done(value))
+                {
+                    return value;
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+
+            if (DateTime.UtcNow >= deadline)
+            {
+                return value;
+            }
+
+            await Task.Delay(100);
+        }
+    }
 
     private sealed class ErrorListener(List<string> errors) : System.Diagnostics.TraceListener
     {

@@ -92,4 +92,27 @@ public class LaborJobTests : IDisposable
             l => l.All(x => x.Id != added.Id || x.IsPendingDelete));
         Assert.All(left.Where(l => l.Id == added.Id), l => Assert.True(l.IsPendingDelete));
     }
+
+    [Fact]
+    public async Task Job_labor_shows_its_phase_and_cost_type_bills_no_hours_at_a_flat_rate_and_lists_the_phases_cost_types()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1010", daysAhead: 1);
+        var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
+        var me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLaborExists), c => c is not null);
+        Assert.NotNull(me);
+        Assert.Equal((4.0, 0.0), (landing.HoursWorked, landing.HoursBilled));
+        landing.OpenDetailsCommand.Execute(me);
+        var single = (SingleTechLaborViewModel)(await session.WaitForPageAsync<SingleTechLaborPage>()).BindingContext;
+        var cell = await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(), c => c is not null);
+        Assert.NotNull(cell);
+        single.OpenDetailsCommand.Execute(cell);
+        var edit = (EditLaborViewModel)(await session.WaitForPageAsync<EditLaborPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.CostTypeCode, c => c == "L");
+        Assert.Equal("01-100", edit.PhaseCode);
+
+        edit.PhaseCostTypeTappedCommand.Execute(null);
+        var costTypes = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
+        var listed = await Jobs2Session.WaitForAsync(() => costTypes.ItemSource?.Select(i => (i.Item as Phase)?.CostTypeCode).OrderBy(c => c).ToList(), l => l?.Count == 2);
+        Assert.Equal(new[] { "L", "M" }, listed);
+    }
 }

@@ -82,7 +82,7 @@ public partial class CompanyEquipmentDetailItemCellViewModel : ObservableObject,
             PhaseCostType = (string.IsNullOrEmpty(CostTypeCode)
                 ? IxroTraLocalization.PhaseCostTypeNotSelected
                 : string.IsNullOrEmpty(PhaseCode)
-                    ? String.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode)
+                    ? String.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, item.CostTypeDescription)
                     : string.IsNullOrEmpty(PhaseDescription)
                         ? String.Format(IxroTraLocalization.PhaseCostDetailWithoutPhaseDescription_Format, PhaseCode, CostTypeCode)
                         : String.Format(IxroTraLocalization.PhaseCostDetailWithPhaseDescription_Format, PhaseCode, PhaseDescription, CostTypeCode)) ?? "";

@@ -152,7 +152,7 @@ public partial class EditCompanyEquipmentViewModel : BaseNavigationAwareViewMode
             {
                 if (string.IsNullOrEmpty(PhaseCode))
                 {
-                    return string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                    return string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
                 }
                 else
                 {

@@ -182,7 +182,7 @@ namespace IxroTra.Modules.Materials.ViewModels
                 }
                 else if (string.IsNullOrEmpty(this.PhaseCode))
                 {
-                    phaseCostTypeText = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                    phaseCostTypeText = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
                 }
                 else if (string.IsNullOrEmpty(PhaseDescription))
                 {

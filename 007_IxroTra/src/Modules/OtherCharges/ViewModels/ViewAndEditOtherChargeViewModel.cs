@@ -89,7 +89,7 @@ public partial class ViewAndEditOtherChargeViewModel : BaseNavigationAwareViewMo
             }
             else if (string.IsNullOrEmpty(PhaseCode))
             {
-                text = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                text = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
             }
             else if (string.IsNullOrEmpty(PhaseDescription))
             {

@@ -264,7 +264,7 @@ public class TimeKeepingCard
             }
             else if (string.IsNullOrEmpty(PhaseCode))
             {
-                phaseCostType = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                phaseCostType = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, Labor?.CostTypeDescription);
             }
             else if (string.IsNullOrEmpty(PhaseDescription))
             {

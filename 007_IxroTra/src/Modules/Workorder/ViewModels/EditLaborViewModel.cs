@@ -157,7 +157,7 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
 
             if (string.IsNullOrEmpty(PhaseCode))
             {
-                return string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                return string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
             }
 
             if (string.IsNullOrEmpty(PhaseDescription))

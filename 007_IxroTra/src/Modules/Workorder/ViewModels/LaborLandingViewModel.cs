@@ -88,7 +88,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 }
                 if (string.IsNullOrEmpty(PhaseDetail?.PhaseCode))
                 {
-                    return string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                    return string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
                 }
                 if (string.IsNullOrEmpty(PhaseDetail?.Description))
                 {

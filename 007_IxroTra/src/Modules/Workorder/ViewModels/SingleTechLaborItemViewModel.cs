@@ -136,7 +136,7 @@ public partial class SingleTechLaborItemViewModel : ObservableObject, IDisposabl
                 string.IsNullOrEmpty(PhaseDescription)) switch
             {
                 (true, _, _) => IxroTraLocalization.PhaseCostTypeNotSelected,
-                (_, true, _) => string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode),
+                (_, true, _) => string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, Labor?.CostTypeDescription),
                 (_, _, true) => string.Format(IxroTraLocalization.PhaseCostDetailWithoutPhaseDescription_Format, PhaseCode, CostTypeCode),
                 _ => string.Format(IxroTraLocalization.PhaseCostDetailWithPhaseDescription_Format, PhaseCode, PhaseDescription, CostTypeCode)
             } ?? string.Empty;

@@ -144,7 +144,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 }
                 else if (string.IsNullOrEmpty(PhaseDetail?.PhaseCode))
                 {
-                    pcType = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                    pcType = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
                 }
                 else if (string.IsNullOrEmpty(PhaseDetail?.Description))
                 {
