@@ -12,6 +12,8 @@ namespace IxroTra.Host;
 /// </summary>
 public sealed class HeadlessApp
 {
+    private static HeadlessApp _running;
+
     private HeadlessApp(MauiApp mauiApp, Application application, Window window)
     {
         MauiApp = mauiApp;
@@ -35,6 +37,10 @@ public sealed class HeadlessApp
     /// </summary>
     public static HeadlessApp Start(string dataDirectory, bool online = true)
     {
+        // An app started earlier in this process (a test before this one) is stopped as its
+        // process would be: its outstanding syncs are cancelled, so they do not keep writing
+        // through the Essentials this start replaces.
+        _running?.StopSyncing();
         FreshProcessState.Reset();
         HeadlessEssentials.Install(dataDirectory, online);
         var mauiApp = MauiProgram.CreateMauiApp();
@@ -43,7 +49,7 @@ public sealed class HeadlessApp
         var window = (Window)((IApplication)application).CreateWindow(new ActivationState(context));
         ((IWindow)window).Created();
         ((IWindow)window).Activated();
-        return new HeadlessApp(mauiApp, application, window);
+        return _running = new HeadlessApp(mauiApp, application, window);
     }
 
     /// <summary>
@@ -127,6 +133,18 @@ public sealed class HeadlessApp
         ((IWindow)Window).Deactivated();
         ((IWindow)Window).Stopped();
         await Task.Delay(grace ?? TimeSpan.FromSeconds(1));
+    }
+
+    private void StopSyncing()
+    {
+        try
+        {
+            Container.Resolve<IxroTra.Commons.Interface.ISyncManager>().CancelAllRequests();
+        }
+        catch (Exception exception) when (exception is InvalidOperationException or ObjectDisposedException)
+        {
+            // An app whose container cannot give its sync manager has nothing syncing.
+        }
     }
 
     private static void AddPages(Page page, List<Page> pages)
