@@ -115,4 +115,25 @@ public class LaborJobTests : IDisposable
         var listed = await Jobs2Session.WaitForAsync(() => costTypes.ItemSource?.Select(i => (i.Item as Phase)?.CostTypeCode).OrderBy(c => c).ToList(), l => l?.Count == 2);
         Assert.Equal(new[] { "L", "M" }, listed);
     }
+
+    [Fact]
+    public async Task Clocking_in_and_out_on_the_labor_page_records_a_running_then_a_finished_entry()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
+        var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
+        var me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician), c => c is not null);
+        Assert.True(me is not null, string.Join(",", landing.ItemList?.Select(c => c.TechnicianCode) ?? new string[0]));
+        var workOrderId = session.Detail.WorkOrderData.Id;
+        var repository = session.Resolve<ILaborRepository>();
+
+        landing.ClockInCommand.Execute(me);
+        var running = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(workOrderId).Result.SingleOrDefault(), l => l is not null);
+        Assert.True(running is not null && running.IsClockedIn, string.Join(" | ", session.Shown));
+        await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician)?.IsClockedIn, c => c == true);
+
+        landing.ClockOutCommand.Execute(landing.ItemList.First(c => c.IsLoggedInTechnician));
+        var finished = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(workOrderId).Result.Single(), l => l.IsClockedOut);
+        Assert.True(finished.IsClockedOut && finished.DateTimeOut >= finished.DateTimeIn, string.Join(" | ", session.Shown));
+        Assert.True(finished.IsPendingSend || finished.IsSynced);
+    }
 }
