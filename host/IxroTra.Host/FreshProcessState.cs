@@ -27,7 +27,7 @@ internal static class FreshProcessState
         {
             try
             {
-                var fresh = emptyCollection && value is not null ? Activator.CreateInstance(value.GetType()) : value;
+                var fresh = (emptyCollection || value is CancellationTokenSource) && value is not null ? Activator.CreateInstance(value.GetType()) : value;
                 field.SetValue(null, fresh);
             }
             catch (Exception exception) when (exception is FieldAccessException or MissingMethodException or ArgumentException)
