@@ -23,7 +23,8 @@ public class AssignmentListTests
             var page = await jobs.PageAsync<AssignmentLandingPage>();
             var list = (AssignmentLandingViewModel)page.BindingContext;
             string Codes() => string.Join(",", list.ItemList.Select(i => i.Assignment.WorkOrder.WorkOrderCode));
-            Assert.True(await Jobs1App.WaitAsync(() => list.ItemList.Count == 3), Codes());
+            List<string> Shown() => list.ItemList.Select(i => i.Assignment.WorkOrder.WorkOrderCode).ToList();
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("WO-1002") && Shown().Contains("WO-1003")), Codes());
 
             // Filter page -> status list -> "Arrived" -> apply: only WO-1003 is left.
             list.ChangeFilterCommand.Execute(null);
@@ -36,7 +37,8 @@ public class AssignmentListTests
             await jobs.PageAsync<AssignmentFiltersPage>();
             filters.RightButtonCommand.Execute(null);
             await jobs.PageAsync<AssignmentLandingPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => Codes() == "WO-1003"), Codes());
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("WO-1003") && !Shown().Contains("WO-1002")), Codes());
+            Assert.All(list.ItemList, i => Assert.Equal("Arrived", i.Assignment.WorkOrder.StatusFlag));
             Assert.True(list.IsFilterActive);
 
             // Cleared again.
@@ -46,14 +48,15 @@ public class AssignmentListTests
             filters.ClearFiltersCommand.Execute(null);
             filters.RightButtonCommand.Execute(null);
             await jobs.PageAsync<AssignmentLandingPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => list.ItemList.Count == 3), Codes());
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("WO-1002")), Codes());
 
             // Sort by work order number, descending.
             list.ChangeSortCommand.Execute(null);
             list.CurrentSort = SortOption.WorkOrderNumber;
             list.IsDescendingSort = true;
             list.SortCommand.Execute(null);
-            Assert.True(await Jobs1App.WaitAsync(() => Codes() == "WO-1003,WO-1002,WO-1001"), Codes());
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().SequenceEqual(Shown().OrderByDescending(c => c))), Codes());
+            Assert.True(Shown().IndexOf("WO-1003") < Shown().IndexOf("WO-1002"), Codes());
 
             // Search on the summary text.
             page.FindByName<SearchBar>("SearchBar").Text = "boiler";

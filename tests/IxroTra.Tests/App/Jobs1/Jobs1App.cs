@@ -43,9 +43,12 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         var intro = await jobs.App.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
         ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
         var list = await jobs.App.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30));
-        Assert.True(list is not null, "The page stack is " + jobs.App.DescribeStack());
+        Assert.True(list is not null, "The page stack is " + jobs.App.DescribeStack() + "; " + string.Join("\n", jobs.NavigationFailures.Where(l => l.Contains("Exception"))));
         var viewModel = (AssignmentLandingViewModel)list.BindingContext;
         await WaitAsync(() => viewModel.ItemList.Count > 0);
+        // The first download finishes before the test goes on (and so before a later start).
+        var settings = jobs.Resolve<IAppSettingService>();
+        await WaitAsync(() => settings.SyncProgressPercentage == 100);
         return jobs;
     }
 
@@ -101,10 +104,34 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         public void StopListeningForeground() { }
     }
 
+    /// <summary>
+    /// Leaves the app on its assignment list (pages pushed since are destroyed, so they stop
+    /// listening to syncs) and stops collecting navigation failures.
+    /// </summary>
     public void Close()
     {
+        if (App?.PageStack.OfType<FlyoutPage>().Any() == true && App.DescribeStack() != "NavigationMenuFlyout > AssignmentLandingPage")
+        {
+            Menu.CanNavigate = true;
+            Menu.NavigateCommand.Execute(IxroTra.Strings.IxroTraLocalization.HamburgerMenu_OpenAssignments);
+            WaitAsync(() => App.DescribeStack() == "NavigationMenuFlyout > AssignmentLandingPage", 10).GetAwaiter().GetResult();
+        }
+
+        // The Essentials are process-wide: the next start points them at its own folder, so this
+        // app's syncs are stopped and the app sent to sleep, as the phone does when it is left.
+        if (App is not null)
+        {
+            Resolve<IxroTra.Commons.Interface.ISyncManager>().CancelAllRequests();
+            App.SleepAsync().GetAwaiter().GetResult();
+        }
+
         Trace.Listeners.Remove(_trace);
-        try { Directory.Delete(DataDirectory, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        // The app's background syncs outlive the test; its data folder goes when the test process ends.
+        var folder = DataDirectory;
+        AppDomain.CurrentDomain.ProcessExit += (_, _) =>
+        {
+            try { Directory.Delete(folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        };
     }
 
     Task IAlertPopupService.DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)

@@ -1,0 +1,44 @@
+using IxroTra.Modules.About.Views;
+using IxroTra.Modules.Timekeeping.Views;
+using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
+using IxroTra.Strings;
+
+namespace IxroTra.Tests.App.Jobs1;
+
+/// <summary>The side menu's entries go where its view model sends them.</summary>
+[Collection(nameof(AppStartCollection))]
+public class MenuTests
+{
+    [Fact]
+    public async Task Menu_entries_open_other_and_open_assignments_timekeeping_and_about()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_OtherAssignments);
+            await Jobs1App.WaitAsync(() => jobs.App.CurrentPage?.BindingContext is AssignmentLandingViewModel { IsLoadingOpenAssignments: false });
+            var other = Assert.IsType<AssignmentLandingViewModel>(jobs.App.CurrentPage.BindingContext);
+            Assert.True(await Jobs1App.WaitAsync(() => other.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1006")));
+            Assert.DoesNotContain(other.ItemList, i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1002");
+            Assert.Equal(IxroTraLocalization.HamburgerMenu_OtherAssignments, jobs.Menu.SelectedMenu);
+
+            jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_Timekeeping);
+            await jobs.PageAsync<PayrollLandingPage>();
+
+            jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_About);
+            await jobs.PageAsync<AboutPage>();
+
+            jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_OpenAssignments);
+            await Jobs1App.WaitAsync(() => jobs.App.CurrentPage?.BindingContext is AssignmentLandingViewModel { IsLoadingOpenAssignments: true });
+            var open = Assert.IsType<AssignmentLandingViewModel>(jobs.App.CurrentPage.BindingContext);
+            Assert.True(await Jobs1App.WaitAsync(() => open.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1002")));
+            Assert.DoesNotContain(open.ItemList, i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1006");
+            Assert.Equal("NavigationMenuFlyout > AssignmentLandingPage", jobs.App.DescribeStack());
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+}
