@@ -94,7 +94,7 @@ public class LaborJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job_labor_shows_its_phase_and_cost_type_bills_no_hours_at_a_flat_rate_and_lists_the_phases_cost_types()
+    public async Task Job_labor_takes_another_cost_type_and_phase_from_the_lists_and_bills_no_hours_at_a_flat_rate()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1010", daysAhead: 1);
         var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
@@ -114,6 +114,24 @@ public class LaborJobTests : IDisposable
         var costTypes = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
         var listed = await Jobs2Session.WaitForAsync(() => costTypes.ItemSource?.Select(i => (i.Item as Phase)?.CostTypeCode).OrderBy(c => c).ToList(), l => l?.Count == 2);
         Assert.Equal(new[] { "L", "M" }, listed);
+
+        // The material cost type, then its phase.
+        costTypes.ItemSelectedCommand.Execute(costTypes.ItemSource.First(i => (i.Item as Phase)?.CostTypeCode == "M"));
+        var phases = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
+        Assert.NotSame(costTypes, phases);
+        var trim = await Jobs2Session.WaitForAsync(() => phases.ItemSource?.FirstOrDefault(i => (i.Item as Phase)?.PhaseCode == "02-200"), i => i is not null);
+        Assert.True(trim is not null, string.Join(",", phases.ItemSource?.Select(i => (i.Item as Phase)?.PhaseCode + "/" + (i.Item as Phase)?.CostTypeCode) ?? new[] { "none" }));
+        phases.ItemSelectedCommand.Execute(trim);
+        await session.WaitForPageAsync<EditLaborPage>();
+        await Jobs2Session.WaitForAsync(() => edit.CostTypeCode, c => c == "M");
+        Assert.Equal(("M", "02-200"), (edit.CostTypeCode, edit.PhaseCode));
+        Assert.True(edit.CanSave);
+        await edit.SaveCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<SingleTechLaborPage>();
+
+        var saved = Assert.Single(await session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id));
+        Assert.Equal(("M", "02-200", 0.0), (saved.CostTypeCode, saved.PhaseCode, saved.HoursBilled));
+        Assert.True(saved.IsPendingSend || saved.IsSynced);
     }
 
     [Fact]

@@ -1028,7 +1028,8 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
                         BillingCodeDescription = (selectionParams.SelectedListItemsForBack as BillingCode)?.RateDescription;
                     }
 
-                    if (selectionParams.SelectionListType is SelectionListType.PhaseCostType or SelectionListType.PhaseCostTypeWithCustomer)
+                    // The phase list that follows the cost type list hands back the same Phase.
+                    if (selectionParams.SelectionListType is SelectionListType.PhaseCostType or SelectionListType.PhaseCostTypeWithCustomer or SelectionListType.PhaseCode)
                     {
                         if (selectionParams.SelectedListItemsForBack is Phase item)
                         {
