@@ -1,0 +1,42 @@
+using IxroTra.Commons.Interface;
+using IxroTra.Models;
+using IxroTra.Modules.Workorder.Views;
+using IxroTra.SelectionLists.ViewModels;
+using IxroTra.SelectionLists.Views;
+using Syncfusion.Maui.ListView;
+
+namespace IxroTra.Tests.App.Jobs1;
+
+/// <summary>A selection list asked for by the work order detail: search, pick, the choice back on the work order.</summary>
+[Collection(nameof(AppStartCollection))]
+public class SelectionListTests
+{
+    [Fact]
+    public async Task Customer_list_is_searched_and_the_picked_customer_is_set_on_the_work_order()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var detail = await jobs.OpenWorkOrderAsync("WO-1001");
+            await Jobs1App.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
+            detail.ChangeCustomerTappedCommand.Execute(null);
+            var page = await jobs.PageAsync<SelectionListPage>();
+            var customers = (SelectionListViewModel)page.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => customers.ItemSource.Count == 2));
+
+            page.FindByName<SearchBar>("SearchBar").Text = "river";
+            var shown = page.FindByName<SfListView>("CreateEditListView").DataSource.Items.Cast<SelectableListItemViewModel>().ToList();
+            var riverside = Assert.Single(shown);
+            customers.ItemSelectedCommand.Execute(riverside);
+
+            await jobs.PageAsync<WorkOrderDetailPage>();
+            var id = detail.WorkOrderData.Id;
+            Assert.True(await Jobs1App.WaitAsync(() => jobs.Resolve<IWorkOrderRepository>().Read(id).Result.Customer?.CustomerCode == ((Customer)riverside.Item).CustomerCode));
+            Assert.True(await Jobs1App.WaitAsync(() => detail.CustomerName == ((Customer)riverside.Item).CustomerName), detail.CustomerName);
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+}
