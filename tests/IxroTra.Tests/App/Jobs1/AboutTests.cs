@@ -1,0 +1,40 @@
+using IxroTra.CommonViews.Views;
+using IxroTra.Modules.About.ViewModels;
+using IxroTra.Modules.About.Views;
+using IxroTra.Strings;
+using Prism.Navigation;
+
+namespace IxroTra.Tests.App.Jobs1;
+
+/// <summary>About from the side menu: versions, third-party licences, what waits to be pushed.</summary>
+[Collection(nameof(AppStartCollection))]
+public class AboutTests
+{
+    [Fact]
+    public async Task About_shows_the_versions_opens_the_licences_and_lists_what_waits_to_be_pushed()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var detail = await jobs.OpenWorkOrderAsync("WO-1001");
+            detail.ClockInCommand.Execute(detail.WorkOrderData);
+            jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_About);
+            var about = (AboutViewModel)(await jobs.PageAsync<AboutPage>()).BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => about.BackendVersion == "Demo" && about.DataCenter == "Demo"), about.BackendVersion);
+
+            about.OpenThirdPartyLicensesCommand.Execute(null);
+            await jobs.PageAsync<ThirdPartyLicensesPage>();
+            await jobs.Resolve<INavigationService>().GoBackAsync();
+            await jobs.PageAsync<AboutPage>();
+
+            about.GoToSyncingEntitiesCommand.Execute(null);
+            var waiting = (CurrentlySyncingListViewModel)(await jobs.PageAsync<CurrentlySyncingListPage>()).BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => waiting.ItemList.Any(i => i.WorkOrderInfo?.EndsWith("WO-1001") == true)),
+                string.Join(", ", waiting.ItemList.Select(i => i.WorkOrderInfo)));
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+}
