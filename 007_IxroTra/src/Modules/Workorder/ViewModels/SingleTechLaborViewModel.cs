@@ -386,8 +386,10 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         {
                             parameters.TryGetValue("ListParameter", out SelectionListParameters selectionListParameters);
 
+                            // The phase list that follows the cost type list hands back a Phase too.
                             if (selectionListParameters.SelectionListType == SelectionListType.PhaseCostTypeLabor
-                                || selectionListParameters.SelectionListType == SelectionListType.PhaseCostType)
+                                || selectionListParameters.SelectionListType == SelectionListType.PhaseCostType
+                                || selectionListParameters.SelectionListType == SelectionListType.PhaseCode)
                             {
                                 if (selectionListParameters.SelectedListItemsForBack != null)
                                 {
