@@ -182,18 +182,20 @@ namespace IxroTra.Commons.Services
             var toCopyEnv = dataCenters.First(x => x.Name == "Development");
             // Copies the Development credentials and every host except MobileHost. Sign-in, portal
             // and attachments then go to Development while mobile API calls go to localhost:9190.
+            // The IXROTRA_LOCALHOST setting points the mobile API and the sign-in at a server of this machine.
             // First() throws if no entry is named "Development".
+            var localhost = Environment.GetEnvironmentVariable("IXROTRA_LOCALHOST");
             dataCenters.Add(new DataCenter()
             {
                 Name = "Mobile localhost/Team develop",
                 AuthClientId = toCopyEnv.AuthClientId,
                 AuthClientSecret = toCopyEnv.AuthClientSecret,
-                IdentityHost = toCopyEnv.IdentityHost,
+                IdentityHost = string.IsNullOrEmpty(localhost) ? toCopyEnv.IdentityHost : localhost.TrimEnd('/') + "/identity",
                 UserHost = toCopyEnv.UserHost,
                 PortalHost = toCopyEnv.PortalHost,
                 IntegrationHost = toCopyEnv.IntegrationHost,
                 AttachmentStorageHost = toCopyEnv.AttachmentStorageHost,
-                MobileHost = "http://localhost:9190",
+                MobileHost = string.IsNullOrEmpty(localhost) ? "http://localhost:9190" : localhost,
                 ShortName = "LocalHost",
                 Sub = ""
             });
