@@ -45,8 +45,8 @@ public class PurchaseOrdersJobTests : IDisposable
         }
 
         await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
-        Assert.Equal(2, landing.ItemList.Count);
         var saved = await repository.GetWorkOrderPurchaseOrders(workOrderId);
+        Assert.True(landing.ItemList.Count == 2, string.Join(" | ", saved.Select(p => $"{p.Id} {p.Notes} {p.VendorCode} {p.LastModified:o}")));
         var first = saved.Single(p => p.Notes == "Two filters<br>for the unit");
         Assert.All(saved, p => Assert.True((p.IsPendingSend || p.IsSynced) && p.VendorCode != null));
 
