@@ -153,7 +153,7 @@ public partial class EditFormsViewModel : BaseNavigationAwareViewModel<ITeamNavi
     partial void OnEditedDescriptionChanged(string value)
     {
         if (Document != null)
-            IsSaveEnabled = value != Document.Description || PdfStream.Length > 0;
+            IsSaveEnabled = value != Document.Description || PdfStream?.Length > 0;
     }
 
     /// <summary>

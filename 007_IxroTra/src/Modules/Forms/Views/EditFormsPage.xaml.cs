@@ -148,9 +148,10 @@ public partial class EditFormsPage : BasePage
     }
     private void Handle_DescriptionText_Changed(object sender, TextChangedEventArgs e)
     {
-        if (ViewModel is not null)
+        // The description is set before the form has loaded (no stream, no document yet).
+        if (ViewModel?.Document is not null)
         {
-            if (ViewModel.PdfStream.Length <= 0)
+            if ((ViewModel.PdfStream?.Length ?? 0) <= 0)
             {
                 ViewModel.IsSaveEnabled = e.NewTextValue != ViewModel.Document.Description;
             }
