@@ -361,13 +361,13 @@ public static class DemoForms
         new FormTemplate
         {
             Id = new Guid("6f1d2a10-0000-4000-8000-0000000000f5"), TransactionId = new Guid("6f1d2a10-0000-4000-8000-0000000000f6"), DocumentId = "FORM-100",
-            CompanyCode = DemoIds.CompanyCode, SiteCode = DemoIds.SiteHarborViewA, Description = "Roof access checklist", FormType = "pdf",
+            CompanyCode = DemoIds.CompanyCode, SiteCode = DemoIds.SiteHarborViewA, Description = "Roof access checklist", FormType = "SITE FORMS",
             LastModified = DateTime.UtcNow.AddDays(-1)
         },
         new FormTemplate
         {
             Id = new Guid("6f1d2a10-0000-4000-8000-0000000000f7"), TransactionId = new Guid("6f1d2a10-0000-4000-8000-0000000000f8"), DocumentId = "FORM-200",
-            CompanyCode = DemoIds.CompanyCode, SiteCode = null, Description = "Job safety analysis", FormType = "pdf",
+            CompanyCode = DemoIds.CompanyCode, SiteCode = null, Description = "Job safety analysis", FormType = "COMPANY FORMS",
             LastModified = DateTime.UtcNow.AddDays(-1)
         }
     };
