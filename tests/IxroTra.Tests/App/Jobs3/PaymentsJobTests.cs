@@ -1,0 +1,42 @@
+using IxroTra.Interfaces;
+using IxroTra.Modules.Payments.ViewModels;
+using IxroTra.Modules.Payments.Views;
+using IxroTra.Tests.App.JobHelpers;
+using Prism.Navigation;
+
+namespace IxroTra.Tests.App.Jobs3;
+
+[Collection(nameof(AppStartCollection))]
+public class PaymentsJobTests : IDisposable
+{
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs3-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+    }
+
+    /// <summary>
+    /// No tile or menu entry leads to the payments page; it is opened by its registered name with
+    /// the parameters a work order's module pages get. Payment is billing: the demo's payment
+    /// service starts a payment for the work order's total, and nothing marks it as made.
+    /// </summary>
+    [Fact]
+    public async Task Make_payment_starts_a_payment_for_the_work_order_that_is_not_made()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var workOrder = session.Detail.WorkOrderData;
+        await session.Resolve<ITeamNavigationService>().PushWorkOrderModuleDetailPage("PaymentsLandingPage", new IxroTra.Commons.Models.EntityItemIdentifier(workOrder),
+            new NavigationParameters { { "WorkOrderCode", workOrder.WorkOrderCode }, { "WorkorderStatusFlag", workOrder.StatusFlag }, { "WorkOrderId", workOrder.Id } });
+        var page = await session.WaitForPageAsync<PaymentsLandingPage>();
+        var payments = (PaymentsLandingViewModel)page.BindingContext;
+        Assert.Equal("WO-1001", payments.WorkOrderCode);
+
+        payments.ClickMakePaymentButtonCommand.Execute();
+
+        var statusPage = await session.WaitForPageAsync<PaymentStatusPage>();
+        var status = (PaymentStatusViewModel)statusPage.BindingContext;
+        await Task.Delay(2000);
+        Assert.False(status.IsPaymentSuccessful);
+    }
+}
