@@ -15,5 +15,13 @@ namespace IxroTra.Commons.Enums
     Default = NavigationBar,
     TitleAndSubTitle,
     TitleWithSubTitle,
+    Body = Default,
+    CenterEntryIconVisible = Default,
+    IconAndText = Default,
+    NoContent = NoNavigationBar,
+    OnlyTitle = Default,
+    Text = Default,
+    TextOnly = Default,
+    Title = Default,
 }
 }
