@@ -69,6 +69,26 @@ public static class MobileApiHost
         IdentityEndpoints.Map(app);
         MobileApiEndpoints.Map(app);
         AdminEndpoints.Map(app);
+
+        // With --ParentProcessId N (tests give their own), the stand-in stops when that process
+        // ends, even if it ends without stopping the stand-in.
+        if (int.TryParse(app.Configuration["ParentProcessId"], out var parentId))
+        {
+            app.Lifetime.ApplicationStarted.Register(() => _ = Task.Run(async () =>
+            {
+                try
+                {
+                    await System.Diagnostics.Process.GetProcessById(parentId).WaitForExitAsync();
+                }
+                catch (ArgumentException)
+                {
+                    // Already gone.
+                }
+
+                app.Lifetime.StopApplication();
+            }));
+        }
+
         return app;
     }
 

@@ -8,6 +8,7 @@
 //   Seed        the data file to start from (default: seed.json beside the program)
 //   Data        a JSON file the data is kept in across restarts (default: none, memory only)
 //   AccessTokenLifetimeSeconds   lifetime of the access tokens issued (default 3600)
+//   ParentProcessId   stop when this process ends (tests pass their own)
 // Without --urls / ASPNETCORE_URLS it listens on http://127.0.0.1:9190.
 using IxroTra.MobileApi;
 
