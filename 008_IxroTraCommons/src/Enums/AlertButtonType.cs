@@ -34,5 +34,10 @@ namespace IxroTra.Commons.Enums
     Other = Secondary,
     System = Secondary,
     OkCancel = Secondary,
+    Ok = Primary,
+    PositiveButton = Primary,
+    PrimaryButton = Primary,
+    NagativeButton = Cancel,
+    SecondaryButton = Secondary,
 }
 }

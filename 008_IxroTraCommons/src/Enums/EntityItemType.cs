@@ -89,6 +89,7 @@ public enum EntityItemType
     BackendVersion = Version,
     CompanyEquipment = CompanyEquipmentItem,
     CompanyItem = CompanyEquipmentItem,
+    EquipmentCompanyItem = CompanyEquipmentItem,
     EquipmentMake = SiteEquipmentMake,
     EquipmentType = SiteEquipmentType,
     Form = FormTemplate,
