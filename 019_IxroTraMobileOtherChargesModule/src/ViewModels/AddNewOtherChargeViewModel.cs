@@ -611,7 +611,7 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                     {
                         ButtonName = IxroTraLocalization.Save,
                         ButtonAction = async action => await AlertAction(action),
-                        ButtonType = AlertButtonType.Primary
+                        ButtonType = AlertButtonType.Ok
                     },
                     new AlertButton()
                     {

@@ -471,7 +471,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 				// on what is already chosen.
 				var listParameters = new SelectionListParameters
 				{
-					SelectionListType = SelectionListType.PhaseCostType,
+					SelectionListType = SelectionListType.JobBasedPhaseOnly,
 					InitialSelectedItems = new List<Phase>
 					{
 						new Phase
@@ -571,7 +571,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 					{
 						var listParameters = new EntityItemIdentifier
 						{
-							ItemType = EntityItemType.CompanyEquipmentItem
+							ItemType = EntityItemType.EquipmentCompanyItem
 						};
 						SyncManager.StartBackgroundPull<CompanyEquipmentItem>(false, listParameters, false, null);
 					});
@@ -605,9 +605,9 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 						{
 							// A Phase from a phase-type list overwrites all four fields together,
 							// including with null values.
-							if ((parameters.SelectionListType == SelectionListType.PhaseCode
+							if ((parameters.SelectionListType == SelectionListType.ManualPhase
 							    ||
-							    parameters.SelectionListType == SelectionListType.PhaseCostType)
+							    parameters.SelectionListType == SelectionListType.JobBasedPhaseOnly)
 							    && parameters.SelectedListItemsForBack is Phase phaseItem)
 							{
 								CostTypeCode = phaseItem.CostTypeCode;
@@ -632,7 +632,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 		{
 			// Only the equipment-items sync key reloads the list. Other keys on this event are
 			// ignored.
-			if (syncKey == SyncKey.CompanyEquipmentItems)
+			if (syncKey == SyncKey.FetchEquipmentCompanyItems)
 			{
 				await UpdateListAsync("Company Equipment Items Sync Completed", SyncingContentType, Cts.Token, false);
 			}
@@ -674,7 +674,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 			{
 				var lastSyncedItem = new EntityItemIdentifier
 				{
-					ItemType = EntityItemType.CompanyEquipmentItem
+					ItemType = EntityItemType.EquipmentCompanyItem
 				};
 				var lastSyncTime = await SyncInfoService.GetLastSyncedTimeForEntity(lastSyncedItem);
 				IsCompanyEquipmentItemsSynced = lastSyncTime != null;
@@ -697,7 +697,7 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 		private void DoRefreshList()
 		{
 			IsRefreshing = true;
-			var listParameters = new EntityItemIdentifier {ItemType = EntityItemType.CompanyEquipmentItem};
+			var listParameters = new EntityItemIdentifier {ItemType = EntityItemType.EquipmentCompanyItem};
 			SyncManager.StartBackgroundPull<CompanyEquipmentItem>(true, listParameters, false, null);
 			IsRefreshing = false;
 		}

@@ -295,7 +295,7 @@ public class SelectionListSettingsSiteEquipmentMake : BaseSelectionListSettings,
     {
         // Only the site equipment make (and model) sync key triggers a refresh. It runs on the main thread and is
         // skipped if the command is not set.
-        if (syncKey == IxroTra.Commons.Enums.SyncKey.SiteEquipmentMake)
+        if (syncKey == IxroTra.Commons.Enums.SyncKey.MakeModel)
         {
             MainThreadHelper.BeginInvokeOnMainThread(() => UpdateListCommand?.Execute(null));    
         }

@@ -298,7 +298,7 @@ public class SelectionListSettingsSiteEquipmentModel : BaseSelectionListSettings
 
     public void HandleUpdateEvent(IxroTra.Commons.Enums.SyncKey syncKey)
     {
-        if (syncKey == IxroTra.Commons.Enums.SyncKey.SiteEquipmentMake)
+        if (syncKey == IxroTra.Commons.Enums.SyncKey.MakeModel)
         {
             MainThreadHelper.BeginInvokeOnMainThread(() => UpdateListCommand?.Execute(null));
         }

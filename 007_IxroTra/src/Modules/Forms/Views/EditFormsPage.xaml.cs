@@ -47,13 +47,13 @@ public partial class EditFormsPage : BasePage
                 {
                     ButtonName = IxroTraLocalization.Confirm,
                     ButtonAction = async (action) => { await AlertActionForFinish(action); },
-                    ButtonType = Commons.Enums.AlertButtonType.Primary
+                    ButtonType = Commons.Enums.AlertButtonType.PrimaryButton
                 },
                 new AlertButton()
                 {
                     ButtonName = IxroTraLocalization.Cancel,
                     ButtonAction = async (action) => { await AlertActionForFinish(action); },
-                    ButtonType = Commons.Enums.AlertButtonType.Secondary
+                    ButtonType = Commons.Enums.AlertButtonType.SecondaryButton
                 }
             };
 
@@ -87,14 +87,14 @@ public partial class EditFormsPage : BasePage
             {
                 ButtonName = IxroTraLocalization.Save,
                 ButtonAction = async (action) => { await AlertAction(action); },
-                ButtonType = Commons.Enums.AlertButtonType.Primary
+                ButtonType = Commons.Enums.AlertButtonType.PrimaryButton
             });
 
             buttons.Add(new AlertButton
             {
                 ButtonName = IxroTraLocalization.Discard,
                 ButtonAction = async (action) => { await AlertAction(action); },
-                ButtonType = Commons.Enums.AlertButtonType.Secondary
+                ButtonType = Commons.Enums.AlertButtonType.SecondaryButton
             });
             await ViewModel.AlertPopupService.DisplayAlertPoup(IxroTraLocalization.Alert_Dialog_Unsaved_Changes, IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message, buttons);
         }

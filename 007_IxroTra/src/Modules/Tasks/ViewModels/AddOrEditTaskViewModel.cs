@@ -536,14 +536,14 @@ namespace IxroTra.Modules.Tasks.ViewModels
                     {
                         ButtonName = IxroTraLocalization.Save,
                         ButtonAction = async (action) => await AlertAction(action),
-                        ButtonType = Commons.Enums.AlertButtonType.Primary
+                        ButtonType = Commons.Enums.AlertButtonType.PositiveButton
                     },
                     //Discard Button
                     new AlertButton
                     {
                         ButtonName = IxroTraLocalization.Discard,
                         ButtonAction = async (action) => await AlertAction(action),
-                        ButtonType = Commons.Enums.AlertButtonType.Cancel
+                        ButtonType = Commons.Enums.AlertButtonType.NagativeButton
                     }
                 };
 

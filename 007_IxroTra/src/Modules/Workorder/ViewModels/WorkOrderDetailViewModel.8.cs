@@ -90,7 +90,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         _navParameters.TryGetValue("ListParameter", out SelectionListParameters? Parameters);
                         if (Parameters != null)
                         {
-                            if (Parameters?.SelectionListType == Commons.Enums.SelectionListType.StatusCode && WorkOrderData != null)
+                            if (Parameters?.SelectionListType == Commons.Enums.SelectionListType.WORKORDERSTATUS && WorkOrderData != null)
                             {
                                 if (Parameters?.SetReleaseFromHold == true)
                                 {
