@@ -80,4 +80,26 @@ public class SignatureJobTests : IDisposable
             Assert.EndsWith("; " + additionalEmail, pending[0].CustomerEmails);
         }
     }
+
+    [Fact]
+    public async Task The_signature_page_reviews_the_unbilled_labor_and_other_charges()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
+        var signature = (SignatureLandingViewModel)page.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => signature.UnbilledOtherChargesCount, c => c > 0);
+
+        signature.NavigateRecordDetailsCommand.Execute(IxroTraLocalization.OtherCharges);
+        var chargesPage = await session.WaitForPageAsync<SignatureOtherChargesListPage>();
+        var charges = (SignatureOtherChargesListViewModel)chargesPage.BindingContext;
+        var lines = await Jobs3Helpers.WaitForAsync(() => charges.ItemList?.Count ?? 0, c => c == signature.UnbilledOtherChargesCount);
+        Assert.Equal(2, lines);
+        await session.Resolve<IxroTra.Interfaces.ITeamNavigationService>().Pop();
+        await session.WaitForPageAsync<SignatureLandingPage>();
+
+        signature.NavigateRecordDetailsCommand.Execute(IxroTraLocalization.Labor);
+        var laborPage = await session.WaitForPageAsync<SignatureLaborListPage>();
+        var labor = (SignatureLaborListViewModel)laborPage.BindingContext;
+        Assert.NotEmpty(await Jobs3Helpers.WaitForAsync(() => labor.ItemList?.ToList(), l => l is { Count: > 0 }));
+    }
 }
