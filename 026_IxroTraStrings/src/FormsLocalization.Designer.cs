@@ -48,7 +48,7 @@ namespace IxroTra.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to CompanyForms.
+        ///   Looks up a localized string similar to Company Forms.
         /// </summary>
         public static string CompanyForms {
             get {
@@ -75,7 +75,7 @@ namespace IxroTra.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to SiteForms.
+        ///   Looks up a localized string similar to Site Forms.
         /// </summary>
         public static string SiteForms {
             get {
