@@ -1,7 +1,7 @@
 // Stand-in for Mopups' PopupPage (the package is not served): a page shown over the current page (as a
 // modal page) through MopupService.Instance; a background tap (SendBackgroundClick, called by the
-// platform's page handler) closes it when CloseWhenBackgroundIsClicked, and its Animation plays when it
-// appears and disappears.
+// platform's page handler) closes it when CloseWhenBackgroundIsClicked, and its Animation plays (on a shown page,
+// which has a handler to animate it) when it appears and disappears.
 using Mopups.Interfaces;
 using Mopups.Services;
 
@@ -45,7 +45,7 @@ public partial class PopupPage : ContentPage
 
     internal async Task AppearingAnimation()
     {
-        if (Animation != null && Content != null)
+        if (Animation != null && Content?.Handler != null)
         {
             Animation.Preparing(Content, this);
             await Animation.Appearing(Content, this);
@@ -54,7 +54,7 @@ public partial class PopupPage : ContentPage
 
     internal async Task DisappearingAnimation()
     {
-        if (Animation != null && Content != null)
+        if (Animation != null && Content?.Handler != null)
         {
             await Animation.Disappearing(Content, this);
             Animation.Disposing(Content, this);
