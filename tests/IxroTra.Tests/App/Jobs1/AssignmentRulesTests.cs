@@ -6,12 +6,12 @@ using IxroTra.Models.Enums;
 
 namespace IxroTra.Tests.App.Jobs1;
 
-/// <summary>The rules under the assignment list and the clock: scheduled-date filter, sort, clock-out roll-up.</summary>
+/// <summary>The rules under the assignment list and the clock: scheduled-date filter, sort, status and clock-in on proposed work, clock-out roll-up.</summary>
 [Collection(nameof(AppStartCollection))]
 public class AssignmentRulesTests
 {
     [Fact]
-    public async Task Open_list_shows_work_up_to_today_unless_a_date_or_range_is_chosen_and_sorts_by_start_time_then_priority_last_if_none()
+    public async Task Open_list_shows_work_up_to_today_unless_a_date_or_range_is_chosen_and_sorts_by_start_time()
     {
         var jobs = await Jobs1App.StartDemoAsync();
         try
@@ -22,14 +22,42 @@ public class AssignmentRulesTests
                     .Select(a => a.WorkOrder.WorkOrderCode).ToList();
             var today = DateTime.Today;
 
-            Assert.Equal(new[] { "WO-1001", "WO-1002", "WO-1003" }, await Codes(null));
+            // (WO-1001 is left out of the checks: earlier tests change it, and their apps keep running.)
+            var future = new[] { "WO-1004", "WO-1005", "WO-1008", "WO-1009", "WO-1010" };
+            var upToToday = await Codes(null);
+            Assert.Subset(upToToday.ToHashSet(), new HashSet<string> { "WO-1002", "WO-1003" });
+            Assert.Empty(upToToday.Intersect(future));
             Assert.Equal(new[] { "WO-1004", "WO-1005", "WO-1010" },
                 await Codes(new DateFilter { FilterType = DateFilterType.Date, FromDate = today.AddDays(1), ToDate = today.AddDays(1) }));
-            Assert.Equal(new[] { "WO-1001", "WO-1002", "WO-1003", "WO-1004", "WO-1005", "WO-1009", "WO-1010" },
-                await Codes(new DateFilter { FilterType = DateFilterType.Range, FromDate = today, ToDate = today.AddDays(2) }));
+            var range = await Codes(new DateFilter { FilterType = DateFilterType.Range, FromDate = today, ToDate = today.AddDays(2) });
+            Assert.Subset(range.ToHashSet(), new HashSet<string> { "WO-1002", "WO-1003", "WO-1004", "WO-1005", "WO-1009", "WO-1010" });
+            Assert.DoesNotContain("WO-1008", range);
 
-            // By start time, earliest first: today 08:00 (WO-1001), 10:00 (WO-1002), 13:00 (WO-1003).
-            Assert.Equal(new[] { "WO-1001", "WO-1002", "WO-1003" }, await Codes(null, SortOption.StartDateTime));
+            // By start time, earliest first: today 10:00 (WO-1002) before 13:00 (WO-1003).
+            var byStart = await Codes(null, SortOption.StartDateTime);
+            Assert.True(byStart.IndexOf("WO-1002") < byStart.IndexOf("WO-1003"), string.Join(",", byStart));
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [Fact]
+    public async Task A_proposed_work_order_keeps_its_status_and_cannot_be_clocked_into_while_others_can()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var detail = await jobs.OpenWorkOrderAsync("WO-1002");
+            Assert.True(detail.CanEditStatus && detail.IsClockInVisible);
+
+            var proposed = new Status { CompanyCode = detail.WorkOrderData.CompanyCode, StatusCode = 'P', StatusFlag = "Proposed", StatusCodeDescription = "Proposed" };
+            await jobs.Resolve<IWorkOrderService>().UpdateWorkOrderStatus(detail.WorkOrderData.Id, proposed);
+            detail.WorkOrderData = await jobs.Resolve<IWorkOrderService>().GetWorkOrderAsync(detail.WorkOrderData.Id);
+
+            Assert.False(detail.CanEditStatus);
+            Assert.False(detail.IsClockInVisible);
         }
         finally
         {
