@@ -1,7 +1,6 @@
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
 using IxroTra.Strings;
-using IxroTra.CustomControls;
 using IxroTra.Modules.Signatures.ViewModels;
 using IxroTra.Modules.Signatures.Views;
 using IxroTra.Modules.Workorder.Views;
@@ -30,7 +29,7 @@ public class SignatureJobTests : IDisposable
         var signer = await Jobs3Helpers.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
         Assert.False(signature.CanConfirmSignature);
 
-        page.FindByName<SignaturePadView>("SignaturePadView").AddStroke(new[] { new PointF(10, 40), new PointF(60, 10), new PointF(120, 45) });
+        Draw(page, new PointF(10, 40), new PointF(60, 10), new PointF(120, 45));
         await Jobs3Helpers.WaitForAsync(() => signature.CanConfirmSignature, c => c);
         signature.ClickConfirmButtonCommand.Execute(null);
 
@@ -65,7 +64,7 @@ public class SignatureJobTests : IDisposable
 
         if (drawn)
         {
-            page.FindByName<SignaturePadView>("SignaturePadView").AddStroke(new[] { new PointF(10, 40), new PointF(60, 10) });
+            Draw(page, new PointF(10, 40), new PointF(60, 10));
             await Jobs3Helpers.WaitForAsync(() => signature.CanConfirmSignature, c => c);
         }
 
@@ -101,5 +100,18 @@ public class SignatureJobTests : IDisposable
         var laborPage = await session.WaitForPageAsync<SignatureLaborListPage>();
         var labor = (SignatureLaborListViewModel)laborPage.BindingContext;
         Assert.NotEmpty(await Jobs3Helpers.WaitForAsync(() => labor.ItemList?.ToList(), l => l is { Count: > 0 }));
+    }
+
+    /// <summary>A finger stroke on the page's signature pad.</summary>
+    private static void Draw(SignatureLandingPage page, params PointF[] points)
+    {
+        IGraphicsView pad = page.FindByName<Syncfusion.Maui.SignaturePad.SfSignaturePad>("SignaturePadView");
+        pad.StartInteraction(new[] { points[0] });
+        foreach (var point in points.Skip(1))
+        {
+            pad.DragInteraction(new[] { point });
+        }
+
+        pad.EndInteraction(new[] { points[^1] }, true);
     }
 }
