@@ -35,6 +35,8 @@ public static class HeadlessEssentials
         Set(typeof(DeviceDisplay), "SetCurrent", new HeadlessDeviceDisplay());
         Set(typeof(AppInfo), "SetCurrent", new HeadlessAppInfo());
         FilePickerStandIn.Install(); MediaPickerStandIn.Install();
+        Set(typeof(Geolocation), "SetDefault", new LocationStandIn());
+        Set(typeof(Launcher), "SetDefault", new LauncherStandIn());
 
         if (!_dispatcherInstalled)
         {

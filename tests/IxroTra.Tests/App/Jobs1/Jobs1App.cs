@@ -87,22 +87,8 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         return detail;
     }
 
-    /// <summary>The device's location as the platform reports it (MAUI's Geolocation.Default).</summary>
-    public static void UseDeviceLocation(Location location) =>
-        typeof(Geolocation).GetMethod("SetDefault", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-            .Invoke(null, new object[] { new FixedGeolocation(location) });
-
-    private sealed class FixedGeolocation(Location location) : IGeolocation
-    {
-        public bool IsListeningForeground => false;
-        public bool IsEnabled => true;
-        public event EventHandler<GeolocationLocationChangedEventArgs> LocationChanged { add { } remove { } }
-        public event EventHandler<GeolocationListeningFailedEventArgs> ListeningFailed { add { } remove { } }
-        public Task<Location> GetLastKnownLocationAsync() => Task.FromResult(location);
-        public Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken) => Task.FromResult(location);
-        public Task<bool> StartListeningForegroundAsync(GeolocationListeningRequest request) => Task.FromResult(false);
-        public void StopListeningForeground() { }
-    }
+    /// <summary>The device's location as the host's location service reports it.</summary>
+    public static void UseDeviceLocation(Location location) => IxroTra.Host.LocationStandIn.Current = location;
 
     /// <summary>
     /// Leaves the app on its assignment list (pages pushed since are destroyed, so they stop

@@ -1,0 +1,45 @@
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Devices.Sensors;
+
+namespace IxroTra.Host;
+
+/// <summary>
+/// Stands in for the phone's location service (MAUI Geolocation.Default, whose reference build
+/// throws): it reports the location the user or a test names (<see cref="Current"/>, or
+/// IXROTRA_LOCATION as "latitude,longitude"); with none named there is no fix (null), as on a
+/// phone without one.
+/// </summary>
+public sealed class LocationStandIn : IGeolocation
+{
+    public static Location Current { get; set; } = Parse(Environment.GetEnvironmentVariable("IXROTRA_LOCATION"));
+
+    public bool IsListeningForeground => false;
+    public bool IsEnabled => Current is not null;
+    public event EventHandler<GeolocationLocationChangedEventArgs> LocationChanged { add { } remove { } }
+    public event EventHandler<GeolocationListeningFailedEventArgs> ListeningFailed { add { } remove { } }
+    public Task<Location> GetLastKnownLocationAsync() => Task.FromResult(Current);
+    public Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken) => Task.FromResult(Current);
+    public Task<bool> StartListeningForegroundAsync(GeolocationListeningRequest request) => Task.FromResult(false);
+    public void StopListeningForeground() { }
+
+    private static Location Parse(string text)
+    {
+        var parts = text?.Split(',');
+        return parts?.Length == 2 && double.TryParse(parts[0], System.Globalization.CultureInfo.InvariantCulture, out var latitude)
+               && double.TryParse(parts[1], System.Globalization.CultureInfo.InvariantCulture, out var longitude)
+            ? new Location(latitude, longitude)
+            : null;
+    }
+}
+
+/// <summary>
+/// Stands in for the phone's launcher (MAUI Launcher.Default, whose reference build throws): a
+/// link the app opens is written to the host's output, where the user can open it.
+/// </summary>
+public sealed class LauncherStandIn : ILauncher
+{
+    public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
+    public Task<bool> OpenAsync(Uri uri) { Console.WriteLine("Open: " + uri); return Task.FromResult(true); }
+    public Task<bool> OpenAsync(OpenFileRequest request) { Console.WriteLine("Open: " + request?.File?.FullPath); return Task.FromResult(true); }
+    public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+}
