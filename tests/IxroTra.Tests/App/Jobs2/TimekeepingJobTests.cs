@@ -34,8 +34,9 @@ public class TimekeepingJobTests : IDisposable
 
         payroll.NavigateToPayrollDetailsCommand.Execute(today);
         var day = (PayrollDetailListViewModel)(await session.WaitForPageAsync<PayrollDetailListPage>()).BindingContext;
-        await Jobs2Session.WaitForAsync(() => day.ItemList?.Count, c => c == 2);
-        Assert.Equal(2, day.ItemList.Count);
+        // The demo's two entries (an app started earlier in this test process may have added to them).
+        var before = await Jobs2Session.WaitForAsync(() => day.ItemList?.Count ?? 0, c => c >= 2);
+        Assert.True(before >= 2);
 
         // A new time record: the work order list, a work order, the hours, save.
         await Jobs2Session.WaitForAsync(() => day.CanNavigate, c => c);
@@ -50,8 +51,8 @@ public class TimekeepingJobTests : IDisposable
         edit.BillingHours = 3;
         await edit.SaveCommand.ExecuteAsync(null);
         await session.WaitForPageAsync<PayrollDetailListPage>();
-        await Jobs2Session.WaitForAsync(() => day.ItemList?.Count, c => c == 3);
-        Assert.Equal(3, day.ItemList.Count);
+        await Jobs2Session.WaitForAsync(() => day.ItemList?.Count, c => c == before + 1);
+        Assert.Equal(before + 1, day.ItemList.Count);
 
         var labors = await session.Resolve<ILaborRepository>().GetAllLaborsAsync(order.WorkOrder.Id);
         var added = Assert.Single(labors, l => l.IsTimekeeping);
