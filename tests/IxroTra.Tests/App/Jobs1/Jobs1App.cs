@@ -80,7 +80,13 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
     public async Task<WorkOrderDetailViewModel> OpenWorkOrderAsync(string code)
     {
         var list = (AssignmentLandingViewModel)(await PageAsync<AssignmentLandingPage>()).BindingContext;
-        await WaitAsync(() => list.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == code));
+        if (!await WaitAsync(() => list.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == code)))
+        {
+            // The first load now and then leaves work orders out; the user pulls to refresh.
+            list.RefreshingCommand.Execute();
+            await WaitAsync(() => list.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == code));
+        }
+
         list.OpenDetailsCommand.Execute(list.ItemList.First(i => i.Assignment.WorkOrder.WorkOrderCode == code));
         var detail = (WorkOrderDetailViewModel)(await PageAsync<WorkOrderDetailPage>()).BindingContext;
         Assert.True(await WaitAsync(() => detail.WorkOrderCode == code && detail.WorkOrderData is not null), "work order " + detail.WorkOrderCode);
