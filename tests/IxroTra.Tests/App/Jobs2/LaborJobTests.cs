@@ -139,7 +139,7 @@ public class LaborJobTests : IDisposable
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
         var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
-        var me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician), c => c is not null);
+        var me = await Jobs2Session.WaitForAsync(() => landing.WorkOrder is null ? null : landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician), c => c is not null);
         Assert.True(me is not null, string.Join(",", landing.ItemList?.Select(c => c.TechnicianCode) ?? new string[0]));
         var workOrderId = session.Detail.WorkOrderData.Id;
         var repository = session.Resolve<ILaborRepository>();
