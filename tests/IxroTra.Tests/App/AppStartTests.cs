@@ -1,3 +1,4 @@
+using IxroTra.Tests.App.JobHelpers;
 using IxroTra.Host;
 using IxroTra.Intro.ViewModels;
 using IxroTra.Intro.Views;
@@ -38,7 +39,7 @@ public class AppStartTests : IDisposable
         var app = HeadlessApp.Start(_dataDirectory);
         var intro = await app.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
 
-        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        app.TapDemo(intro);
 
         var list = await app.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30));
         Assert.True(list is not null, "The page stack is " + app.DescribeStack());
@@ -53,7 +54,7 @@ public class AppStartTests : IDisposable
     {
         var app = HeadlessApp.Start(_dataDirectory);
         var intro = await app.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
-        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        app.TapDemo(intro);
         var list = await app.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30));
         var viewModel = (AssignmentLandingViewModel)list.BindingContext;
         await app.WaitForStackAsync(TimeSpan.FromSeconds(10));

@@ -1,3 +1,4 @@
+using IxroTra.Tests.App.JobHelpers;
 using System.Collections;
 using System.Reflection;
 using IxroTra.Host;
@@ -21,7 +22,7 @@ public class NavigationTests
     {
         var app = HeadlessApp.Start(Path.Combine(Path.GetTempPath(), "ixrotra-app-" + Guid.NewGuid().ToString("N")));
         var intro = await app.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
-        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        app.TapDemo(intro);
         Assert.NotNull(await app.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30)));
         await app.WaitForStackAsync(TimeSpan.FromSeconds(10));
 

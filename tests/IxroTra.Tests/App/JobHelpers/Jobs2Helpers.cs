@@ -53,7 +53,7 @@ public sealed class Jobs2Session
     {
         var app = HeadlessApp.Start(dataDirectory);
         var intro = await app.WaitForPageAsync<IntroPage>(Jobs3Helpers.Timeout);
-        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        app.TapDemo(intro);
         var list = await app.WaitForPageAsync<AssignmentLandingPage>(Jobs3Helpers.Timeout);
         Assert.True(list is not null, "The page stack is " + app.DescribeStack());
         var landing = (AssignmentLandingViewModel)list.BindingContext;

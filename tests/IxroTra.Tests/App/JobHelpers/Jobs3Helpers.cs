@@ -23,7 +23,7 @@ public static class Jobs3Helpers
         app.Container.Resolve<IContainerRegistry>().RegisterInstance<IPermissionService>(new PermissionsAllowed());
         var intro = await app.WaitForPageAsync<IntroPage>(Timeout);
         Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
-        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        app.TapDemo(intro);
         var list = await app.WaitForPageAsync<AssignmentLandingPage>(Timeout);
         Assert.True(list is not null, "The page stack is " + app.DescribeStack());
         var landing = (AssignmentLandingViewModel)list.BindingContext;

@@ -1,3 +1,4 @@
+using IxroTra.Tests.App.JobHelpers;
 using System.Diagnostics;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
@@ -41,7 +42,7 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         registry.RegisterInstance<IAlertPopupService>(jobs);
         registry.RegisterInstance<IPageDialogService>(jobs);
         var intro = await jobs.App.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
-        ((IntroViewModel)intro.BindingContext).DemoModeCommand.Execute(null);
+        jobs.App.TapDemo(intro);
         var list = await jobs.App.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30));
         Assert.True(list is not null, "The page stack is " + jobs.App.DescribeStack() + "; " + string.Join("\n", jobs.NavigationFailures.Where(l => l.Contains("Exception"))));
         var viewModel = (AssignmentLandingViewModel)list.BindingContext;
