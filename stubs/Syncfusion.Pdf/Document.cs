@@ -409,12 +409,19 @@ namespace Syncfusion.Pdf.Parsing
 
         internal IReadOnlyList<UglyToad.PdfPig.Content.Letter> GetLetters(int pageIndex, out double pageHeight)
         {
-            var page = TextDocument.GetPage(pageIndex + 1);
+            var page = GetTextPage(pageIndex);
             pageHeight = page.Height;
             return page.Letters.Where(l => !string.IsNullOrWhiteSpace(l.Value) || l.Value == " ").ToList();
         }
 
-        internal UglyToad.PdfPig.Content.Page GetTextPage(int pageIndex) => TextDocument.GetPage(pageIndex + 1);
+        // PdfPig reads one page at a time: the viewer asks for pages' text from several threads.
+        private readonly object textDocumentLock = new object();
+
+        internal UglyToad.PdfPig.Content.Page GetTextPage(int pageIndex)
+        {
+            lock (textDocumentLock)
+                return TextDocument.GetPage(pageIndex + 1);
+        }
 
         private UglyToad.PdfPig.PdfDocument TextDocument
         {
