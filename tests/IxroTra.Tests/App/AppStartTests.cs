@@ -45,7 +45,7 @@ public class AppStartTests : IDisposable
         Assert.True(list is not null, "The page stack is " + app.DescribeStack());
         var viewModel = Assert.IsType<AssignmentLandingViewModel>(list.BindingContext);
         var codes = await WaitForAsync(() => viewModel.ItemList?.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode).ToList(),
-            c => c is { Count: > 0 }, TimeSpan.FromSeconds(30));
+            c => c?.Contains("WO-1001") == true, TimeSpan.FromSeconds(30));
         Assert.Contains("WO-1001", codes);
     }
 
