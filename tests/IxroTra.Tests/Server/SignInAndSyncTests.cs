@@ -136,7 +136,7 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         return await context.Set<T>().AsNoTracking().ToListAsync();
     }
 
-    [StandInFact]
+    [Fact]
     public async Task Signing_in_on_the_localhost_data_centre_downloads_the_work_orders_their_records_and_the_reference_data()
     {
         var (app, list) = await SignInAsync();
@@ -152,7 +152,7 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         Assert.Single(await WaitForAsync(() => Stored<IxroTra.Models.Material>(app), m => m.Count > 0));
     }
 
-    [StandInFact]
+    [Fact]
     public async Task A_status_changed_in_the_app_reaches_the_server_and_a_labor_changed_on_the_server_reaches_the_app()
     {
         var (app, _) = await SignInAsync();
@@ -172,7 +172,7 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         Assert.Contains(pulled, l => l.Id == labor.Id && l.Hours == 5);
     }
 
-    [StandInFact]
+    [Fact]
     public async Task A_token_the_server_refuses_makes_the_app_ask_for_sign_in_again()
     {
         var (app, _) = await SignInAsync();
@@ -184,33 +184,5 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         var intro = await app.WaitForPageAsync<IntroPage>(Wait);
         Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
         Assert.False(app.Container.Resolve<IAuthenticationService>().HasToken);
-    }
-}
-
-/// <summary>
-/// A test of the app against the stand-in: it runs once the app's "Mobile localhost/Team develop"
-/// data centre follows the IXROTRA_LOCALHOST setting (in 008's ConnectionService), and is skipped
-/// until then, since without it the app signs in at the Development identity host.
-/// </summary>
-public sealed class StandInFactAttribute : FactAttribute
-{
-    public StandInFactAttribute()
-    {
-        const string name = "IXROTRA_LOCALHOST";
-        var before = Environment.GetEnvironmentVariable(name);
-        try
-        {
-            Environment.SetEnvironmentVariable(name, "http://127.0.0.1:1");
-            var localhost = new IxroTra.Commons.Services.ConnectionService(null, null, null).GetAvailableDataCenters()
-                .Single(d => d.ShortName == "LocalHost");
-            if (localhost.IdentityBaseUri?.StartsWith("http://127.0.0.1:1") != true || localhost.BaseUri?.StartsWith("http://127.0.0.1:1") != true)
-            {
-                Skip = "The localhost data centre does not follow " + name + " yet (008 ConnectionService).";
-            }
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable(name, before);
-        }
     }
 }
