@@ -16,12 +16,6 @@ public static partial class MopupService
     }
 }
 
-/// <summary>The older name (Rg.Plugins.Popup's) of MopupService, which the app still calls: the same popup stack.</summary>
-public static partial class PopupNavigation
-{
-    public static IPopupNavigation Instance => MopupService.Instance;
-}
-
 public partial class PopupNavigationImpl : IPopupNavigation
 {
     private readonly List<PopupPage> _stack = new();
