@@ -9,6 +9,19 @@ namespace IxroTra.Helpers
     /// </summary>
     public class MainThreadHelper
     {
+        private static readonly object QueueGate = new();
+        private static Task _queue = Task.CompletedTask;
+
+        // Without a UI thread the actions still run one at a time, in the order given, as they
+        // would on the UI thread, so two list merges never change a list at once.
+        private static Task RunInOrder(Action action)
+        {
+            lock (QueueGate)
+            {
+                return _queue = _queue.ContinueWith(_ => action(), CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.Default);
+            }
+        }
+
         public static void BeginInvokeOnMainThread(Action action)
         {
             //For UnitTest Platform is Unknown
@@ -17,7 +30,7 @@ namespace IxroTra.Helpers
                 #pragma warning disable CA1416 // For Testing Purposes
                 // In tests the action runs on the thread pool and is not awaited, so it may finish
                 // after the caller returns.
-                Task.Run(action);
+                RunInOrder(action);
                 #pragma warning restore CA1416 // For Testing Purposes
                 return;
             }
@@ -42,7 +55,7 @@ namespace IxroTra.Helpers
             //For UnitTest Platform is Unknown
             if (DeviceInfo.Platform == DevicePlatform.Unknown)
             {
-                await Task.Run(action);
+                await RunInOrder(action);
                 return;
             }
             await MainThread.InvokeOnMainThreadAsync(action);

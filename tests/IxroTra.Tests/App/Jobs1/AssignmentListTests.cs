@@ -22,8 +22,8 @@ public class AssignmentListTests
         {
             var page = await jobs.PageAsync<AssignmentLandingPage>();
             var list = (AssignmentLandingViewModel)page.BindingContext;
-            string Codes() => string.Join(",", list.ItemList.Select(i => i.Assignment.WorkOrder.WorkOrderCode));
-            List<string> Shown() => list.ItemList.Select(i => i.Assignment.WorkOrder.WorkOrderCode).ToList();
+            string Codes() => string.Join(",", list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode));
+            List<string> Shown() => list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode).ToList();
             Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("WO-1002") && Shown().Contains("WO-1003")), Codes());
 
             // Filter page -> status list -> "Arrived" -> apply: only WO-1003 is left.
@@ -38,7 +38,7 @@ public class AssignmentListTests
             filters.RightButtonCommand.Execute(null);
             await jobs.PageAsync<AssignmentLandingPage>();
             Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("WO-1003") && !Shown().Contains("WO-1002")), Codes());
-            Assert.All(list.ItemList, i => Assert.Equal("Arrived", i.Assignment.WorkOrder.StatusFlag));
+            Assert.All(list.ItemList.ToList(), i => Assert.Equal("Arrived", i.Assignment.WorkOrder.StatusFlag));
             Assert.True(list.IsFilterActive);
 
             // Cleared again.
