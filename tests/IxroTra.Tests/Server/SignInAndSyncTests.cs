@@ -30,7 +30,6 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
 {
     private readonly StandInServer _server;
     private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-server-" + Guid.NewGuid().ToString("N"));
-    private static readonly TimeSpan Wait = TimeSpan.FromSeconds(90);
 
     public SignInAndSyncTests(StandInServer server)
     {
@@ -40,101 +39,21 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         Environment.SetEnvironmentVariable("IXROTRA_LOCALHOST", server.BaseUrl);
     }
 
-    private HeadlessApp _app;
+    private ServerApp _session;
 
     public Task InitializeAsync() => Task.CompletedTask;
 
-    /// <summary>
-    /// Signs out as the app does (the app keeps the signed-in user in static state, which would
-    /// carry over into the next test's start).
-    /// </summary>
-    public async Task DisposeAsync()
-    {
-        if (_app != null)
-        {
-            await _app.Container.Resolve<IHandleAppLifecycleService>().OnLogout();
-        }
+    public Task DisposeAsync() => _session?.SignOutAsync() ?? Task.CompletedTask;
 
-        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
-    }
-
-    /// <summary>
-    /// Plays the phone's web view under the login page: loads the address the page points it at and
-    /// reports each address it is then sent to, as a navigation the page may stop.
-    /// </summary>
-    private static void PlayWebView(WebView webView)
-    {
-        async Task Load(string url)
-        {
-            using var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-            while (url != null && !((IWebView)webView).Navigating(WebNavigationEvent.NewPage, url))
-            {
-                var location = (await client.GetAsync(url)).Headers.Location;
-                url = location == null ? null : new Uri(new Uri(url), location).ToString();
-            }
-        }
-
-        webView.PropertyChanged += (_, e) =>
-        {
-            if (e.PropertyName == nameof(WebView.Source) && webView.Source is UrlWebViewSource source) _ = Load(source.Url);
-        };
-        if (webView.Source is UrlWebViewSource current) _ = Load(current.Url);
-    }
-
-    /// <summary>
-    /// Intro page (seven taps open the environment page), the localhost data centre, sign in; the
-    /// first download ends on the assignment list.
-    /// </summary>
     private async Task<(HeadlessApp App, AssignmentLandingViewModel List)> SignInAsync()
     {
-        var app = _app = HeadlessApp.Start(_dataDirectory);
-        await app.WaitForStackAsync(Wait);
-        if (app.CurrentPage is not IntroPage)
-        {
-            // An earlier start in this process left someone in (demo mode, say): sign out first.
-            await app.Container.Resolve<IHandleAppLifecycleService>().OnLogout();
-        }
-
-        var introPage = await app.WaitForPageAsync<IntroPage>(Wait);
-        Assert.True(introPage is not null, "The page stack is " + app.DescribeStack());
-        var intro = (IntroViewModel)introPage.BindingContext;
-        for (var tap = 0; tap < 7; tap++) intro.GoToEnvironmentSelectionCommand.Execute(null);
-        var environments = await app.WaitForPageAsync<EnvironmentSelectionPage>(Wait);
-        Assert.True(environments is not null, "The page stack is " + app.DescribeStack());
-        var environment = (EnvironmentSelectionViewModel)environments.BindingContext;
-        await environment.DataCenterTapped(environment.DataCenterList.Single(d => d.Name == "Mobile localhost/Team develop"));
-        Assert.NotNull(await app.WaitForPageAsync<IntroPage>(Wait));
-
-        intro.SignInCommand.Execute(null);
-        var login = await app.WaitForPageAsync<LoginPage>(Wait);
-        Assert.True(login is not null, "The page stack is " + app.DescribeStack());
-        PlayWebView((WebView)login.WebView);
-
-        var list = await app.WaitForPageAsync<AssignmentLandingPage>(Wait);
-        Assert.True(list is not null, "The page stack is " + app.DescribeStack() + Environment.NewLine + _server.Output);
-        return (app, (AssignmentLandingViewModel)list.BindingContext);
+        _session = await ServerApp.SignInAsync(_server, _dataDirectory);
+        return (_session.App, _session.List);
     }
 
-    private static async Task<T> WaitForAsync<T>(Func<Task<T>> read, Func<T, bool> done)
-    {
-        var deadline = DateTime.UtcNow + Wait;
-        var value = await read();
-        while (!done(value) && DateTime.UtcNow < deadline)
-        {
-            await Task.Delay(200);
-            value = await read();
-        }
+    private static Task<T> WaitForAsync<T>(Func<Task<T>> read, Func<T, bool> done) => ServerApp.WaitForAsync(read, done);
 
-        return value;
-    }
-
-    /// <summary>Reads the app's SQLite database through its own context.</summary>
-    private static async Task<List<T>> Stored<T>(HeadlessApp app) where T : class
-    {
-        using var scope = app.Container.CreateScope();
-        var context = (DbContext)scope.Resolve<IDatabaseContext>();
-        return await context.Set<T>().AsNoTracking().ToListAsync();
-    }
+    private static Task<List<T>> Stored<T>(HeadlessApp app) where T : class => ServerApp.Stored<T>(app);
 
     [Fact]
     public async Task Signing_in_on_the_localhost_data_centre_downloads_the_work_orders_their_records_and_the_reference_data()
@@ -158,14 +77,14 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         var (app, _) = await SignInAsync();
         var workOrders = await WaitForAsync(() => Stored<WorkOrder>(app), w => w.Count >= 3);
         var workOrder = workOrders.Single(w => w.WorkOrderCode == "1001");
-        var working = (await Stored<Status>(app)).Single(s => s.StatusFlag == "Arrived");
+        var working = (await WaitForAsync(() => Stored<Status>(app), l => l.Any(s => s.StatusFlag == "Arrived"))).Single(s => s.StatusFlag == "Arrived");
 
         await app.Container.Resolve<IWorkOrderService>().UpdateWorkOrderStatus(workOrder.Id, working);
         app.Container.Resolve<ISyncManager>().StartBackgroundPush();
         var pushed = await WaitForAsync(() => _server.AdminGet($"data/workOrders/{workOrder.Id}"), w => (string)w?["statusFlag"] == "Arrived");
         Assert.Equal("Arrived", (string)pushed["statusFlag"]);
 
-        var labor = (await Stored<Labor>(app)).Single(l => l.WorkOrderCode == "1001");
+        var labor = (await WaitForAsync(() => Stored<Labor>(app), l => l.Any(x => x.WorkOrderCode == "1001"))).Single(l => l.WorkOrderCode == "1001");
         await _server.Admin(HttpMethod.Put, $"data/labors/{labor.Id}", "{\"hours\": 5, \"hoursBilled\": 5}");
         app.Container.Resolve<ISyncManager>().StartBackgroundPull<WorkOrder>(true, new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder });
         var pulled = await WaitForAsync(() => Stored<Labor>(app), l => l.Any(x => x.Id == labor.Id && x.Hours == 5));
@@ -181,7 +100,7 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         await _server.Admin(HttpMethod.Post, "tokens/revoke");
         app.Container.Resolve<ISyncManager>().StartBackgroundPull<WorkOrder>(true, new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder });
 
-        var intro = await app.WaitForPageAsync<IntroPage>(Wait);
+        var intro = await app.WaitForPageAsync<IntroPage>(ServerApp.Wait);
         Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
         Assert.False(app.Container.Resolve<IAuthenticationService>().HasToken);
     }
