@@ -1,6 +1,3 @@
-using System.Net;
-using HtmlAgilityPack;
-
 namespace IxroTra.Helpers;
 
 /// <summary>
@@ -12,20 +9,6 @@ public static class HtmlAgilityHelper
     /// The text of the HTML: line breaks and paragraph ends become new lines, entities are decoded
     /// and the ends are trimmed. Null or empty input gives an empty string.
     /// </summary>
-    public static string ParseWorkOrderNotesUsingHtmlAgility(this string html)
-    {
-        if (string.IsNullOrWhiteSpace(html))
-            return string.Empty;
-
-        var document = new HtmlDocument();
-        document.LoadHtml(html.Replace("\r\n", "\n"));
-        foreach (var node in document.DocumentNode.SelectNodes("//br|//p|//div")?.ToList() ?? new List<HtmlNode>())
-        {
-            if (node.Name == "br")
-                node.ParentNode.ReplaceChild(document.CreateTextNode("\n"), node);
-            else
-                node.AppendChild(document.CreateTextNode("\n"));
-        }
-        return WebUtility.HtmlDecode(document.DocumentNode.InnerText).Trim();
-    }
+    public static string ParseWorkOrderNotesUsingHtmlAgility(this string html) =>
+        IxroTra.Entityframework.Repositories.HtmlNoteExtensions.ParseWorkOrderNotesUsingHtmlAgility(html);
 }

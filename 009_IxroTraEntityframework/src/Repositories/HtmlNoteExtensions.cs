@@ -5,16 +5,15 @@ namespace IxroTra.Entityframework.Repositories;
 
 /// <summary>
 /// Notes are stored as HTML; the repositories count a note only when it still has text once the
-/// markup is gone. Same reading of the HTML as the app's HtmlAgilityHelper (007), which this
-/// project cannot reference.
+/// markup is gone. The app's HtmlAgilityHelper (007) reads notes through this too.
 /// </summary>
-internal static class HtmlNoteExtensions
+public static class HtmlNoteExtensions
 {
     /// <summary>
     /// The text of the HTML: line breaks and paragraph ends become new lines, entities are decoded
     /// and the ends are trimmed. Null or empty input gives an empty string.
     /// </summary>
-    internal static string ParseWorkOrderNotesUsingHtmlAgility(this string html)
+    public static string ParseWorkOrderNotesUsingHtmlAgility(this string html)
     {
         if (string.IsNullOrWhiteSpace(html))
             return string.Empty;
