@@ -82,10 +82,10 @@ namespace Syncfusion.Maui.PdfViewer
         PdfLoadedDocument RenderingLoadedDocument;
         DocumentLoadedEventArgs m_documentLoadedEventArgs;
         /// <summary>
-        /// Set while LoadPages runs and again once it finishes or stops. UnloadCurrentDocument
-        /// spins until it is true.
+        /// Cleared while LoadPages runs and set again once it finishes or stops (true while no pages
+        /// are loading, as before any load). UnloadCurrentDocument spins until it is true.
         /// </summary>
-        bool loadingPagesCancelledOrCompleted = false;
+        bool loadingPagesCancelledOrCompleted = true;
         /// <summary>
         /// Width in client units the widest page should fill. When null, the multipliers are left
         /// as they are.

@@ -3,17 +3,19 @@ using EvveRelDTO;
 namespace IxroTra.DemoData;
 
 /// <summary>
-/// The two files shipped with the demo (an image and a drawing PDF), embedded in this assembly
-/// beside DemoModeService's copies; demo documents and form templates are served from them.
+/// The files shipped with the demo (an image, a drawing PDF and a form PDF), embedded in this
+/// assembly beside DemoModeService's copies; demo documents and form templates are served from them.
 /// </summary>
 public static class DemoFiles
 {
     public const string ImageFileName = "MainSwitchboardMods.jpg";
     public const string PdfFileName = "A-580 - VERTICAL CIRCULATION DETAILS.pdf";
+    public const string FormFileName = "Site form.pdf";
     private const string ResourcePrefix = "IxroTra.Mobile.Common.Services.DemoModeFiles.";
 
     public static Stream OpenImage() => Open(ImageFileName);
     public static Stream OpenPdf() => Open(PdfFileName);
+    public static Stream OpenForm() => Open(FormFileName);
 
     /// <summary>
     /// The file of the document with this id in the list: the PDF for ".pdf" names, the image

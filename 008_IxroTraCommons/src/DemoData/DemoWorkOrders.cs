@@ -373,10 +373,10 @@ public static class DemoForms
     };
 
     /// <summary>
-    /// Form templates are PDFs; an unknown id gives null.
+    /// Form templates are PDF forms (a text field and a check box); an unknown id gives null.
     /// </summary>
     public static Stream DownloadFile(string formId) =>
-        FormTemplateList.Any(f => f.Id.ToString() == formId) ? DemoFiles.OpenPdf() : null;
+        FormTemplateList.Any(f => f.Id.ToString() == formId) ? DemoFiles.OpenForm() : null;
 }
 
 public static class DemoPayPeriod

@@ -1,6 +1,12 @@
+using IxroTra.Commons.Interface;
 using IxroTra.Modules.Forms.ViewModels;
 using IxroTra.Modules.Forms.Views;
+using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
+using IxroTra.Tests.Pdf;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using Syncfusion.Maui.PdfViewer;
 
 namespace IxroTra.Tests.App.Jobs3;
 
@@ -15,7 +21,7 @@ public class FormsJobTests : IDisposable
     }
 
     [Fact]
-    public async Task A_site_form_of_the_work_order_opens_in_the_form_viewer()
+    public async Task A_site_form_filled_in_the_viewer_is_saved_flattened_and_queued_for_the_next_push()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
         var landingPage = await session.TapTileAsync<FormsLandingPage>("FormsLandingPage");
@@ -30,8 +36,26 @@ public class FormsJobTests : IDisposable
         var edit = (EditFormsViewModel)editPage.BindingContext;
         await Jobs3Helpers.WaitForAsync(() => edit.EnableFormFilling, e => e);
         Assert.Equal("Roof access checklist", edit.EditedDescription);
-        Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(((MemoryStream)edit.PdfStream).ToArray(), 0, 4));
-        // Saving (EditFormsPage.SaveForm: flatten, save, queue) is left out: the viewer's
-        // SaveDocument does not return here yet (reported).
+        // The phone's screen lays the viewer out; then it reads the form's fields.
+        var viewer = editPage.FindByName<CalvaRo>("pdfViewerControl");
+        PdfViewerHost.Arrange(viewer, new Rect(0, 0, 400, 700));
+        await PdfViewerHost.WaitUntil(() => viewer.FormFields.Count == 2);
+        ((TextFormField)viewer.FormFields.Single(f => f.Name == "Technician")).Text = "Dana Reyes";
+        ((CheckboxFormField)viewer.FormFields.Single(f => f.Name == "Harness checked")).IsChecked = true;
+
+        session.Answer = buttons => IxroTraLocalization.Confirm;
+        var finish = PdfViewerHost.Descendants(editPage).OfType<Button>().Single(b => b.IsVisible && b.Text is { Length: > 0 });
+        ((IButtonController)finish).SendClicked();
+        await session.WaitForPageAsync<FormsLandingPage>();
+
+        // A new document of the work order, waiting for the next push (the demo never reaches a
+        // server), its file the filled form with the values drawn into the page.
+        var documents = await session.Resolve<IDocumentService>().GetDocumentsAsync(edit.WorkOrderId);
+        var saved = Assert.Single(documents, d => d.FormTemplate);
+        Assert.Equal(("Roof access checklist", true, false), (saved.Description, saved.IsPendingSend, saved.IsSynced));
+        var cached = await session.Resolve<IDocsImagesCacheService>().GetFilePathResultAsync(saved);
+        using var pdf = UglyToad.PdfPig.PdfDocument.Open(cached.FilePath);
+        Assert.Contains("Dana Reyes", pdf.GetPage(1).Text);
+        Assert.False(pdf.TryGetForm(out var form) && form.Fields.Count > 0, "the form is not flattened");
     }
 }

@@ -145,6 +145,7 @@ public partial class EditFormsViewModel : BaseNavigationAwareViewModel<ITeamNavi
             copy.Position = 0;
             PdfStream = copy;
             EnableFormFilling = true;
+            IsSaveEnabled = true;
             CanRetry = false;
         }
         IsLoading = false;
