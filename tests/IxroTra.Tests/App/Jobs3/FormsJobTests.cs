@@ -39,7 +39,7 @@ public class FormsJobTests : IDisposable
         // The phone's screen lays the viewer out; then it reads the form's fields.
         var viewer = editPage.FindByName<CalvaRo>("pdfViewerControl");
         PdfViewerHost.Arrange(viewer, new Rect(0, 0, 400, 700));
-        await PdfViewerHost.WaitUntil(() => viewer.FormFields.Count == 2);
+        await Jobs3Helpers.WaitForAsync(() => viewer.FormFields.Count, c => c == 2, TimeSpan.FromSeconds(60));
         ((TextFormField)viewer.FormFields.Single(f => f.Name == "Technician")).Text = "Dana Reyes";
         ((CheckboxFormField)viewer.FormFields.Single(f => f.Name == "Harness checked")).IsChecked = true;
 
