@@ -10,16 +10,36 @@ namespace IxroTra.Helpers
     public class MainThreadHelper
     {
         private static readonly object QueueGate = new();
+        private static readonly SynchronizationContext InOrder = new InOrderContext();
         private static Task _queue = Task.CompletedTask;
 
-        // Without a UI thread the actions still run one at a time, in the order given, as they
-        // would on the UI thread, so two list merges never change a list at once.
+        // Without a UI thread the actions still run one at a time, in the order given, and what
+        // they await comes back into that order, as on a UI thread: two list merges never change
+        // a list at once. Work already in that order runs at once, as MainThread does on its thread.
         private static Task RunInOrder(Action action)
         {
+            if (SynchronizationContext.Current == InOrder)
+            {
+                action();
+                return Task.CompletedTask;
+            }
+
             lock (QueueGate)
             {
-                return _queue = _queue.ContinueWith(_ => action(), CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.Default);
+                return _queue = _queue.ContinueWith(_ =>
+                {
+                    SynchronizationContext.SetSynchronizationContext(InOrder);
+                    try { action(); }
+                    finally { SynchronizationContext.SetSynchronizationContext(null); }
+                }, CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.Default);
             }
+        }
+
+        private sealed class InOrderContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) => RunInOrder(() => d(state));
+
+            public override SynchronizationContext CreateCopy() => this;
         }
 
         public static void BeginInvokeOnMainThread(Action action)
@@ -41,8 +61,9 @@ namespace IxroTra.Helpers
             //For UnitTest Platform is Unknown
             if (DeviceInfo.Platform == DevicePlatform.Unknown)
             {
-                // In tests the awaited task runs on the thread pool instead of a UI thread.
-                await Task.Run(action);
+                Task task = null;
+                await RunInOrder(() => task = action());
+                await task;
                 return;
             }
             await MainThread.InvokeOnMainThreadAsync(async () =>
@@ -66,7 +87,9 @@ namespace IxroTra.Helpers
             //For UnitTest Platform is Unknown
             if (DeviceInfo.Platform == DevicePlatform.Unknown)
             {
-                return await Task.Run(function);
+                Task<T> task = null;
+                await RunInOrder(() => task = function());
+                return await task;
             }
             return await MainThread.InvokeOnMainThreadAsync(function);
         }

@@ -70,18 +70,8 @@ public class AppStartTests : IDisposable
         Assert.Equal(saved, await restarted.WaitForStackAsync(TimeSpan.FromSeconds(10)));
     }
 
-    private static async Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan timeout)
-    {
-        var deadline = DateTime.UtcNow + timeout;
-        var value = read();
-        while (!done(value) && DateTime.UtcNow < deadline)
-        {
-            await Task.Delay(100);
-            value = read();
-        }
-
-        return value;
-    }
+    private static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan timeout) =>
+        IxroTra.Tests.App.JobHelpers.Jobs3Helpers.WaitForAsync(read, done, timeout);
 }
 
 [CollectionDefinition(nameof(AppStartCollection), DisableParallelization = true)]

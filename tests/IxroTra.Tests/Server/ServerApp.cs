@@ -110,18 +110,8 @@ public sealed class ServerApp
         return new ServerApp { App = app, List = (AssignmentLandingViewModel)list.BindingContext, DataDirectory = dataDirectory };
     }
 
-    public static async Task<T> WaitForAsync<T>(Func<Task<T>> read, Func<T, bool> done)
-    {
-        var deadline = DateTime.UtcNow + ServerApp.Wait;
-        var value = await read();
-        while (!done(value) && DateTime.UtcNow < deadline)
-        {
-            await Task.Delay(200);
-            value = await read();
-        }
-
-        return value;
-    }
+    public static Task<T> WaitForAsync<T>(Func<Task<T>> read, Func<T, bool> done) =>
+        IxroTra.Tests.App.JobHelpers.Jobs3Helpers.WaitForAsync(read, done, Wait);
 
     /// <summary>Reads the app's SQLite database through its own context.</summary>
     public static async Task<List<T>> Stored<T>(HeadlessApp app) where T : class

@@ -102,32 +102,7 @@ public sealed class Jobs2Session
     }
 
     /// <summary>Reads until <paramref name="done"/> or the timeout; a list changing under the read is read again.</summary>
-    public static async Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done)
-    {
-        var deadline = DateTime.UtcNow + Jobs3Helpers.Timeout;
-        while (true)
-        {
-            T value = default;
-            try
-            {
-                value = read();
-                if (done(value))
-                {
-                    return value;
-                }
-            }
-            catch (InvalidOperationException)
-            {
-            }
-
-            if (DateTime.UtcNow >= deadline)
-            {
-                return value;
-            }
-
-            await Task.Delay(100);
-        }
-    }
+    public static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done) => Jobs3Helpers.WaitForAsync(read, done);
 
     private sealed class ErrorListener(List<string> errors) : System.Diagnostics.TraceListener
     {

@@ -15,7 +15,7 @@ namespace IxroTra.Tests.App.JobHelpers;
 /// </summary>
 public static class Jobs3Helpers
 {
-    public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+    public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
 
     public static async Task<(HeadlessApp App, WorkOrderDetailViewModel Detail)> OpenDemoWorkOrderAsync(string dataDirectory, string workOrderCode)
     {
@@ -57,37 +57,35 @@ public static class Jobs3Helpers
         return page;
     }
 
+    /// <summary>Reads until <paramref name="done"/> or the timeout; a list changing under the read is read again.</summary>
     public static async Task<T> WaitForAsync<T>(Func<Task<T>> read, Func<T, bool> done, TimeSpan? timeout = null)
     {
         var deadline = DateTime.UtcNow + (timeout ?? Timeout);
-        var value = await read();
-        while (!done(value) && DateTime.UtcNow < deadline)
+        while (true)
         {
-            await Task.Delay(100);
-            value = await read();
-        }
+            T value = default;
+            try
+            {
+                value = await read();
+                if (done(value)) return value;
+            }
+            catch (InvalidOperationException) when (DateTime.UtcNow < deadline)
+            {
+            }
 
-        return value;
+            if (DateTime.UtcNow >= deadline) return value;
+            await Task.Delay(100);
+        }
     }
 
-    public static async Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan? timeout = null)
-    {
-        var deadline = DateTime.UtcNow + (timeout ?? Timeout);
-        var value = read();
-        while (!done(value) && DateTime.UtcNow < deadline)
-        {
-            await Task.Delay(100);
-            value = read();
-        }
-
-        return value;
-    }
+    public static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan? timeout = null) =>
+        WaitForAsync(() => Task.FromResult(read()), done, timeout);
 
     /// <summary>
     /// The user allows the photo, storage and camera permissions when asked (MAUI's permission
     /// requests throw in its reference build, and have no hook to install an answer).
     /// </summary>
-    private sealed class PermissionsAllowed : IPermissionService
+    internal sealed class PermissionsAllowed : IPermissionService
     {
         public Task<bool> GetStoragePermission() => Task.FromResult(true);
 

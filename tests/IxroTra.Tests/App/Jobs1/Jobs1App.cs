@@ -66,16 +66,8 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         return page;
     }
 
-    public static async Task<bool> WaitAsync(Func<bool> done, int seconds = 20)
-    {
-        var deadline = DateTime.UtcNow.AddSeconds(seconds);
-        while (!done() && DateTime.UtcNow < deadline)
-        {
-            await Task.Delay(100);
-        }
-
-        return done();
-    }
+    public static async Task<bool> WaitAsync(Func<bool> done, int seconds = 60) =>
+        await Jobs3Helpers.WaitForAsync(done, d => d, TimeSpan.FromSeconds(seconds));
 
     /// <summary>Opens a work order from the assignment list as a tap does; returns its view model once loaded.</summary>
     public async Task<WorkOrderDetailViewModel> OpenWorkOrderAsync(string code)

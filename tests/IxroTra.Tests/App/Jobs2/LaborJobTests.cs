@@ -97,6 +97,8 @@ public class LaborJobTests : IDisposable
     public async Task Job_labor_takes_another_cost_type_and_phase_from_the_lists_and_bills_no_hours_at_a_flat_rate()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1010", daysAhead: 1);
+        // A work order outside today's list has its labor pulled when it opens; the tile is tapped once it is in.
+        await Jobs2Session.WaitForAsync(() => session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id).Result.Count, c => c > 0);
         var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
         var me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLaborExists), c => c is not null);
         Assert.NotNull(me);
