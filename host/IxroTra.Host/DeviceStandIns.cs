@@ -43,3 +43,27 @@ public sealed class LauncherStandIn : ILauncher
     public Task<bool> OpenAsync(OpenFileRequest request) { Console.WriteLine("Open: " + request?.File?.FullPath); return Task.FromResult(true); }
     public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
 }
+
+/// <summary>
+/// Stands in for the phone's share sheet (MAUI Share.Default, whose reference build throws): what
+/// the app shares is copied into <paramref name="folder"/> ("shared" beside the app's data), where
+/// the user takes it.
+/// </summary>
+public sealed class ShareStandIn(string folder) : IShare
+{
+    public Task RequestAsync(ShareTextRequest request) =>
+        File.WriteAllTextAsync(Path.Combine(Directory.CreateDirectory(folder).FullName, "shared.txt"), request.Text ?? request.Uri);
+
+    public Task RequestAsync(ShareFileRequest request) => Copy(request.File);
+
+    public async Task RequestAsync(ShareMultipleFilesRequest request)
+    {
+        foreach (var file in request.Files) await Copy(file);
+    }
+
+    private Task Copy(ShareFile file)
+    {
+        File.Copy(file.FullPath, Path.Combine(Directory.CreateDirectory(folder).FullName, Path.GetFileName(file.FullPath)), true);
+        return Task.CompletedTask;
+    }
+}

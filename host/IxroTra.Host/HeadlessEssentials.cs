@@ -37,6 +37,7 @@ public static class HeadlessEssentials
         FilePickerStandIn.Install(); MediaPickerStandIn.Install();
         Set(typeof(Geolocation), "SetDefault", new LocationStandIn());
         Set(typeof(Launcher), "SetDefault", new LauncherStandIn());
+        Set(typeof(Share), "SetDefault", new ShareStandIn(Path.Combine(dataDirectory, "shared")));
 
         if (!_dispatcherInstalled)
         {

@@ -6,21 +6,28 @@ using Prism.Navigation;
 
 namespace IxroTra.Tests.App.Jobs1;
 
-/// <summary>About from the side menu: versions, third-party licences, what waits to be pushed.</summary>
+/// <summary>About from the side menu: versions, share logs, third-party licences, what waits to be pushed.</summary>
 [Collection(nameof(AppStartCollection))]
 public class AboutTests
 {
     [Fact]
-    public async Task About_shows_the_versions_opens_the_licences_and_lists_what_waits_to_be_pushed()
+    public async Task About_shows_the_versions_shares_the_logs_opens_the_licences_and_lists_what_waits_to_be_pushed()
     {
         var jobs = await Jobs1App.StartDemoAsync();
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("WO-1001");
             detail.ClockInCommand.Execute(detail.WorkOrderData);
+            // The user allows storage when asked (see Jobs3Helpers).
+            ((Prism.Ioc.IContainerRegistry)jobs.App.Container).RegisterInstance<IxroTra.Commons.Interface.IPermissionService>(new IxroTra.Tests.App.JobHelpers.Jobs3Helpers.PermissionsAllowed());
             jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_About);
             var about = (AboutViewModel)(await jobs.PageAsync<AboutPage>()).BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => about.BackendVersion == "Demo" && about.DataCenter == "Demo"), about.BackendVersion);
+
+            // Share logs: storage allowed, the log file goes to the share sheet.
+            about.ExportLogsCommand.Execute(null);
+            var shared = Path.Combine(jobs.DataDirectory, "shared", Path.GetFileName(jobs.Resolve<IxroTra.Commons.Interface.Logger.ILogger>().LogFilePath));
+            Assert.True(await Jobs1App.WaitAsync(() => File.Exists(shared)), shared);
 
             about.OpenThirdPartyLicensesCommand.Execute(null);
             await jobs.PageAsync<ThirdPartyLicensesPage>();
