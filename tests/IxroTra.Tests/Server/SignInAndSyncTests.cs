@@ -75,7 +75,8 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
     public async Task A_status_changed_in_the_app_reaches_the_server_and_a_labor_changed_on_the_server_reaches_the_app()
     {
         var (app, _) = await SignInAsync();
-        var workOrders = await WaitForAsync(() => Stored<WorkOrder>(app), w => w.Count >= 3);
+        var workOrders = await WaitForAsync(() => Stored<WorkOrder>(app), w => w.Any(x => x.WorkOrderCode == "1001"));
+        Assert.True(workOrders.Any(w => w.WorkOrderCode == "1001"), $"stored: {string.Join(",", workOrders.Select(w => w.WorkOrderCode))}; listed: {_session.List.ItemList.Count}; {app.DescribeStack()}");
         var workOrder = workOrders.Single(w => w.WorkOrderCode == "1001");
         var working = (await WaitForAsync(() => Stored<Status>(app), l => l.Any(s => s.StatusFlag == "Arrived"))).Single(s => s.StatusFlag == "Arrived");
 
