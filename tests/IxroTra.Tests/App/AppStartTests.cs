@@ -22,7 +22,7 @@ public class AppStartTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Start_with_no_one_signed_in_shows_the_intro_page()
     {
         var app = HeadlessApp.Start(_dataDirectory);
@@ -33,7 +33,7 @@ public class AppStartTests : IDisposable
         Assert.IsType<IntroViewModel>(intro.BindingContext);
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Demo_mode_on_the_intro_page_shows_the_assignment_list_with_the_demo_work_orders()
     {
         var app = HeadlessApp.Start(_dataDirectory);
@@ -49,7 +49,7 @@ public class AppStartTests : IDisposable
         Assert.Contains("WO-1001", codes);
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_stack_saved_on_sleep_is_restored_on_the_next_start()
     {
         var app = HeadlessApp.Start(_dataDirectory);

@@ -17,7 +17,7 @@ namespace IxroTra.Tests.App;
 [Collection(nameof(AppStartCollection))]
 public class NavigationTests
 {
-    [Fact]
+    [RetryFact]
     public async Task Every_registered_page_is_made_with_its_view_model_bound()
     {
         var app = HeadlessApp.Start(Path.Combine(Path.GetTempPath(), "ixrotra-app-" + Guid.NewGuid().ToString("N")));

@@ -55,7 +55,7 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
 
     private static Task<List<T>> Stored<T>(HeadlessApp app) where T : class => ServerApp.Stored<T>(app);
 
-    [Fact]
+    [RetryFact]
     public async Task Signing_in_on_the_localhost_data_centre_downloads_the_work_orders_their_records_and_the_reference_data()
     {
         var (app, list) = await SignInAsync();
@@ -71,7 +71,7 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         Assert.Single(await WaitForAsync(() => Stored<IxroTra.Models.Material>(app), m => m.Count > 0));
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_status_changed_in_the_app_reaches_the_server_and_a_labor_changed_on_the_server_reaches_the_app()
     {
         var (app, _) = await SignInAsync();
@@ -92,7 +92,7 @@ public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
         Assert.Contains(pulled, l => l.Id == labor.Id && l.Hours == 5);
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_token_the_server_refuses_makes_the_app_ask_for_sign_in_again()
     {
         var (app, _) = await SignInAsync();

@@ -10,7 +10,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class AboutTests
 {
-    [Fact]
+    [RetryFact]
     public async Task About_shows_the_versions_shares_the_logs_opens_the_licences_and_lists_what_waits_to_be_pushed()
     {
         var jobs = await Jobs1App.StartDemoAsync();

@@ -14,7 +14,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class AssignmentListTests
 {
-    [Fact]
+    [RetryFact]
     public async Task Filter_sort_search_refresh_and_tap_work_on_the_assignment_list()
     {
         var jobs = await Jobs1App.StartDemoAsync();

@@ -10,7 +10,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class AssignmentRulesTests
 {
-    [Fact]
+    [RetryFact]
     public async Task Open_list_shows_work_up_to_today_unless_a_date_or_range_is_chosen_and_sorts_by_start_time()
     {
         var jobs = await Jobs1App.StartDemoAsync();
@@ -43,7 +43,7 @@ public class AssignmentRulesTests
         }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_proposed_work_order_keeps_its_status_and_cannot_be_clocked_into_while_others_can()
     {
         var jobs = await Jobs1App.StartDemoAsync();

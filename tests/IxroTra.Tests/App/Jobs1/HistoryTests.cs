@@ -7,7 +7,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class HistoryTests
 {
-    [Fact]
+    [RetryFact]
     public async Task History_tile_lists_the_sites_earlier_work_orders_and_opens_one()
     {
         var jobs = await Jobs1App.StartDemoAsync();

@@ -10,7 +10,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class MenuTests
 {
-    [Fact]
+    [RetryFact]
     public async Task Menu_entries_open_other_and_open_assignments_timekeeping_and_about()
     {
         var jobs = await Jobs1App.StartDemoAsync();

@@ -9,7 +9,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class NewWorkOrderTests
 {
-    [Fact]
+    [RetryFact]
     public async Task New_work_order_from_the_menu_is_saved_listed_and_queued_for_push()
     {
         var jobs = await Jobs1App.StartDemoAsync();

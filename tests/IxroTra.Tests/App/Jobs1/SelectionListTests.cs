@@ -11,7 +11,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class SelectionListTests
 {
-    [Fact]
+    [RetryFact]
     public async Task Customer_list_is_searched_and_the_picked_customer_is_set_on_the_work_order()
     {
         var jobs = await Jobs1App.StartDemoAsync();

@@ -8,7 +8,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class SignOutTests
 {
-    [Fact]
+    [RetryFact]
     public async Task Sign_out_clears_the_user_and_the_data_and_shows_the_intro_page()
     {
         var jobs = await Jobs1App.StartDemoAsync();

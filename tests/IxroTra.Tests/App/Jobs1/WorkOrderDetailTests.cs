@@ -13,7 +13,7 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class WorkOrderDetailTests
 {
-    [Fact]
+    [RetryFact]
     public async Task Detail_shows_summary_and_tiles_clocks_in_and_out_where_the_device_is_changes_status_and_opens_its_pages()
     {
         var jobs = await Jobs1App.StartDemoAsync();

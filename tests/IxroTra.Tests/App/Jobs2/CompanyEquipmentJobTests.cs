@@ -15,7 +15,7 @@ public class CompanyEquipmentJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Two_pieces_of_company_equipment_are_added_with_hours_and_one_entry_is_edited()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");

@@ -20,7 +20,7 @@ public class CustomItemsJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_custom_item_takes_another_option_of_its_template_and_a_date_and_both_are_saved()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");

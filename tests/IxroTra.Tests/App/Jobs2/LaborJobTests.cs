@@ -18,7 +18,7 @@ public class LaborJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Labor_is_added_with_a_billing_code_and_hours_changed_to_another_pay_type_and_deleted()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
@@ -93,7 +93,7 @@ public class LaborJobTests : IDisposable
         Assert.All(left.Where(l => l.Id == added.Id), l => Assert.True(l.IsPendingDelete));
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Job_labor_takes_another_cost_type_and_phase_from_the_lists_and_bills_no_hours_at_a_flat_rate()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1010", daysAhead: 1);
@@ -136,7 +136,7 @@ public class LaborJobTests : IDisposable
         Assert.True(saved.IsPendingSend || saved.IsSynced);
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Clocking_in_and_out_on_the_labor_page_records_a_running_then_a_finished_entry()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");

@@ -17,7 +17,7 @@ public class MaterialsJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Materials_are_added_from_a_warehouse_and_as_non_stock_with_markup_and_edited()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");

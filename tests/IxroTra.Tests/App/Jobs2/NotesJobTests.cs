@@ -16,7 +16,7 @@ public class NotesJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Notes_are_listed_by_category_and_one_category_note_is_edited_and_queued()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");

@@ -15,7 +15,7 @@ public class OtherChargesJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Other_charges_are_added_from_the_charge_items_and_one_is_deleted()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1003");

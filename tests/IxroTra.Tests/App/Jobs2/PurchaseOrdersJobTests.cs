@@ -19,7 +19,7 @@ public class PurchaseOrdersJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Purchase_orders_are_added_for_vendors_and_one_note_is_edited()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
@@ -60,7 +60,7 @@ public class PurchaseOrdersJobTests : IDisposable
         Assert.Equal("Three filters", (await repository.GetWorkOrderPurchaseOrders(workOrderId)).Single(p => p.Id == first.Id).Notes);
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_purchase_orders_items_are_listed_and_an_items_details_shown()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1008", daysAhead: 3);

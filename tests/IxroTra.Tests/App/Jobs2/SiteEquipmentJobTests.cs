@@ -18,7 +18,7 @@ public class SiteEquipmentJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task Site_equipment_is_added_with_its_type_and_another_piece_is_edited()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");

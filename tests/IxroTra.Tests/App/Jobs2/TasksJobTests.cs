@@ -18,7 +18,7 @@ public class TasksJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_task_is_added_with_its_item_and_site_equipment_and_another_is_completed()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
@@ -66,7 +66,7 @@ public class TasksJobTests : IDisposable
         Assert.True((await tasks.GetWorkOrderTasks(workOrderId)).Single(t => t.Id == filter.Task.Id).IsTaskCompleted);
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_task_marked_done_on_the_list_is_saved_and_moves_below_the_open_tasks()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");

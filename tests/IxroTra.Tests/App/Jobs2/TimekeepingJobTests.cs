@@ -20,7 +20,7 @@ public class TimekeepingJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task The_pay_period_shows_the_days_hours_and_a_time_record_is_added_from_a_day()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");

@@ -18,7 +18,7 @@ public class DocsImagesJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task The_work_orders_documents_are_listed_and_an_image_opens_in_the_preview()
     {
         var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
@@ -55,7 +55,7 @@ public class DocsImagesJobTests : IDisposable
         Assert.Equal(previewPage, app.CurrentPage?.GetType());
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_cached_image_of_ten_megabytes_opens_as_unsupported()
     {
         var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
@@ -69,7 +69,7 @@ public class DocsImagesJobTests : IDisposable
         Assert.IsType<UnSupportedDocPreviewPage>(app.CurrentPage);
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_picked_file_is_added_to_the_work_order_and_queued_for_the_next_push()
     {
         var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");

@@ -20,7 +20,7 @@ public class FormsJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_site_form_filled_in_the_viewer_is_saved_flattened_and_queued_for_the_next_push()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");

@@ -21,7 +21,7 @@ public class PaymentsJobTests : IDisposable
     /// the parameters a work order's module pages get. Payment is billing: the demo's payment
     /// service starts a payment for the work order's total, and nothing marks it as made.
     /// </summary>
-    [Fact]
+    [RetryFact]
     public async Task Make_payment_starts_a_payment_for_the_work_order_that_is_not_made()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");

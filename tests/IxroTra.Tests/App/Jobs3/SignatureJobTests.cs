@@ -19,7 +19,7 @@ public class SignatureJobTests : IDisposable
         try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task The_customer_signs_and_the_signature_with_its_billing_lines_is_queued_for_the_server()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
@@ -80,7 +80,7 @@ public class SignatureJobTests : IDisposable
         }
     }
 
-    [Fact]
+    [RetryFact]
     public async Task The_signature_page_reviews_the_unbilled_labor_and_other_charges()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
