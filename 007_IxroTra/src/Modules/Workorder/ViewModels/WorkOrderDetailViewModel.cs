@@ -299,7 +299,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 }
                 else if (string.IsNullOrEmpty(PhaseDetail?.PhaseCode))
                 {
-                    phaseDetail = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                    phaseDetail = string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, CostTypeDescription);
                 }
                 else if (string.IsNullOrEmpty(PhaseDetail?.Description))
                 {
