@@ -313,7 +313,7 @@ public partial class CustomItemListItemCell : ContentView
         WorkDatePicker.SetValue(Element.AutomationIdProperty, ProvideMarkupValue(new WorkOrderAutomationIdsExtension { Text = "WorkDatePicker" }));
         WorkDatePicker.SetBinding(DatePicker.DateProperty, new Binding("DateValue", BindingMode.TwoWay));
         WorkDatePicker.SetValue(DatePicker.FontFamilyProperty, GetStaticResource("OpenSansRegular"));
-        WorkDatePicker.SetValue(DatePicker.FormatProperty, ProvideMarkupValue(new WorkOrderLocalizationExtension { Text = "DateTimeFormat" }));
+        WorkDatePicker.SetValue(DatePicker.FormatProperty, ProvideMarkupValue(new CustomItemAutomationIdsExtension { Text = "DateTimeFormat" }));
         WorkDatePicker.SetBinding(VisualElement.IsVisibleProperty, new Binding("DateValueMaskPlaceHolder", converter: booleanNegatedConverter));
         WorkDatePicker.SetValue(DatePicker.TextColorProperty, GetStaticResource("BritetecGray"));
         dateGrid.Children.Add(WorkDatePicker);
