@@ -47,6 +47,15 @@ public static class AdminEndpoints
             }
         });
 
+        // A stored file (a document's or form's) as its base64 text.
+        admin.MapGet("/files/{id}", (Store store, string id) =>
+        {
+            lock (store.Sync)
+            {
+                return Store.Str(store.Root["files"] as JsonObject, id) is { } file ? MobileApiEndpoints.Json(JsonValue.Create(file)) : Results.NotFound();
+            }
+        });
+
         // Replaces a whole list (reference data) with the posted array.
         admin.MapPut("/data/{list}", async (HttpRequest request, Store store, string list) =>
         {
