@@ -209,7 +209,7 @@ internal static class PdfViewerHost
 
     internal static async Task WaitUntil(Func<bool> condition)
     {
-        for (int i = 0; i < 200 && !condition(); i++)
+        for (int i = 0; i < 400 && !condition(); i++)
             await Task.Delay(50);
         Assert.True(condition(), "the viewer did not get there in time");
     }

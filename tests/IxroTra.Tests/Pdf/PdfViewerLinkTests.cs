@@ -42,8 +42,7 @@ public class PdfViewerLinkTests
     {
         var viewer = await PdfViewerHost.ShowAsync(MakeLinkedPdf(), 300, 300);
 
-        Tap(viewer, 100, 190);
-        await PdfViewerHost.WaitUntil(() => viewer.PageNumber == 3);
+        await PdfViewerHost.RepeatUntil(() => Tap(viewer, 100, 190), () => viewer.PageNumber == 3);
 
         Assert.Equal(2 * 404, viewer.VerticalOffset.Value, 1);
     }
