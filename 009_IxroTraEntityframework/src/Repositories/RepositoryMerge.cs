@@ -77,7 +77,17 @@ internal static class RepositoryMerge
                         dbContext.Set<T>().Update(remote);
                     }
                     trackChangeEntries?.Invoke(dbContext.ChangeTracker.Entries());
-                    await dbContext.SaveChangesAsync();
+                    try
+                    {
+                        await dbContext.SaveChangesAsync();
+                    }
+                    catch (DbUpdateException) when (trackChangeEntries != null)
+                    {
+                        // A pull running beside this one stored a related record (the customer of
+                        // a work order) after the hook marked it new: the hook marks it again.
+                        trackChangeEntries(dbContext.ChangeTracker.Entries());
+                        await dbContext.SaveChangesAsync();
+                    }
 
                     if (remote is ModelBase { IsDeleted: true }) deleted++;
                     else if (local == null) created++;
