@@ -42,7 +42,8 @@ public class PdfViewerLinkTests
     {
         var viewer = await PdfViewerHost.ShowAsync(MakeLinkedPdf(), 300, 300);
 
-        await PdfViewerHost.RepeatUntil(() => Tap(viewer, 100, 190), () => viewer.PageNumber == 3);
+        // Tapped again while the first page is shown (a tap before the viewer has read the link does nothing).
+        await PdfViewerHost.RepeatUntil(() => { if (viewer.DocumentView.Pages.ContainsKey(0)) Tap(viewer, 100, 190); }, () => viewer.PageNumber == 3);
 
         Assert.Equal(2 * 404, viewer.VerticalOffset.Value, 1);
     }
