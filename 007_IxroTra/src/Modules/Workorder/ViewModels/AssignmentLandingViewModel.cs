@@ -482,7 +482,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 HasSyncError = isAnyFailed && !AppSettingService.AppInDemoMode;
                 await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token);
             }
-            catch (TaskCanceledException e)
+            catch (OperationCanceledException e)
             {
                 Logger.Log($"Task cancelled on {nameof(AssignmentLandingViewModel)} - {nameof(OnNavigatedTo)} - {e.Message}");
             }
@@ -535,7 +535,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token);
                 }, NavigationToken.Token);
             }
-            catch (TaskCanceledException e)
+            catch (OperationCanceledException e)
             {
                 Logger.Log($"Task cancelled on {nameof(AssignmentLandingViewModel)} - {nameof(Initialize)} - {e.Message}");
             }

@@ -117,8 +117,8 @@ namespace IxroTra.Modules.Workorder.ViewModels
         /// <returns></returns>
         private async Task TryUpdateFromSyncChange(SiteSyncPayload syncPayload)
         {
-            // An empty Id means the change applies to every site.
-            if (syncPayload.Id == string.Empty || syncPayload.Id == SiteCode)
+            // An empty or null Id (the first history pull has no site) means the change applies to every site.
+            if (string.IsNullOrEmpty(syncPayload.Id) || syncPayload.Id == SiteCode)
             {
                 if (CancellationTokens.TryGetValue(WorkOrderId, out var cancellationTokenSource))
                 {
