@@ -351,7 +351,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 }
                 else if (string.IsNullOrEmpty(Phase?.PhaseCode))
                 {
-                    return string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode);
+                    return string.Format(IxroTraLocalization.PhaseCostDetailWithCostTypeWithoutPhaseCode_Format, CostTypeCode, Phase?.CostTypeDescription);
                 }
                 else if (string.IsNullOrEmpty(Phase?.Description))
                 {
