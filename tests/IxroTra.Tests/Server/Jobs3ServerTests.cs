@@ -45,10 +45,6 @@ public class Jobs3ServerTests : IClassFixture<StandInServer>, IAsyncLifetime
         registry.RegisterInstance<IAlertPopupService>(new Allowed());
         var detail = await _session.OpenWorkOrderAsync(workOrderCode);
         await _session.App.WaitForStackAsync(ServerApp.Wait);
-        // Tiles are tapped once the first download is complete: the tap reads the download's
-        // progress list, which the download changes from its own threads.
-        var settings = _session.App.Container.Resolve<IAppSettingService>();
-        Assert.Equal(100, await ServerApp.WaitForAsync(() => Task.FromResult(settings.SyncProgressPercentage), p => p == 100));
         return detail;
     }
 

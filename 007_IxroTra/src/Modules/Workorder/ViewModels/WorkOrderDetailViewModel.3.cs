@@ -605,7 +605,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     // IsInitialSyncInProgress. Other pages are blocked only while their own entity
                     // is syncing during the initial sync.
                     if ((viewName == "SignatureLandingPage" && ValidateSignatureNavigation()) ||
-                       (AppSettingService.IsInitialSyncInProgress && AppSettingService.InitialSyncEntities.Any(s => s.EntityName == GetSyncKeyForView(viewName) && s.Status == SyncResult.InProgress)))
+                       (AppSettingService.IsInitialSyncInProgress && AppSettingService.InitialSyncEntities.ToList().Any(s => s.EntityName == GetSyncKeyForView(viewName) && s.Status == SyncResult.InProgress)))
                     {
                         MainThreadHelper.BeginInvokeOnMainThread(() => { LocalNotificationService.ShowToastNotoficationAtTop("Please wait for data update to complete"); });
                         // Navigation is re-enabled when the tap is refused.
@@ -644,7 +644,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
         /// <returns></returns>
         private bool ValidateSignatureNavigation()
         {
-            var filteredEntities = AppSettingService.InitialSyncEntities.Where(s =>
+            var filteredEntities = AppSettingService.InitialSyncEntities.ToList().Where(s =>
                                                                 s.EntityName == WorkOrderSyncKey.Labor.ToString() ||
                                                                 s.EntityName == WorkOrderSyncKey.Material.ToString() ||
                                                                 s.EntityName == WorkOrderSyncKey.OtherCharges.ToString() ||
