@@ -1756,9 +1756,10 @@ namespace Syncfusion.Maui.PdfViewer
             if (FormWidgets != null)
             {
                 Widget[]? widgets = FormWidgets?.ToArray();
+                // The fields are read in while the pages render: a copy taken during an add can hold an empty slot.
                 if (widgets != null)
                 {
-                    var widget = widgets.Where(x => x.PageIndex == page.PageNumber - 1);
+                    var widget = widgets.Where(x => x != null && x.PageIndex == page.PageNumber - 1);
                     if (widget.Any() && page != null)
                     {
                         foreach (Widget item in widget)
