@@ -17,7 +17,7 @@ public class CustomItemsJobTests : IDisposable
 
     public void Dispose()
     {
-        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+        DataFolders.DeleteAtExit(_dataDirectory);
     }
 
     [RetryFact]

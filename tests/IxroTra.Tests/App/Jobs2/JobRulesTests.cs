@@ -48,7 +48,7 @@ public class MaterialMarkupRulesTests : IDisposable
 
     public void Dispose()
     {
-        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+        DataFolders.DeleteAtExit(_dataDirectory);
     }
 
     [Fact]

@@ -14,7 +14,7 @@ public class MaterialsJobTests : IDisposable
 
     public void Dispose()
     {
-        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+        DataFolders.DeleteAtExit(_dataDirectory);
     }
 
     [RetryFact]

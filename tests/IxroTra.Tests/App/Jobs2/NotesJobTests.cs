@@ -13,7 +13,7 @@ public class NotesJobTests : IDisposable
 
     public void Dispose()
     {
-        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+        DataFolders.DeleteAtExit(_dataDirectory);
     }
 
     [RetryFact]

@@ -13,7 +13,7 @@ public class PaymentsJobTests : IDisposable
 
     public void Dispose()
     {
-        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
+        DataFolders.DeleteAtExit(_dataDirectory);
     }
 
     /// <summary>
