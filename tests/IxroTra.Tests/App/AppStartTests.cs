@@ -19,7 +19,7 @@ public class AppStartTests : IDisposable
 
     public void Dispose()
     {
-        DataFolders.DeleteAtExit(_dataDirectory);
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
     [RetryFact]

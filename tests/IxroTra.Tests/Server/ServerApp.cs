@@ -34,7 +34,7 @@ public sealed class ServerApp
     public async Task SignOutAsync()
     {
         await App.Container.Resolve<IHandleAppLifecycleService>().OnLogout();
-        DataFolders.DeleteAtExit(DataDirectory);
+        try { Directory.Delete(DataDirectory, true); } catch (IOException) { }
     }
 
     /// <summary>Opens a work order from the assignment list as a tap does; returns its view model once loaded.</summary>

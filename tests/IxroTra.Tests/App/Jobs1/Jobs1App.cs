@@ -111,7 +111,12 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         }
 
         Trace.Listeners.Remove(_trace);
-        DataFolders.DeleteAtExit(DataDirectory);
+        // The app's background syncs outlive the test; its data folder goes when the test process ends.
+        var folder = DataDirectory;
+        AppDomain.CurrentDomain.ProcessExit += (_, _) =>
+        {
+            try { Directory.Delete(folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        };
     }
 
     Task IAlertPopupService.DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)

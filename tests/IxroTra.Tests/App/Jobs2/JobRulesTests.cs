@@ -48,7 +48,7 @@ public class MaterialMarkupRulesTests : IDisposable
 
     public void Dispose()
     {
-        DataFolders.DeleteAtExit(_dataDirectory);
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
     [Fact]

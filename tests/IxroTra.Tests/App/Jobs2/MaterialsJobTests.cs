@@ -14,7 +14,7 @@ public class MaterialsJobTests : IDisposable
 
     public void Dispose()
     {
-        DataFolders.DeleteAtExit(_dataDirectory);
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
     [RetryFact]

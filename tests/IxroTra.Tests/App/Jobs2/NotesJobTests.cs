@@ -13,7 +13,7 @@ public class NotesJobTests : IDisposable
 
     public void Dispose()
     {
-        DataFolders.DeleteAtExit(_dataDirectory);
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
     [RetryFact]

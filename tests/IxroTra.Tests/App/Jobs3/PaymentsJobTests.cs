@@ -13,7 +13,7 @@ public class PaymentsJobTests : IDisposable
 
     public void Dispose()
     {
-        DataFolders.DeleteAtExit(_dataDirectory);
+        try { Directory.Delete(_dataDirectory, true); } catch (IOException) { }
     }
 
     /// <summary>
