@@ -39,8 +39,9 @@ public sealed class HeadlessApp
     {
         // An app started earlier in this process (a test before this one) is stopped as its
         // process would be: its outstanding syncs are cancelled, so they do not keep writing
-        // through the Essentials this start replaces.
-        _running?.StopSyncing();
+        // through the Essentials this start replaces, and its pages are destroyed, so their view
+        // models stop listening to its sync events (which would read its removed database).
+        _running?.Stop();
         FreshProcessState.Reset();
         HeadlessEssentials.Install(dataDirectory, online);
         var mauiApp = MauiProgram.CreateMauiApp();
@@ -135,7 +136,7 @@ public sealed class HeadlessApp
         await Task.Delay(grace ?? TimeSpan.FromSeconds(1));
     }
 
-    private void StopSyncing()
+    private void Stop()
     {
         try
         {
@@ -144,6 +145,11 @@ public sealed class HeadlessApp
         catch (Exception exception) when (exception is InvalidOperationException or ObjectDisposedException)
         {
             // An app whose container cannot give its sync manager has nothing syncing.
+        }
+
+        foreach (var page in PageStack)
+        {
+            (page.BindingContext as Prism.Navigation.IDestructible)?.Destroy();
         }
     }
 

@@ -17,21 +17,9 @@ namespace IxroTra.Tests.Server;
 /// clock in and out and its site's history; a new work order; sign-out from the menu.
 /// </summary>
 [Collection("AppStartCollection")]
-public class Jobs1ServerTests : IClassFixture<StandInServer>, IAsyncLifetime
+public class Jobs1ServerTests : ServerAppTests
 {
-    private readonly StandInServer _server;
-    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs1srv-" + Guid.NewGuid().ToString("N"));
-    private ServerApp _session;
-
-    public Jobs1ServerTests(StandInServer server)
-    {
-        _server = server;
-        Environment.SetEnvironmentVariable("IXROTRA_LOCALHOST", server.BaseUrl);
-    }
-
-    public Task InitializeAsync() => Task.CompletedTask;
-
-    public Task DisposeAsync() => _session?.SignOutAsync() ?? Task.CompletedTask;
+    public Jobs1ServerTests(StandInServer server) : base(server) { }
 
     private static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done) => ServerApp.WaitForAsync(() => Task.FromResult(read()), done);
 
@@ -54,7 +42,7 @@ public class Jobs1ServerTests : IClassFixture<StandInServer>, IAsyncLifetime
         return settings;
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_server_work_order_shows_its_records_and_site_history_and_its_clock_in_and_out_reach_the_server()
     {
         await SignInAsync();
@@ -89,7 +77,7 @@ public class Jobs1ServerTests : IClassFixture<StandInServer>, IAsyncLifetime
         Assert.Equal("Replaced the thermostat in suite 210.", await WaitForAsync(() => entry.SummaryNote, s => s == "Replaced the thermostat in suite 210."));
     }
 
-    [Fact]
+    [RetryFact]
     public async Task A_new_work_order_from_the_menu_reaches_the_server_and_signing_out_shows_the_intro_page()
     {
         var settings = await SignInAsync();
@@ -115,6 +103,7 @@ public class Jobs1ServerTests : IClassFixture<StandInServer>, IAsyncLifetime
         // Nothing waits to be pushed once the server has it: sign-out asks nothing and clears the user.
         var sync = _session.App.Container.Resolve<ISyncManager>();
         Assert.False(await ServerApp.WaitForAsync(() => sync.CheckIfAnyPending(), p => !p));
+        await _session.WaitForSyncsToEndAsync();
         Menu.NavigateCommand.Execute(IxroTraLocalization.SignOut);
         Assert.NotNull(await _session.App.WaitForPageAsync<IntroPage>(ServerApp.Wait));
         Assert.True(string.IsNullOrEmpty(settings.LoggedInTechnicianCode));

@@ -37,22 +37,12 @@ namespace IxroTra.Tests.Server;
 /// the server stand-in with the next push.
 /// </summary>
 [Collection("AppStartCollection")]
-public class Jobs2ServerTests : IClassFixture<StandInServer>, IAsyncLifetime
+public class Jobs2ServerTests : ServerAppTests
 {
-    private readonly StandInServer _server;
-    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-server-" + Guid.NewGuid().ToString("N"));
-    private ServerApp _session;
-
-    public Jobs2ServerTests(StandInServer server)
-    {
-        _server = server;
-        Environment.SetEnvironmentVariable("IXROTRA_LOCALHOST", server.BaseUrl);
-    }
+    public Jobs2ServerTests(StandInServer server) : base(server) { }
 
     /// <summary>Each test (and each run of it again) starts from the stand-in's seed data.</summary>
-    public Task InitializeAsync() => _server.Admin(HttpMethod.Post, "reset");
-
-    public Task DisposeAsync() => _session?.SignOutAsync() ?? Task.CompletedTask;
+    public override Task InitializeAsync() => _server.Admin(HttpMethod.Post, "reset");
 
     private async Task<(HeadlessApp App, WorkOrderDetailViewModel Detail)> OpenAsync(string code)
     {

@@ -20,21 +20,9 @@ namespace IxroTra.Tests.Server;
 /// localhost data centre.
 /// </summary>
 [Collection("AppStartCollection")]
-public class Jobs3ServerTests : IClassFixture<StandInServer>, IAsyncLifetime
+public class Jobs3ServerTests : ServerAppTests
 {
-    private readonly StandInServer _server;
-    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs3s-" + Guid.NewGuid().ToString("N"));
-    private ServerApp _session;
-
-    public Jobs3ServerTests(StandInServer server)
-    {
-        _server = server;
-        Environment.SetEnvironmentVariable("IXROTRA_LOCALHOST", server.BaseUrl);
-    }
-
-    public Task InitializeAsync() => Task.CompletedTask;
-
-    public Task DisposeAsync() => _session?.SignOutAsync() ?? Task.CompletedTask;
+    public Jobs3ServerTests(StandInServer server) : base(server) { }
 
     private async Task<IxroTra.Modules.Workorder.ViewModels.WorkOrderDetailViewModel> OpenAsync(string workOrderCode)
     {

@@ -1,4 +1,5 @@
 using IxroTra.Commons.Interface;
+using IxroTra.Commons.PubSubEvents;
 using IxroTra.Entityframework.Database;
 using IxroTra.Host;
 using IxroTra.Intro.ViewModels;
@@ -9,6 +10,7 @@ using IxroTra.Modules.Workorder.Views;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
+using Prism.Events;
 using Prism.Ioc;
 
 namespace IxroTra.Tests.Server;
@@ -23,9 +25,26 @@ public sealed class ServerApp
 
     public HeadlessApp App { get; private init; }
 
-    public AssignmentLandingViewModel List { get; private init; }
+    public AssignmentLandingViewModel List { get; private set; }
 
     public string DataDirectory { get; private init; }
+
+    private int _syncing;
+    private DateTime _syncChanged = DateTime.UtcNow;
+
+    private void CountSync(SyncStateChanged change)
+    {
+        Interlocked.Add(ref _syncing, change.IsBusy ? 1 : -1);
+        _syncChanged = DateTime.UtcNow;
+    }
+
+    /// <summary>
+    /// Waits until no push or pull has run for a second. A pull's processors publish what they
+    /// fetched even once sign-out has cancelled them, and an open page that reads the database
+    /// being deleted then ends the process; the user here signs out once the app is quiet.
+    /// </summary>
+    public Task WaitForSyncsToEndAsync() =>
+        WaitForAsync(() => Task.FromResult(Volatile.Read(ref _syncing) <= 0 && DateTime.UtcNow - _syncChanged > TimeSpan.FromSeconds(1)), quiet => quiet);
 
     /// <summary>
     /// Signs out as the app does (the app keeps the signed-in user in static state, which would
@@ -33,6 +52,7 @@ public sealed class ServerApp
     /// </summary>
     public async Task SignOutAsync()
     {
+        await WaitForSyncsToEndAsync();
         await App.Container.Resolve<IHandleAppLifecycleService>().OnLogout();
         try { Directory.Delete(DataDirectory, true); } catch (IOException) { }
     }
@@ -83,6 +103,10 @@ public sealed class ServerApp
     public static async Task<ServerApp> SignInAsync(StandInServer server, string dataDirectory)
     {
         var app = HeadlessApp.Start(dataDirectory);
+        var session = new ServerApp { App = app, DataDirectory = dataDirectory };
+        var events = app.Container.Resolve<IEventAggregator>();
+        events.GetEvent<BackgroundSyncChangedEvent>().Subscribe(session.CountSync, ThreadOption.PublisherThread, true);
+        events.GetEvent<BackgroundPostStateChangedEvent>().Subscribe(session.CountSync, ThreadOption.PublisherThread, true);
         await app.WaitForStackAsync(ServerApp.Wait);
         if (app.CurrentPage is not IntroPage)
         {
@@ -107,7 +131,8 @@ public sealed class ServerApp
 
         var list = await app.WaitForPageAsync<AssignmentLandingPage>(ServerApp.Wait);
         Assert.True(list is not null, "The page stack is " + app.DescribeStack() + Environment.NewLine + server.Output);
-        return new ServerApp { App = app, List = (AssignmentLandingViewModel)list.BindingContext, DataDirectory = dataDirectory };
+        session.List = (AssignmentLandingViewModel)list.BindingContext;
+        return session;
     }
 
     public static Task<T> WaitForAsync<T>(Func<Task<T>> read, Func<T, bool> done) =>

@@ -26,24 +26,9 @@ namespace IxroTra.Tests.Server;
 /// state).
 /// </summary>
 [Collection("AppStartCollection")]
-public class SignInAndSyncTests : IClassFixture<StandInServer>, IAsyncLifetime
+public class SignInAndSyncTests : ServerAppTests
 {
-    private readonly StandInServer _server;
-    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-server-" + Guid.NewGuid().ToString("N"));
-
-    public SignInAndSyncTests(StandInServer server)
-    {
-        _server = server;
-        // The setting that points the "Mobile localhost/Team develop" data centre at this machine's
-        // stand-in (its default is http://localhost:9190).
-        Environment.SetEnvironmentVariable("IXROTRA_LOCALHOST", server.BaseUrl);
-    }
-
-    private ServerApp _session;
-
-    public Task InitializeAsync() => Task.CompletedTask;
-
-    public Task DisposeAsync() => _session?.SignOutAsync() ?? Task.CompletedTask;
+    public SignInAndSyncTests(StandInServer server) : base(server) { }
 
     private async Task<(HeadlessApp App, AssignmentLandingViewModel List)> SignInAsync()
     {
