@@ -56,7 +56,8 @@ public class SignatureJobTests : IDisposable
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
+        // The page lists the signer first once it has loaded them; an added contact comes after.
+        await Jobs3Helpers.WaitForAsync(() => signature.SelectedContactsForCommunication?.Count ?? 0, c => c > 0);
         if (additionalEmail is not null)
         {
             signature.SelectedContactsForCommunication.Add(new ContactsInformation { ContactName = "Facilities", Email = additionalEmail, IsSelected = true });
