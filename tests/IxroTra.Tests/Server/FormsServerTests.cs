@@ -1,5 +1,4 @@
 using IxroTra.Commons.Interface;
-using IxroTra.Commons.Models;
 using IxroTra.Modules.Forms.ViewModels;
 using IxroTra.Modules.Forms.Views;
 using IxroTra.Tests.App.JobHelpers;
@@ -22,7 +21,7 @@ public class FormsServerTests : ServerAppTests
     {
         await _server.Admin(HttpMethod.Post, "reset");
         _session = await ServerApp.SignInAsync(_server, _dataDirectory);
-        _session.App.Container.Resolve<IContainerRegistry>().RegisterInstance<IAlertPopupService>(new ConfirmFirst());
+        _session.App.Container.Resolve<IContainerRegistry>().RegisterInstance<IAlertPopupService>(new Allowed());
         var detail = await _session.OpenWorkOrderAsync("1001");
         await _session.App.WaitForStackAsync(ServerApp.Wait);
         var landing = (FormsLandingViewModel)(await Jobs3Helpers.TapTileAsync<FormsLandingPage>(_session.App, detail, "FormsLandingPage")).BindingContext;
@@ -51,16 +50,5 @@ public class FormsServerTests : ServerAppTests
         using var pdf = UglyToad.PdfPig.PdfDocument.Open(Convert.FromBase64String((string)held));
         Assert.Contains("Sam Ortiz", pdf.GetPage(1).Text);
         Assert.False(pdf.TryGetForm(out var filled) && filled.Fields.Count > 0, "the form is not flattened");
-    }
-
-    /// <summary>The user taps an alert's first button (Finish's Confirm).</summary>
-    private sealed class ConfirmFirst : IAlertPopupService
-    {
-        public Task DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
-        {
-            var first = buttons?.FirstOrDefault();
-            first?.ButtonAction?.Invoke(first.ButtonName);
-            return Task.CompletedTask;
-        }
     }
 }

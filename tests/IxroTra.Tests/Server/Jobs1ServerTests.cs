@@ -26,13 +26,6 @@ public class Jobs1ServerTests : ServerAppTests
     private IxroTra.MVVM.ViewModels.Base.NavigationMenuViewModel Menu =>
         (IxroTra.MVVM.ViewModels.Base.NavigationMenuViewModel)_session.App.PageStack.OfType<FlyoutPage>().First().BindingContext;
 
-    private async Task<TViewModel> PageAsync<TPage, TViewModel>() where TPage : Page
-    {
-        var page = await _session.App.WaitForPageAsync<TPage>(ServerApp.Wait);
-        Assert.True(page is not null, "The page stack is " + _session.App.DescribeStack());
-        return (TViewModel)page.BindingContext;
-    }
-
     /// <summary>Signs in and waits for the first download to end (the detail's tiles and the default status wait for it).</summary>
     private async Task<IAppSettingService> SignInAsync()
     {

@@ -36,13 +36,6 @@ public class Jobs3ServerTests : ServerAppTests
         return detail;
     }
 
-    private async Task<TViewModel> PageAsync<TPage, TViewModel>() where TPage : Page
-    {
-        var page = await _session.App.WaitForPageAsync<TPage>(ServerApp.Wait);
-        Assert.True(page is not null, "The page stack is " + _session.App.DescribeStack());
-        return (TViewModel)page.BindingContext;
-    }
-
     [RetryFact]
     public async Task The_work_orders_documents_come_from_the_server_and_a_picked_file_is_uploaded_on_the_push()
     {
@@ -139,24 +132,5 @@ public class Jobs3ServerTests : ServerAppTests
         status.CheckStatusCommand.Execute(null);
         var paid = IxroTra.Strings.SignatureLocalization.PaymentSuccessfulTitle;
         Assert.Equal(paid, await ServerApp.WaitForAsync(() => Task.FromResult(status.PaymentStatusTitleNotifyText), t => t == paid));
-    }
-
-    /// <summary>The user allows what the app asks for and taps an alert's first button.</summary>
-    private sealed class Allowed : IPermissionService, IAlertPopupService
-    {
-        public Task<bool> GetStoragePermission() => Task.FromResult(true);
-
-        public Task<bool> GetCameraPermission() => Task.FromResult(true);
-
-        public Task<bool> GetPhotosPermission() => Task.FromResult(true);
-
-        public void DisplayNeedPermissionDialog(string permissionType, string permissionMessage) { }
-
-        public Task DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
-        {
-            var first = buttons?.FirstOrDefault();
-            first?.ButtonAction?.Invoke(first.ButtonName);
-            return Task.CompletedTask;
-        }
     }
 }

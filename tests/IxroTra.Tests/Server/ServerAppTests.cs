@@ -1,3 +1,8 @@
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Models;
+using IxroTra.Interfaces;
+using Microsoft.Maui.Controls;
+
 namespace IxroTra.Tests.Server;
 
 /// <summary>
@@ -20,4 +25,30 @@ public abstract class ServerAppTests : IClassFixture<StandInServer>, IAsyncLifet
     public virtual Task InitializeAsync() => Task.CompletedTask;
 
     public Task DisposeAsync() => _session?.SignOutAsync() ?? Task.CompletedTask;
+
+    protected async Task<TViewModel> PageAsync<TPage, TViewModel>() where TPage : Page
+    {
+        var page = await _session.App.WaitForPageAsync<TPage>(ServerApp.Wait);
+        Assert.True(page is not null, "The page stack is " + _session.App.DescribeStack());
+        return (TViewModel)page.BindingContext;
+    }
+
+    /// <summary>The user allows what the app asks for and taps an alert's first button.</summary>
+    protected sealed class Allowed : IPermissionService, IAlertPopupService
+    {
+        public Task<bool> GetStoragePermission() => Task.FromResult(true);
+
+        public Task<bool> GetCameraPermission() => Task.FromResult(true);
+
+        public Task<bool> GetPhotosPermission() => Task.FromResult(true);
+
+        public void DisplayNeedPermissionDialog(string permissionType, string permissionMessage) { }
+
+        public Task DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
+        {
+            var first = buttons?.FirstOrDefault();
+            first?.ButtonAction?.Invoke(first.ButtonName);
+            return Task.CompletedTask;
+        }
+    }
 }
