@@ -17,9 +17,9 @@ public static class DemoHistoryWorkOrder
 
     public static IEnumerable<WorkOrder> HistoryWorkOrderList => new List<WorkOrder>
     {
-        Build(DemoIds.HistoryWorkOrder1, "WO-0901", DemoSite.HarborViewA, DemoCustomer.HarborView, "Replaced RTU-1 blower motor.", 60),
-        Build(DemoIds.HistoryWorkOrder2, "WO-0902", DemoSite.HarborViewA, DemoCustomer.HarborView, "Spring maintenance of RTU-1.", 120),
-        Build(DemoIds.HistoryWorkOrder3, "WO-0903", DemoSite.RiversideClinic, DemoCustomer.Riverside, "Reset and tested the rooftop unit economizer.", 45)
+        Build(DemoIds.HistoryWorkOrder1, "0901", DemoSite.HarborViewA, DemoCustomer.HarborView, "Replaced RTU-1 blower motor.", 60),
+        Build(DemoIds.HistoryWorkOrder2, "0902", DemoSite.HarborViewA, DemoCustomer.HarborView, "Spring maintenance of RTU-1.", 120),
+        Build(DemoIds.HistoryWorkOrder3, "0903", DemoSite.RiversideClinic, DemoCustomer.Riverside, "Reset and tested the rooftop unit economizer.", 45)
     };
 }
 
@@ -80,7 +80,7 @@ public static class DemoHistoryPurchaseOrders
         new PurchaseOrder
         {
             Id = DemoIds.Child(DemoIds.HistoryWorkOrder1, 7, 1), WorkOrderId = DemoIds.HistoryWorkOrder1, CompanyCode = DemoIds.CompanyCode,
-            WorkOrderCode = "WO-0901", PurchaseOrderCode = "PO-1901", OrderDate = DateTime.Today.AddDays(-61), PoStatus = "Closed",
+            WorkOrderCode = "0901", PurchaseOrderCode = "PO-1901", OrderDate = DateTime.Today.AddDays(-61), PoStatus = "Closed",
             Notes = string.Empty, VendorCode = DemoIds.VendorCode, Vendor = "Pacific HVAC Supply", LastModified = DateTime.UtcNow.AddDays(-60),
             Items = new List<PurchaseOrderItem>
             {
@@ -109,7 +109,7 @@ public static class DemoHistoryCustomItem
     {
         new CustomItem
         {
-            WorkOrderId = DemoIds.HistoryWorkOrder2, CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "WO-0902", AlphaValue = "20x20",
+            WorkOrderId = DemoIds.HistoryWorkOrder2, CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "0902", AlphaValue = "20x20",
             AlphaDescription = "20 x 20 x 2", UserDefinedNumber = "01", CustomFieldDefinition = DemoCustomItemTemplate.FilterSize,
             LastModified = DateTime.UtcNow.AddDays(-120)
         }

@@ -64,25 +64,25 @@ public static class DemoWorkOrder
         };
     }
 
-    public static WorkOrder WorkOrder1 => Build(DemoIds.WorkOrder1, "WO-1001", DemoWorkOrderStatus.Assigned, DemoSite.HarborViewA, DemoCustomer.HarborView,
+    public static WorkOrder WorkOrder1 => Build(DemoIds.WorkOrder1, "1001", DemoWorkOrderStatus.Assigned, DemoSite.HarborViewA, DemoCustomer.HarborView,
         "No cooling in unit 4B; tenant reports warm air from the vents.", "SVC", "1", 0, 8, 2m);
-    public static WorkOrder WorkOrder2 => Build(DemoIds.WorkOrder2, "WO-1002", DemoWorkOrderStatus.Open, DemoSite.HarborViewA, DemoCustomer.HarborView,
+    public static WorkOrder WorkOrder2 => Build(DemoIds.WorkOrder2, "1002", DemoWorkOrderStatus.Open, DemoSite.HarborViewA, DemoCustomer.HarborView,
         "Quarterly maintenance of RTU-1 under contract SC-100.", "PM", "3", 0, 10, 3m);
-    public static WorkOrder WorkOrder3 => Build(DemoIds.WorkOrder3, "WO-1003", DemoWorkOrderStatus.Arrived, DemoSite.HarborViewClubhouse, DemoCustomer.HarborView,
+    public static WorkOrder WorkOrder3 => Build(DemoIds.WorkOrder3, "1003", DemoWorkOrderStatus.Arrived, DemoSite.HarborViewClubhouse, DemoCustomer.HarborView,
         "Clubhouse boiler short-cycling; check the flame sensor.", "SVC", "2", 0, 13, 2m);
-    public static WorkOrder WorkOrder4 => Build(DemoIds.WorkOrder4, "WO-1004", DemoWorkOrderStatus.Assigned, DemoSite.HarborViewClubhouse, DemoCustomer.HarborView,
+    public static WorkOrder WorkOrder4 => Build(DemoIds.WorkOrder4, "1004", DemoWorkOrderStatus.Assigned, DemoSite.HarborViewClubhouse, DemoCustomer.HarborView,
         "Replace the pool pump run capacitor.", "SVC", "3", 1, 9, 1m);
-    public static WorkOrder WorkOrder5 => Build(DemoIds.WorkOrder5, "WO-1005", DemoWorkOrderStatus.Assigned, DemoSite.RiversideClinic, DemoCustomer.Riverside,
+    public static WorkOrder WorkOrder5 => Build(DemoIds.WorkOrder5, "1005", DemoWorkOrderStatus.Assigned, DemoSite.RiversideClinic, DemoCustomer.Riverside,
         "Calibrate the thermostats in exam rooms 1-6.", "SVC", "2", 1, 13, 2.5m);
-    public static WorkOrder WorkOrder6 => Build(DemoIds.WorkOrder6, "WO-1006", DemoWorkOrderStatus.Hold, DemoSite.RiversideClinic, DemoCustomer.Riverside,
+    public static WorkOrder WorkOrder6 => Build(DemoIds.WorkOrder6, "1006", DemoWorkOrderStatus.Hold, DemoSite.RiversideClinic, DemoCustomer.Riverside,
         "Exhaust fan noise in the lab; waiting for the replacement bearing.", "SVC", "3", 2, 8, 1.5m);
-    public static WorkOrder WorkOrder7 => Build(DemoIds.WorkOrder7, "WO-1007", DemoWorkOrderStatus.Finished, DemoSite.HarborViewA, DemoCustomer.HarborView,
+    public static WorkOrder WorkOrder7 => Build(DemoIds.WorkOrder7, "1007", DemoWorkOrderStatus.Finished, DemoSite.HarborViewA, DemoCustomer.HarborView,
         "Water heater leak at the relief valve; valve replaced.", "SVC", "1", -1, 14, 2m);
-    public static WorkOrder WorkOrder8 => Build(DemoIds.WorkOrder8, "WO-1008", DemoWorkOrderStatus.Open, DemoSite.HarborViewClubhouse, DemoCustomer.HarborView,
+    public static WorkOrder WorkOrder8 => Build(DemoIds.WorkOrder8, "1008", DemoWorkOrderStatus.Open, DemoSite.HarborViewClubhouse, DemoCustomer.HarborView,
         "Install a ductless mini-split in the fitness room.", "SVC", "3", 3, 8, 6m);
-    public static WorkOrder SiteWorkOrderWithPricingAsFlatRate => Build(DemoIds.SiteFlatRateWorkOrder, "WO-1009", DemoWorkOrderStatus.Assigned, DemoSite.HarborViewA, DemoCustomer.HarborView,
+    public static WorkOrder SiteWorkOrderWithPricingAsFlatRate => Build(DemoIds.SiteFlatRateWorkOrder, "1009", DemoWorkOrderStatus.Assigned, DemoSite.HarborViewA, DemoCustomer.HarborView,
         "Filter replacement, flat rate.", "PM", "3", 2, 13, 1m, priceType: "F");
-    public static WorkOrder JobWorkOrderWithPricingAsFlatRate => Build(DemoIds.JobFlatRateWorkOrder, "WO-1010", DemoWorkOrderStatus.Assigned, DemoSite.RiversideClinic, DemoCustomer.Riverside,
+    public static WorkOrder JobWorkOrderWithPricingAsFlatRate => Build(DemoIds.JobFlatRateWorkOrder, "1010", DemoWorkOrderStatus.Assigned, DemoSite.RiversideClinic, DemoCustomer.Riverside,
         "Rough-in of the new exam room ductwork (job J-500), flat rate.", "SVC", "2", 1, 8, 8m, priceType: "F", jobWorkOrder: true);
 
     public static IEnumerable<WorkOrder> WorkOrderList => new List<WorkOrder>
@@ -275,7 +275,7 @@ public static class DemoPurchaseOrder
         new PurchaseOrder
         {
             Id = DemoIds.Child(DemoIds.WorkOrder6, 7, 1), LastModified = DateTime.UtcNow.AddDays(-1), WorkOrderId = DemoIds.WorkOrder6,
-            CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "WO-1006", PurchaseOrderCode = "PO-2001", OrderDate = DateTime.Today.AddDays(-1),
+            CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "1006", PurchaseOrderCode = "PO-2001", OrderDate = DateTime.Today.AddDays(-1),
             PoStatus = "Open", Notes = "<p>Rush order, deliver to the clinic.</p>", VendorCode = DemoIds.VendorCode, Vendor = "Pacific HVAC Supply",
             Items = new List<PurchaseOrderItem>
             {
@@ -285,7 +285,7 @@ public static class DemoPurchaseOrder
         new PurchaseOrder
         {
             Id = DemoIds.Child(DemoIds.WorkOrder8, 7, 1), LastModified = DateTime.UtcNow.AddDays(-1), WorkOrderId = DemoIds.WorkOrder8,
-            CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "WO-1008", PurchaseOrderCode = "PO-2002", OrderDate = DateTime.Today,
+            CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "1008", PurchaseOrderCode = "PO-2002", OrderDate = DateTime.Today,
             PoStatus = "Open", Notes = string.Empty, VendorCode = DemoIds.VendorCode, Vendor = "Pacific HVAC Supply",
             Items = new List<PurchaseOrderItem>
             {
@@ -328,13 +328,13 @@ public static class DemoCustomItem
     {
         new CustomItem
         {
-            WorkOrderId = DemoIds.WorkOrder2, CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "WO-1002", AlphaValue = "20x20",
+            WorkOrderId = DemoIds.WorkOrder2, CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "1002", AlphaValue = "20x20",
             AlphaDescription = "20 x 20 x 2", UserDefinedNumber = "01", CustomFieldDefinition = DemoCustomItemTemplate.FilterSize,
             LastModified = DateTime.UtcNow.AddDays(-1)
         },
         new CustomItem
         {
-            WorkOrderId = DemoIds.WorkOrder2, CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "WO-1002", DateValue = DateTime.Today.AddMonths(3),
+            WorkOrderId = DemoIds.WorkOrder2, CompanyCode = DemoIds.CompanyCode, WorkOrderCode = "1002", DateValue = DateTime.Today.AddMonths(3),
             UserDefinedNumber = "02", CustomFieldDefinition = DemoCustomItemTemplate.NextVisit, LastModified = DateTime.UtcNow.AddDays(-1)
         }
     };
@@ -347,7 +347,7 @@ public static class DemoPayments
         new Payment
         {
             Id = DemoIds.Child(DemoIds.WorkOrder7, 9, 1), LastModified = DateTime.UtcNow.AddDays(-1), CompanyCode = DemoIds.CompanyCode,
-            WorkOrderCode = "WO-1007", TransactionId = "plink_demo_1007", TechnicianCode = DemoIds.TechnicianCode, Currency = "usd",
+            WorkOrderCode = "1007", TransactionId = "plink_demo_1007", TechnicianCode = DemoIds.TechnicianCode, Currency = "usd",
             NetAmount = 331.50, Description = "Water heater relief valve repair", CustomerId = DemoIds.CustomerHarborView,
             PaymentStatus = "PAYMENT_INITIATED", PaymentLink = "https://payments.example/demo/plink_demo_1007", WoStatusUpdated = "N"
         }

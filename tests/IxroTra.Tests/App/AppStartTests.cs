@@ -45,8 +45,8 @@ public class AppStartTests : IDisposable
         Assert.True(list is not null, "The page stack is " + app.DescribeStack());
         var viewModel = Assert.IsType<AssignmentLandingViewModel>(list.BindingContext);
         var codes = await WaitForAsync(() => viewModel.ItemList?.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode).ToList(),
-            c => c?.Contains("WO-1001") == true, TimeSpan.FromSeconds(30));
-        Assert.Contains("WO-1001", codes);
+            c => c?.Contains("1001") == true, TimeSpan.FromSeconds(30));
+        Assert.Contains("1001", codes);
     }
 
     [RetryFact]

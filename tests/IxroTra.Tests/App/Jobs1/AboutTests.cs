@@ -16,7 +16,7 @@ public class AboutTests
         var jobs = await Jobs1App.StartDemoAsync();
         try
         {
-            var detail = await jobs.OpenWorkOrderAsync("WO-1001");
+            var detail = await jobs.OpenWorkOrderAsync("1001");
             detail.ClockInCommand.Execute(detail.WorkOrderData);
             // The user allows storage when asked (see Jobs3Helpers).
             ((Prism.Ioc.IContainerRegistry)jobs.App.Container).RegisterInstance<IxroTra.Commons.Interface.IPermissionService>(new IxroTra.Tests.App.JobHelpers.Jobs3Helpers.PermissionsAllowed());
@@ -36,7 +36,7 @@ public class AboutTests
 
             about.GoToSyncingEntitiesCommand.Execute(null);
             var waiting = (CurrentlySyncingListViewModel)(await jobs.PageAsync<CurrentlySyncingListPage>()).BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => waiting.ItemList.Any(i => i.WorkOrderInfo?.EndsWith("WO-1001") == true)),
+            Assert.True(await Jobs1App.WaitAsync(() => waiting.ItemList.Any(i => i.WorkOrderInfo?.EndsWith("1001") == true)),
                 string.Join(", ", waiting.ItemList.Select(i => i.WorkOrderInfo)));
         }
         finally

@@ -24,9 +24,9 @@ public class AssignmentListTests
             var list = (AssignmentLandingViewModel)page.BindingContext;
             string Codes() => string.Join(",", list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode));
             List<string> Shown() => list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode).ToList();
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("WO-1002") && Shown().Contains("WO-1003")), Codes());
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("1002") && Shown().Contains("1003")), Codes());
 
-            // Filter page -> status list -> "Arrived" -> apply: only WO-1003 is left.
+            // Filter page -> status list -> "Arrived" -> apply: only 1003 is left.
             list.ChangeFilterCommand.Execute(null);
             var filters = (AssignmentFiltersViewModel)(await jobs.PageAsync<AssignmentFiltersPage>()).BindingContext;
             filters.OpenStatusSelectionCommand.Execute(null);
@@ -37,7 +37,7 @@ public class AssignmentListTests
             await jobs.PageAsync<AssignmentFiltersPage>();
             filters.RightButtonCommand.Execute(null);
             await jobs.PageAsync<AssignmentLandingPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("WO-1003") && !Shown().Contains("WO-1002")), Codes());
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("1003") && !Shown().Contains("1002")), Codes());
             Assert.All(list.ItemList.ToList(), i => Assert.Equal("Arrived", i.Assignment.WorkOrder.StatusFlag));
             Assert.True(list.IsFilterActive);
 
@@ -48,7 +48,7 @@ public class AssignmentListTests
             filters.ClearFiltersCommand.Execute(null);
             filters.RightButtonCommand.Execute(null);
             await jobs.PageAsync<AssignmentLandingPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("WO-1002")), Codes());
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("1002")), Codes());
 
             // Sort by work order number, descending.
             list.ChangeSortCommand.Execute(null);
@@ -56,12 +56,12 @@ public class AssignmentListTests
             list.IsDescendingSort = true;
             list.SortCommand.Execute(null);
             Assert.True(await Jobs1App.WaitAsync(() => Shown().SequenceEqual(Shown().OrderByDescending(c => c))), Codes());
-            Assert.True(Shown().IndexOf("WO-1003") < Shown().IndexOf("WO-1002"), Codes());
+            Assert.True(Shown().IndexOf("1003") < Shown().IndexOf("1002"), Codes());
 
             // Search on the summary text.
             page.FindByName<SearchBar>("SearchBar").Text = "boiler";
             var shown = page.FindByName<SfListView>("AssignmentsList").DataSource.Items;
-            Assert.Equal("WO-1003", Assert.IsType<AssignmentListItemCellViewModel>(Assert.Single(shown)).Assignment.WorkOrder.WorkOrderCode);
+            Assert.Equal("1003", Assert.IsType<AssignmentListItemCellViewModel>(Assert.Single(shown)).Assignment.WorkOrder.WorkOrderCode);
             page.FindByName<SearchBar>("SearchBar").Text = string.Empty;
 
             // Pull to refresh pulls the work orders again.
@@ -72,9 +72,9 @@ public class AssignmentListTests
             Assert.False(list.IsRefreshing);
 
             // A tap opens the work order.
-            list.OpenDetailsCommand.Execute(list.ItemList.Single(i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1002"));
+            list.OpenDetailsCommand.Execute(list.ItemList.Single(i => i.Assignment.WorkOrder.WorkOrderCode == "1002"));
             var detail = (WorkOrderDetailViewModel)(await jobs.PageAsync<WorkOrderDetailPage>()).BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "WO-1002"));
+            Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "1002"));
         }
         finally
         {

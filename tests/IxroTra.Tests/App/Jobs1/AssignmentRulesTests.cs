@@ -22,20 +22,20 @@ public class AssignmentRulesTests
                     .Select(a => a.WorkOrder.WorkOrderCode).ToList();
             var today = DateTime.Today;
 
-            // (WO-1001 is left out of the checks: earlier tests change it, and their apps keep running.)
-            var future = new[] { "WO-1004", "WO-1005", "WO-1008", "WO-1009", "WO-1010" };
+            // (1001 is left out of the checks: earlier tests change it, and their apps keep running.)
+            var future = new[] { "1004", "1005", "1008", "1009", "1010" };
             var upToToday = await Codes(null);
-            Assert.Subset(upToToday.ToHashSet(), new HashSet<string> { "WO-1002", "WO-1003" });
+            Assert.Subset(upToToday.ToHashSet(), new HashSet<string> { "1002", "1003" });
             Assert.Empty(upToToday.Intersect(future));
-            Assert.Equal(new[] { "WO-1004", "WO-1005", "WO-1010" },
+            Assert.Equal(new[] { "1004", "1005", "1010" },
                 await Codes(new DateFilter { FilterType = DateFilterType.Date, FromDate = today.AddDays(1), ToDate = today.AddDays(1) }));
             var range = await Codes(new DateFilter { FilterType = DateFilterType.Range, FromDate = today, ToDate = today.AddDays(2) });
-            Assert.Subset(range.ToHashSet(), new HashSet<string> { "WO-1002", "WO-1003", "WO-1004", "WO-1005", "WO-1009", "WO-1010" });
-            Assert.DoesNotContain("WO-1008", range);
+            Assert.Subset(range.ToHashSet(), new HashSet<string> { "1002", "1003", "1004", "1005", "1009", "1010" });
+            Assert.DoesNotContain("1008", range);
 
-            // By start time, earliest first: today 10:00 (WO-1002) before 13:00 (WO-1003).
+            // By start time, earliest first: today 10:00 (1002) before 13:00 (1003).
             var byStart = await Codes(null, SortOption.StartDateTime);
-            Assert.True(byStart.IndexOf("WO-1002") < byStart.IndexOf("WO-1003"), string.Join(",", byStart));
+            Assert.True(byStart.IndexOf("1002") < byStart.IndexOf("1003"), string.Join(",", byStart));
         }
         finally
         {
@@ -49,7 +49,7 @@ public class AssignmentRulesTests
         var jobs = await Jobs1App.StartDemoAsync();
         try
         {
-            var detail = await jobs.OpenWorkOrderAsync("WO-1002");
+            var detail = await jobs.OpenWorkOrderAsync("1002");
             Assert.True(detail.CanEditStatus && detail.IsClockInVisible);
 
             var proposed = new Status { CompanyCode = detail.WorkOrderData.CompanyCode, StatusCode = 'P', StatusFlag = "Proposed", StatusCodeDescription = "Proposed" };

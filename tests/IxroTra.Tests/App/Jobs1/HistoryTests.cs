@@ -13,17 +13,17 @@ public class HistoryTests
         var jobs = await Jobs1App.StartDemoAsync();
         try
         {
-            var detail = await jobs.OpenWorkOrderAsync("WO-1001");
+            var detail = await jobs.OpenWorkOrderAsync("1001");
             await Jobs1App.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
             detail.TileTappedCommand.Execute("HistoryLandingPage");
             var history = (HistoryLandingViewModel)(await jobs.PageAsync<HistoryLandingPage>()).BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "WO-0901")));
+            Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0901")));
             Assert.All(history.ItemList, h => Assert.Equal("S-100", h.HistoryWorkOrder.JobSiteId));
-            Assert.DoesNotContain(history.ItemList, h => h.WorkOrderCode == "WO-1001");
+            Assert.DoesNotContain(history.ItemList, h => h.WorkOrderCode == "1001");
 
-            history.OpenDetailsCommand.Execute(history.ItemList.First(h => h.WorkOrderCode == "WO-0901"));
+            history.OpenDetailsCommand.Execute(history.ItemList.First(h => h.WorkOrderCode == "0901"));
             var entry = (HistoryDetailViewModel)(await jobs.PageAsync<HistoryDetailPage>()).BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "WO-0901" && !string.IsNullOrEmpty(entry.SummaryNote)),
+            Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "0901" && !string.IsNullOrEmpty(entry.SummaryNote)),
                 $"{entry.WorkOrderCode}: {entry.SummaryNote}");
         }
         finally

@@ -19,8 +19,8 @@ public class MenuTests
             jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_OtherAssignments);
             await Jobs1App.WaitAsync(() => jobs.App.CurrentPage?.BindingContext is AssignmentLandingViewModel { IsLoadingOpenAssignments: false });
             var other = Assert.IsType<AssignmentLandingViewModel>(jobs.App.CurrentPage.BindingContext);
-            Assert.True(await Jobs1App.WaitAsync(() => other.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1006")));
-            Assert.DoesNotContain(other.ItemList, i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1002");
+            Assert.True(await Jobs1App.WaitAsync(() => other.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1006")));
+            Assert.DoesNotContain(other.ItemList, i => i.Assignment.WorkOrder.WorkOrderCode == "1002");
             Assert.Equal(IxroTraLocalization.HamburgerMenu_OtherAssignments, jobs.Menu.SelectedMenu);
 
             jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_Timekeeping);
@@ -32,8 +32,8 @@ public class MenuTests
             jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_OpenAssignments);
             await Jobs1App.WaitAsync(() => jobs.App.CurrentPage?.BindingContext is AssignmentLandingViewModel { IsLoadingOpenAssignments: true });
             var open = Assert.IsType<AssignmentLandingViewModel>(jobs.App.CurrentPage.BindingContext);
-            Assert.True(await Jobs1App.WaitAsync(() => open.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1002")));
-            Assert.DoesNotContain(open.ItemList, i => i.Assignment.WorkOrder.WorkOrderCode == "WO-1006");
+            Assert.True(await Jobs1App.WaitAsync(() => open.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1002")));
+            Assert.DoesNotContain(open.ItemList, i => i.Assignment.WorkOrder.WorkOrderCode == "1006");
             Assert.Equal("NavigationMenuFlyout > AssignmentLandingPage", jobs.App.DescribeStack());
         }
         finally

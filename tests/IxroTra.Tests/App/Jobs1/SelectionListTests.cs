@@ -17,7 +17,7 @@ public class SelectionListTests
         var jobs = await Jobs1App.StartDemoAsync();
         try
         {
-            var detail = await jobs.OpenWorkOrderAsync("WO-1001");
+            var detail = await jobs.OpenWorkOrderAsync("1001");
             await Jobs1App.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
             detail.ChangeCustomerTappedCommand.Execute(null);
             var page = await jobs.PageAsync<SelectionListPage>();

@@ -9,7 +9,7 @@ using Prism.Navigation;
 
 namespace IxroTra.Tests.App.Jobs1;
 
-/// <summary>The work order detail of WO-1001 in the demo, opened from the assignment list.</summary>
+/// <summary>The work order detail of 1001 in the demo, opened from the assignment list.</summary>
 [Collection(nameof(AppStartCollection))]
 public class WorkOrderDetailTests
 {
@@ -20,7 +20,7 @@ public class WorkOrderDetailTests
         try
         {
             Jobs1App.UseDeviceLocation(new Location(45.5152, -122.6784) { Accuracy = 5 });
-            var detail = await jobs.OpenWorkOrderAsync("WO-1001");
+            var detail = await jobs.OpenWorkOrderAsync("1001");
             Assert.True(await Jobs1App.WaitAsync(() => detail.CustomerName == "Harbor View Apartments" && detail.SummaryNote?.StartsWith("No cooling in unit 4B") == true));
             Assert.True(await Jobs1App.WaitAsync(() => detail.MaterialsCount == 2 && detail.HistoryWorkOrderCount > 0 && detail.LaborHours == 1.5),
                 $"materials {detail.MaterialsCount}, history {detail.HistoryWorkOrderCount}, labor {detail.LaborHours}");

@@ -18,7 +18,7 @@ public class CompanyEquipmentJobTests : IDisposable
     [RetryFact]
     public async Task Two_pieces_of_company_equipment_are_added_with_hours_and_one_entry_is_edited()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var landing = (CompanyEquipmentLandingViewModel)(await session.TapTileAsync<CompanyEquipmentLandingPage>("CompanyEquipmentLandingPage")).BindingContext;
         await Jobs2Session.WaitForAsync(() => landing.CanNavigate, c => c);
 

@@ -23,7 +23,7 @@ public class CustomItemsJobTests : IDisposable
     [RetryFact]
     public async Task A_custom_item_takes_another_option_of_its_template_and_a_date_and_both_are_saved()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
         // The page reloads its rows when its pull ends; the rows are read after that.
         var pulled = new TaskCompletionSource();
         session.Resolve<IEventAggregator>().GetEvent<CustomItemSyncSuccessfulEvent>().Subscribe(_ => pulled.TrySetResult(), ThreadOption.PublisherThread, true);

@@ -21,7 +21,7 @@ public class LaborJobTests : IDisposable
     [RetryFact]
     public async Task Labor_is_added_with_a_billing_code_and_hours_changed_to_another_pay_type_and_deleted()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var landingPage = await session.TapTileAsync<LaborLandingPage>("LaborLandingPage");
         var landing = (LaborLandingViewModel)landingPage.BindingContext;
         var me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLaborExists), c => c is not null);
@@ -96,7 +96,7 @@ public class LaborJobTests : IDisposable
     [RetryFact]
     public async Task Job_labor_takes_another_cost_type_and_phase_from_the_lists_and_bills_no_hours_at_a_flat_rate()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1010", daysAhead: 1);
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1010", daysAhead: 1);
         // A work order outside today's list has its labor pulled when it opens; the tile is tapped once it is in.
         await Jobs2Session.WaitForAsync(() => session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id).Result.Count, c => c > 0);
         var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
@@ -139,7 +139,7 @@ public class LaborJobTests : IDisposable
     [RetryFact]
     public async Task Clocking_in_and_out_on_the_labor_page_records_a_running_then_a_finished_entry()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
         var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
         var me = await Jobs2Session.WaitForAsync(() => landing.WorkOrder is null ? null : landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician), c => c is not null);
         Assert.True(me is not null, string.Join(",", landing.ItemList?.Select(c => c.TechnicianCode) ?? new string[0]));

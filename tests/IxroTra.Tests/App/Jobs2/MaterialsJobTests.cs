@@ -20,7 +20,7 @@ public class MaterialsJobTests : IDisposable
     [RetryFact]
     public async Task Materials_are_added_from_a_warehouse_and_as_non_stock_with_markup_and_edited()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var listPage = await session.TapTileAsync<MaterialListPage>("MaterialListPage");
         var list = (MaterialListViewModel)listPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);

@@ -19,7 +19,7 @@ public class NotesJobTests : IDisposable
     [RetryFact]
     public async Task Notes_are_listed_by_category_and_one_category_note_is_edited_and_queued()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var listPage = await session.TapTileAsync<NotesListPage>("NotesListPage");
         var list = (NotesListViewModel)listPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);

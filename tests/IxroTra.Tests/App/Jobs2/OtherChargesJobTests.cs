@@ -18,7 +18,7 @@ public class OtherChargesJobTests : IDisposable
     [RetryFact]
     public async Task Other_charges_are_added_from_the_charge_items_and_one_is_deleted()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1003");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1003");
         var landingPage = await session.TapTileAsync<OtherChargesLandingPage>("OtherChargesLandingPage");
         var landing = (OtherChargesLandingViewModel)landingPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 1);

@@ -22,7 +22,7 @@ public class PurchaseOrdersJobTests : IDisposable
     [RetryFact]
     public async Task Purchase_orders_are_added_for_vendors_and_one_note_is_edited()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var landingPage = await session.TapTileAsync<PurchaseOrderLandingPage>("PurchaseOrderLandingPage");
         var landing = (PurchaseOrderLandingViewModel)landingPage.BindingContext;
         var workOrderId = session.Detail.WorkOrderData.Id;
@@ -63,7 +63,7 @@ public class PurchaseOrdersJobTests : IDisposable
     [RetryFact]
     public async Task A_purchase_orders_items_are_listed_and_an_items_details_shown()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1008", daysAhead: 3);
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1008", daysAhead: 3);
         var landing = (PurchaseOrderLandingViewModel)(await session.TapTileAsync<PurchaseOrderLandingPage>("PurchaseOrderLandingPage")).BindingContext;
         var po = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(), p => p is not null);
         Assert.Equal(("PO-2002", 2), (po?.PurchaseOrderCode, po?.Items.Count ?? 0));

@@ -21,7 +21,7 @@ public class SiteEquipmentJobTests : IDisposable
     [RetryFact]
     public async Task Site_equipment_is_added_with_its_type_and_another_piece_is_edited()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var list = (SiteEquipmentListViewModel)(await session.TapTileAsync<SiteEquipmentListPage>("SiteEquipmentListPage")).BindingContext;
         await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 1);
         Assert.Equal("RTU-1", list.ItemList.Single().ItemCode);

@@ -21,7 +21,7 @@ public class TasksJobTests : IDisposable
     [RetryFact]
     public async Task A_task_is_added_with_its_item_and_site_equipment_and_another_is_completed()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
         var listPage = await session.TapTileAsync<TaskListPage>("TaskListPage");
         var list = (TaskListViewModel)listPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
@@ -69,7 +69,7 @@ public class TasksJobTests : IDisposable
     [RetryFact]
     public async Task A_task_marked_done_on_the_list_is_saved_and_moves_below_the_open_tasks()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1002");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
         var list = (TaskListViewModel)(await session.TapTileAsync<TaskListPage>("TaskListPage")).BindingContext;
         await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
         var first = list.ItemList[0];

@@ -23,12 +23,12 @@ public class TimekeepingJobTests : IDisposable
     [RetryFact]
     public async Task The_pay_period_shows_the_days_hours_and_a_time_record_is_added_from_a_day()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         ((NavigationMenuViewModel)session.Resolve<INavigationMenuViewModel>()).NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_Timekeeping);
         var payroll = (PayrollListViewModel)(await session.WaitForPageAsync<PayrollLandingPage>()).BindingContext;
         var today = await Jobs2Session.WaitForAsync(() => payroll.ItemList?.FirstOrDefault(d => d.TimekeepingDate == DateTime.Today), d => d is not null);
         Assert.NotNull(today);
-        // The demo's labor today: 1.5 h on WO-1001 and 1 h on WO-1003.
+        // The demo's labor today: 1.5 h on 1001 and 1 h on 1003.
         Assert.Equal(2.5, today.HoursWorked, 3);
         Assert.True(payroll.TotalHrsInSelectedPayPeriod >= 2.5);
 
@@ -42,7 +42,7 @@ public class TimekeepingJobTests : IDisposable
         await Jobs2Session.WaitForAsync(() => day.CanNavigate, c => c);
         await day.AddCommand.ExecuteAsync(null);
         var create = (CreateNewTimeRecordViewModel)(await session.WaitForPageAsync<CreateNewTimeRecordPage>()).BindingContext;
-        var order = await Jobs2Session.WaitForAsync(() => create.ItemList?.FirstOrDefault(w => w.WorkOrder.WorkOrderCode == "WO-1002"), w => w is not null);
+        var order = await Jobs2Session.WaitForAsync(() => create.ItemList?.FirstOrDefault(w => w.WorkOrder.WorkOrderCode == "1002"), w => w is not null);
         Assert.NotNull(order);
         create.AddLaborCommand.Execute(order);
         var edit = (EditLaborViewModel)(await session.WaitForPageAsync<EditLaborPage>()).BindingContext;

@@ -21,7 +21,7 @@ public class DocsImagesJobTests : IDisposable
     [RetryFact]
     public async Task The_work_orders_documents_are_listed_and_an_image_opens_in_the_preview()
     {
-        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
         var list = (DocsImagesListViewModel)page.BindingContext;
         var items = await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 });
@@ -47,7 +47,7 @@ public class DocsImagesJobTests : IDisposable
     [InlineData("README", typeof(UnSupportedDocPreviewPage))]
     public async Task A_document_opens_in_the_preview_its_file_type_calls_for(string fileName, Type previewPage)
     {
-        var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var document = new IxroTra.Models.Document { Id = Guid.NewGuid(), Filename = fileName, WorkOrderId = Guid.NewGuid() };
 
         await app.Container.Resolve<ITeamNavigationService>().PushDocumentViewModal(new EntityItemIdentifier(document), document);
@@ -58,7 +58,7 @@ public class DocsImagesJobTests : IDisposable
     [RetryFact]
     public async Task A_cached_image_of_ten_megabytes_opens_as_unsupported()
     {
-        var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var document = new IxroTra.Models.Document { Id = Guid.NewGuid(), Filename = "big.jpg", WorkOrderId = Guid.NewGuid() };
         var cacheFolder = Path.Combine(app.Container.Resolve<Viewpoint.Mobile.MAUI.Storage.IFileSystem>().LocalStorage.Path, "DocumentCache", "RecentlyUsed");
         Directory.CreateDirectory(cacheFolder);
@@ -72,7 +72,7 @@ public class DocsImagesJobTests : IDisposable
     [RetryFact]
     public async Task A_picked_file_is_added_to_the_work_order_and_queued_for_the_next_push()
     {
-        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
         var list = (DocsImagesListViewModel)page.BindingContext;
         await Jobs3Helpers.WaitForAsync(() => list.ItemList?.Count, c => c > 0);
@@ -94,7 +94,7 @@ public class DocsImagesJobTests : IDisposable
         await app.WaitForPageAsync<DocsImagesListPage>(Jobs3Helpers.Timeout);
         var items = await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l.Count == 2);
         var added = Assert.Single(items, i => i.Document.Filename == "meter-reading.txt").Document;
-        Assert.EndsWith(" WO-1001", added.Description);
+        Assert.EndsWith(" 1001", added.Description);
 
         // Kept in the database, waiting for the next push (the demo never reaches a server), with
         // the picked file's bytes in the document cache, from where the push uploads them.

@@ -23,7 +23,7 @@ public class FormsJobTests : IDisposable
     [RetryFact]
     public async Task A_site_form_filled_in_the_viewer_is_saved_flattened_and_queued_for_the_next_push()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var landingPage = await session.TapTileAsync<FormsLandingPage>("FormsLandingPage");
         var landing = (FormsLandingViewModel)landingPage.BindingContext;
         var forms = await Jobs3Helpers.WaitForAsync(() => landing.ItemList?.ToList(), l => l is { Count: 2 });

@@ -24,13 +24,13 @@ public class PaymentsJobTests : IDisposable
     [RetryFact]
     public async Task Make_payment_starts_a_payment_for_the_work_order_that_is_not_made()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var workOrder = session.Detail.WorkOrderData;
         await session.Resolve<ITeamNavigationService>().PushWorkOrderModuleDetailPage("PaymentsLandingPage", new IxroTra.Commons.Models.EntityItemIdentifier(workOrder),
             new NavigationParameters { { "WorkOrderCode", workOrder.WorkOrderCode }, { "WorkorderStatusFlag", workOrder.StatusFlag }, { "WorkOrderId", workOrder.Id } });
         var page = await session.WaitForPageAsync<PaymentsLandingPage>();
         var payments = (PaymentsLandingViewModel)page.BindingContext;
-        Assert.Equal("WO-1001", payments.WorkOrderCode);
+        Assert.Equal("1001", payments.WorkOrderCode);
 
         payments.ClickMakePaymentButtonCommand.Execute();
 

@@ -22,7 +22,7 @@ public class SignatureJobTests : IDisposable
     [RetryFact]
     public async Task The_customer_signs_and_the_signature_with_its_billing_lines_is_queued_for_the_server()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         session.Answer = buttons => buttons.FirstOrDefault();
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
@@ -53,7 +53,7 @@ public class SignatureJobTests : IDisposable
     [InlineData(true, "facilities(at)harborview", false)]
     public async Task A_signature_needs_a_drawing_and_valid_emails_before_it_is_submitted(bool drawn, string additionalEmail, bool submitted)
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
         // The page lists the signer first once it has loaded them; an added contact comes after.
@@ -84,7 +84,7 @@ public class SignatureJobTests : IDisposable
     [RetryFact]
     public async Task The_signature_page_reviews_the_unbilled_labor_and_other_charges()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "WO-1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
         await Jobs3Helpers.WaitForAsync(() => signature.UnbilledOtherChargesCount, c => c > 0);
