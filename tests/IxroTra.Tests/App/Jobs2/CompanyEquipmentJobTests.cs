@@ -1,7 +1,10 @@
 using IxroTra.Commons.Interface;
+using IxroTra.CustomControls;
 using IxroTra.Modules.CompanyEquipment.ViewModels;
 using IxroTra.Modules.CompanyEquipment.Views;
+using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -57,5 +60,57 @@ public class CompanyEquipmentJobTests : IDisposable
         edit.SaveCommand.Execute(null);
         await session.WaitForPageAsync<CompanyEquipmentDetailPage>();
         Assert.Equal(4m, (await labors.GetWorkOrderCompanyEquipments(workOrderId)).Single(l => l.CompanyEquipmentItemCode == "LIFT-01").CompanyEquipmentHours);
+    }
+    [RetryFact]
+    public async Task Company_equipment_picked_on_the_page_is_added_with_the_hours_typed_in_its_menu()
+    {
+        var (session, page, add) = await OpenAddPageAsync();
+        var lift = add.ItemList.Single(i => i.CompanyEquipmentItemCode == "LIFT-01");
+        var row = page.Find<CollectionView>().Row(lift);
+        Assert.Equal("LIFT-01", row.Find<Label>().Text);
+        row.TapCommand(add.SelectEquipmentItemCommand, lift, matchParameter: true);
+        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
+        Assert.True(row.Find<TintImage>().IsVisible);
+
+        // Add Hrs opens the menu; the hours typed in, its Add saves.
+        page.TapCommand(add.AddHrsCommand);
+        page.Find<STMNumericEntry>(e => e.IsShownAndEnabled()).Value = 3.5;
+        page.TapCommand(add.SaveCommand);
+        await session.WaitForPageAsync<CompanyEquipmentLandingPage>();
+
+        var equipment = await session.Resolve<ILaborRepository>().GetWorkOrderCompanyEquipments(session.Detail.WorkOrderData.Id);
+        var added = Assert.Single(equipment);
+        Assert.Equal(("LIFT-01", 3.5m, DateTime.Today), (added.CompanyEquipmentItemCode, added.CompanyEquipmentHours, added.WorkDate));
+    }
+
+    [RetryFact]
+    public async Task Closing_the_page_with_equipment_picked_asks_about_unsaved_changes_and_discards()
+    {
+        var (session, page, add) = await OpenAddPageAsync();
+        var lift = add.ItemList.Single(i => i.CompanyEquipmentItemCode == "LIFT-01");
+        page.Find<CollectionView>().Row(lift).TapCommand(add.SelectEquipmentItemCommand, lift, matchParameter: true);
+        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
+
+        // The navigation bar's close button for the page's mode.
+        session.Answer = buttons => IxroTraLocalization.Discard;
+        page.TapCommand(add.CloseImageClickedCommand);
+        await session.WaitForPageAsync<CompanyEquipmentLandingPage>();
+
+        Assert.Contains(IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message, session.Shown);
+        Assert.Empty(await session.Resolve<ILaborRepository>().GetWorkOrderCompanyEquipments(session.Detail.WorkOrderData.Id));
+    }
+
+    /// <summary>The work order's company equipment tile, then the landing page's add control, tapped.</summary>
+    private async Task<(Jobs2Session, AddCompanyEquipmentPage, AddCompanyEquipmentViewModel)> OpenAddPageAsync()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var landingPage = await session.TapTileAsync<CompanyEquipmentLandingPage>("CompanyEquipmentLandingPage");
+        var landing = (CompanyEquipmentLandingViewModel)landingPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => landing.CanAddCompanyEquipment && !landing.LoadingState.IsSkeletonVisible, c => c);
+        landingPage.TapCommand(landing.AddCompanyEquipmentCommand);
+        var page = await session.WaitForPageAsync<AddCompanyEquipmentPage>();
+        var add = (AddCompanyEquipmentViewModel)page.BindingContext;
+        await Jobs2Session.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
+        return (session, page, add);
     }
 }
