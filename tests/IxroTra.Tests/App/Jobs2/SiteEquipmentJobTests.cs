@@ -1,10 +1,12 @@
 using IxroTra.Commons.Interface;
+using IxroTra.CustomControls;
 using IxroTra.Models;
 using IxroTra.Modules.SiteEquipments.ViewModels;
 using IxroTra.Modules.SiteEquipments.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -62,5 +64,29 @@ public class SiteEquipmentJobTests : IDisposable
         await edit.RightButtonCommand.ExecuteAsync(null);
         await session.WaitForPageAsync<SiteEquipmentListPage>();
         Assert.Equal("North roof", (await repository.GetSiteEquipmentForSite(siteCode)).Single(e => e.SiteEquipmentCode == "RTU-1").Location);
+    }
+    [RetryFact]
+    public async Task The_year_typed_on_a_piece_of_site_equipment_is_saved_from_the_navigation_bar()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var listPage = await session.TapTileAsync<SiteEquipmentListPage>("SiteEquipmentListPage");
+        var list = (SiteEquipmentListViewModel)listPage.BindingContext;
+        var rooftop = await Jobs2Session.WaitForAsync(() => list.ItemList?.SingleOrDefault(e => e.ItemCode == "RTU-1"), e => e is not null);
+        Assert.NotNull(rooftop);
+        await Jobs2Session.WaitForAsync(() => list.CanNavigate, c => c);
+        listPage.Find<CollectionView>().Row(rooftop).TapCommand(list.OpenDetailsCommand, rooftop, matchParameter: true);
+
+        // The page shows the equipment; the year typed in its year box, Save on the navigation bar.
+        var page = await session.WaitForPageAsync<ViewSiteEquipmentPage>();
+        var edit = (ViewSiteEquipmentViewModel)page.BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.SiteEquipmentCode, c => c == "RTU-1");
+        Assert.Equal("RTU-1", page.Find<Entry>(e => e.Placeholder == "Code").Text);
+        Assert.False(page.Find<TintButton>(b => b.Command == edit.RightButtonCommand).IsEnabled);
+        page.Find<Entry>(e => e.Placeholder == "Year").Text = "2019";
+        page.TapCommand(edit.RightButtonCommand);
+        await session.WaitForPageAsync<SiteEquipmentListPage>();
+
+        var saved = (await session.Resolve<ISiteEquipmentRepository>().GetSiteEquipmentForSite(session.Detail.WorkOrderData.JobSiteId)).Single(e => e.SiteEquipmentCode == "RTU-1");
+        Assert.Equal(2019, saved.YearInstalled);
     }
 }

@@ -121,7 +121,11 @@ namespace IxroTra.Modules.SiteEquipments.ViewModels
         public bool CanSave
         {
             get => _canSave;
-            private set => SetProperty(ref _canSave, value);
+            private set
+            {
+                SetProperty(ref _canSave, value);
+                IxroTra.Helpers.MainThreadHelper.InvokeOnMainThreadAsync(() => RightButtonCommand.NotifyCanExecuteChanged());
+            }
         }
 
         /// <summary>
@@ -213,7 +217,8 @@ namespace IxroTra.Modules.SiteEquipments.ViewModels
         }
 
         /// <summary>
-        /// YearDisplay does not call UpdateCanSave, because Year is what the save check compares.
+        /// The year box's text; a number in it is the Year that the save check compares and save
+        /// writes, a blank or other text is 0, "not set".
         /// </summary>
         public string YearDisplay
         {
@@ -222,6 +227,8 @@ namespace IxroTra.Modules.SiteEquipments.ViewModels
             {
                 _yearDisplay = value;
                 OnPropertyChanged(nameof(YearDisplay));
+                Year = int.TryParse(value, out var year) ? year : 0;
+                UpdateCanSave();
             }
         }
 

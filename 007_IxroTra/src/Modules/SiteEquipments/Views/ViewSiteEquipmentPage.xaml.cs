@@ -5,21 +5,28 @@ using IxroTra.Commons.Constants;
 using IxroTra.MVVM.ViewModels;
 using CommunityToolkit.Maui.Converters;
 using Microsoft.Maui.Controls;
+using IxroTra.Commons.Enums;
+using IxroTra.CustomControls;
 
 namespace IxroTra.Modules.SiteEquipments.Views;
 
 public partial class ViewSiteEquipmentPage : BasePage
 {
+    public ViewSiteEquipmentPage()
+    {
+        InitializeComponent();
+    }
+
     /// <summary>
     /// Builds the page in code; binding paths resolve against the page's BindingContext.
     /// </summary>
     private void InitializeComponent()
     {
-        var titleLabel = new Label { FontAttributes = FontAttributes.Bold };
-        titleLabel.SetBinding(Label.TextProperty, nameof(ViewSiteEquipmentViewModel.NavigationTitle));
-
-        var subTitleLabel = new Label();
-        subTitleLabel.SetBinding(Label.TextProperty, nameof(ViewSiteEquipmentViewModel.NavigationSubTitle));
+        // Close asks about unsaved changes; Save is the view model's right button, enabled while CanSave.
+        var navigationBar = new IxroTraNavigationBar { PageMode = PageMode.Close, IsRightButtonVisible = true, RightButtonText = Strings.IxroTraLocalization.Save };
+        navigationBar.SetBinding(IxroTraNavigationBar.PageTitleProperty, nameof(ViewSiteEquipmentViewModel.NavigationTitle));
+        navigationBar.SetBinding(IxroTraNavigationBar.PageSubTitleProperty, nameof(ViewSiteEquipmentViewModel.NavigationSubTitle));
+        navigationBar.SetBinding(IxroTraNavigationBar.IsRightButtonEnabledProperty, nameof(ViewSiteEquipmentViewModel.CanSave));
 
         var codeEntry = new Entry { Placeholder = "Code" };
         codeEntry.SetBinding(IsEnabledProperty, nameof(ViewSiteEquipmentViewModel.IsAddSiteEquipment));
@@ -86,7 +93,7 @@ public partial class ViewSiteEquipmentPage : BasePage
         deleteButton.SetBinding(IsVisibleProperty, new Binding(nameof(ViewSiteEquipmentViewModel.IsAddSiteEquipment), converter: new InvertedBoolConverter()));
         deleteButton.SetBinding(Button.CommandProperty, nameof(ViewSiteEquipmentViewModel.DeleteCommand));
 
-        Content = new ScrollView
+        var scrollView = new ScrollView
         {
             Content = new VerticalStackLayout
             {
@@ -94,8 +101,6 @@ public partial class ViewSiteEquipmentPage : BasePage
                 Spacing = 8,
                 Children =
                 {
-                    titleLabel,
-                    subTitleLabel,
                     codeEntry,
                     descriptionEntry,
                     equipmentTypeRow,
@@ -112,6 +117,11 @@ public partial class ViewSiteEquipmentPage : BasePage
                 }
             }
         };
+
+        var pageGrid = new Grid { RowDefinitions = { new RowDefinition(GridLength.Auto), new RowDefinition(GridLength.Star) } };
+        pageGrid.Add(navigationBar, 0, 0);
+        pageGrid.Add(scrollView, 0, 1);
+        Content = pageGrid;
     }
 
     private static Grid CreateSelector(string placeholder, string commandPath, string textPath, out Label arrow)
