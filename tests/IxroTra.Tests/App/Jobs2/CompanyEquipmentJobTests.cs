@@ -61,6 +61,7 @@ public class CompanyEquipmentJobTests : IDisposable
         await session.WaitForPageAsync<CompanyEquipmentDetailPage>();
         Assert.Equal(4m, (await labors.GetWorkOrderCompanyEquipments(workOrderId)).Single(l => l.CompanyEquipmentItemCode == "LIFT-01").CompanyEquipmentHours);
     }
+
     [RetryFact]
     public async Task Company_equipment_picked_on_the_page_is_added_with_the_hours_typed_in_its_menu()
     {

@@ -65,6 +65,7 @@ public class SiteEquipmentJobTests : IDisposable
         await session.WaitForPageAsync<SiteEquipmentListPage>();
         Assert.Equal("North roof", (await repository.GetSiteEquipmentForSite(siteCode)).Single(e => e.SiteEquipmentCode == "RTU-1").Location);
     }
+
     [RetryFact]
     public async Task The_year_typed_on_a_piece_of_site_equipment_is_saved_from_the_navigation_bar()
     {
@@ -76,14 +77,17 @@ public class SiteEquipmentJobTests : IDisposable
         await Jobs2Session.WaitForAsync(() => list.CanNavigate, c => c);
         listPage.Find<CollectionView>().Row(rooftop).TapCommand(list.OpenDetailsCommand, rooftop, matchParameter: true);
 
-        // The page shows the equipment; the year typed in its year box, Save on the navigation bar.
+        // The page shows the equipment loaded, nothing to save; the year typed in its year box, Save on the navigation bar.
         var page = await session.WaitForPageAsync<ViewSiteEquipmentPage>();
         var edit = (ViewSiteEquipmentViewModel)page.BindingContext;
-        await Jobs2Session.WaitForAsync(() => edit.SiteEquipmentCode, c => c == "RTU-1");
+        var year = page.Find<Entry>(e => e.Placeholder == "Year");
+        var save = page.Find<TintButton>(b => b.Command == edit.RightButtonCommand);
+        await Jobs2Session.WaitForAsync(() => year.Text == "2016" && page.Find<Entry>(e => e.Placeholder == "Location").Text != null && !edit.CanSave, l => l);
         Assert.Equal("RTU-1", page.Find<Entry>(e => e.Placeholder == "Code").Text);
-        Assert.False(page.Find<TintButton>(b => b.Command == edit.RightButtonCommand).IsEnabled);
-        page.Find<Entry>(e => e.Placeholder == "Year").Text = "2019";
-        page.TapCommand(edit.RightButtonCommand);
+        Assert.False(await Jobs2Session.WaitForAsync(() => save.IsEnabled, e => !e));
+        year.Text = "2019";
+        Assert.True(await Jobs2Session.WaitForAsync(() => save.IsEnabled, e => e));
+        save.Tap();
         await session.WaitForPageAsync<SiteEquipmentListPage>();
 
         var saved = (await session.Resolve<ISiteEquipmentRepository>().GetSiteEquipmentForSite(session.Detail.WorkOrderData.JobSiteId)).Single(e => e.SiteEquipmentCode == "RTU-1");
