@@ -1,10 +1,14 @@
 using IxroTra.Commons.Interface;
+using IxroTra.CustomControls;
 using IxroTra.Models;
 using IxroTra.Modules.Tasks.ViewModels;
 using IxroTra.Modules.Tasks.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
+using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
+using Syncfusion.Maui.Buttons;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -67,23 +71,42 @@ public class TasksJobTests : IDisposable
     }
 
     [RetryFact]
-    public async Task A_task_marked_done_on_the_list_is_saved_and_moves_below_the_open_tasks()
+    public async Task A_task_edited_from_its_row_keeps_the_stepped_quantity_and_one_switched_done_is_saved_and_moves_below_the_open_tasks()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
-        var list = (TaskListViewModel)(await session.TapTileAsync<TaskListPage>("TaskListPage")).BindingContext;
+        var listPage = await session.TapTileAsync<TaskListPage>("TaskListPage");
+        var list = (TaskListViewModel)listPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
-        var first = list.ItemList[0];
+        var rows = listPage.Find<CollectionView>();
+        await Jobs2Session.WaitForAsync(() => ((IEnumerable<object>)rows.ItemsSource)?.Count(i => i is TaskListItemCellViewModel), c => c == 2);
+        var tasks = session.Resolve<ITaskRepository>();
+        var workOrderId = session.Detail.WorkOrderData.Id;
 
-        // What the cell's done switch does.
-        first.Task.IsTaskCompleted = true;
-        first.Task.IsTaskCompletedUpdate = true;
-        await list.UpdateTask(first.Task);
-        await list.UpdateList(first, CancellationToken.None);
+        // The coil cleaning's Edit link, "+" once, Save (the page asks whether to save the change).
+        var coil = list.ItemList.Single(i => i.TaskItem?.TaskCode == "PM-COIL");
+        rows.Row(coil).TapCommand(list.EditTaskCommand, coil, matchParameter: true);
+        var editPage = await session.WaitForPageAsync<AddOrEditTaskPage>();
+        var edit = (AddOrEditTaskViewModel)editPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.WorkOrderTask, t => t is not null);
+        var quantityBox = editPage.FindByName<STMNumericEntry>("QuantityValue");
+        Assert.Equal(1d, quantityBox.Value);
+        editPage.Find<Button>(b => b.Text == "+").Tap();
+        Assert.Equal((2d, 2m), (quantityBox.Value, edit.Quantity));
+        session.Answer = buttons => buttons.FirstOrDefault(b => b == IxroTraLocalization.Save);
+        editPage.Find<Button>(b => b.Text == IxroTraLocalization.Save).Tap();
+        await session.WaitForPageAsync<TaskListPage>();
+        var saved = await Jobs3Helpers.WaitForAsync(async () => (await tasks.GetWorkOrderTasks(workOrderId)).Single(t => t.Id == coil.TaskId), t => t.Quantity == 2m);
+        Assert.Equal((2m, 240m), (saved.Quantity, saved.TotalPrice));
 
-        await Jobs2Session.WaitForAsync(() => list.ItemList.LastOrDefault()?.TaskId, id => id == first.TaskId);
-        Assert.Equal(first.TaskId, list.ItemList.Last().TaskId);
-        Assert.True(list.ItemList.Last().IsTaskCompleted);
-        var saved = (await session.Resolve<ITaskRepository>().GetWorkOrderTasks(session.Detail.WorkOrderData.Id)).Single(t => t.Id == first.TaskId);
-        Assert.True(saved.IsTaskCompleted && (saved.IsPendingSend || saved.IsSynced));
+        // The filter change's done switch.
+        await Jobs2Session.WaitForAsync(() => list.TasksCountInfo, t => t == "0 OF 2 DONE");
+        var filter = list.ItemList.Single(i => i.TaskItem?.TaskCode == "PM-FLT");
+        ((View)rows.Row(filter).Find<SfSwitch>().Parent).Tap();
+        await Jobs2Session.WaitForAsync(() => list.TasksCountInfo, t => t == "1 OF 2 DONE");
+        Assert.Equal("1 OF 2 DONE", list.TasksCountInfo);
+        await Jobs2Session.WaitForAsync(() => list.ItemList.LastOrDefault()?.TaskId, id => id == filter.TaskId);
+        Assert.True(list.ItemList.Last() is { IsTaskCompleted: true } last && last.TaskId == filter.TaskId);
+        var done = (await tasks.GetWorkOrderTasks(workOrderId)).Single(t => t.Id == filter.TaskId);
+        Assert.True(done.IsTaskCompleted && (done.IsPendingSend || done.IsSynced));
     }
 }

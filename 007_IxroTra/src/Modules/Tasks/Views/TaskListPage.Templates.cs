@@ -11,8 +11,15 @@ public partial class TaskListPage
 
     private object LoadGroupHeaderTemplate() => TemplateViews.GroupHeader();
 
-    private object LoadTaskItemTemplate() => new TaskListItemCell()
-        .WithPageCommand(TaskListItemCell.EditCommandProperty, this, "EditTaskCommand");
+    private object LoadTaskItemTemplate()
+    {
+        var cell = new TaskListItemCell()
+            .WithPageCommand(TaskListItemCell.HistoryNavigationProperty, this, "HistoryNavigation")
+            .WithPageCommand(TaskListItemCell.CanMarkTaskDoneProperty, this, "CanMarkTaskDone")
+            .WithPageCommand(TaskListItemCell.EditCommandProperty, this, "EditTaskCommand");
+        cell.SetBinding(TaskListItemCell.ParentViewModelProperty, new Binding(nameof(BindingContext), source: this));
+        return cell;
+    }
 
     /// <summary>
     /// The automation ids of the task module the page's views take theirs from.
