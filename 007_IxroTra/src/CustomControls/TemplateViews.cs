@@ -28,24 +28,6 @@ public class SkeletonItemCell : ViewCell
 }
 
 /// <summary>
-/// A row of the notes list: the note's text as parsed from its HTML.
-/// </summary>
-public class NoteItemView : ContentView
-{
-    public NoteItemView()
-    {
-        var text = new Label
-        {
-            FontSize = 14,
-            Margin = new Thickness(16, 10),
-            LineBreakMode = LineBreakMode.WordWrap,
-        };
-        text.SetBinding(Label.TextProperty, "ParsedNotesContent");
-        Content = text;
-    }
-}
-
-/// <summary>
 /// A line of a purchase order: item code and description, then ordered and received quantities.
 /// </summary>
 public class PurchaseOrderItemView : ContentView

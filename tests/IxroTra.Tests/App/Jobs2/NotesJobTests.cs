@@ -3,6 +3,7 @@ using IxroTra.Modules.Notes.ViewModels;
 using IxroTra.Modules.Notes.Views;
 using IxroTra.Modules.Notes.Views.CustomControl;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -27,21 +28,30 @@ public class NotesJobTests : IDisposable
         Assert.Contains("works from home", list.ItemList[0].ParsedNotesContent);
         Assert.DoesNotContain("<b>", list.ItemList[0].ParsedNotesContent);
 
-        list.OpenDetailsCommand.Execute(list.ItemList[1]);
-        var detail = (NoteCategoryDetailViewModel)(await session.WaitForPageAsync<NoteCategoryDetailPage>()).BindingContext;
+        // The Technician row shows its category; tapping it opens the note.
+        var rows = listPage.Find<CollectionView>();
+        var technician = list.ItemList[1];
+        var row = rows.Row(technician);
+        row.Find<Label>(l => l.Text == "Technician");
+        row.TapCommand(list.OpenDetailsCommand, technician, matchParameter: true);
+        var detailPage = await session.WaitForPageAsync<NoteCategoryDetailPage>();
+        var detail = (NoteCategoryDetailViewModel)detailPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => detail.CategoryNotes, n => n is not null);
-        Assert.StartsWith("Capacitor failed", detail.ModifiedCategoryNote);
-        Assert.False(detail.CanSave);
-        detail.ModifiedCategoryNote += "\nCustomer signed off.";
-        Assert.True(detail.CanSave);
-        detail.OnSaveButtonTapped.Execute(null);
+        var editor = detailPage.Find<Editor>();
+        Assert.StartsWith("Capacitor failed", editor.Text);
+        var save = detailPage.Find<Button>(b => b.Command == detail.RightButtonCommand && b.IsVisible);
+        Assert.False(save.IsShownAndEnabled());
+
+        // Typed text with a tag-like word, then the navigation bar's Save.
+        editor.Text += "\nCheck the <TXV> bulb.";
+        save.Tap();
         await session.WaitForPageAsync<NotesListPage>();
-        await Jobs2Session.WaitForAsync(() => list.ItemList?.ElementAtOrDefault(1)?.ParsedNotesContent, t => t?.Contains("signed off") == true);
-        Assert.Contains("Customer signed off.", list.ItemList[1].ParsedNotesContent);
+        await Jobs2Session.WaitForAsync(() => list.ItemList?.ElementAtOrDefault(1)?.ParsedNotesContent, t => t?.Contains("TXV") == true);
+        Assert.EndsWith("\nCheck the <TXV> bulb.", list.ItemList[1].ParsedNotesContent);
 
         var notes = await session.Resolve<INoteRepository>().GetWorkOrderNotes(session.Detail.WorkOrderData.Id);
         var saved = notes.Single(n => n.NoteCategory == "Technician");
-        Assert.EndsWith("<br>Customer signed off.", saved.NoteRichText);
+        Assert.EndsWith("<br>Check the &lt;TXV&gt; bulb.", saved.NoteRichText);
         Assert.True(saved.IsPendingSend || saved.IsSynced);
         Assert.False(notes.Single(n => n.NoteCategory == "Dispatch").IsPendingSend);
     }

@@ -1,3 +1,4 @@
+using System.Net;
 using Prism.Events;
 using Prism.Navigation;
 using IxroTra.Commons.Helpers;
@@ -24,6 +25,7 @@ public partial class NoteCategoryDetailViewModel : BaseNavigationAwareViewModel<
 
     [ObservableProperty]
     [NotifyPropertyChangedFor(nameof(CanSave))]
+    [NotifyCanExecuteChangedFor(nameof(RightButtonCommand))]
     private string _modifiedCategoryNote;
 
     private string _originalCategoryNote;
@@ -76,7 +78,7 @@ public partial class NoteCategoryDetailViewModel : BaseNavigationAwareViewModel<
 
         CanNavigate = false;
         KeyBoardHelper.HideKeyboard();
-        CategoryNotes.NoteRichText = (ModifiedCategoryNote ?? string.Empty).Trim().Replace("\n", "<br>");
+        CategoryNotes.NoteRichText = WebUtility.HtmlEncode((ModifiedCategoryNote ?? string.Empty).Trim()).Replace("\n", "<br>");
         await NotesService.UpdateNoteAsync(CategoryNotes);
         _originalCategoryNote = ModifiedCategoryNote;
         OnPropertyChanged(nameof(CanSave));
@@ -84,6 +86,10 @@ public partial class NoteCategoryDetailViewModel : BaseNavigationAwareViewModel<
         CanNavigate = true;
         await GoBack();
     }
+
+    public override async Task RightButton() => await SaveNote();
+
+    public override bool CanExecuteRightButton() => CanSave;
 
     /// <summary>
     /// Unsaved text is not dropped silently: the user chooses to save or discard it.

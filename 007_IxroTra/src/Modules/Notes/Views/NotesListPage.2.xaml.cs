@@ -21,7 +21,7 @@ public partial class NotesListPage : BasePage
     private IxroTraNavigationBar NotesPageNavigationBar;
 
   // Item templates of the notes list and of the skeleton list.
-  private sealed class NoteItemTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.NoteItemView> { }
+  private sealed class NoteItemTemplateLoader : ViewTemplateLoader { public override object LoadDataTemplate() => ((NotesListPage)root).LoadDataTemplate().CreateContent(); }
   private sealed class SkeletonItemTemplateLoader : ViewTemplateLoader<IxroTra.CustomControls.SkeletonItemCell> { }
 
 

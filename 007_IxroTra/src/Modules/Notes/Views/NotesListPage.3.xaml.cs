@@ -79,8 +79,8 @@ public partial class NotesListPage : BasePage
                 WidthRequest = 26
             };
             // The icon is shown only when the category has parsed note text; visibility follows
-            // whatever the resource-dictionary converter returns for an empty or null string.
-            docIcon.SetBinding(VisualElement.IsVisibleProperty, new Binding("ParsedNotesContent", converter: Application.Current.Resources["StringNullOrEmptyConverter"] as IValueConverter));
+            // whatever the page's resource-dictionary converter returns for an empty or null string.
+            docIcon.SetBinding(VisualElement.IsVisibleProperty, new Binding("ParsedNotesContent", converter: Resources["StringNullOrEmptyConverter"] as IValueConverter));
             Grid.SetRow(docIcon, 0);
             Grid.SetColumn(docIcon, 1);
 
