@@ -296,11 +296,13 @@ namespace Syncfusion.Maui.PdfViewer
 
         /// <summary>
         /// Called on the UI thread once page sizes are known. It resets the toolbars and annotation
-        /// mode for the new document.
+        /// mode for the new document, and sets the annotations' shared zoom value (static) to this
+        /// viewer's zoom, which another viewer may have left changed.
         /// </summary>
         internal void OnDocumentLoaded(DocumentLoadedEventArgs e)
         {
             this.UnloadPasswordEventArgs();
+            AnnotationConstants.ZoomFactor = ZoomFactor;
 
             if (m_viewportManager != null && ScrollView != null)
             {

@@ -317,13 +317,15 @@ namespace Syncfusion.Maui.Core.Annotations
 
     /// <summary>
     /// Holds a page's annotation views: selects one on a tap, moves or resizes the selected one while the pointer
-    /// drags, and erases ink points under the eraser.
+    /// drags, and erases ink points under the eraser. A press released where it began (within 10 units) is a tap:
+    /// it goes to <see cref="OnTapToSelect"/>, as the vendor's container hands taps on the page to it.
     /// </summary>
     public abstract class AnnotationContainer : SfView, ITouchListener
     {
         private Point? dragStart;
         private Rect dragStartBounds;
         private bool resizing;
+        private Point? tapStart;
 
         protected AnnotationContainer()
         {
@@ -516,6 +518,10 @@ namespace Syncfusion.Maui.Core.Annotations
                 }
                 return;
             }
+            if (e.Action == PointerActions.Pressed)
+                tapStart = e.TouchPoint;
+            else if (e.Action == PointerActions.Cancelled || (e.Action == PointerActions.Moved && tapStart?.Distance(e.TouchPoint) > 10))
+                tapStart = null;
             var selected = SelectedAnnotationView;
             switch (e.Action)
             {
@@ -544,6 +550,11 @@ namespace Syncfusion.Maui.Core.Annotations
                     dragStart = null;
                     resizing = false;
                     break;
+            }
+            if (e.Action == PointerActions.Released && tapStart.HasValue)
+            {
+                tapStart = null;
+                OnTapToSelect(new TapEventArgs(e.TouchPoint, 1));
             }
         }
 
