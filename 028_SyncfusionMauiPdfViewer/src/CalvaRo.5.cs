@@ -464,6 +464,7 @@ namespace Syncfusion.Maui.PdfViewer
                 m_documentManager.DocumentLoadingCompleted += OnDocumentLoadingCompleted;
                 m_documentManager.DocumentLoadingFailed += OnDocumentLoadingFailed;
                 m_documentManager.PasswordRequested += OnPasswordRequested;
+                m_documentManager.PasswordVerified += OnPasswordVerified;
             }
         }  
 

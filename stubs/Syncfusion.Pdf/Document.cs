@@ -259,7 +259,8 @@ namespace Syncfusion.Pdf.Parsing
 
         /// <summary>
         /// Opens a protected document for changes. Should PDFsharp refuse to change it with the password given (it may
-        /// ask for the owner password), its pages are copied into a new, unprotected document that can be changed and saved.
+        /// ask for the owner password), its pages are copied into a new document protected by that password as user and
+        /// owner password, which can then be changed and saved.
         /// </summary>
         private static SharpPdf.PdfDocument OpenWithPassword(byte[] data, string password)
         {
@@ -275,7 +276,9 @@ namespace Syncfusion.Pdf.Parsing
             {
                 // PDFsharp saves a protected document only with its passwords set, and reads neither back: the
                 // document is saved protected by the password it was opened with (as user and owner password).
-                if (opened.SecuritySettings.IsEncrypted)
+                // Its IsEncrypted stays false until a password is set; the encryption dictionary it read (with its
+                // /Filter) tells that the document was protected.
+                if (opened.SecurityHandler.Elements.ContainsKey("/Filter"))
                 {
                     opened.SecuritySettings.UserPassword = password;
                     opened.SecuritySettings.OwnerPassword = password;
@@ -287,9 +290,11 @@ namespace Syncfusion.Pdf.Parsing
                 var copy = new SharpPdf.PdfDocument();
                 foreach (SharpPdf.PdfPage page in source.Pages)
                     copy.AddPage(page);
+                copy.SecuritySettings.UserPassword = password;
+                copy.SecuritySettings.OwnerPassword = password;
                 var stream = new MemoryStream();
                 copy.Save(stream, false);
-                return PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(stream.ToArray()), SharpPdf.IO.PdfDocumentOpenMode.Modify);
+                return OpenWithPassword(stream.ToArray(), password);
             }
         }
 
