@@ -269,7 +269,7 @@ namespace Syncfusion.Maui.PdfViewer
                     // Before the control has loaded, the source is only stored.
                     // OnScrollViewPropertyChanged loads it once the first viewport width arrives.
                     // Setting null unloads at once.
-                    if (pdfViewer.m_isControlLoaded)
+                    if (pdfViewer.m_isControlLoaded && !pdfViewer.m_isBackingUpLoadInputs)
                     {
                         pdfViewer.m_isAsynchronousLoadRequest = true;
                         pdfViewer.LoadDocument(newValue, pdfViewer.m_password, pdfViewer.flattenOptions);

@@ -456,11 +456,14 @@ namespace Syncfusion.Maui.PdfViewer
 
         /// <summary>
         /// The load inputs are stored so that a deferred or retried load can run with the same
-        /// source, password, options and token.
+        /// source, password, options and token. The caller loads the source itself, so storing
+        /// it does not start a second load through the DocumentSource change handler.
         /// </summary>
         private void BackupLoadInputs(object documentSource, string password = null, FlattenOptions? flattenOptions = FlattenOptions.None, CancellationTokenSource cancellationTokenSource = null, bool isAsynchronousRequest = false)
         {
+            m_isBackingUpLoadInputs = true;
             this.DocumentSource = documentSource;
+            m_isBackingUpLoadInputs = false;
             this.m_password = password;
             this.flattenOptions = flattenOptions;
             this.m_cancellationTokenSource = cancellationTokenSource;

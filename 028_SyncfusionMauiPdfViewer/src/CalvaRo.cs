@@ -352,6 +352,11 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         bool? m_isAsynchronousLoadRequest = null;
 
+        /// <summary>
+        /// True while BackupLoadInputs stores the source being loaded in DocumentSource.
+        /// </summary>
+        bool m_isBackingUpLoadInputs;
+
 #if ANDROID
         PrintService printService;
 #endif
