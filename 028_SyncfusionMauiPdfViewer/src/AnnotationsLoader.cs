@@ -1219,7 +1219,8 @@ namespace Syncfusion.Maui.PdfViewer
 
             if (FormWidgets != null)
             {
-                int index = FormWidgets.Where(x => x.PageIndex == pageNumber - 1).Count();
+                // The fields are read in while the pages render: a copy taken during an add can hold an empty slot.
+                int index = FormWidgets.ToArray().Where(x => x != null && x.PageIndex == pageNumber - 1).Count();
                 PdfLoadedAnnotationCollection annotations = page.Annotations;
                 foreach (Syncfusion.Pdf.Interactive.PdfAnnotation? item in annotations)
                 {

@@ -62,9 +62,11 @@ namespace Syncfusion.Maui.PdfViewer
                 await Task.Run(() => manager.LoadNewDocument(documentBytes, password, flattenOptions ?? FlattenOptions.None, screenSpace));
         }
 
-        /// <summary>Closes the loaded document and clears the view.</summary>
+        /// <summary>Closes the loaded document and clears the view; a dialog left open (an error, the password) closes with it.</summary>
         public void UnloadDocument()
         {
+            foreach (var dialog in Children.OfType<DialogBase>().ToList())
+                CloseDialog(dialog);
             DocumentSource = null;
             Unload();
         }
@@ -257,7 +259,7 @@ namespace Syncfusion.Maui.PdfViewer
                 e.Cancel = true;
         }
 
-        /// <summary>An annotation changed: the change is recorded for undo and the view is updated.</summary>
+        /// <summary>An annotation changed: the change is recorded for undo, the view is updated and AnnotationEdited is raised.</summary>
         private void OnAnnotationPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (sender is not Annotation annotation)
@@ -268,6 +270,8 @@ namespace Syncfusion.Maui.PdfViewer
                 RefreshPageCommandCanExecutes();
             }
             DocumentView?.UpdateAnnotationView(annotation, e.PropertyName);
+            if (e is AnnotationPropertyChangedEventArgs)
+                AnnotationEdited?.Invoke(this, new AnnotationEventArgs(annotation));
         }
 
         #endregion

@@ -98,7 +98,7 @@ namespace Syncfusion.Maui.PdfViewer
         private double pageSizeMultiplier = 1d;
         private Task annotationsLoadingTask;
         private Task formFieldLoadingTask;
-        private bool isUnloadingStarted;
+        internal bool isUnloadingStarted;
 
         #endregion
 

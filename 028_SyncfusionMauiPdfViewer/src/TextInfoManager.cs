@@ -452,19 +452,28 @@ namespace Syncfusion.Maui.PdfViewer
                 return;
             await Task.Run(() =>
             {
-                if (documentManager != null)
+                PdfDocumentManager? manager = documentManager;
+                if (manager != null)
                 {
                     if (!pageText.ContainsKey(pageNumber))
                     {
                         TextLineCollection? textLineCollection = null;
-                        PdfLoadedDocument? loadedDocument = documentManager.LoadedDocument;
+                        PdfLoadedDocument? loadedDocument = manager.LoadedDocument;
                         // A null placeholder is added first so that a repeated call during
                         // extraction sees the key and skips. Until extraction finishes, selection
                         // on that page returns early.
                         pageText.Add(pageNumber, textLineCollection);
                         // ExtractText takes a 0-based page index, while the dictionary key is the
-                        // 1-based page number.
-                        loadedDocument?.Pages[pageNumber - 1].ExtractText(out textLineCollection!);
+                        // 1-based page number. A document closed by an unload while its text is
+                        // read leaves nothing to store.
+                        try
+                        {
+                            loadedDocument?.Pages[pageNumber - 1].ExtractText(out textLineCollection!);
+                        }
+                        catch (Exception) when (manager.isUnloadingStarted)
+                        {
+                            return;
+                        }
                         pageText[pageNumber] = textLineCollection;
                     }
                 }
