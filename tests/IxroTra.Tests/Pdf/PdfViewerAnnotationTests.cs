@@ -92,8 +92,7 @@ public class PdfViewerAnnotationTests
         pad.Strokes.Add(new List<float> { 10, 10, 50, 30, 90, 10 });
         overlay.CreateSignature();
 
-        var page = PdfViewerHost.Descendants(viewer.DocumentView).OfType<AnnotationContainerExt>().Single();
-        page.OnTapToSelect(new Syncfusion.Maui.Core.Internals.TapEventArgs(new Point(150, 200), 1));
+        PdfViewerHost.TapPage(viewer, 1, 150, 200);
 
         // A signature drawn on the page is flattened into it when saved: the page shows the ink, 80 x 20, at the tap.
         using var stream = new MemoryStream();
@@ -118,8 +117,7 @@ public class PdfViewerAnnotationTests
         overlay.TypedName.Text = "J. Doe";
         overlay.CreateSignature();
 
-        var page = PdfViewerHost.Descendants(viewer.DocumentView).OfType<AnnotationContainerExt>().Single();
-        page.OnTapToSelect(new Syncfusion.Maui.Core.Internals.TapEventArgs(new Point(150, 200), 1));
+        PdfViewerHost.TapPage(viewer, 1, 150, 200);
 
         var stamp = Assert.Single(viewer.Annotations.OfType<StampAnnotation>());
         Assert.True(stamp.IsSignature);
@@ -150,13 +148,27 @@ public class PdfViewerAnnotationTests
         viewer.AddAnnotation(new SquareAnnotation(new RectF(20, 30, 60, 40), 1));
         var page = PdfViewerHost.Descendants(viewer.DocumentView).OfType<AnnotationContainerExt>().Single();
 
-        page.OnTapToSelect(new Syncfusion.Maui.Core.Internals.TapEventArgs(new Point(50, 50), 1));
+        PdfViewerHost.TapPage(viewer, 1, 50, 50);
         foreach (var (action, x, y) in new[] { (PointerActions.Pressed, 50, 50), (PointerActions.Moved, 100, 100), (PointerActions.Moved, 150, 150), (PointerActions.Released, 150, 150) })
             page.OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(1, action, new Point(x, y)));
 
         // Moved 100 right and 100 down: (120, 130) from the top, 60 x 40, so PDF x 120..180, y 230..270.
         var square = Assert.Single(Saved(viewer)).Rectangle;
         Assert.Equal((120, 180, 230, 270), (Math.Round(square.Left), Math.Round(square.Right), Math.Round(square.Bottom), Math.Round(square.Top)));
+    }
+
+    [Fact]
+    public async Task Changing_an_annotation_raises_AnnotationEdited()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
+        var square = new SquareAnnotation(new RectF(20, 30, 60, 40), 1);
+        viewer.AddAnnotation(square);
+        Syncfusion.Maui.PdfViewer.Annotation edited = null;
+        viewer.AnnotationEdited += (s, e) => edited = e.Annotation;
+
+        square.Color = Colors.Red;
+
+        Assert.Same(square, edited);
     }
 
     [Fact]

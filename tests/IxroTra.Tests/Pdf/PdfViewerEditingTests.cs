@@ -2,6 +2,7 @@ using Syncfusion.Maui.PdfViewer;
 using PointerActions = Syncfusion.Maui.Core.Internals.PointerActions;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
+using IxroTra.Tests.App.JobHelpers;
 
 namespace IxroTra.Tests.Pdf;
 
@@ -88,6 +89,57 @@ public class PdfViewerEditingTests
 
         viewer.LoadDocument(new MemoryStream(pdf), "secret");
         await PdfViewerHost.WaitUntil(() => viewer.PageCount == 2);
+        viewer.UnloadDocument(); // as the app's page does: the wrong password's error dialog closes with it
+    }
+
+    [Fact]
+    public async Task A_protected_document_opens_through_the_password_dialog_and_its_saved_copy_asks_again()
+    {
+        var pdf = PdfViewerHost.Protect(PdfViewerHost.MakePdf((300, 400), (300, 400)), "secret");
+        var viewer = new CalvaRo { ShowToolbars = false };
+        viewer.DocumentSource = new MemoryStream(pdf);
+        PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400));
+        await PdfViewerHost.WaitUntil(() => PdfViewerHost.Descendants(viewer).OfType<PasswordDialog>().Any(d => d.IsOpen));
+        var dialog = PdfViewerHost.Descendants(viewer).OfType<PasswordDialog>().Single();
+
+        PdfViewerHost.Descendants(dialog).OfType<Entry>().Single().Text = "secret";
+        PdfViewerHost.Descendants(dialog).OfType<Button>().Single(b => b.Command != null).Tap();
+
+        await PdfViewerHost.WaitUntil(() => viewer.PageCount == 2 && !dialog.IsOpen);
+        using var saved = new MemoryStream();
+        viewer.SaveDocument(saved);
+        var other = new CalvaRo { ShowToolbars = false };
+        PasswordRequestedEventArgs request = null;
+        other.PasswordRequested += (s, e) => { request = e; e.Handled = true; };
+        other.DocumentSource = new MemoryStream(saved.ToArray());
+        PdfViewerHost.Arrange(other, new Rect(0, 0, 300, 400));
+        await PdfViewerHost.WaitUntil(() => request != null);
+        Assert.Equal(0, other.PageCount);
+        other.LoadDocument(new MemoryStream(saved.ToArray()), "secret");
+        await PdfViewerHost.WaitUntil(() => other.PageCount == 2);
+    }
+
+    [Fact]
+    public async Task Tapping_a_text_field_lets_it_be_typed_into()
+    {
+        // The "Name" field spans x 50..250 and, from the top, y 200..230 of the 300 x 400 page.
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeFormPdf(), 300, 400);
+        await PdfViewerHost.WaitUntil(() => PdfViewerHost.Descendants(viewer.DocumentView).OfType<TextBoxWidgetView>().Any());
+        PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400)); // the field's view gets its text box when laid out, as on the phone
+        var entries = PdfViewerHost.Descendants(viewer.DocumentView).OfType<TextInputView>().ToList();
+        Assert.NotEmpty(entries);
+        foreach (var entry in entries)
+            entry.Handler = new PdfViewerHost.FocusHandler();
+        var focus = new List<bool>();
+        viewer.FormFieldFocusChanged += (s, e) => focus.Add(e.HasFocus);
+
+        PdfViewerHost.TapPage(viewer, 1, 150, 215);
+        Assert.Equal(new[] { true }, focus);
+        entries.Single(e => e.IsFocused).Text = "Jane Doe";
+        PdfViewerHost.TapPage(viewer, 1, 150, 350);
+
+        Assert.Equal(new[] { true, false }, focus);
+        Assert.Equal("Jane Doe", ((TextFormField)viewer.FormFields[0]).Text);
     }
 
     [Fact]

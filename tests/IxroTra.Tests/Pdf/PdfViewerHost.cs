@@ -227,6 +227,50 @@ internal static class PdfViewerHost
         Assert.Fail("the viewer did not get there in time");
     }
 
+    private static readonly System.Reflection.MethodInfo SendPointerPressed = typeof(PointerGestureRecognizer).GetMethod("SendPointerPressed", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+    private static readonly System.Reflection.MethodInfo SendPointerReleased = typeof(PointerGestureRecognizer).GetMethod("SendPointerReleased", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+    /// <summary>
+    /// Taps the page (its number, from 1) at the point (the page's units, from its top-left) as a finger does: the
+    /// pointer recognizer on the page's annotation layer reports a press and a release there, as the platform would.
+    /// </summary>
+    internal static void TapPage(CalvaRo viewer, int pageNumber, double x, double y)
+    {
+        var page = Descendants(viewer.DocumentView.Pages[pageNumber - 1]).OfType<AnnotationContainerExt>().First();
+        var pointer = page.GestureRecognizers.OfType<PointerGestureRecognizer>().Single();
+        Func<IElement, Point?> position = _ => new Point(x, y);
+        foreach (var send in new[] { SendPointerPressed, SendPointerReleased })
+            send.Invoke(pointer, send.GetParameters().Select(p => p.ParameterType == typeof(View) ? page
+                : p.ParameterType == typeof(Func<IElement, Point?>) ? position : p.HasDefaultValue ? p.DefaultValue : null).ToArray());
+    }
+
+    /// <summary>
+    /// Stands for the platform's text box: it takes the focus when the app asks for it and gives it up when asked,
+    /// as the phone's entry does (with no platform behind them, views never get the focus).
+    /// </summary>
+    internal sealed class FocusHandler : IViewHandler
+    {
+        public IView VirtualView { get; private set; }
+        IElement IElementHandler.VirtualView => VirtualView;
+        public bool HasContainer { get; set; }
+        public object ContainerView => null;
+        public object PlatformView => null;
+        public IMauiContext MauiContext => null;
+        public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
+        public void PlatformArrange(Rect frame) { }
+        public void SetMauiContext(IMauiContext mauiContext) { }
+        public void SetVirtualView(IElement view) => VirtualView = (IView)view;
+        public void UpdateValue(string property) { }
+        public void DisconnectHandler() { }
+
+        public void Invoke(string command, object args = null)
+        {
+            if (command is nameof(IView.Focus) or nameof(IView.Unfocus))
+                VirtualView.IsFocused = command == nameof(IView.Focus);
+            (args as RetrievePlatformValueRequest<bool>)?.TrySetResult(VirtualView.IsFocused);
+        }
+    }
+
     /// <summary>The view and every view under it.</summary>
     internal static IEnumerable<object> Descendants(IVisualTreeElement element)
     {

@@ -18,11 +18,7 @@ public class PdfViewerLinkTests
         return stream.ToArray();
     }
 
-    private static void Tap(CalvaRo viewer, double x, double y)
-    {
-        var page = PdfViewerHost.Descendants(viewer.DocumentView.Pages[0]).OfType<AnnotationContainerExt>().First();
-        page.OnTapToSelect(new Syncfusion.Maui.Core.Internals.TapEventArgs(new Point(x, y), 1));
-    }
+    private static void Tap(CalvaRo viewer, double x, double y) => PdfViewerHost.TapPage(viewer, 1, x, y);
 
     [Fact]
     public async Task Tapping_a_web_link_reports_its_address()
@@ -34,6 +30,23 @@ public class PdfViewerLinkTests
         Tap(viewer, 60, 150);
         Assert.Null(clicked);
         Tap(viewer, 100, 90);
+        Assert.Equal("https://example.com/manual", clicked);
+    }
+
+    [Fact]
+    public async Task A_viewer_unloaded_with_its_error_dialog_open_leaves_taps_working_in_the_next()
+    {
+        var broken = new CalvaRo { ShowToolbars = false };
+        broken.DocumentSource = new MemoryStream(System.Text.Encoding.ASCII.GetBytes("not a PDF"));
+        PdfViewerHost.Arrange(broken, new Rect(0, 0, 300, 400));
+        await PdfViewerHost.WaitUntil(() => PdfViewerHost.Descendants(broken).OfType<MessageDialog>().Any(d => d.IsOpen));
+        broken.UnloadDocument();
+
+        var viewer = await PdfViewerHost.ShowAsync(MakeLinkedPdf(), 300, 300);
+        string clicked = null;
+        viewer.HyperlinkClicked += (s, e) => { clicked = e.Uri; e.Handled = true; };
+
+        await PdfViewerHost.RepeatUntil(() => Tap(viewer, 100, 90), () => clicked != null);
         Assert.Equal("https://example.com/manual", clicked);
     }
 

@@ -90,6 +90,23 @@ public class PdfViewerTests
     }
 
     [Fact]
+    public async Task A_second_document_loaded_into_the_viewer_is_shown_once()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400), (300, 400)), 300, 400);
+        int loaded = 0;
+        viewer.DocumentLoaded += (s, e) => loaded++;
+
+        viewer.LoadDocument(new MemoryStream(PdfViewerHost.MakePdf((300, 400), (500, 300), (300, 400))));
+
+        await PdfViewerHost.WaitUntil(() => viewer.PageCount == 3 && viewer.DocumentView.Pages.Count > 0);
+        await PdfViewerHost.WaitForRendering(viewer);
+        await Task.Delay(500);
+        Assert.Equal(1, loaded);
+        // The new document's widest page (500 pt) fills the 300-wide view.
+        Assert.Equal(300, viewer.ExtentWidth, 1);
+    }
+
+    [Fact]
     public async Task Unloading_closes_the_document()
     {
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400), (300, 400)));
