@@ -111,7 +111,8 @@ public partial class IxroTraNavigationBar : ContentView, IDisposable
     /// Close command for the custom navbar Close Button
     /// </summary>
     public static readonly BindableProperty CloseCommandProperty = BindableProperty.Create(
-        nameof(CloseCommand), typeof(ICommand), typeof(IxroTraNavigationBar));
+        nameof(CloseCommand), typeof(ICommand), typeof(IxroTraNavigationBar),
+        propertyChanged: OnCloseCommandChanged);
 
     /// <summary>
     /// Button command for the custom navbar Title Dropdown
@@ -299,6 +300,16 @@ public partial class IxroTraNavigationBar : ContentView, IDisposable
         }
     }
 
+    private static void OnCloseCommandChanged(BindableObject bindable, object oldValue, object newValue)
+    {
+        // The close button runs the page's own close command (its close-with-prompt) where the
+        // page gives one; otherwise the view model's CloseImageClickedCommand.
+        if (newValue is ICommand command)
+        {
+            ((IxroTraNavigationBar)bindable).CloseButtonImage.Command = command;
+        }
+    }
+
     private static void RightButtonVisibilityChanged(BindableObject bindable, object oldValue, object newValue)
     {
         var reactive = (IxroTraNavigationBar)bindable;
@@ -452,19 +463,39 @@ public partial class IxroTraNavigationBar : ContentView, IDisposable
     {
         switch (pageMode)
         {
+            // A root page of the side menu opens the menu.
             case PageMode.Menu:
+            case PageMode.Root:
+            case PageMode.CreateNewWorkOrder:
                 this.MenuButtonImage.IsVisible = true;
                 this.BackButtonImage.IsVisible = false;
                 this.CloseButtonImage.IsVisible = false;
                 this.NavBar.Opacity = 1;
                 break;
+            // A page pushed over another (its list, detail or child page) goes back.
             case PageMode.Back:
+            case PageMode.Navigate:
+            case PageMode.Detail:
+            case PageMode.Child:
+            case PageMode.Forms:
+            case PageMode.CHOOSE:
+            case PageMode.PageWithOnlyTitle:
+            case PageMode.BackToSelections:
+            case PageMode.Derived:
+            case PageMode.DatesList:
+            case PageMode.EditNickname:
+            case PageMode.SearchList:
+            case PageMode.UpdateIsMultiSelectedValues:
                 this.MenuButtonImage.IsVisible = false;
                 this.BackButtonImage.IsVisible = true;
                 this.CloseButtonImage.IsVisible = false;
                 this.NavBar.Opacity = 1;
                 break;
+            // A modal, edit or add page closes (through its close-with-prompt where it has one).
             case PageMode.Close:
+            case PageMode.Modal:
+            case PageMode.Edit:
+            case PageMode.Add:
                 this.MenuButtonImage.IsVisible = false;
                 this.BackButtonImage.IsVisible = false;
                 this.CloseButtonImage.IsVisible = true;
