@@ -261,7 +261,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                 // These flags must come after UpdatePaymentDetails, because IsMakePaymentEnabled
                 // reads the CustomerEmail that it fills in. Until billing arrives, TotalPrice may
                 // still be 0. UpdateBillingInformation re-evaluates the flag when it does.
-                _canViewPricing = UserPermission is not null && UserPermission.CanViewPricing;
+                CanViewPricing = UserPermission is not null && UserPermission.CanViewPricing;
                 CanShowPricing = AppSettingService.AppInDemoMode || (IsConnectivityExists && _canViewPricing);
                 IsMakePaymentEnabled = CanShowPricing is true && TotalPrice > 0 && !string.IsNullOrEmpty(CustomerEmail);
                 ShowInfoBanner = InfoBannerVisible && !CanShowPricing;
@@ -313,7 +313,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                     await UpdatePaymentDetails();
                 });
                 CanViewPurchaseOrder = UserPermission is not null && UserPermission.CanViewPO;
-                _canViewPricing = UserPermission is not null && UserPermission.CanViewPricing;
+                CanViewPricing = UserPermission is not null && UserPermission.CanViewPricing;
                 CanShowPricing = AppSettingService.AppInDemoMode || (IsConnectivityExists && _canViewPricing);
                 IsMakePaymentEnabled = CanShowPricing is true && TotalPrice > 0 && !string.IsNullOrEmpty(CustomerEmail);
                 ShowInfoBanner = InfoBannerVisible && !CanShowPricing;
@@ -385,7 +385,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
             // This must run before the next line, because it compares against the previous
             // _canViewPricing value.
             InfoBannerVisible = (UserPermission is not null && (!UserPermission.CanViewPricing && _canViewPricing != !UserPermission.CanViewPricing)) || InfoBannerVisible;
-            _canViewPricing = UserPermission is not null && UserPermission.CanViewPricing;
+            CanViewPricing = UserPermission is not null && UserPermission.CanViewPricing;
             CanShowPricing = AppSettingService.AppInDemoMode || (IsConnectivityExists && _canViewPricing);
             IsMakePaymentEnabled = CanShowPricing is true && TotalPrice > 0 && !string.IsNullOrEmpty(CustomerEmail);
             ShowInfoBanner = InfoBannerVisible && !CanShowPricing;
@@ -562,7 +562,7 @@ public partial class PaymentsLandingViewModel : BaseNavigationAwareViewModel<ITe
                         SubTotalPrice = UnbilledLaborsTotalPrice + UnbilledMaterialsTotalPrice + UnbilledOtherChargesTotalPrice + UnbilledCompanyEquipmentsTotalPrice + UnbilledTasksTotalPrice;
                         TotalTaxes = BillingTaxes!.Sum(t => Convert.ToDouble(t.Amount));
                         TotalPrice = SubTotalPrice + TotalTaxes;
-                        _canViewPricing = UserPermission is not null && UserPermission.CanViewPricing;
+                        CanViewPricing = UserPermission is not null && UserPermission.CanViewPricing;
                         CanShowPricing = AppSettingService.AppInDemoMode || (IsConnectivityExists && _canViewPricing);
                         // Recomputed here because TotalPrice has only just become known.
                         IsMakePaymentEnabled = CanShowPricing is true && TotalPrice > 0 && !string.IsNullOrEmpty(CustomerEmail);
