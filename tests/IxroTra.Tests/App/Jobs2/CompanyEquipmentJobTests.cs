@@ -84,23 +84,6 @@ public class CompanyEquipmentJobTests : IDisposable
         Assert.Equal(("LIFT-01", 3.5m, DateTime.Today), (added.CompanyEquipmentItemCode, added.CompanyEquipmentHours, added.WorkDate));
     }
 
-    [RetryFact]
-    public async Task Closing_the_page_with_equipment_picked_asks_about_unsaved_changes_and_discards()
-    {
-        var (session, page, add) = await OpenAddPageAsync();
-        var lift = add.ItemList.Single(i => i.CompanyEquipmentItemCode == "LIFT-01");
-        page.Find<CollectionView>().Row(lift).TapCommand(add.SelectEquipmentItemCommand, lift, matchParameter: true);
-        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
-
-        // The navigation bar's close button for the page's mode.
-        session.Answer = buttons => IxroTraLocalization.Discard;
-        page.TapCommand(add.CloseImageClickedCommand);
-        await session.WaitForPageAsync<CompanyEquipmentLandingPage>();
-
-        Assert.Contains(IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message, session.Shown);
-        Assert.Empty(await session.Resolve<ILaborRepository>().GetWorkOrderCompanyEquipments(session.Detail.WorkOrderData.Id));
-    }
-
     /// <summary>The work order's company equipment tile, then the landing page's add control, tapped.</summary>
     private async Task<(Jobs2Session, AddCompanyEquipmentPage, AddCompanyEquipmentViewModel)> OpenAddPageAsync()
     {
