@@ -7,18 +7,30 @@ namespace IxroTra.Services.PlatformServices;
 /// <summary>
 /// Shows an alert with the given buttons on the current page and runs the action of the button
 /// pressed, passing it the button's name. One button is a plain alert, two an accept/cancel
-/// alert (the primary one accepts), more an action sheet.
+/// alert (the primary one accepts), more an action sheet. The call returns once the alert is
+/// shown; the action runs when the user answers, after the caller has gone on (callers hold
+/// their gates, such as the menu's CanNavigate, only across the call).
 /// </summary>
 public class AlertPopupService : IAlertPopupService
 {
-    public async Task DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
+    public Task DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
     {
         var page = Application.Current?.Windows.FirstOrDefault()?.Page;
         if (page is null)
-            return;
+            return Task.CompletedTask;
 
         var list = buttons?.ToList() ?? new List<AlertButton>();
-        var chosen = await IxroTra.Helpers.MainThreadHelper.InvokeOnMainThreadAsync(async () =>
+        var shown = new TaskCompletionSource();
+        IxroTra.Helpers.MainThreadHelper.BeginInvokeOnMainThread(async () =>
+        {
+            var answer = Ask();
+            shown.SetResult();
+            var chosen = await answer;
+            chosen?.ButtonAction?.Invoke(chosen.ButtonName);
+        });
+        return shown.Task;
+
+        async Task<AlertButton> Ask()
         {
             switch (list.Count)
             {
@@ -38,8 +50,6 @@ public class AlertPopupService : IAlertPopupService
                     var name = await page.DisplayActionSheet(title ?? message, cancelButton?.ButtonName, null, others);
                     return list.FirstOrDefault(b => b.ButtonName == name);
             }
-        });
-
-        chosen?.ButtonAction?.Invoke(chosen.ButtonName);
+        }
     }
 }

@@ -1,0 +1,112 @@
+using System.Reflection;
+using IxroTra.Commons.Interface;
+using IxroTra.Host;
+using IxroTra.Intro.Views;
+using IxroTra.Strings;
+using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
+using Prism.Ioc;
+using Status = IxroTra.Models.Status;
+using WorkOrder = IxroTra.Models.WorkOrder;
+
+namespace IxroTra.Tests.Server;
+
+/// <summary>
+/// Sign-out from the side menu on the server stand-in, with the app's own alerts: with a change
+/// waiting to be pushed, and while a pull runs.
+/// </summary>
+[Collection("AppStartCollection")]
+public class SignOutServerTests : ServerAppTests
+{
+    private static readonly FieldInfo PendingActions = typeof(Page).GetField("_pendingActions", BindingFlags.Instance | BindingFlags.NonPublic);
+
+    public SignOutServerTests(StandInServer server) : base(server) { }
+
+    /// <summary>Signs in and waits for the first download to end.</summary>
+    private async Task<HeadlessApp> SignInAsync()
+    {
+        await _server.Admin(HttpMethod.Post, "reset");
+        _session = await ServerApp.SignInAsync(_server, _dataDirectory);
+        var settings = _session.App.Container.Resolve<IAppSettingService>();
+        await ServerApp.WaitForAsync(() => Task.FromResult(settings.SyncProgressPercentage), p => p == 100);
+        await _session.WaitForSyncsToEndAsync();
+        return _session.App;
+    }
+
+    /// <summary>Opens the side menu and taps its Sign Out.</summary>
+    private static void TapSignOut(HeadlessApp app)
+    {
+        var flyout = app.PageStack.OfType<FlyoutPage>().First();
+        flyout.IsPresented = true;
+        ((View)flyout.Flyout.Find<Label>(l => l.Text == IxroTraLocalization.SignOut).Parent).Tap();
+    }
+
+    /// <summary>
+    /// Answers the alert the app shows on its window's page as the platform's dialog does when the
+    /// user taps one of its buttons (AlertArguments.SetResult). MAUI holds a page's alert request
+    /// until the page has a platform view, which it never has headless; the request is read there.
+    /// </summary>
+    private static async Task AnswerAlertAsync(HeadlessApp app, bool accept)
+    {
+        AlertArguments Shown()
+        {
+            try
+            {
+                return ((List<Action>)PendingActions.GetValue(app.Window.Page)).ToList()
+                    .Select(a => a.Target?.GetType().GetField("args")?.GetValue(a.Target)).OfType<AlertArguments>()
+                    .LastOrDefault(a => !a.Result.Task.IsCompleted);
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
+        }
+
+        var alert = await ServerApp.WaitForAsync(() => Task.FromResult(Shown()), a => a is not null);
+        Assert.True(alert is not null, "no alert is shown");
+        Assert.Equal(IxroTraLocalization.SignOut_Warning_Title, alert.Title);
+        alert.SetResult(accept);
+    }
+
+    [RetryFact]
+    public async Task Sign_out_with_a_change_waiting_asks_first_Cancel_pushes_the_change_and_Sign_Out_shows_the_intro_page()
+    {
+        var app = await SignInAsync();
+        var workOrder = (await ServerApp.Stored<WorkOrder>(app)).Single(w => w.WorkOrderCode == "1001");
+        var statuses = await ServerApp.Stored<Status>(app);
+        var workOrders = app.Container.Resolve<IWorkOrderService>();
+        await workOrders.UpdateWorkOrderStatus(workOrder.Id, statuses.Single(s => s.StatusFlag == "Arrived"));
+
+        // Answered Cancel: the change is pushed and the user stays signed in.
+        TapSignOut(app);
+        await AnswerAlertAsync(app, accept: false);
+        var pushed = await ServerApp.WaitForAsync(() => _server.AdminGet($"data/workOrders/{workOrder.Id}"), w => (string)w?["statusFlag"] == "Arrived");
+        Assert.Equal("Arrived", (string)pushed?["statusFlag"]);
+        await _session.WaitForSyncsToEndAsync();
+
+        // Answered Sign Out: the intro page.
+        await workOrders.UpdateWorkOrderStatus(workOrder.Id, statuses.First(s => s.StatusFlag != "Arrived"));
+        TapSignOut(app);
+        await AnswerAlertAsync(app, accept: true);
+        var intro = await app.WaitForPageAsync<IntroPage>(ServerApp.Wait);
+        Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
+    }
+
+    [RetryFact]
+    public async Task Sign_out_from_the_menu_while_a_pull_runs_shows_the_intro_page_and_the_app_goes_on()
+    {
+        var app = await SignInAsync();
+        // Opening the work order pulls it and its records; the user signs out while they come in.
+        await _session.OpenWorkOrderAsync("1001");
+        var sync = app.Container.Resolve<ISyncManager>();
+        Assert.True(sync.IsSyncingItem<WorkOrder>() || sync.IsSyncingItem<IxroTra.Models.Labor>(), "no pull runs");
+        TapSignOut(app);
+
+        var intro = await app.WaitForPageAsync<IntroPage>(ServerApp.Wait);
+        Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
+        await _session.WaitForSyncsToEndAsync();
+        await Task.Delay(TimeSpan.FromSeconds(2));
+        Assert.Equal("IntroPage", app.DescribeStack());
+    }
+}
