@@ -72,6 +72,10 @@ namespace IxroTra.Services
         /// </summary>
         private ObservableCollection<SyncStatus> _initialSyncEntities;
         private readonly SemaphoreSlim _syncFailedSemaphore;
+        /// <summary>
+        /// Pulls and push passes running now (their busy and done events), which logout waits for.
+        /// </summary>
+        private int _syncsRunning;
 
         public HandleAppLifecycleService(INavigationService navigationService,
             IAppSettingService appSettingsService,
@@ -132,8 +136,12 @@ namespace IxroTra.Services
             // buttons. Passing true keeps a strong reference to the async lambda so it is not
             // collected.
             _eventAggregator.GetEvent<RetryFailedEvent>().Subscribe(async (syncInfo) => await RetryFailedPopup(syncInfo), ThreadOption.UIThread, true, (syncInfo) => !isRetryFailedPopupShown);
+            _eventAggregator.GetEvent<BackgroundSyncChangedEvent>().Subscribe(CountSync, ThreadOption.PublisherThread, true);
+            _eventAggregator.GetEvent<BackgroundPostStateChangedEvent>().Subscribe(CountSync, ThreadOption.PublisherThread, true);
             SubscribeInitialSyncEntities();
         }
+
+        private void CountSync(SyncStateChanged change) => Interlocked.Add(ref _syncsRunning, change.IsBusy ? 1 : -1);
 
         /// <summary>
         /// Each entity's success event marks its progress entry as completed. The group events
@@ -791,13 +799,19 @@ namespace IxroTra.Services
         }
 
         /// <summary>
-        /// Order matters here. Sync is cancelled first so nothing writes while the database is
-        /// being deleted, and navigation comes last, after settings are cleared.
+        /// Order matters here. Sync is cancelled first, and the database is deleted once the
+        /// cancelled pulls and pushes have ended, so nothing writes while it is being deleted (a
+        /// cancelled pull still publishes what it fetched, and the open pages read the database on
+        /// it until navigation replaces them); navigation comes last, after settings are cleared.
         /// </summary>
         public async Task OnLogout()
         {
             _syncManager.CancelAllRequests();
             CancelAllTasks();
+            while (Volatile.Read(ref _syncsRunning) > 0)
+            {
+                await Task.Delay(50);
+            }
             // Deleting the database and the document cache is awaited off the UI thread, so logout
             // does not block the UI and is finished before the user is signed out.
             await Task.Run(async () =>

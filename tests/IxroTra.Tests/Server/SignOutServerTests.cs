@@ -93,20 +93,55 @@ public class SignOutServerTests : ServerAppTests
         Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
     }
 
+    /// <summary>
+    /// The app's HTTP client, holding the answers to the pulls it sends from <see cref="Hold"/> on
+    /// until <see cref="Release"/>: the server has answered, and the answers come in later.
+    /// </summary>
+    private sealed class HeldAnswers : DelegatingHandler, IHttpClientBuilder
+    {
+        private readonly HttpClient _client;
+        private readonly TaskCompletionSource _release = new(TaskCreationOptions.RunContinuationsAsynchronously);
+        private int _held;
+
+        public HeldAnswers() : base(new HttpClientHandler { AutomaticDecompression = System.Net.DecompressionMethods.All }) => _client = new HttpClient(this);
+
+        public bool Hold { get; set; }
+
+        public int Held => Volatile.Read(ref _held);
+
+        public void Release() => _release.TrySetResult();
+
+        public HttpClient GetHttpClient() => _client;
+
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            var response = await base.SendAsync(request, cancellationToken);
+            if (Hold)
+            {
+                await response.Content.LoadIntoBufferAsync();
+                Interlocked.Increment(ref _held);
+                await _release.Task;
+            }
+
+            return response;
+        }
+    }
+
     [RetryFact]
     public async Task Sign_out_from_the_menu_while_a_pull_runs_shows_the_intro_page_and_the_app_goes_on()
     {
         var app = await SignInAsync();
-        // Opening the work order pulls it and its records; the user signs out while they come in.
+        var answers = new HeldAnswers { Hold = true };
+        ((IContainerRegistry)app.Container).RegisterInstance<IHttpClientBuilder>(answers);
+        // Opening the work order pulls it and its records; the user signs out while their answers come in.
         await _session.OpenWorkOrderAsync("1001");
-        var sync = app.Container.Resolve<ISyncManager>();
-        Assert.True(sync.IsSyncingItem<WorkOrder>() || sync.IsSyncingItem<IxroTra.Models.Labor>(), "no pull runs");
+        Assert.True(await ServerApp.WaitForAsync(() => Task.FromResult(answers.Held), h => h > 0) > 0, "no pull was answered");
         TapSignOut(app);
+        answers.Release();
 
         var intro = await app.WaitForPageAsync<IntroPage>(ServerApp.Wait);
         Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
         await _session.WaitForSyncsToEndAsync();
-        await Task.Delay(TimeSpan.FromSeconds(2));
         Assert.Equal("IntroPage", app.DescribeStack());
     }
 }
