@@ -390,6 +390,7 @@ public static class MauiProgram
         containerRegistry.RegisterForNavigation<LoginPage, LoginViewModel>();
         containerRegistry.RegisterForNavigation<IntroPage, IntroViewModel>();
         containerRegistry.RegisterForNavigation<CurrentlySyncingListPage, CurrentlySyncingListViewModel>();
+        containerRegistry.RegisterForNavigation<DebugPage, DebugViewModel>();
 
         containerRegistry.RegisterForNavigation<AssignmentLandingPage, AssignmentLandingViewModel>();
         containerRegistry.RegisterForNavigation<CreateNewWOLandingPage, CreateNewWOLandingViewModel>();
