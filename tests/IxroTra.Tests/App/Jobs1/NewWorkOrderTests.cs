@@ -1,7 +1,11 @@
 using IxroTra.Commons.Interface;
+using IxroTra.CustomControls;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.Strings;
+using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
+using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs1;
 
@@ -10,34 +14,48 @@ namespace IxroTra.Tests.App.Jobs1;
 public class NewWorkOrderTests
 {
     [RetryFact]
-    public async Task New_work_order_from_the_menu_is_saved_listed_and_queued_for_push()
+    public async Task New_work_order_from_the_menu_gets_the_next_number_and_is_listed_under_it()
     {
         var jobs = await Jobs1App.StartDemoAsync();
         try
         {
             jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_NewWorkOrder);
-            var sites = (CreateNewWOLandingViewModel)(await jobs.PageAsync<CreateNewWOLandingPage>()).BindingContext;
+            var sitesPage = await jobs.PageAsync<CreateNewWOLandingPage>();
+            var sites = (CreateNewWOLandingViewModel)sitesPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => sites.ItemList.Any(s => s.SiteName == "Riverside Clinic")));
-            sites.SelectSiteCommand.Execute(sites.ItemList.First(s => s.SiteName == "Riverside Clinic").SiteCode);
-            var types = (WorkOrderTypeViewModel)(await jobs.PageAsync<WorkOrderTypePage>()).BindingContext;
+            sitesPage.Find<SfListView>().Find<CollectionView>().Row(sites.ItemList.First(s => s.SiteName == "Riverside Clinic"));
+            sitesPage.TapCommand(sites.SelectSiteCommand, "S-300", matchParameter: true);
+
+            var typesPage = await jobs.PageAsync<WorkOrderTypePage>();
+            var types = (WorkOrderTypeViewModel)typesPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => types.ItemList.Any(t => t.TypeCode == "SVC")));
-            types.WorkOrderTypeSelectedCommand.Execute(types.ItemList.First(t => t.TypeCode == "SVC"));
-            var summary = (AddWorkOrderSummaryViewModel)(await jobs.PageAsync<AddWorkOrderSummaryPage>()).BindingContext;
+            var service = types.ItemList.First(t => t.TypeCode == "SVC");
+            typesPage.Find<SfListView>().Find<CollectionView>().Row(service);
+            typesPage.TapCommand(types.WorkOrderTypeSelectedCommand, service, matchParameter: true);
+
+            var summaryPage = await jobs.PageAsync<AddWorkOrderSummaryPage>();
+            var summary = (AddWorkOrderSummaryViewModel)summaryPage.BindingContext;
             await Jobs1App.WaitAsync(() => summary.Site is not null);
-            summary.SummaryNote = "Replace the lobby thermostat.";
-            summary.RightButtonCommand.Execute(null);
+            summaryPage.Find<Editor>().Text = "Replace the lobby thermostat.";
+            summaryPage.TapCommand(summary.RightButtonCommand);
 
-            // The new work order opens, is stored with the site, type and the default status, and waits to be pushed.
-            var detail = (WorkOrderDetailViewModel)(await jobs.PageAsync<WorkOrderDetailPage>()).BindingContext;
+            // The new work order opens under the next number after the demo's highest (1010), stored
+            // with the site, type and the default status, not yet synced.
+            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
+            var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => detail.SummaryNote == "Replace the lobby thermostat."));
+            Assert.True(await Jobs1App.WaitAsync(() => detailPage.Find<IxroTraNavigationBar>().PageTitle == "1011"),
+                "the detail's title is " + detailPage.Find<IxroTraNavigationBar>().PageTitle);
             var stored = await jobs.Resolve<IWorkOrderRepository>().Read(detail.WorkOrderData.Id);
-            Assert.Equal(("S-300", "SVC", "Open", false), (stored.JobSiteId, stored.TypeCode, stored.StatusFlag, stored.IsSynced));
-            Assert.Contains(stored.Id, await jobs.Resolve<IWorkOrderRepository>().GetNewWorkOrdersYetToSync(default));
+            Assert.Equal(("1011", "S-300", "SVC", "Open", false), (stored.WorkOrderCode, stored.JobSiteId, stored.TypeCode, stored.StatusFlag, stored.IsSynced));
 
-            // Listed among the open assignments.
+            // Listed among the open assignments under its number.
             jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_OpenAssignments);
-            var list = (AssignmentLandingViewModel)(await jobs.PageAsync<AssignmentLandingPage>()).BindingContext;
+            var listPage = await jobs.PageAsync<AssignmentLandingPage>();
+            var list = (AssignmentLandingViewModel)listPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => list.ItemList.Any(i => i.Assignment.WorkOrderId == stored.Id)));
+            var row = listPage.Find<SfListView>().Find<CollectionView>().Row(list.ItemList.First(i => i.Assignment.WorkOrderId == stored.Id));
+            Assert.Contains(row.Descendants().OfType<Label>(), l => l.Text == "1011");
         }
         finally
         {

@@ -8,5 +8,12 @@ public partial class CreateNewWOLandingPage
 {
     private object LoadSkeletonItemTemplate() => new SkeletonItemCell();
 
-    private object LoadWorkOrderItemTemplate() => new CreateNewWOLandingItemCell();
+    // The cell's commands come from the page's view model, as the XAML's template binds them.
+    private object LoadWorkOrderItemTemplate()
+    {
+        var cell = new CreateNewWOLandingItemCell();
+        cell.SetBinding(CreateNewWOLandingItemCell.OpenDialerCommandProperty, new Binding("BindingContext.OpenDialerCommand", source: this));
+        cell.SetBinding(CreateNewWOLandingItemCell.SelectSiteCommandProperty, new Binding("BindingContext.SelectSiteCommand", source: this));
+        return cell;
+    }
 }
