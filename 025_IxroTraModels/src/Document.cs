@@ -202,6 +202,7 @@ namespace IxroTra.Models
             Filename = document.Filename,
             Description = document.Description,
             CreateDateTime = document.CreationDateTime,
+            FormTemplate = document.FormTemplate,
             Deleted = document.IsDeleted,
             File = string.IsNullOrEmpty(filePath)?string.Empty:ImageToBase64(filePath),
             LastModified = document.LastModified

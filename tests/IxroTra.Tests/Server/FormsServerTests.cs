@@ -1,11 +1,15 @@
 using IxroTra.Commons.Interface;
+using IxroTra.Modules.DocsAndImages.ViewModels;
+using IxroTra.Modules.DocsAndImages.Views;
 using IxroTra.Modules.Forms.ViewModels;
 using IxroTra.Modules.Forms.Views;
+using IxroTra.Modules.Workorder.Views;
 using IxroTra.Tests.App.JobHelpers;
 using IxroTra.Tests.Pdf;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Prism.Ioc;
+using Prism.Navigation;
 using Syncfusion.Maui.PdfViewer;
 
 namespace IxroTra.Tests.Server;
@@ -17,7 +21,7 @@ public class FormsServerTests : ServerAppTests
     public FormsServerTests(StandInServer server) : base(server) { }
 
     [RetryFact]
-    public async Task A_server_form_filled_in_the_viewer_reaches_the_server_flattened_with_the_push()
+    public async Task A_server_form_filled_in_the_viewer_reaches_the_server_flattened_with_the_push_and_is_listed_as_a_form_after_the_pull()
     {
         await _server.Admin(HttpMethod.Post, "reset");
         _session = await ServerApp.SignInAsync(_server, _dataDirectory);
@@ -50,5 +54,16 @@ public class FormsServerTests : ServerAppTests
         using var pdf = UglyToad.PdfPig.PdfDocument.Open(Convert.FromBase64String((string)held));
         Assert.Contains("Sam Ortiz", pdf.GetPage(1).Text);
         Assert.False(pdf.TryGetForm(out var filled) && filled.Fields.Count > 0, "the form is not flattened");
+
+        // Docs and images pulls the work order's documents when opened: the filled form is listed as a form.
+        await _session.WaitForSyncsToEndAsync();
+        await _session.App.Container.Resolve<INavigationService>().GoBackAsync();
+        Assert.NotNull(await _session.App.WaitForPageAsync<WorkOrderDetailPage>(ServerApp.Wait));
+        var docs = (DocsImagesListViewModel)(await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(_session.App, detail, "DocsImagesListPage")).BindingContext;
+        await _session.WaitForSyncsToEndAsync();
+        var listed = await ServerApp.WaitForAsync(() => Task.FromResult(docs.ItemList?.ToList().SingleOrDefault(c => c.Document.Id == saved.Id)), c => c is not null);
+        Assert.True(listed is not null, "the filled form is not listed");
+        Assert.True(listed.IsFormsTemplate, "the filled form is listed as a plain file");
+        Assert.Equal("forms.png", listed.FileThumbnail);
     }
 }
