@@ -292,7 +292,7 @@ public static class DemoCustomItemTemplate
 {
     public static CustomItemTemplate FilterSize => new CustomItemTemplate
     {
-        Id = new Guid("6f1d2a10-0000-4000-8000-0000000000f1"), UserDefinedNumber = "01", SequenceNumber = "1", Type = "A", Prompt = "Filter size",
+        Id = new Guid("6f1d2a10-0000-4000-8000-0000000000f1"), UserDefinedNumber = "01", SequenceNumber = "1", Type = "Alpha", Prompt = "Filter size",
         IsValidated = true, StatusFlag = "A",
         CustomFieldValidations = new List<CustomItemOption>
         {
@@ -303,7 +303,7 @@ public static class DemoCustomItemTemplate
 
     public static CustomItemTemplate NextVisit => new CustomItemTemplate
     {
-        Id = new Guid("6f1d2a10-0000-4000-8000-0000000000f2"), UserDefinedNumber = "02", SequenceNumber = "2", Type = "D", Prompt = "Next visit",
+        Id = new Guid("6f1d2a10-0000-4000-8000-0000000000f2"), UserDefinedNumber = "02", SequenceNumber = "2", Type = "Date", Prompt = "Next visit",
         IsValidated = false, StatusFlag = "A", CustomFieldValidations = new List<CustomItemOption>()
     };
 

@@ -7,6 +7,9 @@ using IxroTra.Modules.CustomItems.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
+using IxroTra.CustomControls;
+using Microsoft.Maui.Controls;
+using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -21,13 +24,14 @@ public class CustomItemsJobTests : IDisposable
     }
 
     [RetryFact]
-    public async Task A_custom_item_takes_another_option_of_its_template_and_a_date_and_both_are_saved()
+    public async Task A_custom_item_shows_its_editor_takes_another_option_and_a_date_and_both_are_saved()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
         // The page reloads its rows when its pull ends; the rows are read after that.
         var pulled = new TaskCompletionSource();
         session.Resolve<IEventAggregator>().GetEvent<CustomItemSyncSuccessfulEvent>().Subscribe(_ => pulled.TrySetResult(), ThreadOption.PublisherThread, true);
-        var landing = (CustomItemLandingViewModel)(await session.TapTileAsync<CustomItemLandingPage>("CustomItemLandingPage")).BindingContext;
+        var page = await session.TapTileAsync<CustomItemLandingPage>("CustomItemLandingPage");
+        var landing = (CustomItemLandingViewModel)page.BindingContext;
         await Task.WhenAny(pulled.Task, Task.Delay(Jobs3Helpers.Timeout));
         await Task.Delay(500);
         await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
@@ -36,19 +40,31 @@ public class CustomItemsJobTests : IDisposable
         Assert.Equal(("Filter size", "20x20"), (size.Prompt, size.AlphaValue));
         Assert.False(landing.CanSave);
 
-        // The template's options, the other size picked.
-        landing.EditCustomItemCommand.Execute(size);
-        var options = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
+        // Each row shows the editor of its field type: the size's option here, the visit's calendar below.
+        var list = page.FindByName<CollectionView>("CustomItemListView");
+        var sizeRow = list.Row(size);
+        var visitRow = list.Row(visit);
+        Assert.Contains(sizeRow.Descendants().OfType<Label>(), l => l.Text == "20 x 20 x 2" && l.IsShownAndEnabled());
+
+        // The template's options, the other size tapped.
+        sizeRow.TapCommand(landing.EditCustomItemCommand, size, matchParameter: true);
+        var optionsPage = await session.WaitForPageAsync<SelectionListPage>();
+        var options = (SelectionListViewModel)optionsPage.BindingContext;
         var other = await Jobs2Session.WaitForAsync(() => options.ItemSource?.FirstOrDefault(o => (o.Item as CustomItemOption)?.FieldValue == "16x25"), o => o is not null);
         Assert.NotNull(other);
-        options.ItemSelectedCommand.Execute(other);
+        optionsPage.FindByName<SfListView>("CreateEditListView").Find<CollectionView>().Row(other).Tap();
         await session.WaitForPageAsync<CustomItemLandingPage>();
         await Jobs2Session.WaitForAsync(() => size.AlphaValue, v => v == "16x25");
         Assert.Equal("16x25", size.AlphaValue);
+
+        // The visit's calendar (shown only on a date row) opens its date picker; the date picked, the page saved.
         var nextVisit = DateTime.Today.AddMonths(6);
-        visit.DateValue = nextVisit;
+        visitRow.Find<StackLayout>(l => l.Children.OfType<TintImage>().Any(i => i.Source is FileImageSource { File: "calendar.png" })).Tap();
+        var picker = visitRow.Find<DatePicker>();
+        Assert.True(picker.IsShownAndEnabled(), "the visit's date picker is hidden");
+        picker.Date = nextVisit;
         Assert.True(landing.CanSave);
-        landing.SaveCommand.Execute(null);
+        page.TapCommand(landing.RightButtonCommand);
         await session.WaitForPageAsync<Modules.Workorder.Views.WorkOrderDetailPage>();
 
         var saved = await session.Resolve<ICustomItemRepository>().GetWorkOrderCustomItems(session.Detail.WorkOrderData.Id);
