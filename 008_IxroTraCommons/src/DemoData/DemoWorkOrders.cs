@@ -128,6 +128,10 @@ public static class DemoLabor
         };
     }
 
+    /// <summary>
+    /// All of the demo technician's labor, the finished work order's and the site history's too:
+    /// the first download stores it, and later demo pulls merge only labor already stored.
+    /// </summary>
     public static IEnumerable<Labor> LaborList => new List<Labor>
     {
         Build(DemoIds.WorkOrder1, 1, 0, 8, 1.5m),
@@ -135,7 +139,7 @@ public static class DemoLabor
         Build(DemoIds.WorkOrder7, 1, -1, 14, 1.5m),
         Build(DemoIds.WorkOrder7, 2, -1, 16, 0.5m),
         Build(DemoIds.JobFlatRateWorkOrder, 1, -2, 8, 4m, phaseCode: "01-100", jobWorkOrder: true)
-    };
+    }.Concat(DemoHistoryLabors.HistoryLaborList).ToList();
 }
 
 public static class DemoMaterial

@@ -12,13 +12,13 @@ public class DemoApiServiceTests
     public async Task Work_order_child_pull_answers_only_the_requested_work_orders_records()
     {
         var service = new DemoApiService(Fake<IAppSettingService>.Create().Instance);
-        var identifier = new EntityItemIdentifier { ItemType = EntityItemType.Labor, ParentItemType = EntityItemType.WorkOrder };
+        var identifier = new EntityItemIdentifier { ItemType = EntityItemType.Material, ParentItemType = EntityItemType.WorkOrder };
 
-        var response = await service.GetBatchMobileResponse<IEnumerable<EvveRelDTO.Labor>>(identifier,
+        var response = await service.GetBatchMobileResponse<IEnumerable<EvveRelDTO.Material>>(identifier,
             new List<string> { DemoIds.WorkOrder7.ToString() });
 
         Assert.NotEmpty(response.Result);
-        Assert.All(response.Result, labor => Assert.Equal(DemoIds.WorkOrder7, labor.WorkOrderId));
+        Assert.All(response.Result, material => Assert.Equal(DemoIds.WorkOrder7, material.WorkOrderId));
     }
 
     [Fact]

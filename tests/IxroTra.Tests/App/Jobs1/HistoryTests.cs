@@ -1,5 +1,7 @@
 using IxroTra.Modules.History.ViewModels;
 using IxroTra.Modules.History.Views;
+using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
 
 namespace IxroTra.Tests.App.Jobs1;
 
@@ -8,7 +10,7 @@ namespace IxroTra.Tests.App.Jobs1;
 public class HistoryTests
 {
     [RetryFact]
-    public async Task History_tile_lists_the_sites_earlier_work_orders_and_opens_one()
+    public async Task History_tile_lists_the_sites_earlier_work_orders_and_one_opens_with_its_labor_hours()
     {
         var jobs = await Jobs1App.StartDemoAsync();
         try
@@ -17,14 +19,19 @@ public class HistoryTests
             await Jobs1App.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
             detail.TileTappedCommand.Execute("HistoryLandingPage");
             var history = (HistoryLandingViewModel)(await jobs.PageAsync<HistoryLandingPage>()).BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0901")));
+            Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0902")));
             Assert.All(history.ItemList, h => Assert.Equal("S-100", h.HistoryWorkOrder.JobSiteId));
             Assert.DoesNotContain(history.ItemList, h => h.WorkOrderCode == "1001");
 
-            history.OpenDetailsCommand.Execute(history.ItemList.First(h => h.WorkOrderCode == "0901"));
-            var entry = (HistoryDetailViewModel)(await jobs.PageAsync<HistoryDetailPage>()).BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "0901" && !string.IsNullOrEmpty(entry.SummaryNote)),
+            // 0902 opened (the history list page builds no views: its constructor's pieces are out
+            // of the build), its detail shows the 2 h of labor the demo recorded on it.
+            history.OpenDetailsCommand.Execute(history.ItemList.First(h => h.WorkOrderCode == "0902"));
+            var entryPage = await jobs.PageAsync<HistoryDetailPage>();
+            var entry = (HistoryDetailViewModel)entryPage.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "0902" && !string.IsNullOrEmpty(entry.SummaryNote)),
                 $"{entry.WorkOrderCode}: {entry.SummaryNote}");
+            var hours = entryPage.FindByName<Label>("laborHours");
+            Assert.True(await Jobs1App.WaitAsync(() => hours.Text == "2 hours" && hours.IsShownAndEnabled()), "the labor hours shown: " + hours.Text);
         }
         finally
         {

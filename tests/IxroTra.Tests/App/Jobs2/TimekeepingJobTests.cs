@@ -1,4 +1,6 @@
+using System.Globalization;
 using IxroTra.Commons.Interface;
+using IxroTra.Converters;
 using IxroTra.MVVM.ViewModels.Base;
 using IxroTra.Modules.Timekeeping.Models;
 using IxroTra.Modules.Timekeeping.ViewModels;
@@ -7,6 +9,7 @@ using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -21,16 +24,22 @@ public class TimekeepingJobTests : IDisposable
     }
 
     [RetryFact]
-    public async Task The_pay_period_shows_the_days_hours_and_a_time_record_is_added_from_a_day()
+    public async Task The_pay_period_shows_every_demo_days_hours_and_a_time_record_is_added_from_a_day()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         ((NavigationMenuViewModel)session.Resolve<INavigationMenuViewModel>()).NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_Timekeeping);
-        var payroll = (PayrollListViewModel)(await session.WaitForPageAsync<PayrollLandingPage>()).BindingContext;
+        var payrollPage = await session.WaitForPageAsync<PayrollLandingPage>();
+        var payroll = (PayrollListViewModel)payrollPage.BindingContext;
         var today = await Jobs2Session.WaitForAsync(() => payroll.ItemList?.FirstOrDefault(d => d.TimekeepingDate == DateTime.Today), d => d is not null);
         Assert.NotNull(today);
         // The demo's labor today: 1.5 h on 1001 and 1 h on 1003.
         Assert.Equal(2.5, today.HoursWorked, 3);
-        Assert.True(payroll.TotalHrsInSelectedPayPeriod >= 2.5);
+        // Yesterday's 2 h on the finished 1007 count too, and the total shown is every day's sum.
+        var yesterday = await Jobs2Session.WaitForAsync(() => payroll.ItemList?.FirstOrDefault(d => d.TimekeepingDate == DateTime.Today.AddDays(-1)), d => d is { HoursWorked: 2 });
+        Assert.Equal(2.0, yesterday?.HoursWorked ?? 0, 3);
+        var total = new TimekeepingHoursWorkedConverter().Convert(payroll.ItemList.Sum(d => d.HoursWorked), typeof(string),
+            TimekeepingLocalization.TimeFormat_Decimal, CultureInfo.CurrentCulture);
+        Assert.Contains(payrollPage.Descendants().OfType<Label>(), l => l.Text == (string)total && l.IsShownAndEnabled());
 
         payroll.NavigateToPayrollDetailsCommand.Execute(today);
         var day = (PayrollDetailListViewModel)(await session.WaitForPageAsync<PayrollDetailListPage>()).BindingContext;
