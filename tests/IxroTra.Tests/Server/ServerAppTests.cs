@@ -47,7 +47,8 @@ public abstract class ServerAppTests : IClassFixture<StandInServer>, IAsyncLifet
         public Task DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
         {
             var first = buttons?.FirstOrDefault();
-            first?.ButtonAction?.Invoke(first.ButtonName);
+            // The user taps once the alert is shown, after the call has returned.
+            IxroTra.Helpers.MainThreadHelper.BeginInvokeOnMainThread(() => first?.ButtonAction?.Invoke(first.ButtonName));
             return Task.CompletedTask;
         }
     }

@@ -138,7 +138,8 @@ public sealed class Jobs2Session
             var list = buttons?.ToList() ?? new List<AlertButton>();
             var name = list.Count == 0 ? null : session.Answer(list.Select(b => b.ButtonName).ToList());
             var chosen = list.FirstOrDefault(b => b.ButtonName == name);
-            chosen?.ButtonAction?.Invoke(chosen.ButtonName);
+            // The user taps once the alert is shown, after the call has returned.
+            IxroTra.Helpers.MainThreadHelper.BeginInvokeOnMainThread(() => chosen?.ButtonAction?.Invoke(chosen.ButtonName));
             return Task.CompletedTask;
         }
     }

@@ -124,7 +124,8 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
         Alerts.Add(title + ": " + message);
         var list = buttons?.ToList() ?? new List<AlertButton>();
         var chosen = Answer(list);
-        chosen?.ButtonAction?.Invoke(chosen.ButtonName);
+        // The user taps once the alert is shown, after the call has returned.
+        IxroTra.Helpers.MainThreadHelper.BeginInvokeOnMainThread(() => chosen?.ButtonAction?.Invoke(chosen.ButtonName));
         return Task.CompletedTask;
     }
 
