@@ -1,7 +1,9 @@
 using IxroTra.Modules.History.ViewModels;
 using IxroTra.Modules.History.Views;
+using IxroTra.Modules.Workorder.Views;
 using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
+using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs1;
 
@@ -16,16 +18,18 @@ public class HistoryTests
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("1001");
+            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
             await Jobs1App.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
-            detail.TileTappedCommand.Execute("HistoryLandingPage");
-            var history = (HistoryLandingViewModel)(await jobs.PageAsync<HistoryLandingPage>()).BindingContext;
+            detailPage.TapCommand(detail.TileTappedCommand, "HistoryLandingPage", matchParameter: true);
+            var historyPage = await jobs.PageAsync<HistoryLandingPage>();
+            var history = (HistoryLandingViewModel)historyPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0902")));
             Assert.All(history.ItemList, h => Assert.Equal("S-100", h.HistoryWorkOrder.JobSiteId));
             Assert.DoesNotContain(history.ItemList, h => h.WorkOrderCode == "1001");
 
-            // 0902 opened (the history list page builds no views: its constructor's pieces are out
-            // of the build), its detail shows the 2 h of labor the demo recorded on it.
-            history.OpenDetailsCommand.Execute(history.ItemList.First(h => h.WorkOrderCode == "0902"));
+            // 0902's row tapped, its detail shows the 2 h of labor the demo recorded on it.
+            historyPage.Find<SfListView>().Find<CollectionView>().Row(history.ItemList.First(h => h.WorkOrderCode == "0902"))
+                .TapCommand(history.OpenDetailsCommand);
             var entryPage = await jobs.PageAsync<HistoryDetailPage>();
             var entry = (HistoryDetailViewModel)entryPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "0902" && !string.IsNullOrEmpty(entry.SummaryNote)),

@@ -7,6 +7,12 @@ namespace IxroTra.Modules.History.Views;
 
 public partial class HistoryLandingPage : BasePage
 {
+    public HistoryLandingPage()
+    {
+        InitializeComponent();
+        HistoryListView.ItemTemplate = HistoryItemTemplate;
+    }
+
     #region Methods
 
     private protected virtual void Page_SizeChanged(object sender, EventArgs e)
