@@ -61,7 +61,7 @@ public class Jobs3ServerTests : ServerAppTests
 
         // The server's document is fetched when opened, and kept in the cache.
         await _session.App.WaitForPageAsync<DocsImagesListPage>(ServerApp.Wait);
-        list.OpenFileCommand.Execute(listed);
+        page.FindByName<CollectionView>("DocsImagesListView").Row(list.ItemList.Single(i => i.Document.Id == listed.Id)).TapCommand(list.OpenFileCommand);
         var preview = await PageAsync<ImagePreviewPage, ImagePreviewViewModel>();
         var shown = await ServerApp.WaitForAsync(() => Task.FromResult(preview.ImageFilePath), p => p != null && File.Exists(p));
         Assert.Equal((string)await _server.AdminGet("files/" + listed.Id), Convert.ToBase64String(File.ReadAllBytes(shown)));

@@ -4,6 +4,7 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
 using IxroTra.Interfaces;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
 using Prism.Ioc;
 
 namespace IxroTra.Tests.App.Jobs3;
@@ -28,7 +29,7 @@ public class DocsImagesJobTests : IDisposable
         var image = Assert.Single(items);
         Assert.Equal("Main switchboard before the repair", image.Description);
 
-        list.OpenFileCommand.Execute(image.Document);
+        page.FindByName<CollectionView>("DocsImagesListView").Row(image).TapCommand(list.OpenFileCommand);
         var previewPage = await app.WaitForPageAsync<ImagePreviewPage>(Jobs3Helpers.Timeout);
         Assert.True(previewPage is not null, "The page stack is " + app.DescribeStack());
         var preview = (ImagePreviewViewModel)previewPage.BindingContext;

@@ -10,6 +10,12 @@ namespace IxroTra.Modules.DocsAndImages.Views;
 
 public partial class DocsImagesListPage : BasePage
 {
+	public DocsImagesListPage()
+	{
+		InitializeComponent();
+		BuildDataTemplates();
+	}
+
 	/// <summary>
 	/// Wired as the more-actions handler on a document item; opens the side menu rather than a
 	/// per-item popup.
