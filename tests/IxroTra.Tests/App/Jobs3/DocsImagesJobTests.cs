@@ -24,6 +24,12 @@ public class DocsImagesJobTests : IDisposable
     {
         var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
+        // The page's navigation bar goes back to the work order (its mode, Text, lays it out as Back).
+        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        page.TapCommand(((DocsImagesListViewModel)page.BindingContext).BackCommand);
+        Assert.NotNull(await app.WaitForPageAsync<IxroTra.Modules.Workorder.Views.WorkOrderDetailPage>(Jobs3Helpers.Timeout));
+        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
         var list = (DocsImagesListViewModel)page.BindingContext;
         var items = await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 });
         var image = Assert.Single(items);
