@@ -348,6 +348,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 SyncManager.StartBackgroundPush(true);
                 CurrentAssignmentId = parameters.GetParameter<Guid>("ItemId");
                 WorkOrderId = parameters.GetParameter<Guid>("ParentItemId");
+                IsNavigatingFromAssignmentsList = TryGetParameter<bool>(parameters, nameof(IsNavigatingFromAssignmentsList));
                 if (parameters.Any(p => p.Key == "WOSearchPredicate"))
                 {
                     WOSearchPredicate = parameters.GetParameter<string>("WOSearchPredicate");
