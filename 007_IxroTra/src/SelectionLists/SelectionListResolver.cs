@@ -25,6 +25,7 @@ public class SelectionListResolver
             SelectionListType.StatusCodes => _serviceProvider.Resolve<SelectionListSettingsStatusCode>(),
             SelectionListType.Customer => _serviceProvider.Resolve<SelectionListSettingsCustomer>(),
             SelectionListType.CostType => _serviceProvider.Resolve<SelectionListSettingsCostType>(),
+            SelectionListType.CostTypeFinQueryFilteredByCostCode => _serviceProvider.Resolve<SelectionListSettingsCostType>(),
             SelectionListType.PhaseCode => _serviceProvider.Resolve<SelectionListSettingsPhaseCode>(),
             SelectionListType.Vendor => _serviceProvider.Resolve<SelectionListSettingsVendor>(),
             SelectionListType.Technician => _serviceProvider.Resolve<SelectionListSettingsTechnician>(),

@@ -1464,7 +1464,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
                 navigationParams.Add("isNewRecordForSelectionList", true);
                
-                navigationParams.Add("DefaultCostType", AppSettingService.CurrentAuthorities?.DefaultLaborCostType);
+                navigationParams.Add(nameof(Phase.CostType), AppSettingService.CurrentAuthorities?.DefaultLaborCostType);
                 await TeamNavigationService.PushSelectionListModal(navigationParams);
             }
         }
