@@ -230,6 +230,12 @@ public partial class HistoryDetailViewModel : BaseNavigationAwareViewModel<ITeam
     EventAggregator.GetEvent<WorkOrderDeletedEvent>().Unsubscribe(WorkOrderDeletedPopup());
   }
 
+  protected override void AddEventSubscriptions(IEventSubscriber subscriber)
+  {
+    base.AddEventSubscriptions(subscriber);
+    subscriber.Subscribe<HistorySyncSuccessfulEvent, SiteSyncPayload>(async syncPayload => await TryUpdateFromSyncChange(syncPayload));
+  }
+
   /// <summary>
   /// Fills every property the page binds to. Any exception is logged and swallowed, so the
   /// properties set before the failure keep their new values and the rest keep their old ones.
