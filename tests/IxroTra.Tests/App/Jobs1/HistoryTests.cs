@@ -1,5 +1,10 @@
+using IxroTra.Commons.Enums;
+using IxroTra.Commons.Interface;
+using IxroTra.Commons.Models;
 using IxroTra.Modules.History.ViewModels;
 using IxroTra.Modules.History.Views;
+using IxroTra.Modules.Workorder.Views;
+using IxroTra.Tests.App.JobHelpers;
 
 namespace IxroTra.Tests.App.Jobs1;
 
@@ -25,6 +30,49 @@ public class HistoryTests
             var entry = (HistoryDetailViewModel)(await jobs.PageAsync<HistoryDetailPage>()).BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "0901" && !string.IsNullOrEmpty(entry.SummaryNote)),
                 $"{entry.WorkOrderCode}: {entry.SummaryNote}");
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task History_entry_shows_the_tasks_and_custom_items_pulled_while_it_is_open()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var detail = await jobs.OpenWorkOrderAsync("1001");
+            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
+            await Jobs1App.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
+            detailPage.TapCommand(detail.TileTappedCommand, "HistoryLandingPage", matchParameter: true);
+            var history = (HistoryLandingViewModel)(await jobs.PageAsync<HistoryLandingPage>()).BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0902")));
+            var id = history.ItemList.First(h => h.WorkOrderCode == "0902").HistoryWorkOrder.Id;
+
+            // The site's pull brought 0902's task and custom item; they go again, as if not pulled yet.
+            var tasks = jobs.Resolve<ITaskRepository>();
+            var customItems = jobs.Resolve<ICustomItemRepository>();
+            Assert.True(await Jobs1App.WaitAsync(() => tasks.GetWorkOrderTasksCount(id).Result == 1 && customItems.GetWorkOrderCustomItemsCount(id).Result == 1));
+            foreach (var task in await tasks.GetWorkOrderTasks(id)) await tasks.Delete(task, default);
+            foreach (var item in await customItems.GetWorkOrderCustomItems(id)) await customItems.Delete(item, default);
+            Assert.Equal(0, await tasks.GetWorkOrderTasksCount(id));
+
+            history.OpenDetailsCommand.Execute(history.ItemList.First(h => h.WorkOrderCode == "0902"));
+            var entryPage = await jobs.PageAsync<HistoryDetailPage>();
+            var entry = (HistoryDetailViewModel)entryPage.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "0902" && entry.CanViewMaterials));
+            Assert.False(entryPage.FindByName<View>("tasksQuickView").IsVisible);
+
+            // The site's history is pulled again while the entry is open: its tiles show what came.
+            jobs.Resolve<ISyncManager>().StartHistoryBackgroundPull<IxroTra.Models.WorkOrder>(true,
+                new EntityItemIdentifier { ParentId = "S-100", ParentItemType = EntityItemType.Site, ItemType = EntityItemType.HistoryWorkOrder },
+                false, new List<string> { detail.WorkOrderData.Id.ToString() });
+            Assert.True(await Jobs1App.WaitAsync(() => entryPage.FindByName<View>("tasksQuickView").IsVisible && entryPage.FindByName<Label>("tasksCount").Text == "1"),
+                "tasks " + entryPage.FindByName<Label>("tasksCount").Text);
+            Assert.True(await Jobs1App.WaitAsync(() => entryPage.FindByName<View>("customItemsQuickView").IsVisible && entryPage.FindByName<Label>("customItemsCount").Text == "1"),
+                "custom items " + entryPage.FindByName<Label>("customItemsCount").Text);
         }
         finally
         {

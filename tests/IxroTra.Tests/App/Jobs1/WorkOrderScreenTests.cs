@@ -1,0 +1,165 @@
+using IxroTra.Commons.Enums;
+using IxroTra.Commons.Interface;
+using IxroTra.CustomControls;
+using IxroTra.Models;
+using IxroTra.Models.Enums;
+using IxroTra.Modules.Workorder.ViewModels;
+using IxroTra.Modules.Workorder.Views;
+using IxroTra.SelectionLists.ViewModels;
+using IxroTra.SelectionLists.Views;
+using IxroTra.Strings;
+using IxroTra.Tests.App.JobHelpers;
+using Syncfusion.Maui.ListView;
+
+namespace IxroTra.Tests.App.Jobs1;
+
+/// <summary>The assignment list and the work order detail as the user taps them: sort, titles, back, phases.</summary>
+[Collection(nameof(AppStartCollection))]
+public class WorkOrderScreenTests
+{
+    private static List<string> Shown(AssignmentLandingViewModel list) =>
+        list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode).ToList();
+
+    /// <summary>The row the list shows for a work order, created as the list creates it when it scrolls into view.</summary>
+    private static async Task<(View Row, AssignmentListItemCellViewModel Item)> CardAsync(AssignmentLandingPage page, string code)
+    {
+        var list = (AssignmentLandingViewModel)page.BindingContext;
+        if (!await Jobs1App.WaitAsync(() => Shown(list).Contains(code), 20))
+        {
+            // The first load now and then leaves work orders out; the user pulls to refresh.
+            page.FindByName<Syncfusion.Maui.PullToRefresh.SfPullToRefresh>("pullToRefresh").RefreshCommand.Execute(null);
+            Assert.True(await Jobs1App.WaitAsync(() => Shown(list).Contains(code)), string.Join(",", Shown(list)));
+        }
+
+        var item = list.ItemList.First(i => i.Assignment.WorkOrder.WorkOrderCode == code);
+        var rows = page.FindByName<SfListView>("AssignmentsList").Find<CollectionView>();
+        return (rows.Row(item), item);
+    }
+
+    /// <summary>The job work order 1010 is scheduled tomorrow: the list's filter is set to today and tomorrow.</summary>
+    private static async Task ShowThroughTomorrowAsync(Jobs1App jobs, AssignmentLandingViewModel list)
+    {
+        list.ChangeFilterCommand.Execute(null);
+        var filters = (AssignmentFiltersViewModel)(await jobs.PageAsync<AssignmentFiltersPage>()).BindingContext;
+        filters.SelectedDateFilterType = DateFilterType.Date;
+        filters.ScheduledDateFrom = DateTime.Today;
+        filters.ScheduledDateTo = DateTime.Today.AddDays(1);
+        await filters.RightButton();
+        await jobs.PageAsync<AssignmentLandingPage>();
+    }
+
+    [RetryFact]
+    public async Task Sort_button_sorts_the_list_and_the_other_list_is_titled_assigned_to_me()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var page = await jobs.PageAsync<AssignmentLandingPage>();
+            var list = (AssignmentLandingViewModel)page.BindingContext;
+            Assert.Equal(IxroTraLocalization.HamburgerMenu_OpenAssignments, page.FindByName<IxroTraNavigationBar>("NavigationBar").PageTitle);
+
+            // The sort button opens the sort picker; "work order number" sorts by it, newest first.
+            page.TapCommand(list.ChangeSortCommand);
+            var picker = page.FindByName<SortPicker>("sortPicker");
+            Assert.True(picker.IsVisible);
+            picker.Find<Label>(l => l.AutomationId == "WorkOrderNumber_Sort").Tap();
+            Assert.False(picker.IsVisible);
+            Assert.True(await Jobs1App.WaitAsync(() => Shown(list).Count > 1 && Shown(list).SequenceEqual(Shown(list).OrderByDescending(c => c))), string.Join(",", Shown(list)));
+            Assert.True(await Jobs1App.WaitAsync(() => jobs.Resolve<IAppSettingService>().AssignmentListSortOption.CurrentSort == SortOption.WorkOrderNumber));
+
+            // The side menu's "Assigned to Me" list carries its own title.
+            var menu = (ContentPage)jobs.App.PageStack.OfType<FlyoutPage>().First().Flyout;
+            menu.FindByName<View>("OtherAssignmentMenuLayout").Tap();
+            Assert.True(await Jobs1App.WaitAsync(() => jobs.App.CurrentPage is AssignmentLandingPage { BindingContext: AssignmentLandingViewModel { IsLoadingOpenAssignments: false } }));
+            var other = (AssignmentLandingPage)jobs.App.CurrentPage;
+            Assert.True(await Jobs1App.WaitAsync(() => other.FindByName<IxroTraNavigationBar>("NavigationBar").PageTitle == IxroTraLocalization.HamburgerMenu_OtherAssignments),
+                other.FindByName<IxroTraNavigationBar>("NavigationBar").PageTitle);
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task Back_from_a_work_order_opened_from_the_open_list_returns_to_that_list()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var page = await jobs.PageAsync<AssignmentLandingPage>();
+            var list = (AssignmentLandingViewModel)page.BindingContext;
+            var (card, item) = await CardAsync(page, "1002");
+            card.TapCommand(list.OpenDetailsCommand, item, matchParameter: true);
+            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
+            var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "1002" && detail.WorkOrderData is not null));
+
+            detailPage.TapCommand(detail.BackCommand);
+            Assert.True(await Jobs1App.WaitAsync(() => jobs.App.CurrentPage is AssignmentLandingPage), jobs.App.DescribeStack());
+            Assert.Same(page, jobs.App.CurrentPage);
+            Assert.True(list.IsLoadingOpenAssignments);
+            Assert.Equal(IxroTraLocalization.HamburgerMenu_OpenAssignments, page.FindByName<IxroTraNavigationBar>("NavigationBar").PageTitle);
+            Assert.Equal("NavigationMenuFlyout > AssignmentLandingPage", jobs.App.DescribeStack());
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task Clock_in_on_a_job_work_order_card_lists_the_jobs_labor_phases()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var page = await jobs.PageAsync<AssignmentLandingPage>();
+            var list = (AssignmentLandingViewModel)page.BindingContext;
+            await ShowThroughTomorrowAsync(jobs, list);
+            var (card, item) = await CardAsync(page, "1010");
+            card.TapCommand(list.ClockInCommand, item, matchParameter: true);
+            Assert.True(await Jobs1App.WaitAsync(() => list.ShowSlideMenu));
+
+            page.TapCommand(list.PhaseCostTypeTappedCommand);
+            var phasesPage = await jobs.PageAsync<SelectionListPage>();
+            var phases = (SelectionListViewModel)phasesPage.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => phases.ItemSource?.Count > 0, 20), "the phase list is empty");
+            var shown = phasesPage.FindByName<SfListView>("CreateEditListView").DataSource.Items.Cast<SelectableListItemViewModel>().Select(i => (Phase)i.Item).ToList();
+            Assert.Equal(new[] { "01-100", "02-200" }, shown.Select(p => p.PhaseCode).OrderBy(c => c));
+            Assert.All(shown, p => Assert.Equal("L", p.CostTypeCode));
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task Phase_of_a_job_work_order_opens_the_jobs_cost_types_from_the_detail_page()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var page = await jobs.PageAsync<AssignmentLandingPage>();
+            var list = (AssignmentLandingViewModel)page.BindingContext;
+            await ShowThroughTomorrowAsync(jobs, list);
+            var (card, item) = await CardAsync(page, "1010");
+            card.TapCommand(list.OpenDetailsCommand, item, matchParameter: true);
+            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
+            var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "1010" && detail.CanNavigate && !string.IsNullOrEmpty(detail.CostTypeCode)));
+
+            detailPage.TapCommand(detail.PhaseCostTypeTappedCommand);
+            var costTypesPage = await jobs.PageAsync<SelectionListPage>();
+            var costTypes = (SelectionListViewModel)costTypesPage.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => costTypes.ItemSource?.Count > 0, 20), "the cost type list is empty");
+            var shown = costTypesPage.FindByName<SfListView>("CreateEditListView").DataSource.Items.Cast<SelectableListItemViewModel>().Select(i => (Phase)i.Item).ToList();
+            Assert.Contains(shown, p => p.CostTypeCode == "L");
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+}
