@@ -39,8 +39,11 @@ public class WorkOrderScreenTests
     /// <summary>The job work order 1010 is scheduled tomorrow: the list's filter is set to today and tomorrow.</summary>
     private static async Task ShowThroughTomorrowAsync(Jobs1App jobs, AssignmentLandingViewModel list)
     {
+        await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(30));
         list.ChangeFilterCommand.Execute(null);
         var filters = (AssignmentFiltersViewModel)(await jobs.PageAsync<AssignmentFiltersPage>()).BindingContext;
+        // The filter page loads the saved filter first.
+        await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(30));
         filters.SelectedDateFilterType = DateFilterType.Date;
         filters.ScheduledDateFrom = DateTime.Today;
         filters.ScheduledDateTo = DateTime.Today.AddDays(1);
