@@ -153,6 +153,9 @@ public class WorkOrderScreenTests
             var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "1010" && detail.CanNavigate && !string.IsNullOrEmpty(detail.CostTypeCode)));
 
+            // Clock In on a job work order opens its slide menu, where the phase is tapped.
+            detailPage.TapCommand(detail.ClockInCommand);
+            Assert.True(await Jobs1App.WaitAsync(() => detail.ShowSlideMenu, 10), "the slide menu is not shown");
             detailPage.TapCommand(detail.PhaseCostTypeTappedCommand);
             var costTypesPage = await jobs.PageAsync<SelectionListPage>();
             var costTypes = (SelectionListViewModel)costTypesPage.BindingContext;
