@@ -1,10 +1,14 @@
+using System.Globalization;
 using IxroTra.Commons.Interface;
+using IxroTra.CustomControls;
 using IxroTra.Models;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
+using Syncfusion.Maui.Buttons;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -134,6 +138,37 @@ public class LaborJobTests : IDisposable
         var saved = Assert.Single(await session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id));
         Assert.Equal(("M", "02-200", 0.0), (saved.CostTypeCode, saved.PhaseCode, saved.HoursBilled));
         Assert.True(saved.IsPendingSend || saved.IsSynced);
+    }
+
+    [RetryFact]
+    public async Task Flat_rate_labor_at_a_site_switched_to_extra_work_is_stored_billed()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1009", daysAhead: 2);
+        var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
+        var me = await Jobs2Session.WaitForAsync(() => landing.WorkOrder is null ? null : landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician), c => c is not null);
+        Assert.NotNull(me);
+        landing.OpenDetailsCommand.Execute(me);
+        var singlePage = await session.WaitForPageAsync<SingleTechLaborPage>();
+        var single = (SingleTechLaborViewModel)singlePage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => single.CanNavigate, c => c);
+        singlePage.TapCommand(single.AddLaborCommand);
+        var editPage = await session.WaitForPageAsync<EditLaborPage>();
+        var edit = (EditLaborViewModel)editPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.Labor, l => l is not null);
+
+        // Hours worked typed in its row, then the Extra work switch the row shows turned on, then Save.
+        var hoursWorked = editPage.FindByName<STMNumericEntry>("HoursWorkedText");
+        ((View)hoursWorked.Parent).Tap();
+        hoursWorked.Text = 2.5.ToString(CultureInfo.CurrentCulture);
+        var extraWork = editPage.FindByName<SfSwitch>("ExtraWorkSwitch").Find<Switch>();
+        Assert.True(await Jobs2Session.WaitForAsync(() => extraWork.IsShownAndEnabled(), s => s), "the Extra work switch is not shown");
+        extraWork.IsToggled = true;
+        editPage.TapCommand(edit.RightButtonCommand);
+        await session.WaitForPageAsync<SingleTechLaborPage>();
+
+        var saved = await Jobs2Session.WaitForAsync(() => session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id).Result.SingleOrDefault(), l => l is not null);
+        Assert.NotNull(saved);
+        Assert.Equal(("Y", 2.5, 2.5), (saved.BillCustomer, saved.Hours, saved.HoursBilled));
     }
 
     [RetryFact]
