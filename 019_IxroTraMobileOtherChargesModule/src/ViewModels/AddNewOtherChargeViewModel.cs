@@ -235,6 +235,7 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                 }
 
                 _canSave = value;
+                RightButtonCommand.NotifyCanExecuteChanged();
                 RaisePropertyChanged(nameof(CanSave));
             }
         }
@@ -592,6 +593,21 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
 
                 UpdateCanSave();
             });
+        }
+
+        /// <summary>
+        /// The navigation bar's Save and close buttons run these.
+        /// </summary>
+        public override async Task RightButton()
+        {
+            await AddOtherCharge();
+        }
+
+        public override bool CanExecuteRightButton() => CanSave;
+
+        public override async Task CloseImageClicked()
+        {
+            await ExitPage();
         }
 
         async Task ExitPage()

@@ -1,7 +1,13 @@
 using IxroTra.Commons.Interface;
 using IxroTra.Modules.OtherCharges.ViewModels;
 using IxroTra.Modules.OtherCharges.Views;
+using IxroTra.Modules.Signatures.ViewModels;
+using IxroTra.Modules.Signatures.Views;
+using IxroTra.SelectionLists.Views;
+using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
+using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -28,12 +34,14 @@ public class OtherChargesJobTests : IDisposable
 
         await Jobs2Session.WaitForAsync(() => landing.CanNavigate, c => c);
         await landing.AddOtherChargeCommand.ExecuteAsync(null);
-        var add = (AddNewOtherChargeViewModel)(await session.WaitForPageAsync<AddNewOtherChargePage>()).BindingContext;
+        var addPage = await session.WaitForPageAsync<AddNewOtherChargePage>();
+        var add = (AddNewOtherChargeViewModel)addPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
         Assert.False(add.CanSave);
-        add.SelectNewChargeCommand.Execute(add.ItemList.Single(i => i.OtherCostItemCode == "DISP"));
+        var disposalRow = add.ItemList.Single(i => i.OtherCostItemCode == "DISP");
+        addPage.Find<SfListView>().Find<CollectionView>().Row(disposalRow).TapCommand(add.SelectNewChargeCommand, disposalRow, matchParameter: true);
         await Jobs2Session.WaitForAsync(() => add.CanSave, c => c);
-        add.SaveCommand.Execute(null);
+        addPage.TapCommand(add.RightButtonCommand);
         await session.WaitForPageAsync<OtherChargesLandingPage>();
         await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
 
@@ -52,5 +60,57 @@ public class OtherChargesJobTests : IDisposable
         await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 1);
         Assert.Equal("DISP", landing.ItemList.Single().ItemCode);
         Assert.DoesNotContain(await repository.GetWorkOrderOtherCharges(workOrderId), c => c.Id == trip.OtherChargeId && !c.IsPendingDelete);
+    }
+
+    [RetryFact]
+    public async Task On_a_job_work_order_the_add_page_asks_for_a_phase_before_it_saves()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1010", daysAhead: 1);
+        var landingPage = await session.TapTileAsync<OtherChargesLandingPage>("OtherChargesLandingPage");
+        var landing = (OtherChargesLandingViewModel)landingPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => landing.CanNavigate && landing.CanAddOtherCharge && landing.LoadingState?.IsSkeletonVisible == false, c => c);
+        landingPage.TapCommand(landing.AddOtherChargeCommand);
+        var addPage = await session.WaitForPageAsync<AddNewOtherChargePage>();
+        var add = (AddNewOtherChargeViewModel)addPage.BindingContext;
+        var disposal = await Jobs2Session.WaitForAsync(() => add.ItemList?.FirstOrDefault(i => i.OtherCostItemCode == "DISP"), i => i is not null);
+        Assert.NotNull(disposal);
+
+        // The charge's row tapped: Save stays off, and the phase and cost type row is shown to choose them.
+        addPage.Find<SfListView>().Find<CollectionView>().Row(disposal).TapCommand(add.SelectNewChargeCommand, disposal, matchParameter: true);
+        await Jobs2Session.WaitForAsync(() => disposal.IsSelected, s => s);
+        var save = addPage.Descendants().OfType<Button>().Single(b => ReferenceEquals(b.Command, add.RightButtonCommand));
+        Assert.True(save.IsVisible);
+        Assert.False(save.IsEnabled);
+        addPage.TapCommand(add.PhaseCostTypeTappedCommand);
+        await session.WaitForPageAsync<SelectionListPage>();
+        Assert.Empty(await session.Resolve<IOtherChargesRepository>().GetWorkOrderOtherCharges(session.Detail.WorkOrderData.Id));
+    }
+
+    [RetryFact]
+    public async Task A_charge_picked_from_the_signature_page_is_saved_when_closing_asks_and_Save_is_chosen()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var signature = (SignatureLandingViewModel)(await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage")).BindingContext;
+        await Jobs2Session.WaitForAsync(() => signature.UnbilledOtherChargesCount, c => c > 0);
+        signature.NavigateRecordDetailsCommand.Execute(IxroTraLocalization.OtherCharges);
+        var listPage = await session.WaitForPageAsync<SignatureOtherChargesListPage>();
+        var list = (SignatureOtherChargesListViewModel)listPage.BindingContext;
+        await Jobs2Session.WaitForAsync(() => list.CanNavigate && list.ItemList?.Count > 0, c => c);
+        listPage.TapCommand(list.AddOtherChargeCommand);
+        var addPage = await session.WaitForPageAsync<AddNewOtherChargePage>();
+        var add = (AddNewOtherChargeViewModel)addPage.BindingContext;
+        var disposal = await Jobs2Session.WaitForAsync(() => add.ItemList?.FirstOrDefault(i => i.OtherCostItemCode == "DISP"), i => i is not null);
+        Assert.NotNull(disposal);
+        addPage.Find<SfListView>().Find<CollectionView>().Row(disposal).TapCommand(add.SelectNewChargeCommand, disposal, matchParameter: true);
+        await Jobs2Session.WaitForAsync(() => add.CanSave, c => c);
+
+        // Close asks about the unsaved charge; Save stores it.
+        session.Answer = buttons => IxroTraLocalization.Save;
+        addPage.TapCommand(add.CloseImageClickedCommand);
+        await session.WaitForPageAsync<SignatureOtherChargesListPage>();
+        Assert.Contains(IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message, session.Shown);
+        var charges = await Jobs2Session.WaitForAsync(() => session.Resolve<IOtherChargesRepository>().GetWorkOrderOtherCharges(session.Detail.WorkOrderData.Id).Result,
+            l => l.Any(c => c.OtherCostItemCode == "DISP"));
+        Assert.Contains(charges, c => c.OtherCostItemCode == "DISP");
     }
 }

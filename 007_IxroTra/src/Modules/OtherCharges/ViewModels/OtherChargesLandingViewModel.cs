@@ -185,7 +185,8 @@ public partial class OtherChargesLandingViewModel : ItemListViewModelBase<OtherC
         var navigationParameters = new NavigationParameters
         {
             { "WorkOrderId", WorkOrderId },
-            { "WorkOrderCode", WorkOrderCode }
+            { "WorkOrderCode", WorkOrderCode },
+            { "IsJobWorkOrder", WorkOrder?.JobWorkOrder == true }
         };
         await TeamNavigationService.PushAddOtherChargePage(navigationParameters);
     }

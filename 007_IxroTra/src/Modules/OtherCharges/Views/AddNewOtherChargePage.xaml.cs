@@ -5,6 +5,12 @@ namespace IxroTra.Modules.OtherCharges.Views;
 
 public partial class AddNewOtherChargePage : BasePage
 {
+    public AddNewOtherChargePage()
+    {
+        InitializeComponent();
+        // Rows show the charge's code, description and tick, and a tap selects it.
+        NewChargesList.ItemTemplate = CreateNewChargeItemTemplate();
+    }
 
     protected override void OnDisappearing()
     {
