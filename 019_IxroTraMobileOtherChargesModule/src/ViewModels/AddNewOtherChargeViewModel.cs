@@ -409,15 +409,13 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
         }
 
         /// <summary>
-        /// Two entry paths. A new navigation reads the work order arguments. A return from the
-        /// phase selection modal reads the chosen Phase. Both paths then reload the list.
+        /// A new navigation reads the work order arguments, then loads the list. A return from the
+        /// phase selection modal is handled in OnNavigatedTo.
         /// </summary>
         public override async void Initialize(INavigationParameters parameters)
         {
             base.Initialize(parameters);
 
-            // AddOtherCharge and NavigateToPhaseCostTypeSelectionList leave CanNavigate false.
-            // Coming back to this page is what re-enables taps.
             CanNavigate = true;
             try
             {
@@ -448,30 +446,6 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                         }
                     }
 
-                    // A non-new navigation with parameters is treated as the result of the
-                    // selection list. Any other result type makes phaseCostType null and leaves
-                    // the fields as they were.
-                    if (parameters != null && parameters.Count > 0 && !IsNewNavigation(parameters))
-                    {
-                        var listParam = parameters[SelectionListNavParams.ListParameter] as SelectionListParameters;
-                        var phaseCostType = listParam?.SelectedListItemsForBack as Phase;
-
-                        if (phaseCostType != null)
-                        {
-                            // Update selected phase cost type container
-                            if (phaseCostType != null)
-                            {
-                                // Every setter here calls UpdateCanSave. The intermediate states
-                                // may mix old and new codes. CanSave is right once the last
-                                // assignment is done.
-                                CostTypeCode = phaseCostType.CostTypeCode;
-                                PhaseDescription = phaseCostType.Description;
-                                PhaseCode = phaseCostType.PhaseCode;
-                                CostTypeDescription = phaseCostType.CostTypeDescription;
-                            }
-                        }
-                    }
-
                     // Not awaited, so the list is first filled from local data below. Fresh items
                     // arrive later through OtherChargesItemSyncSuccessfulEvent.
                     Task.Run(() => 
@@ -486,6 +460,42 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
             catch (TaskCanceledException exception)
             {
                 Logger.Log($"Task cancelled on AddNewOtherChargeViewModel - OnNavigatingTo - {exception.Message}");
+            }
+        }
+
+        /// <summary>
+        /// A return from the phase selection modal reads the chosen Phase. Initialize runs only
+        /// when the page is first opened, so the result is read here.
+        /// </summary>
+        public override void OnNavigatedTo(INavigationParameters parameters)
+        {
+            base.OnNavigatedTo(parameters);
+
+            // A non-new navigation with parameters is treated as the result of the
+            // selection list. Any other result type makes phaseCostType null and leaves
+            // the fields as they were.
+            if (parameters != null && parameters.Count > 0 && !IsNewNavigation(parameters))
+            {
+                // NavigateToPhaseCostTypeSelectionList leaves CanNavigate false. Coming back to
+                // this page is what re-enables taps.
+                CanNavigate = true;
+                var listParam = parameters[SelectionListNavParams.ListParameter] as SelectionListParameters;
+                var phaseCostType = listParam?.SelectedListItemsForBack as Phase;
+
+                if (phaseCostType != null)
+                {
+                    // Update selected phase cost type container
+                    if (phaseCostType != null)
+                    {
+                        // Every setter here calls UpdateCanSave. The intermediate states
+                        // may mix old and new codes. CanSave is right once the last
+                        // assignment is done.
+                        CostTypeCode = phaseCostType.CostTypeCode;
+                        PhaseDescription = phaseCostType.Description;
+                        PhaseCode = phaseCostType.PhaseCode;
+                        CostTypeDescription = phaseCostType.CostTypeDescription;
+                    }
+                }
             }
         }
 
@@ -733,7 +743,7 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                 var navParams = new NavigationParameters();
                 var listParameters = new SelectionListParameters
                 {
-                    SelectionListType = SelectionListType.Phase,
+                    SelectionListType = SelectionListType.PhaseCostType,
                     InitialSelectedItems = PopulateInitialSelectedItems(),
                     IsMultiSelect = false  
                 };
@@ -742,7 +752,8 @@ namespace IxroTra.Modules.OtherCharges.ViewModels
                 navParams.Add(SelectionListNavParams.JobCode, JobCode);
                 navParams.Add(SelectionListNavParams.WorkOrderId, WorkOrderId);
 
-                // A single-select phase list scoped to the current company, job and work order.
+                // A single-select cost type list, then its phase list, scoped to the current
+                // company, job and work order; the phase list goes back past both to this page.
                 await TeamNavigationService.PushSelectionListModal(navParams);
             }
         }

@@ -1,8 +1,10 @@
 using IxroTra.Commons.Interface;
+using IxroTra.Models;
 using IxroTra.Modules.OtherCharges.ViewModels;
 using IxroTra.Modules.OtherCharges.Views;
 using IxroTra.Modules.Signatures.ViewModels;
 using IxroTra.Modules.Signatures.Views;
+using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
 using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
@@ -82,8 +84,30 @@ public class OtherChargesJobTests : IDisposable
         Assert.True(save.IsVisible);
         Assert.False(save.IsEnabled);
         addPage.TapCommand(add.PhaseCostTypeTappedCommand);
-        await session.WaitForPageAsync<SelectionListPage>();
+        var costTypesPage = await session.WaitForPageAsync<SelectionListPage>();
         Assert.Empty(await session.Resolve<IOtherChargesRepository>().GetWorkOrderOtherCharges(session.Detail.WorkOrderData.Id));
+
+        // The material cost type's row tapped, then its phase's row: the add page is back with Save on.
+        var costTypes = (SelectionListViewModel)costTypesPage.BindingContext;
+        var material = await Jobs2Session.WaitForAsync(() => costTypes.ItemSource?.FirstOrDefault(i => (i.Item as Phase)?.CostTypeCode == "M"), i => i is not null);
+        Assert.NotNull(material);
+        costTypesPage.FindByName<SfListView>("CreateEditListView").Find<CollectionView>().Row(material).Tap();
+        var phasesPage = await session.WaitForPageAsync<SelectionListPage>();
+        Assert.NotSame(costTypesPage, phasesPage);
+        var phases = (SelectionListViewModel)phasesPage.BindingContext;
+        var trim = await Jobs2Session.WaitForAsync(() => phases.ItemSource?.FirstOrDefault(i => (i.Item as Phase)?.PhaseCode == "02-200"), i => i is not null);
+        Assert.NotNull(trim);
+        phasesPage.FindByName<SfListView>("CreateEditListView").Find<CollectionView>().Row(trim).Tap();
+        Assert.Same(addPage, await session.WaitForPageAsync<AddNewOtherChargePage>());
+        await Jobs2Session.WaitForAsync(() => save.IsEnabled, e => e);
+        Assert.Equal(("M", "02-200"), (add.CostTypeCode, add.PhaseCode));
+
+        addPage.TapCommand(add.RightButtonCommand);
+        await session.WaitForPageAsync<OtherChargesLandingPage>();
+        var charges = await Jobs2Session.WaitForAsync(() => session.Resolve<IOtherChargesRepository>().GetWorkOrderOtherCharges(session.Detail.WorkOrderData.Id).Result,
+            l => l.Any(c => c.OtherCostItemCode == "DISP"));
+        var stored = Assert.Single(charges);
+        Assert.Equal(("DISP", "02-200", "M"), (stored.OtherCostItemCode, stored.PhaseCode, stored.CostTypeCode));
     }
 
     [RetryFact]
