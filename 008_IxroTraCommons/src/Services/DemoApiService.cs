@@ -301,15 +301,18 @@ public class DemoApiService : IRestApiService
 
     /// <summary>
     /// Keeps the records that belong to the given work orders (ids, or codes for payments); other
-    /// kinds of result pass unchanged. Labor is answered whole: the first download stores all of
-    /// the technician's labor (finished and history work orders' too, whose modules it does not
-    /// pull), and later pulls merge only labor already stored.
+    /// kinds of result pass unchanged. Labor asked for several work orders (the first download) is
+    /// answered whole: it stores all of the technician's labor (finished and history work orders'
+    /// too, whose modules it does not pull), and later pulls merge only labor already stored. Labor
+    /// asked for one work order is that work order's: one with none stored would otherwise take
+    /// in every other work order's labor again.
     /// </summary>
     private static TModel OnlyForWorkOrders<TModel>(TModel result, List<string> workOrderIds)
     {
         var ids = new HashSet<string>(workOrderIds, StringComparer.OrdinalIgnoreCase);
         object filtered = result switch
         {
+            IEnumerable<Labor> labors when ids.Count == 1 => labors.Where(l => ids.Contains(l.WorkOrderId.ToString())).ToList(),
             IEnumerable<Material> materials => materials.Where(m => ids.Contains(m.WorkOrderId.ToString())).ToList(),
             IEnumerable<Note> notes => notes.Where(n => ids.Contains(n.WorkOrderId.ToString())).ToList(),
             IEnumerable<Document> documents => documents.Where(d => ids.Contains(d.WorkOrderId.ToString())).ToList(),
