@@ -14,19 +14,26 @@ namespace IxroTra.Tests.App.Jobs1;
 [Collection(nameof(AppStartCollection))]
 public class HistoryTests
 {
+    /// <summary>1001's History tile tapped; returns the list page once it shows 0902.</summary>
+    private static async Task<(IxroTra.Modules.Workorder.ViewModels.WorkOrderDetailViewModel, HistoryLandingPage, HistoryLandingViewModel)> OpenHistoryAsync(Jobs1App jobs)
+    {
+        var detail = await jobs.OpenWorkOrderAsync("1001");
+        var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
+        await Jobs1App.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
+        detailPage.TapCommand(detail.TileTappedCommand, "HistoryLandingPage", matchParameter: true);
+        var historyPage = await jobs.PageAsync<HistoryLandingPage>();
+        var history = (HistoryLandingViewModel)historyPage.BindingContext;
+        Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0902")));
+        return (detail, historyPage, history);
+    }
+
     [RetryFact]
     public async Task History_tile_lists_the_sites_earlier_work_orders_and_one_opens_with_its_labor_hours()
     {
         var jobs = await Jobs1App.StartDemoAsync();
         try
         {
-            var detail = await jobs.OpenWorkOrderAsync("1001");
-            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
-            await Jobs1App.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
-            detailPage.TapCommand(detail.TileTappedCommand, "HistoryLandingPage", matchParameter: true);
-            var historyPage = await jobs.PageAsync<HistoryLandingPage>();
-            var history = (HistoryLandingViewModel)historyPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0902")));
+            var (_, historyPage, history) = await OpenHistoryAsync(jobs);
             Assert.All(history.ItemList, h => Assert.Equal("S-100", h.HistoryWorkOrder.JobSiteId));
             Assert.DoesNotContain(history.ItemList, h => h.WorkOrderCode == "1001");
 
@@ -52,13 +59,7 @@ public class HistoryTests
         var jobs = await Jobs1App.StartDemoAsync();
         try
         {
-            var detail = await jobs.OpenWorkOrderAsync("1001");
-            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
-            await Jobs1App.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
-            detailPage.TapCommand(detail.TileTappedCommand, "HistoryLandingPage", matchParameter: true);
-            var historyPage = await jobs.PageAsync<HistoryLandingPage>();
-            var history = (HistoryLandingViewModel)historyPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0902")));
+            var (detail, historyPage, history) = await OpenHistoryAsync(jobs);
             var id = history.ItemList.First(h => h.WorkOrderCode == "0902").HistoryWorkOrder.Id;
 
             // The site's pull brought 0902's task and custom item; they go again, as if not pulled yet.

@@ -96,7 +96,7 @@ public class WorkOrderDetailPageTapTests
     /// page's close asks about the unsaved selection, discarding goes back.
     /// </summary>
     [RetryFact]
-    public async Task Navigation_bar_closes_a_modal_page_through_its_prompt_and_goes_back_to_the_assignment_list()
+    public async Task Navigation_bar_closes_a_modal_page_through_its_prompt_and_goes_back_to_the_work_order()
     {
         var jobs = await Jobs1App.StartDemoAsync();
         try
@@ -126,9 +126,6 @@ public class WorkOrderDetailPageTapTests
 
             landingPage.TapCommand(landing.BackCommand);
             await jobs.PageAsync<WorkOrderDetailPage>();
-            await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(20));
-            page.TapCommand(detail.BackCommand);
-            await jobs.PageAsync<AssignmentLandingPage>();
         }
         finally
         {

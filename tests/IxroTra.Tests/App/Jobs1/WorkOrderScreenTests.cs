@@ -36,6 +36,21 @@ public class WorkOrderScreenTests
         return (rows.Row(item), item);
     }
 
+    /// <summary>Taps a work order's card on the list; returns its detail page and view model once loaded.</summary>
+    private static async Task<(WorkOrderDetailPage Page, WorkOrderDetailViewModel Detail)> OpenCardAsync(Jobs1App jobs, AssignmentLandingPage page, string code)
+    {
+        var (card, item) = await CardAsync(page, code);
+        card.TapCommand(((AssignmentLandingViewModel)page.BindingContext).OpenDetailsCommand, item, matchParameter: true);
+        var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
+        var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
+        Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == code && detail.WorkOrderData is not null && detail.CanNavigate));
+        return (detailPage, detail);
+    }
+
+    /// <summary>The items a selection list page shows.</summary>
+    private static List<Phase> ShownIn(SelectionListPage page) =>
+        page.FindByName<SfListView>("CreateEditListView").DataSource.Items.Cast<SelectableListItemViewModel>().Select(i => (Phase)i.Item).ToList();
+
     /// <summary>The job work order 1010 is scheduled tomorrow: the list's filter is set to today and tomorrow.</summary>
     private static async Task ShowThroughTomorrowAsync(Jobs1App jobs, AssignmentLandingViewModel list)
     {
@@ -92,11 +107,7 @@ public class WorkOrderScreenTests
         {
             var page = await jobs.PageAsync<AssignmentLandingPage>();
             var list = (AssignmentLandingViewModel)page.BindingContext;
-            var (card, item) = await CardAsync(page, "1002");
-            card.TapCommand(list.OpenDetailsCommand, item, matchParameter: true);
-            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
-            var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "1002" && detail.WorkOrderData is not null));
+            var (detailPage, detail) = await OpenCardAsync(jobs, page, "1002");
 
             detailPage.TapCommand(detail.BackCommand);
             Assert.True(await Jobs1App.WaitAsync(() => jobs.App.CurrentPage is AssignmentLandingPage), jobs.App.DescribeStack());
@@ -128,7 +139,7 @@ public class WorkOrderScreenTests
             var phasesPage = await jobs.PageAsync<SelectionListPage>();
             var phases = (SelectionListViewModel)phasesPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => phases.ItemSource?.Count > 0, 20), "the phase list is empty");
-            var shown = phasesPage.FindByName<SfListView>("CreateEditListView").DataSource.Items.Cast<SelectableListItemViewModel>().Select(i => (Phase)i.Item).ToList();
+            var shown = ShownIn(phasesPage);
             Assert.Equal(new[] { "01-100", "02-200" }, shown.Select(p => p.PhaseCode).OrderBy(c => c));
             Assert.All(shown, p => Assert.Equal("L", p.CostTypeCode));
         }
@@ -147,11 +158,8 @@ public class WorkOrderScreenTests
             var page = await jobs.PageAsync<AssignmentLandingPage>();
             var list = (AssignmentLandingViewModel)page.BindingContext;
             await ShowThroughTomorrowAsync(jobs, list);
-            var (card, item) = await CardAsync(page, "1010");
-            card.TapCommand(list.OpenDetailsCommand, item, matchParameter: true);
-            var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
-            var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "1010" && detail.CanNavigate && !string.IsNullOrEmpty(detail.CostTypeCode)));
+            var (detailPage, detail) = await OpenCardAsync(jobs, page, "1010");
+            Assert.True(await Jobs1App.WaitAsync(() => !string.IsNullOrEmpty(detail.CostTypeCode)));
 
             // Clock In on a job work order opens its slide menu, where the phase is tapped.
             detailPage.TapCommand(detail.ClockInCommand);
@@ -160,7 +168,7 @@ public class WorkOrderScreenTests
             var costTypesPage = await jobs.PageAsync<SelectionListPage>();
             var costTypes = (SelectionListViewModel)costTypesPage.BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => costTypes.ItemSource?.Count > 0, 20), "the cost type list is empty");
-            var shown = costTypesPage.FindByName<SfListView>("CreateEditListView").DataSource.Items.Cast<SelectableListItemViewModel>().Select(i => (Phase)i.Item).ToList();
+            var shown = ShownIn(costTypesPage);
             Assert.Contains(shown, p => p.CostTypeCode == "L");
         }
         finally
