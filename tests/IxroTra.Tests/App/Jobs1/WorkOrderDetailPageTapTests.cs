@@ -40,6 +40,10 @@ public class WorkOrderDetailPageTapTests
             page.TapCommand(detail.ClockOutCommand);
             Assert.True(await Jobs1App.WaitAsync(() => Mine().Count == 1 && Mine()[0].DateTimeOut is not null));
             Assert.True(await Jobs1App.WaitAsync(() => page.Find<Button>(b => b.Command == detail.ClockInCommand).IsShownAndEnabled()));
+            // Both times at the device's location.
+            var labor = Mine()[0];
+            Assert.Equal(45.5152, labor.Latitude, 4);
+            Assert.True(labor.DateTimeIn <= labor.DateTimeOut && labor.DateTimeIn > DateTime.Now.AddMinutes(-1));
         }
         finally
         {
