@@ -22,8 +22,8 @@ public class NavigationStackItem
     }
 
     /// <summary>
-    /// The navigation mode key is dropped so a restored page does not get a stale mode. Null
-    /// parameters leave QueryParams as it was.
+    /// The navigation mode key is dropped so a restored page does not get a stale mode, and with
+    /// removeStateRestore the ShouldRestoreState key too. Null parameters leave QueryParams as it was.
     /// </summary>
     void UpdateQueryParams(INavigationParameters parameters, bool removeStateRestore = false)
     {
@@ -32,7 +32,7 @@ public class NavigationStackItem
             var paramsWithoutNavMode = new NavigationParameters();
             foreach (var param in parameters)
             {
-                if (param.Key != "__NavigationMode")
+                if (param.Key != "__NavigationMode" && !(removeStateRestore && param.Key == "ShouldRestoreState"))
                 {
                     paramsWithoutNavMode.Add(param.Key, param.Value);
                 }
@@ -49,8 +49,7 @@ public class NavigationStackItem
 
     public void RemoveStateRestoreParam()
     {
-        // Re-parses the stored query; the removeStateRestore flag is not read, so the parameters
-        // are copied unchanged.
+        // Re-parses the stored query and drops the ShouldRestoreState key.
         var parameters = new NavigationParameters(QueryParams);
         UpdateQueryParams(parameters, true);
     }

@@ -50,7 +50,7 @@ public class AppStartTests : IDisposable
     }
 
     [RetryFact]
-    public async Task A_stack_saved_on_sleep_is_restored_on_the_next_start()
+    public async Task A_stack_saved_on_sleep_is_restored_on_each_of_three_later_starts()
     {
         var app = HeadlessApp.Start(_dataDirectory);
         var intro = await app.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30));
@@ -63,11 +63,15 @@ public class AppStartTests : IDisposable
         Assert.True(await app.WaitForPageAsync<WorkOrderDetailPage>(TimeSpan.FromSeconds(30)) is not null, app.DescribeStack());
         var saved = await app.WaitForStackAsync(TimeSpan.FromSeconds(10));
 
-        await app.SleepAsync();
-        var restarted = HeadlessApp.Start(_dataDirectory);
+        // A restored stack is saved again on the next sleep and restored again on the start after it.
+        for (var start = 0; start < 3; start++)
+        {
+            await app.SleepAsync();
+            app = HeadlessApp.Start(_dataDirectory);
 
-        Assert.True(await restarted.WaitForPageAsync<WorkOrderDetailPage>(TimeSpan.FromSeconds(30)) is not null, restarted.DescribeStack());
-        Assert.Equal(saved, await restarted.WaitForStackAsync(TimeSpan.FromSeconds(10)));
+            Assert.True(await app.WaitForPageAsync<WorkOrderDetailPage>(TimeSpan.FromSeconds(30)) is not null, app.DescribeStack());
+            Assert.Equal(saved, await app.WaitForStackAsync(TimeSpan.FromSeconds(10)));
+        }
     }
 
     private static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan timeout) =>
