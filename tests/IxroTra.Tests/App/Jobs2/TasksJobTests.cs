@@ -82,7 +82,7 @@ public class TasksJobTests : IDisposable
         var tasks = session.Resolve<ITaskRepository>();
         var workOrderId = session.Detail.WorkOrderData.Id;
 
-        // The coil cleaning's Edit link, "+" once, Save (the page asks whether to save the change).
+        // The coil cleaning's Edit link, "+" once; its close asks about the change (left unanswered), its Save stores it.
         var coil = list.ItemList.Single(i => i.TaskItem?.TaskCode == "PM-COIL");
         rows.Row(coil).TapCommand(list.EditTaskCommand, coil, matchParameter: true);
         var editPage = await session.WaitForPageAsync<AddOrEditTaskPage>();
@@ -92,9 +92,11 @@ public class TasksJobTests : IDisposable
         Assert.Equal(1d, quantityBox.Value);
         editPage.Find<Button>(b => b.Text == "+").Tap();
         Assert.Equal((2d, 2m), (quantityBox.Value, edit.Quantity));
-        session.Answer = buttons => buttons.FirstOrDefault(b => b == IxroTraLocalization.Save);
+        editPage.TapCommand(edit.CloseCommand);
+        Assert.Equal(new[] { IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message }, session.Shown);
         editPage.Find<Button>(b => b.Text == IxroTraLocalization.Save).Tap();
         await session.WaitForPageAsync<TaskListPage>();
+        Assert.Single(session.Shown);
         var saved = await Jobs3Helpers.WaitForAsync(async () => (await tasks.GetWorkOrderTasks(workOrderId)).Single(t => t.Id == coil.TaskId), t => t.Quantity == 2m);
         Assert.Equal((2m, 240m), (saved.Quantity, saved.TotalPrice));
 

@@ -26,7 +26,7 @@ namespace IxroTra.Modules.Tasks.Views
             // The delete button shows only while the task is not deleted, the opposite of
             // deletedLbl below, so exactly one of the two is visible.
             deleteBtn.SetBinding(Button.IsVisibleProperty, static (AddOrEditTaskViewModel vm) => vm.IsDeleted, converter: new InvertedBoolConverter());
-            closeBtn.SetBinding(Button.CommandProperty, static (AddOrEditTaskViewModel vm) => vm.CloseCommand);
+            saveBtn.SetBinding(Button.CommandProperty, nameof(AddOrEditTaskViewModel.RightButtonCommand));
             deletedLbl.SetBinding(Label.IsVisibleProperty, static (AddOrEditTaskViewModel vm) => vm.IsDeleted);
             //~ setting site/equipment
             titleSiteEquipmentLbl.SetBinding(Label.TextProperty, static (AddOrEditTaskViewModel vm) => vm.SiteEquipmentDetail, converter: new SiteEquipmentTextConverter(static s => GetSiteEquipmentLabel(s)));
