@@ -742,6 +742,11 @@ namespace IxroTra.Modules.CompanyEquipment.ViewModels
 			}
 		}
 
+		public override async Task CloseImageClicked()
+		{
+			await ExitPage();
+		}
+
 		private async Task AlertAction(string action)
 		{
 			// Buttons are told apart by their localized name. Any action other than Save discards

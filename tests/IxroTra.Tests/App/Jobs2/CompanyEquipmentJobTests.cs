@@ -84,6 +84,23 @@ public class CompanyEquipmentJobTests : IDisposable
         Assert.Equal(("LIFT-01", 3.5m, DateTime.Today), (added.CompanyEquipmentItemCode, added.CompanyEquipmentHours, added.WorkDate));
     }
 
+    [RetryFact]
+    public async Task The_phone_back_with_equipment_picked_asks_about_unsaved_changes_and_keeps_the_pick()
+    {
+        var (session, page, add) = await OpenAddPageAsync();
+        var lift = add.ItemList.Single(i => i.CompanyEquipmentItemCode == "LIFT-01");
+        page.Find<CollectionView>().Row(lift).TapCommand(add.SelectEquipmentItemCommand, lift, matchParameter: true);
+        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
+
+        // The phone's back button; the prompt is left unanswered.
+        ((IWindow)session.App.Window).BackButtonClicked();
+        await Jobs2Session.WaitForAsync(() => session.Shown.Count, c => c > 0);
+
+        Assert.Equal(new[] { IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message }, session.Shown);
+        Assert.Same(page, session.App.CurrentPage);
+        Assert.True(lift.IsSelected);
+    }
+
     /// <summary>The work order's company equipment tile, then the landing page's add control, tapped.</summary>
     private async Task<(Jobs2Session, AddCompanyEquipmentPage, AddCompanyEquipmentViewModel)> OpenAddPageAsync()
     {
