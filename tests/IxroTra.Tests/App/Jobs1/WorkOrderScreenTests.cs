@@ -9,6 +9,7 @@ using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
 using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Devices.Sensors;
 using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs1;
@@ -50,6 +51,20 @@ public class WorkOrderScreenTests
     /// <summary>The items a selection list page shows.</summary>
     private static List<Phase> ShownIn(SelectionListPage page) =>
         page.FindByName<SfListView>("CreateEditListView").DataSource.Items.Cast<SelectableListItemViewModel>().Select(i => (Phase)i.Item).ToList();
+
+    /// <summary>Taps the row a selection list page shows for the first phase that matches; returns the page that follows.</summary>
+    private static async Task<Page> TapPhaseAsync(Jobs1App jobs, SelectionListPage page, Func<Phase, bool> match)
+    {
+        var list = (SelectionListViewModel)page.BindingContext;
+        Assert.True(await Jobs1App.WaitAsync(() => list.ItemSource?.Any(i => match((Phase)i.Item)) == true, 20), "the phase is not listed");
+        page.FindByName<SfListView>("CreateEditListView").Find<CollectionView>().Row(list.ItemSource.First(i => match((Phase)i.Item))).Tap();
+        Assert.True(await Jobs1App.WaitAsync(() => jobs.App.CurrentPage != page, 20), jobs.App.DescribeStack());
+        return jobs.App.CurrentPage;
+    }
+
+    /// <summary>The technician's labor on a work order, clocked in and not yet sent.</summary>
+    private static Labor ClockedIn(Jobs1App jobs, Guid workOrderId) =>
+        jobs.Resolve<ILaborRepository>().GetAllLaborsAsync(workOrderId).Result.FirstOrDefault(l => !l.IsSynced && l.IsClockedIn);
 
     /// <summary>The job work order 1010 is scheduled tomorrow: the list's filter is set to today and tomorrow.</summary>
     private static async Task ShowThroughTomorrowAsync(Jobs1App jobs, AssignmentLandingViewModel list)
@@ -170,6 +185,16 @@ public class WorkOrderScreenTests
             Assert.True(await Jobs1App.WaitAsync(() => costTypes.ItemSource?.Count > 0, 20), "the cost type list is empty");
             var shown = ShownIn(costTypesPage);
             Assert.Contains(shown, p => p.CostTypeCode == "L");
+
+            // L, then phase 02-200: the detail shows the phase, and its Clock In, now on, stores the labor with it.
+            Jobs1App.UseDeviceLocation(new Location(45.5152, -122.6784) { Accuracy = 5 });
+            var phasesPage = (SelectionListPage)await TapPhaseAsync(jobs, costTypesPage, p => p.CostTypeCode == "L");
+            Assert.Same(detailPage, await TapPhaseAsync(jobs, phasesPage, p => p.PhaseCode == "02-200"));
+            Assert.True(await Jobs1App.WaitAsync(() => detail.PhaseDetail?.PhaseCode == "02-200", 10), detail.PhaseCostTypeDetail);
+            Assert.True(detailPage.Find<Label>(l => l.Text == "02-200 Trim and finish : L").IsShownAndEnabled());
+            detailPage.TapCommand(detail.ClockInOutJobWorkOrderCommand);
+            var labor = await Jobs3Helpers.WaitForAsync(() => ClockedIn(jobs, detail.WorkOrderData.Id), l => l is not null, TimeSpan.FromSeconds(30));
+            Assert.Equal(("02-200", "L"), (labor?.PhaseCode, labor?.CostTypeCode));
         }
         finally
         {

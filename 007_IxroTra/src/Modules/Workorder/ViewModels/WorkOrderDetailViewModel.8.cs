@@ -133,7 +133,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                             // kept.
                             if (Parameters.SelectedListItemsForBack != null)
                             {
-                                if (Parameters.SelectionListType == SelectionListType.LABOR_PHASE || Parameters.SelectionListType == SelectionListType.EQUIPMENT_PHASE)
+                                if (Parameters.SelectionListType == SelectionListType.LABOR_PHASE || Parameters.SelectionListType == SelectionListType.EQUIPMENT_PHASE || Parameters.SelectionListType == SelectionListType.PhaseForPhaseCostType)
                                 {
                                     PhaseDetail = Parameters.SelectedListItemsForBack != null ? Parameters.SelectedListItemsForBack as Phase : PhaseDetail;
                                     CostTypeCode = PhaseDetail?.CostTypeCode;
@@ -142,7 +142,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                             }
                             else if (Parameters.InitialSelectedItems != null && Parameters.InitialSelectedItems.Count == 0)
                             {
-                                if (Parameters.SelectionListType == SelectionListType.LABOR_PHASE || Parameters.SelectionListType == SelectionListType.EQUIPMENT_PHASE)
+                                if (Parameters.SelectionListType == SelectionListType.LABOR_PHASE || Parameters.SelectionListType == SelectionListType.EQUIPMENT_PHASE || Parameters.SelectionListType == SelectionListType.PhaseForPhaseCostType)
                                 {
                                     PhaseDetail = null;
                                     // A Phase with a null cost type is used instead of null, so
@@ -152,7 +152,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                                     CostTypeDescription = null;
                                 }
                             }
-                            else if (Parameters.SelectionListType == SelectionListType.LABOR_PHASE || Parameters.SelectionListType == SelectionListType.EQUIPMENT_PHASE)
+                            else if (Parameters.SelectionListType == SelectionListType.LABOR_PHASE || Parameters.SelectionListType == SelectionListType.EQUIPMENT_PHASE || Parameters.SelectionListType == SelectionListType.PhaseForPhaseCostType)
                             {
                                 //maintain the phase even when the user doesn't select phase in list
                                 PhaseDetail = Parameters.InitialSelectedItems[0] as Phase;
