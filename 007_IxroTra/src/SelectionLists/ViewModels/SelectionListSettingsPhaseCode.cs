@@ -34,6 +34,11 @@ namespace IxroTra.SelectionLists.ViewModels
         public IPhaseCostTypeService PhaseCostTypeService { get; set; }
         public PageMode PageModeForLeftButtonType { get; set; } = PageMode.Child;
         public bool ShowSelectedItemSection { get; set; } = true;
+        /// <summary>
+        /// Set once InitalPrimarySelectedItem is seen in the parameters: the list was opened from
+        /// the cost type list. It decides how PopSelectionList returns.
+        /// </summary>
+        private bool _isSecondarySelectionList = false;
         public string EditListTitle { get; set; } = WorkOrderLocalization.PhaseCode_PageTitle;
 
         public SelectionListSettingsPhaseCode(
@@ -138,6 +143,10 @@ namespace IxroTra.SelectionLists.ViewModels
                 if(parameters is not null && parameters.ContainsKey(IxroTra.Commons.Constants.SelectionListNavParams.DefaultCostType) && parameters[IxroTra.Commons.Constants.SelectionListNavParams.DefaultCostType] is not null)
                 {
                     defaultCostTypeCode = parameters[IxroTra.Commons.Constants.SelectionListNavParams.DefaultCostType].ToString();
+                }
+                if (parameters.ContainsKey(ParameterKeys.InitalPrimarySelectedItem))
+                {
+                    _isSecondarySelectionList = true;
                 }
 
             }
@@ -249,11 +258,12 @@ namespace IxroTra.SelectionLists.ViewModels
         }
 
         /// <summary>
-        /// Pops with navigateToParentPage always true, whatever the caller passes.
+        /// When opened as the secondary list under a cost type, closing goes back to the parent
+        /// page instead of to the cost type list; opened on its own, it goes back one page.
         /// </summary>
         protected override async Task PopSelectionList(INavigationParameters parameters, bool navigateToParentPage = false)
         {
-            await base.PopSelectionList(parameters, navigateToParentPage: true);
+            await base.PopSelectionList(parameters, navigateToParentPage: _isSecondarySelectionList);
         }
     }
 }

@@ -157,6 +157,14 @@ public class WorkOrderScreenTests
             var shown = ShownIn(phasesPage);
             Assert.Equal(new[] { "01-100", "02-200" }, shown.Select(p => p.PhaseCode).OrderBy(c => c));
             Assert.All(shown, p => Assert.Equal("L", p.CostTypeCode));
+
+            // Phase 02-200 picked: the list is back with the slide menu's Clock In on, which stores the labor with it.
+            Jobs1App.UseDeviceLocation(new Location(45.5152, -122.6784) { Accuracy = 5 });
+            Assert.Same(page, await TapPhaseAsync(jobs, phasesPage, p => p.PhaseCode == "02-200"));
+            Assert.True(await Jobs1App.WaitAsync(() => list.ClockInOutEnabled, 10), "Clock In is disabled");
+            page.TapCommand(list.ClockInOutJobWorkOrderCommand);
+            var labor = await Jobs3Helpers.WaitForAsync(() => ClockedIn(jobs, item.Assignment.WorkOrderId), l => l is not null, TimeSpan.FromSeconds(30));
+            Assert.Equal(("02-200", "L"), (labor?.PhaseCode, labor?.CostTypeCode));
         }
         finally
         {
