@@ -2,6 +2,8 @@ using IxroTra.Commons.Interface;
 using IxroTra.Models;
 using IxroTra.Modules.CompanyEquipment.ViewModels;
 using IxroTra.Modules.CompanyEquipment.Views;
+using IxroTra.Modules.Payments.ViewModels;
+using IxroTra.Modules.Payments.Views;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
@@ -130,6 +132,30 @@ public class WorkOrderDetailPageTapTests
 
             landingPage.TapCommand(landing.BackCommand);
             await jobs.PageAsync<WorkOrderDetailPage>();
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    /// <summary>1003 holds 1 h of labor at 95 and a 75 trip charge.</summary>
+    [RetryFact]
+    public async Task Payments_tile_shows_the_total_of_the_payments_page_it_opens()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var detail = await jobs.OpenWorkOrderAsync("1003");
+            var page = await jobs.PageAsync<WorkOrderDetailPage>();
+            var tile = page.FindByName<Grid>("PaymentsLandingTile");
+            Assert.True(await Jobs1App.WaitAsync(() => tile.Descendants().OfType<Label>().Any(l => l.Text == 170.0.ToString("C") && l.IsShownAndEnabled()), 30),
+                "the tile shows " + detail.PaymentTotal);
+            await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(20));
+
+            page.TapCommand(detail.TileTappedCommand, "PaymentsLandingPage", matchParameter: true);
+            var payments = (PaymentsLandingViewModel)(await jobs.PageAsync<PaymentsLandingPage>()).BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => payments.TotalPrice == 170, 30), "the payments page shows " + payments.TotalPrice);
         }
         finally
         {

@@ -10,8 +10,8 @@ public partial class WorkOrderDetailViewModel
 {
     /// <summary>
     /// Pulls the work order itself (pushing local changes first), then each kind of record its
-    /// detail page counts, all limited to this work order. The results arrive through the sync
-    /// success events the page listens to.
+    /// detail page counts and its billing header, all limited to this work order. The results
+    /// arrive through the sync success events the page listens to.
     /// </summary>
     private void PerformDetailSync(EntityItemIdentifier workOrderIdentifier, bool forceWorkOrderPull, bool userRequested)
     {
@@ -37,6 +37,8 @@ public partial class WorkOrderDetailViewModel
         SyncManager.StartBackgroundPull<PurchaseOrder>(userRequested, Child(EntityItemType.PurchaseOrder), false, workOrderIds);
         SyncManager.StartBackgroundPull<WorkOrderTask>(userRequested, Child(EntityItemType.Tasks), false, workOrderIds);
         SyncManager.StartBackgroundPull<Document>(userRequested, Child(EntityItemType.Document), false, workOrderIds);
+        // The billing header, as the payments and signature pages pull it: the Payments tile's total.
+        SyncManager.StartBackgroundPull<BillingHeader>(userRequested, Child(EntityItemType.BillingHeader));
     }
 
     /// <summary>
