@@ -209,4 +209,29 @@ public class WorkOrderScreenTests
             jobs.Close();
         }
     }
+
+    [RetryFact]
+    public async Task Next_and_previous_on_the_detail_page_open_the_neighbouring_work_orders_of_the_list()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var page = await jobs.PageAsync<AssignmentLandingPage>();
+            var list = (AssignmentLandingViewModel)page.BindingContext;
+            var (detailPage, detail) = await OpenCardAsync(jobs, page, "1002");
+            var shown = Shown(list);
+            var next = shown[shown.IndexOf("1002") + 1];
+            var title = detailPage.FindByName<IxroTraNavigationBar>("NavigationBar");
+
+            Assert.True(await Jobs1App.WaitAsync(() => detail.IsNextEnabled, 20), "next is disabled");
+            detailPage.TapCommand(detail.NextWOTappedCommand);
+            Assert.True(await Jobs1App.WaitAsync(() => title.PageTitle == next && detail.CanNavigate), title.PageTitle);
+            detailPage.TapCommand(detail.PreviousWOTappedCommand);
+            Assert.True(await Jobs1App.WaitAsync(() => title.PageTitle == "1002" && detail.CanNavigate), title.PageTitle);
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
 }

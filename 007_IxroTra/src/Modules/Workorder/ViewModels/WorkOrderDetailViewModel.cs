@@ -354,6 +354,17 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     WOSearchPredicate = parameters.GetParameter<string>("WOSearchPredicate");
                 }
 
+                // The list the work order was opened from, in its order, gives the previous and
+                // next work orders; not awaited, as the default phase below.
+                var isLoadingOpenAssignments = TryGetParameter<bool>(parameters, nameof(IsLoadingOpenAssignments));
+                Task.Run(async () =>
+                {
+                    OrderedAssignmentsList = new LinkedList<AssignmentWorkOrderNode>(await FetchOrderedAssignmentList(isLoadingOpenAssignments));
+                    var currentNode = OrderedAssignmentsList.Find(OrderedAssignmentsList.FirstOrDefault(a => a.AssignmentId == CurrentAssignmentId));
+                    IsPreviousEnabled = currentNode?.Previous != null;
+                    IsNextEnabled = currentNode?.Next != null;
+                });
+
                 // This runs without being awaited, so Initialize returns before the default phase
                 // is resolved, and it may run at the same time as the lookup in OnNavigatedTo;
                 // whichever finishes first sets DefaultPhaseForLabor and the other then skips its
