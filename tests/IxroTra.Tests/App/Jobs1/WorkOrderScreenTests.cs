@@ -3,6 +3,7 @@ using IxroTra.Commons.Interface;
 using IxroTra.CustomControls;
 using IxroTra.Models;
 using IxroTra.Models.Enums;
+using IxroTra.Modules.About.Views;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
@@ -228,6 +229,24 @@ public class WorkOrderScreenTests
             Assert.True(await Jobs1App.WaitAsync(() => title.PageTitle == next && detail.CanNavigate), title.PageTitle);
             detailPage.TapCommand(detail.PreviousWOTappedCommand);
             Assert.True(await Jobs1App.WaitAsync(() => title.PageTitle == "1002" && detail.CanNavigate), title.PageTitle);
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task View_currently_syncing_items_on_the_list_opens_the_syncing_list()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var page = await jobs.PageAsync<AssignmentLandingPage>();
+            await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(30));
+            page.TapCommand(((AssignmentLandingViewModel)page.BindingContext).ViewSyncingItemsCommand);
+            await jobs.PageAsync<CurrentlySyncingListPage>();
+            Assert.Equal("NavigationMenuFlyout > AssignmentLandingPage > CurrentlySyncingListPage", jobs.App.DescribeStack());
         }
         finally
         {
