@@ -1,5 +1,7 @@
+using Microsoft.Maui;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Devices.Sensors;
+using Microsoft.Maui.Handlers;
 
 namespace IxroTra.Host;
 
@@ -66,4 +68,16 @@ public sealed class ShareStandIn(string folder) : IShare
         File.Copy(file.FullPath, Path.Combine(Directory.CreateDirectory(folder).FullName, Path.GetFileName(file.FullPath)), true);
         return Task.CompletedTask;
     }
+}
+
+/// <summary>
+/// Stands in for the phone's window handler (MAUI's WindowHandler, which has no window here): it
+/// gives the window the app's MauiContext, where the window's views find what they find on a phone,
+/// such as the animation manager and its ticker that FadeTo and TranslateTo run on. It maps nothing.
+/// </summary>
+public sealed class WindowHandlerStandIn : ElementHandler<IWindow, object>
+{
+    public WindowHandlerStandIn(IMauiContext context) : base(new PropertyMapper<IWindow>()) => SetMauiContext(context);
+
+    protected override object CreatePlatformElement() => new();
 }

@@ -33,7 +33,8 @@ public sealed class HeadlessApp
     /// <summary>
     /// Begins as a new process would (see FreshProcessState), installs this machine's Essentials
     /// over <paramref name="dataDirectory"/>, builds the app,
-    /// creates its window (which runs MauiProgram.OnInitialized and so the launch) and sends start.
+    /// creates its window (which runs MauiProgram.OnInitialized and so the launch), gives it its
+    /// handler, as the phone's head does, and sends start.
     /// </summary>
     public static HeadlessApp Start(string dataDirectory, bool online = true)
     {
@@ -48,6 +49,7 @@ public sealed class HeadlessApp
         var application = (Application)mauiApp.Services.GetRequiredService<IApplication>();
         var context = new MauiContext(mauiApp.Services);
         var window = (Window)((IApplication)application).CreateWindow(new ActivationState(context));
+        window.Handler = new WindowHandlerStandIn(context);
         ((IWindow)window).Created();
         ((IWindow)window).Activated();
         return _running = new HeadlessApp(mauiApp, application, window);

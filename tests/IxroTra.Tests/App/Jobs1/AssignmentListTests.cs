@@ -1,4 +1,5 @@
 using IxroTra.Commons.Enums;
+using IxroTra.Commons.Interface;
 using IxroTra.Commons.PubSubEvents;
 using Prism.Events;
 using IxroTra.Models;
@@ -6,6 +7,8 @@ using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
+using IxroTra.Tests.App.JobHelpers;
+using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs1;
@@ -75,6 +78,34 @@ public class AssignmentListTests
             list.OpenDetailsCommand.Execute(list.ItemList.Single(i => i.Assignment.WorkOrder.WorkOrderCode == "1002"));
             var detail = (WorkOrderDetailViewModel)(await jobs.PageAsync<WorkOrderDetailPage>()).BindingContext;
             Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "1002"));
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task A_cards_Done_switch_marks_its_assignment_done_after_the_undo_window()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var page = await jobs.PageAsync<AssignmentLandingPage>();
+            var list = (AssignmentLandingViewModel)page.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => list.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1002")));
+            var item = list.ItemList.First(i => i.Assignment.WorkOrder.WorkOrderCode == "1002");
+            var card = page.FindByName<SfListView>("AssignmentsList").Find<CollectionView>().Row(item);
+
+            // The switch is shown; the tap lands on the area over it.
+            var done = card.Find<SfSwitch>();
+            ((Grid)done.Parent).Children.OfType<Grid>().Single().Tap();
+            Assert.True(done.IsOn);
+
+            var repository = jobs.Resolve<IAssignmentRepository>();
+            Assert.False((await repository.Read(item.Assignment.Id)).IsDone);
+            Assert.True(await Jobs1App.WaitAsync(() => repository.Read(item.Assignment.Id).Result.IsDone, 20));
+            Assert.True(await Jobs1App.WaitAsync(() => !list.ItemList.Contains(item), 20));
         }
         finally
         {
