@@ -9,6 +9,7 @@ using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.Buttons;
+using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -171,24 +172,38 @@ public class LaborJobTests : IDisposable
         Assert.Equal(("Y", 2.5, 2.5), (saved.BillCustomer, saved.Hours, saved.HoursBilled));
     }
 
+    /// <summary>The row the labor list shows for a technician, created as the list creates it when it scrolls into view.</summary>
+    private static View Row(LaborLandingPage page, LaborLandingItemCellViewModel technician) =>
+        page.FindByName<SfListView>("LaborListView").Find<CollectionView>().Row(technician);
+
     [RetryFact]
-    public async Task Clocking_in_and_out_on_the_labor_page_records_a_running_then_a_finished_entry()
+    public async Task Clocking_in_and_out_on_a_labor_row_records_a_running_then_a_finished_entry_the_row_opens()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
-        var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
+        var landingPage = await session.TapTileAsync<LaborLandingPage>("LaborLandingPage");
+        var landing = (LaborLandingViewModel)landingPage.BindingContext;
         var me = await Jobs2Session.WaitForAsync(() => landing.WorkOrder is null ? null : landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician), c => c is not null);
         Assert.True(me is not null, string.Join(",", landing.ItemList?.Select(c => c.TechnicianCode) ?? new string[0]));
         var workOrderId = session.Detail.WorkOrderData.Id;
         var repository = session.Resolve<ILaborRepository>();
 
-        landing.ClockInCommand.Execute(me);
+        // Clock In on the technician's row.
+        Row(landingPage, me).TapCommand(landing.ClockInCommand);
         var running = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(workOrderId).Result.SingleOrDefault(), l => l is not null);
         Assert.True(running is not null && running.IsClockedIn, string.Join(" | ", session.Shown));
-        await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician)?.IsClockedIn, c => c == true);
 
-        landing.ClockOutCommand.Execute(landing.ItemList.First(c => c.IsLoggedInTechnician));
+        // The row now shows Clock Out.
+        me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician && c.IsClockedIn), c => c is not null);
+        Assert.NotNull(me);
+        Row(landingPage, me).TapCommand(landing.ClockOutCommand);
         var finished = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(workOrderId).Result.Single(), l => l.IsClockedOut);
         Assert.True(finished.IsClockedOut && finished.DateTimeOut >= finished.DateTimeIn, string.Join(" | ", session.Shown));
         Assert.True(finished.IsPendingSend || finished.IsSynced);
+
+        // The row opens the technician's entries, which list it.
+        me = landing.ItemList.First(c => c.IsLoggedInTechnician);
+        Row(landingPage, me).TapCommand(landing.OpenDetailsCommand, me, matchParameter: true);
+        var single = (SingleTechLaborViewModel)(await session.WaitForPageAsync<SingleTechLaborPage>()).BindingContext;
+        Assert.NotNull(await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(c => c.Labor.Id == finished.Id), c => c is not null));
     }
 }

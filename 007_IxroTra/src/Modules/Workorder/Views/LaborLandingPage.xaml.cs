@@ -9,6 +9,7 @@ public partial class LaborLandingPage
     public LaborLandingPage()
     {
         InitializeComponent();
+        LaborListView.ItemTemplate = new DataTemplate(LoadDataTemplate);
     }
 
     private void CloseSlideMenuEventHandler(object sender, EventArgs e)
