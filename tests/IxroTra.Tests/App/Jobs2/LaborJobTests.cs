@@ -206,4 +206,31 @@ public class LaborJobTests : IDisposable
         var single = (SingleTechLaborViewModel)(await session.WaitForPageAsync<SingleTechLaborPage>()).BindingContext;
         Assert.NotNull(await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(c => c.Labor.Id == finished.Id), c => c is not null));
     }
+
+    /// <summary>Keeps every core of the machine busy for half a second, as other work keeps a phone's.</summary>
+    private static Task BusyPhone() => Task.WhenAll(Enumerable.Range(0, Environment.ProcessorCount).Select(_ => Task.Run(() =>
+    {
+        var until = DateTime.UtcNow.AddMilliseconds(500);
+        while (DateTime.UtcNow < until) { }
+    })));
+
+    [RetryFact]
+    public async Task The_labor_page_shows_its_entries_and_clock_in_on_every_opening_on_a_busy_phone()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        for (var opening = 1; opening <= 5; opening++)
+        {
+            var busy = BusyPhone();
+            var landingPage = await session.TapTileAsync<LaborLandingPage>("LaborLandingPage");
+            await busy;
+            var landing = (LaborLandingViewModel)landingPage.BindingContext;
+            var me = await Jobs3Helpers.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician && c.IsLaborExists && c.CanEditLabor),
+                c => c is not null, TimeSpan.FromSeconds(15));
+            Assert.True(me is not null, $"opening {opening} shows no entries that can be clocked");
+            Assert.Equal(1.5, landing.HoursWorked, 3);
+            Assert.True(Row(landingPage, me).Find<Button>(b => b.Command == landing.ClockInCommand).IsShownAndEnabled());
+            landingPage.TapCommand(landing.BackCommand);
+            await session.WaitForPageAsync<WorkOrderDetailPage>();
+        }
+    }
 }

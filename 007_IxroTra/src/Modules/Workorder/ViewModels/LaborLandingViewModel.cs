@@ -139,6 +139,9 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
         protected override Type SyncingContentType => typeof(Labor);
 
+        // The parameters Initialize reads in the background; OnNavigatedTo waits for them.
+        private Task _initializing = Task.CompletedTask;
+
         public LaborLandingViewModel(IAppSettingService appSettingService, ISyncManager syncManager, IWorkOrderService workOrderService, ILaborService laborService, IAssignmentService assignmentService, 
             IGeoService geoService, ILocationService locationService, IPhaseCostTypeService phaseCostTypeService, INavigationService navigationService, 
             ITeamNavigationService teamNavigationService, IEventAggregator eventAggregator, INavigationMenuViewModel navigationMenuViewModel, ILogger logger, IAlertPopupService alertPopupService)
@@ -163,7 +166,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
             try
             {
-                await Task.Run(async () =>
+                await (_initializing = Task.Run(async () =>
                 {
                     if (IsNewNavigation(parameters))
                     {
@@ -208,7 +211,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                             CostTypeDescription = DefaultPhaseForLabor?.CostTypeDescription;
                         }
                     }
-                }, NavigationToken.Token);
+                }, NavigationToken.Token));
             }
             catch (TaskCanceledException taskException)
             {
@@ -225,6 +228,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             {
                 await Task.Run(async () =>
                 {
+                    await _initializing;
                     WorkOrder = await WorkOrderService.GetWorkOrderAsync(WorkOrderId);
 
                     if(parameters != null && IsBackNavigation(parameters))
