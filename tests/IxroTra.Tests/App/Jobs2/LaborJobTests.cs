@@ -9,6 +9,7 @@ using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.Buttons;
+using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -171,24 +172,65 @@ public class LaborJobTests : IDisposable
         Assert.Equal(("Y", 2.5, 2.5), (saved.BillCustomer, saved.Hours, saved.HoursBilled));
     }
 
+    /// <summary>The row the labor list shows for a technician, created as the list creates it when it scrolls into view.</summary>
+    private static View Row(LaborLandingPage page, LaborLandingItemCellViewModel technician) =>
+        page.FindByName<SfListView>("LaborListView").Find<CollectionView>().Row(technician);
+
     [RetryFact]
-    public async Task Clocking_in_and_out_on_the_labor_page_records_a_running_then_a_finished_entry()
+    public async Task Clocking_in_and_out_on_a_labor_row_records_a_running_then_a_finished_entry_the_row_opens()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
-        var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
+        var landingPage = await session.TapTileAsync<LaborLandingPage>("LaborLandingPage");
+        var landing = (LaborLandingViewModel)landingPage.BindingContext;
         var me = await Jobs2Session.WaitForAsync(() => landing.WorkOrder is null ? null : landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician), c => c is not null);
         Assert.True(me is not null, string.Join(",", landing.ItemList?.Select(c => c.TechnicianCode) ?? new string[0]));
         var workOrderId = session.Detail.WorkOrderData.Id;
         var repository = session.Resolve<ILaborRepository>();
 
-        landing.ClockInCommand.Execute(me);
+        // Clock In on the technician's row.
+        Row(landingPage, me).TapCommand(landing.ClockInCommand);
         var running = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(workOrderId).Result.SingleOrDefault(), l => l is not null);
         Assert.True(running is not null && running.IsClockedIn, string.Join(" | ", session.Shown));
-        await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician)?.IsClockedIn, c => c == true);
 
-        landing.ClockOutCommand.Execute(landing.ItemList.First(c => c.IsLoggedInTechnician));
+        // The row now shows Clock Out.
+        me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician && c.IsClockedIn), c => c is not null);
+        Assert.NotNull(me);
+        Row(landingPage, me).TapCommand(landing.ClockOutCommand);
         var finished = await Jobs2Session.WaitForAsync(() => repository.GetAllLaborsAsync(workOrderId).Result.Single(), l => l.IsClockedOut);
         Assert.True(finished.IsClockedOut && finished.DateTimeOut >= finished.DateTimeIn, string.Join(" | ", session.Shown));
         Assert.True(finished.IsPendingSend || finished.IsSynced);
+
+        // The row opens the technician's entries, which list it.
+        me = landing.ItemList.First(c => c.IsLoggedInTechnician);
+        Row(landingPage, me).TapCommand(landing.OpenDetailsCommand, me, matchParameter: true);
+        var single = (SingleTechLaborViewModel)(await session.WaitForPageAsync<SingleTechLaborPage>()).BindingContext;
+        Assert.NotNull(await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(c => c.Labor.Id == finished.Id), c => c is not null));
+    }
+
+    /// <summary>Keeps every core of the machine busy for half a second, as other work keeps a phone's.</summary>
+    private static Task BusyPhone() => Task.WhenAll(Enumerable.Range(0, Environment.ProcessorCount).Select(_ => Task.Run(() =>
+    {
+        var until = DateTime.UtcNow.AddMilliseconds(500);
+        while (DateTime.UtcNow < until) { }
+    })));
+
+    [RetryFact]
+    public async Task The_labor_page_shows_its_entries_and_clock_in_on_every_opening_on_a_busy_phone()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        for (var opening = 1; opening <= 5; opening++)
+        {
+            var busy = BusyPhone();
+            var landingPage = await session.TapTileAsync<LaborLandingPage>("LaborLandingPage");
+            await busy;
+            var landing = (LaborLandingViewModel)landingPage.BindingContext;
+            var me = await Jobs3Helpers.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLoggedInTechnician && c.IsLaborExists && c.CanEditLabor),
+                c => c is not null, TimeSpan.FromSeconds(15));
+            Assert.True(me is not null, $"opening {opening} shows no entries that can be clocked");
+            Assert.Equal(1.5, landing.HoursWorked, 3);
+            Assert.True(Row(landingPage, me).Find<Button>(b => b.Command == landing.ClockInCommand).IsShownAndEnabled());
+            landingPage.TapCommand(landing.BackCommand);
+            await session.WaitForPageAsync<WorkOrderDetailPage>();
+        }
     }
 }
