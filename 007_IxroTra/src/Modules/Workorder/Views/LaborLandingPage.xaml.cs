@@ -9,6 +9,7 @@ public partial class LaborLandingPage
     public LaborLandingPage()
     {
         InitializeComponent();
+        // The technician row (LaborLandingItemCell), as the older page used, in place of the XAML's template.
         LaborListView.ItemTemplate = new DataTemplate(LoadDataTemplate);
     }
 
