@@ -268,6 +268,13 @@ namespace Syncfusion.Maui.PdfViewer
             annotationsLoader?.OnTapToAddSignature(PageNumber, new Syncfusion.Drawing.PointF((float)(e.TapPoint.X / factor), (float)(e.TapPoint.Y / factor)));
         }
 
+        /// <summary>An annotation selected on the page (a tap) is reported: the viewer takes it as its selection and opens its edit toolbar.</summary>
+        private void OnAnnotationSelectionChanged(object sender, EventArgs e)
+        {
+            if (annotationContainer?.SelectedAnnotationView is IAnnotationView { Annotation: { } annotation })
+                annotationsLoader?.OnAnnotationSelected(new AnnotationEventArgs(annotation));
+        }
+
         private AnnotationContainerExt EnsureAnnotationContainer()
         {
             if (annotationContainer == null && annotationsLoader?.Settings != null)
@@ -276,6 +283,7 @@ namespace Syncfusion.Maui.PdfViewer
                 annotationContainer.OnTapToAddSignature += OnTapToAddSignature;
                 annotationContainer.InkErased += OnInkErased;
                 annotationContainer.SelectedViewMoved += OnAnnotationViewMoved;
+                annotationContainer.SelectionChanged += OnAnnotationSelectionChanged;
                 if (viewportManager != null)
                     annotationContainer.AssignViewportManager(viewportManager);
                 Size size = PageSize;

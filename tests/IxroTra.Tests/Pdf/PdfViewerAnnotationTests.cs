@@ -2,6 +2,7 @@ using Syncfusion.Maui.PdfViewer;
 using PointerActions = Syncfusion.Maui.Core.Internals.PointerActions;
 using Syncfusion.Pdf.Parsing;
 using UglyToad.PdfPig.Annotations;
+using IxroTra.Tests.App.JobHelpers;
 
 namespace IxroTra.Tests.Pdf;
 
@@ -155,6 +156,24 @@ public class PdfViewerAnnotationTests
         // Moved 100 right and 100 down: (120, 130) from the top, 60 x 40, so PDF x 120..180, y 230..270.
         var square = Assert.Single(Saved(viewer)).Rectangle;
         Assert.Equal((120, 180, 230, 270), (Math.Round(square.Left), Math.Round(square.Right), Math.Round(square.Bottom), Math.Round(square.Top)));
+    }
+
+    [Fact]
+    public async Task A_tapped_annotation_is_selected_and_its_toolbars_Delete_removes_it()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
+        viewer.ShowToolbars = true;
+        var square = new SquareAnnotation(new RectF(20, 30, 60, 40), 1);
+        viewer.AddAnnotation(square);
+        Syncfusion.Maui.PdfViewer.Annotation selected = null;
+        viewer.AnnotationSelected += (s, e) => selected = e.Annotation;
+
+        PdfViewerHost.TapPage(viewer, 1, 50, 50);
+
+        Assert.Same(square, selected);
+        Assert.Same(square, viewer.SelectedAnnotation);
+        viewer.RectangleEditToolbarViewMobile.ScrollableToolbar.TrailingItems.Single(i => i.Name == "Delete").View.Tap();
+        Assert.Empty(Saved(viewer));
     }
 
     [Fact]
