@@ -1,5 +1,6 @@
 using PdfSharp.Pdf;
 using Syncfusion.Maui.PdfViewer;
+using IxroTra.Tests.App.JobHelpers;
 
 namespace IxroTra.Tests.Pdf;
 
@@ -31,6 +32,29 @@ public class PdfViewerLinkTests
         Assert.Null(clicked);
         Tap(viewer, 100, 90);
         Assert.Equal("https://example.com/manual", clicked);
+    }
+
+    [Fact]
+    public async Task A_web_links_Open_closes_its_dialog_and_the_host_writes_the_address_out()
+    {
+        IxroTra.Host.HeadlessEssentials.Install(Path.Combine(Path.GetTempPath(), "ixrotra-pdf-links")); // the host's stand-ins, as the program starts with them
+        var viewer = await PdfViewerHost.ShowAsync(MakeLinkedPdf(), 300, 300);
+        Tap(viewer, 100, 90);
+        var dialog = PdfViewerHost.Descendants(viewer).OfType<HyperlinkDialog>().Single(d => d.IsOpen);
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            PdfViewerHost.Descendants(dialog).OfType<Button>().Single(b => b.Text == "Open").Tap();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+
+        Assert.False(dialog.IsOpen);
+        Assert.Contains("Open: https://example.com/manual", output.ToString());
     }
 
     [Fact]
