@@ -1754,10 +1754,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="page">Current page</param>
         internal void RenderFormFields(PdfPageView page)
         {
+            // The fields are read in on a background task that may outlast the document's loading: it is awaited,
+            // so the page shows all of its fields.
+            documentManager?.WaitForFormFieldLoading();
             if (FormWidgets != null)
             {
                 Widget[]? widgets = FormWidgets?.ToArray();
-                // The fields are read in while the pages render: a copy taken during an add can hold an empty slot.
                 if (widgets != null)
                 {
                     var widget = widgets.Where(x => x != null && x.PageIndex == page.PageNumber - 1);

@@ -62,29 +62,36 @@ internal static class PdfViewerHost
         return Save(document);
     }
 
-    /// <summary>A one-page PDF (300 x 400 points) with a text field named "Name" at (50, 200, 200, 30).</summary>
-    internal static byte[] MakeFormPdf()
+    /// <summary>
+    /// A one-page PDF (300 x 400 points) with a text field named "Name" at (50, 200, 200, 30); with more fields,
+    /// "Name 2" … "Name 9" follow it 40 points further down (from the top), wrapping to the top of the page.
+    /// </summary>
+    internal static byte[] MakeFormPdf(int fieldCount = 1)
     {
         var document = new PdfDocument();
         var page = document.AddPage();
         page.Width = XUnit.FromPoint(300);
         page.Height = XUnit.FromPoint(400);
-        var field = new PdfDictionary(document);
-        field.Elements.SetName("/Type", "/Annot");
-        field.Elements.SetName("/Subtype", "/Widget");
-        field.Elements.SetName("/FT", "/Tx");
-        field.Elements.SetString("/T", "Name");
-        field.Elements.SetString("/DA", "/Helv 12 Tf 0 g");
-        field.Elements.SetInteger("/F", 4);
-        field.Elements.SetRectangle("/Rect", new PdfRectangle(new XPoint(50, 170), new XPoint(250, 200)));
-        document.Internals.AddObject(field);
-        field.Elements["/P"] = page.Reference;
         var annots = new PdfArray(document);
-        annots.Elements.Add(field.Reference);
         page.Elements["/Annots"] = annots;
         var acroForm = new PdfDictionary(document);
         var fields = new PdfArray(document);
-        fields.Elements.Add(field.Reference);
+        for (int i = 0; i < fieldCount; i++)
+        {
+            var field = new PdfDictionary(document);
+            field.Elements.SetName("/Type", "/Annot");
+            field.Elements.SetName("/Subtype", "/Widget");
+            field.Elements.SetName("/FT", "/Tx");
+            field.Elements.SetString("/T", i == 0 ? "Name" : "Name " + (i + 1));
+            field.Elements.SetString("/DA", "/Helv 12 Tf 0 g");
+            field.Elements.SetInteger("/F", 4);
+            double bottom = (570 - 40 * i) % 400;
+            field.Elements.SetRectangle("/Rect", new PdfRectangle(new XPoint(50, bottom), new XPoint(250, bottom + 30)));
+            document.Internals.AddObject(field);
+            field.Elements["/P"] = page.Reference;
+            annots.Elements.Add(field.Reference);
+            fields.Elements.Add(field.Reference);
+        }
         acroForm.Elements["/Fields"] = fields;
         document.Internals.AddObject(acroForm);
         document.Internals.Catalog.Elements["/AcroForm"] = acroForm.Reference;

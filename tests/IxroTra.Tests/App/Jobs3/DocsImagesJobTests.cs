@@ -4,8 +4,10 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
 using IxroTra.Interfaces;
 using IxroTra.Tests.App.JobHelpers;
+using IxroTra.Tests.Pdf;
 using Microsoft.Maui.Controls;
 using Prism.Ioc;
+using Syncfusion.Maui.PdfViewer;
 
 namespace IxroTra.Tests.App.Jobs3;
 
@@ -42,6 +44,42 @@ public class DocsImagesJobTests : IDisposable
         var shown = await Jobs3Helpers.WaitForAsync(() => preview.ImageFilePath, p => p is not null && File.Exists(p));
         Assert.Equal(0xFF, File.ReadAllBytes(shown)[0]);
         Assert.False(preview.HasError);
+    }
+
+    [RetryFact]
+    public async Task Every_field_of_a_form_opened_from_the_documents_is_drawn_and_a_tapped_text_field_takes_typed_text()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1010", daysAhead: 1);
+        var page = await session.TapTileAsync<DocsImagesListPage>("DocsImagesListPage");
+        var list = (DocsImagesListViewModel)page.BindingContext;
+        var document = Assert.Single(await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 }));
+        // The work order's PDF, downloaded before, is a fill-in form of nine text fields.
+        var cacheFolder = Path.Combine(session.Resolve<Viewpoint.Mobile.MAUI.Storage.IFileSystem>().LocalStorage.Path, "DocumentCache", "RecentlyUsed");
+        Directory.CreateDirectory(cacheFolder);
+        await File.WriteAllBytesAsync(Path.Combine(cacheFolder, document.Document.Id + ".pdf"), PdfViewerHost.MakeFormPdf(9));
+
+        for (int opening = 1; opening <= 4; opening++)
+        {
+            page.FindByName<CollectionView>("DocsImagesListView").Row(document).TapCommand(list.OpenFileCommand);
+            var pdfPage = await session.WaitForPageAsync<PdfViewPage>();
+            var viewer = pdfPage.FindByName<CalvaRo>("pdfViewerControl");
+            PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400));
+            await PdfViewerHost.WaitUntil(() => viewer.PageCount > 0 && viewer.DocumentView?.Pages.Count > 0);
+            await PdfViewerHost.WaitUntil(() => viewer.DocumentView.Descendants().OfType<TextBoxWidgetView>().Count() == 9);
+            if (opening == 4)
+            {
+                // The "Name" field spans x 50..250 and, from the top of the page, y 200..230.
+                PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400));
+                foreach (var entry in viewer.DocumentView.Descendants().OfType<TextInputView>())
+                    entry.Handler = new PdfViewerHost.FocusHandler();
+                PdfViewerHost.TapPage(viewer, 1, 150, 215);
+                viewer.DocumentView.Descendants().OfType<TextInputView>().Single(e => e.IsFocused).Text = "Riverside clinic";
+                PdfViewerHost.TapPage(viewer, 1, 20, 215);
+                Assert.Equal("Riverside clinic", ((TextFormField)viewer.FormFields.Single(f => f.Name == "Name")).Text);
+            }
+            pdfPage.TapCommand(((PdfViewPageViewModel)pdfPage.BindingContext).BackCommand);
+            await session.WaitForPageAsync<DocsImagesListPage>();
+        }
     }
 
     /// <summary>Which preview a document opens in, by its file name (and size, for images).</summary>
