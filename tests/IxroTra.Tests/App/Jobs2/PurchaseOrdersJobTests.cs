@@ -31,7 +31,8 @@ public class PurchaseOrdersJobTests : IDisposable
         // Two new purchase orders: the vendor list, a vendor, a note, save.
         foreach (var note in new[] { "Two filters\nfor the unit", "A capacitor" })
         {
-            await Jobs2Session.WaitForAsync(() => landing.CanNavigate, c => c);
+            // The page's title shows the work order once Initialize has read it, which the add page needs.
+            await Jobs2Session.WaitForAsync(() => landing.CanNavigate && landing.WorkOrderNumber != null, c => c);
             landing.AddPurchaseOrderCommand.Execute(null);
             var vendors = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
             var vendor = await Jobs2Session.WaitForAsync(() => vendors.ItemSource?.FirstOrDefault(v => v.Item is Vendor), v => v is not null);
