@@ -228,7 +228,7 @@ public static class DemoPayType
     {
         new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "R", PayTypeDescription = "Regular", WoTimeSelectable = true, NonWoTimeSelectable = true },
         new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "O", PayTypeDescription = "Overtime", WoTimeSelectable = true, NonWoTimeSelectable = false },
-        new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "5", PayTypeDescription = "Training", WoTimeSelectable = false, NonWoTimeSelectable = true }
+        new PayType { CompanyCode = DemoIds.CompanyCode, PayTypeCode = "S", PayTypeDescription = "Training", WoTimeSelectable = false, NonWoTimeSelectable = true }
     };
 }
 

@@ -432,8 +432,8 @@ public static class DemoPayPeriod
         if (!TryParseRange(itemId, out var start, out var end)) return new List<PreTimeCard>();
         var cards = new List<PreTimeCard>
         {
-            new PreTimeCard { CompanyCode = DemoIds.CompanyCode, SystemId = "PTC-1", WorkDate = DateTime.Today.AddDays(-2), PayType = "5", Hours = 2m, Memo = "Refrigerant safety training" },
-            new PreTimeCard { CompanyCode = DemoIds.CompanyCode, SystemId = "PTC-2", WorkDate = DateTime.Today.AddDays(-9), PayType = "5", Hours = 1m, Memo = "Shop meeting" }
+            new PreTimeCard { CompanyCode = DemoIds.CompanyCode, SystemId = "PTC-1", WorkDate = DateTime.Today.AddDays(-2), PayType = "S", Hours = 2m, Memo = "Refrigerant safety training" },
+            new PreTimeCard { CompanyCode = DemoIds.CompanyCode, SystemId = "PTC-2", WorkDate = DateTime.Today.AddDays(-9), PayType = "S", Hours = 1m, Memo = "Shop meeting" }
         };
         return cards.Where(c => c.WorkDate >= start && c.WorkDate <= end).ToList();
     }
