@@ -7,6 +7,7 @@ using IxroTra.Modules.Timekeeping.ViewModels;
 using IxroTra.Modules.Timekeeping.Views;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
+using IxroTra.MVVM.Views.Base;
 using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
@@ -67,5 +68,25 @@ public class TimekeepingJobTests : IDisposable
         var added = Assert.Single(labors, l => l.IsTimekeeping);
         Assert.Equal((3.0, DateTime.Today), (added.Hours, added.WorkDate?.Date ?? default));
         Assert.True(added.IsPendingSend || added.IsSynced);
+    }
+
+    [RetryFact]
+    public async Task The_demo_pay_period_and_day_count_the_time_off_work_orders()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var flyout = session.App.PageStack.OfType<FlyoutPage>().First();
+        flyout.IsPresented = true;
+        flyout.Flyout.Find<NavigationMenuItem>(m => m.MenuName == IxroTraLocalization.HamburgerMenu_Timekeeping).Tap();
+        var payrollPage = await session.WaitForPageAsync<PayrollLandingPage>();
+        var payroll = (PayrollListViewModel)payrollPage.BindingContext;
+        // Two days ago: 4 h of labor on the job work order and the 2 h training time off work order.
+        var day = await Jobs2Session.WaitForAsync(() => payroll.ItemList?.FirstOrDefault(d => d.TimekeepingDate == DateTime.Today.AddDays(-2)), d => d?.HoursWorked == 6);
+        Assert.Equal(6.0, day?.HoursWorked ?? 0, 3);
+
+        // The period's Training is its time off work orders (the shop meeting nine days ago when the period reaches back that far).
+        var training = 2.0 + (DateTime.Today.AddDays(-9) >= payroll.SelectedPayPeriod.StartPayPeriodDateTime ? 1 : 0);
+        var payType = payroll.PayTypesDetailList.Single(p => p.PayType == "Training");
+        var payTypeRow = payrollPage.Find<CollectionView>(c => c.ItemsSource == payroll.PayTypesDetailList).Row(payType);
+        Assert.Contains(payTypeRow.Descendants().OfType<Label>(), l => l.Text == string.Format(TimekeepingLocalization.TimeFormat_Decimal, training));
     }
 }
