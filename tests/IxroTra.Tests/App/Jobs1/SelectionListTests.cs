@@ -3,7 +3,9 @@ using IxroTra.Models;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
+using IxroTra.Tests.App.JobHelpers;
 using Syncfusion.Maui.ListView;
+using Syncfusion.Maui.PullToRefresh;
 
 namespace IxroTra.Tests.App.Jobs1;
 
@@ -33,6 +35,32 @@ public class SelectionListTests
             var id = detail.WorkOrderData.Id;
             Assert.True(await Jobs1App.WaitAsync(() => jobs.Resolve<IWorkOrderRepository>().Read(id).Result.Customer?.CustomerCode == ((Customer)riverside.Item).CustomerCode));
             Assert.True(await Jobs1App.WaitAsync(() => detail.CustomerName == ((Customer)riverside.Item).CustomerName), detail.CustomerName);
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task A_pull_on_the_customer_list_downloads_the_customers_again()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var detail = await jobs.OpenWorkOrderAsync("1001");
+            await Jobs1App.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
+            (await jobs.PageAsync<WorkOrderDetailPage>()).TapCommand(detail.ChangeCustomerTappedCommand);
+            var page = await jobs.PageAsync<SelectionListPage>();
+            var customers = (SelectionListViewModel)page.BindingContext;
+            Assert.True(await Jobs1App.WaitAsync(() => customers.ItemSource.Count == 2));
+
+            // A customer gone from the phone comes back when the user pulls the list down.
+            var repository = jobs.Resolve<ICustomerRepository>();
+            await repository.Delete((await repository.ReadAll(default)).Single(c => c.CustomerName.StartsWith("Riverside")), default);
+            page.Descendants().OfType<SfPullToRefresh>().Single(p => p.IsShownAndEnabled()).Find<RefreshView>().IsRefreshing = true;
+            var list = page.FindByName<SfListView>("CreateEditListView");
+            Assert.True(await Jobs1App.WaitAsync(() => list.DataSource.Items.Cast<SelectableListItemViewModel>().Any(i => ((Customer)i.Item).CustomerName.StartsWith("Riverside"))));
         }
         finally
         {
