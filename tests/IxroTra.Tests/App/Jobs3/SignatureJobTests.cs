@@ -5,6 +5,7 @@ using IxroTra.Modules.Signatures.ViewModels;
 using IxroTra.Modules.Signatures.Views;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.Tests.App.JobHelpers;
+using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 
 namespace IxroTra.Tests.App.Jobs3;
@@ -101,6 +102,29 @@ public class SignatureJobTests : IDisposable
         var laborPage = await session.WaitForPageAsync<SignatureLaborListPage>();
         var labor = (SignatureLaborListViewModel)laborPage.BindingContext;
         Assert.NotEmpty(await Jobs3Helpers.WaitForAsync(() => labor.ItemList?.ToList(), l => l is { Count: > 0 }));
+    }
+
+    [RetryFact]
+    public async Task The_default_contact_is_removed_from_the_signatures_contacts()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
+        var signature = (SignatureLandingViewModel)page.BindingContext;
+        var signer = await Jobs3Helpers.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
+        await Jobs3Helpers.WaitForAsync(() => signature.CanNavigate, c => c);
+
+        page.TapCommand(signature.ViewAdditionalContactsCommand);
+        var contactsPage = await session.WaitForPageAsync<ViewAdditionalContactsPage>();
+        var contacts = (ViewAdditionalContactsViewModel)contactsPage.BindingContext;
+        contactsPage.TapCommand(contacts.RemoveDefaultContactCommand);
+        await Jobs3Helpers.WaitForAsync(() => contacts.CanSave, c => c);
+        contactsPage.TapCommand(contacts.RightButtonCommand);
+
+        await session.WaitForPageAsync<SignatureLandingPage>();
+        // The contacts come back before the page's default-contact flag does.
+        await Jobs3Helpers.WaitForAsync(() => signature.CanShowRemoveDefaultContact, c => !c);
+        Assert.DoesNotContain(signature.SelectedContactsForCommunication, c => c.ContactName == signer);
+        Assert.DoesNotContain(page.Descendants().OfType<Label>(), l => l.Text == signer && l.IsShownAndEnabled());
     }
 
     /// <summary>A finger stroke on the page's signature pad.</summary>

@@ -145,7 +145,7 @@ public partial class ViewAdditionalContactsViewModel : BaseNavigationAwareViewMo
             return;
 
         CanNavigate = false;
-        var selection = ItemList.Where(c => c.IsSelected).ToList();
+        var selection = ItemList.Where(c => c.IsSelected && (IsDefaultContactTitleReplaced == CanShowRemoveDefaultContact || c.ContactId != SelectedContacts.FirstOrDefault()?.ContactId)).ToList();
         selection.AddRange(CustomContactList.Where(c => !string.IsNullOrWhiteSpace(c.ContactName) || !string.IsNullOrWhiteSpace(c.Email)));
         var parameters = new NavigationParameters
         {
@@ -155,6 +155,8 @@ public partial class ViewAdditionalContactsViewModel : BaseNavigationAwareViewMo
         await TeamNavigationService.Pop(parameters, true);
         CanNavigate = true;
     }
+
+    public override async Task RightButton() => await Save();
 
     /// <summary>
     /// Leaving with unsaved changes asks whether to save or discard them.
