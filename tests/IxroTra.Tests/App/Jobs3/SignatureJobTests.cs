@@ -2,6 +2,7 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
 using IxroTra.Strings;
 using IxroTra.Modules.Signatures.ViewModels;
+using IxroTra.Modules.Notes.Views.CustomControl;
 using IxroTra.Modules.Signatures.Views;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.Tests.App.JobHelpers;
@@ -102,6 +103,19 @@ public class SignatureJobTests : IDisposable
         var laborPage = await session.WaitForPageAsync<SignatureLaborListPage>();
         var labor = (SignatureLaborListViewModel)laborPage.BindingContext;
         Assert.NotEmpty(await Jobs3Helpers.WaitForAsync(() => labor.ItemList?.ToList(), l => l is { Count: > 0 }));
+    }
+
+    [RetryFact]
+    public async Task The_notes_editor_opens_from_the_signature_page()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
+        var signature = (SignatureLandingViewModel)page.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => signature.CanViewNotes && signature.CanNavigate, c => c);
+
+        page.TapCommand(signature.OpenNotesEditorCommand);
+        var editorPage = await session.WaitForPageAsync<NoteCategoryDetailPage>();
+        Assert.True(editorPage.Find<Editor>().IsShownAndEnabled());
     }
 
     [RetryFact]
