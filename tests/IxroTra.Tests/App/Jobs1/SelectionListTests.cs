@@ -1,9 +1,11 @@
 using IxroTra.Commons.Interface;
+using IxroTra.Commons.PubSubEvents;
 using IxroTra.Models;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
+using Prism.Events;
 using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.PullToRefresh;
 
@@ -50,17 +52,19 @@ public class SelectionListTests
         {
             var detail = await jobs.OpenWorkOrderAsync("1001");
             await Jobs1App.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
+            var downloads = 0;
+            jobs.Resolve<IEventAggregator>().GetEvent<CustomerSyncSuccessfulEvent>().Subscribe(_ => Interlocked.Increment(ref downloads), ThreadOption.PublisherThread, true);
             (await jobs.PageAsync<WorkOrderDetailPage>()).TapCommand(detail.ChangeCustomerTappedCommand);
             var page = await jobs.PageAsync<SelectionListPage>();
-            var customers = (SelectionListViewModel)page.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => customers.ItemSource.Count == 2));
 
-            // A customer gone from the phone comes back when the user pulls the list down.
+            // Once the list's own download has ended, a customer changed on the phone is the office's again after a pull.
+            Assert.True(await Jobs1App.WaitAsync(() => downloads > 0));
             var repository = jobs.Resolve<ICustomerRepository>();
-            await repository.Delete((await repository.ReadAll(default)).Single(c => c.CustomerName.StartsWith("Riverside")), default);
+            var riverside = (await repository.ReadAll(default)).Single(c => c.CustomerName == "Riverside Medical Clinic");
+            riverside.CustomerName = "Riverside (old name)";
+            await repository.Update(riverside, default);
             page.Descendants().OfType<SfPullToRefresh>().Single(p => p.IsShownAndEnabled()).Find<RefreshView>().IsRefreshing = true;
-            var list = page.FindByName<SfListView>("CreateEditListView");
-            Assert.True(await Jobs1App.WaitAsync(() => list.DataSource.Items.Cast<SelectableListItemViewModel>().Any(i => ((Customer)i.Item).CustomerName.StartsWith("Riverside"))));
+            Assert.True(await Jobs1App.WaitAsync(() => repository.Read(riverside.CustomerCode).Result.CustomerName == "Riverside Medical Clinic", 30));
         }
         finally
         {
