@@ -1,9 +1,13 @@
 using IxroTra.Commons.Interface;
+using IxroTra.Commons.PubSubEvents;
 using IxroTra.Models;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
+using IxroTra.Tests.App.JobHelpers;
+using Prism.Events;
 using Syncfusion.Maui.ListView;
+using Syncfusion.Maui.PullToRefresh;
 
 namespace IxroTra.Tests.App.Jobs1;
 
@@ -33,6 +37,34 @@ public class SelectionListTests
             var id = detail.WorkOrderData.Id;
             Assert.True(await Jobs1App.WaitAsync(() => jobs.Resolve<IWorkOrderRepository>().Read(id).Result.Customer?.CustomerCode == ((Customer)riverside.Item).CustomerCode));
             Assert.True(await Jobs1App.WaitAsync(() => detail.CustomerName == ((Customer)riverside.Item).CustomerName), detail.CustomerName);
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task A_pull_on_the_customer_list_downloads_the_customers_again()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var detail = await jobs.OpenWorkOrderAsync("1001");
+            await Jobs1App.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
+            var downloads = 0;
+            jobs.Resolve<IEventAggregator>().GetEvent<CustomerSyncSuccessfulEvent>().Subscribe(_ => Interlocked.Increment(ref downloads), ThreadOption.PublisherThread, true);
+            (await jobs.PageAsync<WorkOrderDetailPage>()).TapCommand(detail.ChangeCustomerTappedCommand);
+            var page = await jobs.PageAsync<SelectionListPage>();
+
+            // Once the list's own download has ended, a customer changed on the phone is the office's again after a pull.
+            Assert.True(await Jobs1App.WaitAsync(() => downloads > 0));
+            var repository = jobs.Resolve<ICustomerRepository>();
+            var riverside = (await repository.ReadAll(default)).Single(c => c.CustomerName == "Riverside Medical Clinic");
+            riverside.CustomerName = "Riverside (old name)";
+            await repository.Update(riverside, default);
+            page.Descendants().OfType<SfPullToRefresh>().Single(p => p.IsShownAndEnabled()).Find<RefreshView>().IsRefreshing = true;
+            Assert.True(await Jobs1App.WaitAsync(() => repository.Read(riverside.CustomerCode).Result.CustomerName == "Riverside Medical Clinic", 30));
         }
         finally
         {
