@@ -11,6 +11,7 @@ using IxroTra.MVVM.Views.Base;
 using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
+using Syncfusion.Maui.ListView;
 
 namespace IxroTra.Tests.App.Jobs2;
 
@@ -82,6 +83,8 @@ public class TimekeepingJobTests : IDisposable
         // Two days ago: 4 h of labor on the job work order and the 2 h training time off work order.
         var day = await Jobs2Session.WaitForAsync(() => payroll.ItemList?.FirstOrDefault(d => d.TimekeepingDate == DateTime.Today.AddDays(-2)), d => d?.HoursWorked == 6);
         Assert.Equal(6.0, day?.HoursWorked ?? 0, 3);
+        var dayRow = payrollPage.Find<SfListView>(l => l.ItemsSource == payroll.ItemList).Find<CollectionView>().Row(day);
+        Assert.Contains(dayRow.Descendants().OfType<Label>(), l => l.Text == "6 HRS");
 
         // The period's Training is its time off work orders (the shop meeting nine days ago when the period reaches back that far).
         var training = 2.0 + (DateTime.Today.AddDays(-9) >= payroll.SelectedPayPeriod.StartPayPeriodDateTime ? 1 : 0);
