@@ -204,7 +204,8 @@ public static class DemoNote
     };
     public static IEnumerable<Note> WorkOrder3_NotesList => new List<Note>
     {
-        Build(DemoIds.WorkOrder3, 1, "Dispatch", "<p>Boiler trips every few minutes since Monday.</p>")
+        Build(DemoIds.WorkOrder3, 1, "Dispatch", "<p>Boiler trips every few minutes since Monday.</p>"),
+        Build(DemoIds.WorkOrder3, 2, "All work completed", "<p>Flame sensor cleaned; the boiler holds its flame again.</p>")
     };
     public static IEnumerable<Note> WorkOrder4_NotesList => new List<Note>
     {

@@ -2,6 +2,7 @@ using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
 using IxroTra.Strings;
 using IxroTra.Modules.Signatures.ViewModels;
+using IxroTra.Modules.Notes.ViewModels;
 using IxroTra.Modules.Notes.Views.CustomControl;
 using IxroTra.Modules.Signatures.Views;
 using IxroTra.Modules.Workorder.Views;
@@ -106,16 +107,28 @@ public class SignatureJobTests : IDisposable
     }
 
     [RetryFact]
-    public async Task The_notes_editor_opens_from_the_signature_page()
+    public async Task The_work_completed_note_edited_from_the_signature_page_is_stored_and_shown()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1003");
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
         await Jobs3Helpers.WaitForAsync(() => signature.CanViewNotes && signature.CanNavigate, c => c);
 
         page.TapCommand(signature.OpenNotesEditorCommand);
         var editorPage = await session.WaitForPageAsync<NoteCategoryDetailPage>();
-        Assert.True(editorPage.Find<Editor>().IsShownAndEnabled());
+        var detail = (NoteCategoryDetailViewModel)editorPage.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => detail.CategoryNotes, n => n is not null);
+        var editor = editorPage.Find<Editor>();
+        Assert.True(editor.IsShownAndEnabled());
+        Assert.StartsWith("Flame sensor cleaned", editor.Text);
+        editor.Text += "\nBoiler ran an hour without a trip.";
+        editorPage.TapCommand(detail.RightButtonCommand);
+
+        await session.WaitForPageAsync<SignatureLandingPage>();
+        var note = await session.Resolve<INoteRepository>().GetWorkCompletedNote(session.Detail.WorkOrderData.Id);
+        Assert.EndsWith("<br>Boiler ran an hour without a trip.", note.NoteRichText);
+        await Jobs3Helpers.WaitForAsync(() => signature.IsNoteEnteredForWorkCompleted, e => e);
+        Assert.True(page.Find<Label>(l => l.Text == SignatureLocalization.WorkCompleted).IsShownAndEnabled());
     }
 
     [RetryFact]
