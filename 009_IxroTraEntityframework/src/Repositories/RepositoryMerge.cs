@@ -77,16 +77,20 @@ internal static class RepositoryMerge
                         dbContext.Set<T>().Update(remote);
                     }
                     trackChangeEntries?.Invoke(dbContext.ChangeTracker.Entries());
-                    try
+                    // A pull running beside this one stored a related record (the customer of
+                    // a work order) after the hook marked it new: the hook marks it again, as
+                    // often as another related record (its site) comes in before the next save.
+                    for (var retries = dbContext.ChangeTracker.Entries().Count(); ; retries--)
                     {
-                        await dbContext.SaveChangesAsync();
-                    }
-                    catch (DbUpdateException) when (trackChangeEntries != null)
-                    {
-                        // A pull running beside this one stored a related record (the customer of
-                        // a work order) after the hook marked it new: the hook marks it again.
-                        trackChangeEntries(dbContext.ChangeTracker.Entries());
-                        await dbContext.SaveChangesAsync();
+                        try
+                        {
+                            await dbContext.SaveChangesAsync();
+                            break;
+                        }
+                        catch (DbUpdateException) when (trackChangeEntries != null && retries > 0)
+                        {
+                            trackChangeEntries(dbContext.ChangeTracker.Entries());
+                        }
                     }
 
                     if (remote is ModelBase { IsDeleted: true }) deleted++;
