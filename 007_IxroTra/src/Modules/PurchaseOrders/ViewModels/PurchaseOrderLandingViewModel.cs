@@ -129,6 +129,7 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                     // waiting for it. Later sync-success events refresh the list again once the
                     // pull finishes.
                     await UpdateListAsync("Initial Sync", SyncingContentType, Cts.Token);
+                    Console.WriteLine("empty PO:" + EmptyPurchaseOrdersText);
                 });
             }
             catch (OperationCanceledException e)
