@@ -35,15 +35,16 @@ public sealed class LocationStandIn : IGeolocation
 }
 
 /// <summary>
-/// Stands in for the phone's launcher (MAUI Launcher.Default, whose reference build throws): a
-/// link the app opens is written to the host's output, where the user can open it.
+/// Stands in for the phone's launcher and browser (MAUI Launcher.Default and Browser.Default, whose
+/// reference builds throw): a link the app opens is written to the host's output, where the user can open it.
 /// </summary>
-public sealed class LauncherStandIn : ILauncher
+public sealed class LauncherStandIn : ILauncher, IBrowser
 {
     public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
     public Task<bool> OpenAsync(Uri uri) { Console.WriteLine("Open: " + uri); return Task.FromResult(true); }
     public Task<bool> OpenAsync(OpenFileRequest request) { Console.WriteLine("Open: " + request?.File?.FullPath); return Task.FromResult(true); }
     public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+    public Task<bool> OpenAsync(Uri uri, BrowserLaunchOptions options) => OpenAsync(uri);
 }
 
 /// <summary>

@@ -37,7 +37,7 @@ public static class HeadlessEssentials
         FilePickerStandIn.Install(); MediaPickerStandIn.Install();
         Set(typeof(Geolocation), "SetDefault", new LocationStandIn());
         Set(typeof(Launcher), "SetDefault", new LauncherStandIn());
-        Set(typeof(Browser), "SetDefault", new HeadlessBrowser());
+        Set(typeof(Browser), "SetDefault", new LauncherStandIn());
         Set(typeof(Share), "SetDefault", new ShareStandIn(Path.Combine(dataDirectory, "shared")));
 
         if (!_dispatcherInstalled)
@@ -261,15 +261,6 @@ internal sealed class HeadlessAppInfo : IAppInfo
     public AppTheme RequestedTheme => AppTheme.Light;
     public AppPackagingModel PackagingModel => AppPackagingModel.Unpackaged;
     public LayoutDirection RequestedLayoutDirection => LayoutDirection.LeftToRight;
-}
-
-/// <summary>
-/// Stands in for the phone's browser (MAUI Browser.Default, whose reference build throws): a web page
-/// the app opens is written to the host's output, as the launcher stand-in writes links.
-/// </summary>
-internal sealed class HeadlessBrowser : IBrowser
-{
-    public Task<bool> OpenAsync(Uri uri, BrowserLaunchOptions options) { Console.WriteLine("Open: " + uri); return Task.FromResult(true); }
 }
 
 /// <summary>
