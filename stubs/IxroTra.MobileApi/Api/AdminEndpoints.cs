@@ -1,7 +1,8 @@
 // Test-only routes of the stand-in (no counterpart in the product): they let a test look at what
 // the app pushed, change a record "on the server", connect the payment account or complete a
-// payment, and expire or revoke the tokens issued. Answered on loopback only. Also the page a
+// payment, hold the answers of a route until released, and expire or revoke the tokens issued. Answered on loopback only. Also the page a
 // payment link opens, which takes no payment.
+using System.Collections.Concurrent;
 using System.Net;
 using System.Text.Json.Nodes;
 using IxroTra.MobileApi.Identity;
@@ -18,6 +19,29 @@ public static class AdminEndpoints
             return remote == null || IPAddress.IsLoopback(remote)
                 ? await next(context)
                 : ApiContext.Error(403, "Admin routes answer on loopback only.");
+        });
+
+        // A held route (the last segment of its path, "sites") answers once the test releases it,
+        // so that two pulls of the app can be made to run together.
+        var held = new ConcurrentDictionary<string, TaskCompletionSource>(StringComparer.OrdinalIgnoreCase);
+        app.Use(async (http, next) =>
+        {
+            if (!http.Request.Path.StartsWithSegments("/admin") && held.TryGetValue(http.Request.Path.Value!.Split('/')[^1], out var release))
+            {
+                await release.Task;
+            }
+
+            await next();
+        });
+        admin.MapPost("/hold/{route}", (string route) =>
+        {
+            held.TryAdd(route, new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously));
+            return Results.Ok();
+        });
+        admin.MapPost("/release/{route}", (string route) =>
+        {
+            if (held.TryRemove(route, out var release)) release.SetResult();
+            return Results.Ok();
         });
 
         admin.MapPost("/reset", (Store store, TokenStore tokens) =>

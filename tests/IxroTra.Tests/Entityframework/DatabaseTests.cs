@@ -101,47 +101,6 @@ public sealed class DatabaseTests : IDisposable
         Assert.Equal("New", StoredName("T3"));
     }
 
-    /// <summary>
-    /// The work order repository with other pulls beside its merge: each time its hook has marked
-    /// the work order's related records, the next pull stores one of them before the save.
-    /// </summary>
-    private sealed class PulledBesideWorkOrderRepository(ILogger logger, IDependencyResolver resolver, Queue<object> pulled)
-        : WorkOrderRepository(logger, resolver)
-    {
-        protected override void TrackChangeEntries(IEnumerable<Microsoft.EntityFrameworkCore.ChangeTracking.EntityEntry> entries)
-        {
-            base.TrackChangeEntries(entries);
-            if (pulled.Count == 0) return;
-            using var scope = resolver.CreateScope();
-            var dbContext = (DbContext)scope.Resolve<IDatabaseContext>();
-            dbContext.Add(pulled.Dequeue());
-            dbContext.SaveChanges();
-        }
-    }
-
-    [Fact]
-    public async Task DeltaMergeStoresAWorkOrderWhoseCustomerAndSiteOtherPullsStoreDuringItsSaves()
-    {
-        var logger = _container.Resolve<ILogger>();
-        var pulled = new Queue<object>([
-            new Customer { CustomerCode = "C100", CompanyCode = "1", CustomerName = "Pulled customer" },
-            new Site { SiteCode = "S100", CompanyCode = "1", CustomerCode = "C100", SiteName = "Pulled site" },
-        ]);
-        var repository = new PulledBesideWorkOrderRepository(logger, _container.Resolve<IDependencyResolver>(), pulled);
-        var workOrder = new WorkOrder
-        {
-            Id = Guid.NewGuid(), WorkOrderCode = "1001", CompanyCode = "1",
-            Customer = new Customer { CustomerCode = "C100", CompanyCode = "1", CustomerName = "Customer" },
-            Site = new Site { SiteCode = "S100", CompanyCode = "1", CustomerCode = "C100", SiteName = "Site" },
-        };
-
-        var result = await repository.DeltaMerge([workOrder], [], default);
-
-        Assert.Empty(pulled);
-        Assert.Contains("Created (1)", result);
-        Assert.NotNull(await repository.Read(workOrder.Id, default));
-    }
-
     private string StoredName(string technicianCode)
     {
         using var connection = Open();

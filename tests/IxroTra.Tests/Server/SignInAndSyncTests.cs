@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Text.Json.Nodes;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Models;
@@ -8,7 +9,9 @@ using IxroTra.Intro.Views;
 using IxroTra.Modules.Login.Views;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using IxroTra.Entityframework.Database;
@@ -44,7 +47,74 @@ public class SignInAndSyncTests : ServerAppTests
     public async Task Signing_in_on_the_localhost_data_centre_downloads_the_work_orders_their_records_and_the_reference_data()
     {
         var (app, list) = await SignInAsync();
+        await AssertDownloadedAsync(app, list);
+    }
 
+    /// <summary>Passes what an observable (EF Core's diagnostic source) reports to an action.</summary>
+    private sealed class Observer<T>(Action<T> next) : IObserver<T>
+    {
+        public void OnNext(T value) => next(value);
+
+        public void OnCompleted() { }
+
+        public void OnError(Exception error) { }
+    }
+
+    /// <summary>
+    /// The stand-in holds the customers' and the sites' answers. The assignment list's work order
+    /// pull marks a work order's customer and site new and saves; as the save starts, the customer
+    /// pull beside it gets its answer and stores the customers; as the next save starts, the site
+    /// pull stores the sites.
+    /// </summary>
+    [RetryFact]
+    public async Task A_work_order_whose_customer_and_site_the_pulls_beside_its_merge_store_during_its_saves_is_stored_and_listed()
+    {
+        DbContext merging = null;
+        var releases = new System.Collections.Concurrent.ConcurrentQueue<(string Route, Type Model, int Seeded)>(
+            [("customers", typeof(IxroTra.Models.Customer), 2), ("sites", typeof(IxroTra.Models.Site), 3)]);
+        void OnSaveStarting(KeyValuePair<string, object> e)
+        {
+            if (e.Key != CoreEventId.SaveChangesStarting.Name || e.Value is not DbContextEventData { Context: DatabaseContext context }
+                || !context.Database.GetConnectionString()!.Contains(_dataDirectory)) return;
+            if (context.ChangeTracker.Entries<WorkOrder>().Any(w => w.State == EntityState.Added)
+                && context.ChangeTracker.Entries<IxroTra.Models.Customer>().Any(c => c.State == EntityState.Added))
+            {
+                Interlocked.CompareExchange(ref merging, context, null);
+            }
+
+            if (merging != context || !releases.TryDequeue(out var release)) return;
+            _server.Admin(HttpMethod.Post, "release/" + release.Route).GetAwaiter().GetResult();
+            using var connection = new SqliteConnection(context.Database.GetConnectionString());
+            connection.Open();
+            using var count = connection.CreateCommand();
+            count.CommandText = $"SELECT COUNT(*) FROM \"{context.Model.FindEntityType(release.Model)!.GetTableName()}\"";
+            WaitForAsync(() => Task.FromResult(Convert.ToInt32(count.ExecuteScalar())), n => n == release.Seeded).GetAwaiter().GetResult();
+        }
+
+        var subscriptions = new List<IDisposable>();
+        subscriptions.Add(DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
+        {
+            if (listener.Name == DbLoggerCategory.Name) lock (subscriptions) subscriptions.Add(listener.Subscribe(new Observer<KeyValuePair<string, object>>(OnSaveStarting)));
+        })));
+        await _server.Admin(HttpMethod.Post, "reset");
+        await _server.Admin(HttpMethod.Post, "hold/customers");
+        await _server.Admin(HttpMethod.Post, "hold/sites");
+        try
+        {
+            var (app, list) = await SignInAsync();
+            await AssertDownloadedAsync(app, list);
+            Assert.Empty(releases);
+        }
+        finally
+        {
+            lock (subscriptions) subscriptions.ForEach(s => s.Dispose());
+            await _server.Admin(HttpMethod.Post, "release/customers");
+            await _server.Admin(HttpMethod.Post, "release/sites");
+        }
+    }
+
+    private static async Task AssertDownloadedAsync(HeadlessApp app, AssignmentLandingViewModel list)
+    {
         var codes = await WaitForAsync(() => Task.FromResult(list.ItemList?.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode).ToList()),
             c => c is { Count: 3 });
         Assert.Equal(new[] { "1001", "1002", "1004" }, codes.OrderBy(c => c));
