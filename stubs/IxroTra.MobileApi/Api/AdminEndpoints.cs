@@ -1,7 +1,7 @@
 // Test-only routes of the stand-in (no counterpart in the product): they let a test look at what
 // the app pushed, change a record "on the server", connect the payment account or complete a
-// payment, hold the answers of a route until released, and expire or revoke the tokens issued. Answered on loopback only. Also the page a
-// payment link opens, which takes no payment.
+// payment, hold the answers of a route until released, and expire or revoke the tokens issued.
+// Answered on loopback only. Also the page a payment link opens, which takes no payment.
 using System.Collections.Concurrent;
 using System.Net;
 using System.Text.Json.Nodes;
