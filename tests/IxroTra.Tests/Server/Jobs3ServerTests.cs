@@ -98,6 +98,32 @@ public class Jobs3ServerTests : ServerAppTests
     }
 
     /// <summary>
+    /// 1001 has no work-completed note: its signature page offers no Notes row, and its signature
+    /// reaches the server without a note.
+    /// </summary>
+    [RetryFact]
+    public async Task A_signature_on_a_work_order_without_a_work_completed_note_offers_and_carries_no_note()
+    {
+        var detail = await OpenAsync("1001");
+        var page = await Jobs3Helpers.TapTileAsync<SignatureLandingPage>(_session.App, detail, "SignatureLandingPage");
+        var signature = (SignatureLandingViewModel)page.BindingContext;
+        await ServerApp.WaitForAsync(() => Task.FromResult(signature.CanViewNotes), c => c);
+        Assert.False(page.Descendants().OfType<Label>().Any(l => l.Text == IxroTra.Strings.SignatureLocalization.Notes && l.IsShownAndEnabled()), "the Notes row is shown");
+
+        IGraphicsView pad = page.FindByName<Syncfusion.Maui.SignaturePad.SfSignaturePad>("SignaturePadView");
+        pad.StartInteraction(new[] { new PointF(10, 40) });
+        pad.DragInteraction(new[] { new PointF(60, 10) });
+        pad.EndInteraction(new[] { new PointF(120, 45) }, true);
+        await ServerApp.WaitForAsync(() => Task.FromResult(signature.CanConfirmSignature), c => c);
+        page.TapCommand(signature.ClickConfirmButtonCommand);
+        await ServerApp.WaitForAsync(() => _session.App.Container.Resolve<ISignatureRepository>().GetAllRecordsPendingSend<IxroTra.Models.Signature>(), l => l.Count > 0);
+        _session.Push();
+
+        var stored = (await ServerApp.WaitForAsync(() => _server.AdminGet("data/signatures"), s => s?.AsArray().Count > 0)).AsArray().Single();
+        Assert.Equal("[]", stored["notes"]?.ToJsonString() ?? "[]");
+    }
+
+    /// <summary>
     /// No tile or menu leads to payments: the page is opened by its registered name, as for the
     /// work order's module pages. The account is connected and the payment completed only by the
     /// test's own admin calls; until then the app shows the payment as not made.

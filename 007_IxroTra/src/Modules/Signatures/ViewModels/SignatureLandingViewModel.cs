@@ -679,14 +679,18 @@ namespace IxroTra.Modules.Signatures.ViewModels
 
                 if (_signatureInformation != null)
                 {
+                    // The repository returns an empty Note (no NoteId) when the work order has no
+                    // work-completed note.
+                    var workCompletedNoteExists = (_signatureInformation.WorkCompletedNote?.NoteId ?? Guid.Empty) != Guid.Empty;
+
                     // True only when the user can view notes and the work order has no
-                    // work-completed note. When false, GetNotesInformation adds a work-completed
-                    // note entry.
-                    IsWorkCompletedNoteCategoryNotExist = UserPermission != null && UserPermission.CanViewNotes && _signatureInformation.WorkCompletedNote == null;
+                    // work-completed note; it hides the page's Notes row. When false,
+                    // GetNotesInformation adds a work-completed note entry.
+                    IsWorkCompletedNoteCategoryNotExist = UserPermission != null && UserPermission.CanViewNotes && !workCompletedNoteExists;
 
                     // IsNoteEnteredForWorkCompleted keeps its previous value when there is no
                     // note.
-                    if (_signatureInformation.WorkCompletedNote != null)
+                    if (workCompletedNoteExists)
                     {
                         var notes = _signatureInformation.WorkCompletedNote.NoteRichText.ParseWorkOrderNotesUsingHtmlAgility();
                         IsNoteEnteredForWorkCompleted = !string.IsNullOrEmpty(notes);
