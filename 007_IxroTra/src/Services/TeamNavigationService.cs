@@ -205,12 +205,16 @@ public class TeamNavigationService : ITeamNavigationService
                 // later save does not write it back and make an ordinary launch look like a
                 // restore.
                 _navigationStack.ForEach(x => { x.RemoveStateRestoreParam(); });
-                await PrismNavigationService.NavigateAsync(newUrl);
+                var result = await PrismNavigationService.NavigateAsync(newUrl);
+                // Prism reports a failed navigation in its result and does not throw, so the
+                // failure is thrown here to reach the fallback below.
+                if (!result.Success) throw result.Exception ?? new InvalidOperationException($"Navigation to {newUrl} failed");
             }
             catch (Exception e)
             {
-                // Any failure while rebuilding falls back to the landing page. That call clears
-                // the stack again, so the partly restored entries are discarded.
+                // Any failure while rebuilding, thrown or reported by Prism, falls back to the
+                // landing page. That call clears the stack again, so the partly restored entries
+                // are discarded.
                 Logger.Log($"Exception while restoring last URL: {e}");
                 await PushLandingPage(true);
             }

@@ -189,6 +189,13 @@ internal sealed class PageNavigationService : INavigationService
             container = IsContainer(page) ? page : null;
         }
 
+        // MAUI refuses a flyout page without its detail as it is shown, and a window whose page
+        // failed that way takes no later page: such a navigation fails before the window is touched.
+        if (root is FlyoutPage { Detail: null })
+        {
+            throw new InvalidOperationException("A FlyoutPage needs its detail page before it is shown.");
+        }
+
         if (window != null)
         {
             // Replacing the window's page also clears its modal stack.

@@ -2,8 +2,12 @@ using IxroTra.Tests.App.JobHelpers;
 using IxroTra.Host;
 using IxroTra.Intro.ViewModels;
 using IxroTra.Intro.Views;
+using IxroTra.Modules.About.ViewModels;
+using IxroTra.Modules.About.Views;
 using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
+using IxroTra.MVVM.Views.Base;
+using IxroTra.Strings;
 
 namespace IxroTra.Tests.App;
 
@@ -72,6 +76,29 @@ public class AppStartTests : IDisposable
             Assert.True(await app.WaitForPageAsync<WorkOrderDetailPage>(TimeSpan.FromSeconds(30)) is not null, app.DescribeStack());
             Assert.Equal(saved, await app.WaitForStackAsync(TimeSpan.FromSeconds(10)));
         }
+    }
+
+    [RetryFact]
+    public async Task A_start_after_the_back_arrow_on_About_shows_the_assignment_list()
+    {
+        var app = HeadlessApp.Start(_dataDirectory);
+        app.TapDemo(await app.WaitForPageAsync<IntroPage>(TimeSpan.FromSeconds(30)));
+        Assert.NotNull(await app.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30)));
+        var flyout = app.PageStack.OfType<FlyoutPage>().First();
+        flyout.IsPresented = true;
+        flyout.Flyout.Find<NavigationMenuItem>(m => m.MenuName == IxroTraLocalization.HamburgerMenu_About).Tap();
+        var about = await app.WaitForPageAsync<AboutPage>(TimeSpan.FromSeconds(30));
+        Assert.True(about is not null, app.DescribeStack());
+
+        // About is a root page of the menu: its back arrow leaves it shown, but the saved stack
+        // is then the flyout alone, which cannot be restored.
+        about.TapCommand(((AboutViewModel)about.BindingContext).BackCommand);
+        await app.WaitForStackAsync(TimeSpan.FromSeconds(10));
+        await app.SleepAsync();
+        app = HeadlessApp.Start(_dataDirectory);
+
+        Assert.True(await app.WaitForPageAsync<AssignmentLandingPage>(TimeSpan.FromSeconds(30)) is not null, app.DescribeStack());
+        Assert.Equal("NavigationMenuFlyout > AssignmentLandingPage", await app.WaitForStackAsync(TimeSpan.FromSeconds(10)));
     }
 
     private static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan timeout) =>
