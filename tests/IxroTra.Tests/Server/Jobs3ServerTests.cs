@@ -78,38 +78,9 @@ public class Jobs3ServerTests : ServerAppTests
         var signature = (SignatureLandingViewModel)page.BindingContext;
         // The prices shown come from the server's billing header (2 h at the REG rate of 95).
         Assert.Equal(190, await ServerApp.WaitForAsync(() => Task.FromResult(signature.UnbilledLaborsTotalPrice), p => p == 190));
-        IGraphicsView pad = page.FindByName<Syncfusion.Maui.SignaturePad.SfSignaturePad>("SignaturePadView");
-        pad.StartInteraction(new[] { new PointF(10, 40) });
-        pad.DragInteraction(new[] { new PointF(60, 10) });
-        pad.EndInteraction(new[] { new PointF(120, 45) }, true);
-        await ServerApp.WaitForAsync(() => Task.FromResult(signature.CanConfirmSignature), c => c);
-        signature.ClickConfirmButtonCommand.Execute(null);
-        await ServerApp.WaitForAsync(() => _session.App.Container.Resolve<ISignatureRepository>().GetAllRecordsPendingSend<IxroTra.Models.Signature>(), l => l.Count > 0);
-        _session.Push();
-
-        var stored = (await ServerApp.WaitForAsync(() => _server.AdminGet("data/signatures"), s => s?.AsArray().Count > 0)).AsArray().Single();
-        Assert.Equal("Dana Front", (string)stored["customerName"]);
-        Assert.Equal("dana@harbor.example", (string)stored["customerEmails"].AsArray().Single());
-        Assert.StartsWith("iVBORw0KGgo", (string)stored["base64Signature"]);
-        var details = stored["signatureDetails"].AsArray();
-        Assert.Equal(190m, (decimal)details.Single(d => (string)d["type"] == "labor")["amount"]);
-        Assert.Equal(49m, (decimal)details.Single(d => (string)d["type"] == "othercharge")["amount"]);
-        Assert.True((bool)(await _server.AdminGet("data/labors/" + (string)details.Single(d => (string)d["type"] == "labor")["id"]))["billed"]);
-    }
-
-    /// <summary>
-    /// 1001 has no work-completed note: its signature page offers no Notes row, and its signature
-    /// reaches the server without a note.
-    /// </summary>
-    [RetryFact]
-    public async Task A_signature_on_a_work_order_without_a_work_completed_note_offers_and_carries_no_note()
-    {
-        var detail = await OpenAsync("1001");
-        var page = await Jobs3Helpers.TapTileAsync<SignatureLandingPage>(_session.App, detail, "SignatureLandingPage");
-        var signature = (SignatureLandingViewModel)page.BindingContext;
+        // 1001 has no work-completed note: the page offers no Notes row, and the signature carries no note.
         await ServerApp.WaitForAsync(() => Task.FromResult(signature.CanViewNotes), c => c);
         Assert.False(page.Descendants().OfType<Label>().Any(l => l.Text == IxroTra.Strings.SignatureLocalization.Notes && l.IsShownAndEnabled()), "the Notes row is shown");
-
         IGraphicsView pad = page.FindByName<Syncfusion.Maui.SignaturePad.SfSignaturePad>("SignaturePadView");
         pad.StartInteraction(new[] { new PointF(10, 40) });
         pad.DragInteraction(new[] { new PointF(60, 10) });
@@ -120,7 +91,14 @@ public class Jobs3ServerTests : ServerAppTests
         _session.Push();
 
         var stored = (await ServerApp.WaitForAsync(() => _server.AdminGet("data/signatures"), s => s?.AsArray().Count > 0)).AsArray().Single();
+        Assert.Equal("Dana Front", (string)stored["customerName"]);
+        Assert.Equal("dana@harbor.example", (string)stored["customerEmails"].AsArray().Single());
+        Assert.StartsWith("iVBORw0KGgo", (string)stored["base64Signature"]);
         Assert.Equal("[]", stored["notes"]?.ToJsonString() ?? "[]");
+        var details = stored["signatureDetails"].AsArray();
+        Assert.Equal(190m, (decimal)details.Single(d => (string)d["type"] == "labor")["amount"]);
+        Assert.Equal(49m, (decimal)details.Single(d => (string)d["type"] == "othercharge")["amount"]);
+        Assert.True((bool)(await _server.AdminGet("data/labors/" + (string)details.Single(d => (string)d["type"] == "labor")["id"]))["billed"]);
     }
 
     /// <summary>
