@@ -108,12 +108,12 @@ namespace pdftron.PDF.Controls {
 		[Register ("mToolbar")]
 		protected global::AndroidX.AppCompat.Widget.Toolbar MToolbar {
 			get {
-				return global::Java.Lang.Object.GetObject<global::AndroidX.AppCompat.Widget.Toolbar> (_members.InstanceFields.GetObjectValue ("mToolbar.Landroid/support/v7/widget/Toolbar;", this).Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AndroidX.AppCompat.Widget.Toolbar> (_members.InstanceFields.GetObjectValue ("mToolbar.Landroidx/appcompat/widget/Toolbar;", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
 				try {
-					_members.InstanceFields.SetValue ("mToolbar.Landroid/support/v7/widget/Toolbar;", this, new JniObjectReference (native_value));
+					_members.InstanceFields.SetValue ("mToolbar.Landroidx/appcompat/widget/Toolbar;", this, new JniObjectReference (native_value));
 				} finally {
 					JNIEnv.DeleteLocalRef (native_value);
 				}
