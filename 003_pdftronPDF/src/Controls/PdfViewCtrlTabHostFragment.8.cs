@@ -7,7 +7,7 @@ namespace pdftron.PDF.Controls
     public partial class PdfViewCtrlTabHostFragment : global::AndroidX.Fragment.App.Fragment, global::Google.Android.Material.Tabs.TabLayout.IOnTabSelectedListener, global::Android.Runtime.IJavaObject, global::System.IDisposable, global::Android.Views.View.IOnLayoutChangeListener, global::Android.Views.View.IOnSystemUiVisibilityChangeListener, global::pdftron.PDF.Dialog.BookmarksDialogFragment.IBookmarksDialogListener, global::BookmarksTabLayout.IBookmarksTabsListener, global::NativeAnnotationToolbar.IAnnotationToolbarListener, global::PdfViewCtrlTabFragment.ITabListener, global::pdftron.PDF.Dialog.ViewModePickerDialogFragment.IViewModePickerDialogFragmentListener, global::SearchResultsView.ISearchResultsListener, global::ThumbnailsViewFragment.IOnExportThumbnailsListener, global::ThumbnailsViewFragment.IOnThumbnailsEditAttemptWhileReadOnlyListener, global::ThumbnailsViewFragment.IOnThumbnailsViewDialogDismissListener, global::UserCropDialogFragment.IOnUserCropDialogDismissListener, global::UserCropSelectionDialogFragment.IUserCropSelectionDialogFragmentListener, global::pdftron.PDF.Tools.ToolManager.IQuickMenuListener {
 		/// <summary>
 		/// Peer-member table keyed by the JNI class name. The nested invoker reuses this same table
-		/// for its class handle, its JniPeerMembers and its ThresholdType.
+		/// for its JniPeerMembers and its ThresholdType.
 		/// </summary>
 		internal static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers ("com/pdftron/pdf/controls/PdfViewCtrlTabHostFragment", typeof (PdfViewCtrlTabHostFragment));
 
@@ -292,8 +292,10 @@ namespace pdftron.PDF.Controls
 			/// </summary>
 			nint class_ref;
 
+			static readonly global::Java.Interop.JniPeerMembers _listener_members = new global::Android.Runtime.XAPeerMembers ("com/pdftron/pdf/controls/PdfViewCtrlTabHostFragment$TabHostListener", typeof (ITabHostListenerInvoker));
+
 			static nint java_class_ref {
-				get { return _members.JniPeerType.PeerReference.Handle; }
+				get { return _listener_members.JniPeerType.PeerReference.Handle; }
 			}
 
 			public override global::Java.Interop.JniPeerMembers JniPeerMembers {
