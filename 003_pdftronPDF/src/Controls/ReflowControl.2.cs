@@ -630,8 +630,11 @@ namespace pdftron.PDF.Controls
 				var l = ImplPostProcessColor;
 				if (l != null)
 					l.Handler = value; 
-				else
-					ImplPostProcessColor = new global::pdftron.PDF.Controls.NativeReflowControl.IOnPostProcessColorListenerImplementor () { Handler = value };
+				else {
+					l = new global::pdftron.PDF.Controls.NativeReflowControl.IOnPostProcessColorListenerImplementor () { Handler = value };
+					ImplPostProcessColor = l;
+					SetOnPostProcessColorListener (l);
+				}
 			}
 		}
 
