@@ -80,12 +80,12 @@ namespace pdftron.PDF.Dialog
 		[Register ("mToolbar")]
 		protected AndroidX.AppCompat.Widget.Toolbar MToolbar {
 			get {
-				return Java.Lang.Object.GetObject<AndroidX.AppCompat.Widget.Toolbar>(_members.InstanceFields.GetObjectValue("mToolbar.Landroid/support/v7/widget/Toolbar;", this).Handle, JniHandleOwnership.TransferLocalRef);
+				return Java.Lang.Object.GetObject<AndroidX.AppCompat.Widget.Toolbar>(_members.InstanceFields.GetObjectValue("mToolbar.Landroidx/appcompat/widget/Toolbar;", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				global::System.IntPtr native_value = global::Android.Runtime.JNIEnv.ToLocalJniHandle (value);
 				try {
-					_members.InstanceFields.SetValue("mToolbar.Landroid/support/v7/widget/Toolbar;", this, new JniObjectReference (native_value));
+					_members.InstanceFields.SetValue("mToolbar.Landroidx/appcompat/widget/Toolbar;", this, new JniObjectReference (native_value));
 				} finally {
 					global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
 				}
