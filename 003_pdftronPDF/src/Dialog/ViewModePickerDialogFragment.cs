@@ -560,6 +560,7 @@ namespace pdftron.PDF.Dialog
                         OnReflowZoomInOutHandler = value,
                     };
                     ImplReflowZoomInOut = __i;
+                    SetViewModePickerDialogFragmentListener (__i);
                 } else {
                     __i.OnReflowZoomInOutHandler = value;
                 }
