@@ -310,8 +310,10 @@ namespace pdftron.PDF.Tools
             static Delegate cb_imageStamperSelected_Landroid_graphics_PointF_;
             IntPtr id_imageStamperSelected_Landroid_graphics_PointF_;
 
+            static readonly JniPeerMembers _listener_members = new XAPeerMembers("com/pdftron/pdf/tools/ToolManager$AdvancedAnnotationListener", typeof(IAdvancedAnnotationListenerInvoker));
+
             static IntPtr java_class_ref {
-                get { return _members.JniPeerType.PeerReference.Handle; }
+                get { return _listener_members.JniPeerType.PeerReference.Handle; }
             }
 
             public override JniPeerMembers JniPeerMembers {
