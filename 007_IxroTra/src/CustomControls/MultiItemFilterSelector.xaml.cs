@@ -8,7 +8,8 @@ namespace IxroTra.CustomControls;
 
 public partial class MultiItemFilterSelector : ContentView
 {
-    public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(string), typeof(MultiItemFilterSelector));
+    public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(string), typeof(MultiItemFilterSelector),
+        propertyChanged: (bindable, oldvalue, newvalue) => (bindable as MultiItemFilterSelector)?.UpdateSelectionState());
 
     /// <summary>
     /// The default list is a single instance shared by every selector. The display refreshes only
@@ -75,8 +76,7 @@ public partial class MultiItemFilterSelector : ContentView
     public MultiItemFilterSelector()
     {
         InitializeComponent();
-        // The label text is rebuilt only when CurrentSelections changes, so a Title set later does
-        // not reach the label on its own.
+        // The label text is rebuilt when CurrentSelections or Title changes.
         FilterTitle.Text = Title;
         // The layout holds the clear tap target, so it is hidden together with the icon.
         ClearButtonLayout.IsVisible = false; // Hide the clear button and layout initially
