@@ -5,8 +5,8 @@ namespace IxroTra.CustomControls;
 public class SkeletonListView : ListView
 {
     /// <summary>
-    /// Default 2 never raises propertyChanged, so no rows appear until SkeletonCount is set to a
-    /// different value.
+    /// Default 2 never raises propertyChanged, so the constructors fill the rows for the default
+    /// value.
     /// </summary>
     public static readonly BindableProperty SkeletonCountProperty =
         BindableProperty.Create(
@@ -35,6 +35,7 @@ public class SkeletonListView : ListView
         HasUnevenRows = true;
         InputTransparent = true;
         BackgroundColor = ColorsHelper.BritetecWhite;
+        SetConstantItemsSource(SkeletonCount);
     }
 
     public int SkeletonCount
