@@ -20,8 +20,8 @@ namespace IxroTra.Helpers
 
                 if(keyX != siteTaskKeyValue  && keyY != siteTaskKeyValue)
                 {
-                    // Compares the GroupResult objects' ToString text, not the keys.
-                    return stringsAsNumbersComparer.Compare(x.ToString(), y.ToString());
+                    // Compares the group keys' text in natural number order.
+                    return stringsAsNumbersComparer.Compare(keyX, keyY);
                 }
 
                 if(keyX == siteTaskKeyValue)
