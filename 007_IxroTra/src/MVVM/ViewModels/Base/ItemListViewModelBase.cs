@@ -111,11 +111,20 @@ public abstract partial class ItemListViewModelBase<TEntity, TEntityViewModel, T
     {
         CanNavigate = false;
 
-        HighlightSelectedItem(detail);
+        try
+        {
+            HighlightSelectedItem(detail);
 
-        await NavigateToDetailAsync(detail);
-
-        CanNavigate = true;
+            await NavigateToDetailAsync(detail);
+        }
+        catch (Exception e)
+        {
+            CrashAnalytics.Instance?.RecordException(e);
+        }
+        finally
+        {
+            CanNavigate = true;
+        }
     }
 
     protected virtual async Task UpdateListAsync(string callerMessage, Type syncingContentType = null,
@@ -142,7 +151,7 @@ public abstract partial class ItemListViewModelBase<TEntity, TEntityViewModel, T
             token.ThrowIfCancellationRequested();
 
             // Add, edit or remove items
-            if (ItemList.All(i => CanItemUpdated(i)))
+            if (await MainThreadHelper.InvokeOnMainThreadAsync(() => Task.FromResult(ItemList.All(i => CanItemUpdated(i)))).ConfigureAwait(false))
             {
                 MergeResults(filteredList);
             }
