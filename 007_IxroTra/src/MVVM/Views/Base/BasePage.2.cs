@@ -39,6 +39,9 @@ public abstract partial class BasePage : ContentPage, INavigationAware
     protected BasePage(bool handleMasterMenuPopupClick)
     {
         _masterMenuHelperService = ServiceLocator.Instance.Resolve<IMasterMenuHelperService<MasterMenuItemModel>>();
+        _navigationParametersHelperService = ServiceLocator.Instance.Resolve<INavigationParametersHelperService>();
+        _fileStorageService = ServiceLocator.Instance.Resolve<IFileStorageService>();
+        _onDemandDataService = ServiceLocator.Instance.Resolve<IOnDemandDataService>();
 
         if (handleMasterMenuPopupClick)
         {
