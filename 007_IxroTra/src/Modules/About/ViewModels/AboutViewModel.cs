@@ -30,6 +30,7 @@ namespace IxroTra.Modules.About.ViewModels
         private readonly IVersionService _versionService;
         private ILauncher _launcher;
         private CancellationTokenSource _cts;
+        private SubscriptionToken _versionSyncToken;
 
         [ObservableProperty]
         public string backendVersion;
@@ -151,9 +152,10 @@ namespace IxroTra.Modules.About.ViewModels
                 // name in place of a version.
                 SyncManager.StartBackgroundPull<BackendVersion>(false, entityItemIdentifier);
 
-                // Each new navigation adds one more subscription to the version sync event. The
+                // Each new navigation replaces the subscription to the version sync event. The
                 // handler ignores every sync key except BackendVersion.
-                EventAggregator.GetEvent<VersionSyncSuccessfulEvent>().Subscribe(async (syncKey) => await OnVersionSyncSuccess(syncKey));
+                _versionSyncToken?.Dispose();
+                _versionSyncToken = EventAggregator.GetEvent<VersionSyncSuccessfulEvent>().Subscribe(async (syncKey) => await OnVersionSyncSuccess(syncKey));
             }
 
             // get the data center info
@@ -204,6 +206,8 @@ namespace IxroTra.Modules.About.ViewModels
             _cts?.Cancel();
             _cts?.Dispose();
             _cts = null;
+            _versionSyncToken?.Dispose();
+            _versionSyncToken = null;
         }
 
         /// <summary>
