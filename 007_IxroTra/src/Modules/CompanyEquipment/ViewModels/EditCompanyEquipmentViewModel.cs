@@ -259,10 +259,10 @@ public partial class EditCompanyEquipmentViewModel : BaseNavigationAwareViewMode
             if (IsNewNavigation(parameters))
             {
                 LaborId = parameters.GetParameter<Guid>("ItemId");
-                // ConfigureAwait(false) lets the remaining property assignments run off the UI
-                // thread; each setter raises change notifications and updates the right button's
-                // can-execute state from there.
-                Labor = await LaborService.GetLaborAsync(LaborId, _cts.Token).ConfigureAwait(false);
+                // The remaining property assignments resume on the calling context; each setter
+                // raises change notifications and updates the right button's can-execute state
+                // from there.
+                Labor = await LaborService.GetLaborAsync(LaborId, _cts.Token);
                 // PayType is set from the navigation parameter first so editability is known even
                 // if the entry is missing; when the entry loads, it is overwritten with the
                 // entry's own pay type.
