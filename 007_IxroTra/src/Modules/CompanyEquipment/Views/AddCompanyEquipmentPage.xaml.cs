@@ -162,7 +162,7 @@ public partial class AddCompanyEquipmentPage : BasePage
         // example 12345678 from -12345678.5, is limited to 7 digits; when it is longer the
         // previous value is put back.
         var value = eventArgument.NewValue.ToString();
-        if (value != null && value.Contains('-') && decimal.TryParse(value, out decimal hoursOutput))
+        if (value != null && value.Contains('-') && decimal.TryParse(value, System.Globalization.NumberStyles.Float, null, out decimal hoursOutput))
         {
             const int maxLength = 7;
             string truncatedValue = decimal.Truncate(Math.Abs(hoursOutput)).ToString();
@@ -187,11 +187,15 @@ public partial class AddCompanyEquipmentPage : BasePage
         if (sender is Syncfusion.Maui.Inputs.SfNumericEntry entry)
         {
             // The delay lets the entry's own focus handling finish first, then the caret goes to
-            // the end with nothing selected. ContinueWith runs this off the UI thread.
+            // the end with nothing selected. ContinueWith runs off the UI thread, so the update is
+            // dispatched back to it.
             Task.Delay(50).ContinueWith((Task argument) =>
             {
-                entry.CursorPosition = entry.Value.ToString().Length;
-                entry.SelectionLength = 0;
+                Dispatcher.Dispatch(() =>
+                {
+                    entry.CursorPosition = entry.Value.ToString().Length;
+                    entry.SelectionLength = 0;
+                });
             });
         }
     }
