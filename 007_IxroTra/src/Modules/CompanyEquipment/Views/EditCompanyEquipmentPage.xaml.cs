@@ -52,7 +52,7 @@ public partial class EditCompanyEquipmentPage : BasePage
                 // Counts digits of the integer part only. For -12345678.5 the truncated absolute
                 // value is 12345678, which has 8 digits, so the edit is reverted. -1234567 has 7
                 // digits and is kept.
-                var numberLength = Math.Truncate(Math.Abs(decimal.Parse(number.ToString()))).ToString().Length;
+                var numberLength = Math.Truncate(Math.Abs(number.Value)).ToString("F0").Length;
                 if (numberLength > 7)
                 {
                     // The revert is applied after a short delay rather than immediately inside the
@@ -94,12 +94,12 @@ public partial class EditCompanyEquipmentPage : BasePage
         var entry = sender as SfNumericEntry;
         if (entry != null)
         {
-            Task.Delay(50).ContinueWith(a =>
+            Task.Delay(50).ContinueWith(a => Dispatcher.Dispatch(() =>
             {
                 // Puts the cursor at the end with no selection shortly after focus.
                 entry.CursorPosition = entry.Value.ToString().Length;
                 entry.SelectionLength = 0;
-            });
+            }));
         }
     }
 }
