@@ -144,8 +144,8 @@ namespace IxroTra.Modules.CustomItems.ViewModels
                 CustomItem = customItem;
                 UserDefinedNumber = customItem.UserDefinedNumber;
                 Prompt = customItem.CustomItemTemplate != null ? customItem.CustomItemTemplate.Prompt : string.Empty;
-                Type = customItem.CustomItemTemplate.Type;
-                Validation = customItem.CustomItemTemplate.Validation;
+                Type = customItem.CustomItemTemplate != null ? customItem.CustomItemTemplate.Type : string.Empty;
+                Validation = customItem.CustomItemTemplate != null && customItem.CustomItemTemplate.Validation;
                 DisplayMask = customItem.CustomItemTemplate != null ? customItem.CustomItemTemplate.DisplayMask : string.Empty;
                 AlphaValue = customItem.AlphaValue;
                 AlphaDescription = customItem.AlphaDescription;
