@@ -201,7 +201,7 @@ public partial class CustomItemListItemCell : ContentView
         // is 2, "12.345" trims to "12.34".
         bool isDecimalValueExceedingDisplayDecimalMask = isDecimalPresent && (currentText.Split('.')[1].Length > this.ViewModel.DisplayMaskDecimalLength);
         bool hasExtraSeparators = currentText.Count(c => c == '.') > 1;
-        bool hasLeadingZeroRepetition = currentText.StartsWith('0') && currentText.Count(c => c == '0') > 1;
+        bool hasLeadingZeroRepetition = currentText.StartsWith("00");
         bool isDisplayMaskDecimalLengthZeroAndHasTrailingDecimalSeparator = this.ViewModel.DisplayMaskDecimalLength == 0 && currentText.EndsWith('.');
 
         if (isValueExceedingDisplayMaskLength
