@@ -102,7 +102,7 @@ public partial class AddFilesItemCell : ContentView
             if (BindingContext != null)
             {
                 ((AddFilesItemCellViewModel)BindingContext).DescriptionLength =
-                              $"{DescriptionEditor.Text.Length}/40";
+                              $"{DescriptionEditor.Text?.Length ?? 0}/40";
             }
             DescriptionChangedCommand?.Execute(null); 
         });
