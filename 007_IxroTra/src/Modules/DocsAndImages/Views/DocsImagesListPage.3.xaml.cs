@@ -100,19 +100,28 @@ public partial class DocsImagesListPage : BasePage
                                 async () =>
                                 {
                                     DialogHelper.ShowActivityIndicator();
-                                    // Every local row with the matching Guid is removed before the
-                                    // server delete runs, so the row disappears from the list at
-                                    // once.
-                                    var items = _documentViewModel.Items.Where(d => d.Guid == (Guid)item).ToList();
-                                    foreach (var itemForDelete in items)
+                                    try
                                     {
-                                        _documentViewModel.Items.Remove(itemForDelete);
+                                        // The delete is sent as a one-element array, so only the
+                                        // pressed item's Guid goes out.
+                                        await _documentViewModel.DeleteDocsAndImages(_documentViewModel.AppId, new[] { (Guid)item });
+                                        // Every local row with the matching Guid is removed once
+                                        // the server delete has finished.
+                                        var items = _documentViewModel.Items.Where(d => d.Guid == (Guid)item).ToList();
+                                        foreach (var itemForDelete in items)
+                                        {
+                                            _documentViewModel.Items.Remove(itemForDelete);
+                                        }
+                                        customListView.SelectedItem = null;
                                     }
-                                    // The delete is sent as a one-element array, so only the
-                                    // pressed item's Guid goes out.
-                                    await _documentViewModel.DeleteDocsAndImages(_documentViewModel.AppId, new[] { (Guid)item });
-                                    customListView.SelectedItem = null;
-                                    DialogHelper.CloseActivityIndicator();
+                                    catch (Exception)
+                                    {
+                                        // The rows stay in the list when the delete does not complete.
+                                    }
+                                    finally
+                                    {
+                                        DialogHelper.CloseActivityIndicator();
+                                    }
                                 });
                             break;
                         case 0 when _imageViewModel != null:
@@ -128,14 +137,24 @@ public partial class DocsImagesListPage : BasePage
                                 async () =>
                                 {
                                     DialogHelper.ShowActivityIndicator();
-                                    var items = _imageViewModel.Items.Where(i => i.Guid == (Guid)item).ToList();
-                                    foreach (var itemForDelete in items)
+                                    try
                                     {
-                                        _imageViewModel.Items.Remove(itemForDelete);
+                                        await _imageViewModel.DeleteDocsAndImages(_imageViewModel.AppId, new[] { (Guid)item });
+                                        var items = _imageViewModel.Items.Where(i => i.Guid == (Guid)item).ToList();
+                                        foreach (var itemForDelete in items)
+                                        {
+                                            _imageViewModel.Items.Remove(itemForDelete);
+                                        }
+                                        customListView.SelectedItem = null;
                                     }
-                                    await _imageViewModel.DeleteDocsAndImages(_imageViewModel.AppId, new[] { (Guid)item });
-                                    customListView.SelectedItem = null;
-                                    DialogHelper.CloseActivityIndicator();
+                                    catch (Exception)
+                                    {
+                                        // The rows stay in the list when the delete does not complete.
+                                    }
+                                    finally
+                                    {
+                                        DialogHelper.CloseActivityIndicator();
+                                    }
                                 });
                             break;
                     }
@@ -184,9 +203,9 @@ public partial class DocsImagesListPage : BasePage
 
     private void CustomListView_SelectionChanging(object? sender, ItemSelectionChangingEventArgs e)
     {
-        // Any newly added item sets the flag, and SelectionChanged returns early whenever it is
-        // set.
-        this._isMultiSelected = e.AddedItems.Count > 0;
+        // More than one newly added item sets the flag, and SelectionChanged returns early
+        // whenever it is set.
+        this._isMultiSelected = e.AddedItems.Count > 1;
     }
 
     private async Task CustomListView_PullToRefresh()
@@ -209,11 +228,11 @@ public partial class DocsImagesListPage : BasePage
             _cancellationTokenSource = new CancellationTokenSource();
 
             if (_imageViewModel != null)
-                await _imageViewModel.DeleteItemsAndListen(_cancellationTokenSource.Token).ContinueWith(async _ => _imageViewModel != null && await _imageViewModel.LoadAsync());
+                await _imageViewModel.DeleteItemsAndListen(_cancellationTokenSource.Token).ContinueWith(async _ => _imageViewModel != null && await _imageViewModel.LoadAsync(), TaskScheduler.FromCurrentSynchronizationContext()).Unwrap();
             if (_documentViewModel != null)
-                await _documentViewModel.DeleteItemsAndListen(_cancellationTokenSource.Token).ContinueWith(async _ => _documentViewModel != null && await _documentViewModel.LoadAsync());
+                await _documentViewModel.DeleteItemsAndListen(_cancellationTokenSource.Token).ContinueWith(async _ => _documentViewModel != null && await _documentViewModel.LoadAsync(), TaskScheduler.FromCurrentSynchronizationContext()).Unwrap();
             if (_multipleImageViewModel != null)
-                await _multipleImageViewModel.DeleteItemsAndListen(_cancellationTokenSource.Token).ContinueWith(async _ => _multipleImageViewModel != null && await _multipleImageViewModel.LoadAsync());
+                await _multipleImageViewModel.DeleteItemsAndListen(_cancellationTokenSource.Token).ContinueWith(async _ => _multipleImageViewModel != null && await _multipleImageViewModel.LoadAsync(), TaskScheduler.FromCurrentSynchronizationContext()).Unwrap();
 
             customListView.SelectedItem = null;
         }
