@@ -142,7 +142,7 @@ public partial class EditFormsPage : BasePage
             }
         }
 
-        var stream = new MemoryStream(File.ReadAllBytes(path));
+        var stream = File.Exists(path) ? new MemoryStream(File.ReadAllBytes(path)) : new MemoryStream();
 
         await ViewModel.SaveDocument(stream, fileNameId);
     }
