@@ -267,15 +267,15 @@ public partial class HistoryDetailViewModel : BaseNavigationAwareViewModel<ITeam
       IsNoteExists = NotesList.Count > 0;
 
       // When the summary is empty, a localized placeholder is shown instead.
-      SummaryNote = string.IsNullOrEmpty(WorkOrder.SummaryNote)
+      SummaryNote = string.IsNullOrEmpty(WorkOrder?.SummaryNote)
                               ? WorkOrderLocalization.NoSummaryPlaceHolder
-                              : WorkOrder.SummaryNote;
+                              : WorkOrder?.SummaryNote;
 
       // Pay type "EU" is left out of labor hours. With no work order or no labors the total is 0.
       LaborHours = WorkOrder?.Labors?.Where(l => l.PayType != "EU").Sum(l => l.HoursWorked) ?? 0;
 
-      LaborCount = NotesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderLaborsCount(WorkOrder.Id, token).ConfigureAwait(false));
-      NotesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderNotesCount(WorkOrder.Id, token).ConfigureAwait(false));
+      LaborCount = NotesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderLaborsCount(WorkOrderId, token).ConfigureAwait(false));
+      NotesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderNotesCount(WorkOrderId, token).ConfigureAwait(false));
       ImagesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderDocumentsCount(WorkOrderId, token).ConfigureAwait(false));
       MaterialsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderMaterialsCount(WorkOrderId, token).ConfigureAwait(false));
       PurchaseOrdersCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderPurchaseOrdersCount(WorkOrderId, token).ConfigureAwait(false));
@@ -345,7 +345,7 @@ public partial class HistoryDetailViewModel : BaseNavigationAwareViewModel<ITeam
             if (WorkOrder != null)
               LaborHours = WorkOrder.Labors?.Where(l => l.PayType != "EU").Sum(l => l.HoursWorked) ?? 0.0;
 
-            LaborCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderLaborsCount(WorkOrder.Id, _cts.Token).ConfigureAwait(false));
+            LaborCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderLaborsCount(WorkOrderId, _cts.Token).ConfigureAwait(false));
             CanViewLabors = UserPermission.CanViewLabor && LaborCount > 0;
 
             var labors = WorkOrder?.Labors?.Where(l => l.PayType != Regular && l.PayType != OverTime && l.PayType != DoubleTime && l.PayType != SpecialRate).ToList();
