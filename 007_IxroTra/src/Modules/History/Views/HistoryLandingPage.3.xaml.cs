@@ -116,12 +116,12 @@ public partial class HistoryLandingPage : BasePage
 						break;
 
 					case SyncEvent.SyncCompleted:
-						// Completion and failure both advance only from "calculating".
-						UpdateStatus(vm, args.Entity, "calculating", "In sync");
+						// Completion and failure both advance only from "Calculating".
+						UpdateStatus(vm, args.Entity, "Calculating", "In sync");
 						break;
 
 					case SyncEvent.Error:
-						UpdateStatus(vm, args.Entity, "calculating", "Failed");
+						UpdateStatus(vm, args.Entity, "Calculating", "Failed");
 						break;
 				}
 			});
