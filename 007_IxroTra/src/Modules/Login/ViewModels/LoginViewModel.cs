@@ -250,11 +250,11 @@ public partial class LoginViewModel : BaseNavigationAwareViewModel<ITeamNavigati
 
     private void SetViewErrorState(string errorText)
     {
-        // The error text is only logged here; the flags show or hide the label but do not set its
-        // text.
+        // The error text is logged here and set as the label's text; the flags show the label.
         _logger.Log($"An error occurred in login: {errorText}");
         MainThreadHelper.BeginInvokeOnMainThread(() =>
         {
+            LoginErrorText = errorText;
             IsLoading = false;
             IsLoginErrorLabelVisible = true;
             IsLoginWebViewVisible = false;
