@@ -26,6 +26,7 @@ namespace IxroTra.Modules.Login.Views
 
         protected override void OnBindingContextChanged()
         {
+            base.OnBindingContextChanged();
             ViewModel.View = this;
         }
 
