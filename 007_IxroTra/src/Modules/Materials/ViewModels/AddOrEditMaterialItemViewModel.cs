@@ -321,7 +321,7 @@ namespace IxroTra.Modules.Materials.ViewModels
                     markupValue = (decimal)MaterialMarkup.MarkupValue1;
                 }
                 // A markup of 0 or less leaves UnitPrice at whatever value it held before, not at
-                // the cost. The scaling below still multiplies that earlier value.
+                // the cost. The scaling below applies only to a newly calculated price.
                 if (markupValue > 0.00m)
                 {
                     // "A" adds a flat amount and any other type is treated as a percent. For
@@ -337,7 +337,7 @@ namespace IxroTra.Modules.Materials.ViewModels
                     }
                 }
 
-                if (!string.IsNullOrEmpty(UnitOfMeasure))
+                if (markupValue > 0.00m && !string.IsNullOrEmpty(UnitOfMeasure))
                 {
                     if (UnitOfMeasure.ToLower() == "c")
                     {
@@ -766,7 +766,7 @@ namespace IxroTra.Modules.Materials.ViewModels
                                 }
                             }
                         }
-                        else if (listParameters.InitialSelectedItems.Count == 0)
+                        else if (listParameters.InitialSelectedItems == null || listParameters.InitialSelectedItems.Count == 0)
                         {
 
                             if (listParameters.SelectionListType == SelectionListType.PhaseSelectionList || listParameters.SelectionListType == SelectionListType.CostTypeSelectionList)
