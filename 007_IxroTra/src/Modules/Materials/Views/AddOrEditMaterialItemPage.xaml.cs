@@ -101,11 +101,11 @@ namespace IxroTra.Modules.Materials.Views
 		{
 			if (sender is SfNumericEntry entry)
 			{
-				Task.Delay(50).ContinueWith((a) =>
+				Task.Delay(50).ContinueWith((a) => Dispatcher.Dispatch(() =>
 				{
 					entry.CursorPosition = entry.Value.ToString()!.Length;
 					entry.SelectionLength = 0;
-				});
+				}));
 
 				if (entry.IsFocused)
 				{
@@ -191,11 +191,11 @@ namespace IxroTra.Modules.Materials.Views
 			}
 			if (sender is SfNumericEntry entry)
 			{
-				Task.Delay(50).ContinueWith((a) =>
+				Task.Delay(50).ContinueWith((a) => Dispatcher.Dispatch(() =>
 				{
 					entry.CursorPosition = entry.Value.ToString()!.Length;
 					entry.SelectionLength = 0;
-				});
+				}));
 			}
 		}
 
@@ -221,11 +221,11 @@ namespace IxroTra.Modules.Materials.Views
 			}
 			if (sender is SfNumericEntry entry)
 			{
-				Task.Delay(50).ContinueWith((a) =>
+				Task.Delay(50).ContinueWith((a) => Dispatcher.Dispatch(() =>
 				{
 					entry.CursorPosition = entry.Value.ToString()!.Length;
 					entry.SelectionLength = 0;
-				});
+				}));
 			}
 		}
 
