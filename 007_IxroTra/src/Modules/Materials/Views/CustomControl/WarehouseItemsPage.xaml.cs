@@ -195,11 +195,11 @@ public partial class WarehouseItemsPage : BasePage
 
         // The cursor is moved to the end after a delay so it lands after the entry places its own
         // caret on focus.
-        Task.Delay(50).ContinueWith(_ =>
+        Task.Delay(50).ContinueWith(_ => Dispatcher.Dispatch(() =>
         {
             entry.CursorPosition = entry.Value.ToString().Length;
             entry.SelectionLength = 0;
-        });
+        }));
 
         if (entry.IsFocused)
         {
