@@ -51,6 +51,7 @@ public partial class OtherChargesLandingPage : BasePage
     /// </summary>
     protected override void OnPageLoaded()
     {
+        Connectivity.ConnectivityChanged -= Connectivity_ConnectivityChanged;
         Connectivity.ConnectivityChanged += Connectivity_ConnectivityChanged;
         // Pushes the current network state right away rather than waiting for the first change
         // event.
@@ -148,7 +149,7 @@ public partial class OtherChargesLandingPage : BasePage
             filteredjocs = new List<JobOtherCharge>();
         }
 
-        filteredjocs?.Clear();
+        filteredjocs = new List<JobOtherCharge>();
 
         // Maps the picked display name back to its status id by scanning the dictionary values. If
         // two ids share a display name, the first one enumerated wins.
@@ -233,7 +234,7 @@ public partial class OtherChargesLandingPage : BasePage
 
         }
 
-        // The view model receives the filteredjocs instance itself, and that instance is cleared
+        // The view model receives the filteredjocs instance itself, and a new instance is created
         // at the start of the next call.
         _viewModel.JobOtherCharges = filteredjocs;
     }
@@ -503,6 +504,8 @@ public partial class OtherChargesLandingPage : BasePage
     protected override void OnAppearing()
     {
         time = 0;
+        Connectivity.ConnectivityChanged -= Connectivity_ConnectivityChanged;
+        Connectivity.ConnectivityChanged += Connectivity_ConnectivityChanged;
 
     }
 
@@ -510,6 +513,7 @@ public partial class OtherChargesLandingPage : BasePage
     {
         time = 0;
         scrll.Scrolled -= scrll_Scrolled;
+        Connectivity.ConnectivityChanged -= Connectivity_ConnectivityChanged;
     }
 
     private void scrll_SizeChanged(object sender, EventArgs e)
