@@ -258,6 +258,9 @@ public partial class PaymentStatusViewModel : BaseNavigationAwareViewModel<ITeam
                     catch (Exception e)
                     {
                         Logger.Log("Exception while making payment " + e.Message);
+                        IsPaymentRequestInProgress = false;
+                        IsPaymentInitiationSuccessful = false;
+                        UpdatePaymentStatusAsync();
                     }
                 }
             }, NavigationToken.Token);
@@ -532,10 +535,9 @@ public partial class PaymentStatusViewModel : BaseNavigationAwareViewModel<ITeam
             {
                 await PaymentService.AddOrUpdatePaymentAsync(paymentResponse);
                 IsPaymentSuccessful = true;
-                // The ternary always takes its first branch here, since IsPaymentSuccessful was
-                // just set to true. This differs from UpdatePaymentStatusCompletion, which reads
-                // WoStatusUpdated.
-                WorkOrderStatusUpdatedText = IsPaymentSuccessful
+                // As in UpdatePaymentStatusCompletion, only the exact value "Y" in WoStatusUpdated
+                // counts as the work order status having been updated.
+                WorkOrderStatusUpdatedText = paymentResponse.WoStatusUpdated == "Y"
                          ? SignatureLocalization.WorkorderStatusUpdatedMessage :
                          SignatureLocalization.WorkorderStatusNotUpdatedMessage;
             }
