@@ -137,6 +137,13 @@ namespace IxroTra.Modules.PurchaseOrders.ViewModels
                 _navigationParameters = parameters;
                 CanNavigate = true;
 
+                if (parameters.TryGetValue<SelectionListParameters>("ListParameter", out var selectionListParameters)
+                    && selectionListParameters.SelectedListItemsForBack is Vendor selectVendor)
+                {
+                    VendorCode = selectVendor.VendorCode;
+                    VendorName = selectVendor.VendorName;
+                }
+
                 EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread, true, deletedWorkOrder =>
                 deletedWorkOrder?.Id == WorkOrderId && CanRaisePopup);
             }
