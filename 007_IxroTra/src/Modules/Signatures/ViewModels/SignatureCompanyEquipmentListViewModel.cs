@@ -291,7 +291,7 @@ public partial class SignatureCompanyEquipmentListViewModel : ItemListViewModelB
         }
         // Sorted by equipment description, then by work date; entries without an equipment item
         // have a null description, which sorts first.
-        return UnBilledCompanyEquipments.OrderBy(c => c.CompanyEquipmentItem?.Description).ThenBy(c => c.WorkDate).ToList();
+        return UnBilledCompanyEquipments?.OrderBy(c => c.CompanyEquipmentItem?.Description).ThenBy(c => c.WorkDate).ToList() ?? new List<Labor>();
     }
     protected override SignatureCompanyEquipmentListItemCellViewModel CreateItemViewModel(Labor item)
     {
