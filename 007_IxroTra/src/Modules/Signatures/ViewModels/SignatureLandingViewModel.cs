@@ -542,7 +542,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
             {
                 if (_signatureInformation != null)
                 {
-                    SiteContactsCount = _signatureInformation.SiteContacts.Count;
+                    SiteContactsCount = _signatureInformation.SiteContacts?.Count ?? 0;
                     // Job work orders never allow site contact selection.
                     CanNavigateToSiteContactSelection = !IsJobWorkOrder && SiteContactsCount > 0;
                 }
@@ -758,8 +758,8 @@ namespace IxroTra.Modules.Signatures.ViewModels
                         CustomerEmail = string.IsNullOrEmpty(_signatureInformation.CustomerEmail) ? CustomerEmail : _signatureInformation.CustomerEmail;
                     }
 
-                    CanNavigateToSiteContactSelection = !IsJobWorkOrder && _signatureInformation.SiteContacts.Count > 0;
-                    SiteContactsCount = _signatureInformation.SiteContacts.Count;
+                    CanNavigateToSiteContactSelection = !IsJobWorkOrder && (_signatureInformation.SiteContacts?.Count ?? 0) > 0;
+                    SiteContactsCount = _signatureInformation.SiteContacts?.Count ?? 0;
                 }
 
                 // Recomputes totals from the cached header in case it arrived before the signature
