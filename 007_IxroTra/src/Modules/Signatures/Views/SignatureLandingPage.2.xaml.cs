@@ -19,9 +19,14 @@ public partial class SignatureLandingPage : BasePage
     {
         var equipmentsTotalPriceLabel = new Label();
         equipmentsTotalPriceLabel.SetBinding(Label.TextProperty, nameof(SignatureLandingViewModel.UnbilledCompanyEquipmentsTotalPrice));
-        // The equipment total is gated by CanViewLabor, not CanShowPricing like the other price
-        // rows, so it can show while subtotal, taxes and total are hidden.
-        equipmentsTotalPriceLabel.SetBinding(VisualElement.IsVisibleProperty, nameof(SignatureLandingViewModel.CanViewLabor));
+        // The equipment total needs CanShowPricing like the other price rows, and its row also
+        // needs CanViewLabor, so it shows only when both are true.
+        equipmentsTotalPriceLabel.SetBinding(VisualElement.IsVisibleProperty, nameof(SignatureLandingViewModel.CanShowPricing));
+        var equipmentsRow = new HorizontalStackLayout
+        {
+            Children = { equipmentsTotalPriceLabel }
+        };
+        equipmentsRow.SetBinding(VisualElement.IsVisibleProperty, nameof(SignatureLandingViewModel.CanViewLabor));
 
         var tasksCountLabel = new Label();
         tasksCountLabel.SetBinding(Label.TextProperty, nameof(SignatureLandingViewModel.UnbilledTasksCount));
@@ -92,7 +97,7 @@ public partial class SignatureLandingPage : BasePage
         {
             Children =
             {
-                equipmentsTotalPriceLabel,
+                equipmentsRow,
                 tasksRow,
                 subTotalRow,
                 taxesRow,
