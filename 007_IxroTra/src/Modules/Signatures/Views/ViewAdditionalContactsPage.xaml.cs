@@ -165,7 +165,7 @@ public partial class ViewAdditionalContactsPage : BasePage
         else
         {
             // Matching is case-insensitive on name or email.
-            var result = ViewModel.ItemList?.Where((item) => item.ContactName.ToLower().Contains(searchText.ToLower()) || item.Email.ToLower().Contains(searchText.ToLower()))?.ToList();
+            var result = ViewModel.ItemList?.Where((item) => (item.ContactName?.ToLower().Contains(searchText.ToLower()) ?? false) || (item.Email?.ToLower().Contains(searchText.ToLower()) ?? false))?.ToList();
             SiteContactsListView.ItemsSource = result;
         }
         // The empty-results flag is only set while search text is present.
