@@ -389,8 +389,8 @@ namespace IxroTra.Modules.Tasks.ViewModels
         }
         private async Task InitializeProperties()
         {
-            // ConfigureAwait(false) lets the property assignments below run off the UI thread.
-            WorkOrderTask = IsAddTask ? CreateNewTask() : await TaskService.GetTaskAsync(_taskId, _cts.Token).ConfigureAwait(false);
+            // The await resumes on the calling context, so the property assignments below run on the UI thread.
+            WorkOrderTask = IsAddTask ? CreateNewTask() : await TaskService.GetTaskAsync(_taskId, _cts.Token);
             if (WorkOrderTask != null)
             {
                 if (WorkOrderTask.TaskItem != null)
