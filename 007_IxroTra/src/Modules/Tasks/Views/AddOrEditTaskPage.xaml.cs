@@ -119,7 +119,7 @@ public partial class AddOrEditTaskPage : BasePage
                 // A price is rejected when its integer part has more than 10 digits, e.g.
                 // -12345678901.5 truncates to 12345678901 (11 digits), so the previous value is
                 // restored. Only negative input is checked here.
-                if (decimal.Truncate(Math.Abs(decimal.Parse(eventArgument.NewValue.ToString()))).ToString().Length > 10)
+                if (Math.Truncate(Math.Abs(eventArgument.NewValue.Value)).ToString("F0").Length > 10)
                 {
                     await Task.Delay(50);
                     PriceValue.Value = eventArgument.OldValue;
@@ -142,7 +142,7 @@ public partial class AddOrEditTaskPage : BasePage
         {
             // Any negative value passes this check, since the digit count of a truncated absolute
             // value is at least 1; the quantity is then flipped to positive, e.g. -3 becomes 3.
-            if (decimal.Truncate(Math.Abs(decimal.Parse(eventArgument.NewValue.ToString()))).ToString().Length > 0)
+            if (Math.Truncate(Math.Abs(eventArgument.NewValue.Value)).ToString("F0").Length > 0)
             {
                 await Task.Delay(50);
                 QuantityValue.Value = -QuantityValue.Value;
@@ -165,13 +165,13 @@ public partial class AddOrEditTaskPage : BasePage
             }
         }
         var entry = (SfNumericEntry)sender;
-        Task.Delay(50).ContinueWith(a =>
+        Task.Delay(50).ContinueWith(a => Dispatcher.Dispatch(() =>
         {
             // The 50 ms delay lets the control finish its own focus handling before the cursor is
             // moved to the end and any selection is cleared.
             entry.CursorPosition = entry.Value.ToString().Length;
             entry.SelectionLength = 0;
-        });
+        }));
     }
 
     private void Handle_QuantityValue_Tapped(object sender, EventArgs e)
@@ -184,11 +184,11 @@ public partial class AddOrEditTaskPage : BasePage
         // For android focus will be called only if value is not zero, when value is zero focus would not be called
         if (sender is SfNumericEntry entry)
         {
-            Task.Delay(50).ContinueWith(a =>
+            Task.Delay(50).ContinueWith(a => Dispatcher.Dispatch(() =>
             {
                 entry.CursorPosition = entry.Value.ToString().Length;
                 entry.SelectionLength = 0;
-            });
+            }));
         }
     }
 
