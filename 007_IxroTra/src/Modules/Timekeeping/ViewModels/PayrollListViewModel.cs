@@ -172,9 +172,9 @@ public partial class PayrollListViewModel : ItemListViewModelBase<Commons.Models
     {
         var currentPayPeriod = await PayPeriodService.GetAllPayPeriodsAsync().ConfigureAwait(false);
 
-        // The period list is built only when nothing is selected yet. A period passed in through
-        // navigation parameters is kept and not replaced by the first one.
-        if (currentPayPeriod.Any() && SelectedPayPeriod == null)
+        // The period list is always rebuilt. A period passed in through navigation parameters is
+        // kept and not replaced by the first one.
+        if (currentPayPeriod.Any())
         {
             ShowTitleChangeDropdown = true;
             PayPeriodCollection = new ObservableCollection<PayPeriod>(currentPayPeriod);
@@ -183,8 +183,9 @@ public partial class PayrollListViewModel : ItemListViewModelBase<Commons.Models
                 // switching periods later can find data already on the device.
                 SyncManager.StartBackgroundPull<Labor, PayPeriod>(period, false);
             }
-            // The first period returned by the service becomes the default selection.
-            SelectedPayPeriod = PayPeriodCollection.FirstOrDefault();
+            // The kept period is swapped for its entry in the new list, so timekeeping syncs for it
+            // still match; otherwise the first period returned becomes the default selection.
+            SelectedPayPeriod = PayPeriodCollection.FirstOrDefault(p => p.StartPayPeriodDateTime == SelectedPayPeriod?.StartPayPeriodDateTime && p.EndPayPeriodDateTime == SelectedPayPeriod?.EndPayPeriodDateTime) ?? PayPeriodCollection.FirstOrDefault();
         }
 
         if (SelectedPayPeriod is not null)
