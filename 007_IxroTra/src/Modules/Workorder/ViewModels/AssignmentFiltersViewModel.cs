@@ -172,9 +172,9 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
             try
             {
-                // The saved filter is copied in on a pool thread and cancels with NavigationToken;
+                // The saved filter is copied in on the main thread and cancels with NavigationToken;
                 // the property setters raise their change notices from that thread.
-                await Task.Run(() =>
+                await Task.Run(() => MainThreadHelper.InvokeOnMainThreadAsync(() =>
                 {
                     NavigationParameters navigationParameters = parameters as NavigationParameters;
                     // Reset so that the status list can be opened again after returning to this
@@ -204,7 +204,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     // Set last because every setter above calls UpdateCanApply; an unchanged,
                     // freshly loaded filter must not enable Apply.
                     CanApply = false;
-                }, NavigationToken.Token);
+                }), NavigationToken.Token);
             }
             catch (TaskCanceledException ex)
             {
@@ -359,9 +359,9 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
             DateFilterType existingDateFilterType = _assignmentListFilter?.ScheduledDate?.FilterType ?? DateFilterType.None;
 
-            // Date changes are compared only against a saved filter; with none saved, only the
-            // status comparison can enable Apply.
-            if (_assignmentListFilter != null)
+            // Date changes are compared against a saved filter; with none saved, choosing a date
+            // filter type other than None or today's work (the page's starting type) enables Apply.
+            if (_assignmentListFilter != null || (SelectedDateFilterType != DateFilterType.None && SelectedDateFilterType != DateFilterType.TodaysWork))
             {
                 // Dates are compared by day only and only when a date filter was saved; for
                 // example a saved To of 5 March 10:00 against a picked 5 March 00:00 is no change.
