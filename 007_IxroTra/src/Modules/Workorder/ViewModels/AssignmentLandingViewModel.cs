@@ -439,7 +439,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                             CostTypeDescription = Phase?.CostTypeDescription;
                         }
                     }
-                    else if(listprameter.InitialSelectedItems.Count == 0)
+                    else if(listprameter.InitialSelectedItems == null || listprameter.InitialSelectedItems.Count == 0)
                     {
                         if (listprameter.SelectionListType == SelectionListType.PHASE ||
                                listprameter.SelectionListType == SelectionListType.COST_TYPE)
@@ -547,7 +547,8 @@ namespace IxroTra.Modules.Workorder.ViewModels
             // order. So the list is rebuilt from the results in their new order. Saving the new
             // sort afterwards means the next reload with the same sort takes the cheaper merge
             // path.
-            if (AppSettingService.AssignmentListSortOption.CurrentSort != CurrentSort)
+            if (AppSettingService.AssignmentListSortOption.CurrentSort != CurrentSort
+                || AppSettingService.AssignmentListSortOption.IsDescendingSort != IsDescendingSort)
             {
                 List<AssignmentListItemCellViewModel> list =new List<AssignmentListItemCellViewModel>();
                 foreach (Assignment item in results)
@@ -1134,10 +1135,16 @@ namespace IxroTra.Modules.Workorder.ViewModels
         protected override async Task UpdateListAsync(string callerMessage, Type syncingContentType = null, CancellationToken token = default, bool willNavigate = false)
         {
             // The base reload runs inside the shared gate, so two reloads, or a reload and a done
-            // toggle, never interleave. The release only happens once the base call returns.
+            // toggle, never interleave. The release only happens once the base call returns or throws.
             await UpdateListSemaphoreSlim.WaitAsync();
-            await base.UpdateListAsync(callerMessage, syncingContentType, token, willNavigate);
-            UpdateListSemaphoreSlim.Release();
+            try
+            {
+                await base.UpdateListAsync(callerMessage, syncingContentType, token, willNavigate);
+            }
+            finally
+            {
+                UpdateListSemaphoreSlim.Release();
+            }
         }
 
         protected override bool DidItemUpdate(AssignmentListItemCellViewModel oldViewModel, AssignmentListItemCellViewModel newViewModel, Assignment newEntity)
