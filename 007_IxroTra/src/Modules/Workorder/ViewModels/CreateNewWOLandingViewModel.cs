@@ -347,12 +347,12 @@ namespace IxroTra.Modules.Workorder.ViewModels
             // to 0 before the next reload.
             if (TotalSitesList.Count < ChunkRange)
             {
-                CurrentlyLoadedSitesCount += TotalSitesList.Count;
+                CurrentlyLoadedSitesCount = TotalSitesList.Count;
                 return TotalSitesList;
             }
             else
             {
-                CurrentlyLoadedSitesCount += ChunkRange;
+                CurrentlyLoadedSitesCount = Math.Min(CurrentlyLoadedSitesCount + ChunkRange, TotalSitesList.Count);
                 return TotalSitesList.GetRange(0, CurrentlyLoadedSitesCount);
             }
         }
@@ -405,6 +405,8 @@ namespace IxroTra.Modules.Workorder.ViewModels
             }
             finally
             {
+                if (listView != null)
+                    listView.IsLazyLoading = false;
                 IsBusy = false;
             }
         }
@@ -439,29 +441,33 @@ namespace IxroTra.Modules.Workorder.ViewModels
         private bool CanLoadMoreItems(object obj)
         {
             // While searching, more pages are allowed only while fewer matches are shown than were
-            // found. In every case the unfiltered ItemList must still be shorter than
+            // found. Without a search, the unfiltered ItemList must still be shorter than
             // TotalSitesList.
-            return (
-                    string.IsNullOrEmpty(SearchBarText)
-                    || SearchListInChunks == null
+            return string.IsNullOrEmpty(SearchBarText)
+                ? ItemList.Count < TotalSitesList.Count
+                : (SearchListInChunks == null
                     || TotalSitesListAfterSearch == null
-                    || SearchListInChunks.Count < TotalSitesListAfterSearch.Count)
-                && ItemList.Count < TotalSitesList.Count;
+                    || SearchListInChunks.Count < TotalSitesListAfterSearch.Count);
         }
         public async Task<ObservableCollection<CreateNewWOLandingItemCellViewModel>> SearchTotalList()
         {
             // The filter runs off the UI thread, and only the first chunk becomes the visible
-            // search list. For example, 230 matches show 100 at first. The counter is added to,
-            // not set, so it must be reset to 0 before a new search.
-            TotalSitesListAfterSearch = await Task.Run(() => TotalSitesList.Where(FilterList).ToList());
+            // search list. For example, 230 matches show 100 at first. The counter is set to the
+            // number shown, so each rebuild starts paging from the first chunk.
+            var searchText = SearchBarText;
+            var matches = await Task.Run(() => TotalSitesList.Where(FilterList).ToList());
+            // A search for older text that finishes late leaves the newer search's matches and
+            // counter alone.
+            if (searchText != SearchBarText) return SearchListInChunks;
+            TotalSitesListAfterSearch = matches;
             if (TotalSitesListAfterSearch.Count < ChunkRange)
             {
-                CurrentlyLoadedSitesCountAfterSearch += TotalSitesListAfterSearch.Count;
+                CurrentlyLoadedSitesCountAfterSearch = TotalSitesListAfterSearch.Count;
                 return new ObservableCollection<CreateNewWOLandingItemCellViewModel>(TotalSitesListAfterSearch.Select(CreateItemViewModel));
             }
             else
             {
-                CurrentlyLoadedSitesCountAfterSearch += ChunkRange;
+                CurrentlyLoadedSitesCountAfterSearch = ChunkRange;
                 return new ObservableCollection<CreateNewWOLandingItemCellViewModel>(TotalSitesListAfterSearch.Take(ChunkRange).Select(CreateItemViewModel));
             }
         }
