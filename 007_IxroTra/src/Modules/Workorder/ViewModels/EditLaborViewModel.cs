@@ -52,6 +52,10 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
 
     private DateTime? _timeIn;
 
+    private DateTime? _storedTimeIn;
+
+    private DateTime? _storedTimeOut;
+
     private TimeSpan? _timeInSpan;
 
     private DateTime? _timeOut;
@@ -706,6 +710,10 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
                     // flag changes that came only from the load. Resetting here means an edit
                     // opens with nothing to save, and a new entry can always be saved.
                     CanSave = IsAddLabor;
+                    if (Labor != null && !Labor.DateTimeOut.HasValue)
+                    {
+                        IsCalculatedHoursWorked = true;
+                    }
                 }
             }, NavigationToken.Token);
         }
@@ -737,7 +745,7 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
 
         CanSave = IsAddLabor;
         // With no time out, hours count as calculated, and Save keeps the stored Hours.
-        if (!Labor!.DateTimeOut.HasValue)
+        if (Labor != null && !Labor.DateTimeOut.HasValue)
         {
             IsCalculatedHoursWorked = true;
         }
@@ -771,10 +779,13 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
             // The continuation need not return to a captured context, because this already runs
             // inside Task.Run.
             Labor = await LaborService!.GetLaborAsync(LaborId, _cts.Token).ConfigureAwait(false);
+            WorkOrderId = (Guid?)Labor?.WorkOrderId ?? Guid.Empty;
         }
 
         if (Labor != null)
         {
+            _storedTimeIn = Labor.DateTimeIn;
+            _storedTimeOut = Labor.DateTimeOut;
             TimeIn = Labor.DateTimeIn;
             TimeOut = Labor.DateTimeOut;
             WorkDate = Labor.WorkDate;
@@ -820,7 +831,8 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
         {
             // Compares the edit against the stored Labor. Doubles use a 0.001 tolerance, and
             // adding a new entry always counts as a change. Time of day is compared separately
-            // below, because UpdateHoursWorked writes TimeIn and TimeOut into Labor.
+            // below against the times loaded with the entry, because UpdateHoursWorked writes
+            // TimeIn and TimeOut into Labor.
             CanSave = (Labor.WorkDate != _workDate) || (Labor.TimeInEmpty != TimeInEmpty)
                 || (Labor.TimeOutEmpty != TimeOutEmpty) || (Labor.PayType != PayType)
                 || (Labor.LaborBillingCode != BillingCode) || (Labor.CostTypeCode != CostTypeCode)
@@ -828,15 +840,15 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
                 || (Math.Abs(Labor.HoursBilled - BillingHours) > 0.001)
                 || (Labor.BillCustomer != _extraWork)
                 || IsAddLabor;
-            if (!TimeInEmpty && Labor.DateTimeIn != null)
+            if (!TimeInEmpty && _storedTimeIn != null)
             {
                 // The result is ORed in, so a time difference can only turn saving on, never off.
-                CanSave = Labor.DateTimeIn.Value.TimeOfDay != TimeInSpan || CanSave;
+                CanSave = _storedTimeIn.Value.TimeOfDay != TimeInSpan || CanSave;
             }
 
-            if (!TimeOutEmpty && Labor.DateTimeOut != null)
+            if (!TimeOutEmpty && _storedTimeOut != null)
             {
-                CanSave = Labor.DateTimeOut.Value.TimeOfDay != TimeOutSpan || CanSave;
+                CanSave = _storedTimeOut.Value.TimeOfDay != TimeOutSpan || CanSave;
             }
         }
     }
@@ -1042,7 +1054,7 @@ public partial class EditLaborViewModel : BaseNavigationAwareViewModel<ITeamNavi
                 }
                 else
                 {
-                    if (selectionParams.InitialSelectedItems.Count == 0) // maybe the user deselect all
+                    if (selectionParams.InitialSelectedItems == null || selectionParams.InitialSelectedItems.Count == 0) // maybe the user deselect all
                     {
                         if (selectionParams.SelectionListType is SelectionListType.PhaseCostType or SelectionListType.PhaseCostTypeWithCustomer)
                         {
