@@ -267,7 +267,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                                     // No result and no initial selection means the user cleared
                                     // the choice: the default is replaced by an empty phase rather
                                     // than null so Initialize does not reload a default.
-                                    if (selectionListParameters.InitialSelectedItems.Count == 0)
+                                    if (selectionListParameters.InitialSelectedItems == null || selectionListParameters.InitialSelectedItems.Count == 0)
                                     {
                                         PhaseDetail = null;
                                         DefaultPhaseForLabor = new Phase { CostTypeCode = null };
@@ -591,6 +591,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         viewModel.IsClockOutRequested = true;
 
                         await DoClockOut(viewModel);
+                        viewModel.IsClockOutRequested = false;
                     }
                     else
                     {
@@ -606,6 +607,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 {
                     viewModel.IsClockOutRequested = true;
                     await DoClockOut(viewModel);
+                    viewModel.IsClockOutRequested = false;
                 }
             }
         }
