@@ -205,6 +205,8 @@ public partial class SelectNewWOStatusViewModel : ItemListViewModelBase<Status, 
                 LoadingPageService.ShowLoadingPage();
             });
 
+            try
+            {
             // ConfigureAwait(false) lets the code after this run off the main thread, which is why
             // every loading-page call below goes through MainThreadHelper.
             var workOrderResult = await WorkOrderService.CreateWorkOrder(Site, WorkOrderType, SummaryNote, selectedStatus, UserPermission.CanViewNotes, UserPermission.CanViewCustomItems).ConfigureAwait(false);
@@ -242,13 +244,18 @@ public partial class SelectNewWOStatusViewModel : ItemListViewModelBase<Status, 
                                                                  );
        
             }
-            // Also runs when CreateWorkOrder returned null, so the loading page is dismissed on
-            // that path too.
+            }
+            finally
+            {
+            // Runs on every outcome, including a null result or an exception, so the loading page
+            // is dismissed on those paths too.
             MainThreadHelper.BeginInvokeOnMainThread(() =>
             {                
                 LoadingPageService.HideLoadingPage();
             });
 
+            CanNavigate = true;
+            }
         }
         // Re-enables selection after any outcome that returns normally, including a null result.
         CanNavigate = true;
