@@ -397,7 +397,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                                     CostTypeCode = PhaseDetail?.CostTypeCode;
                                     CostTypeDescription = PhaseDetail?.CostTypeDescription;
                                 }
-                                else if (selectionListParameters.InitialSelectedItems.Count == 0)
+                                else if (selectionListParameters.InitialSelectedItems == null || selectionListParameters.InitialSelectedItems.Count == 0)
                                 {
                                     PhaseDetail = null;
                                     DefaultPhaseForLabor = new Phase { CostTypeCode = null };
