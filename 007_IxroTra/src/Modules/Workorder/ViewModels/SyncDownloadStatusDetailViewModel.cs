@@ -135,11 +135,11 @@ namespace IxroTra.Modules.Workorder.ViewModels
         private void InitializePage()
         {
             _isConnectivityExists = NetworkConnectivityService.HasNetworkAccess;
-            // This is read before the offline pass below, so entities that pass marks as failed on
-            // this call are not counted until InitializePage runs again. Callers such as
+            // This is read before the offline pass below, so while offline the Pending entities
+            // that pass marks as failed are counted here as well. Callers such as
             // connectivity changes, percentage updates and failure events keep it running
             // repeatedly.
-            var anyEntityWasFailed = AppSettingService.InitialSyncEntities.Any(s => s.IsEntityFailed);
+            var anyEntityWasFailed = AppSettingService.InitialSyncEntities.Any(s => s.IsEntityFailed || (!_isConnectivityExists && s.Status == SyncResult.Pending));
             // The two flags are exclusive. Online with failures shows the retry choice, and
             // offline with failures shows the offline state. Neither is set when nothing has
             // failed.
