@@ -160,8 +160,10 @@ public partial class WorkOrderAssignmentsViewModel : BaseNavigationAwareViewMode
 		{
 			await DoSave();
 		}
-
-		await TeamNavigationService.Pop();
+		else
+		{
+			await TeamNavigationService.Pop();
+		}
 	}
 
     protected override async Task GoBack()
