@@ -113,6 +113,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
         public string SpecialRate = "SR";
 
         private INavigationParameters _navParameters;
+        private SubscriptionToken _workOrderDeletedSubscriptionToken;
 
         [ObservableProperty]
         public bool materialNeedsPhaseSelection;
@@ -332,9 +333,9 @@ namespace IxroTra.Modules.Workorder.ViewModels
             CanShowOfflineResyncBanner = !ConnectionService.IsOnline() && AppSettingService.SyncProgressPercentage != 100;
             CanShowPaymentTotal = ConnectionService.IsOnline() && UserPermission is not null &&
                                   UserPermission.CanViewPricing;
-            // The same event is subscribed again in OnNavigatedTo on a return navigation, so each
-            // return adds one more subscription.
-            EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread,
+            // The same event is subscribed again in OnNavigatedTo on a return navigation, which
+            // first removes the earlier subscription.
+            _workOrderDeletedSubscriptionToken = EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread,
                 true,
                 (deletedWorkOrder => deletedWorkOrder?.Id == parameters.GetParameter<Guid>("ParentItemId") && this.CanRaisePopup));
             // _technicianCostCenters is filled here and read by CanEditCustomer in OnNavigatedTo;
@@ -366,12 +367,11 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 });
 
                 // This runs without being awaited, so Initialize returns before the default phase
-                // is resolved, and it may run at the same time as the lookup in OnNavigatedTo;
-                // whichever finishes first sets DefaultPhaseForLabor and the other then skips its
-                // own lookup.
+                // is resolved; it looks up the phase only when the work order's job code is
+                // already known, and otherwise leaves the lookup to OnNavigatedTo.
                 Task.Run(async () =>
                 {
-                    if (DefaultPhaseForLabor is null)
+                    if (DefaultPhaseForLabor is null && WorkOrderData?.JobCode is not null)
                     {
                         var phasesForJob =
                             await PhaseCostTypeService.GetPhasesForJob(WorkOrderData?.JobCode, AppSettingService.CurrentAuthorities?.DefaultLaborCostType);
@@ -492,7 +492,11 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 // CanRaisePopup is true. The true argument keeps a strong reference to the
                 // handler, so the handler stays alive while the page is in use. Initialize filters
                 // on the ParentItemId parameter instead.
-                EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread,
+                if (_workOrderDeletedSubscriptionToken is not null)
+                {
+                    EventAggregator.GetEvent<WorkOrderDeletedEvent>().Unsubscribe(_workOrderDeletedSubscriptionToken);
+                }
+                _workOrderDeletedSubscriptionToken = EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread,
                     true,
                     (deletedWorkOrder => deletedWorkOrder?.Id == WorkOrderId && this.CanRaisePopup));
                 await UpdateWorkOrder();
@@ -526,7 +530,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         // For a new navigation the default labor phase is looked up again here,
                         // after InitializeWorkOrder has run, so WorkOrderData.JobCode is
                         // available; the lookup in Initialize may run before WorkOrderData is set
-                        // and pass a null job code.
+                        // and then skips its lookup.
                         var phasesForJob =
                             await PhaseCostTypeService.GetPhasesForJob(WorkOrderData?.JobCode, AppSettingService.CurrentAuthorities?.DefaultLaborCostType);
                         DefaultPhaseForLabor = phasesForJob?.FirstOrDefault();
