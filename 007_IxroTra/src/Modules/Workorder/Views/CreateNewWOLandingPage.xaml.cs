@@ -92,9 +92,12 @@ public partial class CreateNewWOLandingPage : BasePage
         SearchBar.Unfocus();
     }
 
+    private int _searchVersion;
+
     private async void SearchTextChanged(object sender, TextChangedEventArgs e)
     {
         if (ViewModel is null) return;
+        var version = ++_searchVersion;
         ViewModel.SearchBarText = e.NewTextValue;
         if (string.IsNullOrEmpty(e.NewTextValue))
         {
@@ -106,9 +109,11 @@ public partial class CreateNewWOLandingPage : BasePage
             // The previous search results must be cleared before SearchTotalList runs, so each
             // query starts from zero loaded sites.
             UpdateSearch(isSearchTextEmpty: false);
-            // The handler awaits here, so events that arrive later can finish first. The list
-            // shows whichever search completes last.
-            ViewModel.SearchListInChunks = await ViewModel.SearchTotalList();
+            // The handler awaits here, so events that arrive later can finish first. Only the
+            // most recent search updates the list.
+            var results = await ViewModel.SearchTotalList();
+            if (version != _searchVersion) return;
+            ViewModel.SearchListInChunks = results;
             CreateNewWOListView.ItemsSource = ViewModel.SearchListInChunks;
         }
 
