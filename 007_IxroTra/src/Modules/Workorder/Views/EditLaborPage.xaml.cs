@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
@@ -63,7 +64,7 @@ public partial class EditLaborPage : BasePage
     public async void Handle_ValueChanged(object sender, NumericEntryValueChangedEventArgs e)
     {
         SfNumericEntry Entry = (SfNumericEntry)sender;
-        string enteredNumericValue = Entry.Value.ToString();
+        string enteredNumericValue = Convert.ToString(Entry.Value, CultureInfo.InvariantCulture);
 
         // Only runs while the user is typing, so values set from code or the view model are not
         // trimmed.
@@ -75,7 +76,7 @@ public partial class EditLaborPage : BasePage
                 enteredNumericValue = enteredNumericValue.Remove(enteredNumericValue.Length - 1);
                 // Assigning Value raises ValueChanged again, and the value is rechecked after each
                 // trim.
-                Entry.Value = double.Parse(enteredNumericValue);
+                Entry.Value = double.Parse(enteredNumericValue, CultureInfo.InvariantCulture);
             }
         }
     }
@@ -139,8 +140,11 @@ public partial class EditLaborPage : BasePage
             // selection. The cursor goes to the end of the text with nothing selected.
             Task.Delay(50).ContinueWith(a =>
             {
-                entry.CursorPosition = entry.Value.ToString().Length;
-                entry.SelectionLength = 0;
+                entry.Dispatcher.Dispatch(() =>
+                {
+                    entry.CursorPosition = entry.Value.ToString().Length;
+                    entry.SelectionLength = 0;
+                });
             });
 
             if (entry.IsFocused)
@@ -221,8 +225,11 @@ public partial class EditLaborPage : BasePage
         {
             Task.Delay(50).ContinueWith(a =>
             {
-                entry.CursorPosition = entry.Value.ToString().Length;
-                entry.SelectionLength = 0;
+                entry.Dispatcher.Dispatch(() =>
+                {
+                    entry.CursorPosition = entry.Value.ToString().Length;
+                    entry.SelectionLength = 0;
+                });
             });
 
             if (entry.IsFocused)
