@@ -92,7 +92,7 @@ namespace IxroTra.SelectionLists.ViewModels
                 // A list holding only nulls falls through to the initial selections. Any non-null
                 // entry that is not a CustomItemOption throws on the cast below.
                 if (selectedItemsInList.Exists(x => x != null))
-                    return items.Select(x => new SelectableListItemViewModel(x, x.FieldDescription, selectedItemsInList.Any(s => ((CustomItemOption)s).FieldValue == x.FieldValue))).ToList();
+                    return items.Select(x => new SelectableListItemViewModel(x, x.FieldDescription, selectedItemsInList.Any(s => s != null && ((CustomItemOption)s).FieldValue == x.FieldValue))).ToList();
             }
 
             // No initial selections means nothing is marked selected.
