@@ -96,10 +96,9 @@ namespace IxroTra.SelectionLists.ViewModels
             if (selectedItemsInList != null && selectedItemsInList.Any() && selectedItemsInList.Exists(item => item != null))
             {
                 // The cast assumes every non-null entry in selectedItemsInList is a Status, and
-                // any other type throws. A null entry also throws, because Any visits it before
-                // reaching a match.
+                // any other type throws. Null entries are skipped.
                 return items.Select(x => new SelectableListItemViewModel(x, x.StatusCodeDescription,
-                    isSelected: selectedItemsInList.Any(s => ((Status)s).StatusCode == x.StatusCode),
+                    isSelected: selectedItemsInList.Any(s => s != null && ((Status)s).StatusCode == x.StatusCode),
                     null, null, false
                     )).ToList();
             }
