@@ -380,9 +380,11 @@ public class FileChoiceService : IFileChoiceService
                     
                             // On iOS the photo is first copied into the cache directory under its
                             // own file name. CompressCapturedPhoto then works on a local path.
-                            await using Stream sourceStream = await photo.OpenReadAsync();
-                            await using FileStream localFileStream = File.OpenWrite(localFilePath); 
-                            await sourceStream.CopyToAsync(localFileStream);
+                            await using (Stream sourceStream = await photo.OpenReadAsync())
+                            await using (FileStream localFileStream = File.OpenWrite(localFilePath))
+                            {
+                                await sourceStream.CopyToAsync(localFileStream);
+                            }
                             
                             compressedPhoto = AppMediaService.CompressCapturedPhoto(new FileResult(localFilePath));
                         }
@@ -395,11 +397,11 @@ public class FileChoiceService : IFileChoiceService
                     List<FileResult> photos = new List<FileResult>();
                     // The size limit is checked on the compressed file. An oversized photo is not
                     // returned and FileSize is set.
-                    if (photo == null || await TryCreateAttachment(compressedPhoto!))
+                    if (photo != null && await TryCreateAttachment(compressedPhoto!))
                     {
                         photos.Add(compressedPhoto!);
                     }
-                    else
+                    else if (photo != null)
                     {
                         tcs.MediaErrorCode = MediaErrorCode.FileSize;
                     }
