@@ -58,7 +58,7 @@ namespace IxroTra.Services
         /// <summary>
         /// Static and shared by all instances. OnFragmentStarted stores it only while it is null,
         /// and only the parameterless constructor resets it. So the first dialog window seen wins
-        /// until a reset.
+        /// until it detaches from its window or a reset.
         /// </summary>
         private static View? _dialogWindow;
         
@@ -98,7 +98,7 @@ namespace IxroTra.Services
         {
             if (fragment is DialogFragment dialog &&
                 dialog.Dialog?.Window is { } window &&
-                _dialogWindow == null)
+                (_dialogWindow == null || !_dialogWindow.IsAttachedToWindow))
             {
                 _dialogWindow = window.DecorView.RootView;
             }
@@ -120,6 +120,8 @@ namespace IxroTra.Services
                 ShouldSuppressKeyboard = false;
                 return;
             }
+            if (_dialogWindow != null && !_dialogWindow.IsAttachedToWindow)
+                _dialogWindow = null;
             if (_dialogWindow != null)
             {
                 HideKeyboardAndClearFocus(_dialogWindow);
