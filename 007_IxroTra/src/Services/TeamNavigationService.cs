@@ -233,7 +233,7 @@ public class TeamNavigationService : ITeamNavigationService
             parameters.Add("IsAuthenticated", isAuthenticated);
         }
 
-        await PrismNavigationService.NavigateAsync("LoginPage");
+        await PrismNavigationService.NavigateAsync("LoginPage", parameters);
     }
 
     public async Task PushDocumentViewModal(EntityItemIdentifier entityItemIdentifier, Document document, DocsMediaFile? mediaFile = null)
@@ -270,7 +270,7 @@ public class TeamNavigationService : ITeamNavigationService
             {
                 // The FileResult stream is preferred. The media file's own stream is used only
                 // when no FileResult stream is obtained.
-                var storage = await mediaFile?.FileResult?.OpenReadAsync();
+                var storage = mediaFile.FileResult is null ? null : await mediaFile.FileResult.OpenReadAsync();
 
                 var stream = storage ?? await mediaFile?.GetFileStream();
                 // The limit is 10 * 1024 * 1024 = 10,485,760 bytes. An image of exactly that size
