@@ -181,6 +181,12 @@ namespace IxroTra.Commons.Services
                                         var retrySyncInformation = new RetrySyncInformation(entityItemIdentifier, (int)results.HttpStatusCode, lastModified);
                                         EventAggregator.GetEvent<RetryFailedEvent>().Publish(retrySyncInformation);
                                     }
+                                    else
+                                    {
+                                        fetchResult.Key = FailedSyncKey.Conflict;
+                                        fetchResult.Result = default;
+                                        return fetchResult;
+                                    }
                                 }
                             }
                             else
