@@ -8,7 +8,7 @@ public partial class ContentLoadingStateViewModel : ObservableObject, IDisposabl
 
   /// <summary>
   /// The three flags below raise change notifications through the generated properties, while
-  /// IsErrorVisible is a plain property and raises none when it changes.
+  /// IsErrorVisible raises its own through SetProperty when it changes.
   /// </summary>
   [ObservableProperty]
   public bool isSkeletonVisible;
@@ -16,7 +16,8 @@ public partial class ContentLoadingStateViewModel : ObservableObject, IDisposabl
   public bool isContentVisible;
   [ObservableProperty]
   public bool isNoContentVisible;
-  public bool IsErrorVisible { get; set; }
+  private bool _isErrorVisible;
+  public bool IsErrorVisible { get => _isErrorVisible; set => SetProperty(ref _isErrorVisible, value); }
 
   private ILoadingState _currentState;
   private readonly SemaphoreSlim _stateTransitionLock;
@@ -272,10 +273,10 @@ public partial class ContentLoadingStateViewModel : ObservableObject, IDisposabl
     public bool IsErrorVisible => true;
 
     /// <summary>
-    /// Both a new disk load and a new network load after an error go back to a skeleton in
-    /// CharmSkeletonState.
+    /// A new disk load after an error goes back to a skeleton in DownSkeletonState, so its result
+    /// decides what is shown; a new network load goes to CharmSkeletonState.
     /// </summary>
-    public ILoadingState DiskStarted() => new CharmSkeletonState();
+    public ILoadingState DiskStarted() => new DownSkeletonState();
     public ILoadingState DiskFinishedWithContent() => new ContentState();
     public ILoadingState DiskFinishedZeroContent() => this;
 
