@@ -445,16 +445,17 @@ namespace IxroTra.Commons.Services
             using (Logger.LogTimer("[DB_CUSTOMITEM_UPDATE]"))
             {
                 // The upsert runs after the failure updates, so successful items from the server
-                // overwrite their local rows last.
-                await _customItemRepository.UpsertAll(customItemsMobile, token);
+                // overwrite their local rows last, except rows edited again while the POST was in
+                // flight.
+                await _customItemRepository.UpsertAll(customItemsMobile.Where(m => !pendingCustomItemsChangedAfterPush.Any(p => p.UserDefinedNumber == m.UserDefinedNumber && p.WorkOrderId == m.WorkOrderId)).ToList(), token);
             };
 
-            // This calls StartPushAsync directly, not Push, so the push-lock check is not repeated
-            // for the follow-up round. The follow-up finishes before this batch's success event is
-            // published.
+            // The changed items of this work order are sent again directly, not through Push, so
+            // the push-lock check is not repeated for the follow-up round. The follow-up finishes
+            // before this batch's success event is published.
             if (pendingCustomItemsChangedAfterPush.Any())
             {
-                await StartPushAsync(token);
+                await UpdateCustomItemAsync(pendingCustomItemsChangedAfterPush, entityItemIdentifier, token);
             }
 
             EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
