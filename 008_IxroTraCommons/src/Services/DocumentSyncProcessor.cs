@@ -512,8 +512,7 @@ namespace IxroTra.Commons.Services;
             if (workOrderDocuments.Any())
             {
                 _downloadingWorkOrders.Add(workOrderId);
-                var tasks = new List<Task>();
-                Parallel.ForEach(workOrderDocuments, async document =>
+                var tasks = workOrderDocuments.Select(async document =>
                 {
                     try
                     {
@@ -529,9 +528,8 @@ namespace IxroTra.Commons.Services;
                         // on every pull.
                         if (syncInfo == null || syncInfo.SyncErrorCode != (int)HttpStatusCode.RequestEntityTooLarge)//if file was already too large, do not try to download again
                         {
-                            var task = _docsImagesCacheService.GetFilePathResultAsync(document, forHistory,
+                            await _docsImagesCacheService.GetFilePathResultAsync(document, forHistory,
                                 cancellationToken);
-                            tasks.Add(task);
                         }
                     }
                     catch (OperationCanceledException ex)
@@ -542,7 +540,7 @@ namespace IxroTra.Commons.Services;
                     {
                         LogException(ex);
                     }
-                });
+                }).ToList();
                 // ContinueWith runs whether the download tasks succeed, fault or are cancelled.
                 // This means the work order is always removed from the in-progress list once the
                 // tasks end, so a later call can download it again.
