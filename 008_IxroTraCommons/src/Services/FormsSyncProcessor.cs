@@ -192,14 +192,14 @@ namespace IxroTra.Commons.Services
                         ItemId = form.Id.ToString(),
                         ItemType = EntityItemType.FormTemplate
                     };
-                    // An exception here ends the loop and the whole pull, so later forms are not
-                    // downloaded and the success event is not published.
+                    // An exception here is logged, and the loop goes on with the next form. A
+                    // cancellation still ends the pull.
                     await DownloadFile(updatedFormEntityIdentifier, false, token);
                     continue;
                 }
-                catch (Exception ex)
+                catch (Exception ex) when (ex is not OperationCanceledException)
                 {
-                    throw ex;
+                    LogException(ex);
                 }
                 finally
                 {
@@ -240,9 +240,8 @@ namespace IxroTra.Commons.Services
                 // not kept from overlapping.
                 if (siteCode != null) _downloadingForms.Add(siteCode);
                 List<Task> tasks = new List<Task>();
-                // The lambda is async void for Parallel.ForEach, so the loop can finish before the
-                // sync-info reads complete, and tasks is written from several threads.
-                Parallel.ForEach(forms, async (form) =>
+                // One task per form is collected, and each task awaits its own download.
+                tasks.AddRange(forms.Select(async (form) =>
                 {
                     try
                     {
@@ -256,7 +255,7 @@ namespace IxroTra.Commons.Services
                         if (syncInfo == null || syncInfo.SyncErrorCode != (int)HttpStatusCode.RequestEntityTooLarge)
                         {
                             Task<PathResult?> task = _docsImagesCacheService.GetFilePathResultAsync(form, forHistory, cancellationToken);
-                            tasks.Add(task);
+                            await task;
                         }
                     }
                     catch (OperationCanceledException ex)
@@ -268,7 +267,7 @@ namespace IxroTra.Commons.Services
                         LogException(ex);
                     }
 
-                });
+                }));
                 // The site is removed from the guard list after the downloads, whether they
                 // succeed or fail, so a later call can retry.
                 await Task.WhenAll(tasks).ContinueWith(arg =>
