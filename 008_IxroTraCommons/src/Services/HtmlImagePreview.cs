@@ -63,9 +63,11 @@ namespace IxroTra.Commons.Services
             var from = new Uri(fromPath, UriKind.Absolute);
             var to = new Uri(toPath, UriKind.Absolute);
             var relativeUrl = from.MakeRelativeUri(to);
-            // Both paths must be absolute, or the Uri constructors throw. Unescaping turns "%20"
-            // back into spaces, and separators are converted to the platform's own.
-            var relativeUri = Uri.UnescapeDataString(relativeUrl.ToString())
+            // Both paths must be absolute, or the Uri constructors throw. The result stays escaped
+            // (parentheses included) so it is valid inside an unquoted CSS url(), and separators
+            // are converted to the platform's own.
+            var relativeUri = relativeUrl.OriginalString
+                .Replace("(", "%28").Replace(")", "%29")
                 .Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
             return relativeUri;
         }
