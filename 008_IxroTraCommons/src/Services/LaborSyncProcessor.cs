@@ -236,16 +236,16 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
                 {
                     using (Logger.LogTimer("[DB_BATCHLABORS_MERGE]"))
                     {
-                        Parallel.ForEach(groupedRemoteLabors, labors =>
+                        foreach (var labors in groupedRemoteLabors)
                         {
                             var matchingLocalLabors = groupedLocalLabors.Any(l => l.Key == labors.Key) ? groupedLocalLabors.FirstOrDefault(l => l.Key == labors.Key).ToList() : new List<Labor>();
-                            // DeltaMerge is not awaited inside Parallel.ForEach. What gets logged
-                            // is the awaitable, not the merge result, and the success event below
-                            // can fire before the merges end.
-                            var responseMessage = _laborRepository.DeltaMerge(labors.ToList(), matchingLocalLabors, token).ConfigureAwait(false);
+                            // DeltaMerge is awaited for each work order in turn. The merge result
+                            // is logged, and the success event below fires only after the merges
+                            // end.
+                            var responseMessage = await _laborRepository.DeltaMerge(labors.ToList(), matchingLocalLabors, token).ConfigureAwait(false);
 
                             Logger.Log($"[WORKORDER.LABORPULL] {responseMessage}");
-                        });
+                        }
                     }
                 }
             }
@@ -397,8 +397,8 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
                     EntityItemIdentifier workOrderEntity = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder, ItemId = deletedLabor.WorkOrderId.ToString() };
 #pragma warning disable CS8600, CS8602 // Dereference of a possibly null reference.
                     // The work order refresh runs first. The 412 handling is chained after it so
-                    // the work order state it reads is current. This chain is not awaited, so the
-                    // loop goes on before it finishes.
+                    // the work order state it reads is current. The chain is unwrapped and
+                    // awaited, so the loop goes on only after it finishes.
                     await Task.Run(async () =>
                     {
                         WorkOrderSyncProcessor workOrderSyncProcessor = _syncManager.GetSyncProcessorByModel<WorkOrder>() as WorkOrderSyncProcessor;
@@ -436,7 +436,7 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
                                 EventAggregator.GetEvent<LaborSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.Labor, workOrder.Id));
                             }
                         }
-                    });
+                    }).Unwrap();
 #pragma warning restore CS8600, CS8602
                 }
             }
