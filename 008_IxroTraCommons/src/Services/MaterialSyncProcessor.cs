@@ -459,8 +459,8 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
                     ItemId = entityItemIdentifier.ParentId
                 };
 
-                // Awaiting this waits for the work order pull. The async continuation is only
-                // awaited up to its first await.
+                // Awaiting this waits for the work order pull and then for the whole async
+                // continuation.
                 await Task.Run(async () =>
                 {
                     var workOrderSyncProcessor = _syncManager.GetSyncProcessorByModel<WorkOrder>() as WorkOrderSyncProcessor;
@@ -514,7 +514,7 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
                             EventAggregator.GetEvent<MaterialSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.Materials, workOrder.Id));
                         }
                     }
-                });
+                }).Unwrap();
             }
             //delete from local
             if (material.SyncErrorCode == (int)HttpStatusCode.Gone)
@@ -549,16 +549,18 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
 
         using (Logger.LogTimer("[DB_MATERIALS_UPDATE]"))
         {
-            // Only rows the server accepted (SyncErrorCode 0) are upserted. This runs after the
-            // deletes and failure marks for the same response.
-            await _materialRepository.UpsertAll(materialsMobile, token);
+            // Only rows the server accepted (SyncErrorCode 0) are upserted, except rows edited
+            // again while the push was in flight. This runs after the deletes and failure marks
+            // for the same response.
+            await _materialRepository.UpsertAll(materialsMobile.Where(m => !pendingMaterialsChangedAfterPush.Any(p => p.Id == m.Id)).ToList(), token);
         }
 
-        // The follow-up push calls StartPushAsync directly. The push lock taken by Push is not
-        // requested again, so this run is not turned away as already running.
+        // The changed materials of this work order are sent again directly, not through Push, so
+        // the push lock taken by Push is not requested again and this run is not turned away as
+        // already running.
         if (pendingMaterialsChangedAfterPush.Any())
         {
-            await StartPushAsync(token);
+            await UpdateMaterialAsync(pendingMaterialsChangedAfterPush, entityItemIdentifier, token);
         }
         EventAggregator.GetEvent<EntityPostResponseEvent>()
             .Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
