@@ -266,18 +266,17 @@ namespace IxroTra.Commons.Services
                         using (Logger.LogTimer("[DB_BATCHNOTES_MERGE]"))
                         {
                             //Parallel here seems to give a performance bump as opposed to executing the MergeFunction sequentially
-                            System.Threading.Tasks.Parallel.ForEach(groupedRemoteNotes, notes =>
+                            await Task.WhenAll(groupedRemoteNotes.Select(async notes =>
                             {
                                 // Inside the parallel loop this only reads groupedLocalNotes, so
                                 // sharing it between threads does not change it.
                                 List<Note> currentRecordsNotesDB = groupedLocalNotes.Any(n => n.Key == notes.Key) ? groupedLocalNotes.FirstOrDefault(n => n.Key == notes.Key).ToList() : new List<Note>();
-                                // DeltaMerge is not awaited: mergeResultMsg holds a configured
-                                // awaitable, not the merge text. ForEach can return before the
-                                // merges finish.
-                                var mergeResultMsg = _noteRepository.DeltaMerge(notes.ToList(), currentRecordsNotesDB, token)
+                                // Each DeltaMerge is awaited, and all merges finish before
+                                // success is published.
+                                var mergeResultMsg = await _noteRepository.DeltaMerge(notes.ToList(), currentRecordsNotesDB, token)
                                     .ConfigureAwait(false);
                                 Logger.Log($"[WORKORDER.NOTEPULL] {mergeResultMsg}");
-                            });
+                            }));
                         }
                     }                   
                 }
