@@ -22,6 +22,7 @@ public class OtherChargesSyncProcessor : BaseSyncProcessor<OtherCharge>, IOtherC
     private readonly IOtherChargesRepository _otherChargesRepository;
     private readonly ISyncManager _syncManager;
     private readonly IAppSettingService _appSettingService;
+    private bool _pushAgainAfterCurrent;
 
     public OtherChargesSyncProcessor(IOtherChargesRepository otherChargesRepository,
         IWorkOrderRepository workOrderRepository,
@@ -320,6 +321,7 @@ public class OtherChargesSyncProcessor : BaseSyncProcessor<OtherCharge>, IOtherC
     private async Task<PushResult> StartPushAsync(CancellationToken token)
     {
          Logger.Log("[OTHERCHRGES.PUSH] PUSH STARTING");
+         _pushAgainAfterCurrent = false;
 
          try
          {
@@ -355,6 +357,12 @@ public class OtherChargesSyncProcessor : BaseSyncProcessor<OtherCharge>, IOtherC
                  };
 
                  await UpdateOtherChargeAsync(otherCharges.ToList(), entityItemIdentifier, token);
+             }
+
+             if (_pushAgainAfterCurrent)
+             {
+                 _pushAgainAfterCurrent = false;
+                 return await StartPushAsync(token);
              }
 
              return FinishPush(PushResultType.Succeeded, $"[OTHERCHRGES.PUSH] Push Complete!");
@@ -488,7 +496,7 @@ public class OtherChargesSyncProcessor : BaseSyncProcessor<OtherCharge>, IOtherC
                                     EventAggregator.GetEvent<OtherChargesSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.OtherCharges, workOrder.Id));
                                 }
                             }
-                        });
+                        }).Unwrap();
                 }
             }
             // Gone charges are removed locally whether or not they were found among the charges
@@ -520,6 +528,9 @@ public class OtherChargesSyncProcessor : BaseSyncProcessor<OtherCharge>, IOtherC
             NotifySyncErrors(distinctSyncErrors, entityItemIdentifier);
         }
 
+        // Charges edited locally while the request was in flight keep their newer local copy.
+        otherChargesMobile.RemoveAll(oc => pendingOtherChargesChangedAfterPush.Any(p => p.Id == oc.Id));
+
         using (Logger.LogTimer("[DB_OTHERCHARGE_UPDATE]"))
         {
             // Accepted items are upserted after the rejected ones are handled.
@@ -528,9 +539,9 @@ public class OtherChargesSyncProcessor : BaseSyncProcessor<OtherCharge>, IOtherC
 
         if (pendingOtherChargesChangedAfterPush.Any())
         {
-            // This push runs while the push lock is still held, through StartPushAsync rather than
-            // Push, so it is not turned away as already running.
-            await StartPushAsync(token);
+            // Another push runs once all work-order groups of the current push are done, while the
+            // push lock is still held, so it is not turned away as already running.
+            _pushAgainAfterCurrent = true;
         }
         
         EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
