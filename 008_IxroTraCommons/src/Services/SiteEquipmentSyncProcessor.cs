@@ -214,8 +214,8 @@ namespace IxroTra.Commons.Services
             List<SiteEquipment> dirtySiteEquipmentsCurrentlyInDb = await GetPendingAndErroredRecordsToSync(token).ConfigureAwait(false);
 
             // A record counts as changed after the push only when its stored LastModified is newer
-            // than the copy that was sent; those records trigger another push pass at the end of
-            // this method.
+            // than the copy that was sent; those records are posted again at the end of this
+            // method.
             List<SiteEquipment> pendingSiteEquipmentsChangedAfterPush = dirtySiteEquipmentsCurrentlyInDb.Where(
                                                                                currentSiteEquipment => dirtyLocalSiteEquipments.Any(sentOtherCharge =>
                                                                                  currentSiteEquipment.Id == sentOtherCharge.Id &&
@@ -256,6 +256,9 @@ namespace IxroTra.Commons.Services
                 NotifySyncErrors(distinctSyncErrors, entityItemIdentifier);
             }
 
+            // Records edited locally while the request was in flight keep their newer local copy.
+            siteEquipmentsMobile.RemoveAll(s => pendingSiteEquipmentsChangedAfterPush.Any(p => p.Id == s.Id));
+
             // Contracts are upserted after the equipment rows, from the same accepted list.
             using (Logger.LogTimer("[DB_SITEEQUIPMENT_UPDATE]"))
             {
@@ -263,11 +266,11 @@ namespace IxroTra.Commons.Services
                 await _siteEquipmentRepository.UpsertAllSiteEquipmentsContracts(siteEquipmentsMobile, token);
             }
 
-            // Re-enters StartPushAsync directly rather than going through Push, so the push lock
-            // already held by this run is not requested a second time.
+            // Only the changed records of this site are posted again, while the push lock is still
+            // held, so the outer loop's other sites are not posted twice.
             if (pendingSiteEquipmentsChangedAfterPush.Any())
             {
-                await StartPushAsync(token);
+                await UpdateSiteEquipmentAsync(pendingSiteEquipmentsChangedAfterPush, entityItemIdentifier, token);
             }
 
             EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
