@@ -60,7 +60,7 @@ public class StateRestoreService : IStateRestoreService
       catch (InvalidCastException)
       {
         // After a JSON round trip, objects and arrays come back as JObject or JArray and must be
-        // converted to T; any other failed cast leaves default(T).
+        // converted to T; other values (numbers, dates, enums) are converted through a JToken.
         if (_previousData[key] is Newtonsoft.Json.Linq.JObject jObject) //был объект
         {
           savedData = jObject.ToObject<T>();
@@ -68,6 +68,10 @@ public class StateRestoreService : IStateRestoreService
         else if (_previousData[key] is Newtonsoft.Json.Linq.JArray jArray) // был массив
         {
           savedData = jArray.ToObject<T>();
+        }
+        else if (_previousData[key] != null)
+        {
+          savedData = Newtonsoft.Json.Linq.JToken.FromObject(_previousData[key]).ToObject<T>();
         }
       }
     }
@@ -85,11 +89,9 @@ public class StateRestoreService : IStateRestoreService
     _shouldRestoreState = _appSettingService.ShouldRestoreState;
     _appSettingService.ShouldRestoreState = false;
 
-    var task = new Task(async () => await LoadSavedData());
+    var task = Task.Run(async () => await LoadSavedData());
 
-    task.Start();
-    // Wait blocks until the async lambda reaches its first await, not until the whole load has
-    // finished.
+    // Wait blocks until the whole load has finished.
     task.Wait();
   }
 
