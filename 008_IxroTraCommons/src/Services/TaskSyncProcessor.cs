@@ -353,8 +353,8 @@ namespace IxroTra.Commons.Services
 
             var dirtyTasksCurrentlyInDb = await GetPendingAndErroredRecordsToSync(token).ConfigureAwait(false);
             // These are tasks edited locally while the push was in flight: same Id, but a
-            // LastModified later than the copy that was sent. If any exist, they cause a second
-            // push pass at the end.
+            // LastModified later than the copy that was sent. If any exist, they are posted again
+            // at the end.
             var pendingTasksChangedAfterPush = dirtyTasksCurrentlyInDb
             .Where(currentTask =>
                 dirtyLocalTasks.Any(sentTask =>
@@ -437,7 +437,7 @@ namespace IxroTra.Commons.Services
                                     }
                                 }
                             }
-                        });
+                        }).Unwrap();
                     }
                 }
 
@@ -469,6 +469,9 @@ namespace IxroTra.Commons.Services
                 NotifySyncErrors(distinctSyncErrors, entityItemIdentifier);
             }
 
+            // Tasks edited locally while the request was in flight keep their newer local copy.
+            tasksMobile.RemoveAll(t => pendingTasksChangedAfterPush.Any(p => p.Id == t.Id));
+
             using (Logger.LogTimer("[DB_TASK_UPDATE]"))
             {
                 // Only tasks with SyncErrorCode 0 are written back. Errored tasks keep their local
@@ -478,9 +481,9 @@ namespace IxroTra.Commons.Services
 
             if (pendingTasksChangedAfterPush.Any())
             {
-                // This calls StartPushAsync directly, not Push, so the push lock is not requested
-                // again for the follow-up pass.
-                await StartPushAsync(token);
+                // Only the changed tasks of this work order are posted again, while the push lock
+                // is still held, so the outer loop's other work orders are not posted twice.
+                await UpdateTaskAsync(pendingTasksChangedAfterPush, entityItemIdentifier, token);
             }
 
             EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
