@@ -50,7 +50,7 @@ namespace IxroTra.Commons.Services
                         ParentItemType = EntityItemType.Warehouse,
                         ParentId = AppSettingService.DefaultWarehouseCode
                     };
-                    PullItem(defaultWarehouseItemIdentifier, userRequested, token);
+                    await PullItem(defaultWarehouseItemIdentifier, userRequested, token).ConfigureAwait(false);
                 }
                 return;
             }
@@ -84,7 +84,7 @@ namespace IxroTra.Commons.Services
                     ParentItemType = EntityItemType.Warehouse,
                     ParentId = AppSettingService.DefaultWarehouseCode
                 };
-                PullItem(defaultWarehouseItemIdentifier, userRequested, token);
+                await PullItem(defaultWarehouseItemIdentifier, userRequested, token).ConfigureAwait(false);
             }
         }
 
