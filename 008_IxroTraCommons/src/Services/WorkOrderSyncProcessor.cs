@@ -455,9 +455,9 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
         {
             var phaseEntityIdentifier = new EntityItemIdentifier { ItemType = EntityItemType.Phase, ParentItemType = EntityItemType.WorkOrder };
 
-            // Pull is not awaited here, so the try/catch sees only synchronous exceptions. The
-            // task added by the caller also completes before the phase pull finishes.
-            var batchPhasesTask = _phaseCostTypeSyncProcessor.Pull(userRequested, phaseEntityIdentifier, token,
+            // Pull is awaited here, so the try/catch also sees its asynchronous exceptions. The
+            // task added by the caller completes only after the phase pull finishes.
+            await _phaseCostTypeSyncProcessor.Pull(userRequested, phaseEntityIdentifier, token,
                                         workOrderJobCodes!);
         }
         catch (Exception fetchBatchWOPhaseException)
@@ -566,7 +566,7 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
                     // by marking Module sync -> Completed. So we we request sync them. It will be IgnoreRequestOffline...
 
                     var entityItemIdentifier = new EntityItemIdentifier { ItemId = remoteWorkOrderMobile.JobSiteId, ItemType = EntityItemType.History,
-                                                ParentId = remoteWorkOrderMobile.Id.ToString(), ParentItemType = EntityItemType.WorkOrder };
+                                                ParentId = remoteWorkOrderMobile.JobSiteId, ParentItemType = EntityItemType.WorkOrder };
 
                     List<Task> tasks = FetchHistoryOfModules(userRequested: true, entityItemIdentifier, new List<string> { remoteWorkOrderMobile.Id.ToString() }, resetLastSyncTime, token);
 
