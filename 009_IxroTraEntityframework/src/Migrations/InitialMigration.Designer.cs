@@ -52,7 +52,7 @@ namespace IxroTra.Entityframework.Migrations
 
                     b.ToTable("TechnicianAlergieApp", t =>
                         {
-                            t.HasCheckConstraint("CK_TechnicianAlergyApp_RecordCode_Length", "LENGTH(bin(AlergyId)) = 16 AND LENGTH(bin(TechnicianCode)) = 6");
+                            t.HasCheckConstraint("CK_TechnicianAlergyApp_RecordCode_Length", "LENGTH(bin(AlergyId)) = 16");
                         });
                 });
 
