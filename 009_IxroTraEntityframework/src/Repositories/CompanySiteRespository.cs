@@ -325,8 +325,8 @@ namespace IxroTra.Entityframework.Repositories
                                 switch (sQLiteException.SqliteErrorCode)
                                 {
                                     // Only primary key clashes are retried. Foreign key clashes
-                                    // fail the whole batch. Any other DbUpdateException falls
-                                    // through, ends the loop and still returns true.
+                                    // fail the whole batch. Any other DbUpdateException also
+                                    // fails the batch.
                                     case 19: //SQLITE_CONSTRAINT 19
                                         if (sQLiteException.SqliteExtendedErrorCode == 1555)//SQLITE_CONSTRAINT_PRIMARYKEY
                                         {
@@ -342,6 +342,11 @@ namespace IxroTra.Entityframework.Repositories
                                     default:
                                         break;
                                 }
+                            }
+                            if (!needsRetry)
+                            {
+                                Logger.Log(dbUpdateException.InnerException?.Message ?? dbUpdateException.Message);
+                                return false;
                             }
                         }
                         catch (Exception ex)
@@ -371,8 +376,7 @@ namespace IxroTra.Entityframework.Repositories
                             return false;
                         }
                     }
-                    // Reached after a successful save or a non-retried DbUpdateException, and ends
-                    // the loop.
+                    // Reached after a successful save, and ends the loop.
                     break;
                 } while (true);
             }
