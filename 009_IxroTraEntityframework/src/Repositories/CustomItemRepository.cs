@@ -252,9 +252,12 @@ public class CustomItemRepository : BaseRepository<CustomItem, string>, ICustomI
                         .Where(lcio => ci.CustomItemTemplate.CustomItemOptions.Any(cio =>
                             lcio.UserDefinedNumber == cio.UserDefinedNumber && lcio.FieldValue == cio.FieldValue))
                         .ToList();
+                    lstNewCustomItemOptions?.AddRange(ci.CustomItemTemplate.CustomItemOptions.Where(cio =>
+                        !localCustomItemOptions.Any(lcio =>
+                            lcio.UserDefinedNumber == cio.UserDefinedNumber && lcio.FieldValue == cio.FieldValue)));
 
                     // ToList never yields null, so this branch always replaces the options with
-                    // the matching stored ones, possibly an empty list. The AddRange branch does
+                    // the matching stored ones plus those not yet stored. The AddRange branch does
                     // not run.
                     if (lstNewCustomItemOptions != null)
                         ci.CustomItemTemplate.CustomItemOptions = lstNewCustomItemOptions;
@@ -428,7 +431,7 @@ public class CustomItemRepository : BaseRepository<CustomItem, string>, ICustomI
                             // extended codes 1555 (SQLITE_CONSTRAINT_PRIMARYKEY) and 787
                             // (SQLITE_CONSTRAINT_FOREIGNKEY) are told apart here. Any other
                             // constraint failure, or any other SqliteException, falls through with
-                            // needsRetry still false and the method returns true.
+                            // needsRetry still false and the method returns false.
                             case 19:
                                 if (sQLiteException.SqliteExtendedErrorCode == 1555)
                                 {
@@ -446,6 +449,12 @@ public class CustomItemRepository : BaseRepository<CustomItem, string>, ICustomI
 
                                 break;
                         }
+                    }
+
+                    if (!needsRetry)
+                    {
+                        Logger.Log(dbUpdateException.Message);
+                        return false;
                     }
                 }
                 catch (Exception ex)
