@@ -155,7 +155,7 @@ public class CustomItemTemplateRepository : ICustomItemTemplateRepository
         {
             var entity = entityEntry.Entity;
 
-            if (entity is CustomItemOption customItemOption)
+            if (entity is CustomItemOption customItemOption && entityEntry.State != EntityState.Deleted)
             {
                 using var scope = _dependencyResolver.CreateScope();
 
