@@ -271,7 +271,7 @@ public class DocumentRepository : BaseRepository<Document, Guid>, IDocumentRepos
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception ex) when (ex is not OperationCanceledException)
                 {
                     if (ex.InnerException != null) Logger.Log($"Exception occured at CreateAll method in BaseRepository class. Type = {item?.GetType()} -> \n{ex.InnerException.Message}");
                     Logger.Log(ex.Message);
