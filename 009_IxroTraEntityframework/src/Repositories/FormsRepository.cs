@@ -179,6 +179,13 @@ public class FormsRepository(ILogger logger, IDependencyResolver dependencyResol
                             }
                         }
                         sQLiteException = null;
+                        if (!needsRetry)
+                        {
+                            Logger.Log(
+                                "Exception occured at CreateAll method FormsRepository class. Type = Form -> \n" +
+                                (dbUpdateException.InnerException?.Message ?? dbUpdateException.Message));
+                            return false;
+                        }
                     }
                     catch (Exception ex)
                     {
