@@ -121,9 +121,9 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
         try
         {
             var dbContext = scope.Resolve<IDatabaseContext>();
-            // This counts every non-deleted row for the work order with no pay-type filter, so
-            // labor rows are counted too. Unlike the list queries, it logs and then rethrows.
-            return await dbContext.Labors.AsNoTracking().CountAsync(m => m.WorkOrderId == workOrderId && !m.IsDeleted,token);
+            // This counts non-deleted rows for the work order that carry one of the equipment
+            // pay-type codes. Unlike the list queries, it logs and then rethrows.
+            return await dbContext.Labors.AsNoTracking().CountAsync(m => m.WorkOrderId == workOrderId && !m.IsDeleted && (m.PayType == EquipmentUsage || m.PayType == EquipmentRegular || m.PayType == EquipmentOverTime || m.PayType == EquipmentDoubleTime),token);
         }
         catch (Exception e)
         {
@@ -211,6 +211,7 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
                     }
                     catch (DbUpdateException dbUpdateException)
                     {
+                        dbContext?.ChangeTracker.Clear();
                         if (dbUpdateException.InnerException is SqliteException sQLiteException)
                         {
 
@@ -241,7 +242,7 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
 
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception ex) when (ex is not OperationCanceledException)
                     {
 
                         if (ex.InnerException != null)
@@ -780,6 +781,11 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
                                     }
                                     break;
                             }
+                        }
+                        if (!needsRetry)
+                        {
+                            Logger.Log(dbUpdateException.Message);
+                            return false;
                         }
                     }
                     catch (Exception ex)
