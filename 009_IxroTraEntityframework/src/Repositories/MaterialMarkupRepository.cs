@@ -68,9 +68,8 @@ public class MaterialMarkupRepository(ILogger logger, IDependencyResolver depend
         catch (Exception e)
         {
             _logger.Log($" Error in fetching materialmarkup 'markupCode:{materialMarupCode}' \n Message: {e.Message} \n StackTrace:{e.StackTrace}");
-            // On failure an empty MaterialMarkup is returned rather than null, unlike a missing
-            // code.
-            return new MaterialMarkup();
+            // On failure null is returned, as for a missing code.
+            return null;
         }
     }
 
