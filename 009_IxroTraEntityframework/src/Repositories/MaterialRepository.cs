@@ -417,8 +417,8 @@ namespace IxroTra.Entityframework.Repositories
             }
         }
         /// <summary>
-        /// Returns true for a null list and false only for a foreign-key violation, any other
-        /// non-update exception, or exhausted retries. Taking the transition lock keeps this bulk
+        /// Returns true for a null list and false for a foreign-key violation, any other
+        /// exception, or exhausted retries. Taking the transition lock keeps this bulk
         /// save from interleaving with the sync-state updates below.
         /// </summary>
         public async Task<bool> CreateAllMaterials(List<Material> items, CancellationToken token)
@@ -489,6 +489,11 @@ namespace IxroTra.Entityframework.Repositories
                               && sQLiteForeignKeyViolationException.SqliteExtendedErrorCode is SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY)
                             {
                                 this.Logger.Log("ForeignKey violation Material");
+                                return false;
+                            }
+                            else
+                            {
+                                this.Logger.Log("Exception occured at CreateAll method MaterialRepository class. Type = Material -> \n" + (dbUpdateException.InnerException?.Message ?? dbUpdateException.Message));
                                 return false;
                             }
                         }
