@@ -238,7 +238,7 @@ public class NoteRepository : BaseRepository<Note, Guid>, INoteRepository
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception ex) when (ex is not OperationCanceledException)
                     {
                         if (ex.InnerException != null)
                         {
@@ -335,6 +335,12 @@ public class NoteRepository : BaseRepository<Note, Guid>, INoteRepository
                                     break;
                                 }
                             }
+                        }
+
+                        if (!needsRetry)
+                        {
+                            Logger.Log(dbUpdateException.InnerException?.Message ?? dbUpdateException.Message);
+                            return false;
                         }
                     }
                     catch (Exception ex)
