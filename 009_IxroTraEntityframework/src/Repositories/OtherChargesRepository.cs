@@ -157,11 +157,10 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
     }
 
     /// <summary>
-    /// This is async void, so the caller cannot await it. SaveChangesAsync in CreateAllOtherCharges
-    /// may run before entry states set after the first await are applied. Exceptions are only
-    /// logged.
+    /// This runs synchronously, so entry states are set before CreateAllOtherCharges calls
+    /// SaveChangesAsync. Exceptions are only logged.
     /// </summary>
-    protected override async void TrackChangeEntries(IEnumerable<EntityEntry> entries)
+    protected override void TrackChangeEntries(IEnumerable<EntityEntry> entries)
     {
         foreach (var entry in entries)
         {
@@ -174,8 +173,8 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
                     // IgnoreQueryFilters lets soft-deleted or filtered items count as existing.
                     // SingleOrDefault throws if more than one row shares the code and company
                     // pair; that throw is logged and the entry stays as it was.
-                    var dbOtherChargeItem = await dbContext.OtherChargeItems.IgnoreQueryFilters().AsNoTracking()
-                    .SingleOrDefaultAsync(oci => oci.OtherCostItemCode == otherChargeItem.OtherCostItemCode
+                    var dbOtherChargeItem = dbContext.OtherChargeItems.IgnoreQueryFilters().AsNoTracking()
+                    .SingleOrDefault(oci => oci.OtherCostItemCode == otherChargeItem.OtherCostItemCode
                                             && oci.CompanyCode == otherChargeItem.CompanyCode);
 
                     if (dbOtherChargeItem != null)
@@ -205,9 +204,8 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
                 {
                     var dbContext = scope.Resolve<IDatabaseContext>();
 
-                    // This uses synchronous Any, unlike the item branch. Soft-deleted rows are
-                    // included, so a deleted charge coming back is updated rather than
-                    // re-inserted.
+                    // Soft-deleted rows are included, so a deleted charge coming back is
+                    // updated rather than re-inserted.
                     bool isRecordExist = dbContext.OtherCharges is not null && dbContext.OtherCharges.IgnoreQueryFilters().AsNoTracking().Any(t => t.Id == otherCharge.Id);
 
                     if (isRecordExist)
@@ -459,7 +457,7 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
                         // AddRange marks every entity in the graph as Added. This pass flips rows
                         // that already exist to Modified so that SaveChanges updates them instead
                         // of hitting the unique constraint.
-                        TrackChangeEntries(dbContext.ChangeTracker.Entries());
+                        TrackChangeEntries(dbContext.ChangeTracker.Entries().ToList());
 
                         await dbContext.SaveChangesAsync();
                     }
@@ -467,8 +465,7 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
                 catch (DbUpdateException ex)
                 {
                     // Only a SQLite constraint failure (primary code 19) is acted on here. Any
-                    // other DbUpdateException leaves needsRetry false, so the loop exits and the
-                    // method returns true even though nothing was saved.
+                    // other DbUpdateException is logged and the method returns false.
                     if (ex.InnerException is SqliteException sqlEx)
                     {
                         switch (sqlEx.SqliteErrorCode)
@@ -493,6 +490,11 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
                                 }
                                 break;
                         }
+                    }
+                    if (!needsRetry)
+                    {
+                        Logger.Log(ex.Message);
+                        return false;
                     }
                 }
                 catch (Exception ex)
