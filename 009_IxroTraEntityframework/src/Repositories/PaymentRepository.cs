@@ -155,6 +155,12 @@ public class PaymentRepository : BaseRepository<Payment, Guid>, IPaymentReposito
                                 }
                             }
                         }
+
+                        if (!needsRetry)
+                        {
+                            Logger.Log(dbUpdateException.InnerException?.Message ?? dbUpdateException.Message);
+                            return false;
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -168,8 +174,7 @@ public class PaymentRepository : BaseRepository<Payment, Guid>, IPaymentReposito
 
                 }
 
-                // Leaves the loop on success. It also leaves on any DbUpdateException that is not
-                // a primary-key clash.
+                // Leaves the loop on success.
                 if (!needsRetry) break;
 
                 Logger.Log($"Item type to retry {payments.GetType()} count {payments.Count}");
