@@ -253,7 +253,7 @@ public class PhaseRepository(ILogger logger, IDependencyResolver dependencyResol
 
     /// <summary>
     /// Inserts all items in one SaveChanges. Returns true for null input or success; false on a
-    /// foreign key failure, any non-update exception, or when unique key failures persist.
+    /// foreign key failure, any other exception, or when unique key failures persist.
     /// </summary>
     public async Task<bool> CreateAllPhases(List<Phase> items, CancellationToken token)
     {
@@ -312,12 +312,17 @@ public class PhaseRepository(ILogger logger, IDependencyResolver dependencyResol
                                         Logger.Log("ForeignKey violation Phase");
                                         return false;
                                     }
-                                    // Other constraint failures and other SQLite errors fall
-                                    // through without retry and the method returns true.
+                                    // Other constraint failures and other SQLite errors are not
+                                    // retried and the method returns false.
                                     break;
                             }
                         }
 
+                        if (!needsRetry)
+                        {
+                            Logger.Log(dbUpdateException.Message);
+                            return false;
+                        }
                     }
                     catch (Exception ex)
                     {
