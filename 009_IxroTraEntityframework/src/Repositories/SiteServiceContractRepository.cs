@@ -77,13 +77,13 @@ public class SiteServiceContractRepository : ISiteServiceContractRepository
             var dbContext = scope.Resolve<IDatabaseContext>();
             
             // A contract is listed while today falls in its date window; a null BeginDate means
-            // open start, but a null EndDate fails the comparison and excludes the contract.
+            // open start and a null EndDate means open end.
             var serviceContracts =  await dbContext.SiteServiceContract
                 .AsNoTracking()
                 .Where(sc => sc.ServiceContractSiteCode == siteCode 
                 && sc.IsLookup 
                 && (sc.BeginDate == null || sc.BeginDate <= DateTime.Today)
-                && sc.EndDate >= DateTime.Today)
+                && (sc.EndDate == null || sc.EndDate >= DateTime.Today))
                 .OrderBy(v => v.ServiceContractCode)
                 .ToListAsync();
 
