@@ -306,7 +306,7 @@ namespace IxroTra.Entityframework.Repositories {
 		/// Decides whether each tracked entry is inserted or updated by checking what is already
 		/// stored, so a bulk add of existing rows updates them.
 		/// </summary>
-		protected override async void TrackChangeEntries(IEnumerable<EntityEntry> entries) {
+		protected override void TrackChangeEntries(IEnumerable<EntityEntry> entries) {
 
             foreach (var entry in entries) {
 				if (entry.Entity is TaskItem taskItem) {
@@ -314,8 +314,8 @@ namespace IxroTra.Entityframework.Repositories {
 					try {
 						var dbContext = scope.Resolve<IDatabaseContext>();
 						// Task items are matched by TaskCode and CompanyCode, not by Id.
-						var dbTaskItem = await dbContext.TaskItem.IgnoreQueryFilters().AsNoTracking()
-							.SingleOrDefaultAsync(ti => ti.TaskCode == taskItem.TaskCode && ti.CompanyCode == taskItem.CompanyCode);
+						var dbTaskItem = dbContext.TaskItem.IgnoreQueryFilters().AsNoTracking()
+							.SingleOrDefault(ti => ti.TaskCode == taskItem.TaskCode && ti.CompanyCode == taskItem.CompanyCode);
 
 						if (dbTaskItem is not null) {
 							// IsLookup only ever changes from false to true here, so a stored
@@ -403,7 +403,7 @@ namespace IxroTra.Entityframework.Repositories {
                                 }
                             }
                         }
-                        catch (Exception ex) {
+                        catch (Exception ex) when (ex is not OperationCanceledException) {
                             // Any other error is logged and the item is dropped without a retry.
                             if (ex.InnerException != null) Logger.Log($"Exception occured at CreateAll method in BaseRepository class. Type = {item?.GetType().ToString()} -> \n{ex.InnerException.Message}");
                             Logger.Log(ex.Message);
