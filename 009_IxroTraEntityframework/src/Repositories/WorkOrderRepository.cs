@@ -427,8 +427,8 @@ namespace IxroTra.Entityframework.Repositories
                         //Ensure assignments are tracked
                         existing.Assignments?.ForEach(poi => poi.WorkOrder = item);
 
-                        var removedAssignments = existing.Assignments
-                            .Where(a => !item.Assignments.Any(rem => rem.Id == a.Id))
+                        var removedAssignments = existing.Assignments?
+                            .Where(a => !(item.Assignments?.Any(rem => rem.Id == a.Id) ?? false))
                             .ToList();
 
                         if (removedAssignments != null && removedAssignments.Count > 0)
@@ -627,9 +627,9 @@ namespace IxroTra.Entityframework.Repositories
                     try
                     {
                         IDatabaseContext dbContext = scope.Resolve<IDatabaseContext>();
-                        // Unlike the other lookups, this one keeps query filters, so a
-                        // filtered-out job counts as absent and is marked Added.
-                        bool alreadyPresent = dbContext.Jobs?.AsNoTracking()
+                        // Like the other lookups, this one ignores query filters, so a
+                        // filtered-out job still counts as present and is not inserted again.
+                        bool alreadyPresent = dbContext.Jobs?.IgnoreQueryFilters().AsNoTracking()
                                                .Any(j => j.JobCode == job.JobCode) == true;
 
                         entry.State = alreadyPresent ? EntityState.Modified : EntityState.Added;
@@ -846,7 +846,7 @@ namespace IxroTra.Entityframework.Repositories
                 dbContext.Materials.RemoveRange(dbContext.Materials.IgnoreQueryFilters().AsTracking().Where(m => m.WorkOrderId == item.Id).ToList());
                 dbContext.PurchaseOrders.RemoveRange(dbContext.PurchaseOrders.IgnoreQueryFilters().AsTracking().Where(m => m.WorkOrderId == item.Id).ToList());
 
-                dbContext.SaveChangesAsync();
+                dbContext.SaveChangesAsync().GetAwaiter().GetResult();
 
             }
             catch (Exception e)
@@ -1092,7 +1092,7 @@ namespace IxroTra.Entityframework.Repositories
                                     }
                                 }
                         }
-                        catch (Exception ex)
+                        catch (Exception ex) when (ex is not OperationCanceledException)
                         {
                             if (ex.InnerException != null)
                             {
