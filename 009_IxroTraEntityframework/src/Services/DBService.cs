@@ -38,18 +38,18 @@ public class DBService : IDatabaseService
         }
     }
 
-    public Task<bool> EnsureDatabaseDeleted()
+    public async Task<bool> EnsureDatabaseDeleted()
     {
         try
         {
             using var scope = _serviceProvider.CreateScope();
             var dbContext = scope.Resolve<IDatabaseContext>();
-            return dbContext.EnsureDatabaseDeleted();
+            return await dbContext.EnsureDatabaseDeleted();
         }
         catch (Exception ex)
         {
             _logger.Log($"Deletion of Database Incurred an exception {ex}");
-            return Task.FromResult(false);
+            return false;
         }
     }
 
