@@ -432,10 +432,11 @@ namespace IxroTra.Mobile.Application.Auth
 		/// </summary>
 		private void SetViewErrorState(string errorText)
 		{
-			// LoginErrorText is not set here, so the label keeps whatever text it already holds.
+			// LoginErrorText is set on the main thread together with the visibility changes.
 			_logger.Log($"An error occurred in login: {errorText}");
 			Device.BeginInvokeOnMainThread(() =>
 			{
+				LoginErrorText = errorText;
 				IsLoading = false;
 				IsLoginErrorLabelVisible = true;
 				IsLoginWebViewVisible = false;
