@@ -380,7 +380,14 @@ namespace IxroTra.Mobile.Common.ClientSdk
 
                 // Body may be empty or non-JSON; a null result leaves the message empty instead of
                 // failing.
-                var errorResponse = JsonConvert.DeserializeObject<ErrorResponse>(responseBody);
+                ErrorResponse errorResponse = null;
+                try
+                {
+                    errorResponse = JsonConvert.DeserializeObject<ErrorResponse>(responseBody);
+                }
+                catch (JsonException)
+                {
+                }
                 return new MobileResponse<TOut>
                 {
                     HttpStatusCode = response.StatusCode,
@@ -447,7 +454,14 @@ namespace IxroTra.Mobile.Common.ClientSdk
                 // A success status can still carry an error payload; its code becomes the returned
                 // status.
                 var responseBody = await response.Content.ReadAsStringAsync();
-                var error = JsonConvert.DeserializeObject<ErrorResponse>(responseBody);
+                ErrorResponse error = null;
+                try
+                {
+                    error = JsonConvert.DeserializeObject<ErrorResponse>(responseBody);
+                }
+                catch (JsonException)
+                {
+                }
                 if (error != null)
                 {
                     return new MobileResponse<TOut>
