@@ -104,7 +104,7 @@ namespace IxroTra.Commons.Models
         {
             get
             {
-                return (IsEntityFailed || Status == SyncResult.Hidden);
+                return IsEntityFailed;
             }
         }
 
