@@ -88,9 +88,10 @@ namespace IxroTra.Mobile.Common.Repositories
                     // Any local lookup whose company and item code pair is missing from the remote
                     // set is retired, whichever company it belongs to. An empty remote set retires
                     // every lookup.
-                    var allRecordsToResetLookups = await context.CompanyEquipmentItems.IgnoreQueryFilters()
-                                                                                       .AsNoTracking().Where(cei => cei.IsLookup && !remoteCompanyEquipmentItems.Any(remoteItem => remoteItem.CompanyEquipmentItemCode == cei.CompanyEquipmentItemCode 
-                                                                                                                                                                                && remoteItem.CompanyCode == cei.CompanyCode)).ToListAsync();
+                    var allRecordsToResetLookups = (await context.CompanyEquipmentItems.IgnoreQueryFilters()
+                                                                                       .AsNoTracking().Where(cei => cei.IsLookup).ToListAsync())
+                                                                                       .Where(cei => !remoteCompanyEquipmentItems.Any(remoteItem => remoteItem.CompanyEquipmentItemCode == cei.CompanyEquipmentItemCode 
+                                                                                                                                                                                && remoteItem.CompanyCode == cei.CompanyCode)).ToList();
 
                     if (!allRecordsToResetLookups.IsNullOrEmpty())
                     {
