@@ -125,10 +125,10 @@ namespace IxroTra.Mobile.Common.Repositories
                                 entity.LastModified = item.LastModified;
                                 dbContext.Sites.Update(entity);
                             }
-                            else
+                            else if (item.LastModified >= entity.LastModified || (!entity.IsDeleted && !item.IsDeleted))
                             {
-                                // Any other incoming change replaces the stored row, even one that
-                                // is older than a stored deletion.
+                                // Any other incoming change replaces the stored row, unless it is
+                                // older than the stored row and either of them is a deletion.
                                 dbContext.Sites.Update(item);
                             }
                         }
