@@ -18,7 +18,7 @@ namespace IxroTra.Mobile.Common.Repositories
     {
         /// <summary>
         /// This delegate form also accepts a match on WorkOrderCode through the loaded WorkOrder
-        /// navigation. Either side's WorkOrder may be null, and two nulls compare equal here. The
+        /// navigation. Either side's WorkOrder may be null, and a null code never matches by code. The
         /// expression form in FindQuery matches on WorkOrderId only.
         /// </summary>
         public override Func<CustomItem, bool> GetFindQuery(CustomItem item)
@@ -26,7 +26,7 @@ namespace IxroTra.Mobile.Common.Repositories
             // Use both WorkOrderId and WorkOrderCode to find query because WorkOrderId is empty (Guid.Empty) when working offline
             return (customItem) =>
                 customItem.UserDefinedNumber == item.UserDefinedNumber
-                && (customItem.WorkOrderId == item.WorkOrderId || customItem.WorkOrder?.WorkOrderCode == item.WorkOrder?.WorkOrderCode);
+                && (customItem.WorkOrderId == item.WorkOrderId || (item.WorkOrder?.WorkOrderCode != null && customItem.WorkOrder?.WorkOrderCode == item.WorkOrder?.WorkOrderCode));
         }
 
         public async Task<List<CustomItem>> GetWorkOrderCustomItems(IEnumerable<Guid> workOrderIds,
@@ -519,8 +519,7 @@ namespace IxroTra.Mobile.Common.Repositories
                                     Logger.Log("Unique constraint failure adding item to retry " + nameof(CustomItem));
                                     // Only a unique constraint failure leads to a retry. A foreign
                                     // key failure returns false at once. Any other
-                                    // DbUpdateException leaves needsRetry false, so the method
-                                    // returns true below even though the save failed.
+                                    // DbUpdateException is logged and returns false.
                                     needsRetry = true;
                                 }
                                 // The extended result code for a foreign key constraint violation
@@ -530,6 +529,12 @@ namespace IxroTra.Mobile.Common.Repositories
                                     Logger.Log("ForeignKey violation " + nameof(CustomItem));
                                     return false;
                                 }
+                            }
+
+                            if (!needsRetry)
+                            {
+                                Logger.Log(ex.Message);
+                                return false;
                             }
                         }
                         catch (Exception ex)
