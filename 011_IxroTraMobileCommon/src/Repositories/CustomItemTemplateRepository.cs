@@ -76,7 +76,8 @@ namespace IxroTra.Mobile.Common.Repositories
                         // Update and AddAsync give every reachable option one blanket state; this
                         // resets each option to Modified or Added depending on whether its row
                         // already exists.
-                        CustomItemTrackChangeEntries(context.ChangeTracker.Entries());
+                        if (!template.IsDeleted)
+                            CustomItemTrackChangeEntries(context.ChangeTracker.Entries());
                         await context.SaveChangesAsync();
                     }
                 }
