@@ -246,6 +246,7 @@ namespace IxroTra.Mobile.Common.Repositories
                         }
                         catch (DbUpdateException ex)
                         {
+                            Logger.Log($"DbUpdateException at CreateAll method in DocumentRepository class. Type = {item?.GetType()} -> \n" + (ex.InnerException?.Message ?? ex.Message));
                             if (ex.InnerException != null)
                             {
                                 var innerEx = ex.InnerException as SqliteException;
@@ -275,7 +276,7 @@ namespace IxroTra.Mobile.Common.Repositories
                             }
                             //should be resilient enough to know that others can be run even if one fails to properly insert/update
                         }
-                        catch (Exception ex)
+                        catch (Exception ex) when (!(ex is OperationCanceledException))
                         {
                             if (ex.InnerException != null)
                             {
