@@ -147,8 +147,8 @@ namespace IxroTra.Mobile.Common.Repositories
         }
 
         /// <summary>
-        /// Counts every non-deleted entry of the work order, whatever its pay type, so labor rows
-        /// are counted too. This count rethrows on error, unlike the list readers, so the caller
+        /// Counts the non-deleted company-equipment entries of the work order, meaning any of the
+        /// four equipment pay types. This count rethrows on error, unlike the list readers, so the caller
         /// sees the failure.
         /// </summary>
         public async Task<int> GetWorkOrderCompanyEquipmentCount(Guid workOrderId, CancellationToken token = default(CancellationToken))
@@ -158,7 +158,9 @@ namespace IxroTra.Mobile.Common.Repositories
                 token.ThrowIfCancellationRequested();
                 try
                 {
-                    var labors = await dbContext.Labors.Where(m => m.WorkOrderId == workOrderId && !m.IsDeleted)
+                    var labors = await dbContext.Labors.Where(m => m.WorkOrderId == workOrderId && !m.IsDeleted &&
+                         (m.PayType == EquipmentUsage || m.PayType == EquipmentRegular ||
+                         m.PayType == EquipmentOverTime || m.PayType == EquipmentDoubleTime))
                          .CountAsync(token);
                     return labors;
                 }
@@ -245,8 +247,7 @@ namespace IxroTra.Mobile.Common.Repositories
                         try
                         {
                             // This is thrown inside the try block, and the general catch below
-                            // logs it and moves to the next item. Cancelling therefore does not
-                            // stop the loop.
+                            // lets it through to the caller.
                             token.ThrowIfCancellationRequested();
                             if (item != null && !item.IsSoftDelete && item.IsDeleted)
                             {
@@ -259,6 +260,7 @@ namespace IxroTra.Mobile.Common.Repositories
                         }
                         catch (DbUpdateException exc)
                         {
+                            Logger.Log($"Update error at CreateAll. Type = {item?.GetType()} -> {exc.InnerException?.Message ?? exc.Message}");
                             if (exc.InnerException is SqliteException sqliteException)
                             {
                                 switch (sqliteException.SqliteErrorCode)
@@ -283,7 +285,7 @@ namespace IxroTra.Mobile.Common.Repositories
                                 }
                             }
                         }
-                        catch (Exception exc)
+                        catch (Exception exc) when (!(exc is OperationCanceledException))
                         {
                             if (exc.InnerException != null)
                             {
