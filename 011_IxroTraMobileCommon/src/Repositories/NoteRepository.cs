@@ -107,9 +107,11 @@ namespace IxroTra.Mobile.Common.Repositories
                 {
                     // A note counts only when its rich text, after HTML parsing, is neither null
                     // nor empty. Errors are rethrown here rather than returning 0.
-                    int response = await dbContext.Note
-                                             .CountAsync(x => x.WorkOrderId == workOrderId
-                                             && !string.IsNullOrEmpty(HtmlAgilityHelper.ParseWorkOrderNotesUsingHtmlAgility(x.NoteRichText)), token);
+                    int response = (await dbContext.Note
+                                             .Where(x => x.WorkOrderId == workOrderId)
+                                             .Select(x => x.NoteRichText)
+                                             .ToListAsync(token))
+                                             .Count(t => !string.IsNullOrEmpty(HtmlAgilityHelper.ParseWorkOrderNotesUsingHtmlAgility(t)));
                     return response;
                 }
 
@@ -389,6 +391,10 @@ namespace IxroTra.Mobile.Common.Repositories
                                         }
                                     }
                                 }
+                            }
+                            if (!needsRetry)
+                            {
+                                return false;
                             }
                         }
                         catch (Exception e)
