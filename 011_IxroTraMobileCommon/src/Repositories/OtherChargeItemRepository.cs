@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.ChangeTracking;
 using IxroTra.Mobile.Common.Services.Interfaces;
 using IxroTra.Mobile.Common.Services.Interfaces.Database;
 using IxroTra.Mobile.Common.Settings;
@@ -73,24 +74,28 @@ namespace IxroTra.Mobile.Common.Repositories
                             .IgnoreQueryFilters()
                             .SingleOrDefaultAsync(o => o.OtherCostItemCode == remoteOtherChargeItem.OtherCostItemCode && o.CompanyCode == remoteOtherChargeItem.CompanyCode);
 
+                        EntityEntry<OtherChargeItem> entry;
                         if (itemToUpdate != null)
                         {
-                            context.OtherChargeItems.Update(remoteOtherChargeItem);
+                            entry = context.OtherChargeItems.Update(remoteOtherChargeItem);
                         }
                         else
                         {
-                            await context.OtherChargeItems.AddAsync(remoteOtherChargeItem);
+                            entry = await context.OtherChargeItems.AddAsync(remoteOtherChargeItem);
                         }
 
                         await context.SaveChangesAsync();
+                        entry.State = EntityState.Detached;
                     }
 
                     // Get all items that we are not updating, and reset their lookup property
-                    var itemsNotInLookup = await context.OtherChargeItems
+                    var itemsNotInLookup = (await context.OtherChargeItems
                         .IgnoreQueryFilters()
                         .AsNoTracking()
-                        .Where(o => o.IsLookup && !remoteOtherChargeItems.Any(remoteItem => remoteItem.OtherCostItemCode == o.OtherCostItemCode && remoteItem.CompanyCode == o.CompanyCode))
-                        .ToListAsync();
+                        .Where(o => o.IsLookup)
+                        .ToListAsync())
+                        .Where(o => !remoteOtherChargeItems.Any(remoteItem => remoteItem.OtherCostItemCode == o.OtherCostItemCode && remoteItem.CompanyCode == o.CompanyCode))
+                        .ToList();
 
                     // Reset lookup property
                     itemsNotInLookup.ForEach(w => w.IsLookup = false);
