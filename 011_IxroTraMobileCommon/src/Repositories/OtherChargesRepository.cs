@@ -176,11 +176,10 @@ namespace IxroTra.Mobile.Common.Repositories
         protected override bool RequireTransitionLock() => false;
 
         /// <summary>
-        /// Runs as async void, so callers cannot await it. The state of each entry may still be
-        /// unset when this method returns to the caller, and exceptions that escape the catch
-        /// blocks are not observed by the caller.
+        /// Runs synchronously, so the state of each entry is set before this method returns to
+        /// the caller.
         /// </summary>
-        protected override async void TrackChangeEntries(IEnumerable<EntityEntry> entries)
+        protected override void TrackChangeEntries(IEnumerable<EntityEntry> entries)
         {
             foreach (var entry in entries)
             {
@@ -193,10 +192,10 @@ namespace IxroTra.Mobile.Common.Repositories
                             // Ignores query filters so that rows hidden by global filters still
                             // count as existing. Without this a filtered row would be re-added
                             // under the same code and company, rather than updated.
-                            var otherChargeItemInDb = await dbContext.OtherChargeItems
+                            var otherChargeItemInDb = dbContext.OtherChargeItems
                                 .IgnoreQueryFilters()
                                 .AsNoTracking()
-                                .SingleOrDefaultAsync(oci => oci.OtherCostItemCode == otherChargeItem.OtherCostItemCode &&
+                                .SingleOrDefault(oci => oci.OtherCostItemCode == otherChargeItem.OtherCostItemCode &&
                                   oci.CompanyCode == otherChargeItem.CompanyCode);
 
                             if (otherChargeItemInDb != null)
