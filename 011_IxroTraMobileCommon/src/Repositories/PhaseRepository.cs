@@ -174,7 +174,7 @@ namespace IxroTra.Mobile.Common.Repositories
                     }
                     // remotePhases is enumerated again here and must yield the same items; an
                     // empty input marks all lookup phases stale.
-                    var lookupPhases = await context.Phases.AsNoTracking().Where(p => p.IsLookup && !remotePhases.Any(remotePhase => remotePhase.PhaseCode == p.PhaseCode && remotePhase.JobCode == p.JobCode && remotePhase.CostTypeCode == p.CostTypeCode)).ToListAsync();
+                    var lookupPhases = (await context.Phases.AsNoTracking().Where(p => p.IsLookup).ToListAsync()).Where(p => !remotePhases.Any(remotePhase => remotePhase.PhaseCode == p.PhaseCode && remotePhase.JobCode == p.JobCode && remotePhase.CostTypeCode == p.CostTypeCode)).ToList();
                     lookupPhases.ForEach(p => p.IsLookup = false);
                     context.Phases.UpdateRange((IEnumerable<Phase>)lookupPhases);
                     await context.SaveChangesAsync();
