@@ -31,13 +31,13 @@ namespace IxroTra.Mobile.Common.Repositories
                 try
                 {
                     // Newest order date first. Within a date, orders with a code come before those
-                    // without, because false sorts before true. Deleted orders are not excluded
-                    // here, unlike the overload below.
+                    // without, because false sorts before true. Deleted orders are excluded
+                    // here, as in the overload below.
                     var lstWorkOrderPO = await context.PurchaseOrders
                                 .AsNoTracking()
                                 .Include(p => p.WorkOrder)
                                 .Include(p => p.Items)
-                                .Where(p => p.WorkOrderId == workOrderId)
+                                .Where(p => p.WorkOrderId == workOrderId && !p.IsDeleted)
                                 .OrderByDescending(p => p.OrderDate)
                                 .ThenBy(p => string.IsNullOrWhiteSpace(p.PurchaseOrderCode))
                                 .ThenBy(p => p.PurchaseOrderCode)
