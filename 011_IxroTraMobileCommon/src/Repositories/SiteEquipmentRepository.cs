@@ -78,7 +78,7 @@ namespace IxroTra.Mobile.Common.Repositories
                     .AsNoTracking()
                     .Include(se => se.Site)
                     .Include(se => se.SiteEquipmentType)
-                    .Where(se => se.SiteCode == siteId && se.StatusFlag == "A")
+                    .Where(se => se.SiteCode == siteId && se.StatusFlag == "A" && !se.IsDeleted)
                     .OrderBy(se => se.SystemType.ToLower())
                     .ToListAsync(token);
                 return value;
