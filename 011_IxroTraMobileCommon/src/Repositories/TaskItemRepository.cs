@@ -72,7 +72,9 @@ namespace IxroTra.Mobile.Common.Repositories
 
                 try
                 {
-                    foreach (var remoteTaskItem in remoteTaskItems)
+                    foreach (var remoteTaskItem in remoteTaskItems
+                                 .GroupBy(r => new { r.TaskCode, r.CompanyCode })
+                                 .Select(g => g.Last()))
                     {
                         // IgnoreQueryFilters lets rows excluded by global filters still count as
                         // existing, so they are updated in place rather than added a second time.
@@ -92,8 +94,7 @@ namespace IxroTra.Mobile.Common.Repositories
                         }
 
                         // Saving inside the loop lets the next lookup see the rows written for
-                        // earlier items, so a code repeated in the download is updated, not
-                        // inserted twice.
+                        // earlier items.
                         await context.SaveChangesAsync();
                     }
 
@@ -101,10 +102,12 @@ namespace IxroTra.Mobile.Common.Repositories
                     // from the download are flagged IsLookup false and kept, not deleted. The
                     // filter covers every company, so one company's download deactivates other
                     // companies' lookup rows.
-                    var itemsRemovedFromRemote = await context.TaskItem.IgnoreQueryFilters().AsNoTracking()
-                        .Where(t => t.IsLookup && !remoteTaskItems.Any(remoteItem =>
+                    var itemsRemovedFromRemote = (await context.TaskItem.IgnoreQueryFilters().AsNoTracking()
+                        .Where(t => t.IsLookup)
+                        .ToListAsync())
+                        .Where(t => !remoteTaskItems.Any(remoteItem =>
                                         remoteItem.TaskCode == t.TaskCode && remoteItem.CompanyCode == t.CompanyCode))
-                        .ToListAsync();
+                        .ToList();
 
                     if (!itemsRemovedFromRemote.IsNullOrEmpty())
                     {
