@@ -410,12 +410,12 @@ namespace IxroTra.Mobile.Common.Repositories
         /// Decides insert versus update for each tracked entry by checking the database in a
         /// separate context, instead of relying on key values.
         /// </summary>
-        protected override async void TrackChangeEntries(IEnumerable<EntityEntry> entries)
+        protected override void TrackChangeEntries(IEnumerable<EntityEntry> entries)
         {
             foreach (var entry in entries)
             {
                 // TaskItem rows are matched on the pair TaskCode and CompanyCode, not on their
-                // key. If more than one row matches, SingleOrDefaultAsync throws, the error is
+                // key. If more than one row matches, SingleOrDefault throws, the error is
                 // logged, and the entry's state is left unchanged.
                 if (entry.Entity is TaskItem taskItem)
                 {
@@ -423,9 +423,9 @@ namespace IxroTra.Mobile.Common.Repositories
                     {
                         try
                         {
-                            var task = await dbContext.TaskItem.AsNoTracking()
+                            var task = dbContext.TaskItem.AsNoTracking()
                                 .IgnoreQueryFilters()
-                                .SingleOrDefaultAsync(ti => ti.TaskCode == taskItem.TaskCode && ti.CompanyCode == taskItem.CompanyCode);
+                                .SingleOrDefault(ti => ti.TaskCode == taskItem.TaskCode && ti.CompanyCode == taskItem.CompanyCode);
                             if (task != null)
                             {
                                 // IsLookup is only ever raised to true from the stored row, never
