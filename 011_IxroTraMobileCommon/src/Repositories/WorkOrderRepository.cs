@@ -146,9 +146,10 @@ namespace IxroTra.Mobile.Common.Repositories
                 var result = 0L;
                 try
                 {
-                    // MaxAsync throws on an empty sequence. The catch logs it and leaves result at
-                    // 0, which becomes an empty string below.
-                    result = await context.WorkOrderItems.AsNoTracking().Where(w => long.TryParse(w.WorkOrderCode, out result)).Select(w => long.Parse(w.WorkOrderCode)).MaxAsync(token).ConfigureAwait(false);
+                    // Codes are parsed in memory. When none parses, result is 0, which becomes an
+                    // empty string below.
+                    var codes = await context.WorkOrderItems.AsNoTracking().Select(w => w.WorkOrderCode).ToListAsync(token).ConfigureAwait(false);
+                    result = codes.Where(c => long.TryParse(c, out _)).Select(c => long.Parse(c)).DefaultIfEmpty(0L).Max();
                 }
                 catch (Exception e)
                 {
