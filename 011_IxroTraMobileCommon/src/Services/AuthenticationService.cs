@@ -88,7 +88,7 @@ namespace IxroTra.Mobile.Common.Services
 	        var hasConnection = await _connectionService.CheckConnectionForLogin(cancellationToken.Token);
             string bearerToken = string.Empty;
             if (hasConnection) {
-                RefreshTokenLock.Wait();
+                await RefreshTokenLock.WaitAsync().ConfigureAwait(false);
                 try {
                     // Re-checks after taking the lock because another caller may already have
                     // stored a fresh token. In that case the current bearer token is returned
