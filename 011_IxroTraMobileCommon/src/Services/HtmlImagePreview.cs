@@ -48,9 +48,10 @@ namespace IxroTra.Mobile.Common.Services
             Uri toUri = new Uri(toPath, UriKind.Absolute);
 
             Uri relativeUri = fromUri.MakeRelativeUri(toUri);
-            // MakeRelativeUri escapes characters such as spaces as %20. Unescaping restores a
-            // plain file path, and separators are switched to the platform's own.
-            String relativePath = Uri.UnescapeDataString(relativeUri.ToString()).Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+            // MakeRelativeUri escapes characters such as spaces as %20. The escaped form is kept, with
+            // parentheses escaped too, so it stays valid in an unquoted CSS url(); separators are
+            // switched to the platform's own.
+            String relativePath = relativeUri.OriginalString.Replace("(", "%28").Replace(")", "%29").Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
             return relativePath;
         }
 
