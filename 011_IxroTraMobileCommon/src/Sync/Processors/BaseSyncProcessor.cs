@@ -203,6 +203,12 @@ namespace IxroTra.Mobile.Common.Sync.Processors
                                         var retrySyncInformation = new RetrySyncInformation(entityItemIdentifier, (int)results.HttpStatusCode, lastModified); 
                                         EventAggregator.GetEvent<RetryFailedEvent>().Publish(retrySyncInformation);
                                     }
+                                    else
+                                    {
+                                        fetchResult.Key = FailedSyncKey.Conflict;
+                                        fetchResult.Result = default;
+                                        return fetchResult;
+                                    }
                                 }
                                 else
                                 {
