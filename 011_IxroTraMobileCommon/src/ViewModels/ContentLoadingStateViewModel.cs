@@ -407,7 +407,7 @@ namespace IxroTra.Mobile.Common.ViewModels {
             public bool IsErrorVisible { get { return true; } }
 
             public ILoadingState DiskStarted() {
-                return new CharmSkeletonState();
+                return new DownSkeletonState();
             }
 
             public ILoadingState DiskFinishedWithContent() {
