@@ -171,7 +171,7 @@ namespace IxroTra.Mobile.Common.ViewModels
             {
                   // Reloads through the same path as the initial load, keeping any changed
                   // selection.
-                  await this.PopulateItemSource(this.selectionListSettings);
+                  await this.PopulateItemSource(this.listSettings);
             }));
 
         /// <summary>
@@ -1257,8 +1257,8 @@ namespace IxroTra.Mobile.Common.ViewModels
                 this.SearchPlaceHolder = this.listSettings.SearchPlaceHolder;
                 this.EmptyListPlaceHolder = this.listSettings.EmptyListPlaceHolder;
                 this.SearchPredicate = this.listSettings.SearchPredicate;
-                // Lets the settings request a reload. The command reads selectionListSettings,
-                // which OnNavigatingTo assigns from this method's return value.
+                // Lets the settings request a reload. The command reads listSettings, which is
+                // assigned at the start of this method.
                 this.listSettings.UpdateListCommand = this.UpdateListCommand;
 
                 if (this.navParameters != null)
@@ -1416,7 +1416,7 @@ namespace IxroTra.Mobile.Common.ViewModels
             // Used after an expander tap. It resolves settings for the same listType again and
             // reloads the items.
             var listSettings = this.SelectionListSettingsFactory.Resolve(this.listType);
-            this.ShowExpanded = listSettings.ShowExpanded;
+            this.ShowExpanded = this.ShowExpanded || listSettings.ShowExpanded;
             this.IsGrouped = listSettings.IsGrouped;
 
             var itemSource = await listSettings.GetItemSourceAsync(this.navParameters, null);
