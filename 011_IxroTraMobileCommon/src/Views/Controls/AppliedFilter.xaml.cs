@@ -80,6 +80,12 @@
                         FiltersList.IsVisible = true;
                     }
                 }
+                else
+                {
+                    SingleFilterLabel.IsVisible = false;
+                    FiltersList.IsVisible = false;
+                    FiltersList.ItemsSource = null;
+                }
             }
             
             /// <summary>
