@@ -36,6 +36,7 @@ namespace IxroTra.Mobile.Common.Views.Controls
             HasUnevenRows = true;
             InputTransparent = true;
             BackgroundColor = Colors.BritetecWhite;
+            SetConstantItemsSource(SkeletonCount);
         }
 
         public int SkeletonCount
