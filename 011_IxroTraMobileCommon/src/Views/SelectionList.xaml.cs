@@ -20,8 +20,12 @@ namespace IxroTra.Mobile.Common.Views
         private void SearchTextChanged(object sender, TextChangedEventArgs e)
 		{
 			// Picks whichever of the three list views is in use: grouped takes precedence over
-			// multi-select, and the plain list is the fallback. ViewModel is dereferenced here
-			// before the null check below.
+			// multi-select, and the plain list is the fallback. Nothing is filtered until a
+			// view model is bound.
+			if (ViewModel == null)
+			{
+				return;
+			}
 			SfListView dataSource = ViewModel.IsGrouped ? CreateEditGroupedListView : ViewModel.IsMultiSelect ? CreateEditMultiSelectListView : CreateEditListView;
 
 			// The filter is reassigned on every keystroke, and RefreshFilter must follow so the
