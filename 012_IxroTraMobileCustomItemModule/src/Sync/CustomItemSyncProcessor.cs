@@ -481,16 +481,16 @@ namespace IxroTra.Mobile.CustomItemModule.Sync
             using (Logger.LogTimer("[DB_CUSTOMITEM_UPDATE]"))
             {
                 // Accepted items from the server overwrite their local rows after failures have
-                // been recorded.
-                await Repository.UpsertAll(customItemsMobile, token);
+                // been recorded, except rows edited again while the POST was in flight.
+                await Repository.UpsertAll(customItemsMobile.Where(m => !pendingCustomItemsChangedAfterPush.Any(p => p.UserDefinedNumber == m.UserDefinedNumber && p.WorkOrderId == m.WorkOrderId)).ToList(), token);
             }
 
             if (pendingCustomItemsChangedAfterPush.Any())
             {
-                // This starts a nested push for those edits inside the current one. It does not
-                // take the push lock again, and it repeats for as long as edits keep arriving
+                // Those edits of this work order are sent again inside the current push. It does
+                // not take the push lock again, and it repeats for as long as edits keep arriving
                 // during pushes.
-                await StartPushAsync(token);
+                await UpdateCustomItemAsync(pendingCustomItemsChangedAfterPush, entityItemIdentifier, token);
             }
             EventAggregator.GetEvent<EntityPostResponseEvent>()
                 .Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
