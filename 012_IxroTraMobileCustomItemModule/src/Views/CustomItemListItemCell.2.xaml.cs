@@ -12,10 +12,6 @@ namespace IxroTra.Mobile.CustomItemModule.Views
     {
         /// <summary>
         /// The command takes the row's CustomItemListItemCellViewModel as its parameter.
-        /// </summary>
-        public DelegateCommand<CustomItemListItemCellViewModel> EditCommand { get; set; }
-
-        /// <summary>
         /// Registered under the name "EditCommand" so XAML can bind it. It stays null until the
         /// list supplies a command, and binds two-way by default.
         /// </summary>
