@@ -118,11 +118,6 @@ namespace IxroTra.Mobile.Database.Migrations
                 name: "IX_Assignment_TechnicianCode",
                 table: "Assignment",
                 column: "TechnicianCode");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_Assignment_WorkOrderId",
-                table: "Assignment",
-                column: "WorkOrderId");
         }
     }
 }
