@@ -30,13 +30,17 @@ namespace IxroTra.Mobile.Database.Migrations
                     IsUploadError = table.Column<bool>(nullable: false),
                     IsUploadFatalError = table.Column<bool>(nullable: false),
                     LastSyncError = table.Column<DateTime>(nullable: true),
-                    LastSyncErrorMessage = table.Column<double>(nullable: false),
-                    LastSyncErrorRetryCount = table.Column<bool>(nullable: false),
+                    LastSyncErrorMessage = table.Column<string>(nullable: true),
+                    LastSyncErrorRetryCount = table.Column<int>(nullable: false),
                     LastSyncLocalDate = table.Column<DateTimeOffset>(nullable: false),
                     LastSyncSpecificErrorMessage = table.Column<string>(nullable: true),
                     MyKey = table.Column<int>(nullable: false),
                     SomeString = table.Column<string>(nullable: true),
                     WorkOrderId = table.Column<Guid>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Assignment", x => x.Id);
                 });
 
             // SELECT * copies by column position, not by name, so the column list above must match
