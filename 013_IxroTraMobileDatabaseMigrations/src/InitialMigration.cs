@@ -206,7 +206,7 @@ namespace IxroTra.Mobile.Database.Migrations
                     // The mapping repeats the database cascade so EF Core also deletes tracked
                     // notes when their form is deleted in the same context.
                     b.HasOne("IxroTra.Mobile.Database.CCIForm", "CCIForm")
-                        .WithMany("Notes")
+                        .WithMany()
                         .HasForeignKey("FormGuid")
                         .OnDelete(DeleteBehavior.Cascade);
                 });
