@@ -50,22 +50,21 @@ namespace IxroTra.Mobile.Database
             };
         }
 
-        public Task<bool> EnsureDatabaseDeleted()
+        public async Task<bool> EnsureDatabaseDeleted()
         {
             try
             {
                 using (var context = UnityContainer.Resolve<IDatabaseContext>())
                 {
-                    // The task is returned without awaiting, so the context is disposed when this
-                    // method returns, possibly while deletion is still running, and exceptions
-                    // from the task are not caught here.
-                    return context.EnsureDatabaseDeleted();
+                    // The task is awaited, so the context stays alive until deletion completes,
+                    // and exceptions from the task are caught here.
+                    return await context.EnsureDatabaseDeleted();
                 }
             }
             catch (Exception ex)
             {
                 _logger.Log($"Deletion of Database Incurred an exception {ex}");
-                return Task<bool>.FromResult(false);
+                return false;
             };
         }
 
