@@ -167,6 +167,10 @@ namespace IxroTra.Mobile.Database.Migrations
                     UpdateStatus = table.Column<bool>(type: "INTEGER", nullable: false),
                     WorkOrderCode = table.Column<string>(type: "TEXT", nullable: true),
                     ServiceContractSiteCode = table.Column<string>(type: "TEXT", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_WorkOrder", x => x.Id);
                 });
 
 
