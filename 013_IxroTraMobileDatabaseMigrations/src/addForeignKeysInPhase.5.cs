@@ -12,7 +12,7 @@ namespace IxroTra.Mobile.Database.Migrations
     /// </summary>
     [DbContext(typeof(DatabaseContext))]
     [Migration("20200217101156_addForeignKeysInPhase")]
-    public class addForeignKeysInPhase : Migration
+    public partial class addForeignKeysInPhase : Migration
     {
         /// <summary>
         /// Creates WorkOrder with its links to Customer, Job, Site, Status and temp_Phase, then
@@ -262,6 +262,10 @@ namespace IxroTra.Mobile.Database.Migrations
 							.Annotation("MaxValue", 2147483647L)
 							.Annotation("MinValue", -2147483648L)
 							.Annotation("Storage", "TEXT")
+					},
+					constraints: table =>
+					{
+						table.PrimaryKey("PK_temp_Phase", x => new { x.CostTypeCode, x.PhaseCode, x.JobCode });
 					});
 			}
 		}
