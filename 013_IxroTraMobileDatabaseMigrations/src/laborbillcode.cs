@@ -18,14 +18,14 @@ namespace IxroTra.Mobile.Database.Migrations
         protected override void Up(MigrationBuilder migrationBuilder)
         {
 
-			// Existing rows get an empty string as their discriminator because the column is NOT
-			// NULL. An empty string matches neither "Technician" nor "TechnicianDetail", so those
-			// rows drop out of type-filtered queries until their discriminator is set.
+			// Existing rows get "Technician" as their discriminator because the column is NOT
+			// NULL. Those rows therefore load as plain Technician rows in type-filtered queries
+			// until their discriminator is changed.
 			migrationBuilder.AddColumn<string>(
 				name: "Discriminator",
 				table: "Technician",
 				nullable: false,
-				defaultValue: "");
+				defaultValue: "Technician");
 			
 			// The column is nullable so that it can be added to rows that already exist. The
 			// target model maps AllWareHouseFlag as a non-nullable bool, though, so a row where it
