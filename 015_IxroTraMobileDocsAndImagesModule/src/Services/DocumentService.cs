@@ -150,6 +150,7 @@ namespace IxroTra.Mobile.DocsAndImagesModule.Services
                     // The work order id is read from the first key and is blank when the
                     // dictionary is empty.
                     Logger.Log($"Error in Saving documents/images for WorkOrder {documentDictionary.Keys.FirstOrDefault()?.WorkOrderId} \n Message: {ex.Message}");
+                    throw;
                 }
             }
         }
