@@ -534,10 +534,9 @@ namespace IxroTra.Mobile.DocsAndImagesModule.Sync
                 // method returns without ever marking the work order as downloading.
                 _downloadingWorkOrders.Add(workOrderId);
                 List<Task> tasks = new List<Task>();
-                // Parallel.ForEach does not await an async lambda: each body runs only until its
-                // first await and then returns, so the loop can finish before every task has been
-                // added to tasks. Tasks added later are not included in the WhenAll below.
-                Parallel.ForEach(workOrderDocuments, async (document) =>
+                // Each document gets its own task, which completes only after its download has
+                // finished, so the WhenAll below waits for every download.
+                tasks.AddRange(workOrderDocuments.Select(async (document) =>
                 {
                     try
                     {
@@ -554,7 +553,7 @@ namespace IxroTra.Mobile.DocsAndImagesModule.Sync
                         if (syncInfo == null || syncInfo.SyncErrorCode != (int)HttpStatusCode.RequestEntityTooLarge)
                         {
                             Task<PathResult> task = DocsImagesCacheService.GetFilePathResultAsync(document, forHistory, cancellationToken);
-                            tasks.Add(task);
+                            await task;
                         }
                     }
                     catch (OperationCanceledException exc)
@@ -565,7 +564,7 @@ namespace IxroTra.Mobile.DocsAndImagesModule.Sync
                     {
                         LogException(ex);
                     }
-                });
+                }));
 
                 // The work order is removed from _downloadingWorkOrders in a continuation that
                 // runs whether the downloads succeed, fail or are cancelled. While the id is in
