@@ -124,7 +124,7 @@ namespace IxroTra.Mobile.DocsAndImagesModule.Views
         // description on one line. UWP editors insert "\r" and the others "\n".
         if (e.NewTextValue.EndsWith(newLine, StringComparison.InvariantCultureIgnoreCase))
         {
-          DescriptionEditor.Text = e.OldTextValue;
+          DescriptionEditor.Text = e.OldTextValue ?? string.Empty;
         }
 
         // Reads the editor text rather than e.NewTextValue, because a rejected line break may just
