@@ -375,10 +375,9 @@ namespace IxroTra.Mobile.MaterialModule.Sync
                         ItemId = entityItemIdentifier.ParentId
                     };
 
-                    // The work order refresh and the 412 handling in the continuation are not
-                    // awaited by this loop: ContinueWith with an async lambda yields a task that
-                    // is dropped, so deletes, upserts and the recursive push below can run before
-                    // it finishes.
+                    // The work order refresh and the 412 handling in the continuation are
+                    // awaited by this loop through Unwrap, so deletes, upserts and the recursive
+                    // push below run only after it finishes.
                     await Task.Run(async () =>
                     {
                         var workOrderSync = SyncManager.GetSyncProcessorByModel<WorkOrder>() as WorkOrderSyncProcessor;
@@ -423,7 +422,7 @@ namespace IxroTra.Mobile.MaterialModule.Sync
                                    EventAggregator.GetEvent<MaterialSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.AreaItems, workOrder.Id));
                                }
                            }
-                       });
+                       }).Unwrap();
                 }
 
                 // Only 410 removes the local record; 400 and 412 stay in the delete list just so
@@ -454,8 +453,8 @@ namespace IxroTra.Mobile.MaterialModule.Sync
             using (Logger.LogTimer("[DB_MATERIALS_UPDATE]"))
             {
                 // Accepted records are written after all error handling, so they replace the local
-                // rows with the server's state.
-                await Repository.UpsertAll(materialsMobile, token);
+                // rows with the server's state, except rows edited again while the push was running.
+                await Repository.UpsertAll(materialsMobile.Where(m => !pendingMaterialsChangedAfterPush.Any(p => p.Id == m.Id)).ToList(), token);
             }
 
             // Starts another full push when local edits arrived during this push. Because this
