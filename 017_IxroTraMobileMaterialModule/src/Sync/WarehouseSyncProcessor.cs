@@ -77,9 +77,8 @@ namespace IxroTra.Mobile.MaterialModule.Sync
                     ParentItemType = EntityItemType.Warehouse,
                     ParentId = AppSettingService.DefaultWarehouseCode
                 };
-                // This call is not awaited, so Pull can finish before the item sync does.
-                // Exceptions from PullItem do not reach this caller.
-                PullItem(entityItemBody, userRequested, token);
+                // Pull finishes only after the item sync does, and its exceptions reach this caller.
+                await PullItem(entityItemBody, userRequested, token).ConfigureAwait(false);
             }
         }
 
@@ -89,9 +88,9 @@ namespace IxroTra.Mobile.MaterialModule.Sync
         /// </summary>
         public async Task PullItem(EntityItemIdentifier entityItemIdentifier, bool userRequested, CancellationToken token, DateTimeOffset? lastModified = null)
         {
-            // The argument exception is thrown only when both parts of this condition hold. Before
+            // The argument exception is thrown when either part of this condition holds. Before
             // the throw, NotSyncingEvent is published so listeners stop waiting.
-            if (string.IsNullOrEmpty(entityItemIdentifier.ParentId) && entityItemIdentifier.ParentId.Equals(Guid.Empty.ToString()))
+            if (string.IsNullOrEmpty(entityItemIdentifier.ParentId) || entityItemIdentifier.ParentId.Equals(Guid.Empty.ToString()))
             {
                 EventAggregator.GetEvent<NotSyncingEvent>().Publish();
                 throw new ArgumentException("[WAREHOUSE.PULLITEM] WarehouseCode is invalid");
