@@ -9,7 +9,7 @@ namespace IxroTra.Mobile.MaterialModule.Views
 {
   public partial class AddMaterialView : SlideMenuView
   {
-    private WarehouseItemsViewModel ViewModel => Parent.BindingContext as WarehouseItemsViewModel;
+    private WarehouseItemsViewModel ViewModel => Parent?.BindingContext as WarehouseItemsViewModel;
 
     public AddMaterialView()
     {
