@@ -256,7 +256,7 @@ namespace IxroTra.Mobile.NotesModule.Sync
                         {
                             // Groups are merged in parallel, one work order per group, so
                             // DeltaMerge calls for different work orders can overlap in time.
-                            Parallel.ForEach(notesNotDeleted, (notes) =>
+                            await Task.WhenAll(notesNotDeleted.Select(async (notes) =>
                             {
                                 // A work order with remote notes but no local notes merges against
                                 // an empty list, so DeltaMerge sees no local counterpart for that
@@ -265,13 +265,12 @@ namespace IxroTra.Mobile.NotesModule.Sync
                                                         ? groupedLocalNotes.FirstOrDefault(n => n.Key == notes.Key).ToList()
                                                         : new List<Note>();
 
-                                // DeltaMerge is not awaited: ConfigureAwait only wraps the task,
-                                // so each merge may still be running when ForEach returns and the
-                                // logged value is the awaitable, not the merge result.
-                                var mergeResults = Repository.DeltaMerge(notes.ToList<Note>(), thisWorkOrderNotes, token).ConfigureAwait(false);
+                                // Each merge is awaited, and all groups finish before the success
+                                // event is published; the logged value is the merge result.
+                                var mergeResults = await Repository.DeltaMerge(notes.ToList<Note>(), thisWorkOrderNotes, token).ConfigureAwait(false);
 
                                 Logger.Log($"[WORKORDER.NOTEPULL] {mergeResults}");
-                            });
+                            }));
                         }
                     }
                 }
