@@ -47,12 +47,16 @@ namespace IxroTra.Mobile.NotesModule.Views
         }
 
         /// <summary>
-        /// Leaving the page pops it off the navigation stack.
+        /// Leaving the page while it is still on top of the navigation stack pops it off the stack.
         /// </summary>
         protected async override void OnDisappearing()
         {
             base.OnDisappearing();
-            await App.NavigationPageRef.PopAsync();
+            var stack = Navigation.NavigationStack;
+            if (stack.Count > 0 && stack[stack.Count - 1] == this)
+            {
+                await App.NavigationPageRef.PopAsync();
+            }
         }
 
         private void OnViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
