@@ -300,8 +300,8 @@ namespace IxroTra.Mobile.OtherChargesModule.Sync
             var otherChargesMobile = otherChargesDto.Where(m => m.SyncErrorCode == 0).Select(m => OtherCharge.MapFromDto(m)).ToList();
             // These are charges edited locally while the request was in flight. A charge counts
             // only when its current LastModified is later than the copy that was sent. If either
-            // timestamp is missing, the charge is not counted. A non-empty result triggers another
-            // full push at the end.
+            // timestamp is missing, the charge is not counted. A non-empty result is posted again
+            // at the end.
             var pendingOtherChargesChangedAfterPush = (await GetPendingAndErroredRecordsToSync(token).ConfigureAwait(false)).Where(currenntOtherCharge =>
                                                      dirtyLocalOtherCharges.Any(sentOtherCharge =>
                                                      {
@@ -371,7 +371,7 @@ namespace IxroTra.Mobile.OtherChargesModule.Sync
                                     EventAggregator.GetEvent<OtherChargesSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.OtherCharges, workOrder.Id));
                                 }
                             }
-                        });
+                        }).Unwrap();
                     }
                 }
                 // A 410 removes the local charge regardless of what the continuation above does.
@@ -402,14 +402,14 @@ namespace IxroTra.Mobile.OtherChargesModule.Sync
 
             using (Logger.LogTimer("[DB_OTHERCHARGE_UPDATE]"))
             {
-                await Repository.UpsertAll(otherChargesMobile, token);
+                await Repository.UpsertAll(otherChargesMobile.Where(m => !pendingOtherChargesChangedAfterPush.Any(p => p.Id == m.Id)).ToList(), token);
             }
 
-            // The re-push runs in this call's flow while the push lock is still held, so it goes
-            // through StartPushAsync directly instead of Push.
+            // The re-push runs in this call's flow while the push lock is still held, so only the
+            // changed charges of this group are posted again, without going through Push.
             if (pendingOtherChargesChangedAfterPush.Any())
             {
-                await StartPushAsync(token);
+                await UpdateOtherChargeAsync(pendingOtherChargesChangedAfterPush, entityItemIdentifier, token);
             }
 
             EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
