@@ -115,7 +115,7 @@ namespace IxroTra.Mobile.PurchaseOrderModule.Views
             chevronIcon.SetValue(VisualElement.WidthRequestProperty, 18d);
             // Visibility comes from the parent view's BindingContext through this cell, so the
             // chevron follows the list's CanNavigate flag rather than any property of the item.
-            chevronIcon.SetBinding(VisualElement.IsVisibleProperty, new Binding("View.Parent.BindingContext.CanNavigate", source: this));
+            chevronIcon.SetBinding(VisualElement.IsVisibleProperty, new Binding("Parent.BindingContext.CanNavigate", source: this));
             chevronIcon.IconColor = GetResource<Color>("BritetecGravelLight");
             chevronIcon.SetValue(SvgIcon.IconFilePathProperty, "SvgFiles.ChevronRight.svg");
 
