@@ -39,7 +39,9 @@ namespace IxroTra.Mobile.SignatureModule.Views {
             SignatureMaterialListPageNavigationBar = navigationBar;
             NoLaborExistMessage = noContentMessage;
 
-            SetValue(ViewModelLocator.AutowireViewModelProperty, true);
+            if (BindingContext == null) {
+                SetValue(ViewModelLocator.AutowireViewModelProperty, true);
+            }
             SetValue(iOSPage.UseSafeAreaProperty, true);
             AutomationId = ProvideText(new SignatureAutomationIdExtension { Text = "SignatureMaterialListPage" });
 
