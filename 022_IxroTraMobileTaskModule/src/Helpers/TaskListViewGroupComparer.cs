@@ -21,8 +21,8 @@ namespace IxroTra.Mobile.TaskModule.Helpers
                 string key_y = y.Key.ToString();
                 if (key_x != siteTaskKey && key_y != siteTaskKey)
                 {
-                    // Compares the groups' ToString() values rather than the keys read above.
-                    return comparer.Compare(x.ToString(), y.ToString());
+                    // Compares the keys read above in natural string order.
+                    return comparer.Compare(key_x, key_y);
                 }
                 else
                 {
