@@ -354,7 +354,7 @@ namespace IxroTra.Mobile.TaskModule.Sync {
 									EventAggregator.GetEvent<TaskSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.WorkOrderTasks, workOrder.Id));
 								}
 							}
-						});
+						}).Unwrap();
 					}
 
 				}
@@ -386,14 +386,14 @@ namespace IxroTra.Mobile.TaskModule.Sync {
 			using (Logger.LogTimer("[DB_TASK_UPDATE]")) {
 				// Only records the server accepted (error code 0) are upserted. Records with an
 				// error code keep the state set above.
-				await Repository.UpsertAll(tasksMobile, token);
+				await Repository.UpsertAll(tasksMobile.Where(t => !pendingTasksChangedAfterPush.Any(p => p.Id == t.Id)).ToList(), token);
 			}
 
-			// The recursive push bypasses TryGetPushLock. It relies on the lock taken by the outer
-			// Push call still being held.
+			// The re-post bypasses TryGetPushLock. It relies on the lock taken by the outer Push
+			// call still being held, and posts only this work order's changed tasks.
 			if (pendingTasksChangedAfterPush.Any()) {
 				// if tasks changed after the push, immediately push again.
-				await StartPushAsync(token);
+				await UpdateTaskAsync(pendingTasksChangedAfterPush, entityItemIdentifier, token);
 			}
 
 			EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, false, entityItemIdentifier));
