@@ -106,7 +106,8 @@ namespace IxroTra.Mobile.TaskModule.Views
                 // toggle stops the older save at its next cancellation check. That save's catch
                 // swallows the cancellation and its finally still runs.
                 _doneCts.PeekIfNotEmpty()?.Cancel();
-                _doneCts.Enqueue(new CancellationTokenSource());
+                var doneCts = new CancellationTokenSource();
+                _doneCts.Enqueue(doneCts);
 
                 try
                 {
@@ -125,11 +126,11 @@ namespace IxroTra.Mobile.TaskModule.Views
                         {
                             // Checked before each await so a cancelled save skips both the task
                             // update and the list refresh.
-                            _doneCts.PeekIfNotEmpty().Token.ThrowIfCancellationRequested();
-                            await ParentViewModel.UpdateTask(task, _doneCts.PeekIfNotEmpty().Token);
+                            doneCts.Token.ThrowIfCancellationRequested();
+                            await ParentViewModel.UpdateTask(task, doneCts.Token);
 
-                            _doneCts.PeekIfNotEmpty().Token.ThrowIfCancellationRequested();
-                            await ParentViewModel.UpdateList(viewModel, _doneCts.PeekIfNotEmpty().Token);
+                            doneCts.Token.ThrowIfCancellationRequested();
+                            await ParentViewModel.UpdateList(viewModel, doneCts.Token);
                         }
                         catch (OperationCanceledException)
                         {
