@@ -9,11 +9,6 @@ namespace IxroTra.Mobile.TimekeepingModule.Views
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class PayrollListPage : TelemetryMenuContainerPage
 	{
-		public PayrollListPage()
-		{
-			InitializeComponent();
-		}
-
 		private DataTemplate CreatePayrollItemTemplate()
 		{
 			return new DataTemplate(() =>
