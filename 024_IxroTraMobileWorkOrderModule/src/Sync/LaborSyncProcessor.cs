@@ -359,10 +359,9 @@ namespace IxroTra.Mobile.WorkOrderModule.Sync
                             ItemId = deletedLabor.WorkOrderId.ToString()
                         };
 
-                        // This continuation is not awaited: ContinueWith returns a task wrapping
-                        // the async lambda, and only the outer Task.Run is awaited. The 412
-                        // handling below can still be running after this method returns and the
-                        // push is reported complete.
+                        // ContinueWith returns a task wrapping the async lambda; it is unwrapped
+                        // and awaited, so the 412 handling below finishes before this method
+                        // returns and the push is reported complete.
                         await Task.Run(async () =>
                         {
                             var workOrderSyncProcessor = SyncManager.GetSyncProcessorByModel<WorkOrder>() as WorkOrderSyncProcessor;
@@ -404,7 +403,7 @@ namespace IxroTra.Mobile.WorkOrderModule.Sync
                                     EventAggregator.GetEvent<LaborSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.Labor, workOrder.Id));
                                 }
                             }
-                        });
+                        }).Unwrap();
                     }
                 }
 
