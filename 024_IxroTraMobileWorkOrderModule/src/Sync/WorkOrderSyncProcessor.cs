@@ -349,7 +349,7 @@ namespace IxroTra.Mobile.WorkOrderModule.Sync
                     ItemType = EntityItemType.Phase,
                     ParentItemType = EntityItemType.WorkOrder
                 };
-                var batchPhasesTask = PhaseCostTypeSyncProcessor.Pull(userRequested, phaseEntityIdentifier, token, workOrderJobCodes);
+                await PhaseCostTypeSyncProcessor.Pull(userRequested, phaseEntityIdentifier, token, workOrderJobCodes);
             }
             catch (Exception fetchBatchWOPhaseException)
             {
@@ -442,7 +442,7 @@ namespace IxroTra.Mobile.WorkOrderModule.Sync
                         {
                             ItemId = remoteWorkOrderMobile.JobSiteId,
                             ItemType = EntityItemType.WorkOrderHistory,
-                            ParentId = remoteWorkOrderMobile.Id.ToString(),
+                            ParentId = remoteWorkOrderMobile.JobSiteId,
                             ParentItemType = EntityItemType.WorkOrder
                         };
                         var modulesTasksOfNewWorkOrders = FetchHistoryOfModules(true, entityItemIdentifier, new List<string> { remoteWorkOrderMobile.Id.ToString() }, resetLastSyncTime, token);
