@@ -15,6 +15,8 @@ namespace IxroTra.Mobile.Application.Auth
 
 		protected override void OnBindingContextChanged()
 		{
+			base.OnBindingContextChanged();
+
 			if (BindingContext == null)
 			{
 				return;
