@@ -54,13 +54,12 @@ namespace IxroTra.Mobile.Common.Services
                         }).ConfigureAwait(false);
 
                         var mediaFile = new List<MediaFile>();
-                        // A null photo means the user cancelled; it is still added, so MediaFiles
-                        // can hold one null entry.
-                        if (pickedPhoto == null || TryCreateAttachment(pickedPhoto))
+                        // A null photo means the user cancelled; MediaFiles is then left empty.
+                        if (pickedPhoto != null && TryCreateAttachment(pickedPhoto))
                         {
                             mediaFile.Add(pickedPhoto);
                         }
-                        else
+                        else if (pickedPhoto != null)
                         {
                             // Size rejection leaves MediaFiles empty and sets ExceededSize.
                             tcs.MediaErrorCode = MediaErrorCode.ExceededSize;
