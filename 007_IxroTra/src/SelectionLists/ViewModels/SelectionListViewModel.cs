@@ -196,7 +196,7 @@ public partial class SelectionListViewModel(
         completeCommand ??= new RelayCommand(async () => await CloseSelectionList(canceled: false));
 
     public RelayCommand UpdateListCommand =>
-        updateListCommand ??= new RelayCommand(async () => await PopulateItemSource(selectionListSettings));
+        updateListCommand ??= new RelayCommand(async () => await PopulateItemSource(listSettings));
 
     public RelayCommand<object> SecondarySelectionNavigationCommand =>
         _secondarySelectionNavigationCommand ??=
@@ -796,7 +796,7 @@ public partial class SelectionListViewModel(
     {
         var listSettings = SelectionListTypeResolver.Resolve(listType);
 
-        ShowExpanded = listSettings.ShowExpanded;
+        ShowExpanded = ShowExpanded || listSettings.ShowExpanded;
         IsGrouped = listSettings.IsGrouped;
 
         var itemSource = await listSettings.GetItemSourceAsync(navParameters);
