@@ -54,7 +54,7 @@ namespace IxroTra.Mobile.WorkOrderModule.Views
             {
                 // A negative value whose whole-number part exceeds seven digits is reverted, e.g.
                 // -12345678.5 gives 12345678, eight digits. Positive values are never checked.
-                if(Math.Truncate(Math.Abs(decimal.Parse(eventArgument.Value.ToString()))).ToString().Length > 7)
+                if(Math.Truncate(Math.Abs(Convert.ToDouble(eventArgument.Value))).ToString("F0").Length > 7)
                 {
                     HoursText.Value = eventArgument.OldValue;
                 }
