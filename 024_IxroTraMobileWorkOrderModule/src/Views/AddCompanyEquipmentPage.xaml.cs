@@ -78,7 +78,7 @@ namespace IxroTra.Mobile.WorkOrderModule.Views
                 // Applies only to negative values: when the whole-number part has more than 7
                 // digits the previous value is restored, so -12345678.5 reverts while -1234567.9
                 // stays.
-                if (Math.Truncate(Math.Abs(decimal.Parse(eventArgument.Value.ToString()))).ToString().Length > 7)
+                if (Math.Truncate(Math.Abs(Convert.ToDouble(eventArgument.Value))).ToString("F0").Length > 7)
                 {
                     HoursText.Value = eventArgument.OldValue;
                 }
