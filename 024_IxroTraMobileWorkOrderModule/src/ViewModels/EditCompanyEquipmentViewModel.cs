@@ -379,10 +379,9 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
                     // entry loads, its own PayType replaces this value.
                     PayType = parameters.GetParameter<string>("SelectedPayType");
                     var laborId =  parameters.GetParameter<Guid>("ItemId");
-                    // ConfigureAwait(false) lets the code after the load resume off the UI thread,
-                    // so the property setters below may raise change notifications from a
-                    // background thread.
-                    Labor = await LaborService.GetLaborAsync(laborId, _cts.Token).ConfigureAwait(false);
+                    // The code after the load resumes on the calling context, so the property
+                    // setters below raise change notifications from there.
+                    Labor = await LaborService.GetLaborAsync(laborId, _cts.Token);
                     if (Labor != null)
                     {
                         CompanyEquipmentItemDescription = Labor.CompanyEquipmentItem?.Description;
