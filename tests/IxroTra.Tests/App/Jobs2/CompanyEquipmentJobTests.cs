@@ -101,6 +101,29 @@ public class CompanyEquipmentJobTests : IDisposable
         Assert.True(lift.IsSelected);
     }
 
+    [RetryFact]
+    public async Task A_negative_number_too_long_for_the_hours_typed_on_the_edit_page_puts_the_hours_back()
+    {
+        var (session, page, add) = await OpenAddPageAsync();
+        var lift = add.ItemList.Single(i => i.CompanyEquipmentItemCode == "LIFT-01");
+        page.Find<CollectionView>().Row(lift).TapCommand(add.SelectEquipmentItemCommand, lift, matchParameter: true);
+        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
+        page.TapCommand(add.AddHrsCommand);
+        page.Find<STMNumericEntry>(e => e.IsShownAndEnabled()).Value = 2;
+        page.TapCommand(add.SaveCommand);
+        var landing = (CompanyEquipmentLandingViewModel)(await session.WaitForPageAsync<CompanyEquipmentLandingPage>()).BindingContext;
+        var row = await Jobs2Session.WaitForAsync(() => landing.ItemList?.SingleOrDefault(), r => r is not null);
+        landing.CompanyEquipmentDetailCommand.Execute(row);
+        var detail = (CompanyEquipmentDetailViewModel)(await session.WaitForPageAsync<CompanyEquipmentDetailPage>()).BindingContext;
+        detail.OpenDetailsCommand.Execute(await Jobs2Session.WaitForAsync(() => detail.ItemList?.FirstOrDefault(), e => e is not null));
+        var hours = (await session.WaitForPageAsync<EditCompanyEquipmentPage>()).FindByName<STMNumericEntry>("HoursText");
+        await Jobs2Session.WaitForAsync(() => hours.Value, h => h == 2);
+
+        // A minus and eighteen digits typed (the value shows as -1E+17): the 2 hours come back.
+        hours.Text = "-100000000000000000";
+        Assert.Equal(2, await Jobs2Session.WaitForAsync(() => hours.Value, h => h == 2));
+    }
+
     /// <summary>The work order's company equipment tile, then the landing page's add control, tapped.</summary>
     private async Task<(Jobs2Session, AddCompanyEquipmentPage, AddCompanyEquipmentViewModel)> OpenAddPageAsync()
     {
