@@ -72,7 +72,8 @@ public partial class TaskListItemCell : ViewCell, IDisposable
             _doneCts.PeekIfNotEmpty()?.Cancel();
 
             // Add new cancellationToken for this request
-            _doneCts.Enqueue(new CancellationTokenSource());
+            var doneCts = new CancellationTokenSource();
+            _doneCts.Enqueue(doneCts);
 
             try
             {
@@ -93,11 +94,11 @@ public partial class TaskListItemCell : ViewCell, IDisposable
                     try
                     {
                         // Checked before and after the save so a tap cancelled by a newer tap
-                        // skips the list refresh; the token is read from the queue head each time.
-                        _doneCts.PeekIfNotEmpty().Token.ThrowIfCancellationRequested();
-                        await ParentViewModel.UpdateTask(task, _doneCts.PeekIfNotEmpty().Token);
-                        _doneCts.PeekIfNotEmpty().Token.ThrowIfCancellationRequested();
-                        await ParentViewModel.UpdateList(viewModel, _doneCts.PeekIfNotEmpty().Token);
+                        // skips the list refresh; each tap reads its own token.
+                        doneCts.Token.ThrowIfCancellationRequested();
+                        await ParentViewModel.UpdateTask(task, doneCts.Token);
+                        doneCts.Token.ThrowIfCancellationRequested();
+                        await ParentViewModel.UpdateList(viewModel, doneCts.Token);
                     }
                     catch (OperationCanceledException)
                     {}
