@@ -238,8 +238,8 @@ namespace IxroTra.Modules.Signatures.ViewModels
                 CanShowPricing = AppSettingService.AppInDemoMode ? ShowPricingLocal : IsConnectivityExists && UserPermission != null && UserPermission.CanViewPricing && ShowPricingLocal;
             }
             // If no signature information comes back, the technicians from the previous fetch are
-            // returned unchanged, which may still be null.
-            return Technicians;
+            // returned unchanged, or an empty list on the first fetch.
+            return Technicians ?? new List<Technician>();
         }
         /// <summary>
         /// Rows are matched by technician code, the same key used to remove duplicate technicians.
