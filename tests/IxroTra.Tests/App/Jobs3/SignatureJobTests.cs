@@ -154,6 +154,28 @@ public class SignatureJobTests : IDisposable
         Assert.DoesNotContain(page.Descendants().OfType<Label>(), l => l.Text == signer && l.IsShownAndEnabled());
     }
 
+    [RetryFact]
+    public async Task The_site_contacts_are_searched_while_one_has_no_email()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        await session.Resolve<ISiteContactsRepository>().UpsertSiteContacts(new[]
+        {
+            new IxroTra.Models.SiteContacts { CompanyCode = "DEMO", SiteCode = session.Detail.SiteCode, ContactId = 8, ContactName = "Robin Hale", Email = "robin@harborview.example", Status = "A" },
+            new IxroTra.Models.SiteContacts { CompanyCode = "DEMO", SiteCode = session.Detail.SiteCode, ContactId = 9, ContactName = "Sam Ortiz", Status = "A" }
+        });
+        var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
+        var signature = (SignatureLandingViewModel)page.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => signature.CanNavigate && !string.IsNullOrEmpty(signature.ContactNameForDisplay), c => c);
+
+        page.TapCommand(signature.ViewAdditionalContactsCommand);
+        var contactsPage = await session.WaitForPageAsync<ViewAdditionalContactsPage>();
+        var contacts = (ViewAdditionalContactsViewModel)contactsPage.BindingContext;
+        await Jobs3Helpers.WaitForAsync(() => contacts.ItemList?.Count ?? 0, c => c >= 2);
+        contactsPage.FindByName<SearchBar>("SearchBar").Text = "robin";
+        var shown = (IEnumerable<ContactsInformation>)contactsPage.FindByName<Syncfusion.Maui.ListView.SfListView>("SiteContactsListView").ItemsSource;
+        Assert.Equal("Robin Hale", Assert.Single(shown).ContactName);
+    }
+
     /// <summary>A finger stroke on the page's signature pad.</summary>
     private static void Draw(SignatureLandingPage page, params PointF[] points)
     {
