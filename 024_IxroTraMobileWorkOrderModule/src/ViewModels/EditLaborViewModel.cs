@@ -43,6 +43,8 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
         private ICommand _saveCommand;
         private ICommand _deleteCommand;
         private DateTime? _timeIn;
+        private DateTime? _storedTimeIn;
+        private DateTime? _storedTimeOut;
         private TimeSpan? _timeInSpan;
         private DateTime? _timeOut;
         private TimeSpan? _timeOutSpan;
@@ -783,11 +785,14 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
             // ConfigureAwait(false) means the property sets after this point can run off the UI
             // thread. The method already runs inside Task.Run.
             Labor = IsAddLabor ? _navParameters.GetParameter<Labor>("NewLabor") : await LaborService.GetLaborAsync(_laborId, _cts.Token).ConfigureAwait(false);
+            if (!IsAddLabor) WorkOrderId = Labor?.WorkOrderId ?? Guid.Empty;
 
             if (Labor != null)
             {
                 // TimeIn and TimeOut are set before WorkDate so the WorkDate setter re-dates them.
                 // The spans come after, and each span setter recalculates hours.
+                _storedTimeIn = Labor.DateTimeIn;
+                _storedTimeOut = Labor.DateTimeOut;
                 TimeIn = Labor.DateTimeIn;
                 TimeOut = Labor.DateTimeOut;
                 WorkDate = Labor.WorkDate;
@@ -1031,8 +1036,8 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
                           Labor.BillCustomer != _extraWork;
 
                 // Times of day are compared only when the time is present on both sides.
-                if (!TimeInEmpty && Labor.DateTimeIn != null) CanSave = Labor.DateTimeIn.Value.TimeOfDay != TimeInSpan || CanSave;
-                if (!TimeOutEmpty && Labor.DateTimeOut != null) CanSave = Labor.DateTimeOut.Value.TimeOfDay != TimeOutSpan || CanSave;
+                if (!TimeInEmpty && _storedTimeIn != null) CanSave = _storedTimeIn.Value.TimeOfDay != TimeInSpan || CanSave;
+                if (!TimeOutEmpty && _storedTimeOut != null) CanSave = _storedTimeOut.Value.TimeOfDay != TimeOutSpan || CanSave;
             }
         }
 
@@ -1040,8 +1045,8 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
         {
             if (Labor != null)
             {
-                // This writes the edited times straight into Labor before saving, which the
-                // CanSave time comparison then reads.
+                // This writes the edited times straight into Labor before saving; the CanSave
+                // time comparison reads the times loaded with the record instead.
                 Labor.DateTimeIn = TimeIn;
                 Labor.DateTimeOut = TimeOut;
 
