@@ -361,6 +361,8 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
                 {
                     LoadingPageService.ShowLoadingPage();
                 });
+                try
+                {
                 var workOrderCreated = await WorkOrderService.CreateWorkOrder(Site, WorkOrderType, SummaryNote, 
                             status, UserPermission.CanViewNotes, 
                             UserPermission.CanViewCustomItems)
@@ -387,12 +389,17 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 
                     await TeamNavigationService.PushWorkOrderDetails(assignmentIdentifier, additionalParameters, false, false, false, false);
                 }
-                // Also reached when CreateWorkOrder returns null, so the loading page never stays
-                // up after a failed create.
+                }
+                finally
+                {
+                // Also reached when CreateWorkOrder returns null or throws, so the loading page
+                // never stays up after a failed create.
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     LoadingPageService.HideLoadingPage();
                 });
+                CanNavigate = true;
+                }
             }
             
             CanNavigate = true;
