@@ -39,6 +39,8 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 {
     public partial class WorkOrderDetailViewModel : DetailPageBaseViewModel<IWorkOrderNavigationService>, IDisposable
     {
+        private SubscriptionToken _workOrderDeletedSubscriptionToken;
+
         public override async void OnNavigatingTo(INavigationParameters parameters)
         {
             InitializeNavParams(parameters);
@@ -54,8 +56,13 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 
             // The filter fires the popup only for deletions of the work order shown, and
             // WorkOrderId is read each time the event arrives. The true argument keeps a strong
-            // reference, so the subscription lasts until it is removed.
-            EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread, true, item => item.Id == WorkOrderId);
+            // reference, so the subscription lasts until it is removed; the earlier one is removed
+            // first, so a return navigation does not add another.
+            if (_workOrderDeletedSubscriptionToken != null)
+            {
+                EventAggregator.GetEvent<WorkOrderDeletedEvent>().Unsubscribe(_workOrderDeletedSubscriptionToken);
+            }
+            _workOrderDeletedSubscriptionToken = EventAggregator.GetEvent<WorkOrderDeletedEvent>().Subscribe(WorkOrderDeletedPopup(), ThreadOption.UIThread, true, item => item.Id == WorkOrderId);
 
             _technicianCostCenters = await ProfileService.GetTechnicianCostCentersAsync(AppSettingService.LoggedInTechnicianCode);
 
