@@ -112,4 +112,31 @@ public class AssignmentListTests
             jobs.Close();
         }
     }
+
+    [RetryFact]
+    public async Task Changing_only_the_sort_direction_reorders_the_list_and_is_kept()
+    {
+        var jobs = await Jobs1App.StartDemoAsync();
+        try
+        {
+            var list = (AssignmentLandingViewModel)(await jobs.PageAsync<AssignmentLandingPage>()).BindingContext;
+            List<string> Shown() => list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode).ToList();
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("1002") && Shown().Contains("1003")));
+            var settings = jobs.Resolve<IAppSettingService>();
+            list.CurrentSort = SortOption.WorkOrderNumber;
+            list.SortCommand.Execute(null);
+            Assert.True(await Jobs1App.WaitAsync(() => settings.AssignmentListSortOption.CurrentSort == SortOption.WorkOrderNumber, 20));
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().IndexOf("1002") < Shown().IndexOf("1003"), 20), string.Join(",", Shown()));
+
+            // Same field, other direction.
+            list.IsDescendingSort = true;
+            list.SortCommand.Execute(null);
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().IndexOf("1003") < Shown().IndexOf("1002"), 20), string.Join(",", Shown()));
+            Assert.True(settings.AssignmentListSortOption.IsDescendingSort);
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
 }
