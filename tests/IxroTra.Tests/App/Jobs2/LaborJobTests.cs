@@ -207,6 +207,40 @@ public class LaborJobTests : IDisposable
         Assert.NotNull(await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(c => c.Labor.Id == finished.Id), c => c is not null));
     }
 
+    [RetryFact]
+    public async Task The_time_in_of_an_entry_without_a_time_out_is_changed_and_saved()
+    {
+        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
+        var me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLaborExists), c => c is not null);
+        landing.OpenDetailsCommand.Execute(me);
+        var single = (SingleTechLaborViewModel)(await session.WaitForPageAsync<SingleTechLaborPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => single.ItemList?.Count > 0 && single.CanNavigate, c => c);
+        var before = single.ItemList.Select(c => c.Labor.Id).ToList();
+
+        // An entry with a time in and hours but no time out.
+        await single.AddLaborCommand.ExecuteAsync(null);
+        var edit = (EditLaborViewModel)(await session.WaitForPageAsync<EditLaborPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.Labor, l => l is not null);
+        edit.TimeInSpan = new TimeSpan(0, 0, 0);
+        edit.HoursWorked = 2;
+        edit.BillingHours = 2;
+        await edit.SaveCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<SingleTechLaborPage>();
+        var cell = await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(c => !before.Contains(c.Labor.Id)), c => c is not null);
+
+        // Its time in is changed: Save is enabled and the new time is stored.
+        single.OpenDetailsCommand.Execute(cell);
+        edit = (EditLaborViewModel)(await session.WaitForPageAsync<EditLaborPage>()).BindingContext;
+        await Jobs2Session.WaitForAsync(() => edit.Labor is not null && edit.IsCalculatedHoursWorked, c => c);
+        edit.TimeInSpan = new TimeSpan(0, 30, 0);
+        Assert.True(edit.CanSave);
+        await edit.SaveCommand.ExecuteAsync(null);
+        await session.WaitForPageAsync<SingleTechLaborPage>();
+        var saved = (await session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id)).Single(l => l.Id == cell.Labor.Id);
+        Assert.Equal(new TimeSpan(0, 30, 0), saved.DateTimeIn!.Value.TimeOfDay);
+    }
+
     /// <summary>Keeps every core of the machine busy for half a second, as other work keeps a phone's.</summary>
     private static Task BusyPhone() => Task.WhenAll(Enumerable.Range(0, Environment.ProcessorCount).Select(_ => Task.Run(() =>
     {
