@@ -147,6 +147,36 @@ public class SignInAndSyncTests : ServerAppTests
         Assert.Contains(pulled, l => l.Id == labor.Id && l.Hours == 5);
     }
 
+    /// <summary>
+    /// Every note comes back as a conflict through the first download; once the server lets them
+    /// go (unchanged since the seed), the next pull of the notes brings them.
+    /// </summary>
+    [RetryFact]
+    public async Task Notes_in_conflict_through_the_first_download_arrive_with_the_next_pull()
+    {
+        var notes = (JsonArray)await _server.AdminGet("data/notes");
+        var locked = (JsonArray)notes.DeepClone();
+        foreach (var note in locked) note["locked"] = true;
+        await _server.Admin(HttpMethod.Put, "data/notes", locked.ToJsonString());
+        try
+        {
+            var (app, _) = await SignInAsync();
+            await WaitForAsync(() => Stored<WorkOrder>(app), w => w.Count >= 3);
+            await _session.WaitForSyncsToEndAsync();
+        }
+        finally
+        {
+            await _server.Admin(HttpMethod.Put, "data/notes", notes.ToJsonString());
+        }
+
+        // The notes' pull of the work orders, as the work order pull makes it.
+        var ids = (await Stored<WorkOrder>(_session.App)).Select(w => w.Id.ToString()).ToList();
+        await _session.App.Container.Resolve<ISyncManager>().GetSyncProcessorByModel<IxroTra.Models.Note>()
+            .Pull(true, new EntityItemIdentifier { ItemType = EntityItemType.Note, ParentItemType = EntityItemType.WorkOrder }, default, ids);
+        var stored = await WaitForAsync(() => Stored<IxroTra.Models.Note>(_session.App), n => n.Count(x => x.NoteCategory == "General") == 2);
+        Assert.Equal(2, stored.Count(n => n.NoteCategory == "General"));
+    }
+
     [RetryFact]
     public async Task A_token_the_server_refuses_makes_the_app_ask_for_sign_in_again()
     {
