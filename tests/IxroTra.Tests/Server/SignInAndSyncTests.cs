@@ -178,6 +178,35 @@ public class SignInAndSyncTests : ServerAppTests
     }
 
     [RetryFact]
+    public async Task A_task_changed_again_while_its_push_is_on_the_way_keeps_the_change()
+    {
+        var (app, _) = await SignInAsync();
+        var stored = (await WaitForAsync(() => Stored<IxroTra.Models.WorkOrderTask>(app), t => t.Count > 0)).First();
+        await _session.WaitForSyncsToEndAsync();
+        var tasks = app.Container.Resolve<ITaskService>();
+        var task = await tasks.GetTaskAsync(stored.Id);
+        task.Quantity = 2;
+        await tasks.UpdateTask(task);
+
+        await _server.Admin(HttpMethod.Post, "hold/tasks");
+        try
+        {
+            var push = app.Container.Resolve<ITaskSyncProcessor>().Push();
+            await Task.Delay(TimeSpan.FromSeconds(2));
+            task.Quantity = 3;
+            await tasks.UpdateTask(task);
+            await _server.Admin(HttpMethod.Post, "release/tasks");
+            await push;
+        }
+        finally
+        {
+            await _server.Admin(HttpMethod.Post, "release/tasks");
+        }
+
+        Assert.Equal(3m, (await Stored<IxroTra.Models.WorkOrderTask>(app)).Single(t => t.Id == task.Id).Quantity);
+    }
+
+    [RetryFact]
     public async Task A_token_the_server_refuses_makes_the_app_ask_for_sign_in_again()
     {
         var (app, _) = await SignInAsync();
