@@ -112,8 +112,8 @@ namespace IxroTra.Mobile.Common.Services
                 }
                 catch (InvalidCastException)
                 {
-                    // Any other mismatch, such as a JSON integer stored as a long and read back as
-                    // an int, leaves the default value.
+                    // Any other value, such as a JSON integer stored as a long and read back as an
+                    // int, an enum or a date, is converted through a JToken.
                     if (_previousData[key] is JObject jObject)
                     {
                         result = jObject.ToObject<T>();
@@ -121,6 +121,10 @@ namespace IxroTra.Mobile.Common.Services
                     else if (_previousData[key] is JArray jArray)
                     {
                         result = jArray.ToObject<T>();
+                    }
+                    else if (_previousData[key] != null)
+                    {
+                        result = JToken.FromObject(_previousData[key]).ToObject<T>();
                     }
                 }
             }
