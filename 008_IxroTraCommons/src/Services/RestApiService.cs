@@ -473,7 +473,14 @@ public class RestApiService : IRestApiService
             var content = await response.Content.ReadAsStringAsync();
             // Only a body that parses as ErrorResponse gives an error result; otherwise the method
             // falls through and returns null, so callers must check for null as well as HasError.
-            ErrorResponse responseDeserialised = JsonConvert.DeserializeObject<ErrorResponse>(content);
+            ErrorResponse responseDeserialised = null;
+            try
+            {
+                responseDeserialised = JsonConvert.DeserializeObject<ErrorResponse>(content);
+            }
+            catch (JsonException)
+            {
+            }
             if (responseDeserialised != null)
             {
                 return new MobileResponse<TOut>()
