@@ -78,9 +78,9 @@ namespace IxroTra.Commons.Services
             string bearerToken = string.Empty;
             if (isOnline)
             {
-                // This Wait blocks the calling thread rather than awaiting, and the lock is held
-                // across the awaited OIDC call.
-                RefreshTokenLock.Wait();
+                // The lock is awaited, not waited on, so the calling thread is not blocked; it is
+                // held across the awaited OIDC call.
+                await RefreshTokenLock.WaitAsync().ConfigureAwait(false);
                 try
                 {
                     // Rechecked under the lock: if another caller already refreshed, its new token
