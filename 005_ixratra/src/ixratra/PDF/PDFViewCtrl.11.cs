@@ -489,6 +489,8 @@ namespace ixratra.PDF {
 		[Register ("com/pdftron/pdf/PDFViewCtrl$UniversalDocumentProgressIndicatorListener", DoNotGenerateAcw=true)]
 		internal partial class IUniversalDocumentProgressIndicatorListenerInvoker : Java.Lang.Object, IUniversalDocumentProgressIndicatorListener
 		{
+			internal static readonly JniPeerMembers _members = new JniPeerMembers ("com/pdftron/pdf/PDFViewCtrl$UniversalDocumentProgressIndicatorListener", typeof (IUniversalDocumentProgressIndicatorListenerInvoker));
+
 			/// <summary>
 			/// Resolved from the registered Java type name, so Validate checks against the declared
 			/// listener interface and not the concrete class.
