@@ -361,9 +361,10 @@ namespace pdftron.PDF.Tools {
 				var e = ImplExternalAnnotationManager;
 				// This implementor is built without a sender, unlike the others, which receive
 				// this tool manager.
-				if (e == null)
-					ImplExternalAnnotationManager = new IExternalAnnotationManagerListenerImplementor () {Handler = value};
-				else
+				if (e == null) {
+					ImplExternalAnnotationManager = e = new IExternalAnnotationManagerListenerImplementor () {Handler = value};
+					SetExternalAnnotationManagerListener (e);
+				} else
 					e.Handler = value;
 			}
 		}
