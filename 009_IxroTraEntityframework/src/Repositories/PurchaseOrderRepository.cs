@@ -344,8 +344,8 @@ public class PurchaseOrderRepository : BaseRepository<PurchaseOrder, Guid>, IPur
                 }
                 catch (DbUpdateException dbUpdateException)
                 {
-                    // Only SQLite errors are acted on. Any other DbUpdateException leaves
-                    // needsRetry false, ends the loop and returns true.
+                    // Only SQLite errors are acted on. Any other DbUpdateException is logged
+                    // and the method returns false.
                     if (dbUpdateException.InnerException is SqliteException sQLiteException)
                     {
                         switch (sQLiteException.SqliteErrorCode)
@@ -368,6 +368,11 @@ public class PurchaseOrderRepository : BaseRepository<PurchaseOrder, Guid>, IPur
 
                                 break;
                         }
+                    }
+                    if (!needsRetry)
+                    {
+                        Logger.Log(dbUpdateException.InnerException?.Message ?? dbUpdateException.Message);
+                        return false;
                     }
                 }
                 catch (Exception ex)
