@@ -125,9 +125,8 @@ public abstract class BaseRepository<TModel, TId>(ILogger logger, IDependencyRes
                     var dbContext = scope.Resolve<IDatabaseContext>() as DbContext;
                     try
                     {
-                        // This check sits inside the try, so a cancellation is caught by the
-                        // general catch, logged, and the loop moves on to the next item instead of
-                        // stopping.
+                        // This check sits inside the try, but the general catch lets a
+                        // cancellation through to the caller.
                         token.ThrowIfCancellationRequested();
                         if (item != null && !item.IsSoftDelete && item.IsDeleted)
                         {
@@ -171,7 +170,7 @@ public abstract class BaseRepository<TModel, TId>(ILogger logger, IDependencyRes
                             }
                         }
                     }
-                    catch (Exception se)
+                    catch (Exception se) when (se is not OperationCanceledException)
                     {
                         var ex = se;
                         if (ex.InnerException != null)
