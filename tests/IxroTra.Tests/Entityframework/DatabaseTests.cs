@@ -101,6 +101,15 @@ public sealed class DatabaseTests : IDisposable
         Assert.Equal("New", StoredName("T3"));
     }
 
+    [Fact]
+    public async Task AContractWithNoEndDateIsListedForItsSite()
+    {
+        var repository = new SiteServiceContractRepository(_container.Resolve<ILogger>(), _container.Resolve<IDependencyResolver>());
+        await repository.UpsertSiteServiceContracts([new SiteServiceContract { ServiceContractCode = "SC1", ServiceContractSiteCode = "S1", IsLookup = true }]);
+
+        Assert.Equal("SC1", Assert.Single(await repository.GetSiteServiceContracts("S1")).ServiceContractCode);
+    }
+
     private string StoredName(string technicianCode)
     {
         using var connection = Open();
