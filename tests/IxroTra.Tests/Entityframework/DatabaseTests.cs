@@ -110,6 +110,20 @@ public sealed class DatabaseTests : IDisposable
         Assert.Equal("SC1", Assert.Single(await repository.GetSiteServiceContracts("S1")).ServiceContractCode);
     }
 
+    [Fact]
+    public async Task AWorkOrderPulledWithoutItsAssignmentListIsStillUpdated()
+    {
+        var repository = new WorkOrderRepository(_container.Resolve<ILogger>(), _container.Resolve<IDependencyResolver>());
+        var id = Guid.NewGuid();
+        await _container.Resolve<ITechnicianRepository>().Create(new Technician { TechnicianCode = "T1", CompanyCode = "C1" }, default);
+        await repository.Create(new WorkOrder { Id = id, CompanyCode = "C1", WorkOrderCode = "W1", Description = "Old",
+            Assignments = [new Assignment { Id = Guid.NewGuid(), TechnicianCode = "T1", WorkOrderId = id }] }, default);
+
+        await repository.Upsert(new WorkOrder { Id = id, CompanyCode = "C1", WorkOrderCode = "W1", Description = "New" }, default);
+
+        Assert.Equal("New", (await repository.Read(id, default)).Description);
+    }
+
     private string StoredName(string technicianCode)
     {
         using var connection = Open();
