@@ -131,9 +131,8 @@ namespace IxroTra.Mobile.Common.Repositories
                         {
                             try
                             {
-                                // Cancellation is thrown inside the try and caught by the general
-                                // handler below, so a cancelled token logs once per remaining item
-                                // and does not stop the loop.
+                                // Cancellation is thrown inside the try, but the general handler
+                                // below lets it through to the caller.
                                 token.ThrowIfCancellationRequested();
                                 if (item != null)
                                 {
@@ -182,7 +181,7 @@ namespace IxroTra.Mobile.Common.Repositories
                                 // skips the item without a retry.
                                 continue;
                             }
-                            catch (Exception ex)
+                            catch (Exception ex) when (!(ex is OperationCanceledException))
                             {
                                 if (ex.InnerException != null)
                                 {
