@@ -47,7 +47,7 @@ namespace IxroTra.Mobile.Common.Repositories
 
                     // Rows are kept and only IsLookup is cleared, so GetWarehouses stops listing
                     // them while other data can still refer to their codes.
-                    var warehousesToRemove = await context.Warehouses.AsNoTracking().Where(w => w.IsLookup && !remoteWarehouses.Any(remoteWarehouse => remoteWarehouse.WarehouseCode == w.WarehouseCode && remoteWarehouse.CompanyCode == w.CompanyCode)).ToListAsync();
+                    var warehousesToRemove = (await context.Warehouses.AsNoTracking().Where(w => w.IsLookup).ToListAsync()).Where(w => !remoteWarehouses.Any(remoteWarehouse => remoteWarehouse.WarehouseCode == w.WarehouseCode && remoteWarehouse.CompanyCode == w.CompanyCode)).ToList();
                     warehousesToRemove.ForEach(w => {
                         w.IsLookup = false;
                     });
