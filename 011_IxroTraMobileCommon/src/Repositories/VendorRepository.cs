@@ -72,7 +72,7 @@ namespace IxroTra.Mobile.Common.Repositories
 
 					// The removal query is not filtered by company, so vendors of companies absent
 					// from remoteVendors are deleted too; an empty list deletes every vendor.
-					var vendorsToRemove = await context.Vendors.AsNoTracking().Where(v => !remoteVendors.Any(remoteVendor => remoteVendor.VendorCode == v.VendorCode && remoteVendor.CompanyCode == v.CompanyCode)).ToListAsync();
+					var vendorsToRemove = (await context.Vendors.AsNoTracking().ToListAsync()).Where(v => !remoteVendors.Any(remoteVendor => remoteVendor.VendorCode == v.VendorCode && remoteVendor.CompanyCode == v.CompanyCode)).ToList();
 					context.Vendors.RemoveRange(vendorsToRemove);
 					await context.SaveChangesAsync();
 				}
