@@ -147,6 +147,65 @@ public class SignInAndSyncTests : ServerAppTests
         Assert.Contains(pulled, l => l.Id == labor.Id && l.Hours == 5);
     }
 
+    /// <summary>
+    /// Every note comes back as a conflict through the first download; once the server lets them
+    /// go (unchanged since the seed), the next pull of the notes brings them.
+    /// </summary>
+    [RetryFact]
+    public async Task Notes_in_conflict_through_the_first_download_arrive_with_the_next_pull()
+    {
+        var notes = (JsonArray)await _server.AdminGet("data/notes");
+        var locked = (JsonArray)notes.DeepClone();
+        foreach (var note in locked) note["locked"] = true;
+        await _server.Admin(HttpMethod.Put, "data/notes", locked.ToJsonString());
+        try
+        {
+            var (app, _) = await SignInAsync();
+            await WaitForAsync(() => Stored<WorkOrder>(app), w => w.Count >= 3);
+            await _session.WaitForSyncsToEndAsync();
+        }
+        finally
+        {
+            await _server.Admin(HttpMethod.Put, "data/notes", notes.ToJsonString());
+        }
+
+        // The notes' pull of the work orders, as the work order pull makes it.
+        var ids = (await Stored<WorkOrder>(_session.App)).Select(w => w.Id.ToString()).ToList();
+        await _session.App.Container.Resolve<ISyncManager>().GetSyncProcessorByModel<IxroTra.Models.Note>()
+            .Pull(true, new EntityItemIdentifier { ItemType = EntityItemType.Note, ParentItemType = EntityItemType.WorkOrder }, default, ids);
+        var stored = await WaitForAsync(() => Stored<IxroTra.Models.Note>(_session.App), n => n.Count(x => x.NoteCategory == "General") == 2);
+        Assert.Equal(2, stored.Count(n => n.NoteCategory == "General"));
+    }
+
+    [RetryFact]
+    public async Task A_task_changed_again_while_its_push_is_on_the_way_keeps_the_change()
+    {
+        var (app, _) = await SignInAsync();
+        var stored = (await WaitForAsync(() => Stored<IxroTra.Models.WorkOrderTask>(app), t => t.Count > 0)).First();
+        await _session.WaitForSyncsToEndAsync();
+        var tasks = app.Container.Resolve<ITaskService>();
+        var task = await tasks.GetTaskAsync(stored.Id);
+        task.Quantity = 2;
+        await tasks.UpdateTask(task);
+
+        await _server.Admin(HttpMethod.Post, "hold/tasks");
+        try
+        {
+            var push = app.Container.Resolve<ITaskSyncProcessor>().Push();
+            await Task.Delay(TimeSpan.FromSeconds(2));
+            task.Quantity = 3;
+            await tasks.UpdateTask(task);
+            await _server.Admin(HttpMethod.Post, "release/tasks");
+            await push;
+        }
+        finally
+        {
+            await _server.Admin(HttpMethod.Post, "release/tasks");
+        }
+
+        Assert.Equal(3m, (await Stored<IxroTra.Models.WorkOrderTask>(app)).Single(t => t.Id == task.Id).Quantity);
+    }
+
     [RetryFact]
     public async Task A_token_the_server_refuses_makes_the_app_ask_for_sign_in_again()
     {
