@@ -61,6 +61,12 @@ public class AssignmentListTests
             Assert.True(await Jobs1App.WaitAsync(() => Shown().SequenceEqual(Shown().OrderByDescending(c => c))), Codes());
             Assert.True(Shown().IndexOf("1003") < Shown().IndexOf("1002"), Codes());
 
+            // The same field tapped again in the sort picker: only the direction changes, and it is kept.
+            page.TapCommand(list.ChangeSortCommand);
+            page.Find<Label>(l => l.AutomationId == "WorkOrderNumber_Sort").Tap();
+            Assert.True(await Jobs1App.WaitAsync(() => Shown().IndexOf("1002") < Shown().IndexOf("1003")), Codes());
+            Assert.False(jobs.Resolve<IAppSettingService>().AssignmentListSortOption.IsDescendingSort);
+
             // Search on the summary text.
             page.FindByName<SearchBar>("SearchBar").Text = "boiler";
             var shown = page.FindByName<SfListView>("AssignmentsList").DataSource.Items;
@@ -106,33 +112,6 @@ public class AssignmentListTests
             Assert.False((await repository.Read(item.Assignment.Id)).IsDone);
             Assert.True(await Jobs1App.WaitAsync(() => repository.Read(item.Assignment.Id).Result.IsDone, 20));
             Assert.True(await Jobs1App.WaitAsync(() => !list.ItemList.Contains(item), 20));
-        }
-        finally
-        {
-            jobs.Close();
-        }
-    }
-
-    [RetryFact]
-    public async Task Changing_only_the_sort_direction_reorders_the_list_and_is_kept()
-    {
-        var jobs = await Jobs1App.StartDemoAsync();
-        try
-        {
-            var list = (AssignmentLandingViewModel)(await jobs.PageAsync<AssignmentLandingPage>()).BindingContext;
-            List<string> Shown() => list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode).ToList();
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("1002") && Shown().Contains("1003")));
-            var settings = jobs.Resolve<IAppSettingService>();
-            list.CurrentSort = SortOption.WorkOrderNumber;
-            list.SortCommand.Execute(null);
-            Assert.True(await Jobs1App.WaitAsync(() => settings.AssignmentListSortOption.CurrentSort == SortOption.WorkOrderNumber, 20));
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().IndexOf("1002") < Shown().IndexOf("1003"), 20), string.Join(",", Shown()));
-
-            // Same field, other direction.
-            list.IsDescendingSort = true;
-            list.SortCommand.Execute(null);
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().IndexOf("1003") < Shown().IndexOf("1002"), 20), string.Join(",", Shown()));
-            Assert.True(settings.AssignmentListSortOption.IsDescendingSort);
         }
         finally
         {

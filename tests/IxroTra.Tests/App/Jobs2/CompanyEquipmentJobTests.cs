@@ -54,8 +54,15 @@ public class CompanyEquipmentJobTests : IDisposable
         var entry = await Jobs2Session.WaitForAsync(() => detail.ItemList?.FirstOrDefault(), e => e is not null);
         Assert.NotNull(entry);
         detail.OpenDetailsCommand.Execute(entry);
-        var edit = (EditCompanyEquipmentViewModel)(await session.WaitForPageAsync<EditCompanyEquipmentPage>()).BindingContext;
+        var editPage = await session.WaitForPageAsync<EditCompanyEquipmentPage>();
+        var edit = (EditCompanyEquipmentViewModel)editPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => edit.HoursUsed, h => h == 2.5m);
+
+        // A minus and eighteen digits typed in the hours (the value shows as -1E+17): the 2.5 hours come back.
+        var hours = editPage.FindByName<STMNumericEntry>("HoursText");
+        hours.Text = "-100000000000000000";
+        Assert.Equal(2.5, await Jobs2Session.WaitForAsync(() => hours.Value, h => h == 2.5));
+
         edit.HoursUsed = 4m;
         edit.SaveCommand.Execute(null);
         await session.WaitForPageAsync<CompanyEquipmentDetailPage>();
@@ -99,29 +106,6 @@ public class CompanyEquipmentJobTests : IDisposable
         Assert.Equal(new[] { IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message }, session.Shown);
         Assert.Same(page, session.App.CurrentPage);
         Assert.True(lift.IsSelected);
-    }
-
-    [RetryFact]
-    public async Task A_negative_number_too_long_for_the_hours_typed_on_the_edit_page_puts_the_hours_back()
-    {
-        var (session, page, add) = await OpenAddPageAsync();
-        var lift = add.ItemList.Single(i => i.CompanyEquipmentItemCode == "LIFT-01");
-        page.Find<CollectionView>().Row(lift).TapCommand(add.SelectEquipmentItemCommand, lift, matchParameter: true);
-        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
-        page.TapCommand(add.AddHrsCommand);
-        page.Find<STMNumericEntry>(e => e.IsShownAndEnabled()).Value = 2;
-        page.TapCommand(add.SaveCommand);
-        var landing = (CompanyEquipmentLandingViewModel)(await session.WaitForPageAsync<CompanyEquipmentLandingPage>()).BindingContext;
-        var row = await Jobs2Session.WaitForAsync(() => landing.ItemList?.SingleOrDefault(), r => r is not null);
-        landing.CompanyEquipmentDetailCommand.Execute(row);
-        var detail = (CompanyEquipmentDetailViewModel)(await session.WaitForPageAsync<CompanyEquipmentDetailPage>()).BindingContext;
-        detail.OpenDetailsCommand.Execute(await Jobs2Session.WaitForAsync(() => detail.ItemList?.FirstOrDefault(), e => e is not null));
-        var hours = (await session.WaitForPageAsync<EditCompanyEquipmentPage>()).FindByName<STMNumericEntry>("HoursText");
-        await Jobs2Session.WaitForAsync(() => hours.Value, h => h == 2);
-
-        // A minus and eighteen digits typed (the value shows as -1E+17): the 2 hours come back.
-        hours.Text = "-100000000000000000";
-        Assert.Equal(2, await Jobs2Session.WaitForAsync(() => hours.Value, h => h == 2));
     }
 
     /// <summary>The work order's company equipment tile, then the landing page's add control, tapped.</summary>

@@ -211,31 +211,38 @@ public class LaborJobTests : IDisposable
     public async Task The_time_in_of_an_entry_without_a_time_out_is_changed_and_saved()
     {
         var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
-        var landing = (LaborLandingViewModel)(await session.TapTileAsync<LaborLandingPage>("LaborLandingPage")).BindingContext;
+        var landingPage = await session.TapTileAsync<LaborLandingPage>("LaborLandingPage");
+        var landing = (LaborLandingViewModel)landingPage.BindingContext;
         var me = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(c => c.IsLaborExists), c => c is not null);
-        landing.OpenDetailsCommand.Execute(me);
-        var single = (SingleTechLaborViewModel)(await session.WaitForPageAsync<SingleTechLaborPage>()).BindingContext;
+        Row(landingPage, me).TapCommand(landing.OpenDetailsCommand, me, matchParameter: true);
+        var singlePage = await session.WaitForPageAsync<SingleTechLaborPage>();
+        var single = (SingleTechLaborViewModel)singlePage.BindingContext;
         await Jobs2Session.WaitForAsync(() => single.ItemList?.Count > 0 && single.CanNavigate, c => c);
         var before = single.ItemList.Select(c => c.Labor.Id).ToList();
 
         // An entry with a time in and hours but no time out.
-        await single.AddLaborCommand.ExecuteAsync(null);
-        var edit = (EditLaborViewModel)(await session.WaitForPageAsync<EditLaborPage>()).BindingContext;
+        singlePage.TapCommand(single.AddLaborCommand);
+        var editPage = await session.WaitForPageAsync<EditLaborPage>();
+        var edit = (EditLaborViewModel)editPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => edit.Labor, l => l is not null);
-        edit.TimeInSpan = new TimeSpan(0, 0, 0);
-        edit.HoursWorked = 2;
-        edit.BillingHours = 2;
-        await edit.SaveCommand.ExecuteAsync(null);
+        editPage.FindByName<TimePicker>("TimeInPicker").Time = new TimeSpan(0, 0, 0);
+        foreach (var name in new[] { "HoursWorkedText", "BillingHoursText" })
+        {
+            editPage.FindByName<STMNumericEntry>(name).Text = 2.ToString(CultureInfo.CurrentCulture);
+        }
+
+        editPage.TapCommand(edit.RightButtonCommand);
         await session.WaitForPageAsync<SingleTechLaborPage>();
         var cell = await Jobs2Session.WaitForAsync(() => single.ItemList?.FirstOrDefault(c => !before.Contains(c.Labor.Id)), c => c is not null);
 
         // Its time in is changed: Save is enabled and the new time is stored.
         single.OpenDetailsCommand.Execute(cell);
-        edit = (EditLaborViewModel)(await session.WaitForPageAsync<EditLaborPage>()).BindingContext;
+        editPage = await session.WaitForPageAsync<EditLaborPage>();
+        edit = (EditLaborViewModel)editPage.BindingContext;
         await Jobs2Session.WaitForAsync(() => edit.Labor is not null && edit.IsCalculatedHoursWorked, c => c);
-        edit.TimeInSpan = new TimeSpan(0, 30, 0);
+        editPage.FindByName<TimePicker>("TimeInPicker").Time = new TimeSpan(0, 30, 0);
         Assert.True(edit.CanSave);
-        await edit.SaveCommand.ExecuteAsync(null);
+        editPage.TapCommand(edit.RightButtonCommand);
         await session.WaitForPageAsync<SingleTechLaborPage>();
         var saved = (await session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id)).Single(l => l.Id == cell.Labor.Id);
         Assert.Equal(new TimeSpan(0, 30, 0), saved.DateTimeIn!.Value.TimeOfDay);
