@@ -334,6 +334,10 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
             {
                 // This read passes no cancellation token, so navigating away does not stop it.
                 WorkOrder = await WorkOrderService.GetWorkOrderAsync(WorkOrderId).ConfigureAwait(false);
+                if (WorkOrder == null)
+                {
+                    return;
+                }
                 SiteAlertNote = !string.IsNullOrEmpty(WorkOrder.Site?.AlertNote) ? WorkOrder.Site?.AlertNote : string.Empty;
                 DisplaySiteAlertNote = !string.IsNullOrEmpty(SiteAlertNote) && WorkOrder.Site != null ? WorkOrder.Site.DisplaySiteAlertNote : false;
             }
