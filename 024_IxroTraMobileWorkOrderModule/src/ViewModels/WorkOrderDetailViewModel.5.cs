@@ -56,7 +56,7 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 
 					// From here on, the order ID and site code feed the count and flag queries, so
 					// the work order and site fields are filled in first.
-					IsLoading = true;
+					IsLoading = false;
 
 					WorkOrderCode = WorkOrder.WorkOrderCode;
 					CustomerName = !WorkOrder.CustomerBlank ? CurrentCustomer?.CustomerName : WorkOrderLocalization.WorkOrder_NoCustomer;
@@ -139,10 +139,10 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 					// Equipment labor is job labor that either has pay type "EU" or names an
 					// equipment ID.
 					var companyEquipmentLabors = WorkOrder?.Labors?.Where(l => l.IsJob && (l.PayType == "EU" || !string.IsNullOrEmpty(l.EquipmentID))).ToList();
-					CompanyEquipmentHours = companyEquipmentLabors.Sum(l => l.CompanyEquipmentHours);
+					CompanyEquipmentHours = companyEquipmentLabors?.Sum(l => l.CompanyEquipmentHours) ?? decimal.Zero;
 					// A phase warning is raised when any of these entries lacks either a phase
 					// code or a cost type code.
-					CompanyEquipmentNeedsPhaseSelection = companyEquipmentLabors.Any(l => l.IsJob && (string.IsNullOrEmpty(l.PhaseCode) || string.IsNullOrEmpty(l.CostTypeCode)));
+					CompanyEquipmentNeedsPhaseSelection = companyEquipmentLabors?.Any(l => l.IsJob && (string.IsNullOrEmpty(l.PhaseCode) || string.IsNullOrEmpty(l.CostTypeCode))) ?? false;
 					var otherWorkOrders = await WorkOrderService.GetHistoryWorkOrdersForJobSite(SiteCode, WorkOrderId, null, token).ConfigureAwait(false);
 					CustomItemsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderCustomItemsCount(WorkOrderId, token).ConfigureAwait(false));
 					HistoryWorkOrderCount = Convert.ToInt32(otherWorkOrders?.Count);
@@ -177,7 +177,7 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
 
 					CustomerName = null;
 					ContactName = "Unknown Contact";
-					ContactPhone = "555-1212";
+					ContactPhone = String.Empty;
 					SiteName = "Unknown Site";
 					SiteAddress = "Unknown Address";
 					SiteCityAndState = "Unknown City";
