@@ -244,8 +244,8 @@ namespace IxroTra.Mobile.WorkOrderModule.Views
                 {
                     try
                     {
-                        // Count can be zero here if Dispose ran, but Dispose sets the queue to
-                        // null, so this check does not cover that case.
+                        // If Dispose ran, the queued tokens are cancelled, so the token checks
+                        // below stop the save in that case.
                         if (_doneCts.Count > 0)
                         {
                             _doneCts.PeekIfNotEmpty().Token.ThrowIfCancellationRequested();
@@ -294,6 +294,7 @@ namespace IxroTra.Mobile.WorkOrderModule.Views
                 {
                     cellItemFrame.TranslationX = 0;
                     cellItemFrame.IsEnabled = true;
+                    ShowDoneUndoMessage = false;
                 });
                 // The head entry is removed even when it belongs to a later tap, which keeps the
                 // queue length equal to the number of taps still in progress.
@@ -460,8 +461,8 @@ namespace IxroTra.Mobile.WorkOrderModule.Views
         }
 
         /// <summary>
-        /// Cancels every pending save token. The queues are then set to null, so any handler still
-        /// running will throw when it next uses a queue.
+        /// Cancels every pending save token. The queues are kept, so any handler still running
+        /// sees its token cancelled and stops.
         /// </summary>
         public void Dispose()
         {
@@ -469,13 +470,11 @@ namespace IxroTra.Mobile.WorkOrderModule.Views
             {
                 cts?.Cancel();
             }
-            _doneCts = null;
 
             foreach (var cts in _undoCts)
             {
                 cts?.Cancel();
             }
-            _undoCts = null;
         }
     }
 }
