@@ -167,7 +167,7 @@ namespace IxroTra.Models
                 DateValue = customItemDto.DateValue,
                 AmountValue = customItemDto.AmountValue,
                 CustomItemTemplate = customItemDto.CustomFieldDefinition != null ? CustomItemTemplate.MapFromDto(customItemDto.CustomFieldDefinition) : null,
-                UserDefinedNumber = customItemDto.CustomFieldDefinition?.UserDefinedNumber,
+                UserDefinedNumber = customItemDto.CustomFieldDefinition?.UserDefinedNumber ?? customItemDto.UserDefinedNumber,
                 IsDeleted = customItemDto.Deleted,
                 LastModified = customItemDto.LastModified,
                 ServerLastModified = customItemDto.LastModified,
