@@ -514,6 +514,9 @@ namespace Syncfusion.Maui.PdfToImageConverter
                     lock (m_pdfRendererLock)
                     {
                         Android.Graphics.Pdf.PdfRenderer.Page page = m_pdfRenderer.OpenPage(i);
+                        bool pageClosed = false;
+                        try
+                        {
                         // Page width and height come from PdfRenderer in points, at 72 per inch.
                         double width = page.Width;
                         double height = page.Height;
@@ -564,6 +567,7 @@ namespace Syncfusion.Maui.PdfToImageConverter
                                     Array.Clear(imageStreamArray, 0, imageStreamArray.Length);
                                     page.Close();
                                     page.Dispose();
+                                    pageClosed = true;
                                     return null;
                                 }
                                 // A new ARGB bitmap starts transparent, and the renderer draws
@@ -588,6 +592,7 @@ namespace Syncfusion.Maui.PdfToImageConverter
                                 // the next page.
                                 page.Close();
                                 page.Dispose();
+                                pageClosed = true;
                                 imageStream = new MemoryStream();
                                 // Compress leaves the stream position at the end of the written
                                 // data. Quality 100 is the highest value for this call.
@@ -596,6 +601,15 @@ namespace Syncfusion.Maui.PdfToImageConverter
                                 // byte.
                                 if (imageStream.Position != 0)
                                     imageStream.Position = 0;
+                            }
+                        }
+                        }
+                        finally
+                        {
+                            if (!pageClosed)
+                            {
+                                page.Close();
+                                page.Dispose();
                             }
                         }
                     }
