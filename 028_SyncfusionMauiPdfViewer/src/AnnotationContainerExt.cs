@@ -1659,9 +1659,9 @@ namespace Syncfusion.Maui.PdfViewer
                                     if (this.Parent is PdfPageView pdfPage)
                                         pdfPage.OnFormFieldTapped(tappedObject.Widget);
 
-                                    // OnTap receives the raw tap point made relative to the
-                                    // widget, not the zoom-divided point used for hit testing.
-                                    Microsoft.Maui.Graphics.Point tapPoint = new Microsoft.Maui.Graphics.Point(e.TapPoint.X - tappedObject.Bounds.X, e.TapPoint.Y - tappedObject.Bounds.Y);
+                                    // OnTap receives the zoom-divided tap point used for hit
+                                    // testing, made relative to the widget.
+                                    Microsoft.Maui.Graphics.Point tapPoint = new Microsoft.Maui.Graphics.Point(scaledPoint.X - tappedObject.Bounds.X, scaledPoint.Y - tappedObject.Bounds.Y);
                                     tappedObject.OnTap(tapPoint);
                                     this.SetComboBoxListViewZIndex(tappedObject);
                                     this.ResetListBoxFormFieldState(scaledPoint);
@@ -1675,9 +1675,10 @@ namespace Syncfusion.Maui.PdfViewer
                 }
 
                 // This also runs when the hyperlink handler took the tap. Open list and combo
-                // boxes not under the tap are closed either way.
-                this.ResetListBoxFormFieldState(e.TapPoint);
-                this.ResetComboBoxFormFieldState(e.TapPoint);
+                // boxes not under the zoom-divided tap are closed either way.
+                Microsoft.Maui.Graphics.Point unzoomedPoint = new Microsoft.Maui.Graphics.Point(e.TapPoint.X / this.ZoomFactor, e.TapPoint.Y / this.ZoomFactor);
+                this.ResetListBoxFormFieldState(unzoomedPoint);
+                this.ResetComboBoxFormFieldState(unzoomedPoint);
             }
 
             return false;
