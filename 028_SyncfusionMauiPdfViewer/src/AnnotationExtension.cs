@@ -152,7 +152,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                     if (lineAnnotation != null)
                     {
-                        lineAnnotation.lineBorder.BorderWidth = (int)line.BorderWidth;
+                        lineAnnotation.LineBorder.BorderWidth = (int)line.BorderWidth;
                         lineAnnotation.LinePoints = linePoints;
                         // Only the Open ending maps to an arrow head; every other ending style is
                         // written as None.
