@@ -619,10 +619,11 @@ namespace Syncfusion.Maui.PdfViewer
                 isFlattenRequiredOnSave = this.Annotations.Any((annotation) => annotation.FlattenOnSave) || FormFields.Any((formField) => formField.FlattenOnSave);
             if (isFlattenRequiredOnSave)
             {
+                RemoveDeletedAnnotationsFromDocument();
                 MemoryStream streamCopy = new MemoryStream();
                 documentManager?.LoadedDocument?.Save(streamCopy);
                 streamCopy.Position = 0;
-                pdfLoadedDocument = new PdfLoadedDocument(streamCopy);
+                pdfLoadedDocument = documentManager?.Password == null ? new PdfLoadedDocument(streamCopy) : new PdfLoadedDocument(streamCopy, documentManager.Password);
             }
             SaveAnnotations(cancellationToken);
             SaveCustomBookmarks();
@@ -1225,7 +1226,12 @@ namespace Syncfusion.Maui.PdfViewer
                 foreach (Syncfusion.Pdf.Interactive.PdfAnnotation? item in annotations)
                 {
                     if (cancellationToken.IsCancellationRequested)
+                    {
+                        foreach (Annotation addedAnnotation in pageAnnotations)
+                            Annotations?.Remove(addedAnnotation);
+                        parsingAnnotationPageNumbers?.Remove(pageNumber);
                         return;
+                    }
                     if (!IsLinkAnnotation(item))
                     {
                         Annotation? annotation = CreateExistingAnnotation(item, pageNumber);
