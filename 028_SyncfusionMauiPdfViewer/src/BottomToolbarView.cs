@@ -129,15 +129,15 @@ namespace Syncfusion.Maui.PdfViewer
 						if (item.View == null)
 							continue;
 						// When the content is wider than the viewer, fixed margins are used and
-						// the toolbar scrolls to show the rest. Only tablets use the computed
-						// spacing when everything fits.
+						// the toolbar scrolls to show the rest. The computed spacing is used when
+						// everything fits.
 						if (contentWidth > this.pdfViewer.Width)
 						{
 							item.View.Margin = DeviceInfo.Current.Idiom == DeviceIdiom.Tablet ? new Thickness(40.0, 12.0, 40.0, 12.0) : new Thickness(12.0);
 						}
 						else
 						{
-							item.View.Margin = DeviceInfo.Current.Idiom == DeviceIdiom.Tablet ? new Thickness(spaceBetweenButtons, item.View.Margin.Top, spaceBetweenButtons, item.View.Margin.Bottom) : new Thickness(40.0, 12.0, 40.0, 12.0);
+							item.View.Margin = new Thickness(spaceBetweenButtons, item.View.Margin.Top, spaceBetweenButtons, item.View.Margin.Bottom);
 						}
 					}
 				}
@@ -751,12 +751,12 @@ namespace Syncfusion.Maui.PdfViewer
 					// Rewinds to the start so readers of ImageStream get the whole image.
 					streamFromStampView.Position = 0;
 					stampImage.ImageStream = streamFromStampView;
-					// A second stream is opened for the image source and for StampImageStream. The
-					// lambda returns the same stream instance on every call.
+					// A second stream is opened for StampImageStream. The image source gets a
+					// fresh copy of the captured bytes on every call.
 					var stream = await screenshot.OpenReadAsync();
 
 					var streamFromScreenshot = stream;
-					stampImage.Source = ImageSource.FromStream(() => streamFromScreenshot);
+					stampImage.Source = ImageSource.FromStream(() => new MemoryStream(streamFromStampView.ToArray()));
 					// The custom stamp is shown at 50 high in the list. The recorded BorderHeight
 					// of 36 is separate from this.
 					stampImage.HeightRequest = 50;
