@@ -118,9 +118,9 @@ namespace Syncfusion.Maui.PdfViewer
                 foreach (Widget widget in Widgets)
                 {
                     loadedButton.BorderWidth = widget.BorderWidth;
-                    // The background is written only when all four channels are non-zero; a colour
-                    // with any zero channel keeps the existing brush.
-                    if (widget.BackgroundColor.Red != 0 && widget.BackgroundColor.Green != 0 && widget.BackgroundColor.Blue != 0 && widget.BackgroundColor.Alpha != 0)
+                    // The background is written when any channel is non-zero; a colour with all
+                    // four channels zero keeps the existing brush.
+                    if (widget.BackgroundColor.Red != 0 || widget.BackgroundColor.Green != 0 || widget.BackgroundColor.Blue != 0 || widget.BackgroundColor.Alpha != 0)
                     {
                         loadedButton.BackBrush = new PdfSolidBrush(new PdfColor(widget.BackgroundColor.Red, widget.BackgroundColor.Green, widget.BackgroundColor.Blue));
                     }
