@@ -142,14 +142,13 @@ namespace Syncfusion.Maui.PdfViewer
         public event EventHandler<EventArgs>? SignatureModalViewDisappearing;
 
         /// <summary>
-        /// Coercion is handed to the scroll view. Without one, the null-conditional call leaves the
-        /// value null, and OnMinZoomChanged's cast to double would then fail.
+        /// Coercion is handed to the scroll view. Without one, the value is kept as given.
         /// </summary>
         private static object CoerceMinZoom(BindableObject bindable, object value)
         {
             if (bindable is CalvaRo pdfViewer)
             {
-                value = pdfViewer.ScrollView?.GetCoercedMinZoom(value);
+                value = pdfViewer.ScrollView?.GetCoercedMinZoom(value) ?? value;
             }
 
             return value;
@@ -159,7 +158,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (bindable is CalvaRo pdfViewer)
             {
-                value = pdfViewer.ScrollView?.GetCoercedZoom(value);
+                value = pdfViewer.ScrollView?.GetCoercedZoom(value) ?? value;
             }
 
             return value;
@@ -169,7 +168,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (bindable is CalvaRo pdfViewer)
             {
-                value = pdfViewer.ScrollView?.GetCoercedMaxZoom(value);
+                value = pdfViewer.ScrollView?.GetCoercedMaxZoom(value) ?? value;
             }
 
             return value;
@@ -326,12 +325,14 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     pdfViewer.TopToolbarDesktop?.UpdatePageEntry();
                     // When the scroll head moved the page itself, its position is left alone to
-                    // avoid moving it back. The flag is reset only inside this branch.
+                    // avoid moving it back. The flag is reset on every page change.
                     if (pdfViewer.SinglePageViewContainer != null && pdfViewer.SinglePageScrollHeadView != null && !pdfViewer.SinglePageViewContainer.IsMovedByScrollHead)
                     {
                         pdfViewer.SinglePageScrollHeadView.ChangeScrollHeadX();
                         pdfViewer.SinglePageViewContainer.IsMovedByScrollHead = false;
                     }
+                    else if (pdfViewer.SinglePageViewContainer != null)
+                        pdfViewer.SinglePageViewContainer.IsMovedByScrollHead = false;
                     // In single page layout with a fit mode, the current zoom is applied again to
                     // the new page so that it matches the others.
                     if(pdfViewer.SinglePageViewContainer != null && pdfViewer.PageLayoutMode == PageLayoutMode.Single && pdfViewer.ZoomMode != ZoomMode.Default )
