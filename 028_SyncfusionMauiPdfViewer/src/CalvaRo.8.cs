@@ -350,7 +350,10 @@ namespace Syncfusion.Maui.PdfViewer
 
             if (SelectedAnnotation != null)
             {
-                DocumentView?.DeselectAnnotation(SelectedAnnotation);
+                if (PageLayoutMode == PageLayoutMode.Continuous)
+                    DocumentView?.DeselectAnnotation(SelectedAnnotation);
+                else
+                    SinglePageViewContainer?.DeselectAnnotation(SelectedAnnotation);
             }
             GoToPage(annotation.PageNumber);
             double annotationOffset = annotation.BoundingBox.Y * AnnotationConstants.PageSizeMultiplier - AnnotationConstants.SelectionBorderMargin;
