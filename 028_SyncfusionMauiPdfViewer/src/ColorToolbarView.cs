@@ -380,9 +380,9 @@ namespace Syncfusion.Maui.PdfViewer
                             }
                             else if (IsFreetextFillColorChanging)
                             {
-                                // Here the swatch's own alpha is kept instead of the annotation
-                                // opacity, so the free-text fill becomes fully opaque.
-                                freeTextAnnotation.FillColor = color.WithAlpha(color.Alpha);
+                                // Here the annotation opacity is applied as the alpha, so the
+                                // free-text fill keeps its earlier opacity.
+                                freeTextAnnotation.FillColor = color.WithAlpha(pdfViewer.SelectedAnnotation.Opacity);
                                 IsFreetextFillColorChanging = false;
                             }
                         }
