@@ -85,8 +85,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="height">The available height.</param>
         protected override void OnSizeAllocated(double width, double height)
         {
-            // Initialize runs on every size allocation and builds a new list each time, adding
-            // another border to Children.
+            // Initialize runs on every size allocation and builds a new list each time, replacing
+            // the previous border in Children.
             base.OnSizeAllocated(width, height);
             this.Initialize();
         }
@@ -96,6 +96,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>  
         private void Initialize()
         {
+            if (this.listBorder != null)
+            {
+                this.Children.Remove(this.listBorder);
+            }
             this.stackLayout = new VerticalStackLayout();
             if (this.comboBoxField != null)
             {
@@ -132,9 +136,9 @@ namespace Syncfusion.Maui.PdfViewer
                     height = FormConstants.MaxComboBoxListViewHeight;
                 }
                 this.listBorder.HeightRequest = height;
-                // Starts hidden even if edit mode is already on, since the flag setter only acts
+                // Visibility follows the current edit mode, since the flag setter only acts
                 // on a change.
-                this.listBorder.IsVisible = false;
+                this.listBorder.IsVisible = this.isInEditMode;
                 this.Children.Add(this.listBorder);
             }
         }
@@ -150,9 +154,9 @@ namespace Syncfusion.Maui.PdfViewer
                 // The scroll offset converts the tap to list content coordinates, e.g. tap at 10
                 // with ScrollY 40 gives row 2.
                 var position = tapPoint.Y + this.scrollView.ScrollY;
-                // The index is not range-checked, so a tap below the last row indexes past Items.
+                // A tap below the last row selects nothing.
                 var index = (int)Math.Truncate(position / ItemHeight);
-                if (this.comboBoxField != null)
+                if (this.comboBoxField != null && index < this.comboBoxField.Items.Count())
                     this.comboBoxField.SelectedItem = this.comboBoxField.Items[index];
                 // Leaving edit mode raises IsInEditMode on the widget view, which toggles this
                 // list closed.
