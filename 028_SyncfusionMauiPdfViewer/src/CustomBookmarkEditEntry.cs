@@ -20,6 +20,11 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class CustomBookmarkEditEntry : Entry
     {
+        /// <summary>
+        /// The binding context whose property changes are currently watched.
+        /// </summary>
+        private CustomBookmarkBindingContext? subscribedContext;
+
         #region Constructor
 
         /// <summary>
@@ -41,11 +46,15 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="e">Event arguments.</param>
         private void CustomBookmarkEditEntry_BindingContextChanged(object? sender, EventArgs e)
         {
+            if (this.subscribedContext != null)
+                this.subscribedContext.PropertyChanged -= CustomBookmarkEditEntry_PropertyChanged;
+            this.subscribedContext = null;
             // Only a CustomBookmarkBindingContext is watched. Any other binding context leaves the
             // entry without edit handling.
             if (this.BindingContext is CustomBookmarkBindingContext temp)
             {
                 temp.PropertyChanged += CustomBookmarkEditEntry_PropertyChanged;
+                this.subscribedContext = temp;
             }
         }
 
