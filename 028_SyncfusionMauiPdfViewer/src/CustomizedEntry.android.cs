@@ -58,10 +58,24 @@ namespace Syncfusion.Maui.PdfViewer
 #if ANDROID
                 entryHandler.PlatformView.SetBackgroundColor(Android.Graphics.Color.Transparent);
 #endif
-                // The height is sampled once here, so it reflects the keyboard state at attach
-                // time and stays stale until the handler changes again.
+                // The height is sampled here and again on each layout pass, so it follows the
+                // keyboard as it opens and closes.
                 this.CalculateKeyBoardHeight();
+#if ANDROID
+                if (Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.Window?.DecorView?.ViewTreeObserver is ViewTreeObserver observer)
+                {
+                    observer.GlobalLayout -= this.PlatformViewGlobalLayout;
+                    observer.GlobalLayout += this.PlatformViewGlobalLayout;
+                }
+#endif
             }
+#if ANDROID
+            else if (Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.Window?.DecorView?.ViewTreeObserver is ViewTreeObserver observer)
+            {
+                // The layout handler is removed with the handler, so a closed entry is not kept.
+                observer.GlobalLayout -= this.PlatformViewGlobalLayout;
+            }
+#endif
 
             base.OnHandlerChanged();
         }
@@ -78,6 +92,11 @@ namespace Syncfusion.Maui.PdfViewer
         private void CustomizedEntry_Unfocused(object? sender, FocusEventArgs e)
         {
             this.HideKeyboard();
+        }
+
+        private void PlatformViewGlobalLayout(object? sender, EventArgs e)
+        {
+            this.CalculateKeyBoardHeight();
         }
 
 #if ANDROID
