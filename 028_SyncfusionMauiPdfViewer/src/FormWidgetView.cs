@@ -191,10 +191,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal new void Dispose()
         {
-            // Only the field handler is removed here; the widget PropertyChanged handler stays
-            // attached.
+            // Both the field and widget PropertyChanged handlers are removed here.
             this.semanticsNodes.Clear();
             this.Widget.Field.PropertyChanged -= this.Field_PropertyChanged;
+            this.Widget.PropertyChanged -= this.Widget_PropertyChanged;
         }
     }
 }
