@@ -57,10 +57,10 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     // Copied before the swap so the old value survives later edits. The handler is
                     // attached to the new collection but never removed from the replaced one, so
-                    // that collection still raises events for this field. Assigning null throws
-                    // here.
+                    // that collection still raises events for this field. Assigning null stores an
+                    // empty collection, so nothing is selected.
                     oldSelectedItems = new ObservableCollection<string>(selectedItems!);
-                    selectedItems = value;
+                    selectedItems = value ?? new ObservableCollection<string>();
                     selectedItems!.CollectionChanged += SelectedItems_CollectionChanged;
                     OnPropertyChanged("SelectedItems", oldSelectedItems, selectedItems);
                 }
@@ -159,8 +159,8 @@ namespace Syncfusion.Maui.PdfViewer
         {
             base.Reset();
             // Replaces the collection with one holding the first item, even for multi-select
-            // fields; throws when Items is empty.
-            SelectedItems = new ObservableCollection<string>() { this.Items[0] };
+            // fields; the collection is empty when Items is empty.
+            SelectedItems = this.Items.Count > 0 ? new ObservableCollection<string>() { this.Items[0] } : new ObservableCollection<string>();
         }
 
         internal override void Save()
