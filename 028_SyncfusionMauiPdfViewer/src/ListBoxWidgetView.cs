@@ -89,8 +89,8 @@ namespace Syncfusion.Maui.PdfViewer
             // scroll bar would sit.
             stackLayout.Padding = new Thickness(borderWidth, borderWidth, 2 * borderWidth, borderWidth);
             stackLayout.Spacing = 0;
-            // Runs on every size allocation, so each call subscribes the handlers again and adds
-            // another scroll view to the children.
+            // Runs on the first size allocation only, so the handlers are subscribed and the
+            // scroll view is added to the children once.
             ListBoxFormField? listBoxField = GetListBoxField();
             if (listBoxField != null)
             {
@@ -230,7 +230,8 @@ namespace Syncfusion.Maui.PdfViewer
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
-            Initialize();
+            if (!Children.Contains(scrollView))
+                Initialize();
         }
         #endregion
     }
