@@ -162,6 +162,8 @@ namespace Syncfusion.Maui.PdfViewer
                 TextColor = MatchcaseLabelTextColor
             };
 
+            double appliedWidth = 0;
+
             // Runs on every size change, including the first layout pass, so the left margin shift
             // below is applied each time the label resizes.
             matchCaseLabel.SizeChanged += (sender, e) =>
@@ -180,14 +182,15 @@ namespace Syncfusion.Maui.PdfViewer
                 if (pdfviewer.MatchCaseToolbarLayoutMobile != null)
                 {
                     var margin = pdfviewer.MatchCaseToolbarLayoutMobile.Margin;
-                    // Subtracts the full width from the current left margin rather than setting
-                    // it, so repeated size changes accumulate.
+                    // Restores the width shifted last time before subtracting the current width,
+                    // so repeated size changes do not accumulate.
                     pdfviewer.MatchCaseToolbarLayoutMobile.Margin = new Microsoft.Maui.Thickness(
-                        margin.Left - totalWidth,
+                        margin.Left + appliedWidth - totalWidth,
                         margin.Top,
                         margin.Right,
                         margin.Bottom
                     );
+                    appliedWidth = totalWidth;
                 }
             };
 
