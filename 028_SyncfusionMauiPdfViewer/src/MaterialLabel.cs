@@ -304,6 +304,8 @@ namespace Syncfusion.Maui.PdfViewer
             get { return m_isPressed; }
             set
             {
+                if (m_isPressed != value)
+                    OnPropertyChanging(nameof(IsPressed));
                 m_isPressed = value;
             }
         }
