@@ -2091,6 +2091,10 @@ namespace Syncfusion.Maui.PdfViewer
         private void EditOption_Clicked(object? sender, EventArgs e)
         {
             RemoveEditMenu();
+            if (currentRenameEntry != null)
+            {
+                this.UpdateRenameText(currentRenameEntry.Text);
+            }
             CloseRenameEntry();
             // X puts the menu's right edge 12 past the button's left. For example, with the
             // container at 0 and the button at 300, x = 300 − 133 + 12 = 179. Y starts at the
