@@ -193,11 +193,12 @@ namespace Syncfusion.Maui.PdfViewer
             if (oldValue == 0)
             {
                 UpdateBounds();
-                // ChangingBounds is moved along only while no change is in progress, which is when
-                // it still equals InitialBounds.
+                // ChangingBounds and InitialBounds are moved along only while no change is in progress,
+                // which is when ChangingBounds still equals InitialBounds.
                 if (InitialBounds == ChangingBounds)
                 {
                     ChangingBounds = BoundingBox;
+                    InitialBounds = BoundingBox;
                 }
             }
         }
