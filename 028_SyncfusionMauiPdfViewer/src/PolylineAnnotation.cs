@@ -50,8 +50,7 @@ namespace Syncfusion.Maui.PdfViewer
             }
             set
             {
-                // Compares references only, and the bounds are not refreshed when the points
-                // change.
+                // Compares references only.
                 if (polylinePoints != value)
                 {
                     // Notify the property changing event.
@@ -65,6 +64,12 @@ namespace Syncfusion.Maui.PdfViewer
 
                         // Set the value to Points
                         polylinePoints = value;
+
+                        // Refresh the bounds from the new points
+                        if (polylinePoints != null && polylinePoints.Count > 0)
+                        {
+                            UpdateBounds();
+                        }
 
                         // Notify the property changed event
                         OnPropertyChanged(nameof(Points), old, polylinePoints);
