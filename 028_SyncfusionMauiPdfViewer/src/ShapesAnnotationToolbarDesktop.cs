@@ -95,11 +95,12 @@ namespace Syncfusion.Maui.PdfViewer
     {
         public PolygonSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
         {
-            // The polygon and cloud buttons are checked but not made visible here, unlike the
-            // other shape toolbars. The generic shape button is hidden only when all three exist.
+            // The polygon and cloud buttons are both checked, and the polygon button is shown in
+            // place of the generic shape button. The generic shape button is hidden only when all three exist.
             if (this.ShapeButton != null && this.PolygonButton != null && this.CloudButton != null)
             {
                 this.ShapeButton.IsVisible = false;
+                this.PolygonButton.IsVisible = true;
             }
             View? colorPickerContainer = this.ScrollableToolbar?.Items?.FirstOrDefault(i => i.Name == "ColorPickerSeparator")?.View;
             if (colorPickerContainer != null)
