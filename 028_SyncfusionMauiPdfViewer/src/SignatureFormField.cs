@@ -214,7 +214,7 @@ namespace Syncfusion.Maui.PdfViewer
                         collection[i + 1] -= miny;
                     }
                 }
-                var drawingBounds = new Rect(0, 0, maxx - minx, maxy - miny);
+                var drawingBounds = new Rect(0, 0, Math.Max(maxx - minx, 1f), Math.Max(maxy - miny, 1f));
                 var signatureDimension = (Rect)this.Widgets![0].Bounds;
                 float signatureRatio = (float)(signatureDimension.Width / signatureDimension.Height);
                 float drawingRatio = (float)(drawingBounds.Width / drawingBounds.Height);
