@@ -191,6 +191,10 @@ namespace Syncfusion.Maui.PdfViewer
                = false;
 
             this.previousPoint = Microsoft.Maui.Graphics.Point.Zero;
+            if (this.Content is PdfPageView pdfPageView)
+            {
+                pdfPageView.IsSinglePageSwipeStarted = false;
+            }
         }
 
         // Determine if the pan offset is enough to move to next/previous page
