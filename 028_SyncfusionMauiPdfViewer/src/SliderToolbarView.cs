@@ -270,7 +270,7 @@ namespace Syncfusion.Maui.PdfViewer
                 ((RangeView<double>)slider).Maximum = this.maximumOpacity;
                 ((SliderBase<double>)this.slider).Value = fillOpacity;
             }
-            else if (this.IsStrokeOpacityToolbarVisible)
+            else if (this.IsStrokeOpacityToolbarVisible || this.IsFreetextStrokeColorChanging)
             {
                 ((RangeView<double>)slider).Interval = 0.1;
                 ((RangeView<double>)slider).Tooltip.NumberFormat = "0.0";
@@ -464,6 +464,9 @@ namespace Syncfusion.Maui.PdfViewer
                             break;
                         case AnnotationMode.StickyNote:
                             this.pdfViewer.AnnotationSettings.StickyNote.Opacity = opacity;
+                            break;
+                        case AnnotationMode.Stamp:
+                            this.pdfViewer.AnnotationSettings.Stamp.Opacity = opacity;
                             break;
                     }
                 }
