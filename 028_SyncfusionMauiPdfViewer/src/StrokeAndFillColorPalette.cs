@@ -844,7 +844,8 @@ namespace Syncfusion.Maui.PdfViewer
                                     {
                                         // Stroke and Fill both write the same alpha to Color,
                                         // FillColor and Opacity. Only the order differs, so a
-                                        // shape's stroke and fill opacity always change together.
+                                        // shape's stroke and fill opacity change together, except
+                                        // that a "no colour" stroke or fill stays transparent.
                                         if (pdfViewer.SelectedAnnotation is CircleAnnotation circleAnnotation)
                                         {
                                             var color = circleAnnotation.Color;
@@ -854,10 +855,9 @@ namespace Syncfusion.Maui.PdfViewer
                                             Color newAlpha = color.WithAlpha(opacity);
                                             circleAnnotation.Opacity = opacity;
                                             circleAnnotation.Color = newAlpha;
-                                            // A transparent fill (alpha 0) gets the new alpha too,
-                                            // so a "no colour" fill becomes visible again at the
-                                            // chosen opacity.
-                                            circleAnnotation.FillColor = circleAnnotation.FillColor.WithAlpha(opacity);
+                                            // A "no colour" fill stays transparent. Any other fill
+                                            // takes the chosen opacity.
+                                            circleAnnotation.FillColor = circleAnnotation.FillColor.Equals(Colors.Transparent) ? circleAnnotation.FillColor : circleAnnotation.FillColor.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                         }
                                         else if (pdfViewer.SelectedAnnotation is SquareAnnotation squareAnnotation)
@@ -866,7 +866,7 @@ namespace Syncfusion.Maui.PdfViewer
                                             var newAlpha = color.WithAlpha(opacity);
                                             squareAnnotation.Opacity = opacity;
                                             squareAnnotation.Color = newAlpha;
-                                            squareAnnotation.FillColor = squareAnnotation.FillColor.WithAlpha(opacity);
+                                            squareAnnotation.FillColor = squareAnnotation.FillColor.Equals(Colors.Transparent) ? squareAnnotation.FillColor : squareAnnotation.FillColor.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                         }
                                         else if (pdfViewer.SelectedAnnotation is PolygonAnnotation polygonAnnotation)
@@ -875,7 +875,7 @@ namespace Syncfusion.Maui.PdfViewer
                                             var newAlpha = color.WithAlpha(opacity);
                                             polygonAnnotation.Opacity = opacity;
                                             polygonAnnotation.Color = newAlpha;
-                                            polygonAnnotation.FillColor = polygonAnnotation.FillColor.WithAlpha(opacity);
+                                            polygonAnnotation.FillColor = polygonAnnotation.FillColor.Equals(Colors.Transparent) ? polygonAnnotation.FillColor : polygonAnnotation.FillColor.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                         }
                                     }
@@ -887,7 +887,7 @@ namespace Syncfusion.Maui.PdfViewer
                                             var newColor = circleFillColor.WithAlpha(opacity);
                                             circleAnnotation.Opacity = opacity;
                                             circleAnnotation.FillColor = newColor;
-                                            circleAnnotation.Color = circleAnnotation.Color.WithAlpha(opacity);
+                                            circleAnnotation.Color = circleAnnotation.Color.Equals(Colors.Transparent) ? circleAnnotation.Color : circleAnnotation.Color.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                         }
                                         else if (pdfViewer.SelectedAnnotation is SquareAnnotation squareAnnotation)
@@ -896,7 +896,7 @@ namespace Syncfusion.Maui.PdfViewer
                                             var newColor = squareFillColor.WithAlpha(opacity);
                                             squareAnnotation.Opacity = opacity;
                                             squareAnnotation.FillColor = newColor;
-                                            squareAnnotation.Color = squareAnnotation.Color.WithAlpha(opacity);
+                                            squareAnnotation.Color = squareAnnotation.Color.Equals(Colors.Transparent) ? squareAnnotation.Color : squareAnnotation.Color.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                         }
                                         else if (pdfViewer.SelectedAnnotation is PolygonAnnotation polygonAnnotation)
@@ -905,7 +905,7 @@ namespace Syncfusion.Maui.PdfViewer
                                             var newColor = polygonFillColor.WithAlpha(opacity);
                                             polygonAnnotation.Opacity = opacity;
                                             polygonAnnotation.FillColor = newColor;
-                                            polygonAnnotation.Color = polygonAnnotation.Color.WithAlpha(opacity);
+                                            polygonAnnotation.Color = polygonAnnotation.Color.Equals(Colors.Transparent) ? polygonAnnotation.Color : polygonAnnotation.Color.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                         }
                                     }
@@ -930,19 +930,19 @@ namespace Syncfusion.Maui.PdfViewer
                                     {
                                         case AnnotationMode.Square:
                                             pdfViewer.AnnotationSettings.Square.Color = pdfViewer.AnnotationSettings.Square.Color.WithAlpha(opacity);
-                                            pdfViewer.AnnotationSettings.Square.FillColor = pdfViewer.AnnotationSettings.Square.FillColor.WithAlpha(opacity);
+                                            pdfViewer.AnnotationSettings.Square.FillColor = pdfViewer.AnnotationSettings.Square.FillColor.Equals(Colors.Transparent) ? pdfViewer.AnnotationSettings.Square.FillColor : pdfViewer.AnnotationSettings.Square.FillColor.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                             pdfViewer.AnnotationSettings.Square.Opacity = opacity;
                                             break;
                                         case AnnotationMode.Circle:
                                             pdfViewer.AnnotationSettings.Circle.Color = pdfViewer.AnnotationSettings.Circle.Color.WithAlpha(opacity);
-                                            pdfViewer.AnnotationSettings.Circle.FillColor = pdfViewer.AnnotationSettings.Circle.FillColor.WithAlpha(opacity);
+                                            pdfViewer.AnnotationSettings.Circle.FillColor = pdfViewer.AnnotationSettings.Circle.FillColor.Equals(Colors.Transparent) ? pdfViewer.AnnotationSettings.Circle.FillColor : pdfViewer.AnnotationSettings.Circle.FillColor.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                             pdfViewer.AnnotationSettings.Circle.Opacity = opacity;
                                             break;
                                         case AnnotationMode.Polygon:
                                             pdfViewer.AnnotationSettings.Polygon.Color = pdfViewer.AnnotationSettings.Polygon.Color.WithAlpha(opacity);
-                                            pdfViewer.AnnotationSettings.Polygon.FillColor = pdfViewer.AnnotationSettings.Polygon.FillColor.WithAlpha(opacity);
+                                            pdfViewer.AnnotationSettings.Polygon.FillColor = pdfViewer.AnnotationSettings.Polygon.FillColor.Equals(Colors.Transparent) ? pdfViewer.AnnotationSettings.Polygon.FillColor : pdfViewer.AnnotationSettings.Polygon.FillColor.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                             pdfViewer.AnnotationSettings.Polygon.Opacity = opacity;
                                             break;
@@ -954,19 +954,19 @@ namespace Syncfusion.Maui.PdfViewer
                                     {
                                         case AnnotationMode.Square:
                                             pdfViewer.AnnotationSettings.Square.FillColor = pdfViewer.AnnotationSettings.Square.FillColor.WithAlpha(opacity);
-                                            pdfViewer.AnnotationSettings.Square.Color = pdfViewer.AnnotationSettings.Square.Color.WithAlpha(opacity);
+                                            pdfViewer.AnnotationSettings.Square.Color = pdfViewer.AnnotationSettings.Square.Color.Equals(Colors.Transparent) ? pdfViewer.AnnotationSettings.Square.Color : pdfViewer.AnnotationSettings.Square.Color.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                             pdfViewer.AnnotationSettings.Square.Opacity = opacity;
                                             break;
                                         case AnnotationMode.Circle:
                                             pdfViewer.AnnotationSettings.Circle.FillColor = pdfViewer.AnnotationSettings.Circle.FillColor.WithAlpha(opacity);
-                                            pdfViewer.AnnotationSettings.Circle.Color = pdfViewer.AnnotationSettings.Circle.Color.WithAlpha(opacity);
+                                            pdfViewer.AnnotationSettings.Circle.Color = pdfViewer.AnnotationSettings.Circle.Color.Equals(Colors.Transparent) ? pdfViewer.AnnotationSettings.Circle.Color : pdfViewer.AnnotationSettings.Circle.Color.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                             pdfViewer.AnnotationSettings.Circle.Opacity = opacity;
                                             break;
                                         case AnnotationMode.Polygon:
                                             pdfViewer.AnnotationSettings.Polygon.FillColor = pdfViewer.AnnotationSettings.Polygon.FillColor.WithAlpha(opacity);
-                                            pdfViewer.AnnotationSettings.Polygon.Color = pdfViewer.AnnotationSettings.Polygon.Color.WithAlpha(opacity);
+                                            pdfViewer.AnnotationSettings.Polygon.Color = pdfViewer.AnnotationSettings.Polygon.Color.Equals(Colors.Transparent) ? pdfViewer.AnnotationSettings.Polygon.Color : pdfViewer.AnnotationSettings.Polygon.Color.WithAlpha(opacity);
                                             SelectedSliderOpacity = opacity;
                                             pdfViewer.AnnotationSettings.Polygon.Opacity = opacity;
                                             break;
@@ -1150,16 +1150,16 @@ namespace Syncfusion.Maui.PdfViewer
                                             case AnnotationMode.Square:
                                                 // IsColorTransparent also sets the slider to 0 when
                                                 // alpha is 0. A transparent pick keeps its alpha,
-                                                // and any other pick takes the slider's opacity. For
-                                                // example, a red swatch with the slider at 0.3 is
-                                                // stored as red with alpha 0.3.
-                                                pdfViewer.AnnotationSettings.Square.FillColor = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(SelectedSliderOpacity);
+                                                // and any other pick takes the mode's Opacity, which
+                                                // the slider sets. For example, a red swatch with
+                                                // Opacity 0.3 is stored as red with alpha 0.3.
+                                                pdfViewer.AnnotationSettings.Square.FillColor = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(pdfViewer.AnnotationSettings.Square.Opacity);
                                                 break;
                                             case AnnotationMode.Circle:
-                                                pdfViewer.AnnotationSettings.Circle.FillColor = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(SelectedSliderOpacity);
+                                                pdfViewer.AnnotationSettings.Circle.FillColor = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(pdfViewer.AnnotationSettings.Circle.Opacity);
                                                 break;
                                             case AnnotationMode.Polygon:
-                                                pdfViewer.AnnotationSettings.Polygon.FillColor = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(SelectedSliderOpacity);
+                                                pdfViewer.AnnotationSettings.Polygon.FillColor = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(pdfViewer.AnnotationSettings.Polygon.Opacity);
                                                 break;
                                         }
                                     }
@@ -1168,13 +1168,13 @@ namespace Syncfusion.Maui.PdfViewer
                                         switch ((pdfViewer.AnnotationMode))
                                         {
                                             case AnnotationMode.Square:
-                                                pdfViewer.AnnotationSettings.Square.Color = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(SelectedSliderOpacity);
+                                                pdfViewer.AnnotationSettings.Square.Color = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(pdfViewer.AnnotationSettings.Square.Opacity);
                                                 break;
                                             case AnnotationMode.Circle:
-                                                pdfViewer.AnnotationSettings.Circle.Color = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(SelectedSliderOpacity);
+                                                pdfViewer.AnnotationSettings.Circle.Color = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(pdfViewer.AnnotationSettings.Circle.Opacity);
                                                 break;
                                             case AnnotationMode.Polygon:
-                                                pdfViewer.AnnotationSettings.Polygon.Color = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(SelectedSliderOpacity);
+                                                pdfViewer.AnnotationSettings.Polygon.Color = IsColorTransparent(selectedColor) ? selectedColor.WithAlpha(selectedColor.Alpha) : selectedColor.WithAlpha(pdfViewer.AnnotationSettings.Polygon.Opacity);
                                                 break;
                                         }
 
