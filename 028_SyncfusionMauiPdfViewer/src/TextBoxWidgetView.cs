@@ -72,8 +72,9 @@ namespace Syncfusion.Maui.PdfViewer
             base.OnSizeAllocated(width, height);
             // Padding equals the scaled border width so the entry sits inside the border.
             Padding = (float)(this.Widget.BorderWidth * AnnotationConstants.PageSizeMultiplier);
-            // Runs on every size allocation, creating and adding a new entry each time.
-            Initialize();
+            // The entry is created and added on the first size allocation only.
+            if (this.textInputView == null)
+                Initialize();
         }
 
         /// <summary>
