@@ -134,14 +134,14 @@ namespace Syncfusion.Maui.PdfViewer
                     if (CurrentInstanceItemIndex == currentCollection.Count - 1)
                     {
                         // Reload next match index to the document.
-                        CurrentInstancePageIndex = CurrentInstancePageIndex < MatchCollection.Count - 1 ? CurrentInstancePageIndex + 1 : 0;
+                        CurrentInstancePageIndex = CurrentInstancePageIndex < GetLastPageIndex() ? CurrentInstancePageIndex + 1 : 0;
 
                         // Ensure that the current index match contains the match.
                         // If it is not matched, need to traverse for another page match.
                         while (!MatchCollection.ContainsKey(CurrentInstancePageIndex) || MatchCollection[CurrentInstancePageIndex] == null)
                         {
                             // If the current page match is not found, need to restrict retrieving out of bounds.
-                            if (CurrentInstancePageIndex == MatchCollection.Count - 1)
+                            if (CurrentInstancePageIndex >= GetLastPageIndex())
                             {
                                 // Reset to the first page search results.
                                 CurrentInstancePageIndex = 0;
@@ -182,9 +182,9 @@ namespace Syncfusion.Maui.PdfViewer
                 // and wraps from page 0 to the last key.
                 if (CurrentInstanceItemIndex == 0)
                 {
-                    // This wraparound uses MatchCollection.Count - 1 as the last page, which
-                    // assumes keys run from 0 with no gaps once every page has been searched.
-                    CurrentInstancePageIndex = CurrentInstancePageIndex > 0 ? CurrentInstancePageIndex - 1 : MatchCollection.Count - 1;
+                    // This wraparound uses the last page of the document as the last page, and
+                    // pages not yet searched are skipped below.
+                    CurrentInstancePageIndex = CurrentInstancePageIndex > 0 ? CurrentInstancePageIndex - 1 : GetLastPageIndex();
 
                     // Ensure that the current index match contains the match.
                     // If it is not matched, need to traverse for another page match.
@@ -194,7 +194,7 @@ namespace Syncfusion.Maui.PdfViewer
                         if (CurrentInstancePageIndex == 0)
                         {
                             // Reset to the last page search results.
-                            CurrentInstancePageIndex = MatchCollection.Count - 1;
+                            CurrentInstancePageIndex = GetLastPageIndex();
                         }
                         else
                         {
@@ -271,11 +271,11 @@ namespace Syncfusion.Maui.PdfViewer
                 UpdateSearchInfo(searchText, searchOption, pdfLoadedDocument, StartingPageIndex, pdfLoadedDocument.PageCount - 1);
                 // The second pass is skipped when the first pass was cancelled, because
                 // MatchCollection is already cleared.
-                if (StartingPageIndex != 0 && !m_cancellationTokenSource!.IsCancellationRequested)
+                if (StartingPageIndex != 0 && !cancellationTokenSource.IsCancellationRequested)
                     UpdateSearchInfo(searchText, searchOption, pdfLoadedDocument, 0, StartingPageIndex - 1);
                 // The token is dropped once the search ends, so a later Clear or search does not
                 // cancel a source that is no longer in use.
-                m_cancellationTokenSource = null;       
+                Interlocked.CompareExchange(ref m_cancellationTokenSource, null, cancellationTokenSource);
             }
         }
 
@@ -298,6 +298,14 @@ namespace Syncfusion.Maui.PdfViewer
         {
             PreviousInstanceItemIndex = CurrentInstanceItemIndex;
             PreviousInstancePageIndex = CurrentInstancePageIndex;
+        }
+
+        /// <summary>
+        /// Gets the index of the last page that can hold matches.
+        /// </summary>
+        private int GetLastPageIndex()
+        {
+            return m_documentManager != null ? m_documentManager.PageCount - 1 : MatchCollection.Count - 1;
         }
 
         /// <summary>
