@@ -48,7 +48,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (CurrentMatchIndex < TotalMatchesCount - 1) 
                 CurrentMatchIndex++;
             else
-                CurrentMatchIndex = 0;
+                CurrentMatchIndex = TotalMatchesCount > 0 ? 0 : -1;
         }
 
         /// <summary>
