@@ -248,7 +248,20 @@ namespace Syncfusion.Maui.PdfViewer
         public ToolbarItem this[int index]
         {
             get => this.toolbarItems[index];
-            set => this.toolbarItems[index] = value;
+            set
+            {
+                ToolbarItem oldItem = this.toolbarItems[index];
+                this.toolbarItems[index] = value;
+                if (oldItem != value && oldItem?.View != null)
+                {
+                    oldItem.View.IsVisible = false;
+                }
+                if (value != null && oldItem != value)
+                {
+                    value.Index = index;
+                    this.Toolbar?.AddItemInToolbar(value, index);
+                }
+            }
         }
 
         /// <summary>
@@ -270,13 +283,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="toolbarItem">The toolbar item to insert.</param>
         public void Insert(int index, ToolbarItem toolbarItem)
         {
-            // Count is raised even when the index is past the end and nothing is inserted, so
-            // Count can then exceed the list size.
-            this.Count++;
-            toolbarItem.Index = index;
+            // Count is raised only when the item is actually inserted.
             // An index equal to Count is allowed and acts as an append.
             if (toolbarItems!=null && toolbarItems.Count >= index)
             {
+                this.Count++;
+                toolbarItem.Index = index;
                 toolbarItems.Insert(index, toolbarItem);
                 this.Toolbar?.AddItemInToolbar(toolbarItem,index);
             }
