@@ -38,6 +38,7 @@ namespace Syncfusion.Maui.PdfViewer
         private void ApplyDynamicStyles()
         {
             this.InitializeThemeResources("CalvaRoTheme");
+            SetDynamicResource(ZoomModeViewBackgroundColorProperty, "CalvaRoPageLayoutViewBackgroundColor");
         }
 
         public void OnControlThemeChanged(string oldTheme, string newTheme)
