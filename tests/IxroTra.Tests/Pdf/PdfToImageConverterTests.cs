@@ -13,6 +13,8 @@ public class PdfToImageConverterTests
         using var converter = new PdfToImageConverter(new MemoryStream(pdf));
 
         Assert.Equal(2, converter.PageCount);
+        // A crop with no width gives no image, and the page it opened is closed again for the next conversion.
+        Assert.Null(converter.Convert(0, new Rect(10, 10, 0, 100)));
         using var stream = converter.Convert(1, 0.5f);
         using var image = SKBitmap.Decode(stream);
         // Pixels are 96/72 of the points, times the scale: 600 pt at 0.5 gives 400 pixels.
