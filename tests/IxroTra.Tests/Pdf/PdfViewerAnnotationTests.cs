@@ -165,6 +165,9 @@ public class PdfViewerAnnotationTests
         viewer.ShowToolbars = true;
         var square = new SquareAnnotation(new RectF(20, 30, 60, 40), 1);
         viewer.AddAnnotation(square);
+        // Once saved, the square is in the document; a circle flattened on save goes into the page when saved again.
+        Saved(viewer);
+        viewer.AddAnnotation(new CircleAnnotation(new RectF(100, 200, 50, 50), 1) { FlattenOnSave = true });
         Syncfusion.Maui.PdfViewer.Annotation selected = null;
         viewer.AnnotationSelected += (s, e) => selected = e.Annotation;
 
