@@ -106,6 +106,7 @@ public class PdfViewerEditingTests
         PdfViewerHost.Descendants(dialog).OfType<Button>().Single(b => b.Command != null).Tap();
 
         await PdfViewerHost.WaitUntil(() => viewer.PageCount == 2 && !dialog.IsOpen);
+        viewer.AddAnnotation(new SquareAnnotation(new RectF(20, 30, 60, 40), 1) { FlattenOnSave = true }); // saved through a flattened copy
         using var saved = new MemoryStream();
         viewer.SaveDocument(saved);
         var other = new CalvaRo { ShowToolbars = false };
