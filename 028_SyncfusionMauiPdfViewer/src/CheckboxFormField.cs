@@ -217,9 +217,9 @@ namespace Syncfusion.Maui.PdfViewer
                     // Every widget writes to the same field properties, so the last widget's
                     // settings are the ones saved.
                     loadedCheckBox.BorderWidth = widget.BorderWidth;
-                    // The background is written only when all four channels are non-zero; a colour
-                    // with any zero channel leaves BackColor unchanged.
-                    if (widget.BackgroundColor.Red != 0 && widget.BackgroundColor.Green != 0 && widget.BackgroundColor.Blue != 0 && widget.BackgroundColor.Alpha != 0)
+                    // The background is written when any channel is non-zero; a colour with all
+                    // four channels zero leaves BackColor unchanged.
+                    if (widget.BackgroundColor.Red != 0 || widget.BackgroundColor.Green != 0 || widget.BackgroundColor.Blue != 0 || widget.BackgroundColor.Alpha != 0)
                     {
                         loadedCheckBox.BackColor = new PdfColor(widget.BackgroundColor.Red, widget.BackgroundColor.Green, widget.BackgroundColor.Blue);
                     }
