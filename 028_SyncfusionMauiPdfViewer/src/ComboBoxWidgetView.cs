@@ -194,6 +194,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal new void Dispose()
         {
+            this.Widget.PropertyChanged -= this.Widget_PropertyChanged;
             this.Children.Clear();
             this.Clear();
             base.Dispose();
