@@ -202,6 +202,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal void Dispose()
         {
+            this.Widget.PropertyChanged -= Widget_PropertyChanged;
             if (this.textInputView != null)
             {
                 this.textInputView.Unfocused -= TextInputView_Unfocused;
