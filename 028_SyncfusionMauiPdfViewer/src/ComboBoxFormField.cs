@@ -119,12 +119,12 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>
-        /// Selects the first item as the reset state; a field with no items throws here.
+        /// Selects the first item as the reset state; a field with no items is reset to empty.
         /// </summary>
         internal override void Reset()
         {
             base.Reset();
-            SelectedItem = Items[0];
+            SelectedItem = Items.Count > 0 ? Items[0] : string.Empty;
         }
 
         internal override void Save()
