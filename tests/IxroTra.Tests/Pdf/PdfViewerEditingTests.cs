@@ -169,6 +169,34 @@ public class PdfViewerEditingTests
     }
 
     [Fact]
+    public async Task A_straight_line_signed_on_a_signature_field_is_placed_inside_it()
+    {
+        // The "Name" field, made a signature field, spans x 50..250 and, from the top, y 200..230 of the 300 x 400 page.
+        var form = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(PdfViewerHost.MakeFormPdf()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+        form.AcroForm.Elements.GetArray("/Fields").Elements.GetDictionary(0).Elements.SetName("/FT", "/Sig");
+        var pdf = new MemoryStream();
+        form.Save(pdf, false);
+        var viewer = await PdfViewerHost.ShowAsync(pdf.ToArray(), 300, 400);
+        await PdfViewerHost.WaitUntil(() => PdfViewerHost.Descendants(viewer.DocumentView).OfType<SignatureWidgetView>().Any());
+        PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400)); // the field's view is laid out, as on the phone
+        InkAnnotation signature = null;
+        viewer.FormFieldValueChanged += (s, e) => signature = e.NewValue as InkAnnotation;
+
+        PdfViewerHost.TapPage(viewer, 1, 150, 215);
+        var dialog = PdfViewerHost.Descendants(viewer).OfType<SignaturePadDialog>().Single();
+        IGraphicsView pad = PdfViewerHost.Descendants(dialog).OfType<SignaturePadView>().Single();
+        pad.StartInteraction(new[] { new PointF(20, 100) });
+        pad.DragInteraction(new[] { new PointF(120, 100) });
+        pad.EndInteraction(new[] { new PointF(120, 100) }, true);
+        PdfViewerHost.Descendants(dialog).OfType<Button>().Single(b => b.Text == "Create").Tap();
+
+        Assert.NotNull(signature);
+        var points = signature.PointsCollection.SelectMany(stroke => stroke).ToList();
+        Assert.All(points.Where((_, i) => i % 2 == 0), x => Assert.InRange(x, 50, 250));
+        Assert.All(points.Where((_, i) => i % 2 == 1), y => Assert.InRange(y, 200, 230));
+    }
+
+    [Fact]
     public async Task A_long_press_selects_the_word_under_it()
     {
         // "Valve one" is written in 24 pt Helvetica from (50, 100) from the top, baseline at PDF y 300.
