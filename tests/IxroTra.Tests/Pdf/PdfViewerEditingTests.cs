@@ -26,6 +26,28 @@ public class PdfViewerEditingTests
         result.GoToNextMatch();
         Assert.Equal(1, result.CurrentMatchIndex);
         Assert.Equal(3, viewer.PageNumber);
+
+        // A search starts at the page in view (3) and searches pages 1 and 2 last: before they are searched, going
+        // back from the first match goes round to page 4, and going on from there comes back to page 3.
+        var later = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeTextPdf("Valve one", "No match", "Valve two", "Valve three"), 300, 300);
+        later.GoToPage(3);
+        var pages = new List<int>();
+        bool moved = false;
+        later.TextSearchProgress += (s, e) =>
+        {
+            if (e.TotalPagesSearched == 2)
+                moved = Task.Run(() =>
+                {
+                    e.SearchResult.GoToPreviousMatch();
+                    pages.Add(later.PageNumber);
+                    e.SearchResult.GoToNextMatch();
+                    pages.Add(later.PageNumber);
+                }).Wait(5000);
+        };
+        var laterResult = await later.SearchTextAsync("valve");
+        Assert.True(moved, "going to another match did not come back");
+        Assert.Equal(new[] { 4, 3 }, pages);
+        Assert.Equal((3, 0), (laterResult.TotalMatchesCount, laterResult.CurrentMatchIndex));
     }
 
     [Fact]
