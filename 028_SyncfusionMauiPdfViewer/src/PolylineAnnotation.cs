@@ -147,11 +147,12 @@ namespace Syncfusion.Maui.PdfViewer
             if (oldValue == 0)
             {
                 UpdateBounds();
-                // ChangingBounds follows only while it still matches InitialBounds, which marks no
+                // ChangingBounds and InitialBounds follow only while they still match, which marks no
                 // change in progress.
                 if (InitialBounds == ChangingBounds)
                 {
                     ChangingBounds = BoundingBox;
+                    InitialBounds = BoundingBox;
                 }
             }
         }
