@@ -72,6 +72,12 @@ namespace Syncfusion.Maui.PdfViewer
                         // Set the value to Points
                         polygonPoints = value;
 
+                        // Refresh the bounds from the new points
+                        if (polygonPoints != null && polygonPoints.Count > 0)
+                        {
+                            UpdateBounds();
+                        }
+
                         // Notify the property changed event
                         OnPropertyChanged(nameof(Points), old, polygonPoints);
                     }
