@@ -853,7 +853,8 @@ namespace Syncfusion.Maui.PdfViewer
                                             var temp = fillColor.WithAlpha(opacity);
                                             freeText.Opacity = opacity;
                                             freeText.BorderColor = temp;
-                                            var tempFill = freeText.FillColor.WithAlpha(opacity);
+                                            // A "no colour" fill stays transparent.
+                                            var tempFill = freeText.FillColor.Equals(Colors.Transparent) ? freeText.FillColor : freeText.FillColor.WithAlpha(opacity);
                                             freeText.FillColor = tempFill;
                                             freeText.Color = freeText.Color.WithAlpha(opacity);
                                             // Equal to the slider's current value in this path, so
@@ -870,7 +871,7 @@ namespace Syncfusion.Maui.PdfViewer
                                             freeText.Opacity = opacity;
                                             freeText.FillColor = temp;
                                             freeText.Color = freeText.Color.WithAlpha(opacity);
-                                            freeText.BorderColor = freeText.BorderColor.WithAlpha(opacity);
+                                            freeText.BorderColor = freeText.BorderColor.Equals(Colors.Transparent) ? freeText.BorderColor : freeText.BorderColor.WithAlpha(opacity);
                                             this.SelectedOpacity = opacity;
                                         }
                                     }
@@ -882,8 +883,8 @@ namespace Syncfusion.Maui.PdfViewer
                                             var temp = fillColor.WithAlpha(opacity);
                                             freeText.Opacity = opacity;
                                             freeText.Color = temp;
-                                            freeText.FillColor = freeText.FillColor.WithAlpha(opacity);
-                                            freeText.BorderColor = freeText.BorderColor.WithAlpha(opacity);
+                                            freeText.FillColor = freeText.FillColor.Equals(Colors.Transparent) ? freeText.FillColor : freeText.FillColor.WithAlpha(opacity);
+                                            freeText.BorderColor = freeText.BorderColor.Equals(Colors.Transparent) ? freeText.BorderColor : freeText.BorderColor.WithAlpha(opacity);
                                             this.SelectedOpacity = opacity;
                                         }
                                     }
@@ -908,7 +909,7 @@ namespace Syncfusion.Maui.PdfViewer
                                         {
                                             case AnnotationMode.FreeText:
                                                 this.pdfViewer.AnnotationSettings.FreeText.BorderColor = this.pdfViewer.AnnotationSettings.FreeText.BorderColor.WithAlpha(opacity);
-                                                this.pdfViewer.AnnotationSettings.FreeText.FillColor = this.pdfViewer.AnnotationSettings.FreeText.FillColor.WithAlpha(opacity);
+                                                this.pdfViewer.AnnotationSettings.FreeText.FillColor = this.pdfViewer.AnnotationSettings.FreeText.FillColor.Equals(Colors.Transparent) ? this.pdfViewer.AnnotationSettings.FreeText.FillColor : this.pdfViewer.AnnotationSettings.FreeText.FillColor.WithAlpha(opacity);
                                                 this.pdfViewer.AnnotationSettings.FreeText.Color = this.pdfViewer.AnnotationSettings.FreeText.Color.WithAlpha(opacity);
                                                 this.SelectedOpacity = opacity;
                                                 // Kept in step with the colour alphas so
@@ -927,7 +928,7 @@ namespace Syncfusion.Maui.PdfViewer
                                         {
                                             case AnnotationMode.FreeText:
                                                 this.pdfViewer.AnnotationSettings.FreeText.FillColor = this.pdfViewer.AnnotationSettings.FreeText.FillColor.WithAlpha(opacity);
-                                                this.pdfViewer.AnnotationSettings.FreeText.BorderColor = this.pdfViewer.AnnotationSettings.FreeText.BorderColor.WithAlpha(opacity);
+                                                this.pdfViewer.AnnotationSettings.FreeText.BorderColor = this.pdfViewer.AnnotationSettings.FreeText.BorderColor.Equals(Colors.Transparent) ? this.pdfViewer.AnnotationSettings.FreeText.BorderColor : this.pdfViewer.AnnotationSettings.FreeText.BorderColor.WithAlpha(opacity);
                                                 this.pdfViewer.AnnotationSettings.FreeText.Color = this.pdfViewer.AnnotationSettings.FreeText.Color.WithAlpha(opacity);
                                                 this.SelectedOpacity = opacity;
                                                 this.pdfViewer.AnnotationSettings.FreeText.Opacity = opacity;
@@ -943,8 +944,8 @@ namespace Syncfusion.Maui.PdfViewer
                                         {
                                             case AnnotationMode.FreeText:
                                                 this.pdfViewer.AnnotationSettings.FreeText.Color = this.pdfViewer.AnnotationSettings.FreeText.Color.WithAlpha(opacity);
-                                                this.pdfViewer.AnnotationSettings.FreeText.FillColor = this.pdfViewer.AnnotationSettings.FreeText.FillColor.WithAlpha(opacity);
-                                                this.pdfViewer.AnnotationSettings.FreeText.BorderColor = this.pdfViewer.AnnotationSettings.FreeText.BorderColor.WithAlpha(opacity);
+                                                this.pdfViewer.AnnotationSettings.FreeText.FillColor = this.pdfViewer.AnnotationSettings.FreeText.FillColor.Equals(Colors.Transparent) ? this.pdfViewer.AnnotationSettings.FreeText.FillColor : this.pdfViewer.AnnotationSettings.FreeText.FillColor.WithAlpha(opacity);
+                                                this.pdfViewer.AnnotationSettings.FreeText.BorderColor = this.pdfViewer.AnnotationSettings.FreeText.BorderColor.Equals(Colors.Transparent) ? this.pdfViewer.AnnotationSettings.FreeText.BorderColor : this.pdfViewer.AnnotationSettings.FreeText.BorderColor.WithAlpha(opacity);
                                                 this.SelectedOpacity = opacity;
                                                 this.pdfViewer.AnnotationSettings.FreeText.Opacity = opacity;
                                                 break;
@@ -1039,11 +1040,12 @@ namespace Syncfusion.Maui.PdfViewer
                                             // IsColorTransparent also zeroes SelectedOpacity when
                                             // alpha is 0, so it has to be evaluated as the
                                             // condition. A transparent pick keeps its own alpha.
-                                            // Any other pick gets the slider's, for example blue
-                                            // with SelectedOpacity 0.6 is stored at alpha 0.6.
+                                            // Any other pick gets the mode's Opacity, which the
+                                            // slider sets, for example blue with Opacity 0.6 is
+                                            // stored at alpha 0.6.
                                             this.pdfViewer.AnnotationSettings.FreeText.FillColor = this.IsColorTransparent(selectedColor)
                                                 ? selectedColor.WithAlpha(selectedColor.Alpha)
-                                                : selectedColor.WithAlpha(this.SelectedOpacity);
+                                                : selectedColor.WithAlpha(this.pdfViewer.AnnotationSettings.FreeText.Opacity);
                                             break;
                                     }
                                 }
@@ -1052,9 +1054,9 @@ namespace Syncfusion.Maui.PdfViewer
                                     switch (this.pdfViewer.AnnotationMode)
                                     {
                                         case AnnotationMode.FreeText:
-                                            // Text colour always takes the slider opacity. It is
+                                            // Text colour always takes the mode's Opacity. It is
                                             // never checked for transparency.
-                                            this.pdfViewer.AnnotationSettings.FreeText.Color = selectedColor.WithAlpha(SelectedOpacity);
+                                            this.pdfViewer.AnnotationSettings.FreeText.Color = selectedColor.WithAlpha(this.pdfViewer.AnnotationSettings.FreeText.Opacity);
                                             break;
                                     }
                                 }
@@ -1065,7 +1067,7 @@ namespace Syncfusion.Maui.PdfViewer
                                         case AnnotationMode.FreeText:
                                             this.pdfViewer.AnnotationSettings.FreeText.BorderColor = this.IsColorTransparent(selectedColor)
                                                 ? selectedColor.WithAlpha(selectedColor.Alpha)
-                                                : selectedColor.WithAlpha(this.SelectedOpacity);
+                                                : selectedColor.WithAlpha(this.pdfViewer.AnnotationSettings.FreeText.Opacity);
                                             break;
                                     }
                                 }
