@@ -386,10 +386,9 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
                     {
                         CompanyEquipmentItemDescription = Labor.CompanyEquipmentItem?.Description;
                         IsJobWorkOrder = Labor.IsJob;
-                        // WorkDate is a nullable value here, and .Value throws if an entry without
-                        // a date is loaded. Only TaskCanceledException is caught below, so that
-                        // exception escapes this async void method.
-                        WorkDate = Labor.WorkDate.Value;
+                        // WorkDate is a nullable value here. An entry without a date sets the
+                        // default DateTime value.
+                        WorkDate = Labor.WorkDate.GetValueOrDefault();
                         HoursUsed = Labor.CompanyEquipmentHours;
                         PhaseCode = Labor.PhaseCode;
                         CostTypeCode = Labor.CostTypeCode;
