@@ -248,6 +248,7 @@ public partial class AssignmentListItemCell : IDisposable
 
                 cellItemFrame.TranslationX = 0;
                 cellItemFrame.IsEnabled = true;
+                ShowDoneUndoMessage = false;
             });
            // Removes the source this tap enqueued; on a cancelled path the token is already
            // cancelled and is dropped without being disposed.
@@ -277,8 +278,8 @@ public partial class AssignmentListItemCell : IDisposable
         };
         await Task.WhenAll(transitionTasks);
         assignmentListItemCellViewModel.IsCellTranslated = false;
-        // The undo message is hidden here, after the row is back in place, while
-        // TapGestureRecognizer_OnTapped never hides it itself.
+        // The undo message is hidden here, after the row is back in place, as
+        // TapGestureRecognizer_OnTapped hides it when it puts the row back.
         ShowDoneUndoMessage = false;
         cellItemFrame.IsEnabled = true;
 
@@ -378,16 +379,14 @@ public partial class AssignmentListItemCell : IDisposable
 
     /// <summary>
     /// Cancels every pending done and undo save so no save or list refresh runs after disposal; the
-    /// queues are nulled, so any handler still running will fail on them.
+    /// queues are kept, so any handler still running sees its token cancelled and stops.
     /// </summary>
     public void Dispose()
     {
         foreach(var cts in _doneCts!)
             cts?.Cancel();
-        _doneCts = null;
         foreach (var cts in _undoCts!)
             cts?.Cancel();
-        _undoCts = null;
         View.BindingContextChanged -= View_BindingContextChanged;
         View.PropertyChanged -= View_PropertyChanged;
     }
