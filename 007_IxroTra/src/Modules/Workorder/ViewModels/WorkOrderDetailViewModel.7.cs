@@ -189,7 +189,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     IsLoading = false;
                     CustomerName = null;
                     ContactName = "Unknown Contact";
-                    ContactPhone = "555-1212";
+                    ContactPhone = string.Empty;
                     SiteName = "Unknown Site";
                     SiteAddress = "Unknown Address";
                     SiteCityAndState = "Unknown City";
