@@ -197,6 +197,16 @@ public class Jobs2ServerTests : ServerAppTests
     [RetryFact]
     public async Task A_task_a_note_a_custom_item_and_site_equipment_saved_on_their_pages_reach_the_server()
     {
+        // The order's next visit date comes from the server with its field number but without the
+        // field's definition, which the app has from the templates.
+        var seeded = (await _server.AdminGet("data/customItems")).AsArray();
+        var nextVisit = seeded[0].DeepClone().AsObject();
+        nextVisit.Remove("customFieldDefinition");
+        nextVisit["userDefinedNumber"] = "200";
+        nextVisit["alphaValue"] = nextVisit["alphaDescription"] = null;
+        nextVisit["dateValue"] = "2027-01-15T00:00:00.000Z";
+        seeded.Add(nextVisit);
+        await _server.Admin(HttpMethod.Put, "data/customItems", seeded.ToJsonString());
         var (app, detail) = await OpenAsync("1001");
         var workOrderId = detail.WorkOrderData.Id;
         var navigation = app.Container.Resolve<INavigationService>();
@@ -239,6 +249,7 @@ public class Jobs2ServerTests : ServerAppTests
         var custom = (CustomItemLandingViewModel)(await TapAsync<CustomItemLandingPage>(app, detail, "CustomItemLandingPage")).BindingContext;
         await Task.WhenAny(pulled.Task, Task.Delay(TimeSpan.FromSeconds(15)));
         await app.WaitForStackAsync(ServerApp.Wait, TimeSpan.FromMilliseconds(500));
+        await RowAsync(() => custom.ItemList, i => i.UserDefinedNumber == "200");
         bool Picked() => custom.CanSave && custom.ItemList?.ToList().FirstOrDefault(i => i.UserDefinedNumber == "100")?.AlphaValue == "R22";
         // A reload of the rows drops a pick made before it; the user picks again.
         for (var attempt = 0; attempt < 3 && !Picked(); attempt++)

@@ -107,11 +107,16 @@ public class AssignmentListTests
             var done = card.Find<SfSwitch>();
             ((Grid)done.Parent).Children.OfType<Grid>().Single().Tap();
             Assert.True(done.IsOn);
+            // The undo strip under the card shows through the undo window.
+            var undo = ((Grid)card).Children.OfType<Grid>().First();
+            Assert.True(undo.IsVisible);
 
             var repository = jobs.Resolve<IAssignmentRepository>();
             Assert.False((await repository.Read(item.Assignment.Id)).IsDone);
             Assert.True(await Jobs1App.WaitAsync(() => repository.Read(item.Assignment.Id).Result.IsDone, 20));
             Assert.True(await Jobs1App.WaitAsync(() => !list.ItemList.Contains(item), 20));
+            // Once saved, the card is back in place and its undo strip is gone.
+            Assert.True(await Jobs1App.WaitAsync(() => !undo.IsVisible, 5));
         }
         finally
         {
