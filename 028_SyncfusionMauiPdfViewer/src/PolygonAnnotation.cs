@@ -72,6 +72,12 @@ namespace Syncfusion.Maui.PdfViewer
                         // Set the value to Points
                         polygonPoints = value;
 
+                        // Refresh the bounds from the new points
+                        if (polygonPoints != null && polygonPoints.Count > 0)
+                        {
+                            UpdateBounds();
+                        }
+
                         // Notify the property changed event
                         OnPropertyChanged(nameof(Points), old, polygonPoints);
                     }
@@ -193,11 +199,12 @@ namespace Syncfusion.Maui.PdfViewer
             if (oldValue == 0)
             {
                 UpdateBounds();
-                // ChangingBounds is moved along only while no change is in progress, which is when
-                // it still equals InitialBounds.
+                // ChangingBounds and InitialBounds are moved along only while no change is in progress,
+                // which is when ChangingBounds still equals InitialBounds.
                 if (InitialBounds == ChangingBounds)
                 {
                     ChangingBounds = BoundingBox;
+                    InitialBounds = BoundingBox;
                 }
             }
         }

@@ -26,6 +26,28 @@ public class PdfViewerEditingTests
         result.GoToNextMatch();
         Assert.Equal(1, result.CurrentMatchIndex);
         Assert.Equal(3, viewer.PageNumber);
+
+        // A search starts at the page in view (3) and searches pages 1 and 2 last: before they are searched, going
+        // back from the first match goes round to page 4, and going on from there comes back to page 3.
+        var later = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeTextPdf("Valve one", "No match", "Valve two", "Valve three"), 300, 300);
+        later.GoToPage(3);
+        var pages = new List<int>();
+        bool moved = false;
+        later.TextSearchProgress += (s, e) =>
+        {
+            if (e.TotalPagesSearched == 2)
+                moved = Task.Run(() =>
+                {
+                    e.SearchResult.GoToPreviousMatch();
+                    pages.Add(later.PageNumber);
+                    e.SearchResult.GoToNextMatch();
+                    pages.Add(later.PageNumber);
+                }).Wait(5000);
+        };
+        var laterResult = await later.SearchTextAsync("valve");
+        Assert.True(moved, "going to another match did not come back");
+        Assert.Equal(new[] { 4, 3 }, pages);
+        Assert.Equal((3, 0), (laterResult.TotalMatchesCount, laterResult.CurrentMatchIndex));
     }
 
     [Fact]
@@ -106,6 +128,7 @@ public class PdfViewerEditingTests
         PdfViewerHost.Descendants(dialog).OfType<Button>().Single(b => b.Command != null).Tap();
 
         await PdfViewerHost.WaitUntil(() => viewer.PageCount == 2 && !dialog.IsOpen);
+        viewer.AddAnnotation(new SquareAnnotation(new RectF(20, 30, 60, 40), 1) { FlattenOnSave = true }); // saved through a flattened copy
         using var saved = new MemoryStream();
         viewer.SaveDocument(saved);
         var other = new CalvaRo { ShowToolbars = false };
@@ -165,6 +188,34 @@ public class PdfViewerEditingTests
         Assert.Equal("(Valve)", values["Kind"]);
         Assert.Matches(@"^\[?\(B\)\]?$", values["Parts"]);
         Assert.Equal("/High", values["Priority"]);
+    }
+
+    [Fact]
+    public async Task A_straight_line_signed_on_a_signature_field_is_placed_inside_it()
+    {
+        // The "Name" field, made a signature field, spans x 50..250 and, from the top, y 200..230 of the 300 x 400 page.
+        var form = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(PdfViewerHost.MakeFormPdf()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+        form.AcroForm.Elements.GetArray("/Fields").Elements.GetDictionary(0).Elements.SetName("/FT", "/Sig");
+        var pdf = new MemoryStream();
+        form.Save(pdf, false);
+        var viewer = await PdfViewerHost.ShowAsync(pdf.ToArray(), 300, 400);
+        await PdfViewerHost.WaitUntil(() => PdfViewerHost.Descendants(viewer.DocumentView).OfType<SignatureWidgetView>().Any());
+        PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400)); // the field's view is laid out, as on the phone
+        InkAnnotation signature = null;
+        viewer.FormFieldValueChanged += (s, e) => signature = e.NewValue as InkAnnotation;
+
+        PdfViewerHost.TapPage(viewer, 1, 150, 215);
+        var dialog = PdfViewerHost.Descendants(viewer).OfType<SignaturePadDialog>().Single();
+        IGraphicsView pad = PdfViewerHost.Descendants(dialog).OfType<SignaturePadView>().Single();
+        pad.StartInteraction(new[] { new PointF(20, 100) });
+        pad.DragInteraction(new[] { new PointF(120, 100) });
+        pad.EndInteraction(new[] { new PointF(120, 100) }, true);
+        PdfViewerHost.Descendants(dialog).OfType<Button>().Single(b => b.Text == "Create").Tap();
+
+        Assert.NotNull(signature);
+        var points = signature.PointsCollection.SelectMany(stroke => stroke).ToList();
+        Assert.All(points.Where((_, i) => i % 2 == 0), x => Assert.InRange(x, 50, 250));
+        Assert.All(points.Where((_, i) => i % 2 == 1), y => Assert.InRange(y, 200, 230));
     }
 
     [Fact]
