@@ -1,7 +1,7 @@
 // Stands in for the mobile API's back office database: one JSON document held in memory, read
 // from seed.json beside the stand-in (or from a data file given with --data, which is then
 // rewritten after every change), with helpers to find and compare records the way the DTOs of
-// 001_EvveRelDTO carry them (camelCase names, Guid ids, dates as "yyyy-MM-ddTHH:mm:ss.fffZ").
+// EvveRelDTO carry them (camelCase names, Guid ids, dates as "yyyy-MM-ddTHH:mm:ss.fffZ").
 using System.Globalization;
 using System.Text.Json;
 using System.Text.Json.Nodes;

@@ -1,8 +1,8 @@
 // Stands in for the product's mobile REST API (the data centre's MobileHost): the routes the sync
-// processors of 008_IxroTraCommons call through RestApiService / RequestUriBuilder - reference
+// processors of IxroTra.Commons call through RestApiService / RequestUriBuilder - reference
 // GETs, the "/sync" and "/history" batch pulls (POST of ids, lastModified and paging in the
 // query), the pushes (POST lists, PUT / PATCH of documents) and file GETs as base64. Answers
-// are the DTO JSON of 001_EvveRelDTO (camelCase), taken from and written to the Store.
+// are the DTO JSON of EvveRelDTO (camelCase), taken from and written to the Store.
 using System.Globalization;
 using System.Text.Json.Nodes;
 

@@ -67,7 +67,7 @@ public class StringTablesTests
         var root = new DirectoryInfo(AppContext.BaseDirectory);
         while (!File.Exists(Path.Combine(root.FullName, "IxroTra.slnx")))
             root = root.Parent;
-        var files = new[] { "007_IxroTra", "008_IxroTraCommons", "009_IxroTraEntityframework" }
+        var files = new[] { "IxroTra", "IxroTra.Commons", "IxroTra.Entityframework" }
             .SelectMany(p => Directory.EnumerateFiles(Path.Combine(root.FullName, p, "src"), "*.*", SearchOption.AllDirectories))
             .Where(f => f.EndsWith(".cs") || f.EndsWith(".xaml"));
 

@@ -1,5 +1,0 @@
-// The original project's global usings (PLAN.md): the names its files use without a using.
-// MAUI's ApplicationModel.IBrowser (an implicit using) would hide the OIDC browser the login code
-// is written against.
-global using IBrowser = IdentityModel.OidcClient.Browser.IBrowser;
-global using IxroTra.Commons.Helpers;
