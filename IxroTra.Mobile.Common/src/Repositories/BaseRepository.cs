@@ -404,14 +404,12 @@ namespace IxroTra.Mobile.Common.Repositories
 
         public virtual async Task<int> Update(TModel item, CancellationToken token)
         {
-            var result = await InsertOrReplaceWithErrorHandling(item, false, token);
-            return result;
+            return await InsertOrReplaceWithErrorHandling(item, false, token);
         }
 
         public virtual async Task<int> Upsert(TModel item, CancellationToken token)
         {
-            var result = await InsertOrReplaceWithErrorHandling(item, true, token);
-            return result;
+            return await InsertOrReplaceWithErrorHandling(item, true, token);
         }
 
         protected virtual void TrackChangeEntries(IEnumerable<EntityEntry> entries)

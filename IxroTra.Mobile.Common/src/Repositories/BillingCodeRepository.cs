@@ -73,8 +73,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 {
                     // Matches on RateCode alone, so when several companies share a rate code,
                     // whichever row comes first is returned.
-                    var entity = await context.BillingCode.AsNoTracking().FirstOrDefaultAsync(bc => bc.RateCode == id.ToString(), token).ConfigureAwait(false);
-                    return entity;
+                    return await context.BillingCode.AsNoTracking().FirstOrDefaultAsync(bc => bc.RateCode == id.ToString(), token).ConfigureAwait(false);
                 }
                 catch (Exception ex)
                 {

@@ -58,8 +58,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 {
                     // Unlike GetAllSiteAsync, this includes inactive and deleted sites, and
                     // Distinct removes repeated codes.
-                    var siteCodes = await context.Sites.AsNoTracking().Where(s => s.CompanyCode == companyCode).Select(s => s.SiteCode).Distinct().ToListAsync(cancellationToken);
-                    return siteCodes;
+                    return await context.Sites.AsNoTracking().Where(s => s.CompanyCode == companyCode).Select(s => s.SiteCode).Distinct().ToListAsync(cancellationToken);
                 }
                 catch (Exception ex)
                 {

@@ -121,8 +121,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 {
                     // Only active ("a", matched case-insensitively) and not-deleted templates are
                     // returned.
-                    var result = await context.CustomItemTemplates.AsNoTracking().Where(c => c.StatusFlag.ToLower() == "a" && c.IsDeleted == false).ToListAsync();
-                    return result;
+                    return await context.CustomItemTemplates.AsNoTracking().Where(c => c.StatusFlag.ToLower() == "a" && c.IsDeleted == false).ToListAsync();
                 }
                 catch (Exception ex)
                 {

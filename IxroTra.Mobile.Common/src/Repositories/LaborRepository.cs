@@ -737,8 +737,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 cancellationToken.ThrowIfCancellationRequested();
                 try
                 {
-                    var labors = await context.Labors.AsNoTracking().Where(labor => labor.WorkOrderId == workOrderId && labor.PayType != EquipmentUsage && !labor.Billed).ToListAsync(cancellationToken);
-                    return labors;
+                    return await context.Labors.AsNoTracking().Where(labor => labor.WorkOrderId == workOrderId && labor.PayType != EquipmentUsage && !labor.Billed).ToListAsync(cancellationToken);
                 }
                 catch (Exception exc)
                 {

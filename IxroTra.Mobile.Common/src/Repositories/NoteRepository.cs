@@ -486,8 +486,7 @@ namespace IxroTra.Mobile.Common.Repositories
                     // The stored category is trimmed and upper-cased before comparing, so it
                     // matches only if the localized constant is upper-case with no surrounding
                     // spaces.
-                    var note = await dbContext.Note.FirstOrDefaultAsync(n => n.WorkOrderId == workOrderId && n.NoteCategory.Trim().ToUpper().Equals(Strings.IxroTraLocalization.WorkCompletedNote), token);
-                    return note;
+                    return await dbContext.Note.FirstOrDefaultAsync(n => n.WorkOrderId == workOrderId && n.NoteCategory.Trim().ToUpper().Equals(Strings.IxroTraLocalization.WorkCompletedNote), token);
                 }
                 catch (Exception e)
                 {

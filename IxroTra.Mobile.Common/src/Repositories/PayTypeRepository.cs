@@ -29,8 +29,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 token.ThrowIfCancellationRequested();
                 try
                 {
-                    var payTypes = await context.PayTypes.AsNoTracking().Where(c => c.CompanyCode == id).OrderBy(c => c.PayTypeCode).ToListAsync(token);
-                    return payTypes;
+                    return await context.PayTypes.AsNoTracking().Where(c => c.CompanyCode == id).OrderBy(c => c.PayTypeCode).ToListAsync(token);
                 }
                 catch (Exception ex)
                 {

@@ -68,8 +68,7 @@ namespace IxroTra.Mobile.Common.Repositories
 
                     // The lookup filter runs after grouping, so a cost type whose first row is not
                     // a lookup is dropped even if a later row for it is one.
-                    var lookups = costTypes.Where(x => x.IsLookup== true).ToList();
-                    return lookups;
+                    return costTypes.Where(x => x.IsLookup== true).ToList();
                 }
                 catch (Exception ex)
                 {
@@ -117,8 +116,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 token.ThrowIfCancellationRequested();
                 try
                 {
-                    var phases = await context.Phases.AsNoTracking().Where(ph => ph.JobCode == jobCode && ph.CostTypeCode == costTypeCode && ph.IsLookup && !string.IsNullOrEmpty(ph.PhaseCode)).OrderBy(ph => ph.Description).ToListAsync(token);
-                    return phases;
+                    return await context.Phases.AsNoTracking().Where(ph => ph.JobCode == jobCode && ph.CostTypeCode == costTypeCode && ph.IsLookup && !string.IsNullOrEmpty(ph.PhaseCode)).OrderBy(ph => ph.Description).ToListAsync(token);
                 }
                 catch (Exception ex)
                 {
@@ -136,8 +134,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 try
                 {
                     // jobCodes is turned into an IN clause; an empty sequence returns no phases.
-                    var phases = await context.Phases.AsNoTracking().Where(ph => jobCodes.Contains(ph.JobCode) && !ph.IsDeleted ).ToListAsync(token);
-                    return phases;
+                    return await context.Phases.AsNoTracking().Where(ph => jobCodes.Contains(ph.JobCode) && !ph.IsDeleted ).ToListAsync(token);
                 }
                 catch (Exception ex)
                 {

@@ -31,8 +31,7 @@ namespace IxroTra.Mobile.Common.Repositories
 				{
 					// The token is not passed to the query, so cancellation is only checked before
 					// it starts.
-					var vendors = await context.Vendors.AsNoTracking().Where(v=>v.CompanyCode == companyCode).OrderBy(v=>v.VendorCode).ToListAsync();
-					return vendors;
+					return await context.Vendors.AsNoTracking().Where(v=>v.CompanyCode == companyCode).OrderBy(v=>v.VendorCode).ToListAsync();
 				}
 				catch (Exception e)
 				{

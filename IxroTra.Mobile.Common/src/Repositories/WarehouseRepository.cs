@@ -71,8 +71,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 token.ThrowIfCancellationRequested();
                 try
                 {
-                    var warehouses = await context.Warehouses.AsNoTracking().Where(w => w.CompanyCode == companyCode && w.IsLookup).OrderBy(w => w.Description).ToListAsync();
-                    return warehouses;
+                    return await context.Warehouses.AsNoTracking().Where(w => w.CompanyCode == companyCode && w.IsLookup).OrderBy(w => w.Description).ToListAsync();
                 }
                 catch (Exception e)
                 {
@@ -89,8 +88,7 @@ namespace IxroTra.Mobile.Common.Repositories
                 token.ThrowIfCancellationRequested();
                 try
                 {
-                    var warehouseItems = await context.WarehouseItems.AsNoTracking().Where(wi => wi.CompanyCode == companyCode && wi.WarehouseCode == warehouseCode).OrderBy(w => w.ItemCode).ToListAsync();
-                    return warehouseItems;
+                    return await context.WarehouseItems.AsNoTracking().Where(wi => wi.CompanyCode == companyCode && wi.WarehouseCode == warehouseCode).OrderBy(w => w.ItemCode).ToListAsync();
                 }
 				catch (Exception e)
 				{

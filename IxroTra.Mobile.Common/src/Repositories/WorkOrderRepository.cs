@@ -158,8 +158,7 @@ namespace IxroTra.Mobile.Common.Repositories
 
                 // A result of 0 means no number could be found, so an empty code is returned
                 // rather than "1".
-                var wo = (result > 0) ? (result + 1).ToString() : string.Empty;
-                return wo;
+                return (result > 0) ? (result + 1).ToString() : string.Empty;
             }
         }
 
@@ -715,8 +714,7 @@ namespace IxroTra.Mobile.Common.Repositories
         public override async Task<int> Delete(WorkOrder item, CancellationToken token)
         {
             DeleteChildItems(item, token);
-            var result = await base.Delete(item, token);
-            return result;
+            return await base.Delete(item, token);
         }
 
         public void DeleteChildItems(WorkOrder item, CancellationToken token)

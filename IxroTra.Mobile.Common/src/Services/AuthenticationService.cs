@@ -72,8 +72,7 @@ namespace IxroTra.Mobile.Common.Services
             }
 
             if (WillTryToRefreshToken) {
-                var accessToken = await TryRefreshToken().ConfigureAwait(false);
-                return accessToken;
+                return await TryRefreshToken().ConfigureAwait(false);
             }
             return AppSettingsService.AuthenticationToken.BearerToken;
         }

@@ -27,8 +27,7 @@ namespace IxroTra.Mobile.Common.Services
             {               
                 try
                 {
-                    var result = await BillingCodeRepository.GetAllBillingCodeForCompanyCodeAsync(companyId, linkedCts.Token).ConfigureAwait(false);
-                    return result;
+                    return await BillingCodeRepository.GetAllBillingCodeForCompanyCodeAsync(companyId, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {
@@ -45,8 +44,7 @@ namespace IxroTra.Mobile.Common.Services
             {
                 try
                 {
-                    var result = await BillingCodeRepository.Read(itemIdentifier, linkedCts.Token).ConfigureAwait(false);
-                    return result;
+                    return await BillingCodeRepository.Read(itemIdentifier, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {

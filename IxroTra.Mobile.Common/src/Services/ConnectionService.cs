@@ -118,8 +118,7 @@ namespace IxroTra.Mobile.Common.Services
 
             // The area is inserted unescaped. The Uri constructor throws UriFormatException unless
             // the whole string is an absolute URI.
-            var itemDetailUri = new Uri($"{portalUri}vo/pc/{enterpriseId}/{area}/{projectId}/{itemId};buid={businessUnitId}");
-            return itemDetailUri;
+            return new Uri($"{portalUri}vo/pc/{enterpriseId}/{area}/{projectId}/{itemId};buid={businessUnitId}");
         }
 
         /// <summary>

@@ -25,8 +25,7 @@ namespace IxroTra.Mobile.Common.Services
             {               
                 try
                 {
-                    var result = await CustomItemTemplateRepository.GetAllCustomItemOptionForUserDefinedNumberAsync(itemIdentifier, linkedCts.Token).ConfigureAwait(false);
-                    return result;
+                    return await CustomItemTemplateRepository.GetAllCustomItemOptionForUserDefinedNumberAsync(itemIdentifier, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {

@@ -218,8 +218,7 @@ namespace IxroTra.Mobile.Common.Services
             // Resources are read from the assembly that holds this class. The method is protected
             // virtual so a subclass can supply the stream another way.
             Assembly assembly = typeof(DemoModeService).GetTypeInfo().Assembly;
-            var stream = assembly.GetManifestResourceStream(name);
-            return stream;
+            return assembly.GetManifestResourceStream(name);
         }
 
         /// <summary>

@@ -43,8 +43,7 @@ namespace IxroTra.Mobile.Common.Services
                 {
                     // Without ConfigureAwait(false), the continuation resumes on the captured
                     // context, unlike GetEnterpriseById.
-                    var enterprises = await EnterpriseRepository.ReadAll(linkedCts.Token);
-                    return enterprises;
+                    return await EnterpriseRepository.ReadAll(linkedCts.Token);
                 }
                 catch (OperationCanceledException)
                 {

@@ -30,8 +30,7 @@ namespace IxroTra.Mobile.Common.Services
         private string BuildHtml()
         {
             var imageElement = $"<div id=\"wrapper\"><div style=\"display: flex;justify-content:center;align-items:center;margin:auto 5px;text-align:center\">File couln't be loaded. It may be damaged or invalid file format</span></div>";
-            var htmlSource = $"<html><head>{ViewportMeta}{WrapperStyle}</head><body>{imageElement}</body></html>";
-            return htmlSource;
+            return $"<html><head>{ViewportMeta}{WrapperStyle}</head><body>{imageElement}</body></html>";
         }
 
         /// <summary>

@@ -38,8 +38,7 @@ namespace IxroTra.Mobile.Common.Services
         private string BuildHtml(string fullPath, string style)
         {
             var imageElement = $"<div id=\"wrapper\" style=\"background-image:url({fullPath});{style}\"></div>";
-            var htmlSource = $"<html><head>{ViewportMeta}{WrapperStyle}</head><body>{imageElement}</body></html>";
-            return htmlSource;
+            return $"<html><head>{ViewportMeta}{WrapperStyle}</head><body>{imageElement}</body></html>";
         }
 
         private string MakeRelativePath(string fromPath, string toPath)

@@ -33,8 +33,7 @@ namespace IxroTra.Mobile.Common.Services
             // No browser is set here, because a refresh goes straight to the token endpoint
             // without user interaction.
             var refreshTokenAuthResults = await client.RefreshTokenAsync(authenticationToken.RefreshToken);
-            var authResult = new AuthResult(refreshTokenAuthResults);
-            return authResult;
+            return new AuthResult(refreshTokenAuthResults);
         }
 
         public async Task<IAuthResult> LoginAsync(DataCenter dataCenter, IBrowser loginWebView)

@@ -32,8 +32,7 @@ namespace IxroTra.Mobile.Common.Services
             {
                 try
                 {
-                    var result = await SiteEquipmentRepository.GetSiteEquipment(siteEquipmentId, cts.Token).ConfigureAwait(false);
-                    return result;
+                    return await SiteEquipmentRepository.GetSiteEquipment(siteEquipmentId, cts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException e)
                 {
@@ -58,8 +57,7 @@ namespace IxroTra.Mobile.Common.Services
                 {
                     // Cancellation yields an empty list, never null, so callers can enumerate
                     // without a null check.
-                    var result = await SiteEquipmentRepository.GetSiteEquipmentForSite(siteId, cts.Token).ConfigureAwait(false);
-                    return result;
+                    return await SiteEquipmentRepository.GetSiteEquipmentForSite(siteId, cts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {

@@ -52,8 +52,7 @@ namespace IxroTra.Mobile.Common.Services
             {
                 try
                 {
-                    var status = await StatusRepository.Read(itemIdentifier, cts.Token).ConfigureAwait(false);
-                    return status;
+                    return await StatusRepository.Read(itemIdentifier, cts.Token).ConfigureAwait(false);
                 }
                 catch (System.OperationCanceledException)
                 {

@@ -40,8 +40,7 @@ namespace IxroTra.Mobile.Common.Services
             {
                 try
                 {
-                    var result = await TechnicianRepository.Read(itemIdentifier, cts.Token).ConfigureAwait(false);
-                    return result;
+                    return await TechnicianRepository.Read(itemIdentifier, cts.Token).ConfigureAwait(false);
                 }
                 catch (System.OperationCanceledException)
                 {

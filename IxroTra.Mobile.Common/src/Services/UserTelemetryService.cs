@@ -54,8 +54,7 @@ namespace IxroTra.Mobile.Common.Services
 
 		string GetPersistentKeyValue(string key, string defaultValue)
 		{
-			var value = AppSettings.GetValueOrDefault(key, defaultValue);
-			return value;
+			return AppSettings.GetValueOrDefault(key, defaultValue);
 		}
 
 		protected string GetSalesforceId(string defaultValue = SalesforceIdDefault)

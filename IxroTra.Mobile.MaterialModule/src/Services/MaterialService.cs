@@ -30,8 +30,7 @@ namespace IxroTra.Mobile.MaterialModule.Services
             {
                 try
                 {
-                    var result = await MaterialRepository.Read(materialId, linkedCts.Token).ConfigureAwait(false);
-                    return result;
+                    return await MaterialRepository.Read(materialId, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException ex)
                 {
@@ -51,8 +50,7 @@ namespace IxroTra.Mobile.MaterialModule.Services
             {
                 try
                 {
-                    var workOrderMaterials = await MaterialRepository.GetWorkOrderMaterials(workOrderId, linkedCts.Token).ConfigureAwait(false);
-                    return workOrderMaterials;
+                    return await MaterialRepository.GetWorkOrderMaterials(workOrderId, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException ex)
                 {

@@ -25,8 +25,7 @@ namespace IxroTra.Mobile.MaterialModule.Services
             {
                 try
                 {
-                    var jobs = await WarehouseRepository.GetWarehouses(companyCode, linkedCts.Token).ConfigureAwait(false);
-                    return jobs;
+                    return await WarehouseRepository.GetWarehouses(companyCode, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {
@@ -41,8 +40,7 @@ namespace IxroTra.Mobile.MaterialModule.Services
             {
                 try
                 {
-                    var description = await WarehouseRepository.GetWarehouseDescription(warehouseCode, linkedCts.Token).ConfigureAwait(false);
-                    return description;
+                    return await WarehouseRepository.GetWarehouseDescription(warehouseCode, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {
@@ -57,8 +55,7 @@ namespace IxroTra.Mobile.MaterialModule.Services
             {
                 try
                 {
-                    var jobs = await WarehouseRepository.GetWarehouseItems(companyCode,warehouseCode, linkedCts.Token).ConfigureAwait(false);
-                    return jobs;
+                    return await WarehouseRepository.GetWarehouseItems(companyCode,warehouseCode, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {

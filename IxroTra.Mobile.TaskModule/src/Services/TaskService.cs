@@ -27,8 +27,7 @@ namespace IxroTra.Mobile.TaskModule.Services
             {
                 try
                 {
-                    var tasks = await TaskRepository.GetWorkOrderTasks(workOrderId, linkedCts.Token).ConfigureAwait(false);
-                    return tasks;
+                    return await TaskRepository.GetWorkOrderTasks(workOrderId, linkedCts.Token).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {

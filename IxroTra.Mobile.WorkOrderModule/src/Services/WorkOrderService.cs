@@ -100,8 +100,7 @@ namespace IxroTra.Mobile.WorkOrderModule.Services
             using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, Token);
             try
             {
-                var workOrder = await WorkOrderRepository.GetWorkOrderWithAssignmentsAndLabor(workOrderId, token);
-                return workOrder;
+                return await WorkOrderRepository.GetWorkOrderWithAssignmentsAndLabor(workOrderId, token);
             }
             catch (OperationCanceledException)
             {

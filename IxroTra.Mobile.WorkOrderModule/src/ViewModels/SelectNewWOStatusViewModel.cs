@@ -308,8 +308,7 @@ namespace IxroTra.Mobile.WorkOrderModule.ViewModels
         {
 
             string header = item.StatusCodeDescription;
-            var vm = new SelectableListItemViewModel(item, header);
-            return vm;
+            return new SelectableListItemViewModel(item, header);
         }
 
         /// <summary>

@@ -10,8 +10,7 @@ namespace IxroTra.Mobile.Common.Services.Navigation
 		{
 			get
 			{
-				var navParam = new NavigationParameters() { {"useModalNavigation", true} };
-				return navParam;
+				return new NavigationParameters() { {"useModalNavigation", true} };
 			}
 		}
 
