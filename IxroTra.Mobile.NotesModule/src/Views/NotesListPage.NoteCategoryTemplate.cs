@@ -9,7 +9,7 @@ namespace IxroTra.Mobile.NotesModule.Views
 {
     public partial class NotesListPage : ContentPage
     {
-        private sealed partial class b
+        private sealed partial class NoteCategoryItemTemplate
         {
             /// <summary>
             /// Builds one row cell for the notes list. Every resource and reference lookup below

@@ -168,14 +168,14 @@ namespace IxroTra.Mobile.SignatureModule.Views {
             listView.SetValue(SfListView.SelectionBackgroundColorProperty, Color.Transparent);
 
             var itemTemplate = new DataTemplate();
-            var itemTemplateLoader = new j();
+            var itemTemplateLoader = new ItemTemplateLoader();
             itemTemplateLoader.parentValues = new object[] { itemTemplate, listView, content, this };
             itemTemplateLoader.root = this;
             ((IDataTemplate)itemTemplate).LoadTemplate = new Func<object>(itemTemplateLoader.LoadDataTemplate);
             listView.SetValue(SfListView.ItemTemplateProperty, itemTemplate);
 
             var footerTemplate = new DataTemplate();
-            var footerTemplateLoader = new k();
+            var footerTemplateLoader = new FooterTemplateLoader();
             footerTemplateLoader.parentValues = new object[] { footerTemplate, listView, content, this };
             footerTemplateLoader.root = this;
             ((IDataTemplate)footerTemplate).LoadTemplate = new Func<object>(footerTemplateLoader.LoadDataTemplate);
