@@ -1,5 +1,4 @@
 using IxroTra.Mobile.Common.Views;
-using SlideOverKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -15,7 +14,7 @@ namespace IxroTra.Mobile.TimekeepingModule.Views
             // NavigationBar is only created by InitializeComponent, so wiring its slide menu to
             // the page must come after that call.
             this.SlideMenu = NavigationBar.SlideMenu;
-            NavigationBar.MenuContainer = this as IMenuContainerPage;
+            NavigationBar.MenuContainer = this;
 
             // Hides the standard bar so only the team navigation bar shows.
             NavigationPage.SetHasNavigationBar(this, false);
