@@ -5,7 +5,7 @@ using IxroTra.Modules.Materials.Views;
 using IxroTra.Modules.Materials.Views.CustomControl;
 using IxroTra.Tests.App.JobHelpers;
 
-namespace IxroTra.Tests.App.Jobs2;
+namespace IxroTra.Tests.App.WorkOrderItems;
 
 [Collection(nameof(AppStartCollection))]
 public class MaterialsJobTests : IDisposable

@@ -13,7 +13,7 @@ using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Devices.Sensors;
 using Syncfusion.Maui.ListView;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>The assignment list and the work order detail as the user taps them: sort, titles, back, phases.</summary>
 [Collection(nameof(AppStartCollection))]

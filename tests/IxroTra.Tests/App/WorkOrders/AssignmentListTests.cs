@@ -11,7 +11,7 @@ using IxroTra.Tests.App.JobHelpers;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.ListView;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>The assignment list of the demo: filter, sort, search, pull to refresh, tap.</summary>
 [Collection(nameof(AppStartCollection))]

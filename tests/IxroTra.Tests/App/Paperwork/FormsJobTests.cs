@@ -8,7 +8,7 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.PdfViewer;
 
-namespace IxroTra.Tests.App.Jobs3;
+namespace IxroTra.Tests.App.Paperwork;
 
 [Collection(nameof(AppStartCollection))]
 public class FormsJobTests : IDisposable

@@ -10,7 +10,7 @@ using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 
-namespace IxroTra.Tests.App.Jobs3;
+namespace IxroTra.Tests.App.Paperwork;
 
 [Collection(nameof(AppStartCollection))]
 public class SignatureJobTests : IDisposable

@@ -11,7 +11,7 @@ using Microsoft.Maui.Devices.Sensors;
 using Prism.Ioc;
 using Prism.Services;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>
 /// The app from its start in demo mode, at the assignment list, with alerts answered by the test

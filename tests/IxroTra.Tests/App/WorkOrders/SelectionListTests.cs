@@ -9,7 +9,7 @@ using Prism.Events;
 using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.PullToRefresh;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>A selection list asked for by the work order detail: search, pick, the choice back on the work order.</summary>
 [Collection(nameof(AppStartCollection))]

@@ -7,7 +7,7 @@ using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
 
-namespace IxroTra.Tests.App.Jobs2;
+namespace IxroTra.Tests.App.WorkOrderItems;
 
 [Collection(nameof(AppStartCollection))]
 public class PurchaseOrdersJobTests : IDisposable

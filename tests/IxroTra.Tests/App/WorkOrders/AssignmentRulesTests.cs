@@ -4,7 +4,7 @@ using IxroTra.Commons.Models;
 using IxroTra.Models;
 using IxroTra.Models.Enums;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>The rules under the assignment list and the clock: scheduled-date filter, sort, status and clock-in on proposed work, clock-out roll-up.</summary>
 [Collection(nameof(AppStartCollection))]

@@ -4,7 +4,7 @@ using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.Strings;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>The side menu's entries go where its view model sends them.</summary>
 [Collection(nameof(AppStartCollection))]

@@ -4,7 +4,7 @@ using IxroTra.Modules.About.Views;
 using IxroTra.Strings;
 using Prism.Navigation;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>About from the side menu: versions, share logs, third-party licences, what waits to be pushed.</summary>
 [Collection(nameof(AppStartCollection))]

@@ -11,7 +11,7 @@ using IxroTra.CustomControls;
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.ListView;
 
-namespace IxroTra.Tests.App.Jobs2;
+namespace IxroTra.Tests.App.WorkOrderItems;
 
 [Collection(nameof(AppStartCollection))]
 public class CustomItemsJobTests : IDisposable

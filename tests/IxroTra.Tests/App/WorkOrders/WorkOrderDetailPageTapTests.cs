@@ -13,7 +13,7 @@ using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices.Sensors;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>The work order detail page of 1001 in the demo, used through the controls it shows.</summary>
 [Collection(nameof(AppStartCollection))]

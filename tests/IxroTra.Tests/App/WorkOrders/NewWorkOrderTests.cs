@@ -7,7 +7,7 @@ using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.ListView;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>A new work order from the side menu: site, type, summary; saved, listed, waiting to be pushed.</summary>
 [Collection(nameof(AppStartCollection))]

@@ -8,7 +8,7 @@ using IxroTra.SelectionLists.Views;
 using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 
-namespace IxroTra.Tests.App.Jobs2;
+namespace IxroTra.Tests.App.WorkOrderItems;
 
 [Collection(nameof(AppStartCollection))]
 public class SiteEquipmentJobTests : IDisposable

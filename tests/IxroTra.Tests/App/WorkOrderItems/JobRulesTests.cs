@@ -3,7 +3,7 @@ using IxroTra.Modules.Materials.ViewModels;
 using IxroTra.Tests.App.JobHelpers;
 using Prism.Ioc;
 
-namespace IxroTra.Tests.App.Jobs2;
+namespace IxroTra.Tests.App.WorkOrderItems;
 
 /// <summary>The rules the labor, materials and tasks jobs rest on.</summary>
 public class LaborHoursRulesTests

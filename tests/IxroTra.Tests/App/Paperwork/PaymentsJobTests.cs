@@ -6,7 +6,7 @@ using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 using Prism.Navigation;
 
-namespace IxroTra.Tests.App.Jobs3;
+namespace IxroTra.Tests.App.Paperwork;
 
 [Collection(nameof(AppStartCollection))]
 public class PaymentsJobTests : IDisposable

@@ -5,7 +5,7 @@ using IxroTra.Modules.Notes.Views.CustomControl;
 using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 
-namespace IxroTra.Tests.App.Jobs2;
+namespace IxroTra.Tests.App.WorkOrderItems;
 
 [Collection(nameof(AppStartCollection))]
 public class NotesJobTests : IDisposable

@@ -2,7 +2,7 @@ using IxroTra.Commons.Interface;
 using IxroTra.Intro.Views;
 using IxroTra.Strings;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>Signing out from the side menu clears the user and their data and shows the intro page.</summary>
 [Collection(nameof(AppStartCollection))]

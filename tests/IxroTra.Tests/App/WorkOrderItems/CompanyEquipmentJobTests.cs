@@ -6,7 +6,7 @@ using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 
-namespace IxroTra.Tests.App.Jobs2;
+namespace IxroTra.Tests.App.WorkOrderItems;
 
 [Collection(nameof(AppStartCollection))]
 public class CompanyEquipmentJobTests : IDisposable

@@ -11,7 +11,7 @@ using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
 using Prism.Ioc;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>Four taps on the version on the About page open the debug page; a start after sleep shows it again.</summary>
 [Collection(nameof(AppStartCollection))]

@@ -10,7 +10,7 @@ using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.Buttons;
 
-namespace IxroTra.Tests.App.Jobs2;
+namespace IxroTra.Tests.App.WorkOrderItems;
 
 [Collection(nameof(AppStartCollection))]
 public class TasksJobTests : IDisposable

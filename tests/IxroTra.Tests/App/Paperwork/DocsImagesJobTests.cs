@@ -9,7 +9,7 @@ using Microsoft.Maui.Controls;
 using Prism.Ioc;
 using Syncfusion.Maui.PdfViewer;
 
-namespace IxroTra.Tests.App.Jobs3;
+namespace IxroTra.Tests.App.Paperwork;
 
 [Collection(nameof(AppStartCollection))]
 public class DocsImagesJobTests : IDisposable

@@ -8,7 +8,7 @@ using IxroTra.Tests.App.JobHelpers;
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.ListView;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>The history of a work order's site: the list from the detail's tile, one entry's detail.</summary>
 [Collection(nameof(AppStartCollection))]

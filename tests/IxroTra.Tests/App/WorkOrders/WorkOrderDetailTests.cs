@@ -7,7 +7,7 @@ using IxroTra.SelectionLists.Views;
 using Microsoft.Maui.Devices.Sensors;
 using Prism.Navigation;
 
-namespace IxroTra.Tests.App.Jobs1;
+namespace IxroTra.Tests.App.WorkOrders;
 
 /// <summary>The work order detail of 1001 in the demo, opened from the assignment list.</summary>
 [Collection(nameof(AppStartCollection))]
