@@ -102,7 +102,7 @@ public class AppStartTests : IDisposable
     }
 
     private static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done, TimeSpan timeout) =>
-        IxroTra.Tests.App.JobHelpers.Jobs3Helpers.WaitForAsync(read, done, timeout);
+        IxroTra.Tests.App.JobHelpers.UserSteps.WaitForAsync(read, done, timeout);
 }
 
 [CollectionDefinition(nameof(AppStartCollection), DisableParallelization = true)]

@@ -28,7 +28,7 @@ public class FormsServerTests : ServerAppTests
         _session.App.Container.Resolve<IContainerRegistry>().RegisterInstance<IAlertPopupService>(new Allowed());
         var detail = await _session.OpenWorkOrderAsync("1001");
         await _session.App.WaitForStackAsync(ServerApp.Wait);
-        var landing = (FormsLandingViewModel)(await Jobs3Helpers.TapTileAsync<FormsLandingPage>(_session.App, detail, "FormsLandingPage")).BindingContext;
+        var landing = (FormsLandingViewModel)(await UserSteps.TapTileAsync<FormsLandingPage>(_session.App, detail, "FormsLandingPage")).BindingContext;
         var form = await ServerApp.WaitForAsync(() => Task.FromResult(landing.ItemList?.ToList().SingleOrDefault()), f => f is { ShowNotYetDownloadedText: false });
         Assert.Equal("Rooftop unit inspection checklist", form.FormTemplate.FormDescription);
 
@@ -59,7 +59,7 @@ public class FormsServerTests : ServerAppTests
         await _session.WaitForSyncsToEndAsync();
         await _session.App.Container.Resolve<INavigationService>().GoBackAsync();
         Assert.NotNull(await _session.App.WaitForPageAsync<WorkOrderDetailPage>(ServerApp.Wait));
-        var docs = (DocsImagesListViewModel)(await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(_session.App, detail, "DocsImagesListPage")).BindingContext;
+        var docs = (DocsImagesListViewModel)(await UserSteps.TapTileAsync<DocsImagesListPage>(_session.App, detail, "DocsImagesListPage")).BindingContext;
         await _session.WaitForSyncsToEndAsync();
         var listed = await ServerApp.WaitForAsync(() => Task.FromResult(docs.ItemList?.ToList().SingleOrDefault(c => c.Document.Id == saved.Id)), c => c is not null);
         Assert.True(listed is not null, "the filled form is not listed");

@@ -66,7 +66,7 @@ public class Jobs2ServerTests : ServerAppTests
     {
         var settings = app.Container.Resolve<IAppSettingService>();
         await ServerApp.WaitForAsync(() => Task.FromResult(!settings.IsInitialSyncInProgress && detail.CanNavigate), c => c);
-        return await Jobs3Helpers.TapTileAsync<T>(app, detail, viewName);
+        return await UserSteps.TapTileAsync<T>(app, detail, viewName);
     }
 
     /// <summary>Waits for the row the user taps; a row that never shows fails the test, not the app.</summary>
@@ -258,7 +258,7 @@ public class Jobs2ServerTests : ServerAppTests
             var options = (SelectionListViewModel)(await PageAsync<SelectionListPage>(app)).BindingContext;
             options.ItemSelectedCommand.Execute(await RowAsync(() => options.ItemSource, o => (o.Item as CustomItemOption)?.FieldValue == "R22"));
             await PageAsync<CustomItemLandingPage>(app);
-            await Jobs3Helpers.WaitForAsync(Picked, p => p, TimeSpan.FromSeconds(10));
+            await UserSteps.WaitForAsync(Picked, p => p, TimeSpan.FromSeconds(10));
         }
 
         Assert.True(Picked());

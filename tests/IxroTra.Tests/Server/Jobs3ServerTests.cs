@@ -40,7 +40,7 @@ public class Jobs3ServerTests : ServerAppTests
     public async Task The_work_orders_documents_come_from_the_server_and_a_picked_file_is_uploaded_on_the_push()
     {
         var detail = await OpenAsync("1001");
-        var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(_session.App, detail, "DocsImagesListPage");
+        var page = await UserSteps.TapTileAsync<DocsImagesListPage>(_session.App, detail, "DocsImagesListPage");
         var list = (DocsImagesListViewModel)page.BindingContext;
         var listed = Assert.Single(await ServerApp.WaitForAsync(() => Task.FromResult(list.ItemList?.ToList()), l => l is { Count: > 0 })).Document;
         Assert.Equal("Rooftop unit nameplate", listed.Description);
@@ -74,7 +74,7 @@ public class Jobs3ServerTests : ServerAppTests
         var detail = await OpenAsync("1001");
         // The signer offered is the site's primary contact, once the site contacts are downloaded.
         await ServerApp.WaitForAsync(() => ServerApp.Stored<IxroTra.Models.SiteContacts>(_session.App), c => c.Count > 0);
-        var page = await Jobs3Helpers.TapTileAsync<SignatureLandingPage>(_session.App, detail, "SignatureLandingPage");
+        var page = await UserSteps.TapTileAsync<SignatureLandingPage>(_session.App, detail, "SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
         // The prices shown come from the server's billing header (2 h at the REG rate of 95).
         Assert.Equal(190, await ServerApp.WaitForAsync(() => Task.FromResult(signature.UnbilledLaborsTotalPrice), p => p == 190));

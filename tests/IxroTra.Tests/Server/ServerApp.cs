@@ -136,7 +136,7 @@ public sealed class ServerApp
     }
 
     public static Task<T> WaitForAsync<T>(Func<Task<T>> read, Func<T, bool> done) =>
-        IxroTra.Tests.App.JobHelpers.Jobs3Helpers.WaitForAsync(read, done, Wait);
+        IxroTra.Tests.App.JobHelpers.UserSteps.WaitForAsync(read, done, Wait);
 
     /// <summary>Reads the app's SQLite database through its own context.</summary>
     public static async Task<List<T>> Stored<T>(HeadlessApp app) where T : class

@@ -24,24 +24,24 @@ public class DocsImagesJobTests : IDisposable
     [RetryFact]
     public async Task The_work_orders_documents_are_listed_and_an_image_opens_in_the_preview()
     {
-        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
-        var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
+        var (app, detail) = await UserSteps.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var page = await UserSteps.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
         // The page's navigation bar goes back to the work order (its mode, Text, lays it out as Back).
-        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        await app.WaitForStackAsync(UserSteps.Timeout);
         page.TapCommand(((DocsImagesListViewModel)page.BindingContext).BackCommand);
-        Assert.NotNull(await app.WaitForPageAsync<IxroTra.Modules.Workorder.Views.WorkOrderDetailPage>(Jobs3Helpers.Timeout));
-        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
-        page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
+        Assert.NotNull(await app.WaitForPageAsync<IxroTra.Modules.Workorder.Views.WorkOrderDetailPage>(UserSteps.Timeout));
+        await app.WaitForStackAsync(UserSteps.Timeout);
+        page = await UserSteps.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
         var list = (DocsImagesListViewModel)page.BindingContext;
-        var items = await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 });
+        var items = await UserSteps.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 });
         var image = Assert.Single(items);
         Assert.Equal("Main switchboard before the repair", image.Description);
 
         page.FindByName<CollectionView>("DocsImagesListView").Row(image).TapCommand(list.OpenFileCommand);
-        var previewPage = await app.WaitForPageAsync<ImagePreviewPage>(Jobs3Helpers.Timeout);
+        var previewPage = await app.WaitForPageAsync<ImagePreviewPage>(UserSteps.Timeout);
         Assert.True(previewPage is not null, "The page stack is " + app.DescribeStack());
         var preview = (ImagePreviewViewModel)previewPage.BindingContext;
-        var shown = await Jobs3Helpers.WaitForAsync(() => preview.ImageFilePath, p => p is not null && File.Exists(p));
+        var shown = await UserSteps.WaitForAsync(() => preview.ImageFilePath, p => p is not null && File.Exists(p));
         Assert.Equal(0xFF, File.ReadAllBytes(shown)[0]);
         Assert.False(preview.HasError);
     }
@@ -49,10 +49,10 @@ public class DocsImagesJobTests : IDisposable
     [RetryFact]
     public async Task Every_field_of_a_form_opened_from_the_documents_is_drawn_and_a_tapped_text_field_takes_typed_text()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1010", daysAhead: 1);
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1010", daysAhead: 1);
         var page = await session.TapTileAsync<DocsImagesListPage>("DocsImagesListPage");
         var list = (DocsImagesListViewModel)page.BindingContext;
-        var document = Assert.Single(await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 }));
+        var document = Assert.Single(await UserSteps.WaitForAsync(() => list.ItemList?.ToList(), l => l is { Count: > 0 }));
         // The work order's PDF, downloaded before, is a fill-in form of nine text fields.
         var cacheFolder = Path.Combine(session.Resolve<Viewpoint.Mobile.MAUI.Storage.IFileSystem>().LocalStorage.Path, "DocumentCache", "RecentlyUsed");
         Directory.CreateDirectory(cacheFolder);
@@ -92,7 +92,7 @@ public class DocsImagesJobTests : IDisposable
     [InlineData("README", typeof(UnSupportedDocPreviewPage))]
     public async Task A_document_opens_in_the_preview_its_file_type_calls_for(string fileName, Type previewPage)
     {
-        var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var (app, _) = await UserSteps.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var document = new IxroTra.Models.Document { Id = Guid.NewGuid(), Filename = fileName, WorkOrderId = Guid.NewGuid() };
 
         await app.Container.Resolve<ITeamNavigationService>().PushDocumentViewModal(new EntityItemIdentifier(document), document);
@@ -103,7 +103,7 @@ public class DocsImagesJobTests : IDisposable
     [RetryFact]
     public async Task A_cached_image_of_ten_megabytes_opens_as_unsupported()
     {
-        var (app, _) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var (app, _) = await UserSteps.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var document = new IxroTra.Models.Document { Id = Guid.NewGuid(), Filename = "big.jpg", WorkOrderId = Guid.NewGuid() };
         var cacheFolder = Path.Combine(app.Container.Resolve<Viewpoint.Mobile.MAUI.Storage.IFileSystem>().LocalStorage.Path, "DocumentCache", "RecentlyUsed");
         Directory.CreateDirectory(cacheFolder);
@@ -117,10 +117,10 @@ public class DocsImagesJobTests : IDisposable
     [RetryFact]
     public async Task A_picked_file_is_added_to_the_work_order_and_queued_for_the_next_push()
     {
-        var (app, detail) = await Jobs3Helpers.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
-        var page = await Jobs3Helpers.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
+        var (app, detail) = await UserSteps.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var page = await UserSteps.TapTileAsync<DocsImagesListPage>(app, detail, "DocsImagesListPage");
         var list = (DocsImagesListViewModel)page.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => list.ItemList?.Count, c => c > 0);
+        await UserSteps.WaitForAsync(() => list.ItemList?.Count, c => c > 0);
         var picked = Path.Combine(_dataDirectory, "meter-reading.txt");
         await File.WriteAllTextAsync(picked, "meter 4B: 1234.5 kWh");
 
@@ -130,14 +130,14 @@ public class DocsImagesJobTests : IDisposable
         popup.Animation = null;
         IxroTra.Host.FilePickerStandIn.NextFile = picked;
         popup.HandleFilesTapped(null, EventArgs.Empty);
-        var addPage = await app.WaitForPageAsync<AddFilesListPage>(Jobs3Helpers.Timeout);
+        var addPage = await app.WaitForPageAsync<AddFilesListPage>(UserSteps.Timeout);
         Assert.True(addPage is not null, "The page stack is " + app.DescribeStack());
         var add = (AddFilesListViewModel)addPage.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => add.ItemList?.Count, c => c > 0);
+        await UserSteps.WaitForAsync(() => add.ItemList?.Count, c => c > 0);
         add.SaveCommand.Execute();
 
-        await app.WaitForPageAsync<DocsImagesListPage>(Jobs3Helpers.Timeout);
-        var items = await Jobs3Helpers.WaitForAsync(() => list.ItemList?.ToList(), l => l.Count == 2);
+        await app.WaitForPageAsync<DocsImagesListPage>(UserSteps.Timeout);
+        var items = await UserSteps.WaitForAsync(() => list.ItemList?.ToList(), l => l.Count == 2);
         var added = Assert.Single(items, i => i.Document.Filename == "meter-reading.txt").Document;
         Assert.EndsWith(" 1001", added.Description);
 

@@ -23,23 +23,23 @@ public class FormsJobTests : IDisposable
     [RetryFact]
     public async Task A_site_form_filled_in_the_viewer_is_saved_flattened_and_queued_for_the_next_push()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var landingPage = await session.TapTileAsync<FormsLandingPage>("FormsLandingPage");
         var landing = (FormsLandingViewModel)landingPage.BindingContext;
-        var forms = await Jobs3Helpers.WaitForAsync(() => landing.ItemList?.ToList(), l => l is { Count: 2 });
+        var forms = await UserSteps.WaitForAsync(() => landing.ItemList?.ToList(), l => l is { Count: 2 });
         Assert.Contains(forms, f => f.FormTemplate.FormDescription == "Job safety analysis");
-        var roofChecklist = await Jobs3Helpers.WaitForAsync(() => landing.ItemList.Single(f => f.FormTemplate.FormDescription == "Roof access checklist"),
+        var roofChecklist = await UserSteps.WaitForAsync(() => landing.ItemList.Single(f => f.FormTemplate.FormDescription == "Roof access checklist"),
             f => !f.ShowNotYetDownloadedText);
 
         landing.OpenFileCommand.Execute(roofChecklist.FormTemplate);
         var editPage = await session.WaitForPageAsync<EditFormsPage>();
         var edit = (EditFormsViewModel)editPage.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => edit.EnableFormFilling, e => e);
+        await UserSteps.WaitForAsync(() => edit.EnableFormFilling, e => e);
         Assert.Equal("Roof access checklist", edit.EditedDescription);
         // The phone's screen lays the viewer out; then it reads the form's fields.
         var viewer = editPage.FindByName<CalvaRo>("pdfViewerControl");
         PdfViewerHost.Arrange(viewer, new Rect(0, 0, 400, 700));
-        await Jobs3Helpers.WaitForAsync(() => viewer.FormFields.Count, c => c == 2, TimeSpan.FromSeconds(60));
+        await UserSteps.WaitForAsync(() => viewer.FormFields.Count, c => c == 2, TimeSpan.FromSeconds(60));
         ((TextFormField)viewer.FormFields.Single(f => f.Name == "Technician")).Text = "Dana Reyes";
         ((CheckboxFormField)viewer.FormFields.Single(f => f.Name == "Harness checked")).IsChecked = true;
 

@@ -26,7 +26,7 @@ public class PaymentsJobTests : IDisposable
     [RetryFact]
     public async Task Make_payment_starts_a_payment_for_the_work_order_that_is_not_made()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var workOrder = session.Detail.WorkOrderData;
         await session.Resolve<ITeamNavigationService>().PushWorkOrderModuleDetailPage("PaymentsLandingPage", new IxroTra.Commons.Models.EntityItemIdentifier(workOrder),
             new NavigationParameters { { "WorkOrderCode", workOrder.WorkOrderCode }, { "WorkorderStatusFlag", workOrder.StatusFlag }, { "WorkOrderId", workOrder.Id } });
@@ -46,15 +46,15 @@ public class PaymentsJobTests : IDisposable
     [RetryFact]
     public async Task Payments_tile_opens_the_payments_page_showing_the_total()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var detailPage = await session.WaitForPageAsync<WorkOrderDetailPage>();
 
         detailPage.TapCommand(session.Detail.TileTappedCommand, "PaymentsLandingPage", matchParameter: true);
         var page = await session.WaitForPageAsync<PaymentsLandingPage>();
         var payments = (PaymentsLandingViewModel)page.BindingContext;
-        Assert.True(await Jobs2Session.WaitForAsync(() => payments.TotalPrice, t => t > 0) > 0, "total " + payments.TotalPrice);
+        Assert.True(await WorkOrderSession.WaitForAsync(() => payments.TotalPrice, t => t > 0) > 0, "total " + payments.TotalPrice);
 
-        var total = await Jobs2Session.WaitForAsync(() => page.Descendants().OfType<Label>().FirstOrDefault(l => l.Text == payments.TotalPrice.ToString("C")),
+        var total = await WorkOrderSession.WaitForAsync(() => page.Descendants().OfType<Label>().FirstOrDefault(l => l.Text == payments.TotalPrice.ToString("C")),
             l => l is not null && l.IsShownAndEnabled());
         Assert.True(total is not null && total.IsShownAndEnabled(), "the total " + payments.TotalPrice.ToString("C") + " is not shown");
     }

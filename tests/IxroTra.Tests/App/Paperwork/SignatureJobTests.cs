@@ -25,15 +25,15 @@ public class SignatureJobTests : IDisposable
     [RetryFact]
     public async Task The_customer_signs_and_the_signature_with_its_billing_lines_is_queued_for_the_server()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         session.Answer = buttons => buttons.FirstOrDefault();
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
-        var signer = await Jobs3Helpers.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
+        var signer = await UserSteps.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
         Assert.False(signature.CanConfirmSignature);
 
         Draw(page, new PointF(10, 40), new PointF(60, 10), new PointF(120, 45));
-        await Jobs3Helpers.WaitForAsync(() => signature.CanConfirmSignature, c => c);
+        await UserSteps.WaitForAsync(() => signature.CanConfirmSignature, c => c);
         signature.ClickConfirmButtonCommand.Execute(null);
 
         await session.WaitForPageAsync<WorkOrderDetailPage>();
@@ -56,11 +56,11 @@ public class SignatureJobTests : IDisposable
     [InlineData(true, "facilities(at)harborview", false)]
     public async Task A_signature_needs_a_drawing_and_valid_emails_before_it_is_submitted(bool drawn, string additionalEmail, bool submitted)
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
         // The page lists the signer first once it has loaded them; an added contact comes after.
-        await Jobs3Helpers.WaitForAsync(() => signature.SelectedContactsForCommunication?.Count ?? 0, c => c > 0);
+        await UserSteps.WaitForAsync(() => signature.SelectedContactsForCommunication?.Count ?? 0, c => c > 0);
         if (additionalEmail is not null)
         {
             signature.SelectedContactsForCommunication.Add(new ContactsInformation { ContactName = "Facilities", Email = additionalEmail, IsSelected = true });
@@ -69,12 +69,12 @@ public class SignatureJobTests : IDisposable
         if (drawn)
         {
             Draw(page, new PointF(10, 40), new PointF(60, 10));
-            await Jobs3Helpers.WaitForAsync(() => signature.CanConfirmSignature, c => c);
+            await UserSteps.WaitForAsync(() => signature.CanConfirmSignature, c => c);
         }
 
         signature.ClickConfirmButtonCommand.Execute(null);
 
-        var pending = await Jobs3Helpers.WaitForAsync(() => session.Resolve<ISignatureRepository>().GetAllRecordsPendingSend<IxroTra.Models.Signature>(),
+        var pending = await UserSteps.WaitForAsync(() => session.Resolve<ISignatureRepository>().GetAllRecordsPendingSend<IxroTra.Models.Signature>(),
             l => l.Count > 0, TimeSpan.FromSeconds(submitted ? 30 : 2));
         Assert.Equal(submitted, pending.Count == 1);
         Assert.Equal(drawn && !submitted, session.Shown.Contains(IxroTraLocalization.InvalidEmailAlertMessage));
@@ -87,15 +87,15 @@ public class SignatureJobTests : IDisposable
     [RetryFact]
     public async Task The_signature_page_reviews_the_unbilled_labor_and_other_charges()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => signature.UnbilledOtherChargesCount, c => c > 0);
+        await UserSteps.WaitForAsync(() => signature.UnbilledOtherChargesCount, c => c > 0);
 
         signature.NavigateRecordDetailsCommand.Execute(IxroTraLocalization.OtherCharges);
         var chargesPage = await session.WaitForPageAsync<SignatureOtherChargesListPage>();
         var charges = (SignatureOtherChargesListViewModel)chargesPage.BindingContext;
-        var lines = await Jobs3Helpers.WaitForAsync(() => charges.ItemList?.Count ?? 0, c => c == signature.UnbilledOtherChargesCount);
+        var lines = await UserSteps.WaitForAsync(() => charges.ItemList?.Count ?? 0, c => c == signature.UnbilledOtherChargesCount);
         Assert.Equal(2, lines);
         await session.Resolve<IxroTra.Interfaces.ITeamNavigationService>().Pop();
         await session.WaitForPageAsync<SignatureLandingPage>();
@@ -103,21 +103,21 @@ public class SignatureJobTests : IDisposable
         signature.NavigateRecordDetailsCommand.Execute(IxroTraLocalization.Labor);
         var laborPage = await session.WaitForPageAsync<SignatureLaborListPage>();
         var labor = (SignatureLaborListViewModel)laborPage.BindingContext;
-        Assert.NotEmpty(await Jobs3Helpers.WaitForAsync(() => labor.ItemList?.ToList(), l => l is { Count: > 0 }));
+        Assert.NotEmpty(await UserSteps.WaitForAsync(() => labor.ItemList?.ToList(), l => l is { Count: > 0 }));
     }
 
     [RetryFact]
     public async Task The_work_completed_note_edited_from_the_signature_page_is_stored_and_shown()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1003");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1003");
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => signature.CanViewNotes && signature.CanNavigate, c => c);
+        await UserSteps.WaitForAsync(() => signature.CanViewNotes && signature.CanNavigate, c => c);
 
         page.TapCommand(signature.OpenNotesEditorCommand);
         var editorPage = await session.WaitForPageAsync<NoteCategoryDetailPage>();
         var detail = (NoteCategoryDetailViewModel)editorPage.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => detail.CategoryNotes, n => n is not null);
+        await UserSteps.WaitForAsync(() => detail.CategoryNotes, n => n is not null);
         var editor = editorPage.Find<Editor>();
         Assert.True(editor.IsShownAndEnabled());
         Assert.StartsWith("Flame sensor cleaned", editor.Text);
@@ -127,29 +127,29 @@ public class SignatureJobTests : IDisposable
         await session.WaitForPageAsync<SignatureLandingPage>();
         var note = await session.Resolve<INoteRepository>().GetWorkCompletedNote(session.Detail.WorkOrderData.Id);
         Assert.EndsWith("<br>Boiler ran an hour without a trip.", note.NoteRichText);
-        await Jobs3Helpers.WaitForAsync(() => signature.IsNoteEnteredForWorkCompleted, e => e);
+        await UserSteps.WaitForAsync(() => signature.IsNoteEnteredForWorkCompleted, e => e);
         Assert.True(page.Find<Label>(l => l.Text == SignatureLocalization.WorkCompleted).IsShownAndEnabled());
     }
 
     [RetryFact]
     public async Task The_default_contact_is_removed_from_the_signatures_contacts()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
-        var signer = await Jobs3Helpers.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
-        await Jobs3Helpers.WaitForAsync(() => signature.CanNavigate, c => c);
+        var signer = await UserSteps.WaitForAsync(() => signature.ContactNameForDisplay, n => !string.IsNullOrEmpty(n));
+        await UserSteps.WaitForAsync(() => signature.CanNavigate, c => c);
 
         page.TapCommand(signature.ViewAdditionalContactsCommand);
         var contactsPage = await session.WaitForPageAsync<ViewAdditionalContactsPage>();
         var contacts = (ViewAdditionalContactsViewModel)contactsPage.BindingContext;
         contactsPage.TapCommand(contacts.RemoveDefaultContactCommand);
-        await Jobs3Helpers.WaitForAsync(() => contacts.CanSave, c => c);
+        await UserSteps.WaitForAsync(() => contacts.CanSave, c => c);
         contactsPage.TapCommand(contacts.RightButtonCommand);
 
         await session.WaitForPageAsync<SignatureLandingPage>();
         // The contacts come back before the page's default-contact flag does.
-        await Jobs3Helpers.WaitForAsync(() => signature.CanShowRemoveDefaultContact, c => !c);
+        await UserSteps.WaitForAsync(() => signature.CanShowRemoveDefaultContact, c => !c);
         Assert.DoesNotContain(signature.SelectedContactsForCommunication, c => c.ContactName == signer);
         Assert.DoesNotContain(page.Descendants().OfType<Label>(), l => l.Text == signer && l.IsShownAndEnabled());
     }
@@ -157,7 +157,7 @@ public class SignatureJobTests : IDisposable
     [RetryFact]
     public async Task The_site_contacts_are_searched_while_one_has_no_email()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         await session.Resolve<ISiteContactsRepository>().UpsertSiteContacts(new[]
         {
             new IxroTra.Models.SiteContacts { CompanyCode = "DEMO", SiteCode = session.Detail.SiteCode, ContactId = 8, ContactName = "Robin Hale", Email = "robin@harborview.example", Status = "A" },
@@ -165,12 +165,12 @@ public class SignatureJobTests : IDisposable
         });
         var page = await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage");
         var signature = (SignatureLandingViewModel)page.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => signature.CanNavigate && !string.IsNullOrEmpty(signature.ContactNameForDisplay), c => c);
+        await UserSteps.WaitForAsync(() => signature.CanNavigate && !string.IsNullOrEmpty(signature.ContactNameForDisplay), c => c);
 
         page.TapCommand(signature.ViewAdditionalContactsCommand);
         var contactsPage = await session.WaitForPageAsync<ViewAdditionalContactsPage>();
         var contacts = (ViewAdditionalContactsViewModel)contactsPage.BindingContext;
-        await Jobs3Helpers.WaitForAsync(() => contacts.ItemList?.Count ?? 0, c => c >= 2);
+        await UserSteps.WaitForAsync(() => contacts.ItemList?.Count ?? 0, c => c >= 2);
         contactsPage.FindByName<SearchBar>("SearchBar").Text = "robin";
         var shown = (IEnumerable<ContactsInformation>)contactsPage.FindByName<Syncfusion.Maui.ListView.SfListView>("SiteContactsListView").ItemsSource;
         Assert.Equal("Robin Hale", Assert.Single(shown).ContactName);

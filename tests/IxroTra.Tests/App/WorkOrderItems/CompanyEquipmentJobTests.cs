@@ -21,25 +21,25 @@ public class CompanyEquipmentJobTests : IDisposable
     [RetryFact]
     public async Task Two_pieces_of_company_equipment_are_added_with_hours_and_one_entry_is_edited()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var landing = (CompanyEquipmentLandingViewModel)(await session.TapTileAsync<CompanyEquipmentLandingPage>("CompanyEquipmentLandingPage")).BindingContext;
-        await Jobs2Session.WaitForAsync(() => landing.CanNavigate, c => c);
+        await WorkOrderSession.WaitForAsync(() => landing.CanNavigate, c => c);
 
         // Add: the equipment items, both picked, 2.5 hours each, save.
         landing.AddCompanyEquipmentCommand.Execute();
         var add = (AddCompanyEquipmentViewModel)(await session.WaitForPageAsync<AddCompanyEquipmentPage>()).BindingContext;
-        await Jobs2Session.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
         foreach (var item in add.ItemList.ToList())
         {
             add.SelectEquipmentItemCommand.Execute(item);
         }
 
-        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
+        await WorkOrderSession.WaitForAsync(() => add.CanAdd, c => c);
         add.AddHrsCommand.Execute(null);
         add.HoursUsed = 2.5m;
         add.SaveCommand.Execute(null);
         await session.WaitForPageAsync<CompanyEquipmentLandingPage>();
-        await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
         Assert.Equal(5m, landing.TotalCEHours);
 
         var labors = session.Resolve<ILaborRepository>();
@@ -51,17 +51,17 @@ public class CompanyEquipmentJobTests : IDisposable
         // The lift's entries, one opened and its hours changed.
         landing.CompanyEquipmentDetailCommand.Execute(landing.ItemList.Single(i => i.EquipmentCode == "LIFT-01"));
         var detail = (CompanyEquipmentDetailViewModel)(await session.WaitForPageAsync<CompanyEquipmentDetailPage>()).BindingContext;
-        var entry = await Jobs2Session.WaitForAsync(() => detail.ItemList?.FirstOrDefault(), e => e is not null);
+        var entry = await WorkOrderSession.WaitForAsync(() => detail.ItemList?.FirstOrDefault(), e => e is not null);
         Assert.NotNull(entry);
         detail.OpenDetailsCommand.Execute(entry);
         var editPage = await session.WaitForPageAsync<EditCompanyEquipmentPage>();
         var edit = (EditCompanyEquipmentViewModel)editPage.BindingContext;
-        await Jobs2Session.WaitForAsync(() => edit.HoursUsed, h => h == 2.5m);
+        await WorkOrderSession.WaitForAsync(() => edit.HoursUsed, h => h == 2.5m);
 
         // A minus and eighteen digits typed in the hours (the value shows as -1E+17): the 2.5 hours come back.
         var hours = editPage.FindByName<STMNumericEntry>("HoursText");
         hours.Text = "-100000000000000000";
-        Assert.Equal(2.5, await Jobs2Session.WaitForAsync(() => hours.Value, h => h == 2.5));
+        Assert.Equal(2.5, await WorkOrderSession.WaitForAsync(() => hours.Value, h => h == 2.5));
 
         edit.HoursUsed = 4m;
         edit.SaveCommand.Execute(null);
@@ -77,7 +77,7 @@ public class CompanyEquipmentJobTests : IDisposable
         var row = page.Find<CollectionView>().Row(lift);
         Assert.Equal("LIFT-01", row.Find<Label>().Text);
         row.TapCommand(add.SelectEquipmentItemCommand, lift, matchParameter: true);
-        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
+        await WorkOrderSession.WaitForAsync(() => add.CanAdd, c => c);
         Assert.True(row.Find<TintImage>().IsVisible);
 
         // Add Hrs opens the menu; the hours typed in, its Add saves.
@@ -97,11 +97,11 @@ public class CompanyEquipmentJobTests : IDisposable
         var (session, page, add) = await OpenAddPageAsync();
         var lift = add.ItemList.Single(i => i.CompanyEquipmentItemCode == "LIFT-01");
         page.Find<CollectionView>().Row(lift).TapCommand(add.SelectEquipmentItemCommand, lift, matchParameter: true);
-        await Jobs2Session.WaitForAsync(() => add.CanAdd, c => c);
+        await WorkOrderSession.WaitForAsync(() => add.CanAdd, c => c);
 
         // The phone's back button; the prompt is left unanswered.
         ((IWindow)session.App.Window).BackButtonClicked();
-        await Jobs2Session.WaitForAsync(() => session.Shown.Count, c => c > 0);
+        await WorkOrderSession.WaitForAsync(() => session.Shown.Count, c => c > 0);
 
         Assert.Equal(new[] { IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message }, session.Shown);
         Assert.Same(page, session.App.CurrentPage);
@@ -109,16 +109,16 @@ public class CompanyEquipmentJobTests : IDisposable
     }
 
     /// <summary>The work order's company equipment tile, then the landing page's add control, tapped.</summary>
-    private async Task<(Jobs2Session, AddCompanyEquipmentPage, AddCompanyEquipmentViewModel)> OpenAddPageAsync()
+    private async Task<(WorkOrderSession, AddCompanyEquipmentPage, AddCompanyEquipmentViewModel)> OpenAddPageAsync()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var landingPage = await session.TapTileAsync<CompanyEquipmentLandingPage>("CompanyEquipmentLandingPage");
         var landing = (CompanyEquipmentLandingViewModel)landingPage.BindingContext;
-        await Jobs2Session.WaitForAsync(() => landing.CanAddCompanyEquipment && !landing.LoadingState.IsSkeletonVisible, c => c);
+        await WorkOrderSession.WaitForAsync(() => landing.CanAddCompanyEquipment && !landing.LoadingState.IsSkeletonVisible, c => c);
         landingPage.TapCommand(landing.AddCompanyEquipmentCommand);
         var page = await session.WaitForPageAsync<AddCompanyEquipmentPage>();
         var add = (AddCompanyEquipmentViewModel)page.BindingContext;
-        await Jobs2Session.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
         return (session, page, add);
     }
 }

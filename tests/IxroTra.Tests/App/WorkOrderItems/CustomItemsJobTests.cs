@@ -26,15 +26,15 @@ public class CustomItemsJobTests : IDisposable
     [RetryFact]
     public async Task A_custom_item_shows_its_editor_takes_another_option_and_a_date_and_both_are_saved()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1002");
         // The page reloads its rows when its pull ends; the rows are read after that.
         var pulled = new TaskCompletionSource();
         session.Resolve<IEventAggregator>().GetEvent<CustomItemSyncSuccessfulEvent>().Subscribe(_ => pulled.TrySetResult(), ThreadOption.PublisherThread, true);
         var page = await session.TapTileAsync<CustomItemLandingPage>("CustomItemLandingPage");
         var landing = (CustomItemLandingViewModel)page.BindingContext;
-        await Task.WhenAny(pulled.Task, Task.Delay(Jobs3Helpers.Timeout));
+        await Task.WhenAny(pulled.Task, Task.Delay(UserSteps.Timeout));
         await Task.Delay(500);
-        await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
         var size = landing.ItemList.Single(i => i.UserDefinedNumber == "01");
         var visit = landing.ItemList.Single(i => i.UserDefinedNumber == "02");
         Assert.Equal(("Filter size", "20x20"), (size.Prompt, size.AlphaValue));
@@ -50,11 +50,11 @@ public class CustomItemsJobTests : IDisposable
         sizeRow.TapCommand(landing.EditCustomItemCommand, size, matchParameter: true);
         var optionsPage = await session.WaitForPageAsync<SelectionListPage>();
         var options = (SelectionListViewModel)optionsPage.BindingContext;
-        var other = await Jobs2Session.WaitForAsync(() => options.ItemSource?.FirstOrDefault(o => (o.Item as CustomItemOption)?.FieldValue == "16x25"), o => o is not null);
+        var other = await WorkOrderSession.WaitForAsync(() => options.ItemSource?.FirstOrDefault(o => (o.Item as CustomItemOption)?.FieldValue == "16x25"), o => o is not null);
         Assert.NotNull(other);
         optionsPage.FindByName<SfListView>("CreateEditListView").Find<CollectionView>().Row(other).Tap();
         await session.WaitForPageAsync<CustomItemLandingPage>();
-        await Jobs2Session.WaitForAsync(() => size.AlphaValue, v => v == "16x25");
+        await WorkOrderSession.WaitForAsync(() => size.AlphaValue, v => v == "16x25");
         Assert.Equal("16x25", size.AlphaValue);
 
         // The visit's calendar (shown only on a date row) opens its date picker; the date picked, the page saved.

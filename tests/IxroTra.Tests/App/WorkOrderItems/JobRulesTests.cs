@@ -54,7 +54,7 @@ public class MaterialMarkupRulesTests : IDisposable
     [Fact]
     public async Task The_price_takes_the_markup_tier_of_the_unit_cost_per_hundred_and_thousand_units_and_only_in_the_tables_dates()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var viewModel = session.App.Container.Resolve<AddOrEditMaterialItemViewModel>();
         viewModel.WorkOrder = new WorkOrder { EffectiveDate = DateTime.Today };
         viewModel.MaterialMarkup = new MaterialMarkup

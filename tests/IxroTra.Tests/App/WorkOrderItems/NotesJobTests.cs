@@ -20,10 +20,10 @@ public class NotesJobTests : IDisposable
     [RetryFact]
     public async Task Notes_are_listed_by_category_and_one_category_note_is_edited_and_queued()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var listPage = await session.TapTileAsync<NotesListPage>("NotesListPage");
         var list = (NotesListViewModel)listPage.BindingContext;
-        await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
         Assert.Equal(new[] { "Dispatch", "Technician" }, list.ItemList.Select(n => n.NoteCategory));
         Assert.Contains("works from home", list.ItemList[0].ParsedNotesContent);
         Assert.DoesNotContain("<b>", list.ItemList[0].ParsedNotesContent);
@@ -36,7 +36,7 @@ public class NotesJobTests : IDisposable
         row.TapCommand(list.OpenDetailsCommand, technician, matchParameter: true);
         var detailPage = await session.WaitForPageAsync<NoteCategoryDetailPage>();
         var detail = (NoteCategoryDetailViewModel)detailPage.BindingContext;
-        await Jobs2Session.WaitForAsync(() => detail.CategoryNotes, n => n is not null);
+        await WorkOrderSession.WaitForAsync(() => detail.CategoryNotes, n => n is not null);
         var editor = detailPage.Find<Editor>();
         Assert.StartsWith("Capacitor failed", editor.Text);
         var save = detailPage.Find<Button>(b => b.Command == detail.RightButtonCommand && b.IsVisible);
@@ -46,7 +46,7 @@ public class NotesJobTests : IDisposable
         editor.Text += "\nCheck the <TXV> bulb.";
         save.Tap();
         await session.WaitForPageAsync<NotesListPage>();
-        await Jobs2Session.WaitForAsync(() => list.ItemList?.ElementAtOrDefault(1)?.ParsedNotesContent, t => t?.Contains("TXV") == true);
+        await WorkOrderSession.WaitForAsync(() => list.ItemList?.ElementAtOrDefault(1)?.ParsedNotesContent, t => t?.Contains("TXV") == true);
         Assert.EndsWith("\nCheck the <TXV> bulb.", list.ItemList[1].ParsedNotesContent);
 
         var notes = await session.Resolve<INoteRepository>().GetWorkOrderNotes(session.Detail.WorkOrderData.Id);

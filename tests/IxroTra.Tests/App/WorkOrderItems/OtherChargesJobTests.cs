@@ -26,26 +26,26 @@ public class OtherChargesJobTests : IDisposable
     [RetryFact]
     public async Task Other_charges_are_added_from_the_charge_items_and_one_is_deleted()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1003");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1003");
         var landingPage = await session.TapTileAsync<OtherChargesLandingPage>("OtherChargesLandingPage");
         var landing = (OtherChargesLandingViewModel)landingPage.BindingContext;
-        await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 1);
+        await WorkOrderSession.WaitForAsync(() => landing.ItemList?.Count, c => c == 1);
         Assert.Equal("TRIP", landing.ItemList.Single().ItemCode);
         var workOrderId = session.Detail.WorkOrderData.Id;
         var repository = session.Resolve<IOtherChargesRepository>();
 
-        await Jobs2Session.WaitForAsync(() => landing.CanNavigate, c => c);
+        await WorkOrderSession.WaitForAsync(() => landing.CanNavigate, c => c);
         await landing.AddOtherChargeCommand.ExecuteAsync(null);
         var addPage = await session.WaitForPageAsync<AddNewOtherChargePage>();
         var add = (AddNewOtherChargeViewModel)addPage.BindingContext;
-        await Jobs2Session.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => add.ItemList?.Count, c => c == 2);
         Assert.False(add.CanSave);
         var disposalRow = add.ItemList.Single(i => i.OtherCostItemCode == "DISP");
         addPage.Find<SfListView>().Find<CollectionView>().Row(disposalRow).TapCommand(add.SelectNewChargeCommand, disposalRow, matchParameter: true);
-        await Jobs2Session.WaitForAsync(() => add.CanSave, c => c);
+        await WorkOrderSession.WaitForAsync(() => add.CanSave, c => c);
         addPage.TapCommand(add.RightButtonCommand);
         await session.WaitForPageAsync<OtherChargesLandingPage>();
-        await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
 
         var charges = await repository.GetWorkOrderOtherCharges(workOrderId);
         var disposal = charges.Single(c => c.OtherCostItemCode == "DISP");
@@ -55,11 +55,11 @@ public class OtherChargesJobTests : IDisposable
         var trip = landing.ItemList.Single(i => i.ItemCode == "TRIP");
         landing.OpenDetailsCommand.Execute(trip);
         var view = (ViewAndEditOtherChargeViewModel)(await session.WaitForPageAsync<ViewAndEditOtherChargePage>()).BindingContext;
-        await Jobs2Session.WaitForAsync(() => view.ItemCode, c => c == "TRIP");
+        await WorkOrderSession.WaitForAsync(() => view.ItemCode, c => c == "TRIP");
         session.Answer = buttons => buttons.First();
         view.DeleteCommand.Execute(null);
         await session.WaitForPageAsync<OtherChargesLandingPage>();
-        await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 1);
+        await WorkOrderSession.WaitForAsync(() => landing.ItemList?.Count, c => c == 1);
         Assert.Equal("DISP", landing.ItemList.Single().ItemCode);
         Assert.DoesNotContain(await repository.GetWorkOrderOtherCharges(workOrderId), c => c.Id == trip.OtherChargeId && !c.IsPendingDelete);
     }
@@ -67,19 +67,19 @@ public class OtherChargesJobTests : IDisposable
     [RetryFact]
     public async Task On_a_job_work_order_the_add_page_asks_for_a_phase_before_it_saves()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1010", daysAhead: 1);
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1010", daysAhead: 1);
         var landingPage = await session.TapTileAsync<OtherChargesLandingPage>("OtherChargesLandingPage");
         var landing = (OtherChargesLandingViewModel)landingPage.BindingContext;
-        await Jobs2Session.WaitForAsync(() => landing.CanNavigate && landing.CanAddOtherCharge && landing.LoadingState?.IsSkeletonVisible == false, c => c);
+        await WorkOrderSession.WaitForAsync(() => landing.CanNavigate && landing.CanAddOtherCharge && landing.LoadingState?.IsSkeletonVisible == false, c => c);
         landingPage.TapCommand(landing.AddOtherChargeCommand);
         var addPage = await session.WaitForPageAsync<AddNewOtherChargePage>();
         var add = (AddNewOtherChargeViewModel)addPage.BindingContext;
-        var disposal = await Jobs2Session.WaitForAsync(() => add.ItemList?.FirstOrDefault(i => i.OtherCostItemCode == "DISP"), i => i is not null);
+        var disposal = await WorkOrderSession.WaitForAsync(() => add.ItemList?.FirstOrDefault(i => i.OtherCostItemCode == "DISP"), i => i is not null);
         Assert.NotNull(disposal);
 
         // The charge's row tapped: Save stays off, and the phase and cost type row is shown to choose them.
         addPage.Find<SfListView>().Find<CollectionView>().Row(disposal).TapCommand(add.SelectNewChargeCommand, disposal, matchParameter: true);
-        await Jobs2Session.WaitForAsync(() => disposal.IsSelected, s => s);
+        await WorkOrderSession.WaitForAsync(() => disposal.IsSelected, s => s);
         var save = addPage.Descendants().OfType<Button>().Single(b => ReferenceEquals(b.Command, add.RightButtonCommand));
         Assert.True(save.IsVisible);
         Assert.False(save.IsEnabled);
@@ -89,22 +89,22 @@ public class OtherChargesJobTests : IDisposable
 
         // The material cost type's row tapped, then its phase's row: the add page is back with Save on.
         var costTypes = (SelectionListViewModel)costTypesPage.BindingContext;
-        var material = await Jobs2Session.WaitForAsync(() => costTypes.ItemSource?.FirstOrDefault(i => (i.Item as Phase)?.CostTypeCode == "M"), i => i is not null);
+        var material = await WorkOrderSession.WaitForAsync(() => costTypes.ItemSource?.FirstOrDefault(i => (i.Item as Phase)?.CostTypeCode == "M"), i => i is not null);
         Assert.NotNull(material);
         costTypesPage.FindByName<SfListView>("CreateEditListView").Find<CollectionView>().Row(material).Tap();
         var phasesPage = await session.WaitForPageAsync<SelectionListPage>();
         Assert.NotSame(costTypesPage, phasesPage);
         var phases = (SelectionListViewModel)phasesPage.BindingContext;
-        var trim = await Jobs2Session.WaitForAsync(() => phases.ItemSource?.FirstOrDefault(i => (i.Item as Phase)?.PhaseCode == "02-200"), i => i is not null);
+        var trim = await WorkOrderSession.WaitForAsync(() => phases.ItemSource?.FirstOrDefault(i => (i.Item as Phase)?.PhaseCode == "02-200"), i => i is not null);
         Assert.NotNull(trim);
         phasesPage.FindByName<SfListView>("CreateEditListView").Find<CollectionView>().Row(trim).Tap();
         Assert.Same(addPage, await session.WaitForPageAsync<AddNewOtherChargePage>());
-        await Jobs2Session.WaitForAsync(() => save.IsEnabled, e => e);
+        await WorkOrderSession.WaitForAsync(() => save.IsEnabled, e => e);
         Assert.Equal(("M", "02-200"), (add.CostTypeCode, add.PhaseCode));
 
         addPage.TapCommand(add.RightButtonCommand);
         await session.WaitForPageAsync<OtherChargesLandingPage>();
-        var charges = await Jobs2Session.WaitForAsync(() => session.Resolve<IOtherChargesRepository>().GetWorkOrderOtherCharges(session.Detail.WorkOrderData.Id).Result,
+        var charges = await WorkOrderSession.WaitForAsync(() => session.Resolve<IOtherChargesRepository>().GetWorkOrderOtherCharges(session.Detail.WorkOrderData.Id).Result,
             l => l.Any(c => c.OtherCostItemCode == "DISP"));
         var stored = Assert.Single(charges);
         Assert.Equal(("DISP", "02-200", "M"), (stored.OtherCostItemCode, stored.PhaseCode, stored.CostTypeCode));
@@ -113,27 +113,27 @@ public class OtherChargesJobTests : IDisposable
     [RetryFact]
     public async Task A_charge_picked_from_the_signature_page_is_saved_when_closing_asks_and_Save_is_chosen()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var signature = (SignatureLandingViewModel)(await session.TapTileAsync<SignatureLandingPage>("SignatureLandingPage")).BindingContext;
-        await Jobs2Session.WaitForAsync(() => signature.UnbilledOtherChargesCount, c => c > 0);
+        await WorkOrderSession.WaitForAsync(() => signature.UnbilledOtherChargesCount, c => c > 0);
         signature.NavigateRecordDetailsCommand.Execute(IxroTraLocalization.OtherCharges);
         var listPage = await session.WaitForPageAsync<SignatureOtherChargesListPage>();
         var list = (SignatureOtherChargesListViewModel)listPage.BindingContext;
-        await Jobs2Session.WaitForAsync(() => list.CanNavigate && list.ItemList?.Count > 0, c => c);
+        await WorkOrderSession.WaitForAsync(() => list.CanNavigate && list.ItemList?.Count > 0, c => c);
         listPage.TapCommand(list.AddOtherChargeCommand);
         var addPage = await session.WaitForPageAsync<AddNewOtherChargePage>();
         var add = (AddNewOtherChargeViewModel)addPage.BindingContext;
-        var disposal = await Jobs2Session.WaitForAsync(() => add.ItemList?.FirstOrDefault(i => i.OtherCostItemCode == "DISP"), i => i is not null);
+        var disposal = await WorkOrderSession.WaitForAsync(() => add.ItemList?.FirstOrDefault(i => i.OtherCostItemCode == "DISP"), i => i is not null);
         Assert.NotNull(disposal);
         addPage.Find<SfListView>().Find<CollectionView>().Row(disposal).TapCommand(add.SelectNewChargeCommand, disposal, matchParameter: true);
-        await Jobs2Session.WaitForAsync(() => add.CanSave, c => c);
+        await WorkOrderSession.WaitForAsync(() => add.CanSave, c => c);
 
         // Close asks about the unsaved charge; Save stores it.
         session.Answer = buttons => IxroTraLocalization.Save;
         addPage.TapCommand(add.CloseImageClickedCommand);
         await session.WaitForPageAsync<SignatureOtherChargesListPage>();
         Assert.Contains(IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message, session.Shown);
-        var charges = await Jobs2Session.WaitForAsync(() => session.Resolve<IOtherChargesRepository>().GetWorkOrderOtherCharges(session.Detail.WorkOrderData.Id).Result,
+        var charges = await WorkOrderSession.WaitForAsync(() => session.Resolve<IOtherChargesRepository>().GetWorkOrderOtherCharges(session.Detail.WorkOrderData.Id).Result,
             l => l.Any(c => c.OtherCostItemCode == "DISP"));
         Assert.Contains(charges, c => c.OtherCostItemCode == "DISP");
     }

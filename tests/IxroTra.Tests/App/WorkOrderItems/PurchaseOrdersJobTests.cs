@@ -22,7 +22,7 @@ public class PurchaseOrdersJobTests : IDisposable
     [RetryFact]
     public async Task Purchase_orders_are_added_for_vendors_and_one_note_is_edited()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var landingPage = await session.TapTileAsync<PurchaseOrderLandingPage>("PurchaseOrderLandingPage");
         var landing = (PurchaseOrderLandingViewModel)landingPage.BindingContext;
         var workOrderId = session.Detail.WorkOrderData.Id;
@@ -32,10 +32,10 @@ public class PurchaseOrdersJobTests : IDisposable
         foreach (var note in new[] { "Two filters\nfor the unit", "A capacitor" })
         {
             // The page's title shows the work order once Initialize has read it, which the add page needs.
-            await Jobs2Session.WaitForAsync(() => landing.CanNavigate && landing.WorkOrderNumber != null, c => c);
+            await WorkOrderSession.WaitForAsync(() => landing.CanNavigate && landing.WorkOrderNumber != null, c => c);
             landing.AddPurchaseOrderCommand.Execute(null);
             var vendors = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
-            var vendor = await Jobs2Session.WaitForAsync(() => vendors.ItemSource?.FirstOrDefault(v => v.Item is Vendor), v => v is not null);
+            var vendor = await WorkOrderSession.WaitForAsync(() => vendors.ItemSource?.FirstOrDefault(v => v.Item is Vendor), v => v is not null);
             Assert.NotNull(vendor);
             vendors.ItemSelectedCommand.Execute(vendor);
             var add = (AddPurchaseOrderViewModel)(await session.WaitForPageAsync<AddPurchaseOrderPage>()).BindingContext;
@@ -45,7 +45,7 @@ public class PurchaseOrdersJobTests : IDisposable
             await session.WaitForPageAsync<PurchaseOrderLandingPage>();
         }
 
-        await Jobs2Session.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => landing.ItemList?.Count, c => c == 2);
         var saved = await repository.GetWorkOrderPurchaseOrders(workOrderId);
         Assert.True(landing.ItemList.Count == 2, string.Join(" | ", saved.Select(p => $"{p.Id} {p.Notes} {p.VendorCode} {p.LastModified:o}")));
         var first = saved.Single(p => p.Notes == "Two filters<br>for the unit");
@@ -54,7 +54,7 @@ public class PurchaseOrdersJobTests : IDisposable
         // A note edited.
         landing.OpenDetailsCommand.Execute(landing.ItemList.Single(p => p.PurchaseOrderId == first.Id));
         var edit = (EditPurchaseOrderDetailsViewModel)(await session.WaitForPageAsync<EditPurchaseOrderDetailsPage>()).BindingContext;
-        await Jobs2Session.WaitForAsync(() => edit.PurchaseOrderNote, n => n is not null);
+        await WorkOrderSession.WaitForAsync(() => edit.PurchaseOrderNote, n => n is not null);
         edit.PurchaseOrderNote = "Three filters";
         await edit.RightButtonCommand.ExecuteAsync(null);
         await session.WaitForPageAsync<PurchaseOrderLandingPage>();
@@ -64,14 +64,14 @@ public class PurchaseOrdersJobTests : IDisposable
     [RetryFact]
     public async Task A_purchase_orders_items_are_listed_and_an_items_details_shown()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1008", daysAhead: 3);
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1008", daysAhead: 3);
         var landing = (PurchaseOrderLandingViewModel)(await session.TapTileAsync<PurchaseOrderLandingPage>("PurchaseOrderLandingPage")).BindingContext;
-        var po = await Jobs2Session.WaitForAsync(() => landing.ItemList?.FirstOrDefault(), p => p is not null);
+        var po = await WorkOrderSession.WaitForAsync(() => landing.ItemList?.FirstOrDefault(), p => p is not null);
         Assert.Equal(("PO-2002", 2), (po?.PurchaseOrderCode, po?.Items.Count ?? 0));
 
         landing.OpenItemDetailsCommand.Execute(po.Items.Single(i => i.ItemCode == "LS-25"));
         var item = (ViewPurchaseOrderItemDetailsViewModel)(await session.WaitForPageAsync<ViewPurchaseOrderItemDetailsPage>()).BindingContext;
-        await Jobs2Session.WaitForAsync(() => item.ItemDescription, d => d is not null);
+        await WorkOrderSession.WaitForAsync(() => item.ItemDescription, d => d is not null);
         Assert.Equal(("Line set 25 ft", 1m, 0m), (item.ItemDescription, item.QuantityOrdered, item.QuantityReceived));
     }
 }

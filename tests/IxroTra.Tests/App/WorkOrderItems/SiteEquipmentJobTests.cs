@@ -23,32 +23,32 @@ public class SiteEquipmentJobTests : IDisposable
     [RetryFact]
     public async Task Site_equipment_is_added_with_its_type_and_another_piece_is_edited()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var list = (SiteEquipmentListViewModel)(await session.TapTileAsync<SiteEquipmentListPage>("SiteEquipmentListPage")).BindingContext;
-        await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 1);
+        await WorkOrderSession.WaitForAsync(() => list.ItemList?.Count, c => c == 1);
         Assert.Equal("RTU-1", list.ItemList.Single().ItemCode);
         var siteCode = session.Detail.WorkOrderData.JobSiteId;
         var repository = session.Resolve<ISiteEquipmentRepository>();
 
         // Add: code, description, the type from its list, save.
-        await Jobs2Session.WaitForAsync(() => list.CanNavigate, c => c);
+        await WorkOrderSession.WaitForAsync(() => list.CanNavigate, c => c);
         await list.AddSiteEquipmentCommand.ExecuteAsync(null);
         var add = (ViewSiteEquipmentViewModel)(await session.WaitForPageAsync<ViewSiteEquipmentPage>()).BindingContext;
-        await Jobs2Session.WaitForAsync(() => add.SiteEquipment, e => e is not null);
+        await WorkOrderSession.WaitForAsync(() => add.SiteEquipment, e => e is not null);
         add.SiteEquipmentCode = "EF-1";
         add.Description = "Exhaust fan";
         Assert.False(add.CanSave);
         add.EquipmentTypeTappedCommand.Execute(null);
         var types = (SelectionListViewModel)(await session.WaitForPageAsync<SelectionListPage>()).BindingContext;
-        var boiler = await Jobs2Session.WaitForAsync(() => types.ItemSource?.FirstOrDefault(t => (t.Item as SiteEquipmentType)?.SystemType == "BLR"), t => t is not null);
+        var boiler = await WorkOrderSession.WaitForAsync(() => types.ItemSource?.FirstOrDefault(t => (t.Item as SiteEquipmentType)?.SystemType == "BLR"), t => t is not null);
         Assert.NotNull(boiler);
         types.ItemSelectedCommand.Execute(boiler);
         await session.WaitForPageAsync<ViewSiteEquipmentPage>();
-        await Jobs2Session.WaitForAsync(() => add.CanSave, c => c);
+        await WorkOrderSession.WaitForAsync(() => add.CanSave, c => c);
         Assert.Equal("BLR", add.EquipmentTypeCode);
         await add.RightButtonCommand.ExecuteAsync(null);
         await session.WaitForPageAsync<SiteEquipmentListPage>();
-        await Jobs2Session.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
+        await WorkOrderSession.WaitForAsync(() => list.ItemList?.Count, c => c == 2);
         Assert.Equal(2, list.ItemList.Count);
 
         var added = (await repository.GetSiteEquipmentForSite(siteCode)).Single(e => e.SiteEquipmentCode == "EF-1");
@@ -58,7 +58,7 @@ public class SiteEquipmentJobTests : IDisposable
         // Edit the rooftop unit's location.
         list.OpenDetailsCommand.Execute(list.ItemList.Single(e => e.ItemCode == "RTU-1"));
         var edit = (ViewSiteEquipmentViewModel)(await session.WaitForPageAsync<ViewSiteEquipmentPage>()).BindingContext;
-        await Jobs2Session.WaitForAsync(() => edit.SiteEquipmentCode, c => c == "RTU-1");
+        await WorkOrderSession.WaitForAsync(() => edit.SiteEquipmentCode, c => c == "RTU-1");
         edit.Location = "North roof";
         Assert.True(edit.CanSave);
         await edit.RightButtonCommand.ExecuteAsync(null);
@@ -69,12 +69,12 @@ public class SiteEquipmentJobTests : IDisposable
     [RetryFact]
     public async Task The_year_typed_on_a_piece_of_site_equipment_is_saved_from_the_navigation_bar()
     {
-        var session = await Jobs2Session.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
+        var session = await WorkOrderSession.OpenDemoWorkOrderAsync(_dataDirectory, "1001");
         var listPage = await session.TapTileAsync<SiteEquipmentListPage>("SiteEquipmentListPage");
         var list = (SiteEquipmentListViewModel)listPage.BindingContext;
-        var rooftop = await Jobs2Session.WaitForAsync(() => list.ItemList?.SingleOrDefault(e => e.ItemCode == "RTU-1"), e => e is not null);
+        var rooftop = await WorkOrderSession.WaitForAsync(() => list.ItemList?.SingleOrDefault(e => e.ItemCode == "RTU-1"), e => e is not null);
         Assert.NotNull(rooftop);
-        await Jobs2Session.WaitForAsync(() => list.CanNavigate, c => c);
+        await WorkOrderSession.WaitForAsync(() => list.CanNavigate, c => c);
         listPage.Find<CollectionView>().Row(rooftop).TapCommand(list.OpenDetailsCommand, rooftop, matchParameter: true);
 
         // The page shows the equipment loaded, nothing to save; the year typed in its year box, Save on the navigation bar.
@@ -82,11 +82,11 @@ public class SiteEquipmentJobTests : IDisposable
         var edit = (ViewSiteEquipmentViewModel)page.BindingContext;
         var year = page.Find<Entry>(e => e.Placeholder == "Year");
         var save = page.Find<TintButton>(b => b.Command == edit.RightButtonCommand);
-        await Jobs2Session.WaitForAsync(() => year.Text == "2016" && page.Find<Entry>(e => e.Placeholder == "Location").Text != null && !edit.CanSave, l => l);
+        await WorkOrderSession.WaitForAsync(() => year.Text == "2016" && page.Find<Entry>(e => e.Placeholder == "Location").Text != null && !edit.CanSave, l => l);
         Assert.Equal("RTU-1", page.Find<Entry>(e => e.Placeholder == "Code").Text);
-        Assert.False(await Jobs2Session.WaitForAsync(() => save.IsEnabled, e => !e));
+        Assert.False(await WorkOrderSession.WaitForAsync(() => save.IsEnabled, e => !e));
         year.Text = "2019";
-        Assert.True(await Jobs2Session.WaitForAsync(() => save.IsEnabled, e => e));
+        Assert.True(await WorkOrderSession.WaitForAsync(() => save.IsEnabled, e => e));
         save.Tap();
         await session.WaitForPageAsync<SiteEquipmentListPage>();
 

@@ -20,51 +20,51 @@ public class AssignmentListTests
     [RetryFact]
     public async Task Filter_sort_search_refresh_and_tap_work_on_the_assignment_list()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var page = await jobs.PageAsync<AssignmentLandingPage>();
             var list = (AssignmentLandingViewModel)page.BindingContext;
             string Codes() => string.Join(",", list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode));
             List<string> Shown() => list.ItemList.ToList().Select(i => i.Assignment.WorkOrder.WorkOrderCode).ToList();
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("1002") && Shown().Contains("1003")), Codes());
+            Assert.True(await DemoApp.WaitAsync(() => Shown().Contains("1002") && Shown().Contains("1003")), Codes());
 
             // Filter page -> status list -> "Arrived" -> apply: only 1003 is left.
             list.ChangeFilterCommand.Execute(null);
             var filters = (AssignmentFiltersViewModel)(await jobs.PageAsync<AssignmentFiltersPage>()).BindingContext;
             filters.OpenStatusSelectionCommand.Execute(null);
             var statuses = (SelectionListViewModel)(await jobs.PageAsync<SelectionListPage>()).BindingContext;
-            await Jobs1App.WaitAsync(() => statuses.ItemSource.Count == 5);
+            await DemoApp.WaitAsync(() => statuses.ItemSource.Count == 5);
             statuses.MultiSelectItemSelectedCommand.Execute(statuses.ItemSource.Single(i => ((Status)i.Item).StatusFlag == "Arrived"));
             statuses.CompleteCommand.Execute(null);
             await jobs.PageAsync<AssignmentFiltersPage>();
             filters.RightButtonCommand.Execute(null);
             await jobs.PageAsync<AssignmentLandingPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("1003") && !Shown().Contains("1002")), Codes());
+            Assert.True(await DemoApp.WaitAsync(() => Shown().Contains("1003") && !Shown().Contains("1002")), Codes());
             Assert.All(list.ItemList.ToList(), i => Assert.Equal("Arrived", i.Assignment.WorkOrder.StatusFlag));
             Assert.True(list.IsFilterActive);
 
             // Cleared again.
             list.ChangeFilterCommand.Execute(null);
             filters = (AssignmentFiltersViewModel)(await jobs.PageAsync<AssignmentFiltersPage>()).BindingContext;
-            await Jobs1App.WaitAsync(() => filters.SelectedStatuses.Count == 1);
+            await DemoApp.WaitAsync(() => filters.SelectedStatuses.Count == 1);
             filters.ClearFiltersCommand.Execute(null);
             filters.RightButtonCommand.Execute(null);
             await jobs.PageAsync<AssignmentLandingPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().Contains("1002")), Codes());
+            Assert.True(await DemoApp.WaitAsync(() => Shown().Contains("1002")), Codes());
 
             // Sort by work order number, descending.
             list.ChangeSortCommand.Execute(null);
             list.CurrentSort = SortOption.WorkOrderNumber;
             list.IsDescendingSort = true;
             list.SortCommand.Execute(null);
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().SequenceEqual(Shown().OrderByDescending(c => c))), Codes());
+            Assert.True(await DemoApp.WaitAsync(() => Shown().SequenceEqual(Shown().OrderByDescending(c => c))), Codes());
             Assert.True(Shown().IndexOf("1003") < Shown().IndexOf("1002"), Codes());
 
             // The same field tapped again in the sort picker: only the direction changes, and it is kept.
             page.TapCommand(list.ChangeSortCommand);
             page.Find<Label>(l => l.AutomationId == "WorkOrderNumber_Sort").Tap();
-            Assert.True(await Jobs1App.WaitAsync(() => Shown().IndexOf("1002") < Shown().IndexOf("1003")), Codes());
+            Assert.True(await DemoApp.WaitAsync(() => Shown().IndexOf("1002") < Shown().IndexOf("1003")), Codes());
             Assert.False(jobs.Resolve<IAppSettingService>().AssignmentListSortOption.IsDescendingSort);
 
             // Search on the summary text.
@@ -77,13 +77,13 @@ public class AssignmentListTests
             var pulled = 0;
             jobs.Resolve<IEventAggregator>().GetEvent<BatchSyncSuccessfulEvent>().Subscribe(_ => pulled++, ThreadOption.PublisherThread, true);
             list.RefreshingCommand.Execute();
-            Assert.True(await Jobs1App.WaitAsync(() => pulled > 0));
+            Assert.True(await DemoApp.WaitAsync(() => pulled > 0));
             Assert.False(list.IsRefreshing);
 
             // A tap opens the work order.
             list.OpenDetailsCommand.Execute(list.ItemList.Single(i => i.Assignment.WorkOrder.WorkOrderCode == "1002"));
             var detail = (WorkOrderDetailViewModel)(await jobs.PageAsync<WorkOrderDetailPage>()).BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => detail.WorkOrderCode == "1002"));
+            Assert.True(await DemoApp.WaitAsync(() => detail.WorkOrderCode == "1002"));
         }
         finally
         {
@@ -94,12 +94,12 @@ public class AssignmentListTests
     [RetryFact]
     public async Task A_cards_Done_switch_marks_its_assignment_done_after_the_undo_window()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var page = await jobs.PageAsync<AssignmentLandingPage>();
             var list = (AssignmentLandingViewModel)page.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => list.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1002")));
+            Assert.True(await DemoApp.WaitAsync(() => list.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1002")));
             var item = list.ItemList.First(i => i.Assignment.WorkOrder.WorkOrderCode == "1002");
             var card = page.FindByName<SfListView>("AssignmentsList").Find<CollectionView>().Row(item);
 
@@ -113,10 +113,10 @@ public class AssignmentListTests
 
             var repository = jobs.Resolve<IAssignmentRepository>();
             Assert.False((await repository.Read(item.Assignment.Id)).IsDone);
-            Assert.True(await Jobs1App.WaitAsync(() => repository.Read(item.Assignment.Id).Result.IsDone, 20));
-            Assert.True(await Jobs1App.WaitAsync(() => !list.ItemList.Contains(item), 20));
+            Assert.True(await DemoApp.WaitAsync(() => repository.Read(item.Assignment.Id).Result.IsDone, 20));
+            Assert.True(await DemoApp.WaitAsync(() => !list.ItemList.Contains(item), 20));
             // Once saved, the card is back in place and its undo strip is gone.
-            Assert.True(await Jobs1App.WaitAsync(() => !undo.IsVisible, 5));
+            Assert.True(await DemoApp.WaitAsync(() => !undo.IsVisible, 5));
         }
         finally
         {

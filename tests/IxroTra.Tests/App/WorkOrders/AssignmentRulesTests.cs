@@ -13,7 +13,7 @@ public class AssignmentRulesTests
     [RetryFact]
     public async Task Open_list_shows_work_up_to_today_unless_a_date_or_range_is_chosen_and_sorts_by_start_time()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var service = jobs.Resolve<IAssignmentService>();
@@ -46,7 +46,7 @@ public class AssignmentRulesTests
     [RetryFact]
     public async Task A_proposed_work_order_keeps_its_status_and_cannot_be_clocked_into_while_others_can()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("1002");

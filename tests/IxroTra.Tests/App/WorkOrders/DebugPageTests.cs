@@ -32,7 +32,7 @@ public class DebugPageTests : IDisposable
         app.TapDemo(await app.WaitForPageAsync<IntroPage>(Wait));
         Assert.NotNull(await app.WaitForPageAsync<AssignmentLandingPage>(Wait));
         var settings = app.Container.Resolve<IAppSettingService>();
-        Assert.True(await Jobs1App.WaitAsync(() => settings.SyncProgressPercentage == 100));
+        Assert.True(await DemoApp.WaitAsync(() => settings.SyncProgressPercentage == 100));
 
         var flyout = app.PageStack.OfType<FlyoutPage>().First();
         flyout.IsPresented = true;

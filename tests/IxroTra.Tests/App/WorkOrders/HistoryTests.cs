@@ -15,22 +15,22 @@ namespace IxroTra.Tests.App.WorkOrders;
 public class HistoryTests
 {
     /// <summary>1001's History tile tapped; returns the list page once it shows 0902.</summary>
-    private static async Task<(IxroTra.Modules.Workorder.ViewModels.WorkOrderDetailViewModel, HistoryLandingPage, HistoryLandingViewModel)> OpenHistoryAsync(Jobs1App jobs)
+    private static async Task<(IxroTra.Modules.Workorder.ViewModels.WorkOrderDetailViewModel, HistoryLandingPage, HistoryLandingViewModel)> OpenHistoryAsync(DemoApp jobs)
     {
         var detail = await jobs.OpenWorkOrderAsync("1001");
         var detailPage = await jobs.PageAsync<WorkOrderDetailPage>();
-        await Jobs1App.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
+        await DemoApp.WaitAsync(() => detail.HistoryWorkOrderCount > 0 && detail.CanNavigate);
         detailPage.TapCommand(detail.TileTappedCommand, "HistoryLandingPage", matchParameter: true);
         var historyPage = await jobs.PageAsync<HistoryLandingPage>();
         var history = (HistoryLandingViewModel)historyPage.BindingContext;
-        Assert.True(await Jobs1App.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0902")));
+        Assert.True(await DemoApp.WaitAsync(() => history.ItemList.Any(h => h.WorkOrderCode == "0902")));
         return (detail, historyPage, history);
     }
 
     [RetryFact]
     public async Task History_tile_lists_the_sites_earlier_work_orders_and_one_opens_with_its_labor_hours()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var (_, historyPage, history) = await OpenHistoryAsync(jobs);
@@ -42,10 +42,10 @@ public class HistoryTests
                 .TapCommand(history.OpenDetailsCommand);
             var entryPage = await jobs.PageAsync<HistoryDetailPage>();
             var entry = (HistoryDetailViewModel)entryPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "0902" && !string.IsNullOrEmpty(entry.SummaryNote)),
+            Assert.True(await DemoApp.WaitAsync(() => entry.WorkOrderCode == "0902" && !string.IsNullOrEmpty(entry.SummaryNote)),
                 $"{entry.WorkOrderCode}: {entry.SummaryNote}");
             var hours = entryPage.FindByName<Label>("laborHours");
-            Assert.True(await Jobs1App.WaitAsync(() => hours.Text == "2 hours" && hours.IsShownAndEnabled()), "the labor hours shown: " + hours.Text);
+            Assert.True(await DemoApp.WaitAsync(() => hours.Text == "2 hours" && hours.IsShownAndEnabled()), "the labor hours shown: " + hours.Text);
         }
         finally
         {
@@ -56,7 +56,7 @@ public class HistoryTests
     [RetryFact]
     public async Task History_entry_shows_the_tasks_and_custom_items_pulled_while_it_is_open()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var (detail, historyPage, history) = await OpenHistoryAsync(jobs);
@@ -65,7 +65,7 @@ public class HistoryTests
             // The site's pull brought 0902's task and custom item; they go again, as if not pulled yet.
             var tasks = jobs.Resolve<ITaskRepository>();
             var customItems = jobs.Resolve<ICustomItemRepository>();
-            Assert.True(await Jobs1App.WaitAsync(() => tasks.GetWorkOrderTasksCount(id).Result == 1 && customItems.GetWorkOrderCustomItemsCount(id).Result == 1));
+            Assert.True(await DemoApp.WaitAsync(() => tasks.GetWorkOrderTasksCount(id).Result == 1 && customItems.GetWorkOrderCustomItemsCount(id).Result == 1));
             foreach (var task in await tasks.GetWorkOrderTasks(id)) await tasks.Delete(task, default);
             foreach (var item in await customItems.GetWorkOrderCustomItems(id)) await customItems.Delete(item, default);
             Assert.Equal(0, await tasks.GetWorkOrderTasksCount(id));
@@ -74,16 +74,16 @@ public class HistoryTests
                 .TapCommand(history.OpenDetailsCommand);
             var entryPage = await jobs.PageAsync<HistoryDetailPage>();
             var entry = (HistoryDetailViewModel)entryPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => entry.WorkOrderCode == "0902" && entry.CanViewMaterials));
+            Assert.True(await DemoApp.WaitAsync(() => entry.WorkOrderCode == "0902" && entry.CanViewMaterials));
             Assert.False(entryPage.FindByName<View>("tasksQuickView").IsVisible);
 
             // The site's history is pulled again while the entry is open: its tiles show what came.
             jobs.Resolve<ISyncManager>().StartHistoryBackgroundPull<IxroTra.Models.WorkOrder>(true,
                 new EntityItemIdentifier { ParentId = "S-100", ParentItemType = EntityItemType.Site, ItemType = EntityItemType.HistoryWorkOrder },
                 false, new List<string> { detail.WorkOrderData.Id.ToString() });
-            Assert.True(await Jobs1App.WaitAsync(() => entryPage.FindByName<View>("tasksQuickView").IsVisible && entryPage.FindByName<Label>("tasksCount").Text == "1"),
+            Assert.True(await DemoApp.WaitAsync(() => entryPage.FindByName<View>("tasksQuickView").IsVisible && entryPage.FindByName<Label>("tasksCount").Text == "1"),
                 "tasks " + entryPage.FindByName<Label>("tasksCount").Text);
-            Assert.True(await Jobs1App.WaitAsync(() => entryPage.FindByName<View>("customItemsQuickView").IsVisible && entryPage.FindByName<Label>("customItemsCount").Text == "1"),
+            Assert.True(await DemoApp.WaitAsync(() => entryPage.FindByName<View>("customItemsQuickView").IsVisible && entryPage.FindByName<Label>("customItemsCount").Text == "1"),
                 "custom items " + entryPage.FindByName<Label>("customItemsCount").Text);
         }
         finally

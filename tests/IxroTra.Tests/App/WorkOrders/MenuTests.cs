@@ -13,13 +13,13 @@ public class MenuTests
     [RetryFact]
     public async Task Menu_entries_open_other_and_open_assignments_timekeeping_and_about()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_OtherAssignments);
-            await Jobs1App.WaitAsync(() => jobs.App.CurrentPage?.BindingContext is AssignmentLandingViewModel { IsLoadingOpenAssignments: false });
+            await DemoApp.WaitAsync(() => jobs.App.CurrentPage?.BindingContext is AssignmentLandingViewModel { IsLoadingOpenAssignments: false });
             var other = Assert.IsType<AssignmentLandingViewModel>(jobs.App.CurrentPage.BindingContext);
-            Assert.True(await Jobs1App.WaitAsync(() => other.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1006")));
+            Assert.True(await DemoApp.WaitAsync(() => other.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1006")));
             Assert.DoesNotContain(other.ItemList, i => i.Assignment.WorkOrder.WorkOrderCode == "1002");
             Assert.Equal(IxroTraLocalization.HamburgerMenu_OtherAssignments, jobs.Menu.SelectedMenu);
 
@@ -30,9 +30,9 @@ public class MenuTests
             await jobs.PageAsync<AboutPage>();
 
             jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_OpenAssignments);
-            await Jobs1App.WaitAsync(() => jobs.App.CurrentPage?.BindingContext is AssignmentLandingViewModel { IsLoadingOpenAssignments: true });
+            await DemoApp.WaitAsync(() => jobs.App.CurrentPage?.BindingContext is AssignmentLandingViewModel { IsLoadingOpenAssignments: true });
             var open = Assert.IsType<AssignmentLandingViewModel>(jobs.App.CurrentPage.BindingContext);
-            Assert.True(await Jobs1App.WaitAsync(() => open.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1002")));
+            Assert.True(await DemoApp.WaitAsync(() => open.ItemList.Any(i => i.Assignment.WorkOrder.WorkOrderCode == "1002")));
             Assert.DoesNotContain(open.ItemList, i => i.Assignment.WorkOrder.WorkOrderCode == "1006");
             Assert.Equal("NavigationMenuFlyout > AssignmentLandingPage", jobs.App.DescribeStack());
         }

@@ -18,15 +18,15 @@ public class SelectionListTests
     [RetryFact]
     public async Task Customer_list_is_searched_and_the_picked_customer_is_set_on_the_work_order()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("1001");
-            await Jobs1App.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
+            await DemoApp.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
             detail.ChangeCustomerTappedCommand.Execute(null);
             var page = await jobs.PageAsync<SelectionListPage>();
             var customers = (SelectionListViewModel)page.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => customers.ItemSource.Count == 2));
+            Assert.True(await DemoApp.WaitAsync(() => customers.ItemSource.Count == 2));
 
             page.FindByName<SearchBar>("SearchBar").Text = "river";
             var shown = page.FindByName<SfListView>("CreateEditListView").DataSource.Items.Cast<SelectableListItemViewModel>().ToList();
@@ -35,8 +35,8 @@ public class SelectionListTests
 
             await jobs.PageAsync<WorkOrderDetailPage>();
             var id = detail.WorkOrderData.Id;
-            Assert.True(await Jobs1App.WaitAsync(() => jobs.Resolve<IWorkOrderRepository>().Read(id).Result.Customer?.CustomerCode == ((Customer)riverside.Item).CustomerCode));
-            Assert.True(await Jobs1App.WaitAsync(() => detail.CustomerName == ((Customer)riverside.Item).CustomerName), detail.CustomerName);
+            Assert.True(await DemoApp.WaitAsync(() => jobs.Resolve<IWorkOrderRepository>().Read(id).Result.Customer?.CustomerCode == ((Customer)riverside.Item).CustomerCode));
+            Assert.True(await DemoApp.WaitAsync(() => detail.CustomerName == ((Customer)riverside.Item).CustomerName), detail.CustomerName);
         }
         finally
         {
@@ -47,24 +47,24 @@ public class SelectionListTests
     [RetryFact]
     public async Task A_pull_on_the_customer_list_downloads_the_customers_again()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("1001");
-            await Jobs1App.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
+            await DemoApp.WaitAsync(() => detail.CanEditCustomer && detail.CanNavigate);
             var downloads = 0;
             jobs.Resolve<IEventAggregator>().GetEvent<CustomerSyncSuccessfulEvent>().Subscribe(_ => Interlocked.Increment(ref downloads), ThreadOption.PublisherThread, true);
             (await jobs.PageAsync<WorkOrderDetailPage>()).TapCommand(detail.ChangeCustomerTappedCommand);
             var page = await jobs.PageAsync<SelectionListPage>();
 
             // Once the list's own download has ended, a customer changed on the phone is the office's again after a pull.
-            Assert.True(await Jobs1App.WaitAsync(() => downloads > 0));
+            Assert.True(await DemoApp.WaitAsync(() => downloads > 0));
             var repository = jobs.Resolve<ICustomerRepository>();
             var riverside = (await repository.ReadAll(default)).Single(c => c.CustomerName == "Riverside Medical Clinic");
             riverside.CustomerName = "Riverside (old name)";
             await repository.Update(riverside, default);
             page.Descendants().OfType<SfPullToRefresh>().Single(p => p.IsShownAndEnabled()).Find<RefreshView>().IsRefreshing = true;
-            Assert.True(await Jobs1App.WaitAsync(() => repository.Read(riverside.CustomerCode).Result.CustomerName == "Riverside Medical Clinic", 30));
+            Assert.True(await DemoApp.WaitAsync(() => repository.Read(riverside.CustomerCode).Result.CustomerName == "Riverside Medical Clinic", 30));
         }
         finally
         {

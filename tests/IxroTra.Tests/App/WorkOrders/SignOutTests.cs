@@ -11,7 +11,7 @@ public class SignOutTests
     [RetryFact]
     public async Task Sign_out_clears_the_user_and_the_data_and_shows_the_intro_page()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var settings = jobs.Resolve<IAppSettingService>();

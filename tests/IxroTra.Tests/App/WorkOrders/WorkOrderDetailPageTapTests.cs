@@ -22,10 +22,10 @@ public class WorkOrderDetailPageTapTests
     [RetryFact]
     public async Task Clock_In_then_Clock_Out_tapped_on_a_plain_work_order_store_one_labor()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
-            Jobs1App.UseDeviceLocation(new Location(45.5152, -122.6784) { Accuracy = 5 });
+            DemoApp.UseDeviceLocation(new Location(45.5152, -122.6784) { Accuracy = 5 });
             var detail = await jobs.OpenWorkOrderAsync("1001");
             var page = await jobs.PageAsync<WorkOrderDetailPage>();
             Assert.False(detail.IsJobWorkOrder);
@@ -34,14 +34,14 @@ public class WorkOrderDetailPageTapTests
             List<Labor> Mine() => labors.GetAllLaborsAsync(id).Result.Where(l => !l.IsSynced).ToList();
 
             page.TapCommand(detail.ClockInCommand);
-            Assert.True(await Jobs1App.WaitAsync(() => Mine().Any(l => l.IsClockedIn)));
+            Assert.True(await DemoApp.WaitAsync(() => Mine().Any(l => l.IsClockedIn)));
             // Clock Out now shows in its place.
-            Assert.True(await Jobs1App.WaitAsync(() => detail.IsClockOutVisible));
+            Assert.True(await DemoApp.WaitAsync(() => detail.IsClockOutVisible));
             Assert.False(page.Find<Button>(b => b.Command == detail.ClockInCommand).IsVisible);
 
             page.TapCommand(detail.ClockOutCommand);
-            Assert.True(await Jobs1App.WaitAsync(() => Mine().Count == 1 && Mine()[0].DateTimeOut is not null));
-            Assert.True(await Jobs1App.WaitAsync(() => page.Find<Button>(b => b.Command == detail.ClockInCommand).IsShownAndEnabled()));
+            Assert.True(await DemoApp.WaitAsync(() => Mine().Count == 1 && Mine()[0].DateTimeOut is not null));
+            Assert.True(await DemoApp.WaitAsync(() => page.Find<Button>(b => b.Command == detail.ClockInCommand).IsShownAndEnabled()));
             // Both times at the device's location.
             var labor = Mine()[0];
             Assert.Equal(45.5152, labor.Latitude, 4);
@@ -56,7 +56,7 @@ public class WorkOrderDetailPageTapTests
     [RetryFact]
     public async Task Status_site_contacts_and_assignments_open_from_the_detail_page_and_their_bars_lead_back()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("1001");
@@ -66,27 +66,27 @@ public class WorkOrderDetailPageTapTests
             page.TapCommand(detail.ChangeStatusCommand);
             var statusPage = await jobs.PageAsync<SelectionListPage>();
             var statuses = (SelectionListViewModel)statusPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => statuses.ItemSource.Any(i => ((Status)i.Item).StatusFlag == "Arrived")));
+            Assert.True(await DemoApp.WaitAsync(() => statuses.ItemSource.Any(i => ((Status)i.Item).StatusFlag == "Arrived")));
             await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(20));
             statusPage.TapCommand(statuses.BackCommand);
             await jobs.PageAsync<WorkOrderDetailPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => detail.CanNavigate && detail.SiteContactsCount > 0), "site contacts " + detail.SiteContactsCount);
+            Assert.True(await DemoApp.WaitAsync(() => detail.CanNavigate && detail.SiteContactsCount > 0), "site contacts " + detail.SiteContactsCount);
 
             // Site contacts.
             page.TapCommand(detail.ViewSiteContactsCommand);
             var contactsPage = await jobs.PageAsync<ViewSiteContactsPage>();
             var contacts = (ViewSiteContactsViewModel)contactsPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => contacts.ItemList.Any(c => c.ContactName == "Dana Brooks")));
+            Assert.True(await DemoApp.WaitAsync(() => contacts.ItemList.Any(c => c.ContactName == "Dana Brooks")));
             await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(20));
             contactsPage.TapCommand(contacts.BackCommand);
             await jobs.PageAsync<WorkOrderDetailPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => detail.CanNavigate));
+            Assert.True(await DemoApp.WaitAsync(() => detail.CanNavigate));
 
             // Assignments, closed by its bar's close button.
             page.TapCommand(detail.OpenWorkOderAssignmentsCommand);
             var assignmentsPage = await jobs.PageAsync<WorkOrderAssignmentsPage>();
             var assignments = (WorkOrderAssignmentsViewModel)assignmentsPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => assignments.GroupedAssignments?.SelectMany(g => g).Any() == true));
+            Assert.True(await DemoApp.WaitAsync(() => assignments.GroupedAssignments?.SelectMany(g => g).Any() == true));
             await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(20));
             assignmentsPage.TapCommand(assignments.CloseImageClickedCommand);
             await jobs.PageAsync<WorkOrderDetailPage>();
@@ -104,7 +104,7 @@ public class WorkOrderDetailPageTapTests
     [RetryFact]
     public async Task Navigation_bar_closes_a_modal_page_through_its_prompt_and_goes_back_to_the_work_order()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("1001");
@@ -114,14 +114,14 @@ public class WorkOrderDetailPageTapTests
             page.TapCommand(detail.TileTappedCommand, "CompanyEquipmentLandingPage", matchParameter: true);
             var landingPage = await jobs.PageAsync<CompanyEquipmentLandingPage>();
             var landing = (CompanyEquipmentLandingViewModel)landingPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => landing.CanNavigate && landingPage.Descendants().OfType<StackLayout>()
+            Assert.True(await DemoApp.WaitAsync(() => landing.CanNavigate && landingPage.Descendants().OfType<StackLayout>()
                 .Any(s => s.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command == landing.AddCompanyEquipmentCommand) && s.IsShownAndEnabled())));
             landingPage.TapCommand(landing.AddCompanyEquipmentCommand);
             var addPage = await jobs.PageAsync<AddCompanyEquipmentPage>();
             var add = (AddCompanyEquipmentViewModel)addPage.BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => add.ItemList?.Count > 0));
+            Assert.True(await DemoApp.WaitAsync(() => add.ItemList?.Count > 0));
             add.SelectEquipmentItemCommand.Execute(add.ItemList.First());
-            Assert.True(await Jobs1App.WaitAsync(() => add.CanAdd));
+            Assert.True(await DemoApp.WaitAsync(() => add.CanAdd));
             await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(20));
 
             jobs.Answer = buttons => buttons.First(b => b.ButtonName == IxroTraLocalization.Discard);
@@ -143,19 +143,19 @@ public class WorkOrderDetailPageTapTests
     [RetryFact]
     public async Task Payments_tile_shows_the_total_of_the_payments_page_it_opens()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("1003");
             var page = await jobs.PageAsync<WorkOrderDetailPage>();
             var tile = page.FindByName<Grid>("PaymentsLandingTile");
-            Assert.True(await Jobs1App.WaitAsync(() => tile.Descendants().OfType<Label>().Any(l => l.Text == 170.0.ToString("C") && l.IsShownAndEnabled()), 30),
+            Assert.True(await DemoApp.WaitAsync(() => tile.Descendants().OfType<Label>().Any(l => l.Text == 170.0.ToString("C") && l.IsShownAndEnabled()), 30),
                 "the tile shows " + detail.PaymentTotal);
             await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(20));
 
             page.TapCommand(detail.TileTappedCommand, "PaymentsLandingPage", matchParameter: true);
             var payments = (PaymentsLandingViewModel)(await jobs.PageAsync<PaymentsLandingPage>()).BindingContext;
-            Assert.True(await Jobs1App.WaitAsync(() => payments.TotalPrice == 170, 30), "the payments page shows " + payments.TotalPrice);
+            Assert.True(await DemoApp.WaitAsync(() => payments.TotalPrice == 170, 30), "the payments page shows " + payments.TotalPrice);
         }
         finally
         {

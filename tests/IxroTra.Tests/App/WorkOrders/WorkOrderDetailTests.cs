@@ -16,12 +16,12 @@ public class WorkOrderDetailTests
     [RetryFact]
     public async Task Detail_shows_summary_and_tiles_changes_status_and_opens_its_sync_status()
     {
-        var jobs = await Jobs1App.StartDemoAsync();
+        var jobs = await DemoApp.StartDemoAsync();
         try
         {
             var detail = await jobs.OpenWorkOrderAsync("1001");
-            Assert.True(await Jobs1App.WaitAsync(() => detail.CustomerName == "Harbor View Apartments" && detail.SummaryNote?.StartsWith("No cooling in unit 4B") == true));
-            Assert.True(await Jobs1App.WaitAsync(() => detail.MaterialsCount == 2 && detail.HistoryWorkOrderCount > 0 && detail.LaborHours == 1.5),
+            Assert.True(await DemoApp.WaitAsync(() => detail.CustomerName == "Harbor View Apartments" && detail.SummaryNote?.StartsWith("No cooling in unit 4B") == true));
+            Assert.True(await DemoApp.WaitAsync(() => detail.MaterialsCount == 2 && detail.HistoryWorkOrderCount > 0 && detail.LaborHours == 1.5),
                 $"materials {detail.MaterialsCount}, history {detail.HistoryWorkOrderCount}, labor {detail.LaborHours}");
 
             var id = detail.WorkOrderData.Id;
@@ -29,14 +29,14 @@ public class WorkOrderDetailTests
             // Change status through the status list: saved on the work order.
             detail.ChangeStatusCommand.Execute(null);
             var statuses = (SelectionListViewModel)(await jobs.PageAsync<SelectionListPage>()).BindingContext;
-            await Jobs1App.WaitAsync(() => statuses.ItemSource.Count > 0);
+            await DemoApp.WaitAsync(() => statuses.ItemSource.Count > 0);
             statuses.ItemSelectedCommand.Execute(statuses.ItemSource.First(i => ((Status)i.Item).StatusFlag == "Arrived"));
             await jobs.PageAsync<WorkOrderDetailPage>();
-            Assert.True(await Jobs1App.WaitAsync(() => detail.StatusFlag == "Arrived"));
+            Assert.True(await DemoApp.WaitAsync(() => detail.StatusFlag == "Arrived"));
             Assert.Equal("Arrived", (await jobs.Resolve<IWorkOrderRepository>().Read(id)).StatusFlag);
 
             // Its sync status page.
-            await Jobs1App.WaitAsync(() => detail.CanNavigate);
+            await DemoApp.WaitAsync(() => detail.CanNavigate);
             detail.NavigateToSyncStatusPage();
             Assert.IsType<SyncDownloadStatusDetailViewModel>((await jobs.PageAsync<SyncDownloadStatusDetailPage>()).BindingContext);
         }

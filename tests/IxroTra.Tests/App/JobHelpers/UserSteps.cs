@@ -13,7 +13,7 @@ namespace IxroTra.Tests.App.JobHelpers;
 /// The user's way to a work order's module page in the demo: start, demo mode on the intro page,
 /// the work order tapped on the assignment list, the module's tile tapped on its detail page.
 /// </summary>
-public static class Jobs3Helpers
+public static class UserSteps
 {
     public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
 

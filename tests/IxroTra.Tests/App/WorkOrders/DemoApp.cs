@@ -17,7 +17,7 @@ namespace IxroTra.Tests.App.WorkOrders;
 /// The app from its start in demo mode, at the assignment list, with alerts answered by the test
 /// (headless MAUI alerts never complete) and Prism's navigation failures collected.
 /// </summary>
-internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
+internal sealed class DemoApp : IAlertPopupService, IPageDialogService
 {
     private readonly NavigationTrace _trace = new();
 
@@ -33,9 +33,9 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
 
     public IReadOnlyList<string> NavigationFailures => _trace.Lines;
 
-    public static async Task<Jobs1App> StartDemoAsync()
+    public static async Task<DemoApp> StartDemoAsync()
     {
-        var jobs = new Jobs1App();
+        var jobs = new DemoApp();
         Trace.Listeners.Add(jobs._trace);
         jobs.App = HeadlessApp.Start(jobs.DataDirectory);
         var registry = (IContainerRegistry)jobs.App.Container;
@@ -67,7 +67,7 @@ internal sealed class Jobs1App : IAlertPopupService, IPageDialogService
     }
 
     public static async Task<bool> WaitAsync(Func<bool> done, int seconds = 60) =>
-        await Jobs3Helpers.WaitForAsync(done, d => d, TimeSpan.FromSeconds(seconds));
+        await UserSteps.WaitForAsync(done, d => d, TimeSpan.FromSeconds(seconds));
 
     /// <summary>Opens a work order from the assignment list as a tap does; returns its view model once loaded.</summary>
     public async Task<WorkOrderDetailViewModel> OpenWorkOrderAsync(string code)

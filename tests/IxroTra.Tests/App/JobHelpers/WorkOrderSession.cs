@@ -16,7 +16,7 @@ namespace IxroTra.Tests.App.JobHelpers;
 /// The demo started from the program's start with dialogs answered by the test (MAUI's alerts never
 /// complete without a screen), then a work order's module page opened from its tile.
 /// </summary>
-public sealed class Jobs2Session
+public sealed class WorkOrderSession
 {
     public HeadlessApp App { get; private init; }
 
@@ -31,14 +31,14 @@ public sealed class Jobs2Session
     /// <summary>Navigation failures the Prism stand-in traced.</summary>
     public List<string> Errors { get; private init; }
 
-    public static async Task<Jobs2Session> OpenDemoWorkOrderAsync(string dataDirectory, string workOrderCode, int daysAhead = 0)
+    public static async Task<WorkOrderSession> OpenDemoWorkOrderAsync(string dataDirectory, string workOrderCode, int daysAhead = 0)
     {
         var errors = new List<string>();
         System.Diagnostics.Trace.Listeners.Add(new ErrorListener(errors));
         var (app, detail) = daysAhead > 0
             ? await OpenScheduledWorkOrderAsync(dataDirectory, workOrderCode, daysAhead)
-            : await Jobs3Helpers.OpenDemoWorkOrderAsync(dataDirectory, workOrderCode);
-        var session = new Jobs2Session { App = app, Detail = detail, Errors = errors };
+            : await UserSteps.OpenDemoWorkOrderAsync(dataDirectory, workOrderCode);
+        var session = new WorkOrderSession { App = app, Detail = detail, Errors = errors };
         var registry = app.Container.Resolve<IContainerRegistry>();
         registry.RegisterInstance<IPageDialogService>(new Dialogs(session));
         registry.RegisterInstance<IAlertPopupService>(new Alerts(session));
@@ -52,34 +52,34 @@ public sealed class Jobs2Session
     private static async Task<(HeadlessApp, WorkOrderDetailViewModel)> OpenScheduledWorkOrderAsync(string dataDirectory, string workOrderCode, int daysAhead)
     {
         var app = HeadlessApp.Start(dataDirectory);
-        var intro = await app.WaitForPageAsync<IntroPage>(Jobs3Helpers.Timeout);
+        var intro = await app.WaitForPageAsync<IntroPage>(UserSteps.Timeout);
         app.TapDemo(intro);
-        var list = await app.WaitForPageAsync<AssignmentLandingPage>(Jobs3Helpers.Timeout);
+        var list = await app.WaitForPageAsync<AssignmentLandingPage>(UserSteps.Timeout);
         Assert.True(list is not null, "The page stack is " + app.DescribeStack());
         var landing = (AssignmentLandingViewModel)list.BindingContext;
         await WaitForAsync(() => landing.ItemList?.Count, c => c > 0);
-        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        await app.WaitForStackAsync(UserSteps.Timeout);
         landing.ChangeFilterCommand.Execute(null);
-        var filtersPage = await app.WaitForPageAsync<AssignmentFiltersPage>(Jobs3Helpers.Timeout);
+        var filtersPage = await app.WaitForPageAsync<AssignmentFiltersPage>(UserSteps.Timeout);
         Assert.True(filtersPage is not null, "The page stack is " + app.DescribeStack());
-        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        await app.WaitForStackAsync(UserSteps.Timeout);
         var filters = (AssignmentFiltersViewModel)filtersPage.BindingContext;
         filters.SelectedDateFilterType = DateFilterType.Date;
         filters.ScheduledDateFrom = DateTime.Today;
         filters.ScheduledDateTo = DateTime.Today.AddDays(daysAhead);
         Assert.True(filters.CanApply, "the filter cannot be applied");
         await filters.RightButton();
-        Assert.NotNull(await app.WaitForPageAsync<AssignmentLandingPage>(Jobs3Helpers.Timeout));
+        Assert.NotNull(await app.WaitForPageAsync<AssignmentLandingPage>(UserSteps.Timeout));
         var cell = await WaitForAsync(() => landing.ItemList?.FirstOrDefault(i => i.Assignment?.WorkOrder?.WorkOrderCode == workOrderCode),
             c => c is not null);
         Assert.True(cell is not null, string.Join(",", landing.ItemList.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode)));
-        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        await app.WaitForStackAsync(UserSteps.Timeout);
         landing.OpenDetailsCommand.Execute(cell);
-        var detailPage = await app.WaitForPageAsync<WorkOrderDetailPage>(Jobs3Helpers.Timeout);
+        var detailPage = await app.WaitForPageAsync<WorkOrderDetailPage>(UserSteps.Timeout);
         Assert.True(detailPage is not null, "The page stack is " + app.DescribeStack());
         var detail = (WorkOrderDetailViewModel)detailPage.BindingContext;
         await WaitForAsync(() => detail.WorkOrderData, w => w is not null);
-        await app.WaitForStackAsync(Jobs3Helpers.Timeout);
+        await app.WaitForStackAsync(UserSteps.Timeout);
         return (app, detail);
     }
 
@@ -91,18 +91,18 @@ public sealed class Jobs2Session
     public T Resolve<T>() => App.Container.Resolve<T>();
 
     public async Task<TPage> TapTileAsync<TPage>(string viewName) where TPage : Page
-        => await Jobs3Helpers.TapTileAsync<TPage>(App, Detail, viewName);
+        => await UserSteps.TapTileAsync<TPage>(App, Detail, viewName);
 
     public async Task<TPage> WaitForPageAsync<TPage>() where TPage : Page
     {
-        var page = await App.WaitForPageAsync<TPage>(Jobs3Helpers.Timeout);
+        var page = await App.WaitForPageAsync<TPage>(UserSteps.Timeout);
         Assert.True(page is not null, "The page stack is " + App.DescribeStack() + Environment.NewLine + string.Join(Environment.NewLine, ErrorsNow()));
-        await App.WaitForStackAsync(Jobs3Helpers.Timeout, TimeSpan.FromMilliseconds(300));
+        await App.WaitForStackAsync(UserSteps.Timeout, TimeSpan.FromMilliseconds(300));
         return page;
     }
 
     /// <summary>Reads until <paramref name="done"/> or the timeout; a list changing under the read is read again.</summary>
-    public static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done) => Jobs3Helpers.WaitForAsync(read, done);
+    public static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done) => UserSteps.WaitForAsync(read, done);
 
     private sealed class ErrorListener(List<string> errors) : System.Diagnostics.TraceListener
     {
@@ -114,7 +114,7 @@ public sealed class Jobs2Session
         }
     }
 
-    private sealed class Dialogs(Jobs2Session session) : IPageDialogService
+    private sealed class Dialogs(WorkOrderSession session) : IPageDialogService
     {
         public Task DisplayAlertAsync(string title, string message, string cancelButton)
         {
@@ -130,7 +130,7 @@ public sealed class Jobs2Session
         }
     }
 
-    private sealed class Alerts(Jobs2Session session) : IAlertPopupService
+    private sealed class Alerts(WorkOrderSession session) : IAlertPopupService
     {
         public Task DisplayAlertPoup(string title, string message, IEnumerable<AlertButton> buttons)
         {
