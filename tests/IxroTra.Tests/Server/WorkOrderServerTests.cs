@@ -13,13 +13,13 @@ using Labor = IxroTra.Models.Labor;
 namespace IxroTra.Tests.Server;
 
 /// <summary>
-/// The H1 jobs whose result comes from or goes to the server: a server work order's detail, its
+/// The jobs whose result comes from or goes to the server: a server work order's detail, its
 /// clock in and out and its site's history; a new work order; sign-out from the menu.
 /// </summary>
 [Collection("AppStartCollection")]
-public class Jobs1ServerTests : ServerAppTests
+public class WorkOrderServerTests : ServerAppTests
 {
-    public Jobs1ServerTests(StandInServer server) : base(server) { }
+    public WorkOrderServerTests(StandInServer server) : base(server) { }
 
     private static Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> done) => ServerApp.WaitForAsync(() => Task.FromResult(read()), done);
 

@@ -20,9 +20,9 @@ namespace IxroTra.Tests.Server;
 /// localhost data centre.
 /// </summary>
 [Collection("AppStartCollection")]
-public class Jobs3ServerTests : ServerAppTests
+public class PaperworkServerTests : ServerAppTests
 {
-    public Jobs3ServerTests(StandInServer server) : base(server) { }
+    public PaperworkServerTests(StandInServer server) : base(server) { }
 
     private async Task<IxroTra.Modules.Workorder.ViewModels.WorkOrderDetailViewModel> OpenAsync(string workOrderCode)
     {

@@ -37,9 +37,9 @@ namespace IxroTra.Tests.Server;
 /// the server stand-in with the next push.
 /// </summary>
 [Collection("AppStartCollection")]
-public class Jobs2ServerTests : ServerAppTests
+public class WorkOrderItemsServerTests : ServerAppTests
 {
-    public Jobs2ServerTests(StandInServer server) : base(server) { }
+    public WorkOrderItemsServerTests(StandInServer server) : base(server) { }
 
     /// <summary>Each test (and each run of it again) starts from the stand-in's seed data.</summary>
     public override Task InitializeAsync() => _server.Admin(HttpMethod.Post, "reset");
