@@ -11,7 +11,7 @@ namespace IxroTra.Tests.App.Paperwork;
 [Collection(nameof(AppStartCollection))]
 public class PaymentsJobTests : IDisposable
 {
-    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs3-" + Guid.NewGuid().ToString("N"));
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-paperwork-" + Guid.NewGuid().ToString("N"));
 
     public void Dispose()
     {

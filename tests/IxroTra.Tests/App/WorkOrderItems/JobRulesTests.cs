@@ -44,7 +44,7 @@ public class LaborHoursRulesTests
 [Collection(nameof(AppStartCollection))]
 public class MaterialMarkupRulesTests : IDisposable
 {
-    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs2-" + Guid.NewGuid().ToString("N"));
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-workorderitems-" + Guid.NewGuid().ToString("N"));
 
     public void Dispose()
     {

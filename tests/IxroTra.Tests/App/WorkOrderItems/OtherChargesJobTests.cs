@@ -16,7 +16,7 @@ namespace IxroTra.Tests.App.WorkOrderItems;
 [Collection(nameof(AppStartCollection))]
 public class OtherChargesJobTests : IDisposable
 {
-    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-jobs2-" + Guid.NewGuid().ToString("N"));
+    private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "ixrotra-workorderitems-" + Guid.NewGuid().ToString("N"));
 
     public void Dispose()
     {

@@ -23,7 +23,7 @@ internal sealed class DemoApp : IAlertPopupService, IPageDialogService
 
     public HeadlessApp App { get; private set; }
 
-    public string DataDirectory { get; } = Path.Combine(Path.GetTempPath(), "ixrotra-jobs1-" + Guid.NewGuid().ToString("N"));
+    public string DataDirectory { get; } = Path.Combine(Path.GetTempPath(), "ixrotra-workorders-" + Guid.NewGuid().ToString("N"));
 
     /// <summary>Titles and messages of the alerts shown, in order.</summary>
     public List<string> Alerts { get; } = new();
