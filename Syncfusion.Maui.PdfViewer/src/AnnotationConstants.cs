@@ -236,11 +236,11 @@ namespace Syncfusion.Maui.PdfViewer
     /// The viewer's theme resources: an app merges it (or a copy with its own colours) into its resources; the
     /// viewer's parts read their colours from these keys through dynamic resources.
     /// </summary>
-    internal class CalvaRoTheme : ResourceDictionary
+    internal class SfPdfViewerTheme : ResourceDictionary
     {
-        internal CalvaRoTheme()
+        internal SfPdfViewerTheme()
         {
-            Add("CalvaRoNormalDialogCancelButtonCornerRadius", 20d);
+            Add("SfPdfViewerNormalDialogCancelButtonCornerRadius", 20d);
         }
     }
 }

@@ -9,9 +9,9 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal abstract class MobileAnnotationToolbar : Toolbar
     {
-        protected readonly CalvaRo pdfViewer;
+        protected readonly SfPdfViewer pdfViewer;
 
-        protected MobileAnnotationToolbar(CalvaRo pdfViewer, string name)
+        protected MobileAnnotationToolbar(SfPdfViewer pdfViewer, string name)
         {
             this.pdfViewer = pdfViewer;
             Name = name;
@@ -72,7 +72,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class SecondaryAnnotationToolbarView : MobileAnnotationToolbar
     {
-        internal SecondaryAnnotationToolbarView(CalvaRo pdfViewer) : base(pdfViewer, "SecondaryAnnotationToolbar")
+        internal SecondaryAnnotationToolbarView(SfPdfViewer pdfViewer) : base(pdfViewer, "SecondaryAnnotationToolbar")
         {
             AddItem("SecondaryAnnotationBackIcon", ToolbarMaterialFontName.BackIcon, true);
             AddItem("AnnotationType", ToolbarMaterialFontName.Annotation, true, false);
@@ -136,7 +136,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>The sticky note icon choices (note, comment, help …); a tap sets the icon for new and selected notes.</summary>
     internal class StickyNoteIconsToolbarView : MobileAnnotationToolbar
     {
-        internal StickyNoteIconsToolbarView(CalvaRo pdfViewer) : base(pdfViewer, "StickyNoteIconsToolbar")
+        internal StickyNoteIconsToolbarView(SfPdfViewer pdfViewer) : base(pdfViewer, "StickyNoteIconsToolbar")
         {
             AddItem("SecondaryAnnotationBackIcon", ToolbarMaterialFontName.BackIcon, true);
             foreach (StickyNoteIcon icon in Enum.GetValues<StickyNoteIcon>())
@@ -163,7 +163,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>The shape choices (rectangle, circle, line, arrow, polygon, polyline); a tap starts drawing that shape.</summary>
     internal class ShapeAnnotationsToolbarView : MobileAnnotationToolbar
     {
-        internal ShapeAnnotationsToolbarView(CalvaRo pdfViewer) : base(pdfViewer, "ShapeAnnotationsToolbar")
+        internal ShapeAnnotationsToolbarView(SfPdfViewer pdfViewer) : base(pdfViewer, "ShapeAnnotationsToolbar")
         {
             OverlayToolbar = new SfOverlayToolbar();
             AddItem("SecondaryAnnotationBackIcon", ToolbarMaterialFontName.BackIcon, true);
@@ -191,7 +191,7 @@ namespace Syncfusion.Maui.PdfViewer
         private readonly Entry entry = new Entry { Placeholder = "Search", HorizontalOptions = LayoutOptions.Fill, MinimumWidthRequest = 160 };
         private TextSearchResult result;
 
-        internal SearchToolbar(CalvaRo pdfViewer) : base(pdfViewer, "SearchToolbar")
+        internal SearchToolbar(SfPdfViewer pdfViewer) : base(pdfViewer, "SearchToolbar")
         {
             AddItem("Close", ToolbarMaterialFontName.BackIcon, true);
             var entryItem = new SfToolbarItem { Name = "SearchEntry", View = entry };

@@ -11,7 +11,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Represents the pdfviewer instance.
         /// </summary>
-        private CalvaRo? pdfViewer { get; set; }
+        private SfPdfViewer? pdfViewer { get; set; }
 
         private View? iconView;
 
@@ -63,62 +63,62 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal View? FreeTextFontSizeButton { get; set; }
 
-        private string textMarkupText = CalvaRoResources.GetLocalizedString("TextMarkups") ?? "Text markups";
+        private string textMarkupText = SfPdfViewerResources.GetLocalizedString("TextMarkups") ?? "Text markups";
 
-        private string highlightText = CalvaRoResources.GetLocalizedString("Highlight") ?? "Highlight";
+        private string highlightText = SfPdfViewerResources.GetLocalizedString("Highlight") ?? "Highlight";
 
-        private string underlineText = CalvaRoResources.GetLocalizedString("Underline") ?? "Underline";
+        private string underlineText = SfPdfViewerResources.GetLocalizedString("Underline") ?? "Underline";
 
 
-        private string strikeoutText = CalvaRoResources.GetLocalizedString("Strikeout") ?? "Strikeout";
+        private string strikeoutText = SfPdfViewerResources.GetLocalizedString("Strikeout") ?? "Strikeout";
 
-        private string squigglyText = CalvaRoResources.GetLocalizedString("Squiggly") ?? "Squiggly";
+        private string squigglyText = SfPdfViewerResources.GetLocalizedString("Squiggly") ?? "Squiggly";
 
-        private string inkText = CalvaRoResources.GetLocalizedString("Ink") ?? "Ink";
+        private string inkText = SfPdfViewerResources.GetLocalizedString("Ink") ?? "Ink";
 
-        private string inkEraserText = CalvaRoResources.GetLocalizedString("InkEraser") ?? "Ink eraser";
+        private string inkEraserText = SfPdfViewerResources.GetLocalizedString("InkEraser") ?? "Ink eraser";
 
-        private string freetextText = CalvaRoResources.GetLocalizedString("FreeText") ?? "Free text";
+        private string freetextText = SfPdfViewerResources.GetLocalizedString("FreeText") ?? "Free text";
 
-        private string shapeText = CalvaRoResources.GetLocalizedString("Shapes") ?? "Shapes";
+        private string shapeText = SfPdfViewerResources.GetLocalizedString("Shapes") ?? "Shapes";
 
-        private string squareText = CalvaRoResources.GetLocalizedString("Square") ?? "Square";
+        private string squareText = SfPdfViewerResources.GetLocalizedString("Square") ?? "Square";
 
-        private string circleText = CalvaRoResources.GetLocalizedString("Circle") ?? "Circle";
+        private string circleText = SfPdfViewerResources.GetLocalizedString("Circle") ?? "Circle";
 
-        private string lineText = CalvaRoResources.GetLocalizedString("Line") ?? "Line";
+        private string lineText = SfPdfViewerResources.GetLocalizedString("Line") ?? "Line";
 
-        private string arrowText = CalvaRoResources.GetLocalizedString("Arrow") ?? "Arrow";
+        private string arrowText = SfPdfViewerResources.GetLocalizedString("Arrow") ?? "Arrow";
 
-        private string polylineText = CalvaRoResources.GetLocalizedString("Polyline") ?? "Polyline";
+        private string polylineText = SfPdfViewerResources.GetLocalizedString("Polyline") ?? "Polyline";
 
-        private string polygonText = CalvaRoResources.GetLocalizedString("Polygon") ?? "Polygon";
+        private string polygonText = SfPdfViewerResources.GetLocalizedString("Polygon") ?? "Polygon";
 
-        private string cloudText = CalvaRoResources.GetLocalizedString("Cloud") ?? "Cloud";
+        private string cloudText = SfPdfViewerResources.GetLocalizedString("Cloud") ?? "Cloud";
 
-        private string stampText = CalvaRoResources.GetLocalizedString("Stamps") ?? "Stamps";
+        private string stampText = SfPdfViewerResources.GetLocalizedString("Stamps") ?? "Stamps";
 
-        private string stickynoteText = CalvaRoResources.GetLocalizedString("StickyNote") ?? "Sticky note";
+        private string stickynoteText = SfPdfViewerResources.GetLocalizedString("StickyNote") ?? "Sticky note";
 
-        private string signatureText = CalvaRoResources.GetLocalizedString("Signature") ?? "Signature";
+        private string signatureText = SfPdfViewerResources.GetLocalizedString("Signature") ?? "Signature";
 
-        internal string ColorPickerText = CalvaRoResources.GetLocalizedString("ColorPicker") ?? "Color picker";
+        internal string ColorPickerText = SfPdfViewerResources.GetLocalizedString("ColorPicker") ?? "Color picker";
 
-        private string thicknessText = CalvaRoResources.GetLocalizedString("Thickness") ?? "Thickness";
+        private string thicknessText = SfPdfViewerResources.GetLocalizedString("Thickness") ?? "Thickness";
 
-        internal string DeleteText = CalvaRoResources.GetLocalizedString("Delete") ?? "Delete";
+        internal string DeleteText = SfPdfViewerResources.GetLocalizedString("Delete") ?? "Delete";
 
-        private string stickyNoteIconsText = CalvaRoResources.GetLocalizedString("StickyNoteIcons") ?? "Sticky note icons";
+        private string stickyNoteIconsText = SfPdfViewerResources.GetLocalizedString("StickyNoteIcons") ?? "Sticky note icons";
 
-        private string closeText = CalvaRoResources.GetLocalizedString("Close") ?? "CLOSE";
+        private string closeText = SfPdfViewerResources.GetLocalizedString("Close") ?? "CLOSE";
 
-        private string fontSizeText = CalvaRoResources.GetLocalizedString("FontSize") ?? "Font size";
+        private string fontSizeText = SfPdfViewerResources.GetLocalizedString("FontSize") ?? "Font size";
 
         /// <summary>
         /// Initializes a new instance of the <see cref="AnnotationsToolbarViewDesktop"/> class.
         /// </summary>
-        /// <param name="pdfviewer">Instance of <see cref="CalvaRo"/>.</param>
-        internal AnnotationsToolbarViewDesktop(CalvaRo pdfviewer)
+        /// <param name="pdfviewer">Instance of <see cref="SfPdfViewer"/>.</param>
+        internal AnnotationsToolbarViewDesktop(SfPdfViewer pdfviewer)
         {
             // The viewer reference is kept until DisposeItem clears it; every handler below checks
             // it for null because events can still arrive after disposal.
@@ -895,7 +895,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     pdfViewer.AnnotationMode = AnnotationMode.FreeText;
                     pdfViewer.RenderToolbarView(pdfViewer.FreeTextSecondaryAnnotationToolbarViewDesktop, true);
-                    pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("AddFreeTextToastMessage") ?? "Tap to add a free text", Microsoft.Maui.Controls.LayoutOptions.Center);
+                    pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("AddFreeTextToastMessage") ?? "Tap to add a free text", Microsoft.Maui.Controls.LayoutOptions.Center);
                     var item = pdfViewer.FreeTextSecondaryAnnotationToolbarViewDesktop?.FreeTextFontSizeButton as ToolbarIconWithDropdownforZoomPercentage;
                     if (item != null)
                     {
@@ -921,7 +921,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     pdfViewer.AnnotationMode = AnnotationMode.Ink;
                     pdfViewer.RenderToolbarView(pdfViewer.InkSecondaryAnnotationToolbarViewDesktop, true);
-                    pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("DrawInkToastMessage") ?? "Drag to draw an ink", Microsoft.Maui.Controls.LayoutOptions.Center);
+                    pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("DrawInkToastMessage") ?? "Drag to draw an ink", Microsoft.Maui.Controls.LayoutOptions.Center);
                 }
             }
             else if (name.Equals(inkEraserText))
@@ -940,7 +940,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     pdfViewer.AnnotationMode = AnnotationMode.InkEraser;
                     pdfViewer.RenderToolbarView(pdfViewer.EraserSecondaryAnnotationToolbarViewDesktop, true);
-                    pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("EraseInkToastMessage") ?? "Drag over an ink to erase it", Microsoft.Maui.Controls.LayoutOptions.Center);
+                    pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("EraseInkToastMessage") ?? "Drag over an ink to erase it", Microsoft.Maui.Controls.LayoutOptions.Center);
                 }
             }
             else if (name.Equals(shapeText) || name.Equals(squareText) || name.Equals(circleText) || name.Equals(lineText) || name.Equals(arrowText) || name.Equals(polylineText) || name.Equals(polygonText) || name.Equals(cloudText))
@@ -1060,7 +1060,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     pdfViewer.AnnotationMode = AnnotationMode.StickyNote;
                     pdfViewer.RenderToolbarView(pdfViewer.StickyNoteSecondaryAnnotationToolbarViewDesktop, true);
-                    pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("AddStickyNoteToastMessage") ?? "Tap to add a sticky note", Microsoft.Maui.Controls.LayoutOptions.Center);
+                    pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("AddStickyNoteToastMessage") ?? "Tap to add a sticky note", Microsoft.Maui.Controls.LayoutOptions.Center);
                 }
             }
             else if (pdfViewer != null && name.Equals(signatureText))
@@ -1298,7 +1298,7 @@ namespace Syncfusion.Maui.PdfViewer
         }
 
         /// <summary>
-        /// Renders TextMarkup and Shapes toolbar view in CalvaRo.
+        /// Renders TextMarkup and Shapes toolbar view in SfPdfViewer.
         /// </summary>
         private void RenderTextMarkupAndShapesToolbarView(AnnotationsToolbarViewDesktop annotationsToolbarViewDesktop, View buttonView)
         {

@@ -22,9 +22,9 @@ namespace Syncfusion.Maui.PdfViewer
 	internal class BottomToolbarView : Toolbar
 	{		
 		/// <summary>
-		/// Represents the CalvaRo instance.
+		/// Represents the SfPdfViewer instance.
 		/// </summary>
-		CalvaRo pdfViewer;
+		SfPdfViewer pdfViewer;
 
 		/// <summary>
 		/// Represents the item's icon view.
@@ -41,7 +41,7 @@ namespace Syncfusion.Maui.PdfViewer
 		/// <summary>
 		/// Initializes a new instance of the <see cref="BottomToolbarView"/> class.
 		/// </summary>
-		internal BottomToolbarView(CalvaRo pdfviewer)
+		internal BottomToolbarView(SfPdfViewer pdfviewer)
 		{
 			this.Name = "BottomToolbar";
 			
@@ -440,7 +440,7 @@ namespace Syncfusion.Maui.PdfViewer
 				toolTipViewX = toolTipView.X;
 			}
 
-			string tooltipText = CalvaRoResources.GetLocalizedString(name);
+			string tooltipText = SfPdfViewerResources.GetLocalizedString(name);
 
 			// When no localized text exists, the raw item name is shown instead.
 			if (string.IsNullOrEmpty(tooltipText))
@@ -698,7 +698,7 @@ namespace Syncfusion.Maui.PdfViewer
 				
 				this.pdfViewer.AnnotationMode = AnnotationMode.StickyNote;
 				// Sticky notes are placed by tapping the page, so a toast prompts the user.
-				this.pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("AddStickyNoteToastMessage"), LayoutOptions.Center);
+				this.pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("AddStickyNoteToastMessage"), LayoutOptions.Center);
 				if (this.pdfViewer.MoreOptionToolbarLayoutViewMobile != null) this.pdfViewer.MoreOptionToolbarLayoutViewMobile.IsVisible = false;
 				this.pdfViewer.RenderToolbarView(this.pdfViewer.StickyNoteEditToolbarViewMobile, true);
 				if (this.pdfViewer.PageSettingsLayoutViewMobile != null) this.pdfViewer.PageSettingsLayoutViewMobile.IsVisible = false;

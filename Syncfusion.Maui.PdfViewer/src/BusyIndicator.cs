@@ -84,7 +84,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // The key must match the theme dictionary name, or none of the theme resources are
             // found.
-            Themes.ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            Themes.ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // A dynamic resource follows later updates to the resource. Until this runs,
             // LoadingIndicatorColor keeps its default of #6750A4.
-            SetDynamicResource(LoadingIndicatorColorProperty, "CalvaRoLoadingIndicatorColor");
+            SetDynamicResource(LoadingIndicatorColorProperty, "SfPdfViewerLoadingIndicatorColor");
         }
 
         /// <summary>

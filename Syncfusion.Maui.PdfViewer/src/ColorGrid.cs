@@ -21,7 +21,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal Border PreButton;
 
-        internal CalvaRo pdfViewer;
+        internal SfPdfViewer pdfViewer;
 
         #endregion
 
@@ -57,7 +57,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes a new instance of the <see cref="ColorGrid"/> class.
         /// </summary>
-        internal ColorGrid(CalvaRo pdfviewer)
+        internal ColorGrid(SfPdfViewer pdfviewer)
         {
             pdfViewer = pdfviewer;
             // Theme resources are registered first so the highlight stroke color can resolve from
@@ -220,7 +220,7 @@ namespace Syncfusion.Maui.PdfViewer
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
             // Binds the highlight stroke to the theme key so it follows the current theme.
-            this.SetDynamicResource(ColorPaletteSelectedButtonStrokeColorProperty, "CalvaRoColorPaletteSelectedButtonStrokeColor");
+            this.SetDynamicResource(ColorPaletteSelectedButtonStrokeColorProperty, "SfPdfViewerColorPaletteSelectedButtonStrokeColor");
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>

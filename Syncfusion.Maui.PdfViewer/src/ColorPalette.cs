@@ -17,7 +17,7 @@ namespace Syncfusion.Maui.PdfViewer
 #endif
     using Syncfusion.Maui.Themes;
     /// <summary>
-    /// Represents the color palette component used in the CalvaRo for annotation. 
+    /// Represents the color palette component used in the SfPdfViewer for annotation. 
     /// </summary>
      internal class ColorPalette : ContentView, INotifyPropertyChanged, IThemeElement
      {
@@ -71,7 +71,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         ColorGrid? colorGrid;
 
-        CalvaRo? pdfViewer;
+        SfPdfViewer? pdfViewer;
 
         Border? colorPaletteBorder;
 
@@ -166,26 +166,26 @@ namespace Syncfusion.Maui.PdfViewer
         private void ApplyDynamicStyles()
         {
 
-            this.InitializeThemeResources("CalvaRoTheme");
+            this.InitializeThemeResources("SfPdfViewerTheme");
 
 
         }
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
 
-            SetDynamicResource(ColorPaletteBackgroundColorProperty, "CalvaRoColorPaletteDialogBackgroundColor");
+            SetDynamicResource(ColorPaletteBackgroundColorProperty, "SfPdfViewerColorPaletteDialogBackgroundColor");
 
-            SetDynamicResource(ColorPaletteTextColorProperty, "CalvaRoColorPaletteDialogTextColor");
+            SetDynamicResource(ColorPaletteTextColorProperty, "SfPdfViewerColorPaletteDialogTextColor");
 
-            SetDynamicResource(ColorPaletteLineColorProperty, "CalvaRoColorPaletteSeparatorColor");
+            SetDynamicResource(ColorPaletteLineColorProperty, "SfPdfViewerColorPaletteSeparatorColor");
 
-            SetDynamicResource(ColorPaletteSliderTrackStyleActiveFillColorProperty, "CalvaRoSliderTrackStyleActiveFillColor");
+            SetDynamicResource(ColorPaletteSliderTrackStyleActiveFillColorProperty, "SfPdfViewerSliderTrackStyleActiveFillColor");
 
-            SetDynamicResource(ColorPaletteSliderTrackStyleInActiveFillColorProperty, "CalvaRoSliderTrackStyleInActiveFillColor");
+            SetDynamicResource(ColorPaletteSliderTrackStyleInActiveFillColorProperty, "SfPdfViewerSliderTrackStyleInActiveFillColor");
 
-            SetDynamicResource(ColorPaletteSliderThumbStyleColorProperty, "CalvaRoSliderThumbStyleColor");
+            SetDynamicResource(ColorPaletteSliderThumbStyleColorProperty, "SfPdfViewerSliderThumbStyleColor");
 
-            SetDynamicResource(ColorPaletteSliderThumbOverlayStyleColorProperty, "CalvaRoSliderThumbOverlayStyleColor");
+            SetDynamicResource(ColorPaletteSliderThumbOverlayStyleColorProperty, "SfPdfViewerSliderThumbOverlayStyleColor");
         }
         public void OnCommonThemeChanged(string oldTheme, string newTheme)
         {
@@ -196,7 +196,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes a new instance of the <see cref="ColorPalette"/> class.
         /// </summary>
-        internal ColorPalette(CalvaRo pdfviewer)
+        internal ColorPalette(SfPdfViewer pdfviewer)
         {
             BindingContext = this;
             ApplyDynamicStyles();
@@ -228,7 +228,7 @@ namespace Syncfusion.Maui.PdfViewer
                 Color = this.ColorPaletteLineColor
             }, 0, 1);
 
-            this.colorPaletteGrid.Add(new Label { Text = CalvaRoResources.GetLocalizedString("Opacity"), TextColor = ColorPaletteTextColor, FontAutoScalingEnabled = false, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.Start, Margin = new Thickness(16, 10, 0, 0) }, 0, 2);
+            this.colorPaletteGrid.Add(new Label { Text = SfPdfViewerResources.GetLocalizedString("Opacity"), TextColor = ColorPaletteTextColor, FontAutoScalingEnabled = false, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.Start, Margin = new Thickness(16, 10, 0, 0) }, 0, 2);
             this.opacitySlider = new Syncfusion.Maui.Sliders.SfSlider { Minimum = 0.1, Maximum = 1, HorizontalOptions = LayoutOptions.Start };
             this.colorPaletteGrid.Add(opacitySlider, 0, 3);
             this.opacitySlider.TrackStyle = new Syncfusion.Maui.Sliders.SliderTrackStyle

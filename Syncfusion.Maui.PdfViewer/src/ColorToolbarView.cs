@@ -9,14 +9,14 @@ using Colors = Microsoft.Maui.Graphics.Colors;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// Represents the color palette toolbar used to customize annotation colors in <see cref="CalvaRo"/>.
+    /// Represents the color palette toolbar used to customize annotation colors in <see cref="SfPdfViewer"/>.
     /// </summary>
     /// <remarks>
     /// This class manages the display and behavior of color selection tools for annotations such as text, highlights, and shapes. 
     /// </remarks>
     internal class ColorToolbarView : Toolbar
     {
-        private CalvaRo pdfViewer;
+        private SfPdfViewer pdfViewer;
 
         /// <summary>
         /// this field used to store the toolbarItem view.
@@ -31,7 +31,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal ToolbarColorIcon? PreviousSelectedColorIcon { get; set; }
 
-        public ColorToolbarView(CalvaRo pdfviewer)
+        public ColorToolbarView(SfPdfViewer pdfviewer)
         {
             pdfViewer = pdfviewer;
             this.Name = "ColorPickerToolbar";
@@ -184,7 +184,7 @@ namespace Syncfusion.Maui.PdfViewer
                 }
             }
 
-            var localizedToolbarName = CalvaRoResources.GetLocalizedString(name);
+            var localizedToolbarName = SfPdfViewerResources.GetLocalizedString(name);
 
             // If there is no localized text for the item, the raw item name is shown instead.
             if (string.IsNullOrEmpty(localizedToolbarName))

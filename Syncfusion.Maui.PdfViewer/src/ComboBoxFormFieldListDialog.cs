@@ -9,7 +9,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// This class is used to display a dialog containing a list of items for form fields that support combo box selection.
     /// Users can select an item from the list to be assigned to the combo box form field.
     /// </remarks>
-    /// <seealso cref="CalvaRo"/>
+    /// <seealso cref="SfPdfViewer"/>
     /// <seealso cref="Grid"/>
     internal partial class ComboBoxFormFieldListDialog : Microsoft.Maui.Controls.Grid, IThemeElement
     {

@@ -35,7 +35,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Represents the PDF viewer.
         /// </summary>
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
 
         /// <summary>
         /// Represents an highlight to indentify the color selection.
@@ -146,7 +146,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="CustomStampDialog"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PDF viewer to be associated with the custom stamp dialog.</param>
-        internal CustomStampDialog(CalvaRo pdfviewer)
+        internal CustomStampDialog(SfPdfViewer pdfviewer)
         {
             this.ApplyDynamicStyles();
             this.pdfViewer = pdfviewer;
@@ -240,7 +240,7 @@ namespace Syncfusion.Maui.PdfViewer
             createStampGrid.ColumnDefinitions.Add(new Microsoft.Maui.Controls.ColumnDefinition { Width = Microsoft.Maui.GridLength.Star }); // Close button column
             createStampLabel = new Microsoft.Maui.Controls.Label
             {
-                Text = CalvaRoResources.GetLocalizedString("CreateStamps"),
+                Text = SfPdfViewerResources.GetLocalizedString("CreateStamps"),
                 HeightRequest = 32,
                 FontAutoScalingEnabled = false,
                 TextColor = CustomStampDialogCreateStampLabelTextColor,
@@ -352,7 +352,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 Background = Microsoft.Maui.Controls.Brush.Transparent,
                 TextColor = CustomStampDialogTextColor,
-                Placeholder = CalvaRoResources.GetLocalizedString("Enter"),
+                Placeholder = SfPdfViewerResources.GetLocalizedString("Enter"),
                 FontAutoScalingEnabled = false,
                 PlaceholderColor = CustomStampDialogPlaceholderColor,
                 VerticalTextAlignment = Microsoft.Maui.TextAlignment.Center,
@@ -411,7 +411,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             createButton = new Microsoft.Maui.Controls.Button
             {
-                Text = CalvaRoResources.GetLocalizedString("Apply"),
+                Text = SfPdfViewerResources.GetLocalizedString("Apply"),
                 TextColor = CustomStampApplyButtonTextColor,
                 FontSize = 14,
                 Opacity = 4,
@@ -811,7 +811,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -821,17 +821,17 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="newTheme">The new theme.</param>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            SetDynamicResource(CustomStampDialogBackgroundColorProperty, "CalvaRoCustomStampDialogBackgroundColor");
-            SetDynamicResource(CustomStampDialogCreateStampGridBackgroundColorProperty, "CalvaRoCustomStampDialogBackgroundColor");
-            SetDynamicResource(CustomStampDialogTextColorProperty, "CalvaRoCustomStampDialogTextColor");
-            SetDynamicResource(CustomStampApplyButtonTextColorProperty, "CalvaRoCustomStampApplyButtonTextColor");
-            SetDynamicResource(CustomStampDialogCreateStampLabelTextColorProperty, "CalvaRoCustomStampDialogCreateStampLabelTextColor");
-            SetDynamicResource(CustomStampDialogCloseButtonTextColorProperty, "CalvaRoCustomStampDialogCloseButtonTextColor");
-            SetDynamicResource(CustomStampStackLayoutBorderColorProperty, "CalvaRoCustomStampStackLayoutBorderColor");
-            SetDynamicResource(CustomStampSelectedColorButtonHighlightColorProperty, "CalvaRoCustomStampSelectedColorButtonHighlightColor");
-            SetDynamicResource(CustomStampInputLayoutBorderNormalStateColorProperty, "CalvaRoCustomStampInputLayoutBorderNormalStateColor");
-            SetDynamicResource(CustomStampInputLayoutBorderFocusedStateColorProperty, "CalvaRoCustomStampInputLayoutBorderFocusedStateColor");
-            SetDynamicResource(CustomStampDialogPlaceholderColorProperty, "CalvaRoCustomStampDialogPlaceholderColor");
+            SetDynamicResource(CustomStampDialogBackgroundColorProperty, "SfPdfViewerCustomStampDialogBackgroundColor");
+            SetDynamicResource(CustomStampDialogCreateStampGridBackgroundColorProperty, "SfPdfViewerCustomStampDialogBackgroundColor");
+            SetDynamicResource(CustomStampDialogTextColorProperty, "SfPdfViewerCustomStampDialogTextColor");
+            SetDynamicResource(CustomStampApplyButtonTextColorProperty, "SfPdfViewerCustomStampApplyButtonTextColor");
+            SetDynamicResource(CustomStampDialogCreateStampLabelTextColorProperty, "SfPdfViewerCustomStampDialogCreateStampLabelTextColor");
+            SetDynamicResource(CustomStampDialogCloseButtonTextColorProperty, "SfPdfViewerCustomStampDialogCloseButtonTextColor");
+            SetDynamicResource(CustomStampStackLayoutBorderColorProperty, "SfPdfViewerCustomStampStackLayoutBorderColor");
+            SetDynamicResource(CustomStampSelectedColorButtonHighlightColorProperty, "SfPdfViewerCustomStampSelectedColorButtonHighlightColor");
+            SetDynamicResource(CustomStampInputLayoutBorderNormalStateColorProperty, "SfPdfViewerCustomStampInputLayoutBorderNormalStateColor");
+            SetDynamicResource(CustomStampInputLayoutBorderFocusedStateColorProperty, "SfPdfViewerCustomStampInputLayoutBorderFocusedStateColor");
+            SetDynamicResource(CustomStampDialogPlaceholderColorProperty, "SfPdfViewerCustomStampDialogPlaceholderColor");
         }
 
         /// <summary>

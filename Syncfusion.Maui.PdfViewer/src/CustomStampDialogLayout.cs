@@ -308,7 +308,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.CustomEntry = new CustomizedEntry()
             {
                 BackgroundColor = Colors.Transparent,
-                Placeholder = CalvaRoResources.GetLocalizedString("Enter"),
+                Placeholder = SfPdfViewerResources.GetLocalizedString("Enter"),
                 VerticalTextAlignment = TextAlignment.Center,
                 ClearButtonVisibility = ClearButtonVisibility.Never,
                 MaxLength = 24,

@@ -15,7 +15,7 @@ namespace Syncfusion.Maui.PdfViewer
     {
         #region Fields
 
-        private CalvaRo pdfViewer;
+        private SfPdfViewer pdfViewer;
 
         #endregion
 
@@ -44,7 +44,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         #region Constructor
 
-        internal CustomStampDialogMobile(CalvaRo pdfviewer)
+        internal CustomStampDialogMobile(SfPdfViewer pdfviewer)
         {
             // Theme resources are initialized first so the theme colors read in BuildTopBar
             // already hold their resource values instead of the defaults.
@@ -261,19 +261,19 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <inheritdoc/>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            // Dynamic resources keep these colors following the current "CalvaRoTheme" values
+            // Dynamic resources keep these colors following the current "SfPdfViewerTheme" values
             // whenever the theme changes.
-            SetDynamicResource(CustomStampDialogBackgroundColorProperty, "CalvaRoCustomStampDialogBackgroundColor");
-            SetDynamicResource(CustomStampBackButtonTextColorProperty, "CalvaRoCustomStampBackButtonTextColor");
-            SetDynamicResource(CustomStampApplyButtonTextColorProperty, "CalvaRoCustomStampApplyButtonTextColor");
-            SetDynamicResource(CustomStampDialogLayoutCustomEntryTextColorProperty, "CalvaRoCustomStampDialogTextColor");
-            SetDynamicResource(CustomStampDialogLayoutSelectedColorButtonHighlightColorProperty, "CalvaRoCustomStampSelectedColorButtonHighlightColor");
+            SetDynamicResource(CustomStampDialogBackgroundColorProperty, "SfPdfViewerCustomStampDialogBackgroundColor");
+            SetDynamicResource(CustomStampBackButtonTextColorProperty, "SfPdfViewerCustomStampBackButtonTextColor");
+            SetDynamicResource(CustomStampApplyButtonTextColorProperty, "SfPdfViewerCustomStampApplyButtonTextColor");
+            SetDynamicResource(CustomStampDialogLayoutCustomEntryTextColorProperty, "SfPdfViewerCustomStampDialogTextColor");
+            SetDynamicResource(CustomStampDialogLayoutSelectedColorButtonHighlightColorProperty, "SfPdfViewerCustomStampSelectedColorButtonHighlightColor");
         }
 
         /// <inheritdoc/>

@@ -53,12 +53,12 @@ namespace Syncfusion.Maui.PdfViewer
         // Flag to indicate if a custom stamp is selected
         internal bool CustomStamp { get; set; }
 
-        private CalvaRo pdfViewer { get; set; }
+        private SfPdfViewer pdfViewer { get; set; }
         #endregion
 
         #region Constructor
         // Constructor to initialize the CustomStampListView with a reference to the PDF viewer
-        public CustomStampListView(CalvaRo pdfViewer)
+        public CustomStampListView(SfPdfViewer pdfViewer)
         {
             // Theme resources are loaded before any colors are read, so the background assigned
             // below picks up the theme value rather than only the default.
@@ -277,7 +277,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.IsVisible = false;
 
             // If no localized string is found, the hint falls back to the fixed English text.
-            pdfViewer?.ShowToast(CalvaRoResources.GetLocalizedString("AddStampToastMessage") ?? "Tap to add the Stamp", LayoutOptions.Center);
+            pdfViewer?.ShowToast(SfPdfViewerResources.GetLocalizedString("AddStampToastMessage") ?? "Tap to add the Stamp", LayoutOptions.Center);
 
             // On desktop the stamp options panel is closed too, so the page is clear for placing
             // the stamp.
@@ -326,13 +326,13 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Registers this element with the theme system under the viewer's theme key, which
             // leads to OnControlThemeChanged being invoked.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
             // Dynamic resources replace the default colors and follow later theme switches.
-            SetDynamicResource(CustomStampListViewBackgroundColorProperty, "CalvaRoStampListViewBackgroundColor");
-            SetDynamicResource(CustomStampListViewTextColorProperty, "CalvaRoStampListViewTextColor");
+            SetDynamicResource(CustomStampListViewBackgroundColorProperty, "SfPdfViewerStampListViewBackgroundColor");
+            SetDynamicResource(CustomStampListViewTextColorProperty, "SfPdfViewerStampListViewTextColor");
 
         }
 

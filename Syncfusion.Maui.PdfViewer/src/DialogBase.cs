@@ -67,7 +67,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     TitleLabel.Text = value;
                     // Accessibility is reapplied each time the title text changes.
-                    CalvaRoExtensions.SetAccessibility(TitleLabel, "", "", SemanticHeadingLevel.None);
+                    SfPdfViewerExtensions.SetAccessibility(TitleLabel, "", "", SemanticHeadingLevel.None);
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace Syncfusion.Maui.PdfViewer
             CloseButton = CreateCloseButton();
             CloseButton.Clicked += CloseButton_Clicked;
             CloseButton.Margin = new Thickness(0, 0, -8, 0);
-            CalvaRoExtensions.SetAccessibility(CloseButton, "Close", "", SemanticHeadingLevel.None);
+            SfPdfViewerExtensions.SetAccessibility(CloseButton, "Close", "", SemanticHeadingLevel.None);
             header.Children.Add(CloseButton);
             return header;
         }
@@ -216,7 +216,7 @@ namespace Syncfusion.Maui.PdfViewer
                 FontSize = 24,
                 TextColor = Color.FromArgb("#49454F")
             };
-            CalvaRoExtensions.SetAccessibility(closeButton, "Close", "", SemanticHeadingLevel.None);
+            SfPdfViewerExtensions.SetAccessibility(closeButton, "Close", "", SemanticHeadingLevel.None);
             return closeButton;
         }
 
@@ -315,7 +315,7 @@ namespace Syncfusion.Maui.PdfViewer
                 FontSize = 14,
                 FontFamily = "MauiMaterialAssets"
             };
-            CalvaRoExtensions.SetAccessibility(textButton, "", "", SemanticHeadingLevel.None);
+            SfPdfViewerExtensions.SetAccessibility(textButton, "", "", SemanticHeadingLevel.None);
             return textButton;
         }
 

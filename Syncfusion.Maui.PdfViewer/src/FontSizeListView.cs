@@ -26,9 +26,9 @@ namespace Syncfusion.Maui.PdfViewer
         SfListView? fontListView;
 
         /// <summary>
-        /// The current instance of CalvaRo.
+        /// The current instance of SfPdfViewer.
         /// </summary>
-        CalvaRo? pdfViewer;
+        SfPdfViewer? pdfViewer;
 
         /// <summary>
         /// The label that shows the font size of an item.
@@ -105,7 +105,7 @@ namespace Syncfusion.Maui.PdfViewer
         #endregion
 
         #region Constructor
-        public FontSizeListView(CalvaRo pdfviewer)
+        public FontSizeListView(SfPdfViewer pdfviewer)
         {
             // Theme resources are set up before InitializeComponent, because the border and item
             // template read the colour properties when they are built; running these in the other
@@ -404,9 +404,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            // Registers this control with the theme system under "CalvaRoTheme", so
+            // Registers this control with the theme system under "SfPdfViewerTheme", so
             // OnControlThemeChanged is called to apply the resource colours.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
 
@@ -421,10 +421,10 @@ namespace Syncfusion.Maui.PdfViewer
             // The four colours follow the theme's shape list view resources; SetDynamicResource
             // keeps them updated when those resources change, in place of the defaults given to
             // the bindable properties.
-            this.SetDynamicResource(PageSizeListViewBackgroundColorProperty, "CalvaRoShapeListViewBackgroundColor");
-            this.SetDynamicResource(PageSizeListViewTextColorProperty, "CalvaRoShapeListViewTextColor");
-            this.SetDynamicResource(PageSizeListViewHoverColorProperty, "CalvaRoShapeListViewItemMouseHoverColor");
-            this.SetDynamicResource(PageSizeListViewPressedColorProperty, "CalvaRoShapeListViewItemPressedColor");
+            this.SetDynamicResource(PageSizeListViewBackgroundColorProperty, "SfPdfViewerShapeListViewBackgroundColor");
+            this.SetDynamicResource(PageSizeListViewTextColorProperty, "SfPdfViewerShapeListViewTextColor");
+            this.SetDynamicResource(PageSizeListViewHoverColorProperty, "SfPdfViewerShapeListViewItemMouseHoverColor");
+            this.SetDynamicResource(PageSizeListViewPressedColorProperty, "SfPdfViewerShapeListViewItemPressedColor");
         }
 
         /// <summary>

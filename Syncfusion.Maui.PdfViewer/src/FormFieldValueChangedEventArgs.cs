@@ -3,7 +3,7 @@ using System;
 namespace Syncfusion.Maui.PdfViewer
 {    
     /// <summary>
-    /// Provides data for the <see cref="CalvaRo.FormFieldValueChanged"/> event.
+    /// Provides data for the <see cref="SfPdfViewer.FormFieldValueChanged"/> event.
     /// </summary>
     public class FormFieldValueChangedEventArgs : EventArgs
     {

@@ -40,7 +40,7 @@ namespace Syncfusion.Maui.PdfViewer
         private Grid innerFillGrid;
         private SfTabItem Fill;
         private Grid innerStrokeGrid;
-        private CalvaRo pdfViewer;
+        private SfPdfViewer pdfViewer;
         private Grid colorPaletteGrid;
         private Grid opacitySliderGrid;
         private SfSlider opacitySlider;
@@ -108,7 +108,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="FreeTextColorPalette"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PDF viewer.</param>
-        internal FreeTextColorPalette(CalvaRo pdfviewer)
+        internal FreeTextColorPalette(SfPdfViewer pdfviewer)
         {
             this.pdfViewer = pdfviewer;
             // Set to itself so that two things work: the slider's Binding to SelectedOpacity
@@ -232,7 +232,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            Themes.ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            Themes.ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -244,15 +244,15 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Each property is tied to a dynamic resource key, so a theme dictionary can supply
             // the value at run time.
-            this.SetDynamicResource(StrokeAndFillColorPaletteBackgroundColorProperty, "CalvaRoColorPaletteDialogBackgroundColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteTextColorProperty, "CalvaRoColorPaletteDialogTextColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteLineColorProperty, "CalvaRoColorPaletteSeparatorColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSliderTrackStyleActiveFillColorProperty, "CalvaRoSliderTrackStyleActiveFillColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSliderTrackStyleInActiveFillColorProperty, "CalvaRoSliderTrackStyleInActiveFillColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSliderThumbStyleColorProperty, "CalvaRoSliderThumbStyleColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSliderThumbOverlayStyleColorProperty, "CalvaRoSliderThumbOverlayStyleColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteTabViewHeaderTextColorProperty, "CalvaRoTabViewHeaderTextColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSelectedTabViewHeaderTextColorProperty, "CalvaRoSelectedTabViewHeaderTextColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteBackgroundColorProperty, "SfPdfViewerColorPaletteDialogBackgroundColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteTextColorProperty, "SfPdfViewerColorPaletteDialogTextColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteLineColorProperty, "SfPdfViewerColorPaletteSeparatorColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSliderTrackStyleActiveFillColorProperty, "SfPdfViewerSliderTrackStyleActiveFillColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSliderTrackStyleInActiveFillColorProperty, "SfPdfViewerSliderTrackStyleInActiveFillColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSliderThumbStyleColorProperty, "SfPdfViewerSliderThumbStyleColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSliderThumbOverlayStyleColorProperty, "SfPdfViewerSliderThumbOverlayStyleColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteTabViewHeaderTextColorProperty, "SfPdfViewerTabViewHeaderTextColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSelectedTabViewHeaderTextColorProperty, "SfPdfViewerSelectedTabViewHeaderTextColor");
         }
 
         /// <summary>
@@ -400,7 +400,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.innerStrokeGrid.Add(
                 new Label
                 {
-                    Text = CalvaRoResources.GetLocalizedString("NoColor"),
+                    Text = SfPdfViewerResources.GetLocalizedString("NoColor"),
                     FontSize = 16,
                     FontAutoScalingEnabled = false,
                     TextColor = this.StrokeAndFillColorPaletteTextColor,
@@ -517,7 +517,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.innerFillGrid.Add(
                 new Label
                 {
-                    Text = CalvaRoResources.GetLocalizedString("NoColor"),
+                    Text = SfPdfViewerResources.GetLocalizedString("NoColor"),
                     FontSize = 16,
                     FontAutoScalingEnabled = false,
                     TextColor = this.StrokeAndFillColorPaletteTextColor,
@@ -575,7 +575,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             this.Font = new SfTabItem()
             {
-                Header = CalvaRoResources.GetLocalizedString("Text") ?? "Text",
+                Header = SfPdfViewerResources.GetLocalizedString("Text") ?? "Text",
                 Content = this.fontGrid,
                 TextColor = this.StrokeAndFillColorPaletteTabViewHeaderTextColor,
                 HorizontalOptions = LayoutOptions.Start,
@@ -584,7 +584,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             this.Stroke = new SfTabItem()
             {
-                Header = CalvaRoResources.GetLocalizedString("Border") ?? "Border",
+                Header = SfPdfViewerResources.GetLocalizedString("Border") ?? "Border",
                 Content = this.strokeGrid,
                 TextColor = this.StrokeAndFillColorPaletteTabViewHeaderTextColor,
                 HorizontalOptions = LayoutOptions.Start,
@@ -593,7 +593,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             this.Fill = new SfTabItem()
             {
-                Header = CalvaRoResources.GetLocalizedString("Fill") ?? "Fill",
+                Header = SfPdfViewerResources.GetLocalizedString("Fill") ?? "Fill",
                 Content = this.fillGrid,
                 TextColor = this.StrokeAndFillColorPaletteTabViewHeaderTextColor,
                 HorizontalOptions = LayoutOptions.Start,
@@ -617,7 +617,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             var label = new Label()
             {
-                Text = CalvaRoResources.GetLocalizedString("Opacity"),
+                Text = SfPdfViewerResources.GetLocalizedString("Opacity"),
                 TextColor = this.StrokeAndFillColorPaletteTextColor,
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.Start,

@@ -285,7 +285,7 @@ namespace Syncfusion.Maui.PdfViewer
             // reach the same instance.
             FreeTextEditor = new CustomizedEditor();
             FreeTextEditor.VerticalTextAlignment = TextAlignment.Start;
-            FreeTextEditor.Placeholder = CalvaRoResources.GetLocalizedString("FreeTextEditorPlaceHolder");
+            FreeTextEditor.Placeholder = SfPdfViewerResources.GetLocalizedString("FreeTextEditorPlaceHolder");
             // The placeholder and text colors are copied from the theme-backed properties at build
             // time.
             FreeTextEditor.PlaceholderColor = DialogAnnotationTextEditPlaceHolderColor;
@@ -450,7 +450,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             Microsoft.Maui.Controls.Button okButton = new MaterialTextButton()
             {
-                Text = CalvaRoResources.GetLocalizedString("Ok"),
+                Text = SfPdfViewerResources.GetLocalizedString("Ok"),
                 HorizontalOptions = LayoutOptions.End,
             };
             return okButton;
@@ -486,7 +486,7 @@ namespace Syncfusion.Maui.PdfViewer
         }
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
         /// <summary>
         /// Each bindable property is linked to a theme resource key. If a key is missing from the
@@ -494,54 +494,54 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            this.SetDynamicResource(SaveButtonTextColorProperty, "CalvaRoNormalDialogSaveButtonTextColor");
-            this.SetDynamicResource(SaveButtonHoverTextColorProperty, "CalvaRoHoverDialogSaveButtonTextColor");
-            this.SetDynamicResource(SaveButtonPressedTextColorProperty, "CalvaRoPressedDialogSaveButtonTextColor");
-            this.SetDynamicResource(SaveButtonDisabledTextColorProperty, "CalvaRoDisabledDialogSaveButtonTextColor");
+            this.SetDynamicResource(SaveButtonTextColorProperty, "SfPdfViewerNormalDialogSaveButtonTextColor");
+            this.SetDynamicResource(SaveButtonHoverTextColorProperty, "SfPdfViewerHoverDialogSaveButtonTextColor");
+            this.SetDynamicResource(SaveButtonPressedTextColorProperty, "SfPdfViewerPressedDialogSaveButtonTextColor");
+            this.SetDynamicResource(SaveButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogSaveButtonTextColor");
 
-            this.SetDynamicResource(SaveButtonBackgroundColorProperty, "CalvaRoNormalDialogSaveButtonBackgroundColor");
-            this.SetDynamicResource(SaveButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogSaveButtonBackgroundColor");
-            this.SetDynamicResource(SaveButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogSaveButtonBackgroundColor");
-            this.SetDynamicResource(SaveButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogSaveButtonBackgroundColor");
+            this.SetDynamicResource(SaveButtonBackgroundColorProperty, "SfPdfViewerNormalDialogSaveButtonBackgroundColor");
+            this.SetDynamicResource(SaveButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogSaveButtonBackgroundColor");
+            this.SetDynamicResource(SaveButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogSaveButtonBackgroundColor");
+            this.SetDynamicResource(SaveButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogSaveButtonBackgroundColor");
 
-            this.SetDynamicResource(SaveButtonBorderColorProperty, "CalvaRoNormalDialogSaveButtonBorderColor");
-            this.SetDynamicResource(SaveButtonHoverBorderColorProperty, "CalvaRoHoverDialogSaveButtonBorderColor");
-            this.SetDynamicResource(SaveButtonPressedBorderColorProperty, "CalvaRoPressedDialogSaveButtonBorderColor");
-            this.SetDynamicResource(SaveButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogSaveButtonBorderColor");
+            this.SetDynamicResource(SaveButtonBorderColorProperty, "SfPdfViewerNormalDialogSaveButtonBorderColor");
+            this.SetDynamicResource(SaveButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogSaveButtonBorderColor");
+            this.SetDynamicResource(SaveButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogSaveButtonBorderColor");
+            this.SetDynamicResource(SaveButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogSaveButtonBorderColor");
 
-            this.SetDynamicResource(SaveButtonBorderThicknessProperty, "CalvaRoNormalDialogSaveButtonBorderThickness");
-            this.SetDynamicResource(SaveButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogSaveButtonBorderThickness");
-            this.SetDynamicResource(SaveButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogSaveButtonBorderThickness");
-            this.SetDynamicResource(SaveButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogSaveButtonBorderThickness");
+            this.SetDynamicResource(SaveButtonBorderThicknessProperty, "SfPdfViewerNormalDialogSaveButtonBorderThickness");
+            this.SetDynamicResource(SaveButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogSaveButtonBorderThickness");
+            this.SetDynamicResource(SaveButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogSaveButtonBorderThickness");
+            this.SetDynamicResource(SaveButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogSaveButtonBorderThickness");
 
-            this.SetDynamicResource(SaveButtonFontSizeProperty, "CalvaRoNormalDialogSaveButtonFontSize");
+            this.SetDynamicResource(SaveButtonFontSizeProperty, "SfPdfViewerNormalDialogSaveButtonFontSize");
 
-            this.SetDynamicResource(SaveButtonCornerRadiusProperty, "CalvaRoNormalDialogSaveButtonCornerRadius");
+            this.SetDynamicResource(SaveButtonCornerRadiusProperty, "SfPdfViewerNormalDialogSaveButtonCornerRadius");
 
-            this.SetDynamicResource(CloseButtonBackgroundColorProperty, "CalvaRoNormalDialogCloseButtonBackgroundColor");
-            this.SetDynamicResource(CloseButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCloseButtonBackgroundColor");
-            this.SetDynamicResource(CloseButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCloseButtonBackgroundColor");
+            this.SetDynamicResource(CloseButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCloseButtonBackgroundColor");
+            this.SetDynamicResource(CloseButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCloseButtonBackgroundColor");
+            this.SetDynamicResource(CloseButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCloseButtonBackgroundColor");
 
-            this.SetDynamicResource(CloseButtonIconBorderColorProperty, "CalvaRoNormalDialogCloseButtonIconBorderColor");
-            this.SetDynamicResource(CloseButtonHoverIconBorderColorProperty, "CalvaRoHoverDialogCloseButtonIconBorderColor");
-            this.SetDynamicResource(CloseButtonPressedIconBorderColorProperty, "CalvaRoPressedDialogCloseButtonIconBorderColor");
+            this.SetDynamicResource(CloseButtonIconBorderColorProperty, "SfPdfViewerNormalDialogCloseButtonIconBorderColor");
+            this.SetDynamicResource(CloseButtonHoverIconBorderColorProperty, "SfPdfViewerHoverDialogCloseButtonIconBorderColor");
+            this.SetDynamicResource(CloseButtonPressedIconBorderColorProperty, "SfPdfViewerPressedDialogCloseButtonIconBorderColor");
 
-            this.SetDynamicResource(CloseButtonIconBorderThicknessProperty, "CalvaRoNormalDialogCloseButtonIconBorderThickness");
-            this.SetDynamicResource(CloseButtonHoverIconBorderThicknessProperty, "CalvaRoHoverDialogCloseButtonIconBorderThickness");
-            this.SetDynamicResource(CloseButtonPressedIconBorderThicknessProperty, "CalvaRoPressedDialogCloseButtonIconBorderThickness");
+            this.SetDynamicResource(CloseButtonIconBorderThicknessProperty, "SfPdfViewerNormalDialogCloseButtonIconBorderThickness");
+            this.SetDynamicResource(CloseButtonHoverIconBorderThicknessProperty, "SfPdfViewerHoverDialogCloseButtonIconBorderThickness");
+            this.SetDynamicResource(CloseButtonPressedIconBorderThicknessProperty, "SfPdfViewerPressedDialogCloseButtonIconBorderThickness");
 
-            this.SetDynamicResource(CloseButtonFontSizeProperty, "CalvaRoNormalDialogCloseButtonFontSize");
+            this.SetDynamicResource(CloseButtonFontSizeProperty, "SfPdfViewerNormalDialogCloseButtonFontSize");
 
-            this.SetDynamicResource(CloseButtonIconForegroundColorProperty, "CalvaRoNormalDialogCloseButtonIconForegroundColor");
-            this.SetDynamicResource(CloseButtonHoverIconForegroundColorProperty, "CalvaRoHoverDialogCloseButtonIconForegroundColor");
-            this.SetDynamicResource(CloseButtonPressedIconForegroundColorProperty, "CalvaRoPressedDialogCloseButtonIconForegroundColor");
+            this.SetDynamicResource(CloseButtonIconForegroundColorProperty, "SfPdfViewerNormalDialogCloseButtonIconForegroundColor");
+            this.SetDynamicResource(CloseButtonHoverIconForegroundColorProperty, "SfPdfViewerHoverDialogCloseButtonIconForegroundColor");
+            this.SetDynamicResource(CloseButtonPressedIconForegroundColorProperty, "SfPdfViewerPressedDialogCloseButtonIconForegroundColor");
 
             // These four drive the header, the dialog background and the editor colors, which are
             // read only while the dialog is being built.
-            this.SetDynamicResource(DialogAnnotationTextEditTopPanelBackgroundColorProperty, "CalvaRoNormalDialogAnnotationTextEditTopPanelBackgroundColor");
-            this.SetDynamicResource(DialogAnnotationTextEditBackgroundColorProperty, "CalvaRoNormalDialogAnnotationTextEditBackgroundColor");
-            this.SetDynamicResource(DialogAnnotationTextEditTextColorProperty, "CalvaRoNormalDialogAnnotationTextEditTextColor");
-            this.SetDynamicResource(DialogAnnotationTextEditPlaceHolderColorProperty, "CalvaRoNormalDialogAnnotationTextEditPlaceHolderColor");
+            this.SetDynamicResource(DialogAnnotationTextEditTopPanelBackgroundColorProperty, "SfPdfViewerNormalDialogAnnotationTextEditTopPanelBackgroundColor");
+            this.SetDynamicResource(DialogAnnotationTextEditBackgroundColorProperty, "SfPdfViewerNormalDialogAnnotationTextEditBackgroundColor");
+            this.SetDynamicResource(DialogAnnotationTextEditTextColorProperty, "SfPdfViewerNormalDialogAnnotationTextEditTextColor");
+            this.SetDynamicResource(DialogAnnotationTextEditPlaceHolderColorProperty, "SfPdfViewerNormalDialogAnnotationTextEditPlaceHolderColor");
         }
         /// <summary>
         /// Only control-level theme keys are tracked, so a common theme change needs no work here.

@@ -238,7 +238,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            this.InitializeThemeResources("CalvaRoTheme");
+            this.InitializeThemeResources("SfPdfViewerTheme");
         }
         /// <summary>
         /// Handle the when the theme change.
@@ -246,11 +246,11 @@ namespace Syncfusion.Maui.PdfViewer
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
             // Binds the state colours to the theme keys so they follow light and dark themes.
-            SetDynamicResource(ContextMenuHoverColorProperty, "CalvaRoNormalContextMenuHoverColor");
-            SetDynamicResource(ContextMenuPressedColorProperty, "CalvaRoNormalContextMenuPressedColor");
-            SetDynamicResource(ContextMenuHoverTextColorProperty, "CalvaRoNormalContextMenuHoverTextColor");
-            SetDynamicResource(ContextMenuPressedTextColorProperty, "CalvaRoNormalContextMenuPressedTextColor");
-            SetDynamicResource(ContextMenuTextColorProperty, "CalvaRoNormalContextMenuTextColor");
+            SetDynamicResource(ContextMenuHoverColorProperty, "SfPdfViewerNormalContextMenuHoverColor");
+            SetDynamicResource(ContextMenuPressedColorProperty, "SfPdfViewerNormalContextMenuPressedColor");
+            SetDynamicResource(ContextMenuHoverTextColorProperty, "SfPdfViewerNormalContextMenuHoverTextColor");
+            SetDynamicResource(ContextMenuPressedTextColorProperty, "SfPdfViewerNormalContextMenuPressedTextColor");
+            SetDynamicResource(ContextMenuTextColorProperty, "SfPdfViewerNormalContextMenuTextColor");
         }
 
         /// <summary>

@@ -178,7 +178,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 // The link text is appended directly after the localized prompt, so any spacing
                 // between them must come from the resource string.
-                this.DescriptionLabel.Text = CalvaRoResources.GetLocalizedString("CanOpenWebPage") + description;
+                this.DescriptionLabel.Text = SfPdfViewerResources.GetLocalizedString("CanOpenWebPage") + description;
             }
         }
 
@@ -210,7 +210,7 @@ namespace Syncfusion.Maui.PdfViewer
         private List<Microsoft.Maui.Controls.Button> CreateOptions()
         {
             // Button with Cancel text.
-            this.cancelButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Cancel"));
+            this.cancelButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Cancel"));
             // Each button has a fixed width, so a longer localized label is cut off with an
             // ellipsis at the end instead of widening the button.
             this.cancelButton.WidthRequest = 114;
@@ -221,7 +221,7 @@ namespace Syncfusion.Maui.PdfViewer
             this.cancelButton.Clicked += CancelButton_Clicked;
 
             //// Buttons with Open text.
-            this.openButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Open"));
+            this.openButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Open"));
             this.openButton.WidthRequest = 91;
             this.openButton.LineBreakMode = LineBreakMode.TailTruncation;
             this.openButton.FontAutoScalingEnabled = false;

@@ -1153,11 +1153,11 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public HyperlinkThemeSettings()
         {
-            // Registers this element with the theme system under the "CalvaRoTheme" key. The
+            // Registers this element with the theme system under the "SfPdfViewerTheme" key. The
             // resource keys bound in OnControlThemeChanged are looked up against that theme. Until
             // they are bound, every property reports the default given in its
             // BindableProperty.Create call.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
         #endregion
 
@@ -1180,108 +1180,108 @@ namespace Syncfusion.Maui.PdfViewer
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
             //// Open button color
-            SetDynamicResource(OpenButtonTextColorProperty, "CalvaRoNormalDialogOpenButtonTextColor");
+            SetDynamicResource(OpenButtonTextColorProperty, "SfPdfViewerNormalDialogOpenButtonTextColor");
             // Each call binds one property to one resource key by exact string match. If a key is
             // renamed in the theme dictionary but not here, or the reverse, that property silently
             // keeps its previous or default value. The order of these calls carries no meaning,
             // because no property here reads another.
-            SetDynamicResource(OpenButtonHoverTextColorProperty, "CalvaRoHoverDialogOpenButtonTextColor");
-            SetDynamicResource(OpenButtonPressedTextColorProperty, "CalvaRoPressedDialogOpenButtonTextColor");
+            SetDynamicResource(OpenButtonHoverTextColorProperty, "SfPdfViewerHoverDialogOpenButtonTextColor");
+            SetDynamicResource(OpenButtonPressedTextColorProperty, "SfPdfViewerPressedDialogOpenButtonTextColor");
             // The default for this key is FromRgba(28, 27, 31, 97). The int overload scales alpha
             // by 255, so 97 gives about 0.38 opacity. A theme resource should keep the text
             // visibly dimmer than the normal state.
-            SetDynamicResource(OpenButtonDisabledTextColorProperty, "CalvaRoDisabledDialogOpenButtonTextColor");
-            SetDynamicResource(OpenButtonBackgroundColorProperty, "CalvaRoNormalDialogOpenButtonBackgroundColor");
+            SetDynamicResource(OpenButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogOpenButtonTextColor");
+            SetDynamicResource(OpenButtonBackgroundColorProperty, "SfPdfViewerNormalDialogOpenButtonBackgroundColor");
             // The hover and pressed defaults share one base color and differ only in alpha: 20/255
             // is about 0.08 and 31/255 is about 0.12. That keeps pressed slightly stronger than
             // hover. A theme that swaps these would invert the feedback.
-            SetDynamicResource(OpenButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogOpenButtonBackgroundColor");
-            SetDynamicResource(OpenButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogOpenButtonBackgroundColor");
-            SetDynamicResource(OpenButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogOpenButtonBackgroundColor");
-            SetDynamicResource(OpenButtonBorderColorProperty, "CalvaRoNormalDialogOpenButtonBorderColor");
-            SetDynamicResource(OpenButtonHoverBorderColorProperty, "CalvaRoHoverDialogOpenButtonBorderColor");
-            SetDynamicResource(OpenButtonPressedBorderColorProperty, "CalvaRoPressedDialogOpenButtonBorderColor");
-            SetDynamicResource(OpenButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogOpenButtonBorderColor");
+            SetDynamicResource(OpenButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogOpenButtonBackgroundColor");
+            SetDynamicResource(OpenButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogOpenButtonBackgroundColor");
+            SetDynamicResource(OpenButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogOpenButtonBackgroundColor");
+            SetDynamicResource(OpenButtonBorderColorProperty, "SfPdfViewerNormalDialogOpenButtonBorderColor");
+            SetDynamicResource(OpenButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogOpenButtonBorderColor");
+            SetDynamicResource(OpenButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogOpenButtonBorderColor");
+            SetDynamicResource(OpenButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogOpenButtonBorderColor");
 
             // The value bound here is read back through a (double) cast in the getter. The
             // resource for this key must therefore be a double, not an int or a Thickness, or
             // reading the property fails.
-            SetDynamicResource(OpenButtonBorderThicknessProperty, "CalvaRoNormalDialogOpenButtonBorderThickness");
-            SetDynamicResource(OpenButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogOpenButtonBorderThickness");
-            SetDynamicResource(OpenButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogOpenButtonBorderThickness");
-            SetDynamicResource(OpenButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogOpenButtonBorderThickness");
+            SetDynamicResource(OpenButtonBorderThicknessProperty, "SfPdfViewerNormalDialogOpenButtonBorderThickness");
+            SetDynamicResource(OpenButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogOpenButtonBorderThickness");
+            SetDynamicResource(OpenButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogOpenButtonBorderThickness");
+            SetDynamicResource(OpenButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogOpenButtonBorderThickness");
             // Font sizes are doubles in device-independent units. The default is 14 for both
             // dialog buttons and 24 for the close icon glyph.
-            SetDynamicResource(OpenButtonFontSizeProperty, "CalvaRoNormalDialogOpenButtonFontSize");
+            SetDynamicResource(OpenButtonFontSizeProperty, "SfPdfViewerNormalDialogOpenButtonFontSize");
             // The default corner radius is 20, for a 14-size label. A theme radius larger than
             // half the button height gives the same pill shape and is not clamped here.
-            SetDynamicResource(OpenButtonCornerRadiusProperty, "CalvaRoNormalDialogOpenButtonCornerRadius");
+            SetDynamicResource(OpenButtonCornerRadiusProperty, "SfPdfViewerNormalDialogOpenButtonCornerRadius");
 
             //// Cancel button color
-            SetDynamicResource(CancelButtonTextColorProperty, "CalvaRoNormalDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonHoverTextColorProperty, "CalvaRoHoverDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonPressedTextColorProperty, "CalvaRoPressedDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonTextColorProperty, "SfPdfViewerNormalDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonHoverTextColorProperty, "SfPdfViewerHoverDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonPressedTextColorProperty, "SfPdfViewerPressedDialogCancelButtonTextColor");
 
             // The cancel button mirrors the open button's defaults exactly, so a theme usually
             // supplies matching values for both keys.
-            SetDynamicResource(CancelButtonDisabledTextColorProperty, "CalvaRoDisabledDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonBackgroundColorProperty, "CalvaRoNormalDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonBorderColorProperty, "CalvaRoNormalDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonBorderColorProperty, "SfPdfViewerNormalDialogCancelButtonBorderColor");
             // This binds through the field, not through its registered name. The string given to
             // BindableProperty.Create for this field does not follow the nameof pattern used
             // elsewhere, but resource binding still works because it goes through the
             // BindableProperty instance.
-            SetDynamicResource(CancelButtonHoverBorderColorProperty, "CalvaRoHoverDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonPressedBorderColorProperty, "CalvaRoPressedDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogCancelButtonBorderColor");
 
             // Like the open button, the cancel button's thickness resources must resolve to double
             // values, since the getters cast directly.
-            SetDynamicResource(CancelButtonBorderThicknessProperty, "CalvaRoNormalDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonFontSizeProperty, "CalvaRoNormalDialogCancelButtonFontSize");
-            SetDynamicResource(CancelButtonCornerRadiusProperty, "CalvaRoNormalDialogCancelButtonCornerRadius");
+            SetDynamicResource(CancelButtonBorderThicknessProperty, "SfPdfViewerNormalDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonFontSizeProperty, "SfPdfViewerNormalDialogCancelButtonFontSize");
+            SetDynamicResource(CancelButtonCornerRadiusProperty, "SfPdfViewerNormalDialogCancelButtonCornerRadius");
 
             //// Dialog close button
-            SetDynamicResource(CloseButtonBackgroundColorProperty, "CalvaRoNormalDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCloseButtonBackgroundColor");
             // The default hover and pressed backgrounds use the close icon's foreground base color
             // at alpha 20 and 31 out of 255, about 0.08 and 0.12 opacity.
-            SetDynamicResource(CloseButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCloseButtonBackgroundColor");
-            SetDynamicResource(CloseButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCloseButtonBackgroundColor");
-            SetDynamicResource(CloseButtonIconBorderColorProperty, "CalvaRoNormalDialogCloseButtonIconBorderColor");
-            SetDynamicResource(CloseButtonHoverIconBorderColorProperty, "CalvaRoHoverDialogCloseButtonIconBorderColor");
-            SetDynamicResource(CloseButtonPressedIconBorderColorProperty, "CalvaRoPressedDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonIconBorderColorProperty, "SfPdfViewerNormalDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonHoverIconBorderColorProperty, "SfPdfViewerHoverDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonPressedIconBorderColorProperty, "SfPdfViewerPressedDialogCloseButtonIconBorderColor");
             // Icon border thickness defaults to 0 and border color to transparent. A theme must
             // set both a non-zero thickness and a visible color before any border shows.
-            SetDynamicResource(CloseButtonIconBorderThicknessProperty, "CalvaRoNormalDialogCloseButtonIconBorderThickness");
-            SetDynamicResource(CloseButtonHoverIconBorderThicknessProperty, "CalvaRoHoverDialogCloseButtonIconBorderThickness");
-            SetDynamicResource(CloseButtonPressedIconBorderThicknessProperty, "CalvaRoPressedDialogCloseButtonIconBorderThickness");
-            SetDynamicResource(CloseButtonFontSizeProperty, "CalvaRoNormalDialogCloseButtonFontSize");
+            SetDynamicResource(CloseButtonIconBorderThicknessProperty, "SfPdfViewerNormalDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonHoverIconBorderThicknessProperty, "SfPdfViewerHoverDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonPressedIconBorderThicknessProperty, "SfPdfViewerPressedDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonFontSizeProperty, "SfPdfViewerNormalDialogCloseButtonFontSize");
             // The normal, hover and pressed foreground defaults are all the same color. Any
             // visible state change for the icon comes from the background keys unless a theme
             // supplies different values.
-            SetDynamicResource(CloseButtonIconForegroundColorProperty, "CalvaRoNormalDialogCloseButtonIconForegroundColor");
-            SetDynamicResource(CloseButtonHoverIconForegroundColorProperty, "CalvaRoHoverDialogCloseButtonIconForegroundColor");
-            SetDynamicResource(CloseButtonPressedIconForegroundColorProperty, "CalvaRoPressedDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonIconForegroundColorProperty, "SfPdfViewerNormalDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonHoverIconForegroundColorProperty, "SfPdfViewerHoverDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonPressedIconForegroundColorProperty, "SfPdfViewerPressedDialogCloseButtonIconForegroundColor");
 
             //// Dialog color
-            SetDynamicResource(DialogTitleFontSizeProperty, "CalvaRoNormalDialogTitleFontSize");
-            SetDynamicResource(DialogTitleTextColorProperty, "CalvaRoNormalDialogTitleTextColor");
-            SetDynamicResource(DialogDescriptionFontSizeProperty, "CalvaRoNormalDialogDescriptionFontSize");
-            SetDynamicResource(DialogDescriptionTextColorProperty, "CalvaRoNormalDialogDescriptionTextColor");
+            SetDynamicResource(DialogTitleFontSizeProperty, "SfPdfViewerNormalDialogTitleFontSize");
+            SetDynamicResource(DialogTitleTextColorProperty, "SfPdfViewerNormalDialogTitleTextColor");
+            SetDynamicResource(DialogDescriptionFontSizeProperty, "SfPdfViewerNormalDialogDescriptionFontSize");
+            SetDynamicResource(DialogDescriptionTextColorProperty, "SfPdfViewerNormalDialogDescriptionTextColor");
             // The dialog corner radius defaults to 28, larger than the button radius of 20, so the
             // buttons sit inside a rounder container.
-            SetDynamicResource(DialogCornerRadiusProperty, "CalvaRoNormalDialogCornerRadius");
-            SetDynamicResource(DialogBackgroundColorProperty, "CalvaRoNormalDialogBackgroundColor");
-            SetDynamicResource(DialogBorderColorProperty, "CalvaRoNormalDialogBorderColor");
+            SetDynamicResource(DialogCornerRadiusProperty, "SfPdfViewerNormalDialogCornerRadius");
+            SetDynamicResource(DialogBackgroundColorProperty, "SfPdfViewerNormalDialogBackgroundColor");
+            SetDynamicResource(DialogBorderColorProperty, "SfPdfViewerNormalDialogBorderColor");
             // Border thickness defaults to 0 with a transparent color, so the dialog shows no
             // outline unless both resources are provided.
-            SetDynamicResource(DialogBorderThicknessProperty, "CalvaRoNormalDialogBorderThickness");
+            SetDynamicResource(DialogBorderThicknessProperty, "SfPdfViewerNormalDialogBorderThickness");
         }
         #endregion
 

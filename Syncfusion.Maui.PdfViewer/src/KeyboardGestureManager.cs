@@ -8,13 +8,13 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Indicates PdfViewer object
         /// </summary>
-        CalvaRo m_pdfViewer;
+        SfPdfViewer m_pdfViewer;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="KeyboardGestureManager"/> class.
         /// </summary>
         /// <param name="pdfViewer">The pdf viewer instance.</param>
-        internal KeyboardGestureManager(CalvaRo pdfViewer)
+        internal KeyboardGestureManager(SfPdfViewer pdfViewer)
         {
             this.m_pdfViewer = pdfViewer;
             this.m_pdfViewer.AddKeyboardListener(this);

@@ -841,7 +841,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private List<Button> CreateOptions()
         {
-            var cancelButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Cancel"));
+            var cancelButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Cancel"));
             cancelButton.Clicked += CancelButton_Clicked;
 
             // The styling applies only when CreateTextButton returned a MaterialTextButton, which
@@ -872,7 +872,7 @@ namespace Syncfusion.Maui.PdfViewer
                 cancelMaterialTextButton.NormalCornerRadius = CancelButtonCornerRadius;
             }
 
-            var okButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Ok"));
+            var okButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Ok"));
             // CanExecute always returns true, so OK is never disabled and the disabled styles are
             // not used for it.
             OKCommand = new Command(ExecuteOkCommand, () => { return true; });
@@ -1009,9 +1009,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            // This registers the dialog under the CalvaRoTheme key. OnControlThemeChanged then
+            // This registers the dialog under the SfPdfViewerTheme key. OnControlThemeChanged then
             // binds each property to its theme resource.
-            this.InitializeThemeResources("CalvaRoTheme");
+            this.InitializeThemeResources("SfPdfViewerTheme");
         }
 
         #endregion
@@ -1025,60 +1025,60 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            SetDynamicResource(ListBoxDialogContainerBackgroundColorProperty, "CalvaRoNormalDialogBackgroundColor");
-            SetDynamicResource(ListBoxDialogContainerCornerRadiusProperty, "CalvaRoNormalDialogCornerRadius");
+            SetDynamicResource(ListBoxDialogContainerBackgroundColorProperty, "SfPdfViewerNormalDialogBackgroundColor");
+            SetDynamicResource(ListBoxDialogContainerCornerRadiusProperty, "SfPdfViewerNormalDialogCornerRadius");
 
-            SetDynamicResource(ListBoxDialogListNormalTextColorProperty, "CalvaRoNormalDialogListTextColor");
-            SetDynamicResource(ListBoxDialogListSelectedTextColorProperty, "CalvaRoSelectedDialogListTextColor");
+            SetDynamicResource(ListBoxDialogListNormalTextColorProperty, "SfPdfViewerNormalDialogListTextColor");
+            SetDynamicResource(ListBoxDialogListSelectedTextColorProperty, "SfPdfViewerSelectedDialogListTextColor");
 
-            SetDynamicResource(ListBoxDialogListNormalCheckBoxColorProperty, "CalvaRoNormalDialogNormalListCheckBoxColor");
-            SetDynamicResource(ListBoxDialogListSelectedCheckBoxColorProperty, "CalvaRoNormalDialogSelectedListCheckBoxColor");
+            SetDynamicResource(ListBoxDialogListNormalCheckBoxColorProperty, "SfPdfViewerNormalDialogNormalListCheckBoxColor");
+            SetDynamicResource(ListBoxDialogListSelectedCheckBoxColorProperty, "SfPdfViewerNormalDialogSelectedListCheckBoxColor");
 
-            SetDynamicResource(OkButtonTextColorProperty, "CalvaRoNormalDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonHoverTextColorProperty, "CalvaRoHoverDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonPressedTextColorProperty, "CalvaRoPressedDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonDisabledTextColorProperty, "CalvaRoDisabledDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonTextColorProperty, "SfPdfViewerNormalDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonHoverTextColorProperty, "SfPdfViewerHoverDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonPressedTextColorProperty, "SfPdfViewerPressedDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogOkButtonTextColor");
 
-            SetDynamicResource(OkButtonBackgroundColorProperty, "CalvaRoNormalDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonBackgroundColorProperty, "SfPdfViewerNormalDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogOkButtonBackgroundColor");
 
-            SetDynamicResource(OkButtonBorderColorProperty, "CalvaRoNormalDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonHoverBorderColorProperty, "CalvaRoHoverDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonPressedBorderColorProperty, "CalvaRoPressedDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonBorderColorProperty, "SfPdfViewerNormalDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogOkButtonBorderColor");
 
-            SetDynamicResource(OkButtonBorderThicknessProperty, "CalvaRoNormalDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonBorderThicknessProperty, "SfPdfViewerNormalDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogOkButtonBorderThickness");
 
-            SetDynamicResource(OkButtonFontSizeProperty, "CalvaRoNormalDialogOkButtonFontSize");
-            SetDynamicResource(OkButtonCornerRadiusProperty, "CalvaRoNormalDialogOkButtonCornerRadius");
+            SetDynamicResource(OkButtonFontSizeProperty, "SfPdfViewerNormalDialogOkButtonFontSize");
+            SetDynamicResource(OkButtonCornerRadiusProperty, "SfPdfViewerNormalDialogOkButtonCornerRadius");
 
-            SetDynamicResource(CancelButtonTextColorProperty, "CalvaRoNormalDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonHoverTextColorProperty, "CalvaRoHoverDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonPressedTextColorProperty, "CalvaRoPressedDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonDisabledTextColorProperty, "CalvaRoDisabledDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonTextColorProperty, "SfPdfViewerNormalDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonHoverTextColorProperty, "SfPdfViewerHoverDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonPressedTextColorProperty, "SfPdfViewerPressedDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogCancelButtonTextColor");
 
-            SetDynamicResource(CancelButtonBackgroundColorProperty, "CalvaRoNormalDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogCancelButtonBackgroundColor");
 
-            SetDynamicResource(CancelButtonBorderColorProperty, "CalvaRoNormalDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonHoverBorderColorProperty, "CalvaRoHoverDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonPressedBorderColorProperty, "CalvaRoPressedDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonBorderColorProperty, "SfPdfViewerNormalDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogCancelButtonBorderColor");
 
-            SetDynamicResource(CancelButtonBorderThicknessProperty, "CalvaRoNormalDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonBorderThicknessProperty, "SfPdfViewerNormalDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogCancelButtonBorderThickness");
 
-            SetDynamicResource(CancelButtonFontSizeProperty, "CalvaRoNormalDialogCancelButtonFontSize");
-            SetDynamicResource(CancelButtonCornerRadiusProperty, "CalvaRoNormalDialogCancelButtonCornerRadius");
+            SetDynamicResource(CancelButtonFontSizeProperty, "SfPdfViewerNormalDialogCancelButtonFontSize");
+            SetDynamicResource(CancelButtonCornerRadiusProperty, "SfPdfViewerNormalDialogCancelButtonCornerRadius");
         }
 
         public void OnCommonThemeChanged(string oldTheme, string newTheme)

@@ -18,7 +18,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Falls back to the English text when the resource lookup returns null.
         /// </summary>
-        private string matchcaseText = CalvaRoResources.GetLocalizedString("MatchCase") ?? "Match Case";
+        private string matchcaseText = SfPdfViewerResources.GetLocalizedString("MatchCase") ?? "Match Case";
 
         #endregion
 
@@ -94,7 +94,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Must run before the constructor reads the color properties, or they still hold their
             // registered defaults when copied onto the label and background.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -106,10 +106,10 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Dynamic resources track the theme dictionary, so each theme switch updates these
             // properties without resetting them by hand.
-            SetDynamicResource(MatchcaseLabelTextColorProperty, "CalvaRoMatchcaseLabelTextColor");
-            SetDynamicResource(MatchcaseToolbarBackgroundColorProperty, "CalvaRoMatchcaseToolbarBackgroundColor");
-            SetDynamicResource(MatchcaseLabelCheckBoxNormalColorProperty, "CalvaRoMatchcaseLabelCheckBoxNormalColor");
-            SetDynamicResource(MatchcaseLabelCheckboxIsCheckedColorProperty, "CalvaRoMatchcaseLabelCheckboxIsCheckedColor");
+            SetDynamicResource(MatchcaseLabelTextColorProperty, "SfPdfViewerMatchcaseLabelTextColor");
+            SetDynamicResource(MatchcaseToolbarBackgroundColorProperty, "SfPdfViewerMatchcaseToolbarBackgroundColor");
+            SetDynamicResource(MatchcaseLabelCheckBoxNormalColorProperty, "SfPdfViewerMatchcaseLabelCheckBoxNormalColor");
+            SetDynamicResource(MatchcaseLabelCheckboxIsCheckedColorProperty, "SfPdfViewerMatchcaseLabelCheckboxIsCheckedColor");
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="MatchCaseToolbar"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer instance.</param>
-        public MatchCaseToolbar(CalvaRo pdfviewer)
+        public MatchCaseToolbar(SfPdfViewer pdfviewer)
         {
             ApplyDynamicStyles();
             // The checkbox binding below resolves "IsMatchCase" against this context, so it has to

@@ -144,7 +144,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private List<Button> CreateOptions()
         {
-            closeButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Close"));
+            closeButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Close"));
             closeButton.FontAutoScalingEnabled = false;
             // For close dialog
             closeButton.Clicked += CloseButton_Clicked;

@@ -795,15 +795,15 @@ namespace Syncfusion.Maui.PdfViewer
 
         #region Constructor
         /// <summary>
-        /// Registers this instance with the theme system under the "CalvaRoTheme" key. The
-        /// resource keys bound in OnControlThemeChanged all start with "CalvaRo", so they need
+        /// Registers this instance with the theme system under the "SfPdfViewerTheme" key. The
+        /// resource keys bound in OnControlThemeChanged all start with "SfPdfViewer", so they need
         /// a dictionary from that control theme to resolve.
         /// </summary>
         public MessageDialogThemeSettings()
         {
             // If this call is removed, the theme callbacks are not set up for this object, and
             // every property keeps its hard-coded default.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
         #endregion
 
@@ -825,101 +825,101 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            // Key names follow the pattern CalvaRo + state (Normal, Hover, Pressed, Disabled)
+            // Key names follow the pattern SfPdfViewer + state (Normal, Hover, Pressed, Disabled)
             // + Dialog + part + property. A key that is misspelled here cannot be resolved and
             // silently leaves the default in place.
-            SetDynamicResource(OkButtonTextColorProperty, "CalvaRoNormalDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonHoverTextColorProperty, "CalvaRoHoverDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonPressedTextColorProperty, "CalvaRoPressedDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonDisabledTextColorProperty, "CalvaRoDisabledDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonTextColorProperty, "SfPdfViewerNormalDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonHoverTextColorProperty, "SfPdfViewerHoverDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonPressedTextColorProperty, "SfPdfViewerPressedDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogOkButtonTextColor");
             
             // All four OK button states are bound for background, border colour and border
             // thickness. A theme has to supply every state key it wants to change, because there
             // is no fallback from one state to another.
-            SetDynamicResource(OkButtonBackgroundColorProperty, "CalvaRoNormalDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonBackgroundColorProperty, "SfPdfViewerNormalDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogOkButtonBackgroundColor");
 
-            SetDynamicResource(OkButtonBorderColorProperty, "CalvaRoNormalDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonHoverBorderColorProperty, "CalvaRoHoverDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonPressedBorderColorProperty, "CalvaRoPressedDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonBorderColorProperty, "SfPdfViewerNormalDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogOkButtonBorderColor");
 
             // Thickness keys must resolve to a double resource. A theme value of another type
             // would not match the property type declared above.
-            SetDynamicResource(OkButtonBorderThicknessProperty, "CalvaRoNormalDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonBorderThicknessProperty, "SfPdfViewerNormalDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogOkButtonBorderThickness");
             
             // Font size and corner radius have only a Normal key, so these values stay the same in
             // every button state.
-            SetDynamicResource(OkButtonFontSizeProperty, "CalvaRoNormalDialogOkButtonFontSize");
-            SetDynamicResource(OkButtonCornerRadiusProperty, "CalvaRoNormalDialogOkButtonCornerRadius");
+            SetDynamicResource(OkButtonFontSizeProperty, "SfPdfViewerNormalDialogOkButtonFontSize");
+            SetDynamicResource(OkButtonCornerRadiusProperty, "SfPdfViewerNormalDialogOkButtonCornerRadius");
 
             // The Cancel block uses the same order and set of states as the OK block. Adding a
             // state to one block without the other makes the two buttons drift apart between
             // themes.
-            SetDynamicResource(CancelButtonTextColorProperty, "CalvaRoNormalDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonHoverTextColorProperty, "CalvaRoHoverDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonPressedTextColorProperty, "CalvaRoPressedDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonDisabledTextColorProperty, "CalvaRoDisabledDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonTextColorProperty, "SfPdfViewerNormalDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonHoverTextColorProperty, "SfPdfViewerHoverDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonPressedTextColorProperty, "SfPdfViewerPressedDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogCancelButtonTextColor");
 
-            SetDynamicResource(CancelButtonBackgroundColorProperty, "CalvaRoNormalDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogCancelButtonBackgroundColor");
 
-            SetDynamicResource(CancelButtonBorderColorProperty, "CalvaRoNormalDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonHoverBorderColorProperty, "CalvaRoHoverDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonPressedBorderColorProperty, "CalvaRoPressedDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonBorderColorProperty, "SfPdfViewerNormalDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogCancelButtonBorderColor");
 
-            SetDynamicResource(CancelButtonBorderThicknessProperty, "CalvaRoNormalDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonBorderThicknessProperty, "SfPdfViewerNormalDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogCancelButtonBorderThickness");
 
-            SetDynamicResource(CancelButtonFontSizeProperty, "CalvaRoNormalDialogCancelButtonFontSize");
-            SetDynamicResource(CancelButtonCornerRadiusProperty, "CalvaRoNormalDialogCancelButtonCornerRadius");
+            SetDynamicResource(CancelButtonFontSizeProperty, "SfPdfViewerNormalDialogCancelButtonFontSize");
+            SetDynamicResource(CancelButtonCornerRadiusProperty, "SfPdfViewerNormalDialogCancelButtonCornerRadius");
             
             // The close button gets Normal, Hover and Pressed keys only, matching the properties
             // declared for it. There are no Disabled keys to bind.
-            SetDynamicResource(CloseButtonBackgroundColorProperty, "CalvaRoNormalDialogCloseButtonBackgroundColor");
-            SetDynamicResource(CloseButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCloseButtonBackgroundColor");
-            SetDynamicResource(CloseButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCloseButtonBackgroundColor");
 
             // The close button's border settings apply to its icon border rather than to a button
             // frame, so a theme must supply the IconBorder keys to change them.
-            SetDynamicResource(CloseButtonIconBorderColorProperty, "CalvaRoNormalDialogCloseButtonIconBorderColor");
-            SetDynamicResource(CloseButtonHoverIconBorderColorProperty, "CalvaRoHoverDialogCloseButtonIconBorderColor");
-            SetDynamicResource(CloseButtonPressedIconBorderColorProperty, "CalvaRoPressedDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonIconBorderColorProperty, "SfPdfViewerNormalDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonHoverIconBorderColorProperty, "SfPdfViewerHoverDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonPressedIconBorderColorProperty, "SfPdfViewerPressedDialogCloseButtonIconBorderColor");
 
-            SetDynamicResource(CloseButtonIconBorderThicknessProperty, "CalvaRoNormalDialogCloseButtonIconBorderThickness");
-            SetDynamicResource(CloseButtonHoverIconBorderThicknessProperty, "CalvaRoHoverDialogCloseButtonIconBorderThickness");
-            SetDynamicResource(CloseButtonPressedIconBorderThicknessProperty, "CalvaRoPressedDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonIconBorderThicknessProperty, "SfPdfViewerNormalDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonHoverIconBorderThicknessProperty, "SfPdfViewerHoverDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonPressedIconBorderThicknessProperty, "SfPdfViewerPressedDialogCloseButtonIconBorderThickness");
             
             // The close button font size has only a Normal key. It likely sizes the icon glyph the
             // close button shows.
-            SetDynamicResource(CloseButtonFontSizeProperty, "CalvaRoNormalDialogCloseButtonFontSize");
-            SetDynamicResource(CloseButtonIconForegroundColorProperty, "CalvaRoNormalDialogCloseButtonIconForegroundColor");
-            SetDynamicResource(CloseButtonHoverIconForegroundColorProperty, "CalvaRoHoverDialogCloseButtonIconForegroundColor");
-            SetDynamicResource(CloseButtonPressedIconForegroundColorProperty, "CalvaRoPressedDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonFontSizeProperty, "SfPdfViewerNormalDialogCloseButtonFontSize");
+            SetDynamicResource(CloseButtonIconForegroundColorProperty, "SfPdfViewerNormalDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonHoverIconForegroundColorProperty, "SfPdfViewerHoverDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonPressedIconForegroundColorProperty, "SfPdfViewerPressedDialogCloseButtonIconForegroundColor");
             
             // Title, description and frame settings have only Normal keys, because the dialog body
             // has no interaction states.
-            SetDynamicResource(DialogTitleFontSizeProperty, "CalvaRoNormalDialogTitleFontSize");
-            SetDynamicResource(DialogTitleTextColorProperty, "CalvaRoNormalDialogTitleTextColor");
+            SetDynamicResource(DialogTitleFontSizeProperty, "SfPdfViewerNormalDialogTitleFontSize");
+            SetDynamicResource(DialogTitleTextColorProperty, "SfPdfViewerNormalDialogTitleTextColor");
             
-            SetDynamicResource(DialogDescriptionFontSizeProperty, "CalvaRoNormalDialogDescriptionFontSize");
-            SetDynamicResource(DialogDescriptionTextColorProperty, "CalvaRoNormalDialogDescriptionTextColor");
+            SetDynamicResource(DialogDescriptionFontSizeProperty, "SfPdfViewerNormalDialogDescriptionFontSize");
+            SetDynamicResource(DialogDescriptionTextColorProperty, "SfPdfViewerNormalDialogDescriptionTextColor");
             // The dialog's corner radius, background and border are bound together so that a theme
             // switch changes the whole frame in one pass.
-            SetDynamicResource(DialogCornerRadiusProperty, "CalvaRoNormalDialogCornerRadius");
-            SetDynamicResource(DialogBackgroundColorProperty, "CalvaRoNormalDialogBackgroundColor");
-            SetDynamicResource(DialogBorderColorProperty, "CalvaRoNormalDialogBorderColor");
-            SetDynamicResource(DialogBorderThicknessProperty, "CalvaRoNormalDialogBorderThickness");
+            SetDynamicResource(DialogCornerRadiusProperty, "SfPdfViewerNormalDialogCornerRadius");
+            SetDynamicResource(DialogBackgroundColorProperty, "SfPdfViewerNormalDialogBackgroundColor");
+            SetDynamicResource(DialogBorderColorProperty, "SfPdfViewerNormalDialogBorderColor");
+            SetDynamicResource(DialogBorderThicknessProperty, "SfPdfViewerNormalDialogBorderThickness");
         }
         #endregion
     }

@@ -57,7 +57,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="newTheme">The new theme name.</param>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            SetDynamicResource(MoreOptionToolbarLayoutBackgroundColorProperty, "CalvaRoMoreOptionToolbarLayoutBackgroundColor");
+            SetDynamicResource(MoreOptionToolbarLayoutBackgroundColorProperty, "SfPdfViewerMoreOptionToolbarLayoutBackgroundColor");
         }
 
         /// <summary>

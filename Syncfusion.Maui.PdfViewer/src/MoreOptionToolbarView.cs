@@ -20,17 +20,17 @@ namespace Syncfusion.Maui.PdfViewer
 
         private Microsoft.Maui.Controls.View? iconView;
 
-        CalvaRo? pdfViewer;
+        SfPdfViewer? pdfViewer;
 
-        string outlineText= CalvaRoResources.GetLocalizedString("Outline") ?? "Outline";
+        string outlineText= SfPdfViewerResources.GetLocalizedString("Outline") ?? "Outline";
 
-        string printText = CalvaRoResources.GetLocalizedString("Print") ?? "Print";
+        string printText = SfPdfViewerResources.GetLocalizedString("Print") ?? "Print";
 
         #endregion
 
         #region Constructor
 
-        public MoreOptionToolbarView(CalvaRo pdfviewer)
+        public MoreOptionToolbarView(SfPdfViewer pdfviewer)
         {
             pdfViewer = pdfviewer;
             Name = "MoreOptionToolbar";

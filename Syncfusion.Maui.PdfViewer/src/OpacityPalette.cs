@@ -12,7 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
     {
         #region Fields
 
-        private CalvaRo pdfViewer;
+        private SfPdfViewer pdfViewer;
 
         private Grid opacityGrid { get; set; }
 
@@ -31,8 +31,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes a new instance of the <see cref="OpacityPalette"/> class.
         /// </summary>
-        /// <param name="pdfviewer">The CalvaRo instance.</param>
-        internal OpacityPalette(CalvaRo pdfviewer)
+        /// <param name="pdfviewer">The SfPdfViewer instance.</param>
+        internal OpacityPalette(SfPdfViewer pdfviewer)
         {
             OpacityBorder = new Border()
             {
@@ -102,7 +102,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             opacityGrid.Add(new Label()
             {
-                Text = CalvaRoResources.GetLocalizedString("Opacity"),
+                Text = SfPdfViewerResources.GetLocalizedString("Opacity"),
                 FontSize = 14,
                 FontAutoScalingEnabled = false,
                 TextColor = pdfViewer?.ToolbarDesktopTextColor,

@@ -486,7 +486,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Tooltip text for the add button. The English text is used when no localized string is
         /// found.
         /// </summary>
-        private string customBookmarkText = CalvaRoResources.GetLocalizedString("AddBookmark") ?? "Add bookmark";
+        private string customBookmarkText = SfPdfViewerResources.GetLocalizedString("AddBookmark") ?? "Add bookmark";
         #endregion
 
         #region Internal properties
@@ -1158,8 +1158,8 @@ namespace Syncfusion.Maui.PdfViewer
             // same lookups, so the two must stay in step.
             var listItems = new ObservableCollection<ContextMenuItem>()
                                     {
-                                        new ContextMenuItem(CalvaRoResources.GetLocalizedString("Rename"), "\uE756"),
-                                        new ContextMenuItem(CalvaRoResources.GetLocalizedString("Delete"), "\uE70F")
+                                        new ContextMenuItem(SfPdfViewerResources.GetLocalizedString("Rename"), "\uE756"),
+                                        new ContextMenuItem(SfPdfViewerResources.GetLocalizedString("Delete"), "\uE70F")
                                     };
 
             editListItem = new SfListView()
@@ -1255,11 +1255,11 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (e.DataItem is ContextMenuItem context)
             {
-                if (context.Name == CalvaRoResources.GetLocalizedString("Rename"))
+                if (context.Name == SfPdfViewerResources.GetLocalizedString("Rename"))
                 {
                     RenameCustomBookmarkItem();
                 }             
-                else if (context.Name == CalvaRoResources.GetLocalizedString("Delete"))
+                else if (context.Name == SfPdfViewerResources.GetLocalizedString("Delete"))
                 {
                     DeleteCustomBookmarkItem();
                 }
@@ -1620,7 +1620,7 @@ namespace Syncfusion.Maui.PdfViewer
                     {
                         noBookmarksLabel = new Label();
                         noBookmarksLabel.FontAttributes = FontAttributes.Bold;
-                        noBookmarksLabel.Text = CalvaRoResources.GetLocalizedString("NoOutline");
+                        noBookmarksLabel.Text = SfPdfViewerResources.GetLocalizedString("NoOutline");
                         noBookmarksLabel.FontSize = 16;
                         noBookmarksLabel.FontAutoScalingEnabled = false;
                         noBookmarksLabel.TextColor = OutlineNoOutlineNormalTextColor;
@@ -1679,7 +1679,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     noCustomBookmarksLabel = new Label();
                     noCustomBookmarksLabel.FontAttributes = FontAttributes.Bold;
-                    noCustomBookmarksLabel.Text = CalvaRoResources.GetLocalizedString("NoBookmarks");
+                    noCustomBookmarksLabel.Text = SfPdfViewerResources.GetLocalizedString("NoBookmarks");
                     noCustomBookmarksLabel.FontSize = 16;
                     noCustomBookmarksLabel.FontAutoScalingEnabled = false;
                     noCustomBookmarksLabel.TextColor = OutlineNoBookMarkTextColor;
@@ -1760,7 +1760,7 @@ namespace Syncfusion.Maui.PdfViewer
             Label titleLabel = new Label()
             {
                 FontAttributes = FontAttributes.Bold,
-                Text = CalvaRoResources.GetLocalizedString("Outline")
+                Text = SfPdfViewerResources.GetLocalizedString("Outline")
             };
             // A fixed width with tail truncation, so a long localized title cannot push the close
             // button out of its column.
@@ -2419,7 +2419,7 @@ namespace Syncfusion.Maui.PdfViewer
 
 
         /// <summary>
-        /// Used to clear the selected item when the index is changed in the calvaRo
+        /// Used to clear the selected item when the index is changed in the SfPdfViewer
         /// </summary>
         internal void ClearSelection()
         {
@@ -2434,9 +2434,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal void Close()
         {
-            if (this.Parent is CalvaRo pdfViewer)
+            if (this.Parent is SfPdfViewer pdfViewer)
             {
-                pdfViewer.SetValue(CalvaRo.IsOutlineViewVisibleProperty, false);
+                pdfViewer.SetValue(SfPdfViewer.IsOutlineViewVisibleProperty, false);
                 DispatcherUtils.Dispatch(this, () =>
                 {
                     pdfViewer.Children.Remove(this);
@@ -2478,64 +2478,64 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            this.SetDynamicResource(OutlineHoverColorProperty, "CalvaRoNormalContextMenuHoverColor");
-            this.SetDynamicResource(OutlineTitleFontSizeProperty, "CalvaRoNormalOutlineTitleFontSize");
-            this.SetDynamicResource(OutlineTitleTextColorProperty, "CalvaRoNormalOutlineTitleTextColor");
-            this.SetDynamicResource(OutlineTabViewContainerBackgroundProperty, "CalvaRoOutlineTabViewContainerBackgroundColor");
-            this.SetDynamicResource(OutlineNoBookMarkTextColorProperty, "CalvaRoOutlineNoBookMarkTextColor");
-            this.SetDynamicResource(OutlineExpanderFontSizeProperty, "CalvaRoNormalOutlineExpanderFontSize");
-            this.SetDynamicResource(OutlineExpanderCornerRadiusProperty, "CalvaRoNormalOutlineExpanderCornerRadius");
-            this.SetDynamicResource(OutlineExpanderBackgroundColorProperty, "CalvaRoNormalOutlineExpanderBackgroundColor");
-            this.SetDynamicResource(OutlineExpanderHoverBackgroundColorProperty, "CalvaRoHoverOutlineExpanderBackgroundColor");
-            this.SetDynamicResource(OutlineExpanderPressedBackgroundColorProperty, "CalvaRoPressedOutlineExpanderBackgroundColor");
-            this.SetDynamicResource(OutlineExpanderIconBorderColorProperty, "CalvaRoNormalOutlineExpanderButtonIconBorderColor");
-            this.SetDynamicResource(OutlineExpanderHoverIconBorderColorProperty, "CalvaRoHoverOutlineExpanderButtonIconBorderColor");
-            this.SetDynamicResource(OutlineExpanderPressedIconBorderColorProperty, "CalvaRoPressedOutlineExpanderButtonIconBorderColor");
-            this.SetDynamicResource(OutlineExpanderIconBorderThicknessProperty, "CalvaRoNormalOutlineExpanderButtonIconBorderThickness");
-            this.SetDynamicResource(OutlineExpanderHoverIconBorderThicknessProperty, "CalvaRoHoverOutlineExpanderButtonIconBorderThickness");
-            this.SetDynamicResource(OutlineExpanderPressedIconBorderThicknessProperty, "CalvaRoPressedOutlineExpanderButtonIconBorderThickness");
-            this.SetDynamicResource(OutlineExpanderIconForegroundColorProperty, "CalvaRoNormalOutlineExpanderButtonIconForegroundColor");
-            this.SetDynamicResource(OutlineExpanderHoverIconForegroundColorProperty, "CalvaRoHoverOutlineExpanderButtonIconForegroundColor");
-            this.SetDynamicResource(OutlineExpanderPressedIconForegroundColorProperty, "CalvaRoPressedOutlineExpanderButtonIconForegroundColor");
-            this.SetDynamicResource(OutlineSeparatorBackgroundColorProperty, "CalvaRoNormalOutlineSeparatorBackgroundColor");
-            this.SetDynamicResource(OutlineContainerBackgroundColorProperty, "CalvaRoNormalOutlineContainerBackgroundColor");
-            this.SetDynamicResource(OutlineTitleLabelFontSizeProperty, "CalvaRoNormalOutlineTitleLabelFontSize");
-            this.SetDynamicResource(OutlineTitleLabelTextColorProperty, "CalvaRoNormalOutlineTitleLabelTextColor");
-            this.SetDynamicResource(OutlineCloseButtonBackgroundColorProperty, "CalvaRoNormalOutlineCloseButtonBackgroundColor");
-            this.SetDynamicResource(OutlineCloseButtonHoverBackgroundColorProperty, "CalvaRoHoverOutlineCloseButtonBackgroundColor");
-            this.SetDynamicResource(OutlineCloseButtonPressedBackgroundColorProperty, "CalvaRoPressedOutlineCloseButtonBackgroundColor");
-            this.SetDynamicResource(OutlineCloseButtonFontSizeProperty, "CalvaRoNormalOutlineCloseButtonFontSize");
-            this.SetDynamicResource(OutlineCloseButtonIconBorderColorProperty, "CalvaRoNormalOutlineCloseButtonIconBorderColor");
-            this.SetDynamicResource(OutlineCloseButtonHoverIconBorderColorProperty, "CalvaRoHoverOutlineCloseButtonIconBorderColor");
-            this.SetDynamicResource(OutlineCloseButtonPressedIconBorderColorProperty, "CalvaRoPressedOutlineCloseButtonIconBorderColor");
-            this.SetDynamicResource(OutlineCloseButtonIconBorderThicknessProperty, "CalvaRoNormalOutlineCloseButtonIconBorderThickness");
-            this.SetDynamicResource(OutlineCloseButtonHoverIconBorderThicknessProperty, "CalvaRoHoverOutlineCloseButtonIconBorderThickness");
-            this.SetDynamicResource(OutlineCloseButtonPressedIconBorderThicknessProperty, "CalvaRoPressedOutlineCloseButtonIconBorderThickness");
-            this.SetDynamicResource(OutlineCloseButtonIconForegroundColorProperty, "CalvaRoNormalOutlineCloseButtonIconForegroundColor");
-            this.SetDynamicResource(OutlineCloseButtonHoverIconForegroundColorProperty, "CalvaRoHoverOutlineCloseButtonIconForegroundColor");
-            this.SetDynamicResource(OutlineCloseButtonPressedIconForegroundColorProperty, "CalvaRoPressedOutlineCloseButtonIconForegroundColor");
-            this.SetDynamicResource(BookmarkMoreIconNormalBackgroundColorProperty, "CalvaRoNormalBookmarkMoreIconBackgroundColor");
-            this.SetDynamicResource(BookmarkMoreIconHoverBackgroundColorProperty, "CalvaRoHoverBookmarkMoreIconBackgroundColor");
-            this.SetDynamicResource(BookmarkMoreIconPressedBackgroundColorProperty, "CalvaRoPressedBookmarkMoreIconBackgroundColor");
-            this.SetDynamicResource(BookmarkMoreIconNormalForegroundColorProperty, "CalvaRoNormalBookmarkMoreIconForegroundColor");
-            this.SetDynamicResource(BookmarkMoreIconHoverForegroundColorProperty, "CalvaRoHoverBookmarkMoreIconForegroundColor");
-            this.SetDynamicResource(BookmarkMoreIconPressedForegroundColorProperty, "CalvaRoPressedBookmarkMoreIconForegroundColor");
-            this.SetDynamicResource(BookmarkEditMenuItemBackgroundColorProperty, "CalvaRoNormalBookmarkEditMenuItemBackgroundColor");
-            this.SetDynamicResource(BookmarkEditMenuItemIconColorProperty, "CalvaRoNormalBookmarkEditMenuItemIconColor");
-            this.SetDynamicResource(OutlineEditMenuItemHoverBackgroundColorProperty, "CalvaRoNormalOutlineMenuItemHoverBackgroundColor");
-			this.SetDynamicResource(BookmarkButtonDisableBackgroundColorProperty, "CalvaRoDisableBookmarkButtonBackgroundColor");
-			this.SetDynamicResource(BookmarkButtonDisableForegroundColorProperty, "CalvaRoDisableBookmarkButtonForegroundColor");
-			this.SetDynamicResource(BookmarkButtonBackgroundColorProperty, "CalvaRoNormalBookmarkButtonBackgroundColor");
-			this.SetDynamicResource(BookmarkButtonForegroundColorProperty, "CalvaRoNormalBookmarkButtonForegroundColor");
-			this.SetDynamicResource(BookmarkEditMenuItemTextColorProperty, "CalvaRoNormalBookmarkEditMenuItemTextColor");
-            this.SetDynamicResource(OutlineNoOutLineNormalTextColorProperty, "CalvaRoOutlineNoOutlineNormalTextColor");
-            this.SetDynamicResource(BookmarkRenameCloseIconNormalBackgroundColorProperty, "CalvaRoNormalBookmarkRenameCloseIconBackgroundColor");
-            this.SetDynamicResource(BookmarkRenameCloseIconHoverBackgroundColorProperty, "CalvaRoHoverBookmarkRenameCloseIconBackgroundColor");
-            this.SetDynamicResource(BookmarkRenameCloseIconPressedBackgroundColorProperty, "CalvaRoPressedBookmarkRenameCloseIconBackgroundColor");
-            this.SetDynamicResource(BookmarkRenameCloseIconNormalForegroundColorProperty, "CalvaRoNormalBookmarkRenameCloseIconForegroundColor");
-            this.SetDynamicResource(BookmarkRenameCloseIconHoverForegroundColorProperty, "CalvaRoHoverBookmarkRenameCloseIconForegroundColor");
-            this.SetDynamicResource(BookmarkRenameCloseIconPressedForegroundColorProperty, "CalvaRoPressedBookmarkRenameCloseIconForegroundColor");
-            this.SetDynamicResource(BookmarkTextInputFocusedStrokeColorProperty, "CalvaRoBookmarkTextInputFocusedStrokeColor");
+            this.SetDynamicResource(OutlineHoverColorProperty, "SfPdfViewerNormalContextMenuHoverColor");
+            this.SetDynamicResource(OutlineTitleFontSizeProperty, "SfPdfViewerNormalOutlineTitleFontSize");
+            this.SetDynamicResource(OutlineTitleTextColorProperty, "SfPdfViewerNormalOutlineTitleTextColor");
+            this.SetDynamicResource(OutlineTabViewContainerBackgroundProperty, "SfPdfViewerOutlineTabViewContainerBackgroundColor");
+            this.SetDynamicResource(OutlineNoBookMarkTextColorProperty, "SfPdfViewerOutlineNoBookMarkTextColor");
+            this.SetDynamicResource(OutlineExpanderFontSizeProperty, "SfPdfViewerNormalOutlineExpanderFontSize");
+            this.SetDynamicResource(OutlineExpanderCornerRadiusProperty, "SfPdfViewerNormalOutlineExpanderCornerRadius");
+            this.SetDynamicResource(OutlineExpanderBackgroundColorProperty, "SfPdfViewerNormalOutlineExpanderBackgroundColor");
+            this.SetDynamicResource(OutlineExpanderHoverBackgroundColorProperty, "SfPdfViewerHoverOutlineExpanderBackgroundColor");
+            this.SetDynamicResource(OutlineExpanderPressedBackgroundColorProperty, "SfPdfViewerPressedOutlineExpanderBackgroundColor");
+            this.SetDynamicResource(OutlineExpanderIconBorderColorProperty, "SfPdfViewerNormalOutlineExpanderButtonIconBorderColor");
+            this.SetDynamicResource(OutlineExpanderHoverIconBorderColorProperty, "SfPdfViewerHoverOutlineExpanderButtonIconBorderColor");
+            this.SetDynamicResource(OutlineExpanderPressedIconBorderColorProperty, "SfPdfViewerPressedOutlineExpanderButtonIconBorderColor");
+            this.SetDynamicResource(OutlineExpanderIconBorderThicknessProperty, "SfPdfViewerNormalOutlineExpanderButtonIconBorderThickness");
+            this.SetDynamicResource(OutlineExpanderHoverIconBorderThicknessProperty, "SfPdfViewerHoverOutlineExpanderButtonIconBorderThickness");
+            this.SetDynamicResource(OutlineExpanderPressedIconBorderThicknessProperty, "SfPdfViewerPressedOutlineExpanderButtonIconBorderThickness");
+            this.SetDynamicResource(OutlineExpanderIconForegroundColorProperty, "SfPdfViewerNormalOutlineExpanderButtonIconForegroundColor");
+            this.SetDynamicResource(OutlineExpanderHoverIconForegroundColorProperty, "SfPdfViewerHoverOutlineExpanderButtonIconForegroundColor");
+            this.SetDynamicResource(OutlineExpanderPressedIconForegroundColorProperty, "SfPdfViewerPressedOutlineExpanderButtonIconForegroundColor");
+            this.SetDynamicResource(OutlineSeparatorBackgroundColorProperty, "SfPdfViewerNormalOutlineSeparatorBackgroundColor");
+            this.SetDynamicResource(OutlineContainerBackgroundColorProperty, "SfPdfViewerNormalOutlineContainerBackgroundColor");
+            this.SetDynamicResource(OutlineTitleLabelFontSizeProperty, "SfPdfViewerNormalOutlineTitleLabelFontSize");
+            this.SetDynamicResource(OutlineTitleLabelTextColorProperty, "SfPdfViewerNormalOutlineTitleLabelTextColor");
+            this.SetDynamicResource(OutlineCloseButtonBackgroundColorProperty, "SfPdfViewerNormalOutlineCloseButtonBackgroundColor");
+            this.SetDynamicResource(OutlineCloseButtonHoverBackgroundColorProperty, "SfPdfViewerHoverOutlineCloseButtonBackgroundColor");
+            this.SetDynamicResource(OutlineCloseButtonPressedBackgroundColorProperty, "SfPdfViewerPressedOutlineCloseButtonBackgroundColor");
+            this.SetDynamicResource(OutlineCloseButtonFontSizeProperty, "SfPdfViewerNormalOutlineCloseButtonFontSize");
+            this.SetDynamicResource(OutlineCloseButtonIconBorderColorProperty, "SfPdfViewerNormalOutlineCloseButtonIconBorderColor");
+            this.SetDynamicResource(OutlineCloseButtonHoverIconBorderColorProperty, "SfPdfViewerHoverOutlineCloseButtonIconBorderColor");
+            this.SetDynamicResource(OutlineCloseButtonPressedIconBorderColorProperty, "SfPdfViewerPressedOutlineCloseButtonIconBorderColor");
+            this.SetDynamicResource(OutlineCloseButtonIconBorderThicknessProperty, "SfPdfViewerNormalOutlineCloseButtonIconBorderThickness");
+            this.SetDynamicResource(OutlineCloseButtonHoverIconBorderThicknessProperty, "SfPdfViewerHoverOutlineCloseButtonIconBorderThickness");
+            this.SetDynamicResource(OutlineCloseButtonPressedIconBorderThicknessProperty, "SfPdfViewerPressedOutlineCloseButtonIconBorderThickness");
+            this.SetDynamicResource(OutlineCloseButtonIconForegroundColorProperty, "SfPdfViewerNormalOutlineCloseButtonIconForegroundColor");
+            this.SetDynamicResource(OutlineCloseButtonHoverIconForegroundColorProperty, "SfPdfViewerHoverOutlineCloseButtonIconForegroundColor");
+            this.SetDynamicResource(OutlineCloseButtonPressedIconForegroundColorProperty, "SfPdfViewerPressedOutlineCloseButtonIconForegroundColor");
+            this.SetDynamicResource(BookmarkMoreIconNormalBackgroundColorProperty, "SfPdfViewerNormalBookmarkMoreIconBackgroundColor");
+            this.SetDynamicResource(BookmarkMoreIconHoverBackgroundColorProperty, "SfPdfViewerHoverBookmarkMoreIconBackgroundColor");
+            this.SetDynamicResource(BookmarkMoreIconPressedBackgroundColorProperty, "SfPdfViewerPressedBookmarkMoreIconBackgroundColor");
+            this.SetDynamicResource(BookmarkMoreIconNormalForegroundColorProperty, "SfPdfViewerNormalBookmarkMoreIconForegroundColor");
+            this.SetDynamicResource(BookmarkMoreIconHoverForegroundColorProperty, "SfPdfViewerHoverBookmarkMoreIconForegroundColor");
+            this.SetDynamicResource(BookmarkMoreIconPressedForegroundColorProperty, "SfPdfViewerPressedBookmarkMoreIconForegroundColor");
+            this.SetDynamicResource(BookmarkEditMenuItemBackgroundColorProperty, "SfPdfViewerNormalBookmarkEditMenuItemBackgroundColor");
+            this.SetDynamicResource(BookmarkEditMenuItemIconColorProperty, "SfPdfViewerNormalBookmarkEditMenuItemIconColor");
+            this.SetDynamicResource(OutlineEditMenuItemHoverBackgroundColorProperty, "SfPdfViewerNormalOutlineMenuItemHoverBackgroundColor");
+			this.SetDynamicResource(BookmarkButtonDisableBackgroundColorProperty, "SfPdfViewerDisableBookmarkButtonBackgroundColor");
+			this.SetDynamicResource(BookmarkButtonDisableForegroundColorProperty, "SfPdfViewerDisableBookmarkButtonForegroundColor");
+			this.SetDynamicResource(BookmarkButtonBackgroundColorProperty, "SfPdfViewerNormalBookmarkButtonBackgroundColor");
+			this.SetDynamicResource(BookmarkButtonForegroundColorProperty, "SfPdfViewerNormalBookmarkButtonForegroundColor");
+			this.SetDynamicResource(BookmarkEditMenuItemTextColorProperty, "SfPdfViewerNormalBookmarkEditMenuItemTextColor");
+            this.SetDynamicResource(OutlineNoOutLineNormalTextColorProperty, "SfPdfViewerOutlineNoOutlineNormalTextColor");
+            this.SetDynamicResource(BookmarkRenameCloseIconNormalBackgroundColorProperty, "SfPdfViewerNormalBookmarkRenameCloseIconBackgroundColor");
+            this.SetDynamicResource(BookmarkRenameCloseIconHoverBackgroundColorProperty, "SfPdfViewerHoverBookmarkRenameCloseIconBackgroundColor");
+            this.SetDynamicResource(BookmarkRenameCloseIconPressedBackgroundColorProperty, "SfPdfViewerPressedBookmarkRenameCloseIconBackgroundColor");
+            this.SetDynamicResource(BookmarkRenameCloseIconNormalForegroundColorProperty, "SfPdfViewerNormalBookmarkRenameCloseIconForegroundColor");
+            this.SetDynamicResource(BookmarkRenameCloseIconHoverForegroundColorProperty, "SfPdfViewerHoverBookmarkRenameCloseIconForegroundColor");
+            this.SetDynamicResource(BookmarkRenameCloseIconPressedForegroundColorProperty, "SfPdfViewerPressedBookmarkRenameCloseIconForegroundColor");
+            this.SetDynamicResource(BookmarkTextInputFocusedStrokeColorProperty, "SfPdfViewerBookmarkTextInputFocusedStrokeColor");
 		}
 
 		/// <summary>
@@ -2544,7 +2544,7 @@ namespace Syncfusion.Maui.PdfViewer
 		/// </summary>
 		private void ApplyDynamicStyles()
 		{
-		        ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+		        ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
 		}
  
 		public void OnCommonThemeChanged(string oldTheme, string newTheme)

@@ -94,7 +94,7 @@ namespace Syncfusion.Maui.PdfViewer
         public void SetPageCountLabelText(int pageCount)
         {
             if (this.pageCountLabel != null)
-                this.pageCountLabel.Text = CalvaRoResources.GetLocalizedString("of") + " " + Convert.ToString(pageCount);
+                this.pageCountLabel.Text = SfPdfViewerResources.GetLocalizedString("of") + " " + Convert.ToString(pageCount);
         }
 
         /// <summary>
@@ -129,15 +129,15 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
             // Dynamic resources tie both colours to theme keys, so later theme switches update the
             // properties without rebuilding the view.
-            SetDynamicResource(PageCountLabelBackgroundColorProperty, "CalvaRoPageCountLabelBackgroundColor");
-            SetDynamicResource(PageCountLabelTextColorProperty, "CalvaRoPageCountLabelTextColor");
+            SetDynamicResource(PageCountLabelBackgroundColorProperty, "SfPdfViewerPageCountLabelBackgroundColor");
+            SetDynamicResource(PageCountLabelTextColorProperty, "SfPdfViewerPageCountLabelTextColor");
         }
 
         /// <summary>

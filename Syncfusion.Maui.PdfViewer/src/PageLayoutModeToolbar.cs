@@ -9,21 +9,21 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class PageLayoutModeToolbar : Toolbar
     {
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
         private View? iconView;
         private ToolbarItem? selectedToolbarItem;
         private ToolbarItem? pdfViewerToolbarItem;
         /// <summary>
         /// Falls back to the English text when no localized string is found.
         /// </summary>
-        private string continuousPageText = CalvaRoResources.GetLocalizedString("ContinuousPage") ?? "Continuous page";
-        private string pageByPageText = CalvaRoResources.GetLocalizedString("PageByPage") ?? "Page by page";
+        private string continuousPageText = SfPdfViewerResources.GetLocalizedString("ContinuousPage") ?? "Continuous page";
+        private string pageByPageText = SfPdfViewerResources.GetLocalizedString("PageByPage") ?? "Page by page";
 
         /// <summary>
         /// Initializes a new instance of the <see cref="PageLayoutModeToolbar"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer.</param>
-        internal PageLayoutModeToolbar(CalvaRo pdfviewer)
+        internal PageLayoutModeToolbar(SfPdfViewer pdfviewer)
         {
             this.pdfViewer = pdfviewer;
             this.Name = "PageSettingsToolbar";
@@ -140,7 +140,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (e?.NewToolbarItem?.View is not null)
             {
                 // The key is what gets announced for accessibility, not the localized label.
-                CalvaRoExtensions.SetAccessibility(e.NewToolbarItem.View, text, "", SemanticHeadingLevel.None);
+                SfPdfViewerExtensions.SetAccessibility(e.NewToolbarItem.View, text, "", SemanticHeadingLevel.None);
             }
             // Hides the more-options, page settings and zoom menus and the outline view before
             // switching mode, so no other menu stays open over the pages.

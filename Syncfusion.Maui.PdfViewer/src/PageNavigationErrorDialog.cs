@@ -142,7 +142,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private List<Button> CreateOptions()
         {
-            okButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Ok"));
+            okButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Ok"));
             okButton.FontAutoScalingEnabled = false;
             // OK only closes the dialog and carries no other action.
             okButton.Clicked += CloseButton_Clicked;

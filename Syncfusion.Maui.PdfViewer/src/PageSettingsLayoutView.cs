@@ -2,7 +2,7 @@ using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Themes;
 using System.ComponentModel;
 
-using static Syncfusion.Maui.PdfViewer.CalvaRo;
+using static Syncfusion.Maui.PdfViewer.SfPdfViewer;
 
 namespace Syncfusion.Maui.PdfViewer
 {
@@ -42,7 +42,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 // Expects the viewer three levels above the toolbar; with any other nesting it
                 // quits without touching the highlights.
-                CalvaRo? viewer = toolbar.Parent?.Parent?.Parent as CalvaRo;
+                SfPdfViewer? viewer = toolbar.Parent?.Parent?.Parent as SfPdfViewer;
                 if (viewer == null) return;
 
                 // Any mode other than Continuous is treated as page by page.
@@ -65,7 +65,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         /// <summary>
         /// Defaults to a light fill until the theme supplies
-        /// CalvaRoPageLayoutViewBackgroundColor.
+        /// SfPdfViewerPageLayoutViewBackgroundColor.
         /// </summary>
         private static readonly BindableProperty PageSettingsLayoutViewBackgroundColorProperty =
            BindableProperty.Create(nameof(PageSettingsLayoutViewBackgroundColor), typeof(Color), typeof(StampViewDialog), Color.FromArgb("#F7F2FB"), BindingMode.OneWay);
@@ -78,14 +78,14 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
         /// <summary>
         /// Binds the background to the theme key so later theme switches update it automatically.
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            SetDynamicResource(PageSettingsLayoutViewBackgroundColorProperty, "CalvaRoPageLayoutViewBackgroundColor");
+            SetDynamicResource(PageSettingsLayoutViewBackgroundColorProperty, "SfPdfViewerPageLayoutViewBackgroundColor");
         }
 
         public void OnCommonThemeChanged(string oldTheme, string newTheme)

@@ -66,7 +66,7 @@ namespace Syncfusion.Maui.PdfViewer
         private SfListView? listView;
         private Border? border;
         private SfListView? zoomListView;
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
         private Label? iconNameLabel;
         private Label? iconLabel;
 
@@ -77,8 +77,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes a new instance of the <see cref="PageSizeListView"/> class.
         /// </summary>
-        /// <param name="pdfviewer">CalvaRo context</param>
-        public PageSizeListView(CalvaRo pdfviewer)
+        /// <param name="pdfviewer">SfPdfViewer context</param>
+        public PageSizeListView(SfPdfViewer pdfviewer)
         {
             // Theme resources are set up before InitializeComponent, so the colours read into the
             // border and item template come from the theme rather than the property defaults;
@@ -93,8 +93,8 @@ namespace Syncfusion.Maui.PdfViewer
                 // in Icon and leave IconName unset, so only the icon label shows text for them.
                 listView.ItemsSource = new List<AnnotationButtonItem>()
                 {
-                    new AnnotationButtonItem { Icon = "\uE79B", IconName =CalvaRoResources.GetLocalizedString("FitToWidth") },
-                    new AnnotationButtonItem { Icon = "\uE79D", IconName = CalvaRoResources.GetLocalizedString("FitToPage") }
+                    new AnnotationButtonItem { Icon = "\uE79B", IconName =SfPdfViewerResources.GetLocalizedString("FitToWidth") },
+                    new AnnotationButtonItem { Icon = "\uE79D", IconName = SfPdfViewerResources.GetLocalizedString("FitToPage") }
                 };
             }
             // Each list gets its own items but shares the template and the tap handler set in
@@ -398,7 +398,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Registers this element under the viewer's theme key so OnControlThemeChanged can
             // bind the colour properties to theme resources.
-            Themes.ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            Themes.ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -410,10 +410,10 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Binding to dynamic resources makes the colours follow later theme switches; the keys
             // are the viewer's shared list-view keys, so this popup matches the other popup lists.
-            SetDynamicResource(PageSizeListViewBackgroundColorProperty, "CalvaRoShapeListViewBackgroundColor");
-            SetDynamicResource(PageSizeListViewTextColorProperty, "CalvaRoShapeListViewTextColor");
-            SetDynamicResource(PageSizeListViewHoverColorProperty, "CalvaRoShapeListViewItemMouseHoverColor");
-            SetDynamicResource(PageSizeListViewPressedColorProperty, "CalvaRoShapeListViewItemPressedColor");
+            SetDynamicResource(PageSizeListViewBackgroundColorProperty, "SfPdfViewerShapeListViewBackgroundColor");
+            SetDynamicResource(PageSizeListViewTextColorProperty, "SfPdfViewerShapeListViewTextColor");
+            SetDynamicResource(PageSizeListViewHoverColorProperty, "SfPdfViewerShapeListViewItemMouseHoverColor");
+            SetDynamicResource(PageSizeListViewPressedColorProperty, "SfPdfViewerShapeListViewItemPressedColor");
         }
 
         /// <summary>

@@ -188,7 +188,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal PasswordDialog()
         {
-            this.Title = CalvaRoResources.GetLocalizedString("EnterPassword");
+            this.Title = SfPdfViewerResources.GetLocalizedString("EnterPassword");
 
             AddBody(CreateBody());
 
@@ -227,7 +227,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             description = new Label
             {
-                Text = CalvaRoResources.GetLocalizedString("RequestPassword"),
+                Text = SfPdfViewerResources.GetLocalizedString("RequestPassword"),
                 MaximumWidthRequest = 312,
                 LineHeight = 1.25,
                 FontSize = 14,
@@ -252,7 +252,7 @@ namespace Syncfusion.Maui.PdfViewer
             // The localized hint wins when present. Otherwise the fixed English text is used.
             string errorText = PasswordErrorText;
 
-            var hintText = CalvaRoResources.GetLocalizedString("PasswordErrorHint");
+            var hintText = SfPdfViewerResources.GetLocalizedString("PasswordErrorHint");
             if (!string.IsNullOrEmpty(hintText))
             {
                 errorText = hintText;
@@ -340,13 +340,13 @@ namespace Syncfusion.Maui.PdfViewer
 
         List<Button> CreateOptions()
         {
-            cancelButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Cancel"));
+            cancelButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Cancel"));
             cancelButton.WidthRequest = 114;
             cancelButton.LineBreakMode = LineBreakMode.TailTruncation;
             cancelButton.FontAutoScalingEnabled = false;
             cancelButton.Clicked += CancelButton_Clicked;
 
-            okButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Ok"));
+            okButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Ok"));
             okButton.FontAutoScalingEnabled = false;
             okButton.WidthRequest = 106;
             okButton.LineBreakMode = LineBreakMode.TailTruncation;

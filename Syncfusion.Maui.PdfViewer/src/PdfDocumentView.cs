@@ -216,9 +216,9 @@ namespace Syncfusion.Maui.PdfViewer
             if (item < 0 || item >= matches.Count)
                 return;
             Element parent = Parent;
-            while (parent != null && parent is not CalvaRo)
+            while (parent != null && parent is not SfPdfViewer)
                 parent = parent.Parent;
-            (parent as CalvaRo)?.ShowSearchMatch(search.CurrentInstancePageIndex, matches[item]);
+            (parent as SfPdfViewer)?.ShowSearchMatch(search.CurrentInstancePageIndex, matches[item]);
         });
 
         internal void InvokeMatchingTextChanged()

@@ -250,9 +250,9 @@ namespace Syncfusion.Maui.PdfViewer
             if (ink.PointsCollection.Count == 0)
             {
                 Element parent = Parent;
-                while (parent != null && parent is not CalvaRo)
+                while (parent != null && parent is not SfPdfViewer)
                     parent = parent.Parent;
-                (parent as CalvaRo)?.RemoveAnnotation(ink);
+                (parent as SfPdfViewer)?.RemoveAnnotation(ink);
             }
         }
 

@@ -243,7 +243,7 @@ namespace Syncfusion.Maui.PdfViewer
             };
             // The description gets empty accessibility text and no heading level. Its visible text
             // changes on every SetContent call.
-            CalvaRoExtensions.SetAccessibility(this.DescriptionLabel, string.Empty, string.Empty, SemanticHeadingLevel.None);
+            SfPdfViewerExtensions.SetAccessibility(this.DescriptionLabel, string.Empty, string.Empty, SemanticHeadingLevel.None);
             return DescriptionLabel;
         }
 
@@ -373,7 +373,7 @@ namespace Syncfusion.Maui.PdfViewer
             PageBox.InputViewPadding = new Thickness(current.Left, value, current.Right, value);
             // The hint is read aloud by accessibility services. If no localized "PageNumberHint"
             // string is found, the English text is used instead.
-            CalvaRoExtensions.SetAccessibility(PageEntry,"",CalvaRoResources.GetLocalizedString("PageNumberHint")!=null ? CalvaRoResources.GetLocalizedString("PageNumberHint") : "Enter page number here",SemanticHeadingLevel.None);
+            SfPdfViewerExtensions.SetAccessibility(PageEntry,"",SfPdfViewerResources.GetLocalizedString("PageNumberHint")!=null ? SfPdfViewerResources.GetLocalizedString("PageNumberHint") : "Enter page number here",SemanticHeadingLevel.None);
             return PageBox;
         }
 
@@ -411,7 +411,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private List<Button> CreateOptions()
         {
-            Button cancelButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Cancel"));
+            Button cancelButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Cancel"));
             cancelButton.Clicked += CancelButton_Clicked;
             cancelButton.FontAutoScalingEnabled = false;
 
@@ -429,7 +429,7 @@ namespace Syncfusion.Maui.PdfViewer
             }
             // The OK button uses the same state scheme as Cancel, but with its own set of colour
             // properties.
-            Button okButton = CreateTextButton(CalvaRoResources.GetLocalizedString("Ok"));
+            Button okButton = CreateTextButton(SfPdfViewerResources.GetLocalizedString("Ok"));
 
             okButton.FontAutoScalingEnabled = false;
             if (okButton is MaterialTextButton button)
@@ -650,7 +650,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Apply dynamic styles for controls.
         /// </summary>
-        private void ApplyDynamicStyles() => Syncfusion.Maui.Themes.ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+        private void ApplyDynamicStyles() => Syncfusion.Maui.Themes.ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
 
         /// <inheritdoc/>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
@@ -658,25 +658,25 @@ namespace Syncfusion.Maui.PdfViewer
             // Each colour property is bound to a theme key, so it follows the active theme. The OK
             // and Cancel backgrounds use the shared "Dialog" keys rather than page-navigation
             // specific ones.
-            this.SetDynamicResource(PageNavigationDialogBackgroundColorProperty, "CalvaRoPageNavigationDialogBackgroundColor");
-            this.SetDynamicResource(PageNavigationDialogTextColorProperty, "CalvaRoPageNavigationDialogTextColor");
-            this.SetDynamicResource(PageNavigationDialogTitleTextColorProperty, "CalvaRoPageNavigationDialogTitleTextColor");
-            this.SetDynamicResource(PageNavigationDialogPageBoxNormalStateColorProperty, "CalvaRoPageNavigationDialogPageBoxNormalStateColor");
-            this.SetDynamicResource(PageNavigationDialogPageBoxFocusedStateColorProperty, "CalvaRoPageNavigationDialogPageBoxFocusedStateColor");
-            this.SetDynamicResource(PageNavigationDialogPageBoxErrorStateColorProperty, "CalvaRoPageNavigationDialogPageBoxErrorStateColor");
-            this.SetDynamicResource(PageNavigationDialogCloseTextColorProperty, "CalvaRoPageNavigationDialogCloseTextColor");
-            this.SetDynamicResource(PageNavigationDialogOkButtonTextColorProperty, "CalvaRoPageNavigationDialogOkButtonTextColor");
-            this.SetDynamicResource(PageNavigationDialogCancelButtonTextColorProperty, "CalvaRoPageNavigationDialogCancelButtonTextColor");
+            this.SetDynamicResource(PageNavigationDialogBackgroundColorProperty, "SfPdfViewerPageNavigationDialogBackgroundColor");
+            this.SetDynamicResource(PageNavigationDialogTextColorProperty, "SfPdfViewerPageNavigationDialogTextColor");
+            this.SetDynamicResource(PageNavigationDialogTitleTextColorProperty, "SfPdfViewerPageNavigationDialogTitleTextColor");
+            this.SetDynamicResource(PageNavigationDialogPageBoxNormalStateColorProperty, "SfPdfViewerPageNavigationDialogPageBoxNormalStateColor");
+            this.SetDynamicResource(PageNavigationDialogPageBoxFocusedStateColorProperty, "SfPdfViewerPageNavigationDialogPageBoxFocusedStateColor");
+            this.SetDynamicResource(PageNavigationDialogPageBoxErrorStateColorProperty, "SfPdfViewerPageNavigationDialogPageBoxErrorStateColor");
+            this.SetDynamicResource(PageNavigationDialogCloseTextColorProperty, "SfPdfViewerPageNavigationDialogCloseTextColor");
+            this.SetDynamicResource(PageNavigationDialogOkButtonTextColorProperty, "SfPdfViewerPageNavigationDialogOkButtonTextColor");
+            this.SetDynamicResource(PageNavigationDialogCancelButtonTextColorProperty, "SfPdfViewerPageNavigationDialogCancelButtonTextColor");
             // The background keys are named by state first, then dialog button. Keep them matching
             // the theme dictionary exactly, or the default value stays in effect.
-            this.SetDynamicResource(OkButtonBackgroundColorProperty, "CalvaRoNormalDialogOkButtonBackgroundColor");
-            this.SetDynamicResource(OkButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogOkButtonBackgroundColor");
-            this.SetDynamicResource(OkButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogOkButtonBackgroundColor");
-            this.SetDynamicResource(OkButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogOkButtonBackgroundColor");
-            this.SetDynamicResource(CancelButtonBackgroundColorProperty, "CalvaRoNormalDialogCancelButtonBackgroundColor");
-            this.SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCancelButtonBackgroundColor");
-            this.SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCancelButtonBackgroundColor");
-            this.SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogCancelButtonBackgroundColor");
+            this.SetDynamicResource(OkButtonBackgroundColorProperty, "SfPdfViewerNormalDialogOkButtonBackgroundColor");
+            this.SetDynamicResource(OkButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogOkButtonBackgroundColor");
+            this.SetDynamicResource(OkButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogOkButtonBackgroundColor");
+            this.SetDynamicResource(OkButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogOkButtonBackgroundColor");
+            this.SetDynamicResource(CancelButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCancelButtonBackgroundColor");
+            this.SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCancelButtonBackgroundColor");
+            this.SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCancelButtonBackgroundColor");
+            this.SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogCancelButtonBackgroundColor");
             
         }
 

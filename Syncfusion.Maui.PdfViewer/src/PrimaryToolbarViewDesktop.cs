@@ -13,7 +13,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// The pdf viewer.
         /// </summary>
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
 
         /// <summary>
         /// To hold the current selected icon item.
@@ -24,7 +24,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="PrimaryToolbarViewDesktop"/> class.
         /// </summary>
         /// <param name="pdfviewer">The pdfviewer.</param>
-        internal PrimaryToolbarViewDesktop(CalvaRo pdfviewer)
+        internal PrimaryToolbarViewDesktop(SfPdfViewer pdfviewer)
         {
             this.Name = "PrimaryToolbar";
             this.pdfViewer = pdfviewer;
@@ -871,7 +871,7 @@ namespace Syncfusion.Maui.PdfViewer
                     // box never keeps an out-of-range number.
                     if (pageEntry != null)
                         pageEntry.Text = pdfViewer.PageNumber.ToString();
-                    pdfViewer?.ShowPageNagivationErrorDialog(CalvaRoResources.GetLocalizedString("Error")!, CalvaRoResources.GetLocalizedString("InvalidPageNumber")!);
+                    pdfViewer?.ShowPageNagivationErrorDialog(SfPdfViewerResources.GetLocalizedString("Error")!, SfPdfViewerResources.GetLocalizedString("InvalidPageNumber")!);
                 }
             }
         }
@@ -959,7 +959,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (e?.NewToolbarItem?.View != null)
             {
                 // Sets the accessibility name from the item name each time the item is tapped.
-                CalvaRoExtensions.SetAccessibility(e.NewToolbarItem.View, name, "", default);
+                SfPdfViewerExtensions.SetAccessibility(e.NewToolbarItem.View, name, "", default);
             }
 
             if (name.Equals(this.zoomModeText))

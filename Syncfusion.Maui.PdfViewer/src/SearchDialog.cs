@@ -84,9 +84,9 @@ namespace Syncfusion.Maui.PdfViewer
 
         Border searchDialogBorder;
 
-        string NoMatchesFoundText = CalvaRoResources.GetLocalizedString("NoMatchesWereFoundToastMessage") ?? "No matches were found.";
+        string NoMatchesFoundText = SfPdfViewerResources.GetLocalizedString("NoMatchesWereFoundToastMessage") ?? "No matches were found.";
 
-        string NoMoreMatchesFoundText = CalvaRoResources.GetLocalizedString("NoMoreMatchesWereFoundToastMessage") ?? "No more matches were found.";
+        string NoMoreMatchesFoundText = SfPdfViewerResources.GetLocalizedString("NoMoreMatchesWereFoundToastMessage") ?? "No more matches were found.";
 
         MaterialIconButton closeButton;
 
@@ -140,7 +140,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Gets or sets the helper class in which search operations are triggered.
         /// </summary>
-        public CalvaRo SearchHelper { get; set; }
+        public SfPdfViewer SearchHelper { get; set; }
 
         /// <summary>
         /// Gets the horizontal stack layout which show the search result.
@@ -993,7 +993,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             Label searchLabel = new()
             {
-                Text = CalvaRoResources.GetLocalizedString("SearchPlaceholder"),
+                Text = SfPdfViewerResources.GetLocalizedString("SearchPlaceholder"),
                 WidthRequest = ToolbarConstants.SearchDialogLabelWidthRequest,
                 TextColor = SearchDialogTitleTextColor,
                 FontAutoScalingEnabled = false,
@@ -1260,7 +1260,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             Label matchCaseLabel = new()
             {
-                Text = CalvaRoResources.GetLocalizedString("MatchCase"),
+                Text = SfPdfViewerResources.GetLocalizedString("MatchCase"),
                 WidthRequest = 330,
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.Center,
@@ -1308,7 +1308,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, nameof(CalvaRoTheme));
+            ThemeElement.InitializeThemeResources(this, nameof(SfPdfViewerTheme));
         }
 
         /// <summary>
@@ -1319,58 +1319,58 @@ namespace Syncfusion.Maui.PdfViewer
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
             // Individual dialog theme override based on selected control theme
-            SetDynamicResource(SearchDialogBackgroundColorProperty, "CalvaRoSearchDialogBackgroundColor");
+            SetDynamicResource(SearchDialogBackgroundColorProperty, "SfPdfViewerSearchDialogBackgroundColor");
 
             // Text input layout theme override based on selected control theme
-            SetDynamicResource(SearchDialogTextEntryNormalColorProperty, "CalvaRoSearchDialogTextEntryNormalColor");
+            SetDynamicResource(SearchDialogTextEntryNormalColorProperty, "SfPdfViewerSearchDialogTextEntryNormalColor");
 
             // Text input layout theme override based on selected control theme
-            SetDynamicResource(SearchDialogTextEntryFocusedColorProperty, "CalvaRoSearchDialogTextEntryFocusedColor");
+            SetDynamicResource(SearchDialogTextEntryFocusedColorProperty, "SfPdfViewerSearchDialogTextEntryFocusedColor");
 
             // Match case checkbox theme override based on selected control theme
-            SetDynamicResource(SearchDialogCheckboxUncheckedColorProperty, "CalvaRoSearchDialogCheckboxUncheckedColor");
+            SetDynamicResource(SearchDialogCheckboxUncheckedColorProperty, "SfPdfViewerSearchDialogCheckboxUncheckedColor");
 
             // Title label's theme override based on selected control theme
-            SetDynamicResource(SearchDialogTitleTextColorProperty, "CalvaRoSearchDialogTitleTextColor");
+            SetDynamicResource(SearchDialogTitleTextColorProperty, "SfPdfViewerSearchDialogTitleTextColor");
 
             // Text entry theme override based on selected control theme
-            SetDynamicResource(SearchDialogTextEntryTextColorProperty, "CalvaRoSearchDialogTextEntryTextColor");
+            SetDynamicResource(SearchDialogTextEntryTextColorProperty, "SfPdfViewerSearchDialogTextEntryTextColor");
 
             // Error label's theme override based on selected control theme
-            SetDynamicResource(SearchDialogErrorTextColorProperty, "CalvaRoSearchDialogErrorTextColor");
+            SetDynamicResource(SearchDialogErrorTextColorProperty, "SfPdfViewerSearchDialogErrorTextColor");
 
             // Close button's theme override based on selected control theme
-            SetDynamicResource(SearchDialogCloseButtonTextColorProperty, "CalvaRoSearchDialogCloseButtonTextColor");
+            SetDynamicResource(SearchDialogCloseButtonTextColorProperty, "SfPdfViewerSearchDialogCloseButtonTextColor");
 
             // Clear button's theme override based on selected control theme
-            SetDynamicResource(SearchDialogClearButtonTextColorProperty, "CalvaRoSearchDialogClearButtonTextColor");
+            SetDynamicResource(SearchDialogClearButtonTextColorProperty, "SfPdfViewerSearchDialogClearButtonTextColor");
 
             // Search button's theme override based on selected control theme
-            SetDynamicResource(SearchDialogSearchButtonTextColorProperty, "CalvaRoSearchDialogSearchButtonTextColor");
+            SetDynamicResource(SearchDialogSearchButtonTextColorProperty, "SfPdfViewerSearchDialogSearchButtonTextColor");
 
             // Previous search button's theme override based on selected control theme
-            SetDynamicResource(SearchDialogPreviousSearchButtonTextColorProperty, "CalvaRoSearchDialogPreviousSearchButtonTextColor");
+            SetDynamicResource(SearchDialogPreviousSearchButtonTextColorProperty, "SfPdfViewerSearchDialogPreviousSearchButtonTextColor");
 
             // Next search button's theme override based on selected control theme
-            SetDynamicResource(SearchDialogNextSearchButtonTextColorProperty, "CalvaRoSearchDialogNextSearchButtonTextColor");
+            SetDynamicResource(SearchDialogNextSearchButtonTextColorProperty, "SfPdfViewerSearchDialogNextSearchButtonTextColor");
 
             // Search button's disabled theme override based on selected control theme
-            SetDynamicResource(SearchDialogSearchButtonDisabledTextColorProperty, "CalvaRoSearchDialogSearchButtonDisabledTextColor");
+            SetDynamicResource(SearchDialogSearchButtonDisabledTextColorProperty, "SfPdfViewerSearchDialogSearchButtonDisabledTextColor");
 
             // Match case theme override based on selected control theme
-            SetDynamicResource(SearchDialogMatchCaseLabelTextColorProperty, "CalvaRoSearchDialogMatchCaseLabelTextColor");
+            SetDynamicResource(SearchDialogMatchCaseLabelTextColorProperty, "SfPdfViewerSearchDialogMatchCaseLabelTextColor");
 
             // Search count value theme override based on selected control theme
-            SetDynamicResource(SearchDialogStatusLabelTextColorProperty, "CalvaRoSearchDialogStatusLabelTextColor");
+            SetDynamicResource(SearchDialogStatusLabelTextColorProperty, "SfPdfViewerSearchDialogStatusLabelTextColor");
 
             // Search separator rectangle theme override based on selected control theme
-            SetDynamicResource(SearchDialogSeparatorRectangleColorProperty, "CalvaRoSearchDialogSeparatorRectangleColor");
+            SetDynamicResource(SearchDialogSeparatorRectangleColorProperty, "SfPdfViewerSearchDialogSeparatorRectangleColor");
 
             // Search busy indicator theme override based on selected control theme
-            SetDynamicResource(SearchDialogSearchBusyIndicatorColorProperty, "CalvaRoSearchDialogSearchBusyIndicatorColor");
+            SetDynamicResource(SearchDialogSearchBusyIndicatorColorProperty, "SfPdfViewerSearchDialogSearchBusyIndicatorColor");
 
             // Search busy indicator background theme override based on selected control theme
-            SetDynamicResource(SearchDialogSearchBusyIndicatorBackgroundColorProperty, "CalvaRoSearchDialogSearchBusyIndicatorBackgroundColor");
+            SetDynamicResource(SearchDialogSearchBusyIndicatorBackgroundColorProperty, "SfPdfViewerSearchDialogSearchBusyIndicatorBackgroundColor");
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="RectangleSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public RectangleSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public RectangleSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Each lookup is null-conditional at every step, so a missing toolbar, item list or
             // named item, or an item whose View is not a MAUI View, leaves visibility untouched
@@ -37,7 +37,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="CircleSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public CircleSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public CircleSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Circle shows the same fill colour and annotation type items as rectangle, since both
             // are closed shapes with an interior.
@@ -60,7 +60,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="LineSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public LineSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public LineSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Line only makes the annotation type item visible; fill colour keeps whatever
             // visibility the base constructor gave it.
@@ -80,7 +80,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="ArrowSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public ArrowSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public ArrowSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Arrow, like line, has no interior, so only the annotation type item is made visible.
             if (ScrollableToolbar?.LeadingItems?.FirstOrDefault(i => i.Name == "AnnotationType")?.View is Microsoft.Maui.Controls.View annotationTypeitem)
@@ -99,7 +99,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="PolygonSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public PolygonSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public PolygonSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Polygon is a closed shape, so the fill colour item is shown along with the
             // annotation type item.
@@ -121,7 +121,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="PolylineSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public PolylineSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public PolylineSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Polyline is open, so only the annotation type item is made visible.
             if (ScrollableToolbar?.LeadingItems?.FirstOrDefault(i => i.Name == "AnnotationType")?.View is Microsoft.Maui.Controls.View annotationTypeitem)
@@ -140,7 +140,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="InkSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public InkSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public InkSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Ink only makes the annotation type item visible; other items keep the state the base
             // constructor set.
@@ -161,7 +161,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="EraserSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public EraserSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public EraserSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // The eraser hides both colour items, so the base toolbar's FillColor and stroke
             // colour controls do not appear while erasing.
@@ -190,7 +190,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="FreeTextSecondaryAnnotationToolbarView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PdfViewer used for initialization.</param>
-        public FreeTextSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public FreeTextSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Free text uses its own text items rather than FillColor: TextFillColor comes from
             // TrailingItems, while TextColor, TextSize and the separator come from LeadingItems.

@@ -667,12 +667,12 @@ namespace Syncfusion.Maui.PdfViewer
 
         public PasswordDialogThemeSettings()
         {
-            // The constructor hands this instance to the theme helper under the "CalvaRoTheme"
-            // key. Every resource key used in OnControlThemeChanged carries the same "CalvaRo"
+            // The constructor hands this instance to the theme helper under the "SfPdfViewerTheme"
+            // key. Every resource key used in OnControlThemeChanged carries the same "SfPdfViewer"
             // prefix, so the properties only pick up theme values from resources of that viewer
             // theme. Until a theme resource resolves, each property reads the default given in its
             // BindableProperty.Create call.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -696,104 +696,104 @@ namespace Syncfusion.Maui.PdfViewer
             // is not found in any resource dictionary, the property keeps its current value, which
             // is the Create default when nothing else set it. Calling this method again for
             // another theme replaces each link rather than adding a second one.
-            SetDynamicResource(OkButtonTextColorProperty, "CalvaRoNormalDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonHoverTextColorProperty, "CalvaRoHoverDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonPressedTextColorProperty, "CalvaRoPressedDialogOkButtonTextColor");
-            SetDynamicResource(OkButtonDisabledTextColorProperty, "CalvaRoDisabledDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonTextColorProperty, "SfPdfViewerNormalDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonHoverTextColorProperty, "SfPdfViewerHoverDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonPressedTextColorProperty, "SfPdfViewerPressedDialogOkButtonTextColor");
+            SetDynamicResource(OkButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogOkButtonTextColor");
 
             // Background colours follow the same Normal, Hover, Pressed, Disabled order as the
             // text colours above. Each state has its own key, so a theme can leave one state out
             // and only that state keeps its default.
-            SetDynamicResource(OkButtonBackgroundColorProperty, "CalvaRoNormalDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogOkButtonBackgroundColor");
-            SetDynamicResource(OkButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonBackgroundColorProperty, "SfPdfViewerNormalDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogOkButtonBackgroundColor");
+            SetDynamicResource(OkButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogOkButtonBackgroundColor");
 
-            SetDynamicResource(OkButtonBorderColorProperty, "CalvaRoNormalDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonHoverBorderColorProperty, "CalvaRoHoverDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonPressedBorderColorProperty, "CalvaRoPressedDialogOkButtonBorderColor");
-            SetDynamicResource(OkButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonBorderColorProperty, "SfPdfViewerNormalDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogOkButtonBorderColor");
+            SetDynamicResource(OkButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogOkButtonBorderColor");
 
             // Border thickness keys resolve to doubles. The getters unbox with a (double) cast, so
             // a theme resource for these keys has to give a double.
-            SetDynamicResource(OkButtonBorderThicknessProperty, "CalvaRoNormalDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogOkButtonBorderThickness");
-            SetDynamicResource(OkButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonBorderThicknessProperty, "SfPdfViewerNormalDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogOkButtonBorderThickness");
+            SetDynamicResource(OkButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogOkButtonBorderThickness");
 
             // Font size and corner radius have only a Normal key. The same value therefore applies
             // to the button in every state.
-            SetDynamicResource(OkButtonFontSizeProperty, "CalvaRoNormalDialogOkButtonFontSize");
-            SetDynamicResource(OkButtonCornerRadiusProperty, "CalvaRoNormalDialogOkButtonCornerRadius");
+            SetDynamicResource(OkButtonFontSizeProperty, "SfPdfViewerNormalDialogOkButtonFontSize");
+            SetDynamicResource(OkButtonCornerRadiusProperty, "SfPdfViewerNormalDialogOkButtonCornerRadius");
 
-            SetDynamicResource(CancelButtonTextColorProperty, "CalvaRoNormalDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonHoverTextColorProperty, "CalvaRoHoverDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonPressedTextColorProperty, "CalvaRoPressedDialogCancelButtonTextColor");
-            SetDynamicResource(CancelButtonDisabledTextColorProperty, "CalvaRoDisabledDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonTextColorProperty, "SfPdfViewerNormalDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonHoverTextColorProperty, "SfPdfViewerHoverDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonPressedTextColorProperty, "SfPdfViewerPressedDialogCancelButtonTextColor");
+            SetDynamicResource(CancelButtonDisabledTextColorProperty, "SfPdfViewerDisabledDialogCancelButtonTextColor");
 
-            SetDynamicResource(CancelButtonBackgroundColorProperty, "CalvaRoNormalDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCancelButtonBackgroundColor");
-            SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "CalvaRoDisabledDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCancelButtonBackgroundColor");
+            SetDynamicResource(CancelButtonDisabledBackgroundColorProperty, "SfPdfViewerDisabledDialogCancelButtonBackgroundColor");
 
-            SetDynamicResource(CancelButtonBorderColorProperty, "CalvaRoNormalDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonHoverBorderColorProperty, "CalvaRoHoverDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonPressedBorderColorProperty, "CalvaRoPressedDialogCancelButtonBorderColor");
-            SetDynamicResource(CancelButtonDisabledBorderColorProperty, "CalvaRoDisabledDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonBorderColorProperty, "SfPdfViewerNormalDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonHoverBorderColorProperty, "SfPdfViewerHoverDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonPressedBorderColorProperty, "SfPdfViewerPressedDialogCancelButtonBorderColor");
+            SetDynamicResource(CancelButtonDisabledBorderColorProperty, "SfPdfViewerDisabledDialogCancelButtonBorderColor");
 
-            SetDynamicResource(CancelButtonBorderThicknessProperty, "CalvaRoNormalDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonHoverBorderThicknessProperty, "CalvaRoHoverDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonPressedBorderThicknessProperty, "CalvaRoPressedDialogCancelButtonBorderThickness");
-            SetDynamicResource(CancelButtonDisabledBorderThicknessProperty, "CalvaRoDisabledDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonBorderThicknessProperty, "SfPdfViewerNormalDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonHoverBorderThicknessProperty, "SfPdfViewerHoverDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonPressedBorderThicknessProperty, "SfPdfViewerPressedDialogCancelButtonBorderThickness");
+            SetDynamicResource(CancelButtonDisabledBorderThicknessProperty, "SfPdfViewerDisabledDialogCancelButtonBorderThickness");
 
-            SetDynamicResource(CancelButtonFontSizeProperty, "CalvaRoNormalDialogCancelButtonFontSize");
-            SetDynamicResource(CancelButtonCornerRadiusProperty, "CalvaRoNormalDialogCancelButtonCornerRadius");
+            SetDynamicResource(CancelButtonFontSizeProperty, "SfPdfViewerNormalDialogCancelButtonFontSize");
+            SetDynamicResource(CancelButtonCornerRadiusProperty, "SfPdfViewerNormalDialogCancelButtonCornerRadius");
 
             // The close button is given Normal, Hover and Pressed keys only. Nothing here maps a
             // disabled state for it.
-            SetDynamicResource(CloseButtonBackgroundColorProperty, "CalvaRoNormalDialogCloseButtonBackgroundColor");
-            SetDynamicResource(CloseButtonHoverBackgroundColorProperty, "CalvaRoHoverDialogCloseButtonBackgroundColor");
-            SetDynamicResource(CloseButtonPressedBackgroundColorProperty, "CalvaRoPressedDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonBackgroundColorProperty, "SfPdfViewerNormalDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonHoverBackgroundColorProperty, "SfPdfViewerHoverDialogCloseButtonBackgroundColor");
+            SetDynamicResource(CloseButtonPressedBackgroundColorProperty, "SfPdfViewerPressedDialogCloseButtonBackgroundColor");
 
-            SetDynamicResource(CloseButtonIconBorderColorProperty, "CalvaRoNormalDialogCloseButtonIconBorderColor");
-            SetDynamicResource(CloseButtonHoverIconBorderColorProperty, "CalvaRoHoverDialogCloseButtonIconBorderColor");
-            SetDynamicResource(CloseButtonPressedIconBorderColorProperty, "CalvaRoPressedDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonIconBorderColorProperty, "SfPdfViewerNormalDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonHoverIconBorderColorProperty, "SfPdfViewerHoverDialogCloseButtonIconBorderColor");
+            SetDynamicResource(CloseButtonPressedIconBorderColorProperty, "SfPdfViewerPressedDialogCloseButtonIconBorderColor");
 
-            SetDynamicResource(CloseButtonIconBorderThicknessProperty, "CalvaRoNormalDialogCloseButtonIconBorderThickness");
-            SetDynamicResource(CloseButtonHoverIconBorderThicknessProperty, "CalvaRoHoverDialogCloseButtonIconBorderThickness");
-            SetDynamicResource(CloseButtonPressedIconBorderThicknessProperty, "CalvaRoPressedDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonIconBorderThicknessProperty, "SfPdfViewerNormalDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonHoverIconBorderThicknessProperty, "SfPdfViewerHoverDialogCloseButtonIconBorderThickness");
+            SetDynamicResource(CloseButtonPressedIconBorderThicknessProperty, "SfPdfViewerPressedDialogCloseButtonIconBorderThickness");
 
-            SetDynamicResource(CloseButtonFontSizeProperty, "CalvaRoNormalDialogCloseButtonFontSize");
+            SetDynamicResource(CloseButtonFontSizeProperty, "SfPdfViewerNormalDialogCloseButtonFontSize");
 
-            SetDynamicResource(CloseButtonIconForegroundColorProperty, "CalvaRoNormalDialogCloseButtonIconForegroundColor");
-            SetDynamicResource(CloseButtonHoverIconForegroundColorProperty, "CalvaRoHoverDialogCloseButtonIconForegroundColor");
-            SetDynamicResource(CloseButtonPressedIconForegroundColorProperty, "CalvaRoPressedDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonIconForegroundColorProperty, "SfPdfViewerNormalDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonHoverIconForegroundColorProperty, "SfPdfViewerHoverDialogCloseButtonIconForegroundColor");
+            SetDynamicResource(CloseButtonPressedIconForegroundColorProperty, "SfPdfViewerPressedDialogCloseButtonIconForegroundColor");
 
             // The password entry keys all use the Normal prefix. Focused and unfocused stroke
             // thickness are told apart by their key names, not by a state prefix.
-            SetDynamicResource(PasswordEntryOutlineCornerRadiusProperty, "CalvaRoNormalPasswordEntryOutlineCornerRadius");
-            SetDynamicResource(PasswordEntryStrokeProperty, "CalvaRoNormalPasswordEntryStroke");
-            SetDynamicResource(PasswordEntryFocusedStrokeThicknessProperty, "CalvaRoNormalPasswordEntryFocusedStrokeThickness");
-            SetDynamicResource(PasswordEntryUnFocusedStrokeThicknessProperty, "CalvaRoNormalPasswordEntryUnFocusedStrokeThickness");
-            SetDynamicResource(PasswordEntryErrorTextColorProperty, "CalvaRoNormalPasswordEntryErrorTextColor");
-            SetDynamicResource(PasswordEntryErrorTextFontSizeProperty, "CalvaRoNormalPasswordEntryErrorTextFontSize");
+            SetDynamicResource(PasswordEntryOutlineCornerRadiusProperty, "SfPdfViewerNormalPasswordEntryOutlineCornerRadius");
+            SetDynamicResource(PasswordEntryStrokeProperty, "SfPdfViewerNormalPasswordEntryStroke");
+            SetDynamicResource(PasswordEntryFocusedStrokeThicknessProperty, "SfPdfViewerNormalPasswordEntryFocusedStrokeThickness");
+            SetDynamicResource(PasswordEntryUnFocusedStrokeThicknessProperty, "SfPdfViewerNormalPasswordEntryUnFocusedStrokeThickness");
+            SetDynamicResource(PasswordEntryErrorTextColorProperty, "SfPdfViewerNormalPasswordEntryErrorTextColor");
+            SetDynamicResource(PasswordEntryErrorTextFontSizeProperty, "SfPdfViewerNormalPasswordEntryErrorTextFontSize");
             // This key feeds a Brush-typed property, while the neighbouring keys feed Color
             // properties. A theme resource for it has to give a Brush.
-            SetDynamicResource(PasswordEntryContainerBackgroundProperty, "CalvaRoNormalPasswordEntryContainerBackground");
+            SetDynamicResource(PasswordEntryContainerBackgroundProperty, "SfPdfViewerNormalPasswordEntryContainerBackground");
 
-            SetDynamicResource(DialogTitleFontSizeProperty, "CalvaRoNormalDialogTitleFontSize");
-            SetDynamicResource(DialogTitleTextColorProperty, "CalvaRoNormalDialogTitleTextColor");
+            SetDynamicResource(DialogTitleFontSizeProperty, "SfPdfViewerNormalDialogTitleFontSize");
+            SetDynamicResource(DialogTitleTextColorProperty, "SfPdfViewerNormalDialogTitleTextColor");
 
-            SetDynamicResource(DialogDescriptionFontSizeProperty, "CalvaRoNormalDialogDescriptionFontSize");
-            SetDynamicResource(DialogDescriptionTextColorProperty, "CalvaRoNormalDialogDescriptionTextColor");
+            SetDynamicResource(DialogDescriptionFontSizeProperty, "SfPdfViewerNormalDialogDescriptionFontSize");
+            SetDynamicResource(DialogDescriptionTextColorProperty, "SfPdfViewerNormalDialogDescriptionTextColor");
 
-            SetDynamicResource(DialogCornerRadiusProperty, "CalvaRoNormalDialogCornerRadius");
-            SetDynamicResource(DialogBackgroundColorProperty, "CalvaRoNormalDialogBackgroundColor");
-            SetDynamicResource(DialogBorderColorProperty, "CalvaRoNormalDialogBorderColor");
-            SetDynamicResource(DialogBorderThicknessProperty, "CalvaRoNormalDialogBorderThickness");
+            SetDynamicResource(DialogCornerRadiusProperty, "SfPdfViewerNormalDialogCornerRadius");
+            SetDynamicResource(DialogBackgroundColorProperty, "SfPdfViewerNormalDialogBackgroundColor");
+            SetDynamicResource(DialogBorderColorProperty, "SfPdfViewerNormalDialogBorderColor");
+            SetDynamicResource(DialogBorderThicknessProperty, "SfPdfViewerNormalDialogBorderThickness");
             // The entry text colour is linked last, after the dialog keys. Each call touches one
             // property only, so the order of these calls has no effect on the result.
-            SetDynamicResource(PasswordEntryTextColorProperty, "CalvaRoNormalPasswordEntryTextColor");
+            SetDynamicResource(PasswordEntryTextColorProperty, "SfPdfViewerNormalPasswordEntryTextColor");
         }
 
         #endregion

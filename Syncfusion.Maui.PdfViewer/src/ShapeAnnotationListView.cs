@@ -26,7 +26,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// The PDF viewer instance.
         /// </summary>
-        CalvaRo? pdfViewer;
+        SfPdfViewer? pdfViewer;
 
         /// <summary>
         /// The label for the icon in each annotation item.
@@ -42,7 +42,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="ShapeAnnotationListView"/> class.
         /// </summary>
         /// <param name="pdfviewer">The PDF viewer instance.</param>
-        public ShapeAnnotationListView(CalvaRo pdfviewer)
+        public ShapeAnnotationListView(SfPdfViewer pdfviewer)
         {
             // Theme resources must be set up before InitializeComponent. The border and labels
             // read the colour properties once, when they are built.
@@ -59,13 +59,13 @@ namespace Syncfusion.Maui.PdfViewer
                 // if items are added.
                 listView.ItemsSource = new List<AnnotationButtonItem>
                 {
-                    new AnnotationButtonItem { Icon = "\ue731", IconName = CalvaRoResources.GetLocalizedString("Square") },
-                    new AnnotationButtonItem { Icon = "\ue73f", IconName = CalvaRoResources.GetLocalizedString("Circle") },
-                    new AnnotationButtonItem { Icon = "\ue73d", IconName = CalvaRoResources.GetLocalizedString("Line") },
-                    new AnnotationButtonItem { Icon = "\ue73c", IconName = CalvaRoResources.GetLocalizedString("Arrow") },
-                    new AnnotationButtonItem { Icon = "\ue789", IconName = CalvaRoResources.GetLocalizedString("Polygon") },
-                    new AnnotationButtonItem { Icon = "\ue786", IconName = CalvaRoResources.GetLocalizedString("Polyline") },
-                    new AnnotationButtonItem { Icon = "\ue783", IconName = CalvaRoResources.GetLocalizedString("Cloud") }
+                    new AnnotationButtonItem { Icon = "\ue731", IconName = SfPdfViewerResources.GetLocalizedString("Square") },
+                    new AnnotationButtonItem { Icon = "\ue73f", IconName = SfPdfViewerResources.GetLocalizedString("Circle") },
+                    new AnnotationButtonItem { Icon = "\ue73d", IconName = SfPdfViewerResources.GetLocalizedString("Line") },
+                    new AnnotationButtonItem { Icon = "\ue73c", IconName = SfPdfViewerResources.GetLocalizedString("Arrow") },
+                    new AnnotationButtonItem { Icon = "\ue789", IconName = SfPdfViewerResources.GetLocalizedString("Polygon") },
+                    new AnnotationButtonItem { Icon = "\ue786", IconName = SfPdfViewerResources.GetLocalizedString("Polyline") },
+                    new AnnotationButtonItem { Icon = "\ue783", IconName = SfPdfViewerResources.GetLocalizedString("Cloud") }
                 };
             }
 
@@ -206,13 +206,13 @@ namespace Syncfusion.Maui.PdfViewer
             // Taps after DisposeItem are ignored, because pdfViewer is null by then.
             if (e.DataItem is AnnotationButtonItem shapeItem && pdfViewer != null)
             {
-                string square = CalvaRoResources.GetLocalizedString("Square") ?? "Square";
-                string circle = CalvaRoResources.GetLocalizedString("Circle") ?? "Circle";
-                string line = CalvaRoResources.GetLocalizedString("Line") ?? "Line";
-                string arrow = CalvaRoResources.GetLocalizedString("Arrow") ?? "Arrow";
-                string polyline = CalvaRoResources.GetLocalizedString("Polyline") ?? "Polyline";
-                string polygon = CalvaRoResources.GetLocalizedString("Polygon") ?? "Polygon";
-                string cloud = CalvaRoResources.GetLocalizedString("Cloud") ?? "Cloud";
+                string square = SfPdfViewerResources.GetLocalizedString("Square") ?? "Square";
+                string circle = SfPdfViewerResources.GetLocalizedString("Circle") ?? "Circle";
+                string line = SfPdfViewerResources.GetLocalizedString("Line") ?? "Line";
+                string arrow = SfPdfViewerResources.GetLocalizedString("Arrow") ?? "Arrow";
+                string polyline = SfPdfViewerResources.GetLocalizedString("Polyline") ?? "Polyline";
+                string polygon = SfPdfViewerResources.GetLocalizedString("Polygon") ?? "Polygon";
+                string cloud = SfPdfViewerResources.GetLocalizedString("Cloud") ?? "Cloud";
 
                 switch (shapeItem.IconName)
                 {
@@ -234,7 +234,7 @@ namespace Syncfusion.Maui.PdfViewer
                         pdfViewer.AnnotationMode = AnnotationMode.Square;
                         pdfViewer.RenderToolbarView(pdfViewer.RectangleSecondaryAnnotationToolbarViewDesktop, true);
                         // The toast text falls back to English when no localized string is found.
-                        pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("DrawSquareToastMessage") ?? "Drag to draw a square", LayoutOptions.Center);
+                        pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("DrawSquareToastMessage") ?? "Drag to draw a square", LayoutOptions.Center);
                         break;
                     case var _ when shapeItem.IconName is string s && s == circle:
                         if (pdfViewer.CircleSecondaryAnnotationToolbarViewDesktop == null)
@@ -244,7 +244,7 @@ namespace Syncfusion.Maui.PdfViewer
                         }
                         pdfViewer.AnnotationMode = AnnotationMode.Circle;
                         pdfViewer.RenderToolbarView(pdfViewer.CircleSecondaryAnnotationToolbarViewDesktop, true);
-                        pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("DrawCircleToastMessage") ?? "Drag to draw a circle", LayoutOptions.Center);
+                        pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("DrawCircleToastMessage") ?? "Drag to draw a circle", LayoutOptions.Center);
                         break;
                     case var _ when shapeItem.IconName is string s && s == line:
                         if (pdfViewer.LineSecondaryAnnotationToolbarViewDesktop == null)
@@ -254,7 +254,7 @@ namespace Syncfusion.Maui.PdfViewer
                         }
                         pdfViewer.AnnotationMode = AnnotationMode.Line;
                         pdfViewer.RenderToolbarView(pdfViewer.LineSecondaryAnnotationToolbarViewDesktop, true);
-                        pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("DrawLineToastMessage") ?? "Drag to draw a line", LayoutOptions.Center);
+                        pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("DrawLineToastMessage") ?? "Drag to draw a line", LayoutOptions.Center);
                         break;
                     case var _ when shapeItem.IconName is string s && s == arrow:
                         if (pdfViewer.ArrowSecondaryAnnotationToolbarViewDesktop == null)
@@ -264,7 +264,7 @@ namespace Syncfusion.Maui.PdfViewer
                         }
                         pdfViewer.AnnotationMode = AnnotationMode.Arrow;
                         pdfViewer.RenderToolbarView(pdfViewer.ArrowSecondaryAnnotationToolbarViewDesktop, true);
-                        pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("DrawArrowToastMessage") ?? "Drag to draw an arrow", LayoutOptions.Center);
+                        pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("DrawArrowToastMessage") ?? "Drag to draw an arrow", LayoutOptions.Center);
                         break;
                     case var _ when shapeItem.IconName is string s && s == polyline:
                         if (pdfViewer.PolylineSecondaryAnnotationToolbarViewDesktop == null)
@@ -276,7 +276,7 @@ namespace Syncfusion.Maui.PdfViewer
                         pdfViewer.RenderToolbarView(pdfViewer.PolylineSecondaryAnnotationToolbarViewDesktop, true);
                         // Polyline, polygon and cloud are drawn by tapping points, unlike the
                         // drag-drawn shapes above, so their hints differ.
-                        pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("DrawPolylineToastMessage") ?? "Tap to begin drawing a polyline", LayoutOptions.Center);
+                        pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("DrawPolylineToastMessage") ?? "Tap to begin drawing a polyline", LayoutOptions.Center);
                         break;
                     case var _ when shapeItem.IconName is string s && s == polygon:
                         if (pdfViewer.PolygonSecondaryAnnotationToolbarViewDesktop == null)
@@ -289,7 +289,7 @@ namespace Syncfusion.Maui.PdfViewer
                         pdfViewer.AnnotationSettings.Polygon.BorderStyle = BorderStyle.Solid;
                         pdfViewer.AnnotationMode = AnnotationMode.Polygon;
                         pdfViewer.RenderToolbarView(pdfViewer.PolygonSecondaryAnnotationToolbarViewDesktop, true);
-                        pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("DrawPolygonToastMessage") ?? "Tap to begin drawing a polygon", LayoutOptions.Center);
+                        pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("DrawPolygonToastMessage") ?? "Tap to begin drawing a polygon", LayoutOptions.Center);
                         break;
                     // Cloud has no toolbar or mode of its own. It reuses the polygon toolbar and
                     // AnnotationMode.Polygon, and only the Cloudy border style sets it apart from
@@ -306,7 +306,7 @@ namespace Syncfusion.Maui.PdfViewer
                         pdfViewer.AnnotationSettings.Polygon.BorderStyle = BorderStyle.Cloudy;
                         pdfViewer.AnnotationMode = AnnotationMode.Polygon;
                         pdfViewer.RenderToolbarView(pdfViewer.PolygonSecondaryAnnotationToolbarViewDesktop, true);
-                        pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("DrawCloudToastMessage") ?? "Tap to begin drawing a cloud", LayoutOptions.Center);
+                        pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("DrawCloudToastMessage") ?? "Tap to begin drawing a cloud", LayoutOptions.Center);
                         break;
                 }
             }
@@ -432,8 +432,8 @@ namespace Syncfusion.Maui.PdfViewer
         private void ApplyDynamicStyles()
         {
             // The theme library calls back into OnControlThemeChanged and OnCommonThemeChanged for
-            // this element through the "CalvaRoTheme" key.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            // this element through the "SfPdfViewerTheme" key.
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -446,10 +446,10 @@ namespace Syncfusion.Maui.PdfViewer
             // Each property is tied to a dynamic resource key, so its value follows later theme
             // switches. The border, labels and selection background copied the values at build
             // time, so they keep the old values.
-            this.SetDynamicResource(ShapeAnnotationListViewBackgroundColorProperty, "CalvaRoShapeListViewBackgroundColor");
-            this.SetDynamicResource(ShapeAnnotationListViewTextColorProperty, "CalvaRoShapeListViewTextColor");
-            this.SetDynamicResource(ShapeAnnotationListViewHoverColorProperty, "CalvaRoShapeListViewItemMouseHoverColor");
-            this.SetDynamicResource(ShapeAnnotationListViewPressedColorProperty, "CalvaRoShapeListViewItemPressedColor");
+            this.SetDynamicResource(ShapeAnnotationListViewBackgroundColorProperty, "SfPdfViewerShapeListViewBackgroundColor");
+            this.SetDynamicResource(ShapeAnnotationListViewTextColorProperty, "SfPdfViewerShapeListViewTextColor");
+            this.SetDynamicResource(ShapeAnnotationListViewHoverColorProperty, "SfPdfViewerShapeListViewItemMouseHoverColor");
+            this.SetDynamicResource(ShapeAnnotationListViewPressedColorProperty, "SfPdfViewerShapeListViewItemPressedColor");
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class RectangleSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public RectangleSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public RectangleSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Both buttons must exist before either is toggled, so a toolbar that lacks the
             // rectangle button keeps the generic shape button instead of ending up with neither.
@@ -36,7 +36,7 @@ namespace Syncfusion.Maui.PdfViewer
     }
     internal class CircleSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public CircleSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public CircleSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             if (this.ShapeButton != null && this.CircleButton != null)
             {
@@ -55,7 +55,7 @@ namespace Syncfusion.Maui.PdfViewer
     }
     internal class LineSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public LineSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public LineSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             if (this.ShapeButton != null && this.LineButton != null)
             {
@@ -74,7 +74,7 @@ namespace Syncfusion.Maui.PdfViewer
     }
     internal class ArrowSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public ArrowSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public ArrowSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             if (this.ShapeButton != null && this.ArrowButton != null)
             {
@@ -93,7 +93,7 @@ namespace Syncfusion.Maui.PdfViewer
     }
     internal class PolygonSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public PolygonSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public PolygonSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // The polygon and cloud buttons are both checked, and the polygon button is shown in
             // place of the generic shape button. The generic shape button is hidden only when all three exist.
@@ -114,7 +114,7 @@ namespace Syncfusion.Maui.PdfViewer
     }
     internal class PolylineSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public PolylineSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public PolylineSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             if (this.ShapeButton != null && this.PolylineButton != null)
             {
@@ -136,7 +136,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class InkSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public InkSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public InkSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             View? colorPickerContainer = this.ScrollableToolbar?.Items?.FirstOrDefault(i => i.Name == "ColorPickerSeparator")?.View;
             if (colorPickerContainer != null)
@@ -154,7 +154,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class EraserSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public EraserSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public EraserSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             View? colorPickerContainer = this.ScrollableToolbar?.Items?.FirstOrDefault(i => i.Name == "ColorPickerSeparator")?.View;
             if (colorPickerContainer != null)
@@ -171,7 +171,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class FreeTextSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public FreeTextSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public FreeTextSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             View? colorPickerContainer = this.ScrollableToolbar?.Items?.FirstOrDefault(i => i.Name == "ColorPickerSeparator")?.View;
             if (colorPickerContainer != null)
@@ -190,7 +190,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class StickyNoteSecondaryAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public StickyNoteSecondaryAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public StickyNoteSecondaryAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             View? colorPickerContainer = this.ScrollableToolbar?.Items?.FirstOrDefault(i => i.Name == "ColorPickerSeparator")?.View;
             if (colorPickerContainer != null)
@@ -210,7 +210,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class HighlightAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public HighlightAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public HighlightAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // As with the shapes, the swap happens only when both buttons exist, so a missing
             // button never leaves the toolbar without an entry.
@@ -230,7 +230,7 @@ namespace Syncfusion.Maui.PdfViewer
     }
     internal class StrikeOutAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public StrikeOutAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public StrikeOutAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             if (this.TextMarkupButton != null && this.StrikeoutButton != null)
             {
@@ -248,7 +248,7 @@ namespace Syncfusion.Maui.PdfViewer
     }
     internal class UnderlineAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public UnderlineAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public UnderlineAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             if (this.TextMarkupButton != null && this.UnderlineButton != null)
             {
@@ -268,7 +268,7 @@ namespace Syncfusion.Maui.PdfViewer
     }
     internal class SquigglyAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public SquigglyAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public SquigglyAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             if (this.TextMarkupButton != null && this.SquigglyButton != null)
             {
@@ -295,7 +295,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class StampAnnotationToolbarViewDesktop : AnnotationsToolbarViewDesktop
     {
-        public StampAnnotationToolbarViewDesktop(CalvaRo pdfviewer) : base(pdfviewer)
+        public StampAnnotationToolbarViewDesktop(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             if (this.ThicknessButton != null) this.ThicknessButton.IsVisible = false;
             if (this.ColorPickerButton != null) this.ColorPickerButton.IsVisible = false;

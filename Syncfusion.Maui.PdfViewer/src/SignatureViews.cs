@@ -76,9 +76,9 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal SignatureViewOverlay()
         {
-            var clear = new Button { Text = CalvaRoResources.GetLocalizedString("Clear") is { Length: > 0 } c ? c : "Clear" };
-            var cancel = new Button { Text = CalvaRoResources.GetLocalizedString("Cancel") is { Length: > 0 } x ? x : "Cancel" };
-            var create = new Button { Text = CalvaRoResources.GetLocalizedString("Create") is { Length: > 0 } y ? y : "Create" };
+            var clear = new Button { Text = SfPdfViewerResources.GetLocalizedString("Clear") is { Length: > 0 } c ? c : "Clear" };
+            var cancel = new Button { Text = SfPdfViewerResources.GetLocalizedString("Cancel") is { Length: > 0 } x ? x : "Cancel" };
+            var create = new Button { Text = SfPdfViewerResources.GetLocalizedString("Create") is { Length: > 0 } y ? y : "Create" };
             clear.Clicked += (s, e) =>
             {
                 pad.Clear();

@@ -65,7 +65,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Holds a reference to PdfViewer
         /// </summary>
-        private CalvaRo pdfViewer;
+        private SfPdfViewer pdfViewer;
 
         #endregion
 
@@ -124,7 +124,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="minZoomFactor">The min zoom factor</param>
         /// <param name="maxZoomFactor">The max zoom factor</param>
         /// <param name="pdfviewer">The PDF viewer.</param>
-        internal SinglePageViewContainer(double width, double height, double minZoomFactor, double maxZoomFactor, CalvaRo pdfviewer)
+        internal SinglePageViewContainer(double width, double height, double minZoomFactor, double maxZoomFactor, SfPdfViewer pdfviewer)
         {
             // Exactly three page views sit side by side: previous, current and next. Turning a
             // page moves one view from one end of the strip to the other instead of creating a new

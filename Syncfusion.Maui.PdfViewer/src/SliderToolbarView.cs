@@ -12,7 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class SliderToolbarView
     {
-        private CalvaRo pdfViewer;
+        private SfPdfViewer pdfViewer;
 
         private SfSlider slider;
 
@@ -50,7 +50,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// The initial range, step and "0.0" format are overwritten by SetSliderValues each time
         /// the slider becomes visible.
         /// </summary>
-        public SliderToolbarView(CalvaRo pdfviewer)
+        public SliderToolbarView(SfPdfViewer pdfviewer)
         {
             this.pdfViewer = pdfviewer;
 

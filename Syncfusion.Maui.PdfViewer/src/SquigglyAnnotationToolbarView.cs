@@ -13,7 +13,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes new instance of the <see cref="SquigglyAnnotationToolbarView"/>.
         /// </summary>
-        public SquigglyAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public SquigglyAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             var fillColor = ScrollableToolbar?.TrailingItems?.FirstOrDefault(i => i.Name == "FillColor")?.View;
             if (fillColor != null)

@@ -18,7 +18,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// PDF Viewer instance
         /// </summary>
-        private CalvaRo pdfViewer;
+        private SfPdfViewer pdfViewer;
 
         /// <summary>
         /// Represents the icon view in the stamp context menu.
@@ -33,23 +33,23 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// The constant value for standard stamps icon key.
         /// </summary>
-        private string standardStampText = CalvaRoResources.GetLocalizedString("StandardStamps") ?? "Standard Stamps";
+        private string standardStampText = SfPdfViewerResources.GetLocalizedString("StandardStamps") ?? "Standard Stamps";
 
         /// <summary>
         /// The constant value for custom stamps icon key.
         /// </summary>
-        private string customStampText = CalvaRoResources.GetLocalizedString("CustomStamps") ?? "Custom Stamps";
+        private string customStampText = SfPdfViewerResources.GetLocalizedString("CustomStamps") ?? "Custom Stamps";
 
         /// <summary>
         /// The constant value for create stamps icon key.
         /// </summary>
-        private string createStampsText = CalvaRoResources.GetLocalizedString("CreateStamps") ?? "Create Stamps";
+        private string createStampsText = SfPdfViewerResources.GetLocalizedString("CreateStamps") ?? "Create Stamps";
 
         /// <summary>
         /// Initializes a new instance of the <see cref="StampContextMenu"/> class.
         /// </summary>
         /// <param name="pdfviewer">PDF Viewer instance.</param>
-        public StampContextMenu(CalvaRo pdfviewer)
+        public StampContextMenu(SfPdfViewer pdfviewer)
         {
             this.Name = "StampListView";
             pdfViewer = pdfviewer;

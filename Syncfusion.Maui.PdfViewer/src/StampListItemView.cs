@@ -123,7 +123,7 @@ namespace Syncfusion.Maui.PdfViewer
         //Method to apply theming to the dynamic view.
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this,"CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this,"SfPdfViewerTheme");
         }
         /// <summary>
         /// Maps each color property to the viewer theme's resource keys so theme switches update
@@ -131,10 +131,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            SetDynamicResource(StampListViewDeleteButtonTextColorProperty, "CalvaRoStampListDeleteButtonColor");
-            SetDynamicResource(StampListViewItemHoverColorProperty, "CalvaRoStampListItemMouseHoverColor");
-            SetDynamicResource(StampListViewItemPressedColorProperty, "CalvaRoStampListItemPressedColor");
-            SetDynamicResource(StampListViewBackgroundColorProperty, "CalvaRoStampListViewBackgroundColor");
+            SetDynamicResource(StampListViewDeleteButtonTextColorProperty, "SfPdfViewerStampListDeleteButtonColor");
+            SetDynamicResource(StampListViewItemHoverColorProperty, "SfPdfViewerStampListItemMouseHoverColor");
+            SetDynamicResource(StampListViewItemPressedColorProperty, "SfPdfViewerStampListItemPressedColor");
+            SetDynamicResource(StampListViewBackgroundColorProperty, "SfPdfViewerStampListViewBackgroundColor");
 
         }
 

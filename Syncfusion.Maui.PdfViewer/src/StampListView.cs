@@ -16,7 +16,7 @@ namespace Syncfusion.Maui.PdfViewer
         internal StampType StampType { get; set; }
         internal StampsData? StampsData { get; set; }
         internal bool IsAddedInView { get; set; }
-        private CalvaRo? pdfViewer { get; set; }
+        private SfPdfViewer? pdfViewer { get; set; }
         /// <summary>
         /// The default colours apply until a theme resource overrides them through
         /// OnControlThemeChanged.
@@ -25,7 +25,7 @@ namespace Syncfusion.Maui.PdfViewer
         private static readonly BindableProperty StampListViewMouseHoverColorProperty = BindableProperty.Create(nameof(StampListViewMouseHoverColor), typeof(Color), typeof(StampListView), Color.FromArgb("#141C1B1F"), BindingMode.TwoWay);
         private static readonly BindableProperty StampListViewPressedColorProperty = BindableProperty.Create(nameof(StampListViewPressedColor), typeof(Color), typeof(StampListView), Color.FromArgb("#261C1B1E"), BindingMode.TwoWay);
 
-        public StampListView(CalvaRo pdfViewer)
+        public StampListView(SfPdfViewer pdfViewer)
         {
             // Theme resources are initialised before StampListViewBackgroundColor is read below,
             // so the border and list take the themed colour instead of the default.
@@ -116,7 +116,7 @@ namespace Syncfusion.Maui.PdfViewer
                     pdfViewer.AnnotationMode = AnnotationMode.Stamp;
                     this.StampType = standardStamps.GetStampType(standardStamps.LabelText);
                     // Falls back to the built-in English hint when no localized string is found.
-                    pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("AddStampToastMessage") ?? "Tap to add the Stamp", LayoutOptions.Center);
+                    pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("AddStampToastMessage") ?? "Tap to add the Stamp", LayoutOptions.Center);
                 }
             }
             // Closes even when the tapped item is not a StandardStamps or has no label text, so a
@@ -173,7 +173,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
 
@@ -182,9 +182,9 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Dynamic resources keep these colours in step with the active theme, including later
             // theme switches.
-            this.SetDynamicResource(StampListViewBackgroundColorProperty, "CalvaRoStampListViewBackgroundColor");
-            this.SetDynamicResource(StampListViewMouseHoverColorProperty, "CalvaRoStampListViewMouseHoverColor");
-            this.SetDynamicResource(StampListViewPressedColorProperty, "CalvaRoStampListViewPressedColor");
+            this.SetDynamicResource(StampListViewBackgroundColorProperty, "SfPdfViewerStampListViewBackgroundColor");
+            this.SetDynamicResource(StampListViewMouseHoverColorProperty, "SfPdfViewerStampListViewMouseHoverColor");
+            this.SetDynamicResource(StampListViewPressedColorProperty, "SfPdfViewerStampListViewPressedColor");
         }
 
         /// <inheritdoc/>

@@ -8,7 +8,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// </summary>
     internal class StampSecondaryAnnotationToolbarView: SecondaryAnnotationToolbarView
     {
-        public StampSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public StampSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // A missing toolbar, item list or named item leaves that step a no-op rather than
             // throwing.

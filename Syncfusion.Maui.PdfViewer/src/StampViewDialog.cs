@@ -36,7 +36,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Specifies the pdfViewer instance.
         /// </summary>
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
 
         /// <summary>
         /// Specifies the standard stamp ListView instance.
@@ -76,12 +76,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Specifies standard stamp text.
         /// </summary>
-        private string standardStampText = CalvaRoResources.GetLocalizedString("StandardStamps") ?? "Standard Stamps";
+        private string standardStampText = SfPdfViewerResources.GetLocalizedString("StandardStamps") ?? "Standard Stamps";
 
         /// <summary>
         /// Specifies custom stamp text.
         /// </summary>
-        private string customStampText = CalvaRoResources.GetLocalizedString("CustomStamps") ?? "Custom Stamps";
+        private string customStampText = SfPdfViewerResources.GetLocalizedString("CustomStamps") ?? "Custom Stamps";
 
         /// <summary>
         /// Specifies whether the custom stamp is selected or not.
@@ -332,8 +332,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes a new instance of the <see cref="StampViewDialog" /> class.
         /// </summary>
-        /// <param name="pdfviewer"> An instance of the <see cref="CalvaRo"/>.</param>
-        internal StampViewDialog(CalvaRo pdfviewer)
+        /// <param name="pdfviewer"> An instance of the <see cref="SfPdfViewer"/>.</param>
+        internal StampViewDialog(SfPdfViewer pdfviewer)
         {
             // Theme resources are initialised before any control is built, so the colour
             // properties already hold theme values when CreateStampViewDialog reads them. The
@@ -724,7 +724,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (e.DataItem is StandardStamps stampItem && stampItem.LabelText != null)
             {
                 this.StampType = stampItem.GetStampType(stampItem.LabelText);
-                this.pdfViewer?.ShowToast(CalvaRoResources.GetLocalizedString("AddStampToastMessage")??"Tap to add the Stamp", LayoutOptions.Center);
+                this.pdfViewer?.ShowToast(SfPdfViewerResources.GetLocalizedString("AddStampToastMessage")??"Tap to add the Stamp", LayoutOptions.Center);
             }
 
             this.IsVisible = false;
@@ -756,7 +756,7 @@ namespace Syncfusion.Maui.PdfViewer
                 // throws here.
                 this.CustomStampData = (StandardStamps)e.DataItem;
                 this.CustomStamp = true;
-                this.pdfViewer?.ShowToast(CalvaRoResources.GetLocalizedString("AddStampToastMessage")??"Tap to add the Stamp", LayoutOptions.Center);
+                this.pdfViewer?.ShowToast(SfPdfViewerResources.GetLocalizedString("AddStampToastMessage")??"Tap to add the Stamp", LayoutOptions.Center);
                 this.IsVisible = false;
             }
         }
@@ -825,9 +825,9 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void ApplyDynamicStyles()
         {
-            // Registers this element under the "CalvaRoTheme" key so that
+            // Registers this element under the "SfPdfViewerTheme" key so that
             // OnControlThemeChanged is called when that theme changes.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
         
         /// <summary>
@@ -840,15 +840,15 @@ namespace Syncfusion.Maui.PdfViewer
             // Each colour property is bound to a dynamic resource key. After this runs, a later
             // change to a resource value updates the property, but the controls keep the colours
             // that were copied into them when they were built.
-            this.SetDynamicResource(StampViewDialogBackgroundColorProperty, "CalvaRoStampListViewBackgroundColor");
-            this.SetDynamicResource(StampViewDialogTextColorProperty, "CalvaRoStampListViewTextColor");
-            this.SetDynamicResource(CreateStampButtonBackgroundColorProperty, "CalvaRoCreateStampButtonBackgroundColor");
-            this.SetDynamicResource(CreateStampButtonTextColorProperty, "CalvaRoCreateStampButtonTextColor");
-            this.SetDynamicResource(CreateStampButtonLongPressedBackgroundColorProperty, "CalvaRoCreateStampButtonLongPressedBackgroundColor");
-            this.SetDynamicResource(StampListViewSelectedItemBackgroundColorProperty, "CalvaRoStampListViewSelectedItemBackgroundColor");
-            this.SetDynamicResource(StampViewTabViewNormalTabTextColorProperty, "CalvaRoStampViewTabViewNormalTabTextColor");
-            this.SetDynamicResource(StampViewTabViewSelectedTabTextColorProperty, "CalvaRoStampViewTabViewSelectedTabTextColor");
-            this.SetDynamicResource(StampViewEditableStampSelectionBorderColorProperty, "CalvaRoStampViewEditableStampSelectionBorderColor");
+            this.SetDynamicResource(StampViewDialogBackgroundColorProperty, "SfPdfViewerStampListViewBackgroundColor");
+            this.SetDynamicResource(StampViewDialogTextColorProperty, "SfPdfViewerStampListViewTextColor");
+            this.SetDynamicResource(CreateStampButtonBackgroundColorProperty, "SfPdfViewerCreateStampButtonBackgroundColor");
+            this.SetDynamicResource(CreateStampButtonTextColorProperty, "SfPdfViewerCreateStampButtonTextColor");
+            this.SetDynamicResource(CreateStampButtonLongPressedBackgroundColorProperty, "SfPdfViewerCreateStampButtonLongPressedBackgroundColor");
+            this.SetDynamicResource(StampListViewSelectedItemBackgroundColorProperty, "SfPdfViewerStampListViewSelectedItemBackgroundColor");
+            this.SetDynamicResource(StampViewTabViewNormalTabTextColorProperty, "SfPdfViewerStampViewTabViewNormalTabTextColor");
+            this.SetDynamicResource(StampViewTabViewSelectedTabTextColorProperty, "SfPdfViewerStampViewTabViewSelectedTabTextColor");
+            this.SetDynamicResource(StampViewEditableStampSelectionBorderColorProperty, "SfPdfViewerStampViewEditableStampSelectionBorderColor");
         }
         
         /// <summary>

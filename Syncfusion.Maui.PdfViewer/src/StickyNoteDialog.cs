@@ -831,7 +831,7 @@ namespace Syncfusion.Maui.PdfViewer
                 FontSize = 20,
                 TextColor = Color.FromArgb("#49454F"),
             };
-            CalvaRoExtensions.SetAccessibility(CloseButton, "Close", "", SemanticHeadingLevel.None);
+            SfPdfViewerExtensions.SetAccessibility(CloseButton, "Close", "", SemanticHeadingLevel.None);
             return CloseButton;
         }
 
@@ -839,7 +839,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             Button SaveButton = new MaterialTextButton()
             {
-                Text = CalvaRoResources.GetLocalizedString("Insert"),
+                Text = SfPdfViewerResources.GetLocalizedString("Insert"),
                 HorizontalOptions = LayoutOptions.End,
             };
             // The insert command can run only while the editor has non-null text. An empty string
@@ -870,7 +870,7 @@ namespace Syncfusion.Maui.PdfViewer
             StickyNoteEditor = new CustomizedEditor();
 
             StickyNoteEditor.VerticalTextAlignment = TextAlignment.Start;
-            StickyNoteEditor.Placeholder = CalvaRoResources.GetLocalizedString("StickyNoteEditorPlaceholder");
+            StickyNoteEditor.Placeholder = SfPdfViewerResources.GetLocalizedString("StickyNoteEditorPlaceholder");
             StickyNoteEditor.PlaceholderColor = DialogAnnotationTextEditPlaceHolderColor;
             StickyNoteEditor.TextColor = DialogAnnotationTextEditTextColor;
             StickyNoteEditor.FontAutoScalingEnabled = false;

@@ -11,14 +11,14 @@ namespace Syncfusion.Maui.PdfViewer
     {
         private Border border;
         private SfListView? sfListView;
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
         /// <summary>
         /// Lets the owner track whether this view has already been placed in the visual tree, so it
         /// is not added a second time.
         /// </summary>
         internal bool IsAddedInView { get; set; } = false;
 
-        internal StickyNoteIconListView(CalvaRo pdfviewer)
+        internal StickyNoteIconListView(SfPdfViewer pdfviewer)
         {
             // Runs before InitializeComponent so any theme values it sets are already in place
             // when the border and item template read the colour properties.
@@ -31,13 +31,13 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 sfListView.ItemsSource = new List<AnnotationButtonItem>()
                 {
-                    new AnnotationButtonItem { Icon = "\uE775" ,  IconName = CalvaRoResources.GetLocalizedString("Note")},
-                    new AnnotationButtonItem { Icon = "\uE779" , IconName = CalvaRoResources.GetLocalizedString("Insert")},
-                    new AnnotationButtonItem { Icon = "\uE711" , IconName = CalvaRoResources.GetLocalizedString("Comment")},
-                    new AnnotationButtonItem { Icon = "\uE777" , IconName = CalvaRoResources.GetLocalizedString("Key")},
-                    new AnnotationButtonItem { Icon = "\uE778" , IconName = CalvaRoResources.GetLocalizedString("Help")},
-                    new AnnotationButtonItem { Icon = "\uE776" , IconName = CalvaRoResources.GetLocalizedString("Paragraph")},
-                    new AnnotationButtonItem { Icon = "\uE77A" , IconName = CalvaRoResources.GetLocalizedString("NewParagraph") },
+                    new AnnotationButtonItem { Icon = "\uE775" ,  IconName = SfPdfViewerResources.GetLocalizedString("Note")},
+                    new AnnotationButtonItem { Icon = "\uE779" , IconName = SfPdfViewerResources.GetLocalizedString("Insert")},
+                    new AnnotationButtonItem { Icon = "\uE711" , IconName = SfPdfViewerResources.GetLocalizedString("Comment")},
+                    new AnnotationButtonItem { Icon = "\uE777" , IconName = SfPdfViewerResources.GetLocalizedString("Key")},
+                    new AnnotationButtonItem { Icon = "\uE778" , IconName = SfPdfViewerResources.GetLocalizedString("Help")},
+                    new AnnotationButtonItem { Icon = "\uE776" , IconName = SfPdfViewerResources.GetLocalizedString("Paragraph")},
+                    new AnnotationButtonItem { Icon = "\uE77A" , IconName = SfPdfViewerResources.GetLocalizedString("NewParagraph") },
                 };
             }
             this.Content = border;
@@ -175,13 +175,13 @@ namespace Syncfusion.Maui.PdfViewer
         {
             if (pdfViewer != null && e.DataItem is AnnotationButtonItem annotationButtonItem)
             {
-                var note = CalvaRoResources.GetLocalizedString("Note") ?? "Note";
-                var key = CalvaRoResources.GetLocalizedString("Key") ?? "Key";
-                var insert = CalvaRoResources.GetLocalizedString("Insert") ?? "Insert";
-                var paragraph = CalvaRoResources.GetLocalizedString("Paragraph") ?? "Paragraph";
-                var comment = CalvaRoResources.GetLocalizedString("Comment") ?? "Comment";
-                var newParagraph = CalvaRoResources.GetLocalizedString("NewParagraph") ?? "New Paragraph";
-                var help = CalvaRoResources.GetLocalizedString("Help") ?? "Help";
+                var note = SfPdfViewerResources.GetLocalizedString("Note") ?? "Note";
+                var key = SfPdfViewerResources.GetLocalizedString("Key") ?? "Key";
+                var insert = SfPdfViewerResources.GetLocalizedString("Insert") ?? "Insert";
+                var paragraph = SfPdfViewerResources.GetLocalizedString("Paragraph") ?? "Paragraph";
+                var comment = SfPdfViewerResources.GetLocalizedString("Comment") ?? "Comment";
+                var newParagraph = SfPdfViewerResources.GetLocalizedString("NewParagraph") ?? "New Paragraph";
+                var help = SfPdfViewerResources.GetLocalizedString("Help") ?? "Help";
 
                 var iconName = annotationButtonItem.IconName;
                 // A selected sticky note takes the icon directly; with no sticky note selected,
@@ -335,7 +335,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -344,10 +344,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            this.SetDynamicResource(StickyNoteIconListViewBackgroundColorProperty, "CalvaRoStickyNoteIconListViewBackgroundColor");
-            this.SetDynamicResource(StickyNoteIconListViewTextColorProperty, "CalvaRoStickyNoteIconListViewTextColor");
-            this.SetDynamicResource(StickyNoteIconListViewHoverColorProperty, "CalvaRoStickyNoteIconListViewHoverColor");
-            this.SetDynamicResource(StickyNoteIconListViewPressedColorProperty, "CalvaRoStickyNoteIconListViewPressedColor");
+            this.SetDynamicResource(StickyNoteIconListViewBackgroundColorProperty, "SfPdfViewerStickyNoteIconListViewBackgroundColor");
+            this.SetDynamicResource(StickyNoteIconListViewTextColorProperty, "SfPdfViewerStickyNoteIconListViewTextColor");
+            this.SetDynamicResource(StickyNoteIconListViewHoverColorProperty, "SfPdfViewerStickyNoteIconListViewHoverColor");
+            this.SetDynamicResource(StickyNoteIconListViewPressedColorProperty, "SfPdfViewerStickyNoteIconListViewPressedColor");
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes new instance of the <see cref="StickyNoteSecondaryAnnotationToolbarView"/>.
         /// </summary>
-        public StickyNoteSecondaryAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public StickyNoteSecondaryAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             // Lookups go by item name and every step is null-conditional, so a missing toolbar or
             // item is silently skipped.

@@ -14,7 +14,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes new instance of the <see cref="StrikeOutAnnotationToolbarView"/>.
         /// </summary>
-        public StrikeOutAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public StrikeOutAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             var fillColor = ScrollableToolbar?.TrailingItems?.FirstOrDefault(i => i.Name == "FillColor")?.View;
             if (fillColor != null)

@@ -29,7 +29,7 @@ namespace Syncfusion.Maui.PdfViewer
         private Grid? innerFillGrid;
         private SfTabItem? Fill;
         private Grid? innerStrokeGrid;
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
         private Grid? colorPaletteGrid;
         private Grid? sliderGrid;
         private SfSlider? opacitySlider;
@@ -243,7 +243,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Resources must be set up before InitializeComponent runs. The views built there read
             // the theme-bound colour properties once, when they are created.
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -253,15 +253,15 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            this.SetDynamicResource(StrokeAndFillColorPaletteBackgroundColorProperty, "CalvaRoColorPaletteDialogBackgroundColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteTextColorProperty, "CalvaRoColorPaletteDialogTextColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteLineColorProperty, "CalvaRoColorPaletteSeparatorColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSliderTrackStyleActiveFillColorProperty, "CalvaRoSliderTrackStyleActiveFillColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSliderTrackStyleInActiveFillColorProperty, "CalvaRoSliderTrackStyleInActiveFillColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSliderThumbStyleColorProperty, "CalvaRoSliderThumbStyleColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSliderThumbOverlayStyleColorProperty, "CalvaRoSliderThumbOverlayStyleColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteTabViewHeaderTextColorProperty, "CalvaRoTabViewHeaderTextColor");
-            this.SetDynamicResource(StrokeAndFillColorPaletteSelectedTabViewHeaderTextColorProperty, "CalvaRoSelectedTabViewHeaderTextColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteBackgroundColorProperty, "SfPdfViewerColorPaletteDialogBackgroundColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteTextColorProperty, "SfPdfViewerColorPaletteDialogTextColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteLineColorProperty, "SfPdfViewerColorPaletteSeparatorColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSliderTrackStyleActiveFillColorProperty, "SfPdfViewerSliderTrackStyleActiveFillColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSliderTrackStyleInActiveFillColorProperty, "SfPdfViewerSliderTrackStyleInActiveFillColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSliderThumbStyleColorProperty, "SfPdfViewerSliderThumbStyleColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSliderThumbOverlayStyleColorProperty, "SfPdfViewerSliderThumbOverlayStyleColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteTabViewHeaderTextColorProperty, "SfPdfViewerTabViewHeaderTextColor");
+            this.SetDynamicResource(StrokeAndFillColorPaletteSelectedTabViewHeaderTextColorProperty, "SfPdfViewerSelectedTabViewHeaderTextColor");
         }
 
         public void OnCommonThemeChanged(string oldTheme, string newTheme)
@@ -272,7 +272,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="StrokeAndFillColorPalette"/> class.
         /// </summary>
         /// <param name="pdfviewer"></param>
-        internal StrokeAndFillColorPalette(CalvaRo pdfviewer)
+        internal StrokeAndFillColorPalette(SfPdfViewer pdfviewer)
         {
             pdfViewer = pdfviewer;
             // Set before InitializeComponent, so the slider's binding to SelectedSliderOpacity
@@ -384,7 +384,7 @@ namespace Syncfusion.Maui.PdfViewer
             innerStrokeGrid.Add(new Label
             {
                 
-                Text = CalvaRoResources.GetLocalizedString("NoColor"),
+                Text = SfPdfViewerResources.GetLocalizedString("NoColor"),
                 FontSize = 16,
                 FontAutoScalingEnabled = false,
                 TextColor = StrokeAndFillColorPaletteTextColor,
@@ -492,7 +492,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             innerFillGrid.Add(new Label
             {
-                Text = CalvaRoResources.GetLocalizedString("NoColor"),
+                Text = SfPdfViewerResources.GetLocalizedString("NoColor"),
                 FontSize = 16,
                 FontAutoScalingEnabled = false,
                 TextColor = StrokeAndFillColorPaletteTextColor,
@@ -559,7 +559,7 @@ namespace Syncfusion.Maui.PdfViewer
             sfTabView.SelectionChanged += SfTabView_LayoutChanged;
             Stroke = new SfTabItem
             {
-                Header = CalvaRoResources.GetLocalizedString("Stroke") ?? "Stroke",
+                Header = SfPdfViewerResources.GetLocalizedString("Stroke") ?? "Stroke",
                 Content = strokeGrid,
                 TextColor = StrokeAndFillColorPaletteTabViewHeaderTextColor
             };
@@ -567,7 +567,7 @@ namespace Syncfusion.Maui.PdfViewer
             Stroke.VerticalOptions = LayoutOptions.Start;
             Fill = new SfTabItem
             {
-                Header = CalvaRoResources.GetLocalizedString("Fill") ?? "Fill",
+                Header = SfPdfViewerResources.GetLocalizedString("Fill") ?? "Fill",
                 Content = fillGrid,
                 TextColor = StrokeAndFillColorPaletteTabViewHeaderTextColor
             };
@@ -590,7 +590,7 @@ namespace Syncfusion.Maui.PdfViewer
             };
             sliderGrid.Add(new Label
             {
-                Text = CalvaRoResources.GetLocalizedString("Opacity"),
+                Text = SfPdfViewerResources.GetLocalizedString("Opacity"),
                 TextColor = StrokeAndFillColorPaletteTextColor,
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.End,

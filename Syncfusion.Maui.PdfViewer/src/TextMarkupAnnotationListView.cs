@@ -21,7 +21,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private Label? iconLabel;
 
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
 
         #endregion
 
@@ -31,7 +31,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Initializes a new instance of the <see cref="TextMarkupAnnotationListView" /> class.
         /// </summary>
         /// <param name="pdfviewer"> This is the current instance of the pdf viewer.</param>
-        public TextMarkupAnnotationListView(CalvaRo pdfviewer)
+        public TextMarkupAnnotationListView(SfPdfViewer pdfviewer)
         {
             // Theme resources are applied before InitializeComponent because the border background
             // and label text colours are copied from these properties once, when the views are
@@ -48,10 +48,10 @@ namespace Syncfusion.Maui.PdfViewer
                 // in the item template.
                 this.listView.ItemsSource = new List<AnnotationButtonItem>()
             {
-                new AnnotationButtonItem{ Icon = char.ConvertFromUtf32(59232), IconName = CalvaRoResources.GetLocalizedString("Highlight") },
-                new AnnotationButtonItem{ Icon = char.ConvertFromUtf32(59234), IconName = CalvaRoResources.GetLocalizedString("Underline") },
-                new AnnotationButtonItem{ Icon = char.ConvertFromUtf32(59235), IconName = CalvaRoResources.GetLocalizedString("Strikeout") },
-                new AnnotationButtonItem{ Icon = char.ConvertFromUtf32(59237), IconName = CalvaRoResources.GetLocalizedString("Squiggly") }
+                new AnnotationButtonItem{ Icon = char.ConvertFromUtf32(59232), IconName = SfPdfViewerResources.GetLocalizedString("Highlight") },
+                new AnnotationButtonItem{ Icon = char.ConvertFromUtf32(59234), IconName = SfPdfViewerResources.GetLocalizedString("Underline") },
+                new AnnotationButtonItem{ Icon = char.ConvertFromUtf32(59235), IconName = SfPdfViewerResources.GetLocalizedString("Strikeout") },
+                new AnnotationButtonItem{ Icon = char.ConvertFromUtf32(59237), IconName = SfPdfViewerResources.GetLocalizedString("Squiggly") }
             };
             }
             // The border built in InitializeComponent becomes the content. The list view sits
@@ -185,10 +185,10 @@ namespace Syncfusion.Maui.PdfViewer
             // attached. After DisposeItem, pdfViewer is null.
             if (e?.DataItem is AnnotationButtonItem selectedItem && this.pdfViewer is not null)
             {
-                var highlightText = CalvaRoResources.GetLocalizedString("Highlight") ?? "Highlight";
-                var underlineText = CalvaRoResources.GetLocalizedString("Underline") ?? "Underline";
-                var strikeoutText = CalvaRoResources.GetLocalizedString("Strikeout") ?? "Strikeout";
-                var squigglyText = CalvaRoResources.GetLocalizedString("Squiggly") ?? "Squiggly";
+                var highlightText = SfPdfViewerResources.GetLocalizedString("Highlight") ?? "Highlight";
+                var underlineText = SfPdfViewerResources.GetLocalizedString("Underline") ?? "Underline";
+                var strikeoutText = SfPdfViewerResources.GetLocalizedString("Strikeout") ?? "Strikeout";
+                var squigglyText = SfPdfViewerResources.GetLocalizedString("Squiggly") ?? "Squiggly";
 
                 // Items are matched by their localized display text, not by position. Each case
                 // compares against the same resource key used to build the item in the
@@ -211,7 +211,7 @@ namespace Syncfusion.Maui.PdfViewer
                         this.pdfViewer.RenderToolbarView(this.pdfViewer.HighlightAnnotationToolbarViewDesktop, true);
                         // A null localized message falls back to the English hint, so the toast
                         // always has text.
-                        this.pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("AddHighlightToastMessage") ?? "Drag over a text to highlight it", LayoutOptions.Center);
+                        this.pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("AddHighlightToastMessage") ?? "Drag over a text to highlight it", LayoutOptions.Center);
                         break;
 
                     case var name when name == underlineText:
@@ -223,7 +223,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                         this.pdfViewer.AnnotationMode = AnnotationMode.Underline;
                         this.pdfViewer.RenderToolbarView(this.pdfViewer.UnderlineAnnotationToolbarViewDesktop, true);
-                        this.pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("AddUnderlineToastMessage") ?? "Drag over a text to underline it", LayoutOptions.Center);
+                        this.pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("AddUnderlineToastMessage") ?? "Drag over a text to underline it", LayoutOptions.Center);
                         break;
 
                     case var name when name == strikeoutText:
@@ -235,7 +235,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                         this.pdfViewer.AnnotationMode = AnnotationMode.StrikeOut;
                         this.pdfViewer.RenderToolbarView(this.pdfViewer.StrikeOutAnnotationToolbarViewDesktop, true);
-                        this.pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("AddStrikeoutToastMessage") ?? "Drag over a text to strike it through", LayoutOptions.Center);
+                        this.pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("AddStrikeoutToastMessage") ?? "Drag over a text to strike it through", LayoutOptions.Center);
                         break;
 
                     case var name when name == squigglyText:
@@ -247,7 +247,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                         this.pdfViewer.AnnotationMode = AnnotationMode.Squiggly;
                         this.pdfViewer.RenderToolbarView(this.pdfViewer.SquigglyAnnotationToolbarViewDesktop, true);
-                        this.pdfViewer.ShowToast(CalvaRoResources.GetLocalizedString("AddSquigglyToastMessage") ?? "Drag over a text to add a squiggly underline", LayoutOptions.Center);
+                        this.pdfViewer.ShowToast(SfPdfViewerResources.GetLocalizedString("AddSquigglyToastMessage") ?? "Drag over a text to add a squiggly underline", LayoutOptions.Center);
                         break;
                 }
             }
@@ -384,7 +384,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -397,10 +397,10 @@ namespace Syncfusion.Maui.PdfViewer
             // Each colour property is tied to a theme resource key. When the theme changes, the
             // properties update, but views already built keep the colours they were given at
             // creation.
-            this.SetDynamicResource(TextMarkupAnnotationListViewBackgroundColorProperty, "CalvaRoTextMarkupListViewBackgroundColor");
-            this.SetDynamicResource(TextMarkupAnnotationListViewTextColorProperty, "CalvaRoTextMarkupListViewTextColor");
-            this.SetDynamicResource(TextMarkupAnnotationListViewHoverColorProperty, "CalvaRoTextMarkupListViewItemMouseHoverColor");
-            this.SetDynamicResource(TextMarkupAnnotationListViewPressedColorProperty, "CalvaRoTextMarkupListViewItemPressedColor");
+            this.SetDynamicResource(TextMarkupAnnotationListViewBackgroundColorProperty, "SfPdfViewerTextMarkupListViewBackgroundColor");
+            this.SetDynamicResource(TextMarkupAnnotationListViewTextColorProperty, "SfPdfViewerTextMarkupListViewTextColor");
+            this.SetDynamicResource(TextMarkupAnnotationListViewHoverColorProperty, "SfPdfViewerTextMarkupListViewItemMouseHoverColor");
+            this.SetDynamicResource(TextMarkupAnnotationListViewPressedColorProperty, "SfPdfViewerTextMarkupListViewItemPressedColor");
         }
 
         /// <summary>

@@ -8,9 +8,9 @@ namespace Syncfusion.Maui.PdfViewer
 {
     internal class TextMarkupToolbarView : Toolbar
     {
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
 
-        public TextMarkupToolbarView(CalvaRo pdfviewer)
+        public TextMarkupToolbarView(SfPdfViewer pdfviewer)
         {
             pdfViewer = pdfviewer;
             Name = "TextMarkupToolbar";

@@ -3,7 +3,7 @@ using Microsoft.Maui.Graphics;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// A settings class that holds the settings for text search in the <see cref="CalvaRo"/>.
+    /// A settings class that holds the settings for text search in the <see cref="SfPdfViewer"/>.
     /// </summary>
     public class TextSearchSettings
     {

@@ -6,7 +6,7 @@ using Microsoft.Maui.Graphics;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// Represents the event arguments to the <see cref="CalvaRo.TextSelectionChanged"/> event.
+    /// Represents the event arguments to the <see cref="SfPdfViewer.TextSelectionChanged"/> event.
     /// </summary>
     public class TextSelectionChangedEventArgs : EventArgs
     {

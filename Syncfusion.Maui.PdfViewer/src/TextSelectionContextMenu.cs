@@ -358,7 +358,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private void ApplyDynamicStyles()
         {
-            this.InitializeThemeResources("CalvaRoTheme");
+            this.InitializeThemeResources("SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -437,10 +437,10 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Dynamic resources rebind the colour properties to the theme keys, so later theme
             // switches update them automatically.
-            SetDynamicResource(ContextMenuBackGroundColorProperty, "CalvaRoNormalContextMenuBackGroundColor");
-            SetDynamicResource(SeparatorBackgroundColorProperty, "CalvaRoNormalSeparatorBackgroundColor");
-            SetDynamicResource(ContextMenuBorderBackgroundColorProperty, "CalvaRoNormalContextMenuBorderBackgroundColor");
-            SetDynamicResource(MoreOptionsBorderBackgroundColorProperty, "CalvaRoNormalMoreOptionsBorderBackgroundColor");
+            SetDynamicResource(ContextMenuBackGroundColorProperty, "SfPdfViewerNormalContextMenuBackGroundColor");
+            SetDynamicResource(SeparatorBackgroundColorProperty, "SfPdfViewerNormalSeparatorBackgroundColor");
+            SetDynamicResource(ContextMenuBorderBackgroundColorProperty, "SfPdfViewerNormalContextMenuBorderBackgroundColor");
+            SetDynamicResource(MoreOptionsBorderBackgroundColorProperty, "SfPdfViewerNormalMoreOptionsBorderBackgroundColor");
         }
 
         /// <summary>

@@ -348,7 +348,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         void ApplyDynamicStyles()
         {
-            this.InitializeThemeResources("CalvaRoTheme");
+            this.InitializeThemeResources("SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            SetDynamicResource(ToolbarIconTextColorProperty, "CalvaRoToolbarIconColor");
+            SetDynamicResource(ToolbarIconTextColorProperty, "SfPdfViewerToolbarIconColor");
         }
 
         public void OnCommonThemeChanged(string oldTheme, string newTheme)

@@ -95,7 +95,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         void ApplyDynamicStyles()
         {
-            this.InitializeThemeResources("CalvaRoTheme");
+            this.InitializeThemeResources("SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -103,8 +103,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            SetDynamicResource(ToolbarColorIconFillEllipseStrokeColorProperty, "CalvaRoColorPaletteSelectedButtonStrokeColor");
-            SetDynamicResource(ToolbarColorIconSelectionStroketrokeColorProperty, "CalvaRoColorPaletteSelectedButtonStrokeColor");
+            SetDynamicResource(ToolbarColorIconFillEllipseStrokeColorProperty, "SfPdfViewerColorPaletteSelectedButtonStrokeColor");
+            SetDynamicResource(ToolbarColorIconSelectionStroketrokeColorProperty, "SfPdfViewerColorPaletteSelectedButtonStrokeColor");
         }
 
         public void OnCommonThemeChanged(string oldTheme, string newTheme)

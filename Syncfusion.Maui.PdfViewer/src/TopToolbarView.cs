@@ -49,14 +49,14 @@ namespace Syncfusion.Maui.PdfViewer
         private View? iconView;
 
         /// <summary>
-        /// An instance of CalvaRo.
+        /// An instance of SfPdfViewer.
         /// </summary>
-        private CalvaRo? pdfViewer;
+        private SfPdfViewer? pdfViewer;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="TopToolbarView"/> class.
         /// </summary>
-        internal TopToolbarView(CalvaRo pdfviewer)
+        internal TopToolbarView(SfPdfViewer pdfviewer)
         {
             // Stored before any items are added because AddItems and the event handlers read the
             // viewer's popup views through this reference.
@@ -518,7 +518,7 @@ namespace Syncfusion.Maui.PdfViewer
                 x = itemView.X;
             }
 
-            var text = CalvaRoResources.GetLocalizedString(name);
+            var text = SfPdfViewerResources.GetLocalizedString(name);
             if (string.IsNullOrEmpty(text))
             {
                 text = name;

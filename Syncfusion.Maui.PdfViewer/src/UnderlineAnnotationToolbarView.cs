@@ -13,7 +13,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes new instance of the <see cref="UnderlineAnnotationToolbarView"/>.
         /// </summary>
-        public UnderlineAnnotationToolbarView(CalvaRo pdfviewer) : base(pdfviewer)
+        public UnderlineAnnotationToolbarView(SfPdfViewer pdfviewer) : base(pdfviewer)
         {
             var fillColor = ScrollableToolbar?.TrailingItems?.FirstOrDefault(i => i.Name == "FillColor")?.View;
             if (fillColor != null)

@@ -14,7 +14,7 @@ namespace Syncfusion.Maui.PdfViewer
         Border border;
         SfListView? sfListView;
 
-        CalvaRo pdfViewer;
+        SfPdfViewer pdfViewer;
 
         private Label? iconLabel;
          
@@ -51,7 +51,7 @@ namespace Syncfusion.Maui.PdfViewer
             BindableProperty.Create(nameof(ViewModeOptionPressedColor), typeof(Color), typeof(ViewModeOptions),
                                     Color.FromArgb("#1C1B1F1F"), BindingMode.TwoWay);
          
-        internal ViewModeOptions(CalvaRo pdfviewer)
+        internal ViewModeOptions(SfPdfViewer pdfviewer)
         {
             // Theme resources are loaded before InitializeComponent, which reads the colour
             // properties to style the border, labels and selection.
@@ -62,8 +62,8 @@ namespace Syncfusion.Maui.PdfViewer
             // satisfies the nullable field.
             if (sfListView != null) {
                 sfListView.ItemsSource = new List<AnnotationButtonItem>() {
-                  new AnnotationButtonItem() { Icon="\ue796", IconName =  CalvaRoResources.GetLocalizedString("ContinuousPage") },
-                  new AnnotationButtonItem() { Icon="\ue798", IconName = CalvaRoResources.GetLocalizedString("PageByPage") }
+                  new AnnotationButtonItem() { Icon="\ue796", IconName =  SfPdfViewerResources.GetLocalizedString("ContinuousPage") },
+                  new AnnotationButtonItem() { Icon="\ue798", IconName = SfPdfViewerResources.GetLocalizedString("PageByPage") }
                 };
             }            
             // The border wraps the list view and becomes the panel's visible content.
@@ -166,8 +166,8 @@ namespace Syncfusion.Maui.PdfViewer
                 // Falls back to English labels when no localized string is found. Items are
                 // matched by display text, so this text must equal what the constructor stored in
                 // IconName.
-                var ContinuousPage = CalvaRoResources.GetLocalizedString("ContinuousPage") ?? "Continuous page";
-                var PageByPage = CalvaRoResources.GetLocalizedString("PageByPage") ?? "Page by page";
+                var ContinuousPage = SfPdfViewerResources.GetLocalizedString("ContinuousPage") ?? "Continuous page";
+                var PageByPage = SfPdfViewerResources.GetLocalizedString("PageByPage") ?? "Page by page";
 
                 // A tapped item whose name matches neither label leaves the layout mode unchanged.
                 switch (annotation.IconName) {
@@ -207,7 +207,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         void ApplyDynamicStyles()
         {
-            this.InitializeThemeResources("CalvaRoTheme");
+            this.InitializeThemeResources("SfPdfViewerTheme");
         }
 
         /// <summary>
@@ -216,10 +216,10 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            this.SetDynamicResource(ViewModeOptionBackgroundColorProperty, "CalvaRoViewModeOptionsListViewBackgroundColor");
-            this.SetDynamicResource(ViewModeOptionTextColorProperty, "CalvaRoViewModeOptionsListViewTextColor");
-            this.SetDynamicResource(ViewModeOptionHoverColorProperty, "CalvaRoViewModeOptionsListViewItemMouseHoverColor");
-            this.SetDynamicResource(ViewModeOptionPressedColorProperty, "CalvaRoViewModeOptionsListViewItemPressedColor");
+            this.SetDynamicResource(ViewModeOptionBackgroundColorProperty, "SfPdfViewerViewModeOptionsListViewBackgroundColor");
+            this.SetDynamicResource(ViewModeOptionTextColorProperty, "SfPdfViewerViewModeOptionsListViewTextColor");
+            this.SetDynamicResource(ViewModeOptionHoverColorProperty, "SfPdfViewerViewModeOptionsListViewItemMouseHoverColor");
+            this.SetDynamicResource(ViewModeOptionPressedColorProperty, "SfPdfViewerViewModeOptionsListViewItemPressedColor");
         }
 
         public void OnCommonThemeChanged(string oldTheme, string newTheme)

@@ -12,10 +12,10 @@ namespace Syncfusion.Maui.PdfViewer
     internal class ScrollHeadView : Border
     {
         private readonly Label label;
-        private readonly CalvaRo pdfViewer;
+        private readonly SfPdfViewer pdfViewer;
         private bool canShow = true;
 
-        internal ScrollHeadView(PageLayoutMode pageLayoutMode, CalvaRo pdfViewer)
+        internal ScrollHeadView(PageLayoutMode pageLayoutMode, SfPdfViewer pdfViewer)
         {
             this.pdfViewer = pdfViewer;
             PageLayoutMode = pageLayoutMode;
@@ -36,7 +36,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         internal View AttachedView { get; set; }
 
-        internal CalvaRo AttachedPdfViewerPageView { get; set; }
+        internal SfPdfViewer AttachedPdfViewerPageView { get; set; }
 
         /// <summary>Shows the given property of <paramref name="source"/> (the page number) as the label text.</summary>
         internal void BindTextContent(string propertyName, object source) => label.SetBinding(Label.TextProperty, new Binding(propertyName, source: source));
@@ -110,10 +110,10 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>A panel that shows a list of choices (thickness values, file operations) next to a toolbar.</summary>
     internal abstract class ChoicePanel : Border
     {
-        protected readonly CalvaRo pdfViewer;
+        protected readonly SfPdfViewer pdfViewer;
         private readonly VerticalStackLayout list = new() { Spacing = 4, Padding = new Thickness(8) };
 
-        protected ChoicePanel(CalvaRo pdfViewer)
+        protected ChoicePanel(SfPdfViewer pdfViewer)
         {
             this.pdfViewer = pdfViewer;
             Content = list;
@@ -148,7 +148,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>Border thickness choices for the selected shape or ink annotation.</summary>
     internal class ThicknessPalette : ChoicePanel
     {
-        internal ThicknessPalette(CalvaRo pdfViewer) : base(pdfViewer)
+        internal ThicknessPalette(SfPdfViewer pdfViewer) : base(pdfViewer)
         {
             foreach (int thickness in new[] { 1, 2, 4, 6, 8, 10, 12 })
                 AddChoice(thickness.ToString(CultureInfo.InvariantCulture) + " pt", () => ApplyThickness(thickness));
@@ -168,9 +168,9 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>File operations of the desktop toolbar: save a copy and print.</summary>
     internal class FileOperationListView : ChoicePanel
     {
-        internal FileOperationListView(CalvaRo pdfViewer) : base(pdfViewer)
+        internal FileOperationListView(SfPdfViewer pdfViewer) : base(pdfViewer)
         {
-            AddChoice(CalvaRoResources.GetLocalizedString("Print") is { Length: > 0 } print ? print : "Print", () => this.pdfViewer.PrintDocument());
+            AddChoice(SfPdfViewerResources.GetLocalizedString("Print") is { Length: > 0 } print ? print : "Print", () => this.pdfViewer.PrintDocument());
         }
     }
 }

@@ -5,7 +5,7 @@ using Syncfusion.Maui.Themes;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// Rounded, shadowed popup panel whose background follows the CalvaRoTheme resources.
+    /// Rounded, shadowed popup panel whose background follows the SfPdfViewerTheme resources.
     /// </summary>
     internal class ZoomModeView : Border, IThemeElement
     {
@@ -37,15 +37,15 @@ namespace Syncfusion.Maui.PdfViewer
 
         private void ApplyDynamicStyles()
         {
-            this.InitializeThemeResources("CalvaRoTheme");
-            SetDynamicResource(ZoomModeViewBackgroundColorProperty, "CalvaRoPageLayoutViewBackgroundColor");
+            this.InitializeThemeResources("SfPdfViewerTheme");
+            SetDynamicResource(ZoomModeViewBackgroundColorProperty, "SfPdfViewerPageLayoutViewBackgroundColor");
         }
 
         public void OnControlThemeChanged(string oldTheme, string newTheme)
         {
             // Re-binds the background to the theme key, so a theme change recolors the panel while
             // it is open.
-            SetDynamicResource(ZoomModeViewBackgroundColorProperty, "CalvaRoPageLayoutViewBackgroundColor");
+            SetDynamicResource(ZoomModeViewBackgroundColorProperty, "SfPdfViewerPageLayoutViewBackgroundColor");
         }
 
         public void OnCommonThemeChanged(string oldTheme, string newTheme)

@@ -12,7 +12,7 @@ namespace Syncfusion.Maui.PdfViewer
     {
         #region Fields
 
-        private CalvaRo pdfViewer;
+        private SfPdfViewer pdfViewer;
 
         private View? iconView;
 
@@ -29,8 +29,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// <summary>
         /// Initializes a new instance of the <see cref="ZoomToolbar"/> class.
         /// </summary>
-        /// <param name="pdfviewer">The CalvaRo instance.</param>
-        internal ZoomToolbar(CalvaRo pdfviewer)
+        /// <param name="pdfviewer">The SfPdfViewer instance.</param>
+        internal ZoomToolbar(SfPdfViewer pdfviewer)
         {
             // Kept so tap and touch handlers can read viewer colors and change its zoom and panel
             // state.
@@ -45,8 +45,8 @@ namespace Syncfusion.Maui.PdfViewer
             // Key is the item name the tap handler matches on; value pairs the icon glyph with the
             // localized label.
             var ToolbarIconsItems = new Dictionary<string, (string, string)>();
-            var fitToWidthText = CalvaRoResources.GetLocalizedString("FitToWidth");
-            var fitToPageText = CalvaRoResources.GetLocalizedString("FitToPage");
+            var fitToWidthText = SfPdfViewerResources.GetLocalizedString("FitToWidth");
+            var fitToPageText = SfPdfViewerResources.GetLocalizedString("FitToPage");
             // If either localized label is missing, neither item is added, so the bar can come up
             // empty rather than half built.
             if (fitToWidthText != null && fitToPageText != null)

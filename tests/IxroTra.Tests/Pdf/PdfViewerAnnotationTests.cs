@@ -9,7 +9,7 @@ namespace IxroTra.Tests.Pdf;
 [Collection("PdfViewer")] // the viewer keeps some state in statics (zoom, pending signature, open dialog): its tests run one at a time
 public class PdfViewerAnnotationTests
 {
-    private static List<UglyToad.PdfPig.Annotations.Annotation> Saved(CalvaRo viewer)
+    private static List<UglyToad.PdfPig.Annotations.Annotation> Saved(SfPdfViewer viewer)
     {
         using var stream = new MemoryStream();
         viewer.SaveDocument(stream);
@@ -210,7 +210,7 @@ public class PdfViewerAnnotationTests
         Assert.InRange(highlight.Rectangle.Right, 155, 160);
     }
 
-    private static int InkStrokes(CalvaRo viewer)
+    private static int InkStrokes(SfPdfViewer viewer)
     {
         using var stream = new MemoryStream();
         viewer.SaveDocument(stream);

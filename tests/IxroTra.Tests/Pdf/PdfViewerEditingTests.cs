@@ -95,7 +95,7 @@ public class PdfViewerEditingTests
     public async Task A_protected_document_asks_for_its_password_and_opens_with_the_right_one()
     {
         var pdf = PdfViewerHost.Protect(PdfViewerHost.MakePdf((300, 400), (300, 400)), "secret");
-        var viewer = new CalvaRo { ShowToolbars = false };
+        var viewer = new SfPdfViewer { ShowToolbars = false };
         PasswordRequestedEventArgs request = null;
         viewer.PasswordRequested += (s, e) => { request = e; e.Handled = true; };
         viewer.DocumentSource = new MemoryStream(pdf);
@@ -118,7 +118,7 @@ public class PdfViewerEditingTests
     public async Task A_protected_document_opens_through_the_password_dialog_and_its_saved_copy_asks_again()
     {
         var pdf = PdfViewerHost.Protect(PdfViewerHost.MakePdf((300, 400), (300, 400)), "secret");
-        var viewer = new CalvaRo { ShowToolbars = false };
+        var viewer = new SfPdfViewer { ShowToolbars = false };
         viewer.DocumentSource = new MemoryStream(pdf);
         PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400));
         await PdfViewerHost.WaitUntil(() => PdfViewerHost.Descendants(viewer).OfType<PasswordDialog>().Any(d => d.IsOpen));
@@ -131,7 +131,7 @@ public class PdfViewerEditingTests
         viewer.AddAnnotation(new SquareAnnotation(new RectF(20, 30, 60, 40), 1) { FlattenOnSave = true }); // saved through a flattened copy
         using var saved = new MemoryStream();
         viewer.SaveDocument(saved);
-        var other = new CalvaRo { ShowToolbars = false };
+        var other = new SfPdfViewer { ShowToolbars = false };
         PasswordRequestedEventArgs request = null;
         other.PasswordRequested += (s, e) => { request = e; e.Handled = true; };
         other.DocumentSource = new MemoryStream(saved.ToArray());

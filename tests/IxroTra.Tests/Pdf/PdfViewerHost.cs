@@ -201,9 +201,9 @@ internal static class PdfViewerHost
     }
 
     /// <summary>A viewer of the given size showing the PDF, once its pages are laid out and rendered.</summary>
-    internal static async Task<CalvaRo> ShowAsync(byte[] pdf, double width = 400, double height = 800)
+    internal static async Task<SfPdfViewer> ShowAsync(byte[] pdf, double width = 400, double height = 800)
     {
-        var viewer = new CalvaRo { ShowToolbars = false, ShowScrollHead = false };
+        var viewer = new SfPdfViewer { ShowToolbars = false, ShowScrollHead = false };
         viewer.DocumentSource = new MemoryStream(pdf);
         Arrange(viewer, new Rect(0, 0, width, height));
         await WaitUntil(() => viewer.PageCount > 0 && viewer.DocumentView?.Pages.Count > 0);
@@ -211,7 +211,7 @@ internal static class PdfViewerHost
         return viewer;
     }
 
-    internal static async Task WaitForRendering(CalvaRo viewer)
+    internal static async Task WaitForRendering(SfPdfViewer viewer)
         => await WaitUntil(() => viewer.DocumentView.Pages.Values.All(p => p.IsContentRendered));
 
     internal static async Task WaitUntil(Func<bool> condition)
@@ -241,7 +241,7 @@ internal static class PdfViewerHost
     /// Taps the page (its number, from 1) at the point (the page's units, from its top-left) as a finger does: the
     /// pointer recognizer on the page's annotation layer reports a press and a release there, as the platform would.
     /// </summary>
-    internal static void TapPage(CalvaRo viewer, int pageNumber, double x, double y)
+    internal static void TapPage(SfPdfViewer viewer, int pageNumber, double x, double y)
     {
         var page = Descendants(viewer.DocumentView.Pages[pageNumber - 1]).OfType<AnnotationContainerExt>().First();
         var pointer = page.GestureRecognizers.OfType<PointerGestureRecognizer>().Single();

@@ -19,7 +19,7 @@ public class PdfViewerLinkTests
         return stream.ToArray();
     }
 
-    private static void Tap(CalvaRo viewer, double x, double y) => PdfViewerHost.TapPage(viewer, 1, x, y);
+    private static void Tap(SfPdfViewer viewer, double x, double y) => PdfViewerHost.TapPage(viewer, 1, x, y);
 
     [Fact]
     public async Task Tapping_a_web_link_reports_its_address()
@@ -60,7 +60,7 @@ public class PdfViewerLinkTests
     [Fact]
     public async Task A_viewer_unloaded_with_its_error_dialog_open_leaves_taps_working_in_the_next()
     {
-        var broken = new CalvaRo { ShowToolbars = false };
+        var broken = new SfPdfViewer { ShowToolbars = false };
         broken.DocumentSource = new MemoryStream(System.Text.Encoding.ASCII.GetBytes("not a PDF"));
         PdfViewerHost.Arrange(broken, new Rect(0, 0, 300, 400));
         await PdfViewerHost.WaitUntil(() => PdfViewerHost.Descendants(broken).OfType<MessageDialog>().Any(d => d.IsOpen));

@@ -39,7 +39,7 @@ public class FormsServerTests : ServerAppTests
         var workOrderId = ((EditFormsViewModel)editPage.BindingContext).WorkOrderId;
         Task<List<IxroTra.Models.Document>> Documents() => _session.App.Container.Resolve<IDocumentService>().GetDocumentsAsync(workOrderId);
         var before = (await Documents()).Select(d => d.Id).ToList();
-        var viewer = editPage.FindByName<CalvaRo>("pdfViewerControl");
+        var viewer = editPage.FindByName<SfPdfViewer>("pdfViewerControl");
         PdfViewerHost.Arrange(viewer, new Rect(0, 0, 400, 700));
         await ServerApp.WaitForAsync(() => Task.FromResult(viewer.FormFields.Count), c => c == 2);
         ((TextFormField)viewer.FormFields.Single(f => f.Name == "Technician")).Text = "Sam Ortiz";

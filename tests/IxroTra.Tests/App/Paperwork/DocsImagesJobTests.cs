@@ -62,7 +62,7 @@ public class DocsImagesJobTests : IDisposable
         {
             page.FindByName<CollectionView>("DocsImagesListView").Row(document).TapCommand(list.OpenFileCommand);
             var pdfPage = await session.WaitForPageAsync<PdfViewPage>();
-            var viewer = pdfPage.FindByName<CalvaRo>("pdfViewerControl");
+            var viewer = pdfPage.FindByName<SfPdfViewer>("pdfViewerControl");
             PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400));
             await PdfViewerHost.WaitUntil(() => viewer.PageCount > 0 && viewer.DocumentView?.Pages.Count > 0);
             await PdfViewerHost.WaitUntil(() => viewer.DocumentView.Descendants().OfType<TextBoxWidgetView>().Count() == 9);

@@ -37,7 +37,7 @@ public class FormsJobTests : IDisposable
         await UserSteps.WaitForAsync(() => edit.EnableFormFilling, e => e);
         Assert.Equal("Roof access checklist", edit.EditedDescription);
         // The phone's screen lays the viewer out; then it reads the form's fields.
-        var viewer = editPage.FindByName<CalvaRo>("pdfViewerControl");
+        var viewer = editPage.FindByName<SfPdfViewer>("pdfViewerControl");
         PdfViewerHost.Arrange(viewer, new Rect(0, 0, 400, 700));
         await UserSteps.WaitForAsync(() => viewer.FormFields.Count, c => c == 2, TimeSpan.FromSeconds(60));
         ((TextFormField)viewer.FormFields.Single(f => f.Name == "Technician")).Text = "Dana Reyes";

@@ -18,7 +18,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents the Pdf Viewer control.You can view with the control by simply calling the LoadDocument method.
     /// </summary>
-    public partial class CalvaRo : SfView, ITouchListener, IThemeElement
+    public partial class SfPdfViewer : SfView, ITouchListener, IThemeElement
     {
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private static object CoerceMinZoom(BindableObject bindable, object value)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 value = pdfViewer.ScrollView?.GetCoercedMinZoom(value) ?? value;
             }
@@ -156,7 +156,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static object CoerceZoom(BindableObject bindable, object value)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 value = pdfViewer.ScrollView?.GetCoercedZoom(value) ?? value;
             }
@@ -166,7 +166,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static object CoerceMaxZoom(BindableObject bindable, object value)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 value = pdfViewer.ScrollView?.GetCoercedMaxZoom(value) ?? value;
             }
@@ -180,7 +180,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private static void OnMinZoomChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 if (pdfViewer.ScrollView != null)
                     pdfViewer.ScrollView.MinZoomFactor = (double)newValue;
@@ -198,7 +198,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnIsOutlineViewVisibleChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer && newValue is bool visible)
+            if (bindable is SfPdfViewer pdfViewer && newValue is bool visible)
             {
                 if (visible)
                 {
@@ -213,7 +213,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void ShowToolbarsPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer && newValue is bool showToolbars)
+            if (bindable is SfPdfViewer pdfViewer && newValue is bool showToolbars)
             {
                 if(showToolbars)
                 {
@@ -232,7 +232,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private static void OnMaxZoomChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 if(pdfViewer.ScrollView != null)
                     pdfViewer.ScrollView.MaxZoomFactor = (double)newValue;
@@ -250,7 +250,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnAnnotationModeChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 pdfViewer.OnAnnotationModeChanged((AnnotationMode)newValue);
                 // Closes an open sticky note dialog on every mode change, so a note being edited
@@ -261,7 +261,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnDocumentSourceChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 if (newValue != null)
                 {
@@ -283,7 +283,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnShowScrollHeadPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 pdfViewer.ScrollHeadView?.CanShow((bool)newValue);
                 pdfViewer.SinglePageScrollHeadView?.CanShow((bool)newValue);
@@ -292,7 +292,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnEnableDocumentLinkAnnotationPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo view && view.annotationsLoader != null)
+            if (bindable is SfPdfViewer view && view.annotationsLoader != null)
             {
                 view.annotationsLoader.EnableDocumentLinkNavigation = (bool)newValue;
             }
@@ -300,7 +300,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnEnableHyperlinkNavigationPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if(bindable is CalvaRo view && view.annotationsLoader != null)
+            if(bindable is SfPdfViewer view && view.annotationsLoader != null)
             {
                 view.annotationsLoader.EnableHyperlinkNavigation = (bool)newValue;
             }
@@ -308,7 +308,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnEnableTextSelectionPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo view && view.m_textInfoManager != null)
+            if (bindable is SfPdfViewer view && view.m_textInfoManager != null)
             {
                 view.m_textInfoManager.EnableTextSelection = (bool)newValue;
                 view.SetTextInfoManager();
@@ -321,7 +321,7 @@ namespace Syncfusion.Maui.PdfViewer
             // separate boxes still count as a change.
             if (oldValue != newValue)
             {
-                if (bindable is CalvaRo pdfViewer)
+                if (bindable is SfPdfViewer pdfViewer)
                 {
                     pdfViewer.TopToolbarDesktop?.UpdatePageEntry();
                     // When the scroll head moved the page itself, its position is left alone to
@@ -343,7 +343,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnZoomChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 var value = (double)newValue;
                 if (pdfViewer.PageLayoutMode == PageLayoutMode.Continuous)

@@ -12,9 +12,9 @@ namespace Syncfusion.Maui.PdfViewer
 {
 #if !WINDOWS && !MACCATALYST
     /// <summary>
-    /// CalvaRo renders a PDF file, and offers support to navigate to a page and print document.
+    /// SfPdfViewer renders a PDF file, and offers support to navigate to a page and print document.
     /// </summary>
-    public partial class CalvaRo : SfView
+    public partial class SfPdfViewer : SfView
     {
         partial void AddTextMarkupAnnotation(List<Rect> lineBounds, Rect boundingBox, int pageNumber, TextMarkupAnnotationType annotationType, Color color, float opacity)
         {
@@ -626,7 +626,7 @@ namespace Syncfusion.Maui.PdfViewer
                 printService.Print(stream, Window.Handler, PageCount);
 #else
                 // Off Android the document is handed to the system's PDF handler, which prints it.
-                string path = System.IO.Path.Combine(FileSystem.CacheDirectory, "CalvaRoPrint.pdf");
+                string path = System.IO.Path.Combine(FileSystem.CacheDirectory, "SfPdfViewerPrint.pdf");
                 File.WriteAllBytes(path, stream.ToArray());
                 _ = Launcher.Default.OpenAsync(new OpenFileRequest("Print", new ReadOnlyFile(path, "application/pdf")));
 #endif

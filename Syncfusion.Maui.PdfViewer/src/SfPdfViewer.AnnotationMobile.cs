@@ -6,7 +6,7 @@ using Point = Microsoft.Maui.Graphics.Point;
 
 namespace Syncfusion.Maui.PdfViewer
 {
-    public partial class CalvaRo
+    public partial class SfPdfViewer
     {
         /// <summary>
         /// Initializes toolbar for the annotation view raml mobile.

@@ -33,7 +33,7 @@ using FlowDirection = Microsoft.Maui.FlowDirection;
 
 namespace Syncfusion.Maui.PdfViewer
 {
-    public partial class CalvaRo
+    public partial class SfPdfViewer
     {
 #region Implementation
 

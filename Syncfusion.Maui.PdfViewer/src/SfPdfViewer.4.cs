@@ -21,9 +21,9 @@ using System.Xml.Linq;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// The CalvaRo is a control that is used to display PDF documents.
+    /// The SfPdfViewer is a control that is used to display PDF documents.
     /// </summary>
-    public partial class CalvaRo : SfView, ITouchListener, IThemeElement
+    public partial class SfPdfViewer : SfView, ITouchListener, IThemeElement
     {
 #region Event handler
 
@@ -92,7 +92,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnPageLayoutModeChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
             {
                 pdfViewer.OnPageLayoutModeChanged((PageLayoutMode)newValue);
             }
@@ -100,7 +100,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         private static void OnZoomModeChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is CalvaRo pdfViewer)
+            if (bindable is SfPdfViewer pdfViewer)
                 pdfViewer.OnZoomModeChanged((ZoomMode)newValue);
         }
 
@@ -205,7 +205,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                             if (!eventArgs.Handled)
                             {
-                                this.ShowHyperlinkDialog(CalvaRoResources.GetLocalizedString("OpenWebPage")!, eventArgs.Uri);
+                                this.ShowHyperlinkDialog(SfPdfViewerResources.GetLocalizedString("OpenWebPage")!, eventArgs.Uri);
                             }
                         }
                     }
@@ -808,62 +808,62 @@ namespace Syncfusion.Maui.PdfViewer
 
                         if (ToolbarItem.Name == "Undo")
                         {
-                            var undoToolTip = CalvaRoResources.GetLocalizedString("Undo") ?? "Undo";
+                            var undoToolTip = SfPdfViewerResources.GetLocalizedString("Undo") ?? "Undo";
                             ToolTipProperties.SetText(ToolbarItem.View, undoToolTip);
                         }
                         else if (ToolbarItem.Name == "Redo")
                         {
-                            var redoToolTip = CalvaRoResources.GetLocalizedString("Redo") ?? "Redo";
+                            var redoToolTip = SfPdfViewerResources.GetLocalizedString("Redo") ?? "Redo";
                             ToolTipProperties.SetText(ToolbarItem.View, redoToolTip);
                         }
                         else if (ToolbarItem.Name == "Previous page")
                         {
-                            var prevToolTip = CalvaRoResources.GetLocalizedString("PreviousPage") ?? "Previous page";
+                            var prevToolTip = SfPdfViewerResources.GetLocalizedString("PreviousPage") ?? "Previous page";
                             ToolTipProperties.SetText(ToolbarItem.View, prevToolTip);
                         }
                         else if (ToolbarItem.Name == "Next page")
                         {
-                            var nextToolTip = CalvaRoResources.GetLocalizedString("NextPage") ?? "Next page";
+                            var nextToolTip = SfPdfViewerResources.GetLocalizedString("NextPage") ?? "Next page";
                             ToolTipProperties.SetText(ToolbarItem.View, nextToolTip);
                         }
                         else if (ToolbarItem.Name == "Page number entry")
                         {
-                            var pageNumberEntryToolTip = CalvaRoResources.GetLocalizedString("PageNumberEntry") ?? "Page number entry";
+                            var pageNumberEntryToolTip = SfPdfViewerResources.GetLocalizedString("PageNumberEntry") ?? "Page number entry";
                             ToolTipProperties.SetText(ToolbarItem.View, pageNumberEntryToolTip);
                         }
                         else if (ToolbarItem.Name == "Page count")
                         {
-                            var pageCountToolTip = CalvaRoResources.GetLocalizedString("PageCount") ?? "Page count";
+                            var pageCountToolTip = SfPdfViewerResources.GetLocalizedString("PageCount") ?? "Page count";
                             ToolTipProperties.SetText(ToolbarItem.View, pageCountToolTip);
                         }
                         else if (ToolbarItem.Name == "Zoom mode")
                         {
-                            var zoomModeToolTip = CalvaRoResources.GetLocalizedString("ZoomMode") ?? "Zoom mode";
+                            var zoomModeToolTip = SfPdfViewerResources.GetLocalizedString("ZoomMode") ?? "Zoom mode";
                             ToolTipProperties.SetText(ToolbarItem.View, zoomModeToolTip);
                         }
                         else if (ToolbarItem.Name == "Annotations")
                         {
-                            var annotationsToolTip = CalvaRoResources.GetLocalizedString("Annotations") ?? "Annotations";
+                            var annotationsToolTip = SfPdfViewerResources.GetLocalizedString("Annotations") ?? "Annotations";
                             ToolTipProperties.SetText(ToolbarItem.View, annotationsToolTip);
                         }
                         else if (ToolbarItem.Name == "Print")
                         {
-                            var printToolTip = CalvaRoResources.GetLocalizedString("Print") ?? "Print";
+                            var printToolTip = SfPdfViewerResources.GetLocalizedString("Print") ?? "Print";
                             ToolTipProperties.SetText(ToolbarItem.View, printToolTip);
                         }
                         else if (ToolbarItem.Name == "Outline")
                         {
-                            var outlineToolTip = CalvaRoResources.GetLocalizedString("Outline") ?? "Outline";
+                            var outlineToolTip = SfPdfViewerResources.GetLocalizedString("Outline") ?? "Outline";
                             ToolTipProperties.SetText(ToolbarItem.View, outlineToolTip);
                         }
                         else if (ToolbarItem.Name == "Search")
                         {
-                            var searchToolTip = CalvaRoResources.GetLocalizedString("Search") ?? "Search";
+                            var searchToolTip = SfPdfViewerResources.GetLocalizedString("Search") ?? "Search";
                             ToolTipProperties.SetText(ToolbarItem.View, searchToolTip);
                         }
                         else if (ToolbarItem.Name == "Page layout mode")
                         {
-                            var pageLayoutToolTip = CalvaRoResources.GetLocalizedString("PageLayoutMode") ?? "Page layout mode";
+                            var pageLayoutToolTip = SfPdfViewerResources.GetLocalizedString("PageLayoutMode") ?? "Page layout mode";
                             ToolTipProperties.SetText(ToolbarItem.View, pageLayoutToolTip);
                         }
                     }

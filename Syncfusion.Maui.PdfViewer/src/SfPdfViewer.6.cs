@@ -27,9 +27,9 @@ using Syncfusion.Maui.TabView;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// The CalvaRo provides support to view, navigate and search contents within an input PDF document. 
+    /// The SfPdfViewer provides support to view, navigate and search contents within an input PDF document. 
     /// </summary>
-    public partial class CalvaRo : SfView, ITouchListener, IThemeElement
+    public partial class SfPdfViewer : SfView, ITouchListener, IThemeElement
     {
         #region Private Methods
 

@@ -9,7 +9,7 @@ using Microsoft.Maui.Controls;
 
 namespace Syncfusion.Maui.PdfViewer
 {
-    public partial class CalvaRo
+    public partial class SfPdfViewer
     {
         /// <summary>
         ///  Thickness slider inactive fill color.

@@ -5,7 +5,7 @@ using Microsoft.Maui.Controls;
 
 namespace Syncfusion.Maui.PdfViewer
 {
-    internal static class CalvaRoExtensions
+    internal static class SfPdfViewerExtensions
     {
         /// <summary>
         /// Returns the same view so calls can be chained while building the layout.

@@ -17,7 +17,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents the PDF Viewer control that allows you to view and interact with PDF documents.
     /// </summary>
-    public partial class CalvaRo : SfView, ITouchListener, IThemeElement
+    public partial class SfPdfViewer : SfView, ITouchListener, IThemeElement
     {
         #region Fields
 
@@ -71,9 +71,9 @@ namespace Syncfusion.Maui.PdfViewer
         #region Constructor
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="CalvaRo"/> class.
+        /// Initializes a new instance of the <see cref="SfPdfViewer"/> class.
         /// </summary>
-        public CalvaRo()
+        public SfPdfViewer()
         {
             // The toolbar and view members declared in this partial class are created by this
             // call, so it has to run before anything that reads them.
@@ -84,10 +84,10 @@ namespace Syncfusion.Maui.PdfViewer
             LicenseHelper.ValidateLicense(this, false);
             // The default localized strings must be registered before any toolbar or dialog text
             // is resolved, or those lookups would have no resource to read from.
-            LocalizationResourceAccessor.InitializeDefaultResource("Syncfusion.Maui.PdfViewer.Resources.CalvaRo");
+            LocalizationResourceAccessor.InitializeDefaultResource("Syncfusion.Maui.PdfViewer.Resources.SfPdfViewer");
             // Work that needs the platform handler is deferred to this event, because the native
             // view does not exist yet while the constructor runs.
-            HandlerChanged += CalvaRo_HandlerChanged;
+            HandlerChanged += SfPdfViewer_HandlerChanged;
         }
 
         #endregion

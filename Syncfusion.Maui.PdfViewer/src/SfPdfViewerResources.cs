@@ -7,7 +7,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// This class locates the resource assembly and gets the localized string.
     /// </summary>
-    public class CalvaRoResources : LocalizationResourceAccessor
+    public class SfPdfViewerResources : LocalizationResourceAccessor
     {
         /// <summary>
         /// Returns the localized string for the specific text.

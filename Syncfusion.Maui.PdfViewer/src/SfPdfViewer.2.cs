@@ -19,12 +19,12 @@ using Microsoft.Maui.Dispatching;
 namespace Syncfusion.Maui.PdfViewer
 {
     /// <summary>
-    /// The <see cref="CalvaRo"/> control provides and gives an excellent support for annotations.
+    /// The <see cref="SfPdfViewer"/> control provides and gives an excellent support for annotations.
     /// </summary>
     /// <seealso cref="SfView" />
     /// <seealso cref="ITouchListener"/>
     /// <seealso cref="IThemeElement"/>
-    public partial class CalvaRo : SfView, ITouchListener, IThemeElement
+    public partial class SfPdfViewer : SfView, ITouchListener, IThemeElement
     {
         #region Private field
 
@@ -34,7 +34,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// Runs on every handler change. It does work only when the handler becomes null, which is
         /// when the control is detached from its platform view. A new handler is left untouched.
         /// </summary>
-        private void CalvaRo_HandlerChanged(object? sender, EventArgs e)
+        private void SfPdfViewer_HandlerChanged(object? sender, EventArgs e)
         {
             if (Handler == null)
             {
@@ -341,7 +341,7 @@ namespace Syncfusion.Maui.PdfViewer
         #region Methods
 
         /// <summary>
-        /// Initializes the components of the <see cref="CalvaRo"/>.
+        /// Initializes the components of the <see cref="SfPdfViewer"/>.
         /// </summary>
         void InitializeComponent()
         {
@@ -350,7 +350,7 @@ namespace Syncfusion.Maui.PdfViewer
             // ScrollView and ScrollableContent must be initialized before setting the PdfDocument
             AddScrollView();
             this.PropertyChanged += OnPdfViewerPropertyChanged;
-            this.SizeChanged += CalvaRo_SizeChanged;
+            this.SizeChanged += SfPdfViewer_SizeChanged;
             // Initialize Keyboard Manager
             this.m_keyboardGestureManager = new KeyboardGestureManager(this);
             // To initialize the ToolbarGridView  
@@ -379,7 +379,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// This keeps the stamp lists within two thirds of the viewer's height. For example, a
         /// viewer 900 tall gives a cap of 900 / 1.5 = 600.
         /// </summary>
-        private void CalvaRo_SizeChanged(object? sender, EventArgs e)
+        private void SfPdfViewer_SizeChanged(object? sender, EventArgs e)
         {
             if (CustomStampListView != null && CustomStampListView.IsVisible)
             {
@@ -404,7 +404,7 @@ namespace Syncfusion.Maui.PdfViewer
 
         void ApplyDynamicStyles()
         {
-            ThemeElement.InitializeThemeResources(this, "CalvaRoTheme");
+            ThemeElement.InitializeThemeResources(this, "SfPdfViewerTheme");
         }
 
         /// <summary>

@@ -9,46 +9,46 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Provides extension methods for Pdf viewer. 
     /// </summary>
-    public partial class CalvaRo : IThemeElement
+    public partial class SfPdfViewer : IThemeElement
     {
         #region Interface members
 
         /// <inheritdoc/>
         void IThemeElement.OnControlThemeChanged(string oldTheme, string newTheme)
         {
-            this.SetDynamicResource(ControlBackgroundColorProperty, "CalvaRoControlBackgroundColor");
-            this.SetDynamicResource(ToolbarDesktopBackgroundColorProperty, "CalvaRoToolbarBackgroundColor");
-            this.SetDynamicResource(ToolbarDesktopTextColorProperty, "CalvaRoToolbarTextColor");
-            this.SetDynamicResource(PrimaryToolbarViewDesktopEntryViewBackgroundColorProperty, "CalvaRoPageNumberEntryViewBackgroundColor");
-            this.SetDynamicResource(PrimaryToolbarViewDesktopEntryViewTextColorProperty, "CalvaRoPageNumberEntryViewTextColor");
-            this.SetDynamicResource(PrimaryToolbarViewDesktopEntryViewFocusedColorProperty, "CalvaRoPageNumberEntryViewFocusedStrokeColor");
-            this.SetDynamicResource(PrimaryToolbarViewDesktopEntryViewUnFocusedColorProperty, "CalvaRoPageNumberEntryViewUnFocusedStrokeColor");
-            this.SetDynamicResource(PrimaryToolbarViewDesktopSeparatorColorProperty, "CalvaRoSeparatorColor");
-            this.SetDynamicResource(StampContextMenuSeparatorColorProperty, "CalvaRoSeparatorColor");
-            this.SetDynamicResource(PrimaryToolbarViewEntryViewStrokeColorProperty, "CalvaRoPageNumberEntryViewUnFocusedStrokeColor");
-            this.SetDynamicResource(DesktopToolbarStrokeSliderActiveFillColorProperty, "CalvaRoSliderTrackStyleActiveFillColor");
-            this.SetDynamicResource(DesktopToolbarStrokeSliderInActiveFillColorProperty, "CalvaRoSliderTrackStyleInActiveFillColor");
-            this.SetDynamicResource(DesktopToolbarStrokeSliderThumbStyleColorProperty, "CalvaRoSliderThumbStyleColor");
-            this.SetDynamicResource(DesktopToolbarStrokeSliderThumbOverlayStyleColorProperty, "CalvaRoSliderThumbOverlayStyleColor");
-            this.SetDynamicResource(DesktopToolbarIconIsPressedColorProperty, "CalvaRoToolbarIconIsPressedColor");
-            this.SetDynamicResource(DesktopToolbarIconIsHoveredColorProperty, "CalvaRoToolbarIconIsHoveredColor");
-            this.SetDynamicResource(StampContextMenuBackgroundColorProperty, "CalvaRoStampContextMenuBackgroundColor");
-            this.SetDynamicResource(StampContextMenuIsPressedColorProperty, "CalvaRoStampContextMenuItemIsPressedColor");
-            this.SetDynamicResource(StampContextMenuIsHoveredColorProperty, "CalvaRoStampContextMenuItemIsHoveredColor");
-            this.SetDynamicResource(MobileToolbarIconIsPressedColorProperty, "CalvaRoToolbarIconIsPressedColor");
-            this.SetDynamicResource(MobileToolbarIconIsHoveredColorProperty, "CalvaRoToolbarIconIsHoveredColor");
-            this.SetDynamicResource(MobileToolbarBackgroundColorProperty, "CalvaRoToolbarBackgroundColor");
-            this.SetDynamicResource(MobileToolbarTextColorProperty, "CalvaRoToolbarTextColor");
-            this.SetDynamicResource(MobileToolbarSliderActiveFillColorProperty, "CalvaRoSliderTrackStyleActiveFillColor");
-            this.SetDynamicResource(MobileToolbarSliderInActiveFillColorProperty, "CalvaRoSliderTrackStyleInActiveFillColor");
-            this.SetDynamicResource(MobileToolbarSliderThumbStyleColorProperty, "CalvaRoSliderThumbStyleColor");
-            this.SetDynamicResource(PageLayoutModeSelectionColorProperty, "CalvaRoPageLayoutModeSelectionColor");
-            this.SetDynamicResource(MobileSearchBusyIndicatorColorProperty, "CalvaRoSearchDialogSearchBusyIndicatorColor");
-            this.SetDynamicResource(MobileSeparatorColorProperty, "CalvaRoSeparatorColor");
-            this.SetDynamicResource(ToastBackgroundColorProperty, "CalvaRoToastBackgroundColor");
-            this.SetDynamicResource(ToastTextColorProperty, "CalvaRoToastTextColor");
-            this.SetDynamicResource(ScrollableIndicatorColorProperty, "CalvaRoScrollableIndicatorColor");
-            this.SetDynamicResource(ToolbarBorderColorProperty, "CalvaRoSeparatorColor");
+            this.SetDynamicResource(ControlBackgroundColorProperty, "SfPdfViewerControlBackgroundColor");
+            this.SetDynamicResource(ToolbarDesktopBackgroundColorProperty, "SfPdfViewerToolbarBackgroundColor");
+            this.SetDynamicResource(ToolbarDesktopTextColorProperty, "SfPdfViewerToolbarTextColor");
+            this.SetDynamicResource(PrimaryToolbarViewDesktopEntryViewBackgroundColorProperty, "SfPdfViewerPageNumberEntryViewBackgroundColor");
+            this.SetDynamicResource(PrimaryToolbarViewDesktopEntryViewTextColorProperty, "SfPdfViewerPageNumberEntryViewTextColor");
+            this.SetDynamicResource(PrimaryToolbarViewDesktopEntryViewFocusedColorProperty, "SfPdfViewerPageNumberEntryViewFocusedStrokeColor");
+            this.SetDynamicResource(PrimaryToolbarViewDesktopEntryViewUnFocusedColorProperty, "SfPdfViewerPageNumberEntryViewUnFocusedStrokeColor");
+            this.SetDynamicResource(PrimaryToolbarViewDesktopSeparatorColorProperty, "SfPdfViewerSeparatorColor");
+            this.SetDynamicResource(StampContextMenuSeparatorColorProperty, "SfPdfViewerSeparatorColor");
+            this.SetDynamicResource(PrimaryToolbarViewEntryViewStrokeColorProperty, "SfPdfViewerPageNumberEntryViewUnFocusedStrokeColor");
+            this.SetDynamicResource(DesktopToolbarStrokeSliderActiveFillColorProperty, "SfPdfViewerSliderTrackStyleActiveFillColor");
+            this.SetDynamicResource(DesktopToolbarStrokeSliderInActiveFillColorProperty, "SfPdfViewerSliderTrackStyleInActiveFillColor");
+            this.SetDynamicResource(DesktopToolbarStrokeSliderThumbStyleColorProperty, "SfPdfViewerSliderThumbStyleColor");
+            this.SetDynamicResource(DesktopToolbarStrokeSliderThumbOverlayStyleColorProperty, "SfPdfViewerSliderThumbOverlayStyleColor");
+            this.SetDynamicResource(DesktopToolbarIconIsPressedColorProperty, "SfPdfViewerToolbarIconIsPressedColor");
+            this.SetDynamicResource(DesktopToolbarIconIsHoveredColorProperty, "SfPdfViewerToolbarIconIsHoveredColor");
+            this.SetDynamicResource(StampContextMenuBackgroundColorProperty, "SfPdfViewerStampContextMenuBackgroundColor");
+            this.SetDynamicResource(StampContextMenuIsPressedColorProperty, "SfPdfViewerStampContextMenuItemIsPressedColor");
+            this.SetDynamicResource(StampContextMenuIsHoveredColorProperty, "SfPdfViewerStampContextMenuItemIsHoveredColor");
+            this.SetDynamicResource(MobileToolbarIconIsPressedColorProperty, "SfPdfViewerToolbarIconIsPressedColor");
+            this.SetDynamicResource(MobileToolbarIconIsHoveredColorProperty, "SfPdfViewerToolbarIconIsHoveredColor");
+            this.SetDynamicResource(MobileToolbarBackgroundColorProperty, "SfPdfViewerToolbarBackgroundColor");
+            this.SetDynamicResource(MobileToolbarTextColorProperty, "SfPdfViewerToolbarTextColor");
+            this.SetDynamicResource(MobileToolbarSliderActiveFillColorProperty, "SfPdfViewerSliderTrackStyleActiveFillColor");
+            this.SetDynamicResource(MobileToolbarSliderInActiveFillColorProperty, "SfPdfViewerSliderTrackStyleInActiveFillColor");
+            this.SetDynamicResource(MobileToolbarSliderThumbStyleColorProperty, "SfPdfViewerSliderThumbStyleColor");
+            this.SetDynamicResource(PageLayoutModeSelectionColorProperty, "SfPdfViewerPageLayoutModeSelectionColor");
+            this.SetDynamicResource(MobileSearchBusyIndicatorColorProperty, "SfPdfViewerSearchDialogSearchBusyIndicatorColor");
+            this.SetDynamicResource(MobileSeparatorColorProperty, "SfPdfViewerSeparatorColor");
+            this.SetDynamicResource(ToastBackgroundColorProperty, "SfPdfViewerToastBackgroundColor");
+            this.SetDynamicResource(ToastTextColorProperty, "SfPdfViewerToastTextColor");
+            this.SetDynamicResource(ScrollableIndicatorColorProperty, "SfPdfViewerScrollableIndicatorColor");
+            this.SetDynamicResource(ToolbarBorderColorProperty, "SfPdfViewerSeparatorColor");
         }
 
         /// <inheritdoc/>
@@ -94,9 +94,9 @@ namespace Syncfusion.Maui.PdfViewer
                     // load-failure text. Every other message is shown exactly as the library
                     // reported it.
                     if (e.Message == "Invalid cross reference table." || e.Message == "The value of the key 'Parent' is incorrect or missing.")
-                        ShowMessageDialog(CalvaRoResources.GetLocalizedString("Error"), CalvaRoResources.GetLocalizedString("DocumentLoadFailed"));
+                        ShowMessageDialog(SfPdfViewerResources.GetLocalizedString("Error"), SfPdfViewerResources.GetLocalizedString("DocumentLoadFailed"));
                     else
-                        ShowMessageDialog(CalvaRoResources.GetLocalizedString("Error"), e.Message);
+                        ShowMessageDialog(SfPdfViewerResources.GetLocalizedString("Error"), e.Message);
                 });
             }
         }

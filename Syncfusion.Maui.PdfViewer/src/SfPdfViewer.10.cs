@@ -40,7 +40,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// Represents a .NET MAUI PDF Viewer control, which displays PDF pages.
     /// </summary>
-    public partial class CalvaRo : SfView, ITouchListener, IThemeElement
+    public partial class SfPdfViewer : SfView, ITouchListener, IThemeElement
     {
         #region Methods
 

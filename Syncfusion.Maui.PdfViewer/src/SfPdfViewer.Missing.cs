@@ -9,7 +9,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// Members of the viewer the other parts call: loading and unloading, navigation, zoom modes, undo and redo,
     /// the dialogs, toasts and toolbars, and the handlers of the annotation loader and signature overlay.
     /// </summary>
-    public partial class CalvaRo
+    public partial class SfPdfViewer
     {
         /// <summary>Adds a text markup annotation over the selected text lines (the mobile part implements it).</summary>
         partial void AddTextMarkupAnnotation(List<Rect> lineBounds, Rect boundingBox, int pageNumber, TextMarkupAnnotationType annotationType, Color color, float opacity);
@@ -376,7 +376,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (e.Signature is SignatureItem item)
                 SignatureHelper.CurrentSignatureItem = item;
             CloseSignatureDialog();
-            ShowToast(CalvaRoResources.GetLocalizedString("AddSignatureToastMessage") is { Length: > 0 } text ? text : "Tap to place the signature", LayoutOptions.Center);
+            ShowToast(SfPdfViewerResources.GetLocalizedString("AddSignatureToastMessage") is { Length: > 0 } text ? text : "Tap to place the signature", LayoutOptions.Center);
         }
 
         private void SignatureViewOverlay_SignatureDialogModalViewAppearning(object sender, FormFieldModalViewAppearingEventArgs e) => OnSignatureModalViewAppearing(e);

@@ -13,7 +13,7 @@ using Syncfusion.Maui.Core;
 
 namespace Syncfusion.Maui.PdfViewer
 {
-    public partial class CalvaRo : SfView, ITouchListener, Syncfusion.Maui.Themes.IThemeElement
+    public partial class SfPdfViewer : SfView, ITouchListener, Syncfusion.Maui.Themes.IThemeElement
     {
         #region Events
 

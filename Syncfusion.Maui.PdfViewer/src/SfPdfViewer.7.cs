@@ -23,7 +23,7 @@ namespace Syncfusion.Maui.PdfViewer
     /// <summary>
     /// PDF Viewer control to view PDF documents.
     /// </summary>
-    public partial class CalvaRo : SfView, IThemeElement, ITouchListener
+    public partial class SfPdfViewer : SfView, IThemeElement, ITouchListener
     {
         internal void DisableAnnotationsEditToolbarDesktop()
         {
@@ -330,13 +330,13 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // The requested markup type arrives as display text, so it is compared with the
             // localized names. Text that matches none of them adds nothing.
-            if (e.TextMarkupAnnotationType == CalvaRoResources.GetLocalizedString("Highlight"))
+            if (e.TextMarkupAnnotationType == SfPdfViewerResources.GetLocalizedString("Highlight"))
                 AddTextMarkupAnnotation(TextMarkupAnnotationType.Highlight);
-            else if (e.TextMarkupAnnotationType == CalvaRoResources.GetLocalizedString("Underline"))
+            else if (e.TextMarkupAnnotationType == SfPdfViewerResources.GetLocalizedString("Underline"))
                 AddTextMarkupAnnotation(TextMarkupAnnotationType.Underline);
-            else if (e.TextMarkupAnnotationType == CalvaRoResources.GetLocalizedString("Strikeout"))
+            else if (e.TextMarkupAnnotationType == SfPdfViewerResources.GetLocalizedString("Strikeout"))
                 AddTextMarkupAnnotation(TextMarkupAnnotationType.StrikeOut);
-            else if (e.TextMarkupAnnotationType == CalvaRoResources.GetLocalizedString("Squiggly"))
+            else if (e.TextMarkupAnnotationType == SfPdfViewerResources.GetLocalizedString("Squiggly"))
                 AddTextMarkupAnnotation(TextMarkupAnnotationType.Squiggly);
         }
 
