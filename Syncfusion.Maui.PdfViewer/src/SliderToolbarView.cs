@@ -55,16 +55,16 @@ namespace Syncfusion.Maui.PdfViewer
             this.pdfViewer = pdfviewer;
 
             this.slider = new SfSlider();
-            ((View)this.slider).VerticalOptions = LayoutOptions.End;
-            ((View)this.slider).HorizontalOptions = LayoutOptions.End;
-            ((RangeView<double>)this.slider).Minimum = this.minimumThickness;
-            ((RangeView<double>)this.slider).Maximum = this.maximumThickness;
-            ((RangeView<double>)this.slider).Interval = 1;
-            ((RangeView<double>)this.slider).ThumbOverlayStyle.Radius = 24;
-            ((RangeView<double>)this.slider).ThumbStyle.Fill = pdfViewer.MobileToolbarSliderThumbStyleColor;
-            ((RangeView<double>)this.slider).TrackStyle.ActiveFill = pdfViewer.MobileToolbarSliderActiveFillColor;
-            ((RangeView<double>)this.slider).TrackStyle.InactiveFill = pdfViewer.MobileToolbarSliderInActiveFillColor;
-            ((RangeView<double>)this.slider).Tooltip=new SliderTooltip
+            this.slider.VerticalOptions = LayoutOptions.End;
+            this.slider.HorizontalOptions = LayoutOptions.End;
+            this.slider.Minimum = this.minimumThickness;
+            this.slider.Maximum = this.maximumThickness;
+            this.slider.Interval = 1;
+            this.slider.ThumbOverlayStyle.Radius = 24;
+            this.slider.ThumbStyle.Fill = pdfViewer.MobileToolbarSliderThumbStyleColor;
+            this.slider.TrackStyle.ActiveFill = pdfViewer.MobileToolbarSliderActiveFillColor;
+            this.slider.TrackStyle.InactiveFill = pdfViewer.MobileToolbarSliderInActiveFillColor;
+            this.slider.Tooltip=new SliderTooltip
             {
                 ShowAlways = true,
                 Position = SliderTooltipPosition.Before,
@@ -73,8 +73,8 @@ namespace Syncfusion.Maui.PdfViewer
                 Fill = pdfViewer.MobileToolbarSliderThumbStyleColor,
             };
           
-            ((View)this.slider).Margin = new Thickness(0, 0, 0, 5);
-            ((RangeView<double>)this.slider).ValueChangeEnd += this.Slider_ValueChangeEnd;
+            this.slider.Margin = new Thickness(0, 0, 0, 5);
+            this.slider.ValueChangeEnd += this.Slider_ValueChangeEnd;
             // This is a one-unit line drawn along the bottom edge of the toolbar grid, below the
             // slider.
             var divider = new BoxView { HeightRequest = 1, Color = Microsoft.Maui.Graphics.Color.FromArgb("#CAC4D0"), VerticalOptions = LayoutOptions.End };
@@ -245,54 +245,54 @@ namespace Syncfusion.Maui.PdfViewer
             // colour and text size.
             if (this.IsThicknessToolbarVisible)
             {
-                ((RangeView<double>)slider).Interval = 1;
-                ((RangeView<double>)slider).Tooltip.NumberFormat = "0";
+                slider.Interval = 1;
+                slider.Tooltip.NumberFormat = "0";
                 // The eraser uses its own 10–100 range. Every other tool's thickness is limited to
                 // 1–20.
                 if (this.pdfViewer.AnnotationMode == AnnotationMode.InkEraser)
                 {
-                    ((RangeView<double>)slider).Minimum = this.minimumEraserThickness;
-                    ((RangeView<double>)slider).Maximum = this.maximumEraserThickness;
+                    slider.Minimum = this.minimumEraserThickness;
+                    slider.Maximum = this.maximumEraserThickness;
                 }
                 else
                 {
-                    ((RangeView<double>)slider).Minimum = this.minimumThickness;
-                    ((RangeView<double>)slider).Maximum = this.maximumThickness;
+                    slider.Minimum = this.minimumThickness;
+                    slider.Maximum = this.maximumThickness;
                 }
 
-                ((SliderBase<double>)this.slider).Value = thickness;
+                this.slider.Value = thickness;
             }
             else if (this.IsFillOpacityToolbarVisible || this.IsFreetextFillColorChanging)
             {
-                ((RangeView<double>)slider).Interval = 0.1;
-                ((RangeView<double>)slider).Tooltip.NumberFormat = "0.0";
-                ((RangeView<double>)slider).Minimum = this.minimumOpacity;
-                ((RangeView<double>)slider).Maximum = this.maximumOpacity;
-                ((SliderBase<double>)this.slider).Value = fillOpacity;
+                slider.Interval = 0.1;
+                slider.Tooltip.NumberFormat = "0.0";
+                slider.Minimum = this.minimumOpacity;
+                slider.Maximum = this.maximumOpacity;
+                this.slider.Value = fillOpacity;
             }
             else if (this.IsStrokeOpacityToolbarVisible || this.IsFreetextStrokeColorChanging)
             {
-                ((RangeView<double>)slider).Interval = 0.1;
-                ((RangeView<double>)slider).Tooltip.NumberFormat = "0.0";
-                ((RangeView<double>)slider).Minimum = this.minimumOpacity;
-                ((RangeView<double>)slider).Maximum = this.maximumOpacity;
-                ((SliderBase<double>)this.slider).Value = opacity;
+                slider.Interval = 0.1;
+                slider.Tooltip.NumberFormat = "0.0";
+                slider.Minimum = this.minimumOpacity;
+                slider.Maximum = this.maximumOpacity;
+                this.slider.Value = opacity;
             }
             else if (this.IsFreeTextFontColorPalatteVisible)
             {
-                ((RangeView<double>)slider).Interval = 0.1;
-                ((RangeView<double>)slider).Tooltip.NumberFormat = "0.0";
-                ((RangeView<double>)slider).Minimum = this.minimumOpacity;
-                ((RangeView<double>)slider).Maximum = this.maximumOpacity;
-                ((SliderBase<double>)this.slider).Value = strokeOpacity;
+                slider.Interval = 0.1;
+                slider.Tooltip.NumberFormat = "0.0";
+                slider.Minimum = this.minimumOpacity;
+                slider.Maximum = this.maximumOpacity;
+                this.slider.Value = strokeOpacity;
             }
             else if (this.IsTextSizeToolbarVisible)
             {
-                ((RangeView<double>)slider).Interval = 1;
-                ((RangeView<double>)slider).Tooltip.NumberFormat = "0";
-                ((RangeView<double>)slider).Minimum = 2;
-                ((RangeView<double>)slider).Maximum = 16;
-                ((SliderBase<double>)this.slider).Value = textSize;
+                slider.Interval = 1;
+                slider.Tooltip.NumberFormat = "0";
+                slider.Minimum = 2;
+                slider.Maximum = 16;
+                this.slider.Value = textSize;
             }
         }
 
@@ -366,7 +366,7 @@ namespace Syncfusion.Maui.PdfViewer
                         freeText.BorderWidth = borderWidth;
                     }
                     
-                    ((SliderBase<double>)this.slider).Value = borderWidth;
+                    this.slider.Value = borderWidth;
                 }
                 else
                 {
@@ -403,7 +403,7 @@ namespace Syncfusion.Maui.PdfViewer
                             break;
                     }
 
-                    ((SliderBase<double>)this.slider).Value = borderWidth;
+                    this.slider.Value = borderWidth;
                 }
             }
         }
