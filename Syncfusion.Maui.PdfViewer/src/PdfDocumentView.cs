@@ -110,7 +110,7 @@ namespace Syncfusion.Maui.PdfViewer
                 if (documentManager?.LoadedDocument != null && index < documentManager.LoadedDocument.PageCount)
                     page.PdfPageRotateAngle = documentManager.LoadedDocument.Pages[index].Rotation;
                 page.ContentRendered += OnPageContentRendered;
-                AbsoluteLayout.SetLayoutBounds((BindableObject)page, bounds);
+                AbsoluteLayout.SetLayoutBounds(page, bounds);
                 pages[index] = page;
                 Children.Add(page);
                 page.StartShowBusy();

@@ -82,8 +82,8 @@ namespace Syncfusion.Maui.PdfViewer
             if (busyIndicator == null)
             {
                 busyIndicator = new ActivityIndicator { IsRunning = true, WidthRequest = 32, HeightRequest = 32 };
-                AbsoluteLayout.SetLayoutFlags((BindableObject)busyIndicator, Microsoft.Maui.Layouts.AbsoluteLayoutFlags.PositionProportional);
-                AbsoluteLayout.SetLayoutBounds((BindableObject)busyIndicator, new Rect(0.5, 0.5, 32, 32));
+                AbsoluteLayout.SetLayoutFlags(busyIndicator, Microsoft.Maui.Layouts.AbsoluteLayoutFlags.PositionProportional);
+                AbsoluteLayout.SetLayoutBounds(busyIndicator, new Rect(0.5, 0.5, 32, 32));
             }
             if (busyIndicator.Parent == null)
                 Children.Add(busyIndicator);
@@ -158,7 +158,7 @@ namespace Syncfusion.Maui.PdfViewer
                 content = new PdfPageContentView { Aspect = Aspect.Fill };
                 Children.Insert(0, content);
             }
-            AbsoluteLayout.SetLayoutBounds((BindableObject)content, new Rect(0, 0, size.Width, size.Height));
+            AbsoluteLayout.SetLayoutBounds(content, new Rect(0, 0, size.Width, size.Height));
             content.SetSource(image);
             image.Dispose();
             IsContentRendered = true;
@@ -287,7 +287,7 @@ namespace Syncfusion.Maui.PdfViewer
                 if (viewportManager != null)
                     annotationContainer.AssignViewportManager(viewportManager);
                 Size size = PageSize;
-                AbsoluteLayout.SetLayoutBounds((BindableObject)annotationContainer, new Rect(0, 0, size.Width, size.Height));
+                AbsoluteLayout.SetLayoutBounds(annotationContainer, new Rect(0, 0, size.Width, size.Height));
                 Children.Add(annotationContainer);
                 annotationContainer.SetAnnotationMode(annotationsLoader.AnnotationMode, annotationsLoader.UnconfirmedInks?.LastOrDefault(i => i.PageNumber == PageNumber));
             }
@@ -399,7 +399,7 @@ namespace Syncfusion.Maui.PdfViewer
             foreach (var rect in matchRectangles ?? new List<Rect>())
             {
                 var box = new BoxView { Color = color, InputTransparent = true };
-                AbsoluteLayout.SetLayoutBounds((BindableObject)box, rect);
+                AbsoluteLayout.SetLayoutBounds(box, rect);
                 searchRectangles.Add(box);
                 Children.Add(box);
             }
@@ -426,7 +426,7 @@ namespace Syncfusion.Maui.PdfViewer
             foreach (var rect in lineBounds ?? new List<Rect>())
             {
                 var box = new BoxView { Color = Color.FromRgba(0, 120, 215, 0.3), InputTransparent = true };
-                AbsoluteLayout.SetLayoutBounds((BindableObject)box, rect);
+                AbsoluteLayout.SetLayoutBounds(box, rect);
                 selectionRectangles.Add(box);
                 Children.Add(box);
             }
@@ -446,12 +446,12 @@ namespace Syncfusion.Maui.PdfViewer
             selectionEnds = helper;
             if (helper?.StartSelectionBubble != null && helper.StartSelectionBubble.Parent == null)
             {
-                AbsoluteLayout.SetLayoutBounds((BindableObject)helper.StartSelectionBubble, helper.StartSelectionEndBounds);
+                AbsoluteLayout.SetLayoutBounds(helper.StartSelectionBubble, helper.StartSelectionEndBounds);
                 Children.Add(helper.StartSelectionBubble);
             }
             if (helper?.EndSelectionBubble != null && helper.EndSelectionBubble.Parent == null)
             {
-                AbsoluteLayout.SetLayoutBounds((BindableObject)helper.EndSelectionBubble, helper.EndSelectionEndBounds);
+                AbsoluteLayout.SetLayoutBounds(helper.EndSelectionBubble, helper.EndSelectionEndBounds);
                 Children.Add(helper.EndSelectionBubble);
             }
         }
@@ -472,7 +472,7 @@ namespace Syncfusion.Maui.PdfViewer
                 return;
             contextMenu ??= new TextSelectionContextMenu();
             Rect first = textInfoManager.SelectedTextLineBoundsInPixels[0];
-            AbsoluteLayout.SetLayoutBounds((BindableObject)contextMenu, new Rect(first.X, Math.Max(0, first.Y - 48), -1, -1));
+            AbsoluteLayout.SetLayoutBounds(contextMenu, new Rect(first.X, Math.Max(0, first.Y - 48), -1, -1));
             if (contextMenu.Parent == null)
                 Children.Add(contextMenu);
         }

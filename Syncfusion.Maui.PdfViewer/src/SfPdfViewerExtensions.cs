@@ -17,23 +17,23 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 // An explicit description wins; otherwise text views fall back to their own text
                 // as the screen-reader description.
-                SemanticProperties.SetDescription((BindableObject)view, description);
+                SemanticProperties.SetDescription(view, description);
             }
             else if (view is IText text)
             {
-                SemanticProperties.SetDescription((BindableObject)view, text.Text);
+                SemanticProperties.SetDescription(view, text.Text);
             }
 
             // Empty hints and a None heading level are skipped, so values set earlier on the view
             // are left in place.
             if (!string.IsNullOrEmpty(hint))
             {
-                SemanticProperties.SetHint((BindableObject)view, hint);
+                SemanticProperties.SetHint(view, hint);
             }
 
             if (headingLevel != SemanticHeadingLevel.None)
             {
-                SemanticProperties.SetHeadingLevel((BindableObject)view, headingLevel);
+                SemanticProperties.SetHeadingLevel(view, headingLevel);
             }
 
             return view;
