@@ -273,7 +273,7 @@ namespace Syncfusion.Maui.PdfViewer
             float height = comboBoxField.Items.Count() * 25;
             if (height > FormConstants.MaxComboBoxListViewHeight)
             {
-                height = (float)FormConstants.MaxComboBoxListViewHeight;
+                height = FormConstants.MaxComboBoxListViewHeight;
             }
 
             return height;
@@ -519,7 +519,7 @@ namespace Syncfusion.Maui.PdfViewer
                                 int index = GetChildIndex(annotation.ZOrder);
 
                                 this.Children.Insert(index, annotationView);
-                                Size size = (Size)annotationView.Measure(double.PositiveInfinity, double.PositiveInfinity);
+                                Size size = annotationView.Measure(double.PositiveInfinity, double.PositiveInfinity);
 
                                 double x = stamp.Position.X * factor;
                                 double y = stamp.Position.Y * factor;
@@ -2103,7 +2103,7 @@ namespace Syncfusion.Maui.PdfViewer
 
             if (this.SelectedAnnotationView is IAnnotationView annotationView && annotationView.Annotation != null && annotationView.Annotation is StickyNoteAnnotation)
             {
-                float margin = (float)AnnotationConstants.SelectionBorderThickness;
+                float margin = AnnotationConstants.SelectionBorderThickness;
                 Microsoft.Maui.Graphics.Rect rect = this.GetAnnotationBounds(this.SelectedAnnotationView);
                 // The sticky note selection rect is inset by the border thickness divided by the
                 // zoom, so it keeps a constant size on screen.

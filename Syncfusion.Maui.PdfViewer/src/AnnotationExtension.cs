@@ -64,8 +64,8 @@ namespace Syncfusion.Maui.PdfViewer
                         loadedRectangleAnnotation.LineBorder.BorderWidth = (int)square.BorderWidth;
                         // The width is truncated to int before the float cast. For example, 2.7 is
                         // stored as 2.0, which matches the integer widths set elsewhere.
-                        loadedRectangleAnnotation.Border.Width = (float)(int)square.BorderWidth;
-                        loadedRectangleAnnotation.LineBorder.BorderLineWidth = (float)(int)square.BorderWidth;
+                        loadedRectangleAnnotation.Border.Width = (int)square.BorderWidth;
+                        loadedRectangleAnnotation.LineBorder.BorderLineWidth = (int)square.BorderWidth;
                         var borderEffect = loadedRectangleAnnotation.BorderEffect;
                         borderEffect.Style = (PdfBorderEffectStyle)square.BorderStyle;
                         borderEffect.Intensity = 2;

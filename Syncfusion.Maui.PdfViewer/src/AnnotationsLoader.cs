@@ -653,7 +653,7 @@ namespace Syncfusion.Maui.PdfViewer
                     PdfLoadedField loadedField = formField.LoadedField;
                     if (documentManager != null && documentManager.LoadedDocument != null && pdfLoadedDocument != null)
                     {
-                        int i = documentManager.LoadedDocument.Form.Fields.IndexOf((PdfField)loadedField);
+                        int i = documentManager.LoadedDocument.Form.Fields.IndexOf(loadedField);
                         if (formField.FlattenOnSave)
                             pdfLoadedDocument.Form.Fields[i].Flatten = true;
                     }
@@ -1364,7 +1364,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     bounds = new Rect(styledAnnotation.ObtainBounds().X, styledAnnotation.ObtainBounds().Y, styledAnnotation.ObtainBounds().Width, styledAnnotation.ObtainBounds().Height);
                 }
-                bounds = (Rect)ConversionUtil.AdjustForRotation(loadedAnnotation.Page.Size.Width, loadedAnnotation.Page.Size.Height, loadedAnnotation.Page.Rotation, bounds);
+                bounds = ConversionUtil.AdjustForRotation(loadedAnnotation.Page.Size.Width, loadedAnnotation.Page.Size.Height, loadedAnnotation.Page.Rotation, bounds);
                 if (pdfAnnotation is PdfLoadedRectangleAnnotation || pdfAnnotation is PdfLoadedSquareAnnotation)
                 {
                     userAnnotation = new SquareAnnotation(bounds, pageNumber);
@@ -1491,7 +1491,7 @@ namespace Syncfusion.Maui.PdfViewer
                     if (pdfAnnotation is PdfLoadedStyledAnnotation annotation)
                     {
                         finalBounds = ConversionUtil.ConvertRectangleFToRectF(annotation.ObtainBounds());
-                        finalBounds = (Rect)ConversionUtil.AdjustForRotation(
+                        finalBounds = ConversionUtil.AdjustForRotation(
                             annotation.Page.Size.Width,
                             annotation.Page.Size.Height,
                             annotation.Page.Rotation,
@@ -1551,7 +1551,7 @@ namespace Syncfusion.Maui.PdfViewer
                         bounds = new Microsoft.Maui.Graphics.Rect(boundsF.X, boundsF.Y, boundsF.Width, boundsF.Height);    // Accurate bounds are received from LoadedStyleAnnotation
                     }
 
-                    bounds = (Rect)AdjustForStickyRotation(loadedAnnotation.Page.Size.Width, loadedAnnotation.Page.Size.Height, loadedAnnotation.Page.Rotation, bounds);
+                    bounds = AdjustForStickyRotation(loadedAnnotation.Page.Size.Width, loadedAnnotation.Page.Size.Height, loadedAnnotation.Page.Rotation, bounds);
                     userAnnotation = new StickyNoteAnnotation(pageNumber, bounds, pdfAnnotation.Text, (StickyNoteIcon)loadedStickyNoteAnnotation.Icon);
                     System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.CurrentCulture;
                     string dateFormat = string.Concat(ci.DateTimeFormat.ShortDatePattern, " ", ci.DateTimeFormat.ShortTimePattern);
@@ -1566,7 +1566,7 @@ namespace Syncfusion.Maui.PdfViewer
                         bounds = new Microsoft.Maui.Graphics.Rect(boundsF.X, boundsF.Y, boundsF.Width, boundsF.Height);    // Accurate bounds are received from LoadedStyleAnnotation
                     }
 
-                    bounds = (Rect)AdjustForFreeTextRotation(loadedAnnotation.Page.Size.Width, loadedAnnotation.Page.Size.Height, loadedAnnotation.Page.Rotation, bounds);
+                    bounds = AdjustForFreeTextRotation(loadedAnnotation.Page.Size.Width, loadedAnnotation.Page.Size.Height, loadedAnnotation.Page.Rotation, bounds);
                     userAnnotation = new FreeTextAnnotation(pdfAnnotation.Text, pageNumber, bounds);
                 }
                 else

@@ -848,11 +848,11 @@ namespace Syncfusion.Maui.PdfViewer
 			}
 			else if (ScrollableToolbar?.Items != null && ScrollableToolbar?.LeadingItems != null && this.ScrollableToolbar.LeadingItems.Count + this.ScrollableToolbar.Items.Count > i)
 			{
-				this.ScrollableToolbar?.Items?.Insert((int)Math.Abs(i - this.ScrollableToolbar.LeadingItems.Count), new SfToolbarItem() { View = toolbarItem.View, Name = toolbarItem.Name });
+				this.ScrollableToolbar?.Items?.Insert(Math.Abs(i - this.ScrollableToolbar.LeadingItems.Count), new SfToolbarItem() { View = toolbarItem.View, Name = toolbarItem.Name });
 			}
 			else if (ScrollableToolbar?.Items != null && ScrollableToolbar?.LeadingItems != null && ScrollableToolbar?.TrailingItems != null)
 			{
-				this.ScrollableToolbar.TrailingItems.Insert((int)Math.Abs(i - this.ScrollableToolbar.LeadingItems.Count - this.ScrollableToolbar.Items.Count), new SfToolbarItem() { View = toolbarItem.View, Name = toolbarItem.Name });
+				this.ScrollableToolbar.TrailingItems.Insert(Math.Abs(i - this.ScrollableToolbar.LeadingItems.Count - this.ScrollableToolbar.Items.Count), new SfToolbarItem() { View = toolbarItem.View, Name = toolbarItem.Name });
 			}
 		}
 

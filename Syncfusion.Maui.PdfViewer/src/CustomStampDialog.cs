@@ -675,9 +675,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="lighteningFactor">The factor by which the color should be lightened.</param>
         internal Color GetLightenColor(Color color,float lighteningFactor)
         {
-            var red = (float)color.Red;
-            var green = (float)color.Green;
-            var blue = (float)color.Blue;
+            var red = color.Red;
+            var green = color.Green;
+            var blue = color.Blue;
 
             if (lighteningFactor < -1)
                 lighteningFactor = -1;

@@ -100,7 +100,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="inkAnnotation">Ink annotation.</param>
         /// <param name="annotationSettings">Annotation settings.</param>
         internal InkAnnotationView(InkAnnotation inkAnnotation, AnnotationSettings annotationSettings)
-            :base(inkAnnotation.BorderWidth, inkAnnotation.Opacity,(Microsoft.Maui.Graphics.Color)inkAnnotation.Color!)
+            :base(inkAnnotation.BorderWidth, inkAnnotation.Opacity,inkAnnotation.Color!)
         {
             IsSignature = inkAnnotation.IsSignature;
             Annotation = inkAnnotation;

@@ -565,7 +565,7 @@ namespace Syncfusion.Maui.PdfViewer
                 if (m_documentManager != null && m_documentManager.LoadedDocument != null &&
                     (documentOutline == null || documentOutline.Count == 0))
                 {
-                    PopulateDocumentOutline(((PdfDocumentBase)m_documentManager.LoadedDocument).Bookmarks);
+                    PopulateDocumentOutline(m_documentManager.LoadedDocument.Bookmarks);
                 }
 
                 // Callers never receive null; a new empty list is returned when no outline exists.

@@ -98,7 +98,7 @@ namespace Syncfusion.Maui.PdfViewer
                 if (!freeTextModalViewAppearingEvent.Cancel)
                 {
                     ShowFreeTextDialog(freeTextAnnotation);
-                    freeText = (FreeTextAnnotation)freeTextAnnotation;
+                    freeText = freeTextAnnotation;
                 }
 
                 if (ColorToolbarViewMobile?.FixedToolbarView != null)

@@ -63,7 +63,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 // Both the stroke colour and the fill colour are dereferenced with a non-null
                 // assertion, so a shape built without them will throw.
-                return (Color)this.Annotation.Color!;
+                return this.Annotation.Color!;
             }
         }
 
@@ -81,7 +81,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             get
             {
-                return (Color)this.Annotation.FillColor!;
+                return this.Annotation.FillColor!;
             }
         }
 
@@ -117,7 +117,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="shapeType">Shape type.</param>
         /// <param name="annotationSettings">Annotation settings.</param>
         internal ShapeAnnotationView(ShapeAnnotation shapeAnnotation, ShapeType shapeType, AnnotationSettings annotationSettings)
-            : base(shapeType, shapeAnnotation.BorderWidth, shapeAnnotation.Opacity, (Color)shapeAnnotation.Color!, (Color)shapeAnnotation.FillColor!)
+            : base(shapeType, shapeAnnotation.BorderWidth, shapeAnnotation.Opacity, shapeAnnotation.Color!, shapeAnnotation.FillColor!)
         {
             Annotation = shapeAnnotation;
             AnchorX = 0;

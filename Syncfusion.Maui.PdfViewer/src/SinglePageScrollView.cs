@@ -307,7 +307,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     singlePageViewContainer.IsMovedByScrollHead = false;
                     // This snaps back to the translation recorded when the pan started.
-                    singlePageViewContainer.TranslationX = (double)this.previousTranslateX;
+                    singlePageViewContainer.TranslationX = this.previousTranslateX;
                 }
             }
         }

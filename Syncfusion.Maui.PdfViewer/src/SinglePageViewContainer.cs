@@ -257,7 +257,7 @@ namespace Syncfusion.Maui.PdfViewer
                 if(this.m_textInfoManager != null)
                     this.m_selectionEndHelper.AssignTextInfoManager(this.m_textInfoManager);
             }
-            var page = GetPage(this.CurrentPageNumber) as PdfPageView;
+            var page = GetPage(this.CurrentPageNumber);
         
             if (page != null)
             {
@@ -280,7 +280,7 @@ namespace Syncfusion.Maui.PdfViewer
 
                 // Only the current page can hold a selection in this mode, so only that page is
                 // cleared.
-                var page = GetPage(this.CurrentPageNumber) as PdfPageView;
+                var page = GetPage(this.CurrentPageNumber);
                 if (page != null)
                 {
                     page.ClearSelectionRectangles();
@@ -303,7 +303,7 @@ namespace Syncfusion.Maui.PdfViewer
             if (this.m_textInfoManager == null)
                 return;
 
-            var page = GetPage(this.CurrentPageNumber) as PdfPageView;
+            var page = GetPage(this.CurrentPageNumber);
 
             if (page != null&& !e.Handled)
             {
@@ -399,7 +399,7 @@ namespace Syncfusion.Maui.PdfViewer
             {
                 this.TranslationX = 0;
             }
-            else if ((double)this.CurrentPageNumber == this.m_viewportManager?.PageCount)
+            else if (this.CurrentPageNumber == this.m_viewportManager?.PageCount)
             {
                 this.TranslationX = -this.Pages[0].WidthRequest;
             }
@@ -1058,7 +1058,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="eraserThickness"></param>
         internal void EraseInkPoints(Annotation annotation, PointF touchPoint, float eraserThickness)
         {
-            var page = this.GetPage(this.CurrentPageNumber) as PdfPageView;
+            var page = this.GetPage(this.CurrentPageNumber);
             page?.EraseInkPoints(annotation, touchPoint, eraserThickness);
         }
 
@@ -1070,7 +1070,7 @@ namespace Syncfusion.Maui.PdfViewer
         {
             // Only the current page is updated, since only that page takes eraser input in this
             // mode.
-            var page = this.GetPage(this.CurrentPageNumber) as PdfPageView;
+            var page = this.GetPage(this.CurrentPageNumber);
             page?.UpdateInkEraserThickness();
         }
 
@@ -1160,7 +1160,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// <param name="matchPageIndex">Page index of matched page</param>
         private void ShowCurrentInstance(int matchPageIndex, DisplayPosition displayLocation)
         {
-            TextSearchManager searchManager = m_textSearchManager as TextSearchManager;
+            TextSearchManager searchManager = m_textSearchManager;
             // Pages without matches have no entry in the collection, so nothing is shown for them.
             if (searchManager != null && searchManager.MatchCollection != null && searchManager.MatchCollection.ContainsKey(matchPageIndex))
             {

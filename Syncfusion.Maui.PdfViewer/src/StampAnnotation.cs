@@ -206,7 +206,7 @@ namespace Syncfusion.Maui.PdfViewer
             // nothing.
             if (View != null)
             {
-                (View as VisualElement).Opacity = (double)this.Opacity;
+                View.Opacity = (double)this.Opacity;
             }
         }
         #endregion
@@ -410,7 +410,7 @@ namespace Syncfusion.Maui.PdfViewer
             streamImage.Position = 0;
             Image img = new Image()
             {
-                Source = ImageSource.FromStream(() => (Stream)streamImage),
+                Source = ImageSource.FromStream(() => streamImage),
                 Aspect = Aspect.Fill
             };
             View = img;

@@ -265,7 +265,7 @@ namespace Syncfusion.Maui.PdfViewer
                     {
                         // In right-to-left layout the right arrow is swapped for a left arrow so
                         // the arrow still points toward the side where the submenu opens.
-                        var isRTLFlow = (this.pdfViewer as Microsoft.Maui.Controls.View).FlowDirection == FlowDirection.RightToLeft;
+                        var isRTLFlow = this.pdfViewer.FlowDirection == FlowDirection.RightToLeft;
 
                         string text = item.Value;
                         if (isRTLFlow)

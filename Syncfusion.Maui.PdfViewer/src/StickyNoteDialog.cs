@@ -1006,9 +1006,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal Color GetLightenColor(Color color, float lighteningFactor)
         {
-            float newRed = (float)color.Red;
-            float newGreen = (float)color.Green;
-            float newBlue = (float)color.Blue;
+            float newRed = color.Red;
+            float newGreen = color.Green;
+            float newBlue = color.Blue;
 
             // Clamping keeps every result inside 0..1. A factor above 1 would push channels past
             // white, and one below -1 would make them negative.
@@ -1035,7 +1035,7 @@ namespace Syncfusion.Maui.PdfViewer
                 newGreen = ((1f - newGreen) * lighteningFactor) + newGreen;
                 newBlue = ((1f - newBlue) * lighteningFactor) + newBlue;
             }
-            return Color.FromRgba(newRed, newGreen, newBlue, (float)color.Alpha);
+            return Color.FromRgba(newRed, newGreen, newBlue, color.Alpha);
         }
         /// <summary>
         /// Removes the first child of the panel grid found in the given row. It does nothing when

@@ -398,8 +398,8 @@ namespace Syncfusion.Maui.PdfViewer
             // sits under the text.
             var squigglyPath = GetSquigglyGeometry(new Point(bounds.Height * 0.13, bounds.Height * 0.13), new Point(bounds.Height * 0.13 + bounds.Width, bounds.Height * 0.13), bounds.Height);
             squigglyPath.Stroke = color.MultiplyAlpha((float)opacity); ;
-            ((Microsoft.Maui.Controls.Shapes.Shape)squigglyPath).StrokeThickness = 0.5;
-            ((Microsoft.Maui.Controls.Shapes.Shape)squigglyPath).StrokeThickness = ((Microsoft.Maui.Controls.Shapes.Shape)squigglyPath).StrokeThickness * zoomFactor;
+            squigglyPath.StrokeThickness = 0.5;
+            squigglyPath.StrokeThickness = squigglyPath.StrokeThickness * zoomFactor;
             // Pages at 0 and 180 degrees need no rotation. For 90 and 270 the path is rotated
             // about its top-left corner, and the position offsets in GetRotatedTextMarkUpPosition
             // depend on that pivot.
