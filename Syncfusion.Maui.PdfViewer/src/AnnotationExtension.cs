@@ -448,8 +448,8 @@ namespace Syncfusion.Maui.PdfViewer
                     foreach (var bound in boundsCollection)
                     {
                         Point point = new Point(bound.X, bound.Y);
-                        Rect point1 = new Rect(point.X, point.Y, bound.Width, bound.Height);
-                        Rect newRect = ConversionUtil.ReverseRotation(loadedPage.Size.Width, loadedPage.Size.Height, loadedPage.Rotation, point1);
+                        Rect rect = new Rect(point.X, point.Y, bound.Width, bound.Height);
+                        Rect newRect = ConversionUtil.ReverseRotation(loadedPage.Size.Width, loadedPage.Size.Height, loadedPage.Rotation, rect);
                         points.Add(new Syncfusion.Drawing.RectangleF((float)newRect.X, (float)newRect.Y, (float)newRect.Width, (float)newRect.Height));
                     }
                     textMarkupAnnotation.BoundsCollection = points;
@@ -467,8 +467,8 @@ namespace Syncfusion.Maui.PdfViewer
                         foreach (var bound in boundsCollection)
                         {
                             Point point = new Point(bound.X, bound.Y);
-                            Rect point1 = new Rect(point.X, point.Y, bound.Width, bound.Height);
-                            Rect newRect = ConversionUtil.ReverseRotation(loadedPage.Size.Width, loadedPage.Size.Height, loadedPage.Rotation, point1);
+                            Rect rect = new Rect(point.X, point.Y, bound.Width, bound.Height);
+                            Rect newRect = ConversionUtil.ReverseRotation(loadedPage.Size.Width, loadedPage.Size.Height, loadedPage.Rotation, rect);
                             points.Add(new Syncfusion.Drawing.RectangleF((float)newRect.X, (float)newRect.Y, (float)newRect.Width, (float)newRect.Height));
                         }
                         textMarkupAnnotation.BoundsCollection = points;
@@ -628,7 +628,7 @@ namespace Syncfusion.Maui.PdfViewer
                     loadedRubberStampAnnotation.Flatten = true;
                 // This decides whether to regenerate the appearance. Stamps, popups and text
                 // markups keep their existing appearance unless they are being flattened.
-                bool flag = pdfAnnotation is not PdfLoadedRubberStampAnnotation
+                bool setAppearance = pdfAnnotation is not PdfLoadedRubberStampAnnotation
                     && pdfAnnotation is not PdfPopupAnnotation
                     && pdfAnnotation is not PdfTextMarkupAnnotation
                     && pdfAnnotation is not PdfLoadedTextMarkupAnnotation;
@@ -637,18 +637,18 @@ namespace Syncfusion.Maui.PdfViewer
                 if (pdfAnnotation is PdfPopupAnnotation popupan && (annotation.FlattenOnSave || isPrinting))
                 {
                     popupan.Icon = PdfPopupIcon.Comment;
-                    flag = true;
+                    setAppearance = true;
                 }
                 if (pdfAnnotation is PdfLoadedTextMarkupAnnotation)
                 {
                     if (annotation.FlattenOnSave || isPrinting)
                     {
-                        flag = true;
+                        setAppearance = true;
                     }
                 }
                 // The appearance is generated last, after every property has been set, so it
                 // reflects the final colours, borders and points.
-                if (flag) pdfAnnotation.SetAppearance(true);
+                if (setAppearance) pdfAnnotation.SetAppearance(true);
             }
             return pdfAnnotation;
         }
