@@ -327,13 +327,13 @@ namespace IxroTra.Entityframework.Repositories
                                     // Only primary key clashes are retried. Foreign key clashes
                                     // fail the whole batch. Any other DbUpdateException also
                                     // fails the batch.
-                                    case 19: //SQLITE_CONSTRAINT 19
-                                        if (sQLiteException.SqliteExtendedErrorCode == 1555)//SQLITE_CONSTRAINT_PRIMARYKEY
+                                    case SQLitePCL.raw.SQLITE_CONSTRAINT:
+                                        if (sQLiteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY)
                                         {
                                             Logger.Log("Unique constraint failure adding item to retry Sites");
                                             needsRetry = true;
                                         }
-                                        else if (sQLiteException.SqliteExtendedErrorCode == 787)//SQLITE_CONSTRAINT_FOREIGNKEY //Does'nt sync record if violation occurs
+                                        else if (sQLiteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY) //Does'nt sync record if violation occurs
                                         {
                                             Logger.Log("ForeignKey violation Sites");
                                             return false;

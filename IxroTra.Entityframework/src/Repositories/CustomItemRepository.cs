@@ -432,8 +432,8 @@ public class CustomItemRepository : BaseRepository<CustomItem, string>, ICustomI
                             // (SQLITE_CONSTRAINT_FOREIGNKEY) are told apart here. Any other
                             // constraint failure, or any other SqliteException, falls through with
                             // needsRetry still false and the method returns false.
-                            case 19:
-                                if (sQLiteException.SqliteExtendedErrorCode == 1555)
+                            case SQLitePCL.raw.SQLITE_CONSTRAINT:
+                                if (sQLiteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY)
                                 {
                                     Logger.Log("Unique constraint failure adding item to retry CustomItem");
                                     // A primary-key clash sends the whole batch round again in a
@@ -441,7 +441,7 @@ public class CustomItemRepository : BaseRepository<CustomItem, string>, ICustomI
                                     // and TrackChangeEntries can flip them from Added to Modified.
                                     needsRetry = true;
                                 }
-                                else if (sQLiteException.SqliteExtendedErrorCode == 787)
+                                else if (sQLiteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY)
                                 {
                                     Logger.Log("ForeignKey violation CustomItem");
                                     return false;

@@ -247,12 +247,12 @@ public class DocumentRepository : BaseRepository<Document, Guid>, IDocumentRepos
                             {
                                 // SQLite result code 19 is a constraint violation. The extended
                                 // code tells which kind.
-                                case 19:
+                                case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                     switch (sQLiteException.SqliteExtendedErrorCode)
                                     {
                                         // Extended code 1555 is a primary key violation. Only
                                         // these documents are queued for another pass.
-                                        case 1555:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY:
                                             Logger.Log($"Unique constraint failure adding item to retry {item?.GetType()}");
                                             if (item != null)
                                             {
@@ -262,7 +262,7 @@ public class DocumentRepository : BaseRepository<Document, Guid>, IDocumentRepos
                                             break;
                                         // Extended code 787 is a foreign key violation. The
                                         // document is logged and dropped, not retried.
-                                        case 787:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY:
                                             Logger.Log($"ForeignKey violation {item?.GetType()}");
                                             break;
                                     }

@@ -161,14 +161,14 @@ public class FormsRepository(ILogger logger, IDependencyResolver dependencyResol
                                 // extended code tells them apart: 1555 is a primary key clash and
                                 // may clear on a later pass, while 787 is a foreign key failure
                                 // and ends the method with false.
-                                case 19:
+                                case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                     // Unique/Foreign key violation
-                                    if (sQLiteException.SqliteExtendedErrorCode == 1555)
+                                    if (sQLiteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY)
                                     {
                                         Logger.Log($"Unique constraint failure adding item to retry Forms");
                                         needsRetry = true;
                                     }
-                                    else if (sQLiteException.SqliteExtendedErrorCode == 787)
+                                    else if (sQLiteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY)
                                     {
                                         Logger.Log($"ForeignKey violation Form");
                                         return false;

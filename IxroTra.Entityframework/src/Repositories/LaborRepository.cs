@@ -221,11 +221,11 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
                             // are logged and dropped.
                             switch (sQLiteException.SqliteErrorCode)
                             {
-                                case 19:
+                                case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                     //Unique Key constraint failes retry again later
                                     switch (sQLiteException.SqliteExtendedErrorCode)
                                     {
-                                        case 1555:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY:
                                             Logger.Log($"Unique constraint failure adding item to retry {item?.GetType()}");
                                             if (item is null)
                                             {
@@ -233,7 +233,7 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
                                             }
                                             itemsToRetry.Add(item);
                                             break;
-                                        case 787:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY:
                                             Logger.Log($"ForeignKey violation {item?.GetType()}");
                                             break;
                                     }
@@ -763,16 +763,16 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
 
                             switch (sQLiteException.SqliteErrorCode)
                             {
-                                case 19:
+                                case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                     //Unique Key constraint failes retry again later
-                                    if (sQLiteException.SqliteExtendedErrorCode == 1555)
+                                    if (sQLiteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY)
                                     {
                                         Logger.Log($"Unique constraint failure adding item to retry Labors");
                                         // The retry runs the same batch in a new context. Nothing
                                         // is removed from it, so the same rows are tried again.
                                         needsRetry = true;
                                     }
-                                    else if (sQLiteException.SqliteExtendedErrorCode == 787)
+                                    else if (sQLiteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY)
                                     {
                                         Logger.Log($"ForeignKey violation Labors");
                                         // A foreign-key violation fails the batch right away, with

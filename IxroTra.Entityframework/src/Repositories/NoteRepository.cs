@@ -215,12 +215,12 @@ public class NoteRepository : BaseRepository<Note, Guid>, INoteRepository
                             {
                                 // SQLite primary code 19 is a constraint violation; the extended
                                 // code tells the kinds apart.
-                                case 19:
+                                case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                 {
                                     switch (sQLiteException.SqliteExtendedErrorCode)
                                     {
                                         //unique constraint -retry in 3 occassions
-                                        case 1555:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY:
                                             Logger.Log($"Unique constraint failure adding item to retry {item?.GetType()}");
                                             // Only unique-key clashes are queued for another pass;
                                             // foreign-key and other failures drop the note after
@@ -228,7 +228,7 @@ public class NoteRepository : BaseRepository<Note, Guid>, INoteRepository
                                             if (item != null) itemsToRetry.Add(item);
                                             break;
                                         //ForeignKey constraint -drop
-                                        case 787:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY:
                                             Logger.Log($"ForeignKey violation {item?.GetType()}");
                                             break;
                                     }
@@ -317,17 +317,17 @@ public class NoteRepository : BaseRepository<Note, Guid>, INoteRepository
                             var errorNumber = sQLiteException.SqliteErrorCode;
                             switch (errorNumber)
                             {
-                                case 19:
+                                case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                 {
                                     switch (sQLiteException.SqliteExtendedErrorCode)
                                     {
                                         //unique constraint -retry in 3 occassions
-                                        case 1555:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY:
                                             Logger.Log($"Unique constraint failure adding item to retry Notes");
                                             needsRetry = true;
                                             break;
                                         //ForeignKey constraint -drop
-                                        case 787:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY:
                                             Logger.Log($"ForeignKey violation Note");
                                             return false;
                                     }

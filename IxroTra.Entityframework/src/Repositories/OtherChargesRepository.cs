@@ -470,21 +470,21 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
                     {
                         switch (sqlEx.SqliteErrorCode)
                         {
-                            case 19:
+                            case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                 switch (sqlEx.SqliteExtendedErrorCode)
                                 {
                                     // A unique constraint failure (1555) retries the whole batch
                                     // in a new scope with a fresh context. Items are not filtered
                                     // between attempts, so a retry only succeeds if the
                                     // conflicting row changed meanwhile.
-                                    case 1555:
+                                    case SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY:
                                         Logger.Log("Unique constraint failure adding item to retry Other Charges");
                                         needsRetry = true;
                                         break;
                                     // A foreign key violation (787) means a referenced row such as
                                     // the work order is absent locally. Retrying cannot help, so
                                     // the batch is rejected at once.
-                                    case 787:
+                                    case SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY:
                                         Logger.Log("ForeignKey violation Other Charge");
                                         return false;
                                 }

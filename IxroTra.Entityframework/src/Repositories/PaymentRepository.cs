@@ -139,14 +139,14 @@ public class PaymentRepository : BaseRepository<Payment, Guid>, IPaymentReposito
                             // 19 is SQLite's constraint-failure code. The extended codes 1555
                             // (primary key) and 787 (foreign key) decide whether to retry or give
                             // up.
-                            if (e.SqliteErrorCode == 19)
+                            if (e.SqliteErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT)
                             {
-                                if (e.SqliteExtendedErrorCode == 1555)
+                                if (e.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY)
                                 {
                                     Logger.Log($"Unique constraint failure adding item to retry Forms");
                                     needsRetry = true;
                                 }
-                                else if (e.SqliteExtendedErrorCode == 787)
+                                else if (e.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY)
                                 {
                                     Logger.Log($"ForeignKey violation Form");
                                     // A missing parent row will not appear on retry, so the batch

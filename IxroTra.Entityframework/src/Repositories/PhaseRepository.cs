@@ -298,15 +298,15 @@ public class PhaseRepository(ILogger logger, IDependencyResolver dependencyResol
                             // is a primary key failure and 787 a foreign key failure.
                             switch (errorCode)
                             {
-                                case 19:
+                                case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                     // Constraint violation
-                                    if (sqliteException.SqliteExtendedErrorCode == 1555)
+                                    if (sqliteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY)
                                     {
                                         // Unique key update failure, retry inserting remaining into Phase in next transaction
                                         Logger.Log("Unique constraint failure adding item to retry Phase");
                                         needsRetry = true;
                                     }
-                                    else if (sqliteException.SqliteExtendedErrorCode == 787)
+                                    else if (sqliteException.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY)
                                     {
                                         // Constraint failed: FOREIGN KEY constraint failed
                                         Logger.Log("ForeignKey violation Phase");

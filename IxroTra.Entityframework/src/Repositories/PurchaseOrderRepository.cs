@@ -350,18 +350,18 @@ public class PurchaseOrderRepository : BaseRepository<PurchaseOrder, Guid>, IPur
                     {
                         switch (sQLiteException.SqliteErrorCode)
                         {
-                            case 19:
+                            case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                 switch (sQLiteException.SqliteExtendedErrorCode)
                                 {
                                     // This code is logged as a unique constraint failure and is
                                     // the only case that loops again.
-                                    case 1555:
+                                    case SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY:
                                         Logger.Log("Unique constraint failure adding item to retry Purchase Orders");
                                         needsRetry = true;
                                         break;
                                     // This code is logged as a foreign key violation, and the
                                     // whole batch is reported as failed with no retry.
-                                    case 787:
+                                    case SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY:
                                         Logger.Log("ForeignKey violation Purchase Order");
                                         return false;
                                 }

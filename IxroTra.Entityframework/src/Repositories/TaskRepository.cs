@@ -384,9 +384,9 @@ namespace IxroTra.Entityframework.Repositories {
                                 // SQLite result 19 is a constraint violation. Extended code 787 is
                                 // a foreign key failure and 1555 is a primary key failure. Other
                                 // constraint failures are dropped without a retry.
-                                if (sqliteError.SqliteErrorCode == 19) {
-                                    if (sqliteError.SqliteExtendedErrorCode == 787 || sqliteError.SqliteExtendedErrorCode == 1555) {
-                                        if (sqliteError.SqliteExtendedErrorCode == 787) {
+                                if (sqliteError.SqliteErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT) {
+                                    if (sqliteError.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY || sqliteError.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY) {
+                                        if (sqliteError.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY) {
                                             //FK Constraint
                                             Logger.Log($"ForeignKey violation {item?.GetType()}");
                                             // A foreign key failure may pass on a later pass once

@@ -1071,7 +1071,7 @@ namespace IxroTra.Entityframework.Repositories
                                 {
                                     switch (sQLiteException.SqliteErrorCode)
                                     {
-                                        case 19:
+                                        case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                             {
                                                 switch (sQLiteException.SqliteExtendedErrorCode)
                                                 {
@@ -1079,11 +1079,11 @@ namespace IxroTra.Entityframework.Repositories
                                                     // unique constraint failure, queues the item for
                                                     // another pass. The code logged as a foreign key
                                                     // violation drops the item.
-                                                    case 1555:
+                                                    case SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY:
                                                         Logger.Log($"Unique constraint failure adding item to retry {item?.GetType()}");
                                                         itemsToRetry.Add(item!);
                                                         break;
-                                                    case 787:
+                                                    case SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY:
                                                         Logger.Log($"ForeignKey violation {item?.GetType()}");
                                                         break;
                                                 }
