@@ -426,7 +426,7 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
                         // so an update cannot clear it.
                         if (tecExist.IsLookup)
                         {
-                            ((CompanyEquipmentItem)entry.Entity).IsLookup = true;
+                            companyEquipmentItem.IsLookup = true;
                         }
                         entry.State = EntityState.Modified;
                     }

@@ -183,7 +183,7 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
                         // clear it.
                         if (dbOtherChargeItem.IsLookup)
                         {
-                            ((OtherChargeItem)entry.Entity).IsLookup = true;
+                            otherChargeItem.IsLookup = true;
 
                         }
 
@@ -612,7 +612,7 @@ public class OtherChargesRepository : BaseRepository<OtherCharge, Guid>, IOtherC
                     {
                         if (existingItem.IsLookup)
                         {
-                            ((OtherChargeItem)entry.Entity).IsLookup = true;
+                            otherChargeItem.IsLookup = true;
                         }
 
                         entry.State = EntityState.Modified;

@@ -182,7 +182,7 @@ public class SiteEquipmentRepository(ILogger logger, IDependencyResolver depende
                         // never clears it.
                         if (existingItem.IsLookup)
                         {
-                            ((SiteEquipmentType)entry.Entity).IsLookup = true;
+                            siteEquipmentType.IsLookup = true;
                         }
                         entry.State = EntityState.Modified;
                     }

@@ -321,7 +321,7 @@ namespace IxroTra.Entityframework.Repositories {
 							// IsLookup only ever changes from false to true here, so a stored
 							// lookup flag is not lost when the row is saved again.
 							if (dbTaskItem.IsLookup) {
-								((TaskItem)entry.Entity).IsLookup = true;
+								taskItem.IsLookup = true;
 							}
 							entry.State = EntityState.Modified;
 						}
