@@ -284,9 +284,7 @@ public class DatabaseContext : DbContext, IDatabaseContext
 
     public async Task<int> SaveChangesAsync()
     {
-        int recordsEffected = await base.SaveChangesAsync();
-
-        return recordsEffected;
+        return await base.SaveChangesAsync();
     }
 
     public override int SaveChanges()

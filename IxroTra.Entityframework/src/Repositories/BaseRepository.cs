@@ -170,9 +170,8 @@ public abstract class BaseRepository<TModel, TId>(ILogger logger, IDependencyRes
                             }
                         }
                     }
-                    catch (Exception se) when (se is not OperationCanceledException)
+                    catch (Exception ex) when (ex is not OperationCanceledException)
                     {
-                        var ex = se;
                         if (ex.InnerException != null)
                         {
                             Logger.Log($"Exception occured at CreateAll method in BaseRepository class. Type = {item?.GetType().ToString()} -> \n{ex.InnerException.Message}");

@@ -277,9 +277,8 @@ public class CustomItemRepository : BaseRepository<CustomItem, string>, ICustomI
         {
             var dbContext = scope.Resolve<IDatabaseContext>();
 
-            var lst = await dbContext.CustomItems.IgnoreQueryFilters().AsNoTracking()
+            return await dbContext.CustomItems.IgnoreQueryFilters().AsNoTracking()
                 .Include(t => t.CustomItemTemplate).Where(e => e.IsPendingSend).ToListAsync() as List<T>;
-            return lst;
         }
         catch (Exception e)
         {
@@ -297,9 +296,8 @@ public class CustomItemRepository : BaseRepository<CustomItem, string>, ICustomI
         {
             var dbContext = scope.Resolve<IDatabaseContext>();
 
-            var lst = await dbContext.CustomItems.IgnoreQueryFilters().AsNoTracking()
+            return await dbContext.CustomItems.IgnoreQueryFilters().AsNoTracking()
                 .Include(t => t.CustomItemTemplate).Where(e => e.IsPendingDelete).ToListAsync() as List<T>;
-            return lst;
         }
         catch (Exception e)
         {
@@ -317,9 +315,8 @@ public class CustomItemRepository : BaseRepository<CustomItem, string>, ICustomI
         {
             var dbContext = scope.Resolve<IDatabaseContext>();
 
-            var lst = await dbContext.CustomItems.IgnoreQueryFilters().AsNoTracking()
+            return await dbContext.CustomItems.IgnoreQueryFilters().AsNoTracking()
                 .Include(t => t.CustomItemTemplate).Where(t => t.HasSendError).ToListAsync() as List<T>;
-            return lst;
         }
         catch (Exception e)
         {

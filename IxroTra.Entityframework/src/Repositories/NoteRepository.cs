@@ -210,8 +210,7 @@ public class NoteRepository : BaseRepository<Note, Guid>, INoteRepository
                     {
                         if (dbUpdateException.InnerException is SqliteException sQLiteException)
                         {
-                            var errorNumber = sQLiteException.SqliteErrorCode;
-                            switch (errorNumber)
+                            switch (sQLiteException.SqliteErrorCode)
                             {
                                 // SQLite primary code 19 is a constraint violation; the extended
                                 // code tells the kinds apart.
@@ -314,8 +313,7 @@ public class NoteRepository : BaseRepository<Note, Guid>, INoteRepository
                     {
                         if (dbUpdateException.InnerException is SqliteException sQLiteException)
                         {
-                            var errorNumber = sQLiteException.SqliteErrorCode;
-                            switch (errorNumber)
+                            switch (sQLiteException.SqliteErrorCode)
                             {
                                 case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                 {
@@ -439,8 +437,7 @@ public class NoteRepository : BaseRepository<Note, Guid>, INoteRepository
     {
         foreach (var entry in entries)
         {
-            var entityEntry = entry.Entity;
-            switch (entityEntry)
+            switch (entry.Entity)
             {
                 case Note note:
                 {

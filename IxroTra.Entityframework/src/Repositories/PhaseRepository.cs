@@ -292,11 +292,9 @@ public class PhaseRepository(ILogger logger, IDependencyResolver dependencyResol
                     {
                         if (dbUpdateException.InnerException is Microsoft.Data.Sqlite.SqliteException sqliteException)
                         {
-                            int errorCode = sqliteException.SqliteErrorCode;
-
                             // SQLite primary code 19 is a constraint failure; extended code 1555
                             // is a primary key failure and 787 a foreign key failure.
-                            switch (errorCode)
+                            switch (sqliteException.SqliteErrorCode)
                             {
                                 case SQLitePCL.raw.SQLITE_CONSTRAINT:
                                     // Constraint violation

@@ -107,8 +107,7 @@ public class ProfileRepository : BaseRepository<Profile, string>, IProfileReposi
     {
         foreach (var item in entries)
         {
-            var obj = item.Entity;
-            if (obj is TechnicianCostCenter costCenter)
+            if (item.Entity is TechnicianCostCenter costCenter)
             {
                 // Each check uses its own scope and context, so the lookup never sees the entries
                 // being tracked by the caller's context.
@@ -132,8 +131,7 @@ public class ProfileRepository : BaseRepository<Profile, string>, IProfileReposi
             }
             else
             {
-                 obj = item.Entity;
-                if ( obj is Technician technician)
+                if ( item.Entity is Technician technician)
                 {
                     using (var scope = _dependencyResolver.CreateScope())
                     {

@@ -89,8 +89,7 @@ public class WarehouseRepository : IWarehouseRepository
         try
         {
             IDatabaseContext dbContext = scope.Resolve<IDatabaseContext>();
-            var temp = await dbContext.WarehouseItems.AsNoTracking().Where(wi => wi.CompanyCode == companyCode && wi.WarehouseCode == warehouseCode).OrderBy(w => w.ItemCode).ToListAsync();
-            return temp;
+            return await dbContext.WarehouseItems.AsNoTracking().Where(wi => wi.CompanyCode == companyCode && wi.WarehouseCode == warehouseCode).OrderBy(w => w.ItemCode).ToListAsync();
         }
         catch (Exception e)
         {

@@ -208,7 +208,7 @@ namespace IxroTra.Entityframework.Repositories
             try
             {
                 IDatabaseContext dbContext = scope.Resolve<IDatabaseContext>();
-                WorkOrder? b = await dbContext.WorkOrderItems
+                result = await dbContext.WorkOrderItems
                     .AsNoTracking()
                     .Include(w => w.Assignments)!
                     .ThenInclude(a => a.Technician)
@@ -220,8 +220,6 @@ namespace IxroTra.Entityframework.Repositories
                     .Include(w => w.Status)
                     .AsSplitQuery()
                     .FirstOrDefaultAsync(w => w.Id == new Guid(id.ToString()), token).ConfigureAwait(false);
-
-                result = b;
 
                 // Labor is loaded separately with its technician and equipment and attached to the
                 // untracked result.
@@ -280,13 +278,11 @@ namespace IxroTra.Entityframework.Repositories
             try
             {
                 IDatabaseContext dbContext = scope.Resolve<IDatabaseContext>();
-                WorkOrder? b = await dbContext.WorkOrderItems
+                result = await dbContext.WorkOrderItems
                     .AsNoTracking()
                     .Include(w => w.Assignments)!
                     .ThenInclude(a => a.Technician)
                     .FirstOrDefaultAsync(w => w.Id == workOrderId, token).ConfigureAwait(false);
-
-                result = b;
 
                 if (result != null)
                     result.Labors = await dbContext.Labors
@@ -780,7 +776,7 @@ namespace IxroTra.Entityframework.Repositories
 
                 // Only open orders are loaded: not excluded, not complete and not "Proposed".
                 // Assignments are then attached to them.
-                var workOrders = await dbContext.WorkOrderItems
+                workOrderList = await dbContext.WorkOrderItems
                     .AsNoTracking()
                     .Include(w => w.Status)
                     .Include(w => w.Job)
@@ -788,8 +784,6 @@ namespace IxroTra.Entityframework.Repositories
                     .AsSplitQuery()
                     .Where(w => w.Excluded == false && w.Complete == false && w.StatusFlag != "Proposed")
                     .ToListAsync();
-
-                workOrderList = workOrders;
 
                 // Only assignments for the given technician code are attached, so each returned
                 // order's Assignments list holds just that technician's rows.
@@ -938,7 +932,7 @@ namespace IxroTra.Entityframework.Repositories
                     //---------Loading only Workorders by Site---------------// 
 
                     //Step1:Load all the workorders by jobsiteId
-                    var workOrdersBySite = await dbContext.WorkOrderItems
+                    result = await dbContext.WorkOrderItems
                         .AsNoTracking()
                         .Include(w => w.Status)
                         .Include(w => w.Site)
@@ -947,8 +941,6 @@ namespace IxroTra.Entityframework.Repositories
                         .OrderByDescending(w => w.LastModified)
                         .Take(20)
                         .ToListAsync(token);
-
-                    result = workOrdersBySite;       
                 }
                 else
                 {
@@ -958,7 +950,7 @@ namespace IxroTra.Entityframework.Repositories
                     var workOrderTasks = dbContext.WorkOrderTask.AsNoTracking().Include(t => t.WorkOrder);
 
                     //Step2:Get the list of WorkOrders and fetch them ordered by last modified descending, only 20 records
-                    var workOrderIds = await workOrderTasks.Where(t => t.SiteEquipmentCode == siteEquipmentCode)
+                    result = await workOrderTasks.Where(t => t.SiteEquipmentCode == siteEquipmentCode)
                         .Select(t => t.WorkOrder)
                         .Distinct()
                         .Include(w => w.Status)
@@ -968,8 +960,6 @@ namespace IxroTra.Entityframework.Repositories
                         .OrderByDescending(w => w.LastModified)
                         .Take(20)
                         .ToListAsync(token);
-
-                    result = workOrderIds;
                 }
 
                 // Each order runs one query for its latest labor entry, combining the work date
@@ -1066,8 +1056,7 @@ namespace IxroTra.Entityframework.Repositories
                             // Only a DbUpdateException wrapping a SqliteException is classified
                             // here. Other database update failures fall through silently, with no
                             // log and no retry.
-                            if (dbUpdateException.InnerException is Exception ex&&
-                                    ex is SqliteException sQLiteException)
+                            if (dbUpdateException.InnerException is SqliteException sQLiteException)
                                 {
                                     switch (sQLiteException.SqliteErrorCode)
                                     {
