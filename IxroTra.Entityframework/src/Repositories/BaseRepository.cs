@@ -59,7 +59,7 @@ public abstract class BaseRepository<TModel, TId>(ILogger logger, IDependencyRes
             using var scope = _dependencyResolver!.CreateScope();
             var dbContext = scope.Resolve<IDatabaseContext>() as DbContext;
 
-            var createdId = 0;
+            var rowsSaved = 0;
             // Cancellation is checked outside the inner catch, so an OperationCanceledException
             // here reaches the caller instead of being logged.
             token.ThrowIfCancellationRequested();
@@ -75,7 +75,7 @@ public abstract class BaseRepository<TModel, TId>(ILogger logger, IDependencyRes
                 // The hook runs after AddAsync and before SaveChangesAsync, so overrides see the
                 // pending Added state and can change entries before they are written.
                 TrackChangeEntries(dbContext.ChangeTracker.Entries());
-                createdId = await dbContext.SaveChangesAsync();
+                rowsSaved = await dbContext.SaveChangesAsync();
             }
             catch (Exception ex)
             {
@@ -86,7 +86,7 @@ public abstract class BaseRepository<TModel, TId>(ILogger logger, IDependencyRes
                 }
             }
 
-            return createdId;
+            return rowsSaved;
         }
         finally
         {

@@ -419,12 +419,12 @@ public class LaborRepository(ILogger logger, IDependencyResolver dependencyResol
                     var dbContext = scope.Resolve<IDatabaseContext>();
                     // SingleOrDefault throws when two rows share a code. The exception is logged
                     // and the entry keeps its state.
-                    var tecExist = dbContext.CompanyEquipmentItems.IgnoreQueryFilters().AsNoTracking().SingleOrDefault(t => t.CompanyEquipmentItemCode == companyEquipmentItem.CompanyEquipmentItemCode);
-                    if (tecExist is not null)
+                    var dbCompanyEquipmentItem = dbContext.CompanyEquipmentItems.IgnoreQueryFilters().AsNoTracking().SingleOrDefault(t => t.CompanyEquipmentItemCode == companyEquipmentItem.CompanyEquipmentItemCode);
+                    if (dbCompanyEquipmentItem is not null)
                     {
                         // A lookup flag set on the stored item is carried onto the incoming one,
                         // so an update cannot clear it.
-                        if (tecExist.IsLookup)
+                        if (dbCompanyEquipmentItem.IsLookup)
                         {
                             companyEquipmentItem.IsLookup = true;
                         }

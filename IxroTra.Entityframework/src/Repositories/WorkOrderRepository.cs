@@ -1135,7 +1135,7 @@ namespace IxroTra.Entityframework.Repositories
                 using var scope = _dependencyResolver.CreateScope();
 
                 var dbContext = scope.Resolve<IDatabaseContext>() as DatabaseContext;
-                int createdId = 0;
+                int rowsSaved = 0;
 
                 token.ThrowIfCancellationRequested();
                 try
@@ -1147,7 +1147,7 @@ namespace IxroTra.Entityframework.Repositories
                     CustomTrackEntities(dbContext!, item);
                     await dbContext!.Set<WorkOrder>().AddAsync(item);
                     TrackChangeEntries(dbContext.ChangeTracker.Entries());
-                    createdId = await dbContext!.SaveChangesAsync();
+                    rowsSaved = await dbContext!.SaveChangesAsync();
                 }
                 catch (Exception ex)
                 {
@@ -1157,7 +1157,7 @@ namespace IxroTra.Entityframework.Repositories
                         Logger.Log("Exception occured - Create method in BaseRepository class -> \n" + ex.InnerException.Message);
                     }
                 }
-                return createdId;
+                return rowsSaved;
             }
             finally
             {
