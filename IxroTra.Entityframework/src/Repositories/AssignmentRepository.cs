@@ -275,10 +275,9 @@ public class AssignmentRepository(ILogger logger, IAppSettingService appSettingS
     {
         foreach (var entry in entries)
         {
-            var entity = entry.Entity;
             // Only Technician entries get their state decided here. Each lookup opens its own
             // scope, separate from the context that owns the entries.
-            if (entity is Technician technician)
+            if (entry.Entity is Technician technician)
             {
                 using var scope = _dependencyResolver.CreateScope();
 

@@ -94,7 +94,6 @@ public class PaymentRepository : BaseRepository<Payment, Guid>, IPaymentReposito
 
         var needsRetry = false;
         var retryCount = 0;
-        SqliteException? sqliteException;
 
         // Always false here, so the lock is never taken or released for payments.
         if (RequireTransitionLock())
@@ -121,9 +120,7 @@ public class PaymentRepository : BaseRepository<Payment, Guid>, IPaymentReposito
 
                         token.ThrowIfCancellationRequested();
 
-                        var paymentsToBeAdded = payments;
-
-                        await dbContext.Set<Payment>().AddRangeAsync(paymentsToBeAdded);
+                        await dbContext.Set<Payment>().AddRangeAsync(payments);
                         // This must run after AddRange, which marks every entry as Added, and
                         // before SaveChanges.
                         CustomTrackChangeEntities(dbContext.ChangeTracker.Entries(), localPayments);
@@ -134,8 +131,6 @@ public class PaymentRepository : BaseRepository<Payment, Guid>, IPaymentReposito
                     {
                         if (dbUpdateException.InnerException != null && dbUpdateException.InnerException is SqliteException e)
                         {
-                            sqliteException = e;
-
                             // 19 is SQLite's constraint-failure code. The extended codes 1555
                             // (primary key) and 787 (foreign key) decide whether to retry or give
                             // up.
@@ -219,8 +214,7 @@ public class PaymentRepository : BaseRepository<Payment, Guid>, IPaymentReposito
     {
         foreach (var entry in entries)
         {
-            var entity = entry.Entity;
-            if (entity is not Payment payment) continue;
+            if (entry.Entity is not Payment payment) continue;
 
             try
             {
