@@ -39,9 +39,7 @@ namespace IxroTra.Entityframework.Repositories
 
                     if (Guid.TryParse(id.ToString(), out Guid guid))
                     {
-                        var query = dbContext.Materials.AsNoTracking().Include(m => m.WorkOrder).FirstOrDefaultAsync(m => m.Id == guid, token);
-
-                        var material = await query;
+                        var material = await dbContext.Materials.AsNoTracking().Include(m => m.WorkOrder).FirstOrDefaultAsync(m => m.Id == guid, token);
                         if (material is not null)
                         {
                             // The warehouse and stock item are loaded separately. The stock item

@@ -38,14 +38,13 @@ public class SiteEquipmentRepository(ILogger logger, IDependencyResolver depende
                 .Include(se => se.ServiceContractList)
                 .FirstOrDefaultAsync(se => se.Id == siteEquipmentId && !se.IsDeleted, token).ConfigureAwait(false);
 
-             var equipment = siteEquipment;
-             if (equipment == null) return null;
+             if (siteEquipment == null) return null;
              // The type is not a navigation here, so it is attached by a second query on
              // SystemType; if no type matches it stays null.
-             equipment.SiteEquipmentType = await dbContext.SiteEquipmentTypes
+             siteEquipment.SiteEquipmentType = await dbContext.SiteEquipmentTypes
                  .AsNoTracking()
-                 .FirstOrDefaultAsync(et => et.SystemType == equipment.SystemType);
-            return equipment;
+                 .FirstOrDefaultAsync(et => et.SystemType == siteEquipment.SystemType);
+            return siteEquipment;
         }
         catch (Exception e)
         {
