@@ -255,9 +255,7 @@ namespace IxroTra.Mobile.Database
 
        public async Task<int> SaveChangesAsync()
        {
-            int recordsEffected = await base.SaveChangesAsync();
-            
-            return recordsEffected;
+            return await base.SaveChangesAsync();
        }
 
         public int SaveChanges()

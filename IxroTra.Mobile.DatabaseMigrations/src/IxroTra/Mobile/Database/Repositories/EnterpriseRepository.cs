@@ -34,8 +34,7 @@ namespace IxroTra.Mobile.Database.Repositories
                 {
                     // Returns whichever row comes first with no ordering, or null when the table
                     // is empty.
-                    var items = await context.Enterprises.FirstOrDefaultAsync();
-                    return items;
+                    return await context.Enterprises.FirstOrDefaultAsync();
                 }
                 catch (Exception e)
                 {
