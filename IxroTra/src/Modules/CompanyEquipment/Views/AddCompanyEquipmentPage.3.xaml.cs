@@ -1,7 +1,0 @@
-using IxroTra.MVVM.Views.Base;
-
-namespace IxroTra.Modules.CompanyEquipment.Views;
-
-public partial class AddCompanyEquipmentPage : BasePage
-{
-}

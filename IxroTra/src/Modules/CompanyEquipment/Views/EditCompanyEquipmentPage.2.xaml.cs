@@ -1,8 +1,0 @@
-using IxroTra.Modules.CompanyEquipment.ViewModels;
-using IxroTra.MVVM.Views.Base;
-
-namespace IxroTra.Modules.CompanyEquipment.Views;
-
-public partial class EditCompanyEquipmentPage : BasePage
-{
-}

@@ -1,5 +1,0 @@
-namespace IxroTra.Modules.Tasks.Views.CustomControl;
-
-public partial class TaskListItemCell : ViewCell, IDisposable
-{
-}
