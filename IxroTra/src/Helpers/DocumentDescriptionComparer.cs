@@ -30,19 +30,19 @@ namespace IxroTra.Helpers
 
             int val1;
             int val2;
-            var v1 = IsNumeric(s1, out val1);
-            var v2 = IsNumeric(s2, out val2);
+            var s1IsNumeric = IsNumeric(s1, out val1);
+            var s2IsNumeric = IsNumeric(s2, out val2);
 
-            if (v1 && v2)
+            if (s1IsNumeric && s2IsNumeric)
             {
                 // Subtraction can overflow for values of opposite sign near int limits.
                 return (val1 - val2);
             }
-            else if (v1)
+            else if (s1IsNumeric)
             {
                 return -1;
             }
-            else if (v2)
+            else if (s2IsNumeric)
             {
                 return 1;
             }
@@ -52,10 +52,10 @@ namespace IxroTra.Helpers
             var m1 = regex.Match(s1);
             var m2 = regex.Match(s2);
             // On a failed match Index and Length are 0, so the string is left unchanged.
-            var s11 = s1.Remove(m1.Index, m1.Length);
-            var s22 = s2.Remove(m2.Index, m2.Length);
+            var s1WithoutIndex = s1.Remove(m1.Index, m1.Length);
+            var s2WithoutIndex = s2.Remove(m2.Index, m2.Length);
 
-            if (s11 == s22)
+            if (s1WithoutIndex == s2WithoutIndex)
             {
                 if (m1.Success && m2.Success)
                     return Convert.ToInt32(m1.Groups["index"]?.Value) - Convert.ToInt32(m2.Groups["index"]?.Value);

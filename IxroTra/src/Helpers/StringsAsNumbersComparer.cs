@@ -44,13 +44,13 @@ namespace IxroTra.Helpers
             // Length of the parsed number is used to cut off the prefix, so leading zeros like
             // "007a" cut off only one digit.
             int count = numberX.ToString().Length;
-            string sw1 = x.Substring(count, x.Length - count);
+            string xRest = x.Substring(count, x.Length - count);
 
             count = numberY.ToString().Length;
-            string sw2 = y.Substring(count, y.Length - count);
+            string yRest = y.Substring(count, y.Length - count);
 
             // extension is the same, compare simple case insensitive
-            return string.Compare(sw1, sw2, true);
+            return string.Compare(xRest, yRest, true);
         }
 
         private bool TryParseStartNumber(string s, out int number)

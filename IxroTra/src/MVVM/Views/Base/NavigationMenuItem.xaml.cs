@@ -108,7 +108,7 @@ namespace IxroTra.MVVM.Views.Base
             // Hidden icon collapses column 0 to 0* so the caption takes the full width; shown
             // restores 1*:0.9*, which differs from the XAML's 0.1*:0.9*, so after any change the
             // icon column gets about 53% instead of 10%.
-            double maincolum1 = (bool)newValue ? 1 : 0;
+            double iconColumnWidth = (bool)newValue ? 1 : 0;
             // With the icon column gone, 10 units of left padding keep the caption off the edge;
             // Name's XAML margin of 5 still applies on top.
             double margin = (bool)newValue ? 0 : 10;
@@ -121,7 +121,7 @@ namespace IxroTra.MVVM.Views.Base
             // remeasures once.
             control.MenuLayout.ColumnDefinitions = new ColumnDefinitionCollection
             {
-                new ColumnDefinition(new GridLength(maincolum1, GridUnitType.Star)),
+                new ColumnDefinition(new GridLength(iconColumnWidth, GridUnitType.Star)),
                 new ColumnDefinition(new GridLength(0.9, GridUnitType.Star))
             };
         }

@@ -67,8 +67,8 @@ public partial class OtherChargesLandingPage : BasePage
         ItemsTab.IsEnabled = false;
 
         List<Job> jobs = _viewModel.GetJobs();
-        List<JobStatus> jobs2 = _viewModel.GetJobStatuses();
-        List<WorkCenter> jobs3 = _viewModel.GetWorkCenters();
+        List<JobStatus> jobStatuses = _viewModel.GetJobStatuses();
+        List<WorkCenter> workCenters = _viewModel.GetWorkCenters();
 
         // Sorting by JobId decides which job is preselected: the lowest JobId with a non-empty
         // UserField1.
@@ -94,18 +94,18 @@ public partial class OtherChargesLandingPage : BasePage
             }
         }
 
-        jobs2.Sort((JobStatus x, JobStatus y) => x.JobStatusId.CompareTo(y.JobStatusId));
+        jobStatuses.Sort((JobStatus x, JobStatus y) => x.JobStatusId.CompareTo(y.JobStatusId));
 
-        foreach (var item in jobs2)
+        foreach (var item in jobStatuses)
         {
             var displayName = _viewModel.StatusDisplayNameDict[item.JobStatusId];
             if (!string.IsNullOrEmpty(displayName) && displayName.Length > 0)
                 JobStatusPicker.Items.Add(displayName);
         }
 
-        jobs3.Sort((WorkCenter x, WorkCenter y) => x.DisplayName.CompareTo(y.DisplayName));
+        workCenters.Sort((WorkCenter x, WorkCenter y) => x.DisplayName.CompareTo(y.DisplayName));
 
-        foreach (var item in jobs3)
+        foreach (var item in workCenters)
         {
             if (!string.IsNullOrEmpty(item.DisplayName) && item.DisplayName.Length > 0)
                 WorkCenterPicker.Items.Add(item.DisplayName);

@@ -13,67 +13,67 @@ public partial class OtherChargesLandingPage : BasePage
     /// </summary>
     private ViewCell LoadDataTemplate()
     {
-        Grid grid2 = new Grid();
-        grid2.RowDefinitions = new RowDefinitionCollection(new RowDefinition(new GridLength(60.0)));
-        grid2.Margin = new Thickness(0.0, 0.0, 0.0, 4.0);
+        Grid rootGrid = new Grid();
+        rootGrid.RowDefinitions = new RowDefinitionCollection(new RowDefinition(new GridLength(60.0)));
+        rootGrid.Margin = new Thickness(0.0, 0.0, 0.0, 4.0);
 
-        SfShimmer sfShimmer3 = new SfShimmer();
-        Grid.SetRow(sfShimmer3, 0);
-        sfShimmer3.SetValue(SfShimmer.FillProperty, FindStaticResource("SkeletonBackgroundColor"));
-        sfShimmer3.BackgroundColor = Colors.White;
+        SfShimmer rowShimmer = new SfShimmer();
+        Grid.SetRow(rowShimmer, 0);
+        rowShimmer.SetValue(SfShimmer.FillProperty, FindStaticResource("SkeletonBackgroundColor"));
+        rowShimmer.BackgroundColor = Colors.White;
 
-        Grid grid = new Grid();
-        grid.RowDefinitions = new RowDefinitionCollection(new RowDefinition(new GridLength(20.0)), new RowDefinition(new GridLength(20.0)));
-        grid.Margin = new Thickness(16.0, 3.0, 16.0, 0.0);
+        Grid barsGrid = new Grid();
+        barsGrid.RowDefinitions = new RowDefinitionCollection(new RowDefinition(new GridLength(20.0)), new RowDefinition(new GridLength(20.0)));
+        barsGrid.Margin = new Thickness(16.0, 3.0, 16.0, 0.0);
         // Columns are 3px, 0.2*, 0.6*, 0.2*, 3px, so on a 300px-wide grid the star columns get 59,
         // 176 and 59px after the 6px of fixed edges.
-        grid.ColumnDefinitions = new ColumnDefinitionCollection(new ColumnDefinition(new GridLength(3.0)), new ColumnDefinition(new GridLength(0.2, GridUnitType.Star)), new ColumnDefinition(new GridLength(0.6, GridUnitType.Star)), new ColumnDefinition(new GridLength(0.2, GridUnitType.Star)), new ColumnDefinition(new GridLength(3.0)));
-        grid.BackgroundColor = Colors.White;
-        grid.VerticalOptions = LayoutOptions.FillAndExpand;
-        grid.HorizontalOptions = LayoutOptions.FillAndExpand;
-        grid.RowSpacing = 15.0;
+        barsGrid.ColumnDefinitions = new ColumnDefinitionCollection(new ColumnDefinition(new GridLength(3.0)), new ColumnDefinition(new GridLength(0.2, GridUnitType.Star)), new ColumnDefinition(new GridLength(0.6, GridUnitType.Star)), new ColumnDefinition(new GridLength(0.2, GridUnitType.Star)), new ColumnDefinition(new GridLength(3.0)));
+        barsGrid.BackgroundColor = Colors.White;
+        barsGrid.VerticalOptions = LayoutOptions.FillAndExpand;
+        barsGrid.HorizontalOptions = LayoutOptions.FillAndExpand;
+        barsGrid.RowSpacing = 15.0;
 
-        SfShimmer sfShimmer = new SfShimmer();
-        Grid.SetRow(sfShimmer, 0);
+        SfShimmer titleShimmer = new SfShimmer();
+        Grid.SetRow(titleShimmer, 0);
         // Spanning both 20px rows and centring lets this bar sit between the rows; the -10 top
         // margin then lifts it toward the first row.
-        Grid.SetRowSpan(sfShimmer, 2);
-        Grid.SetColumn(sfShimmer, 1);
-        sfShimmer.HeightRequest = 15.0;
-        sfShimmer.VerticalOptions = LayoutOptions.Center;
-        sfShimmer.HorizontalOptions = LayoutOptions.Fill;
-        sfShimmer.SetValue(VisualElement.BackgroundColorProperty, FindStaticResource("BritetecSteel"));
-        sfShimmer.Margin = new Thickness(0.0, -10.0, 0.0, 0.0);
-        grid.Children.Add(sfShimmer);
+        Grid.SetRowSpan(titleShimmer, 2);
+        Grid.SetColumn(titleShimmer, 1);
+        titleShimmer.HeightRequest = 15.0;
+        titleShimmer.VerticalOptions = LayoutOptions.Center;
+        titleShimmer.HorizontalOptions = LayoutOptions.Fill;
+        titleShimmer.SetValue(VisualElement.BackgroundColorProperty, FindStaticResource("BritetecSteel"));
+        titleShimmer.Margin = new Thickness(0.0, -10.0, 0.0, 0.0);
+        barsGrid.Children.Add(titleShimmer);
 
-        ShimmerView shimmerView = new ShimmerView();
-        Grid.SetRow(shimmerView, 0);
-        Grid.SetColumn(shimmerView, 3);
-        Grid.SetRowSpan(shimmerView, 2);
-        shimmerView.HeightRequest = 15.0;
-        shimmerView.HorizontalOptions = LayoutOptions.Fill;
-        shimmerView.VerticalOptions = LayoutOptions.Center;
-        shimmerView.SetValue(VisualElement.BackgroundColorProperty, FindStaticResource("BritetecSteel"));
-        grid.Children.Add(shimmerView);
+        ShimmerView valueView = new ShimmerView();
+        Grid.SetRow(valueView, 0);
+        Grid.SetColumn(valueView, 3);
+        Grid.SetRowSpan(valueView, 2);
+        valueView.HeightRequest = 15.0;
+        valueView.HorizontalOptions = LayoutOptions.Fill;
+        valueView.VerticalOptions = LayoutOptions.Center;
+        valueView.SetValue(VisualElement.BackgroundColorProperty, FindStaticResource("BritetecSteel"));
+        barsGrid.Children.Add(valueView);
 
-        SfShimmer sfShimmer2 = new SfShimmer();
-        Grid.SetRow(sfShimmer2, 1);
-        Grid.SetColumn(sfShimmer2, 1);
+        SfShimmer detailShimmer = new SfShimmer();
+        Grid.SetRow(detailShimmer, 1);
+        Grid.SetColumn(detailShimmer, 1);
         // Spans the 0.2* and 0.6* columns so the lower bar is wider than the upper one.
-        Grid.SetColumnSpan(sfShimmer2, 2);
-        sfShimmer2.HeightRequest = 15.0;
-        sfShimmer2.HorizontalOptions = LayoutOptions.Fill;
-        sfShimmer2.VerticalOptions = LayoutOptions.Start;
-        sfShimmer2.SetValue(VisualElement.BackgroundColorProperty, FindStaticResource("BritetecSteel"));
-        grid.Children.Add(sfShimmer2);
+        Grid.SetColumnSpan(detailShimmer, 2);
+        detailShimmer.HeightRequest = 15.0;
+        detailShimmer.HorizontalOptions = LayoutOptions.Fill;
+        detailShimmer.VerticalOptions = LayoutOptions.Start;
+        detailShimmer.SetValue(VisualElement.BackgroundColorProperty, FindStaticResource("BritetecSteel"));
+        barsGrid.Children.Add(detailShimmer);
 
         // The inner bars show only through the outer shimmer's custom view, so the grid must be
         // assigned before the row is returned.
-        sfShimmer3.CustomView = grid;
-        grid2.Children.Add(sfShimmer3);
+        rowShimmer.CustomView = barsGrid;
+        rootGrid.Children.Add(rowShimmer);
 
         ViewCell viewCell = new ViewCell();
-        viewCell.View = grid2;
+        viewCell.View = rootGrid;
         return viewCell;
     }
 

@@ -212,21 +212,21 @@ public partial class CustomItemListItemCell : ContentView
         {
             // Each failing change drops only the last character. The next TextChanged checks the
             // result again, so repeated trims run until the text fits.
-            var newText1 = currentText.Length > 0 ? currentText[..^1] : string.Empty;
+            var trimmedText = currentText.Length > 0 ? currentText[..^1] : string.Empty;
 
             // Skips the dispatch when the trimmed text already matches, which stops a loop of
             // identical updates.
-            if (entry.Text != newText1)
+            if (entry.Text != trimmedText)
             {
-                this.SetAmountValue(newText1);
+                this.SetAmountValue(trimmedText);
             }
         }
         else if(hasLeadingZeroRepetition && currentText.Length > 0)
         {
-            var newText2 = currentText[..^1];
-            if (entry.Text != newText2)
+            var trimmedText = currentText[..^1];
+            if (entry.Text != trimmedText)
             {
-                this.SetAmountValue(newText2);
+                this.SetAmountValue(trimmedText);
             }
         }
         else if (this.ViewModel.IsValidDisplayMask && string.IsNullOrEmpty(currentText) && entry.Text != "0" )
