@@ -7,7 +7,7 @@ namespace IxroTra.SelectionLists.Views
 {
 	public partial class SelectionListPage : global::IxroTra.MVVM.Views.Base.BasePage
 	{
-		private sealed partial class ch
+		private sealed partial class ReleaseFromHoldButtonTemplate
 		{
 			/// <summary>
 			/// Builds a fresh button on every call, so each use of the template gets its own

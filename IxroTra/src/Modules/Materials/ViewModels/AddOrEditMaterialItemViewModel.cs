@@ -849,7 +849,7 @@ namespace IxroTra.Modules.Materials.ViewModels
             {
                 // Both buttons route through AlertAction. Save stores the changes, and any other
                 // action leaves the page without saving.
-                List<AlertButton> alerM_BUTTONS = new List<AlertButton>
+                List<AlertButton> alertButtons = new List<AlertButton>
                 {
                     new AlertButton
                     {
@@ -864,7 +864,7 @@ namespace IxroTra.Modules.Materials.ViewModels
                         ButtonType = AlertButtonType.Destroy
                     }
                 };
-                await AlertPopupService.DisplayAlertPoup(IxroTraLocalization.Alert_Dialog_Unsaved_Changes, IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message, alerM_BUTTONS);
+                await AlertPopupService.DisplayAlertPoup(IxroTraLocalization.Alert_Dialog_Unsaved_Changes, IxroTraLocalization.Alert_Dialog_Unsaved_Changes_Message, alertButtons);
 
             }
             else
