@@ -148,9 +148,7 @@ namespace IxroTra.SelectionLists.ViewModels
             }
 			var phaseCostTypes = new List<Phase>();
 
-            var costTypes = await PhaseCostTypeService.GetAllCostTypesForJob(jobCode)
-                ;
-            phaseCostTypes = costTypes;
+            phaseCostTypes = await PhaseCostTypeService.GetAllCostTypesForJob(jobCode);
             IList<Phase> originalSelections = new List<Phase>();
             var initialList = this.GetInitialSelectionList<Phase>(parameters);
             // The first initial selection counts as valid when the job has that cost type under
@@ -201,9 +199,7 @@ namespace IxroTra.SelectionLists.ViewModels
             if (!originalSelections.IsNullOrEmpty())
             {
                 var currentSelection = originalSelections[0];
-                var costTypes1=await PhaseCostTypeService.GetCostTypesForPhase(currentSelection);
-                    
-                    results = costTypes1;
+                results = await PhaseCostTypeService.GetCostTypesForPhase(currentSelection);
                 //currentSelection is doesn't belong to Cost_Code list but has been already selected by the user. Add to itemsource.
                 if (results.IsNullOrEmpty() || !results.Any(ct => ct.CostTypeCode == currentSelection.CostTypeCode && ct.PhaseCode == currentSelection.PhaseCode && ct.JobCode == currentSelection.JobCode))
                 {
@@ -212,9 +208,7 @@ namespace IxroTra.SelectionLists.ViewModels
             }
             else
             {
-                var costTypes2=await PhaseCostTypeService.GetCostTypesForJob(jobCode)
-                        ;
-                    results = costTypes2;
+                results = await PhaseCostTypeService.GetCostTypesForJob(jobCode);
             }
 
             // Items already picked on screen override the original selections when marking rows

@@ -173,8 +173,7 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
                             // parameters, so it depends on these values.
                             AppSettingService.WorkOrderCode = WorkOrderCode;
                             AppSettingService.WorkOrderId = WorkOrderId;
-                            var workOrder1 = await WorkOrderRepository.Read(WorkOrderId);
-                            WorkOrder = workOrder1;
+                            WorkOrder = await WorkOrderRepository.Read(WorkOrderId);
 
                             HistoryNavigation = parameters.GetParameter<bool>("HistoryNavigation");
                         }

@@ -273,8 +273,7 @@ namespace IxroTra.Modules.Materials.ViewModels
 		}
 		protected override Warehouse CreateItemViewModel(Warehouse item)
 		{
-			Warehouse newAssignmentVm = item;
-			return newAssignmentVm;
+			return item;
 		}
 		protected override bool IsEntityEqualToEntityViewModel(Warehouse vmItem, Warehouse entity)
 		{
