@@ -588,7 +588,7 @@ namespace IxroTra.Services
         {
             // This failure code is routed to the upgrade prompt. A user with no enterprise yet is
             // logged out first.
-            if ((int)syncKey == 526)
+            if (syncKey == FailedSyncKey.UpgradeRequired)
             {
                 if (_appSettingsService.CurrentEnterpiseId == 0 && _appSettingsService.CurrentUserGlobalUserId != Guid.Empty)
                 {
