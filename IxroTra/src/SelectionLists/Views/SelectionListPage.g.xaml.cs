@@ -18,7 +18,7 @@ namespace IxroTra.SelectionLists.Views
 				Button releaseFromHoldButton = new Button();
 
 				IxroTraAutomationIdsExtension automationId = new IxroTraAutomationIdsExtension();
-				((BaseResourceFileExtension<IxroTraAutomationIdsExtension>)automationId).Text = "ReleaseFromHold";
+				automationId.Text = "ReleaseFromHold";
 				releaseFromHoldButton.SetValue(Element.AutomationIdProperty, ((IMarkupExtension)automationId).ProvideValue(null));
 
 				releaseFromHoldButton.SetDynamicResource(VisualElement.BackgroundColorProperty, "VcsWhite");

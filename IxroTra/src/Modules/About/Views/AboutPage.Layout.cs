@@ -219,10 +219,10 @@ public partial class AboutPage : BasePage
     }
 
     private static object Localize(string key) =>
-        ((IMarkupExtension)new IxroTraLocalizationExtension { Text = key }).ProvideValue(null);
+        new IxroTraLocalizationExtension { Text = key }.ProvideValue(null);
 
     private static object AutomationIdFor(string key) =>
-        ((IMarkupExtension)new IxroTraAutomationIdsExtension { Text = key }).ProvideValue(null);
+        new IxroTraAutomationIdsExtension { Text = key }.ProvideValue(null);
 
     /// <summary>
     /// Markup extensions may return a binding rather than a plain value; a binding must go through

@@ -82,7 +82,7 @@ public partial class EditCompanyEquipmentViewModel : BaseNavigationAwareViewMode
             // The right button's can-execute state reads this flag, so it must be notified on
             // every change.
             _canSave = value;
-            ((IRelayCommand)RightButtonCommand).NotifyCanExecuteChanged();
+            RightButtonCommand.NotifyCanExecuteChanged();
             OnPropertyChanged(nameof(CanSave));
         }
     }

@@ -53,7 +53,7 @@ namespace IxroTra.Modules.DocsAndImages.ViewModels
             set
             {
                 _isMoreButtonEnabled = value;
-                ((IRelayCommand)RightButtonCommand).NotifyCanExecuteChanged();
+                RightButtonCommand.NotifyCanExecuteChanged();
                 OnPropertyChanged();
             }
         }

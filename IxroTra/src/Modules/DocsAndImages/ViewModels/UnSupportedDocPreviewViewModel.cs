@@ -52,7 +52,7 @@ public partial class UnSupportedDocPreviewViewModel : BaseNavigationAwareViewMod
             PageSubtitle = formTemplate.FormType;
             // A template that is not downloaded yet needs a connection to be fetched.
             UnableOpenDescription = formTemplate.ShowNotYetDownloadedText
-                ? string.Format((string)((Microsoft.Maui.Controls.Xaml.IMarkupExtension)new Strings.XamlMarkupExtension.DocsImagesLocalizationExtension { Text = "ConnectInternetToDownload" }).ProvideValue(null), DocumentName)
+                ? string.Format((string)new Strings.XamlMarkupExtension.DocsImagesLocalizationExtension { Text = "ConnectInternetToDownload" }.ProvideValue(null), DocumentName)
                 : string.Empty;
             return;
         }

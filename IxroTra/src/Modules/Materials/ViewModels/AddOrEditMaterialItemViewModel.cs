@@ -282,43 +282,43 @@ namespace IxroTra.Modules.Materials.ViewModels
                 // maximum to 0 turns that tier off. If no tier matches, the markup stays at 0.
                 if (MaterialMarkup.MaximumCostLevel10 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel9)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue10;
+                    markupValue = MaterialMarkup.MarkupValue10;
                 }
                 else if (MaterialMarkup.MaximumCostLevel9 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel8)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue9;
+                    markupValue = MaterialMarkup.MarkupValue9;
                 }
                 else if (MaterialMarkup.MaximumCostLevel8 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel7)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue8;
+                    markupValue = MaterialMarkup.MarkupValue8;
                 }
                 else if (MaterialMarkup.MaximumCostLevel7 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel6)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue7;
+                    markupValue = MaterialMarkup.MarkupValue7;
                 }
                 else if (MaterialMarkup.MaximumCostLevel6 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel5)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue6;
+                    markupValue = MaterialMarkup.MarkupValue6;
                 }
                 else if (MaterialMarkup.MaximumCostLevel5 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel4)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue5;
+                    markupValue = MaterialMarkup.MarkupValue5;
                 }
                 else if (MaterialMarkup.MaximumCostLevel4 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel3)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue4;
+                    markupValue = MaterialMarkup.MarkupValue4;
                 }
                 else if (MaterialMarkup.MaximumCostLevel3 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel2)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue3;
+                    markupValue = MaterialMarkup.MarkupValue3;
                 }
                 else if (MaterialMarkup.MaximumCostLevel2 > 0 && materialUnitCost > MaterialMarkup.MaximumCostLevel1)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue2;
+                    markupValue = MaterialMarkup.MarkupValue2;
                 }
                 else if (MaterialMarkup.MaximumCostLevel1 > 0)
                 {
-                    markupValue = (decimal)MaterialMarkup.MarkupValue1;
+                    markupValue = MaterialMarkup.MarkupValue1;
                 }
                 // A markup of 0 or less leaves UnitPrice at whatever value it held before, not at
                 // the cost. The scaling below applies only to a newly calculated price.

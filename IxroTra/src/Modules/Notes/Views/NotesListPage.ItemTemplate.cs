@@ -14,7 +14,7 @@ public partial class NotesListPage : BasePage
     {
         // Resolves the key through the markup extension in code, so rows get the same automation
         // ids the XAML pages use; the result is null if the extension yields no string.
-        return ((IMarkupExtension)new NotesAutomationIdsExtension { Text = key }).ProvideValue(null) as string;
+        return new NotesAutomationIdsExtension { Text = key }.ProvideValue(null) as string;
     }
 
     #pragma warning disable IL2026

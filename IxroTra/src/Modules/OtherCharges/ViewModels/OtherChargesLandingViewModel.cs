@@ -146,7 +146,7 @@ public partial class OtherChargesLandingViewModel : ItemListViewModelBase<OtherC
             var identifier = new EntityItemIdentifier { ItemType = EntityItemType.OtherCharges, ParentItemType = EntityItemType.WorkOrder, ParentId = WorkOrderId.ToString() };
             var isSynced = await SyncInfoService.GetLastSyncedTimeForEntity(identifier) is not null;
             EmptyOtherChargesText = ConnectionService.IsOnline() || AppSettingService.AppInDemoMode || isSynced
-                ? (string)((IMarkupExtension)new OtherChargesLocalizationExtension { Text = "EmptyOtherChargesText" }).ProvideValue(null)
+                ? (string)new OtherChargesLocalizationExtension { Text = "EmptyOtherChargesText" }.ProvideValue(null)
                 : IxroTraLocalization.IncompleteDataDownload;
             return new List<OtherCharge>();
         }

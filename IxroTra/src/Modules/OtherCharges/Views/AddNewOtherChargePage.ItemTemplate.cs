@@ -122,6 +122,6 @@ public partial class AddNewOtherChargePage : BasePage
     private static object GetAutomationId(string key)
     {
         // ProvideValue is called with no service provider.
-        return ((IMarkupExtension)new OtherChargesAutomationIdsExtension { Text = key }).ProvideValue(null);
+        return new OtherChargesAutomationIdsExtension { Text = key }.ProvideValue(null);
     }
 }

@@ -84,7 +84,7 @@ namespace IxroTra.Modules.Tasks.Views
 
             if (ViewModel is not null)
             {
-                if (!string.IsNullOrEmpty(searchText) && ((IList<object>)SiteEquipmentListView.DataSource.Items).Count == 0)
+                if (!string.IsNullOrEmpty(searchText) && SiteEquipmentListView.DataSource.Items.Count == 0)
                 {
                     ViewModel.IsEmptySearchResults = true;
                 }

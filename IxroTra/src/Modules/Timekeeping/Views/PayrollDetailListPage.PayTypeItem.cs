@@ -62,7 +62,7 @@ public partial class PayrollDetailListPage : BasePage
     private static object ProvideAutomationId(string key)
     {
         var extension = new TimekeepingAutomationIdExtension();
-        ((BaseResourceFileExtension<TimekeepingAutomationIdExtension>)extension).Text = key;
+        extension.Text = key;
         // ProvideValue is called with a null service provider, so the extension must resolve the
         // key from Text alone.
         return ((IMarkupExtension)extension).ProvideValue(null);
@@ -71,7 +71,7 @@ public partial class PayrollDetailListPage : BasePage
     private static object ProvideLocalizedText(string key)
     {
         var extension = new TimekeepingLocalizationExtension();
-        ((BaseResourceFileExtension<TimekeepingLocalizationExtension>)extension).Text = key;
+        extension.Text = key;
         return ((IMarkupExtension)extension).ProvideValue(null);
     }
 

@@ -260,9 +260,9 @@ namespace IxroTra.Modules.PurchaseOrders.Views.CustomControl
 		private static object FindStaticResource(string key) => Application.Current.Resources[key];
 
 		private static object GetAutomationId(string key) =>
-			((IMarkupExtension)new PurchaseOrderAutomationIdsExtension { Text = key }).ProvideValue(new XamlServiceProvider());
+			new PurchaseOrderAutomationIdsExtension { Text = key }.ProvideValue(new XamlServiceProvider());
 
 		private static object GetLocalizedText(string key) =>
-			((IMarkupExtension)new PurchaseOrderLocalizationExtension { Text = key }).ProvideValue(new XamlServiceProvider());
+			new PurchaseOrderLocalizationExtension { Text = key }.ProvideValue(new XamlServiceProvider());
 	}
 }
