@@ -1,9 +1,0 @@
-using IxroTra.MVVM.Views.Base;
-
-
-namespace IxroTra.Modules.Signatures.Views;
-
-public partial class ViewAdditionalContactsPage : BasePage
-{
-
-}
