@@ -456,7 +456,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             base.OnNavigatedTo(parameters);
 
             _navParameters = parameters;
-            // Results of a selection list opened from this page (WorkOrderDetailViewModel.8).
+            // Results of a selection list opened from this page (WorkOrderDetailViewModel.SelectionResults.cs).
             await OnNavigatedToAsync(parameters);
 
             CanNavigate = true;
