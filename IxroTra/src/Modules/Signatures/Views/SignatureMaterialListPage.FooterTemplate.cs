@@ -57,9 +57,9 @@ public partial class SignatureMaterialListPage : BasePage
             Grid.SetColumn(totalLabel, 0);
             // The markup extension is evaluated by hand with no service provider, so it must not
             // depend on one.
-            totalLabel.SetValue(Element.AutomationIdProperty, ((IMarkupExtension)new SignatureAutomationIdExtension { Text = "Signature_Material_FooterTotal" }).ProvideValue(null));
+            totalLabel.SetValue(Element.AutomationIdProperty, new SignatureAutomationIdExtension { Text = "Signature_Material_FooterTotal" }.ProvideValue(null));
             totalLabel.SetValue(Label.FontFamilyProperty, FindResource("OpenSansRegular"));
-            totalLabel.SetValue(Label.TextProperty, ((IMarkupExtension)new SignatureLocalizationExtension { Text = "Total" }).ProvideValue(null));
+            totalLabel.SetValue(Label.TextProperty, new SignatureLocalizationExtension { Text = "Total" }.ProvideValue(null));
             totalLabel.SetValue(Label.TextColorProperty, FindResource("BritetecGray"));
             footerGrid.Children.Add(totalLabel);
 
@@ -73,7 +73,7 @@ public partial class SignatureMaterialListPage : BasePage
             };
             Grid.SetRow(totalAmountLabel, 1);
             Grid.SetColumn(totalAmountLabel, 1);
-            totalAmountLabel.SetValue(Element.AutomationIdProperty, ((IMarkupExtension)new SignatureAutomationIdExtension { Text = "Signature_Material_FooterTotalInvoiceAmount" }).ProvideValue(null));
+            totalAmountLabel.SetValue(Element.AutomationIdProperty, new SignatureAutomationIdExtension { Text = "Signature_Material_FooterTotalInvoiceAmount" }.ProvideValue(null));
             totalAmountLabel.SetValue(Label.FontFamilyProperty, FindResource("OpenSansBold"));
             // Only the amount hides when pricing may not be shown; the "Total" caption still
             // appears.

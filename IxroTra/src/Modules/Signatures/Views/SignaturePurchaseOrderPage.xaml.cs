@@ -34,7 +34,7 @@ public partial class SignaturePurchaseOrderPage : BasePage
 
     public override bool OnBackButtonPressedCallback()
     {
-        if (BindingContext as SignaturePurchaseOrderViewModel is SignaturePurchaseOrderViewModel viewModel)
+        if (BindingContext is SignaturePurchaseOrderViewModel viewModel)
             viewModel.BackCommand.Execute(null);
         // Returning true marks the press as handled, so the page never closes on its own; leaving
         // is up to BackCommand.

@@ -69,7 +69,7 @@ public partial class SignatureTaskListPage : BasePage
         };
         taskCountLabel.SetValue(Label.FontFamilyProperty, FindResource("OpenSansSemiBold"));
         taskCountLabel.SetValue(Label.TextColorProperty, FindResource("VcsAsphaltLight"));
-        var taskCountFormat = (string)((IMarkupExtension)new TaskLocalizationExtension { Text = "TaskCount" }).ProvideValue(null);
+        var taskCountFormat = (string)new TaskLocalizationExtension { Text = "TaskCount" }.ProvideValue(null);
         taskCountLabel.SetBinding(Label.TextProperty, new Binding("ItemsCount", stringFormat: taskCountFormat));
         headerLayout.Children.Add(taskCountLabel);
 

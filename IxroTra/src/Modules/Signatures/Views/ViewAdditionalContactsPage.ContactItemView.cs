@@ -133,12 +133,12 @@ namespace IxroTra.Modules.Signatures.Views
         {
             // ProvideValue is called with no service provider, so these extensions must resolve
             // the key without one.
-            return ((IMarkupExtension)new SignatureAutomationIdExtension { Text = key }).ProvideValue(null);
+            return new SignatureAutomationIdExtension { Text = key }.ProvideValue(null);
         }
 
         private static object ProvideLocalizedText(string key)
         {
-            return ((IMarkupExtension)new SignatureLocalizationExtension { Text = key }).ProvideValue(null);
+            return new SignatureLocalizationExtension { Text = key }.ProvideValue(null);
         }
 
         /// <summary>

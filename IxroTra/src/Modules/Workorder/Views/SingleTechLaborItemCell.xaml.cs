@@ -300,11 +300,11 @@ public partial class SingleTechLaborItemCell : ViewCell
         Application.Current.Resources.TryGetValue(key, out var value) ? value : null;
 
     private static object WorkOrderText(string key) =>
-        ((IMarkupExtension)new WorkOrderLocalizationExtension { Text = key }).ProvideValue(null);
+        new WorkOrderLocalizationExtension { Text = key }.ProvideValue(null);
 
     private static object WorkOrderId(string key) =>
-        ((IMarkupExtension)new WorkOrderAutomationIdsExtension { Text = key }).ProvideValue(null);
+        new WorkOrderAutomationIdsExtension { Text = key }.ProvideValue(null);
 
     private static object MaterialText(string key) =>
-        ((IMarkupExtension)new MaterialLocalizationExtension { Text = key }).ProvideValue(null);
+        new MaterialLocalizationExtension { Text = key }.ProvideValue(null);
 }
