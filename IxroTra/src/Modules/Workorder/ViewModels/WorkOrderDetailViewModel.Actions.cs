@@ -39,16 +39,14 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 switch (syncPayload.SyncKey)
                 {
                     case WorkOrderSyncKey.Notes:
-                        // Convert.ToInt32 turns the service result into an int for the bound
-                        // property.
-                        NotesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderNotesCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false));
+                        NotesCount = await WorkOrderService.GetWorkOrderNotesCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         break;
                     case WorkOrderSyncKey.Material:
-                        MaterialsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderMaterialsCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false));
+                        MaterialsCount = await WorkOrderService.GetWorkOrderMaterialsCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         MaterialNeedsPhaseSelection = await WorkOrderService.HasMaterialsWithoutPhase(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         break;
                     case WorkOrderSyncKey.PurchaseOrders:
-                        PurchaseOrdersCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderPurchaseOrdersCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false));
+                        PurchaseOrdersCount = await WorkOrderService.GetWorkOrderPurchaseOrdersCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         break;
                     case WorkOrderSyncKey.WorkOrder:
                         try
@@ -73,10 +71,10 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         }
                         break;
                     case WorkOrderSyncKey.Documents:
-                        ImagesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderDocumentsCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false));
+                        ImagesCount = await WorkOrderService.GetWorkOrderDocumentsCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         break;
                     case WorkOrderSyncKey.OtherCharges:
-                        OtherChargesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderOtherChargesCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false));
+                        OtherChargesCount = await WorkOrderService.GetWorkOrderOtherChargesCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         OtherChargesNeedsPhaseSelection = await WorkOrderService.HasOtherChargesWithoutPhase(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         break;
                     case WorkOrderSyncKey.CompanyEquipments:
@@ -93,7 +91,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         }
                         break;
                     case WorkOrderSyncKey.CustomTimeEntryItems:
-                        CustomItemsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderCustomItemsCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false));
+                        CustomItemsCount = await WorkOrderService.GetWorkOrderCustomItemsCount(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         break;
                     case WorkOrderSyncKey.Task:
                         var tasks = await WorkOrderService.GetTasksAsync(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
@@ -125,7 +123,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     switch (syncPayload.SyncKey)
                     {
                         case SiteSyncKey.SiteEquipments:
-                            SiteEquipmentsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderSiteEquipmentCount(SiteCode, cancellationTokenSource.Token).ConfigureAwait(false));
+                            SiteEquipmentsCount = await WorkOrderService.GetWorkOrderSiteEquipmentCount(SiteCode, cancellationTokenSource.Token).ConfigureAwait(false);
                             break;
                         case SiteSyncKey.History:
                             var historyList = await WorkOrderService.GetHistoryWorkOrdersForJobSite(SiteCode, WorkOrderId, null, cancellationTokenSource.Token).ConfigureAwait(false);
@@ -133,13 +131,13 @@ namespace IxroTra.Modules.Workorder.ViewModels
                             HistoryWorkOrderCount = Convert.ToInt32(historyList?.Count);
                             break;
                         case SiteSyncKey.SiteContact:
-                            SiteContactsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderSiteContactsCount(SiteCode, cancellationTokenSource.Token).ConfigureAwait(false));
+                            SiteContactsCount = await WorkOrderService.GetWorkOrderSiteContactsCount(SiteCode, cancellationTokenSource.Token).ConfigureAwait(false);
                             // Contact selection is available only on non-job orders that have at
                             // least one contact.
                             CanNavigateToSiteContactSelection = !IsJobWorkOrder && SiteContactsCount != 0;
                             break;
                         case SiteSyncKey.Form:
-                            FormsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderFormsCount(IsJobWorkOrder, SiteCode, AppSettingService.CurrentCompanyCode, cancellationTokenSource.Token).ConfigureAwait(false));
+                            FormsCount = await WorkOrderService.GetWorkOrderFormsCount(IsJobWorkOrder, SiteCode, AppSettingService.CurrentCompanyCode, cancellationTokenSource.Token).ConfigureAwait(false);
                             break;
                         default: break;
                     }

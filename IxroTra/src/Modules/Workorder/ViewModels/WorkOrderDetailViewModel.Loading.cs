@@ -126,18 +126,18 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     LaborHours = WorkOrderData?.Labors?.Where(l => l.PayType != "EU").Sum(l => l.HoursWorked) ?? 0;
                     LaborNeedsPhaseSelection = await WorkOrderService.HasLaborWithoutPhase(WorkOrderId, token).ConfigureAwait(false);
 
-                    NotesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderNotesCount(WorkOrderId, token).ConfigureAwait(false));
-                    ImagesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderDocumentsCount(WorkOrderId, token).ConfigureAwait(false));
-                    MaterialsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderMaterialsCount(WorkOrderId, token).ConfigureAwait(false));
+                    NotesCount = await WorkOrderService.GetWorkOrderNotesCount(WorkOrderId, token).ConfigureAwait(false);
+                    ImagesCount = await WorkOrderService.GetWorkOrderDocumentsCount(WorkOrderId, token).ConfigureAwait(false);
+                    MaterialsCount = await WorkOrderService.GetWorkOrderMaterialsCount(WorkOrderId, token).ConfigureAwait(false);
                     MaterialNeedsPhaseSelection = await WorkOrderService.HasMaterialsWithoutPhase(WorkOrderId, token).ConfigureAwait(false);
-                    PurchaseOrdersCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderPurchaseOrdersCount(WorkOrderId, token).ConfigureAwait(false));
-                    OtherChargesCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderOtherChargesCount(WorkOrderId, token).ConfigureAwait(false));
+                    PurchaseOrdersCount = await WorkOrderService.GetWorkOrderPurchaseOrdersCount(WorkOrderId, token).ConfigureAwait(false);
+                    OtherChargesCount = await WorkOrderService.GetWorkOrderOtherChargesCount(WorkOrderId, token).ConfigureAwait(false);
                     OtherChargesNeedsPhaseSelection = await WorkOrderService.HasOtherChargesWithoutPhase(WorkOrderId, token).ConfigureAwait(false); 
                     // Site equipment, contacts and forms are keyed by SiteCode, which holds
                     // JobSiteId for both job and non-job orders.
-                    SiteEquipmentsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderSiteEquipmentCount(SiteCode, token).ConfigureAwait(false));
-                    SiteContactsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderSiteContactsCount(SiteCode, token).ConfigureAwait(false));
-                    FormsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderFormsCount(IsJobWorkOrder, SiteCode, AppSettingService.CurrentCompanyCode, token).ConfigureAwait(false));
+                    SiteEquipmentsCount = await WorkOrderService.GetWorkOrderSiteEquipmentCount(SiteCode, token).ConfigureAwait(false);
+                    SiteContactsCount = await WorkOrderService.GetWorkOrderSiteContactsCount(SiteCode, token).ConfigureAwait(false);
+                    FormsCount = await WorkOrderService.GetWorkOrderFormsCount(IsJobWorkOrder, SiteCode, AppSettingService.CurrentCompanyCode, token).ConfigureAwait(false);
                     // Contact selection is offered only on non-job orders that have at least one
                     // site contact.
                     CanNavigateToSiteContactSelection = (!IsJobWorkOrder && SiteContactsCount != 0);
@@ -157,7 +157,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                     CanEditCustomer = (string.IsNullOrEmpty(WorkOrderData?.CostCenter) || _technicianCostCenters.Exists(costCenter => costCenter.CostCenterCode == WorkOrderData.CostCenter))
                         && (UserPermission != null && WorkOrderData != null && UserPermission.CanEditCustomer && WorkOrderData?.StatusFlag != "Proposed");
                     var historyWorkOrders = await WorkOrderService.GetHistoryWorkOrdersForJobSite(SiteCode, WorkOrderId, null, token).ConfigureAwait(false);
-                    CustomItemsCount = Convert.ToInt32(await WorkOrderService.GetWorkOrderCustomItemsCount(WorkOrderId, token).ConfigureAwait(false));
+                    CustomItemsCount = await WorkOrderService.GetWorkOrderCustomItemsCount(WorkOrderId, token).ConfigureAwait(false);
                     HistoryWorkOrderCount = Convert.ToInt32(historyWorkOrders?.Count);
                     var tasks = await WorkOrderService.GetTasksAsync(WorkOrderId, token).ConfigureAwait(false);
                     // For example, 2 completed out of 5 tasks reads "2 of 5 Done".
