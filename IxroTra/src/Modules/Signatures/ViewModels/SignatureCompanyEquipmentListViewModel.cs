@@ -208,8 +208,7 @@ public partial class SignatureCompanyEquipmentListViewModel : ItemListViewModelB
     /// </summary>
     private async void Current_ConnectivityChanged(object? sender, Microsoft.Maui.Networking.ConnectivityChangedEventArgs e)
     {
-        var isConnectivityExists = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(continueOnCapturedContext: false);
-        IsConnectivityExists = isConnectivityExists;
+        IsConnectivityExists = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(continueOnCapturedContext: false);
         // Reloading recomputes CanShowPricing from the new IsConnectivityExists.
         await UpdateListAsync("Refresh List", SyncingContentType, Cts.Token);
     }

@@ -177,8 +177,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
 
             // The device's connectivity event alone does not decide online state; the portal check
             // result is used, and the list is refetched so pricing visibility follows it.
-            var hasConnection = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
-            IsConnectivityExists = hasConnection;
+            IsConnectivityExists = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
             await UpdateListAsync("Refresh List", SyncingContentType, Cts.Token);
         }
         protected override void AddEventSubscriptions(IEventSubscriber subscriber)

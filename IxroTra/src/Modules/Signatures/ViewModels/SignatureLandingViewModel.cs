@@ -452,8 +452,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
         /// </summary>
         private async void Current_ConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
         {
-            bool isConnected = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
-            IsConnectivityExists = isConnected;
+            IsConnectivityExists = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
             IsInOnlineState = AppSettingService.AppInDemoMode || IsConnectivityExists;
 
             if (!IsInOnlineState)

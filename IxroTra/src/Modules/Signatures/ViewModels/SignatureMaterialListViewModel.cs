@@ -339,8 +339,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
             var billingDetail = _billingHeader != null ?
                 _billingHeader.BillingDetails.FirstOrDefault(b => b.Type == "material" && b.ServerId == item.Id) : new BillingDetail();
 
-            SignatureMaterialListItemCellViewModel materialViewModel = new SignatureMaterialListItemCellViewModel(item, billingDetail);
-            return materialViewModel;
+            return new SignatureMaterialListItemCellViewModel(item, billingDetail);
         }
 
         /// <summary>
@@ -365,8 +364,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
             // Connectivity is taken from the portal reachability check, not just the platform
             // event. ConfigureAwait(false) means the property set and reload may run off the main
             // thread.
-            bool hasConnectivityChanged = await ConnectionService.CheckConnectionForPortal(default).ConfigureAwait(false);
-            IsConnectivityExists = hasConnectivityChanged;
+            IsConnectivityExists = await ConnectionService.CheckConnectionForPortal(default).ConfigureAwait(false);
             await UpdateListAsync("Refresh List", SyncingContentType, Cts.Token);
         }
 

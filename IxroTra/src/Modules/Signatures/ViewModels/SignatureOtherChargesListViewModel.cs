@@ -214,8 +214,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
         {
             // The device-level change event only triggers the check. Reachability of the portal
             // decides IsConnectivityExists, which in turn gates pricing at the next list update.
-            var isConnected = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
-            IsConnectivityExists = isConnected;
+            IsConnectivityExists = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
             // The list is rebuilt so that CanShowPricing is recalculated in GetCurrentItems with
             // the new connectivity state.
             await UpdateListAsync("Refresh List", SyncingContentType, Cts.Token);
@@ -321,8 +320,7 @@ namespace IxroTra.Modules.Signatures.ViewModels
             // With no billing header yet, the cell gets an empty BillingDetail. With a header but
             // no matching detail, FirstOrDefault passes null to the cell.
             var billingDetail = _billingHeader != null ? _billingHeader.BillingDetails.FirstOrDefault(b => b.Type == "othercharge" && b.ServerId == item.Id) : new BillingDetail();
-            var itemViewModel = new SignatureOtherChargesListItemCellViewModel(item, billingDetail, IsJobWorkOrder, WorkOrderStatusFlag);
-            return itemViewModel;
+            return new SignatureOtherChargesListItemCellViewModel(item, billingDetail, IsJobWorkOrder, WorkOrderStatusFlag);
         }
 
         protected override bool IsEntityEqualToEntityViewModel(SignatureOtherChargesListItemCellViewModel vmItem, OtherCharge entity)

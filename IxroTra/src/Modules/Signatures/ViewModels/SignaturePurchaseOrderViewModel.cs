@@ -236,8 +236,7 @@ public partial class SignaturePurchaseOrderViewModel : ItemListViewModelBase<Pur
 
     protected override async Task<List<PurchaseOrder>> GetCurrentItems(CancellationToken ct)
     {
-        var currentItems = await SignatureService.GetPurchaseOrders(WorkOrderId, ct);
-        return currentItems;
+        return await SignatureService.GetPurchaseOrders(WorkOrderId, ct);
     }
 
     protected override bool IsEntityEqualToEntityViewModel(SignaturePurchaseOrderListItemViewModel vmItem,

@@ -345,8 +345,7 @@ public partial class SignatureTaskListViewModel : ItemListViewModelBase<WorkOrde
     {
         // Connectivity here means the portal is reachable, not just that a network exists. After
         // ConfigureAwait(false), the rest of this method may run off the UI thread.
-        var hasConnectivity = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
-        IsConnectivityExists = hasConnectivity;
+        IsConnectivityExists = await ConnectionService.CheckConnectionForPortal().ConfigureAwait(false);
         
         await UpdateListAsync("Refresh List", SyncingContentType, Cts.Token, false);
     }

@@ -165,8 +165,7 @@ public partial class ViewAdditionalContactsPage : BasePage
         else
         {
             // Matching is case-insensitive on name or email.
-            var result = ViewModel.ItemList?.Where((item) => (item.ContactName?.ToLower().Contains(searchText.ToLower()) ?? false) || (item.Email?.ToLower().Contains(searchText.ToLower()) ?? false))?.ToList();
-            SiteContactsListView.ItemsSource = result;
+            SiteContactsListView.ItemsSource = ViewModel.ItemList?.Where((item) => (item.ContactName?.ToLower().Contains(searchText.ToLower()) ?? false) || (item.Email?.ToLower().Contains(searchText.ToLower()) ?? false))?.ToList();
         }
         // The empty-results flag is only set while search text is present.
         ViewModel.IsEmptySearchResults = !string.IsNullOrEmpty(searchText) && SiteContactsListView.DataSource?.Items.Count == 0;

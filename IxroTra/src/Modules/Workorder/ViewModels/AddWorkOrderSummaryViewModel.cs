@@ -84,8 +84,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 // The site is awaited without the captured context and assigned afterwards; it is
                 // used only when the order is created directly, so a tap before it loads passes a
                 // null site.
-                Site site = await CompanySiteService.GetCompanySite(SiteCode, _cts.Token).ConfigureAwait(false);
-                Site = site;
+                Site = await CompanySiteService.GetCompanySite(SiteCode, _cts.Token).ConfigureAwait(false);
             }
         }
         #endregion

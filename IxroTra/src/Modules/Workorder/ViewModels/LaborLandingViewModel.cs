@@ -393,8 +393,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             this.HoursWorked = Labors.Sum(l => l.HoursWorked);
 
             var allTechnicians = await AssignmentService.GetAllAssignedTechniciansAsync(WorkOrderId, ct);
-            List<Technician> assignedTechnicians = await AssignmentService.GetAllTechniciansWithAssignmentAsync(WorkOrderId);
-            AssignedTechnicians = assignedTechnicians;
+            AssignedTechnicians = await AssignmentService.GetAllTechniciansWithAssignmentAsync(WorkOrderId);
 
             LoggedInTechnician = allTechnicians.FirstOrDefault(technician => technician.TechnicianCode == AppSettingService.LoggedInTechnicianCode);
 
@@ -479,8 +478,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 navigationParameters.Add("CompanyCode", LoggedInTechnician?.CompanyCode);
                 if (AssignedTechnicians == null)
                 {
-                    var result = await AssignmentService.GetAllTechniciansWithAssignmentAsync(WorkOrderId);
-                    AssignedTechnicians = result;
+                    AssignedTechnicians = await AssignmentService.GetAllTechniciansWithAssignmentAsync(WorkOrderId);
                 }
 
                 navigationParameters.Add("ExistingTechs", AssignedTechnicians);

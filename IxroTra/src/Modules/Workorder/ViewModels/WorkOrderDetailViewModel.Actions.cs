@@ -61,8 +61,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         }
                         break;
                     case WorkOrderSyncKey.Labor:
-                        var workOrder = await WorkOrderService.GetWorkOrderAsync(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
-                        WorkOrderData = workOrder;
+                        WorkOrderData = await WorkOrderService.GetWorkOrderAsync(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         if (WorkOrderData != null)
                         {
                             // Total hours from labors whose PayType is not "EU". Empty or missing
@@ -78,8 +77,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         OtherChargesNeedsPhaseSelection = await WorkOrderService.HasOtherChargesWithoutPhase(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         break;
                     case WorkOrderSyncKey.CompanyEquipments:
-                        var wo = await WorkOrderService.GetWorkOrderAsync(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
-                        WorkOrderData = wo;
+                        WorkOrderData = await WorkOrderService.GetWorkOrderAsync(WorkOrderId, cancellationTokenSource.Token).ConfigureAwait(false);
                         if (WorkOrderData != null)
                         {
                             // Company equipment hours count only labors outside the Regular,
@@ -172,8 +170,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             {
                 // Called without a cancellation token, so switching orders does not cancel this
                 // load.
-                var workOrder = await WorkOrderService.GetWorkOrderAsync(WorkOrderId).ConfigureAwait(false);
-                WorkOrderData = workOrder;
+                WorkOrderData = await WorkOrderService.GetWorkOrderAsync(WorkOrderId).ConfigureAwait(false);
                 if (WorkOrderData != null)
                 {
                     SiteAlertNote = !string.IsNullOrEmpty(WorkOrderData.Site?.AlertNote) ? WorkOrderData.Site?.AlertNote : string.Empty;

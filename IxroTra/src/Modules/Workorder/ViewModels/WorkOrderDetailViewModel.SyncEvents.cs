@@ -259,9 +259,7 @@ public partial class WorkOrderDetailViewModel : ViewModel
 
         await base.OnProfileSyncCompleted(syncKey);
 
-        var technicianCostCenters = await ProfileService.GetTechnicianCostCentersAsync(AppSettingService.LoggedInTechnicianCode);
-
-        _technicianCostCenters= technicianCostCenters;
+        _technicianCostCenters = await ProfileService.GetTechnicianCostCentersAsync(AppSettingService.LoggedInTechnicianCode);
         CanViewForms = UserPermission != null && UserPermission.CanViewForms && UserPermission.CanViewImages && UserPermission.CanAddImages;
         CanShowPaymentTotal = ConnectionService.IsOnline() && UserPermission != null && UserPermission.CanViewPricing;
         CanViewSiteEquipment = UserPermission != null && WorkOrderData != null &&

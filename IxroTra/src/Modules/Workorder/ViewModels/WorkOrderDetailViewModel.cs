@@ -340,8 +340,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
                 (deletedWorkOrder => deletedWorkOrder?.Id == parameters.GetParameter<Guid>("ParentItemId") && this.CanRaisePopup));
             // _technicianCostCenters is filled here and read by CanEditCustomer in OnNavigatedTo;
             // it stays null until this call has finished.
-            var technicianCostCenters = await ProfileService.GetTechnicianCostCentersAsync(AppSettingService.LoggedInTechnicianCode);
-            _technicianCostCenters = technicianCostCenters;
+            _technicianCostCenters = await ProfileService.GetTechnicianCostCentersAsync(AppSettingService.LoggedInTechnicianCode);
             // Forms are shown only when the user may view forms, view images and add images.
             CanViewForms = (UserPermission != null && UserPermission.CanViewForms && UserPermission.CanViewImages && UserPermission.CanAddImages);
             if (IsNewNavigation(parameters))
@@ -418,8 +417,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
             get
             {
                 // Proposed workorders cannot change status
-                bool canEditStatus = WorkOrderData is not null && WorkOrderData.StatusFlag != "Proposed";
-                return canEditStatus;
+                return WorkOrderData is not null && WorkOrderData.StatusFlag != "Proposed";
             }
         }
 

@@ -213,8 +213,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
         protected override async Task<List<WorkOrderType>> GetCurrentItems(CancellationToken ct)
         {
-            var pullData = await WorkOrderService.GetWorkOrderTypes(ct).ConfigureAwait(false);
-            return pullData;
+            return await WorkOrderService.GetWorkOrderTypes(ct).ConfigureAwait(false);
         }
 
         protected override bool IsEntityEqualToEntityViewModel(WorkOrderTypeItemViewModel vmItem, WorkOrderType entity)

@@ -53,8 +53,7 @@ public partial class AssignmentLandingPage : BasePage
 		Grid.SetRow(shimmer, 0);
 		// If neither the page nor the application defines the key, the shimmer fill is set to
 		// null.
-		object fill = FindSkeletonResource("SkeletonBackgroundColor");
-		shimmer.SetValue(SfShimmer.FillProperty, fill);
+		shimmer.SetValue(SfShimmer.FillProperty, FindSkeletonResource("SkeletonBackgroundColor"));
 		shimmer.CustomView = content;
 
 		// The fixed 135-unit row keeps every placeholder the same height, and the bottom margin of
