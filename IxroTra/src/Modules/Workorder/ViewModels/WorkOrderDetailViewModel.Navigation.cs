@@ -68,9 +68,9 @@ namespace IxroTra.Modules.Workorder.ViewModels
 			{
 				PhoneDialer.Open(ContactPhone);
 			}
-			catch (ArgumentNullException invalidOperationException)
+			catch (ArgumentNullException argumentNullException)
 			{
-				Logger.Log("Failed to call: " + invalidOperationException.Message);
+				Logger.Log("Failed to call: " + argumentNullException.Message);
 			}
 			catch (FeatureNotSupportedException featureNotSupportedException)
 			{

@@ -30,7 +30,7 @@ public partial class WorkOrderDetailViewModel : BaseNavigationAwareViewModel<ITe
             var laborTotal = _billingHeader.BillingDetails
                             .Where(b => b.Type == "labor" && salaryLabors.Any(l => l.Id == b.ServerId))
                             .Sum(b => Math.Round(Convert.ToDouble(b.Amount),2,MidpointRounding.AwayFromZero));
-            var companyEqupmentillingDetail = _billingHeader.BillingDetails
+            var companyEquipmentTotal = _billingHeader.BillingDetails
                 .Where(b => b.Type == "companyEquipment" && companyEquipematLabors.Any(l => l.Id == b.ServerId))
                 .Sum(b => Math.Round(Convert.ToDouble(b.Amount), 2, MidpointRounding.AwayFromZero));
             // Materials come from CalculateMaterialInvoiceTotal rather than from the matching
@@ -45,7 +45,7 @@ public partial class WorkOrderDetailViewModel : BaseNavigationAwareViewModel<ITe
 
             // Saved taxes are added unrounded, as stored.
             var taxTotal = savedTaxes.Sum(t => Convert.ToDouble(t.Amount));
-            var totalWithoutTax = laborTotal + materialTotal + otherchargeTotal + companyEqupmentillingDetail + taskTotal;
+            var totalWithoutTax = laborTotal + materialTotal + otherchargeTotal + companyEquipmentTotal + taskTotal;
             PaymentTotal = (totalWithoutTax + taxTotal);
 
         }

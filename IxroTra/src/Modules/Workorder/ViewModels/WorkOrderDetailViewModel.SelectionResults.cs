@@ -43,14 +43,14 @@ namespace IxroTra.Modules.Workorder.ViewModels
                         if (_signatureInformation != null && _billingHeader != null)
                         {
                             var BillingTaxes = new ObservableCollection<BillingTax>(_billingHeader?.Taxes);
-                            var laborIds = _signatureInformation?.UnbilledLabors;
+                            var unbilledLabors = _signatureInformation?.UnbilledLabors;
                             // Each line amount is rounded to cents before summing, so the total
                             // matches the sum of the displayed lines. For example, 10.005 + 10.005
                             // gives 10.01 + 10.01 = 20.02, not 20.01. Only details whose ServerId
                             // appears in the unbilled list are counted.
-                            double laborTotal = _billingHeader.BillingDetails.Where(b => b.Type == "labor" && laborIds.Any(l => l.Id == b.ServerId)).Sum(b => Math.Round(Convert.ToDouble(b.Amount), 2, MidpointRounding.AwayFromZero));
-                            var CompanyEquipmentIDs = _signatureInformation?.UnbilledCompanyEquipments;
-                            double equipmentTotal = _billingHeader.BillingDetails.Where(b => b.Type == "companyEquipment" && CompanyEquipmentIDs.Any(l => l.Id == b.ServerId)).Sum(b => Math.Round(Convert.ToDouble(b.Amount), 2, MidpointRounding.AwayFromZero));
+                            double laborTotal = _billingHeader.BillingDetails.Where(b => b.Type == "labor" && unbilledLabors.Any(l => l.Id == b.ServerId)).Sum(b => Math.Round(Convert.ToDouble(b.Amount), 2, MidpointRounding.AwayFromZero));
+                            var unbilledCompanyEquipments = _signatureInformation?.UnbilledCompanyEquipments;
+                            double equipmentTotal = _billingHeader.BillingDetails.Where(b => b.Type == "companyEquipment" && unbilledCompanyEquipments.Any(l => l.Id == b.ServerId)).Sum(b => Math.Round(Convert.ToDouble(b.Amount), 2, MidpointRounding.AwayFromZero));
                             double materialTotal = CalculateMaterialInvoiceTotal();
                             // Type strings are matched exactly and are case-sensitive, so
                             // "othercharge" and "companyEquipment" must match the server values
