@@ -1,6 +1,7 @@
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
+using IxroTra.Commons.Constants;
 using IxroTra.Commons.Enums;
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.Interface.Logger;
@@ -518,7 +519,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
         private async Task DoClockIn(LaborLandingItemCellViewModel viewModel)
         {
             // Waits at most one second for a location fix.
-            var geoRequest = new Microsoft.Maui.Devices.Sensors.GeolocationRequest(Microsoft.Maui.Devices.Sensors.GeolocationAccuracy.Default, TimeSpan.FromMilliseconds(1000));
+            var geoRequest = new Microsoft.Maui.Devices.Sensors.GeolocationRequest(Microsoft.Maui.Devices.Sensors.GeolocationAccuracy.Default, TimeSpan.FromMilliseconds(WorkOrderConstants.LocationTimeOutMilliSeconds));
             try
             {
                 // When getting the location fails, the callback may itself clock in without a
@@ -612,7 +613,7 @@ namespace IxroTra.Modules.Workorder.ViewModels
 
         private async Task DoClockOut(LaborLandingItemCellViewModel viewModel)
         {
-            var geoRequest = new Microsoft.Maui.Devices.Sensors.GeolocationRequest(Microsoft.Maui.Devices.Sensors.GeolocationAccuracy.Default, TimeSpan.FromMilliseconds(1000));
+            var geoRequest = new Microsoft.Maui.Devices.Sensors.GeolocationRequest(Microsoft.Maui.Devices.Sensors.GeolocationAccuracy.Default, TimeSpan.FromMilliseconds(WorkOrderConstants.LocationTimeOutMilliSeconds));
             try
             {
                 var location = await GeoService.GetLocationAsync(geoRequest, async actionName => 
