@@ -490,19 +490,19 @@ namespace IxroTra.Commons.Services
             var deletedCustomItems = await _customItemRepository.GetAllRecordsPendingDelete<CustomItem>(token).ConfigureAwait(false);
             var erroredCustomItems = await _customItemRepository.GetAllRecordsWithSendError<CustomItem>(token).ConfigureAwait(false);
             var newWorkOrderIds = await _workOrderRepository.GetNewWorkOrdersYetToSync(token);
-            var syncingTasks = pendingCustomItems
+            var syncingCustomItems = pendingCustomItems
                 .Where(m => !newWorkOrderIds.Contains(m.WorkOrderId))
                 .Select(m => CreateSyncingEntityFromCustomItem(m, token)).ToList();
 
-            syncingTasks.AddRange(deletedCustomItems
+            syncingCustomItems.AddRange(deletedCustomItems
                 .Where(m => !newWorkOrderIds.Contains(m.WorkOrderId))
                 .Select(m => CreateSyncingEntityFromCustomItem(m, token)));
 
-            syncingTasks.AddRange(erroredCustomItems
+            syncingCustomItems.AddRange(erroredCustomItems
                .Where(m => !newWorkOrderIds.Contains(m.WorkOrderId))
                .Select(m => CreateSyncingEntityFromCustomItem(m, token)));
 
-            return syncingTasks;
+            return syncingCustomItems;
         }
 
         private SyncingEntity CreateSyncingEntityFromCustomItem(CustomItem customItem, CancellationToken token)

@@ -85,9 +85,9 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
 
         // The server time is shown in local time. DateTimeOffset.MinValue stands for never synced
         // from the server.
-        var ltm = labor.ServerLastModified.HasValue ? new DateTimeOffset(labor.ServerLastModified.Value.ToLocalTime()) : DateTimeOffset.MinValue;
+        var serverLastModified = labor.ServerLastModified.HasValue ? new DateTimeOffset(labor.ServerLastModified.Value.ToLocalTime()) : DateTimeOffset.MinValue;
 
-        return new SyncingEntity(labor, labor.Id, labor.WorkOrderId, clockinClockoutText, labor.WorkDate?.ToString(WorkOrderLocalization.DateFormatWithDay), laborCodeText, labor.IsSynced, SyncableEntityType.Labor, ltm, "");
+        return new SyncingEntity(labor, labor.Id, labor.WorkOrderId, clockinClockoutText, labor.WorkDate?.ToString(WorkOrderLocalization.DateFormatWithDay), laborCodeText, labor.IsSynced, SyncableEntityType.Labor, serverLastModified, "");
     }
 
     public async Task<bool> HasPendingPush(CancellationToken token = default)
@@ -423,8 +423,8 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
                                     {
                                         EntityItemIdentifier laborItemidentifier = new EntityItemIdentifier
                                         { ItemType = EntityItemType.Labor, ParentId = labor.WorkOrderId.ToString(), ParentItemType = EntityItemType.WorkOrder };
-                                        var laborResponseBody = new List<string>() { labor.WorkOrderId.ToString() };
-                                        await this.Pull(true, laborItemidentifier, default, laborResponseBody, deletedLabor.ServerLastModified.Value.AddMinutes(-1));
+                                        var laborRequestBody = new List<string>() { labor.WorkOrderId.ToString() };
+                                        await this.Pull(true, laborItemidentifier, default, laborRequestBody, deletedLabor.ServerLastModified.Value.AddMinutes(-1));
                                     }
                                 }
                                 else

@@ -84,14 +84,14 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
 
     public async Task<bool> HasPendingPush(CancellationToken token = default)
     {
-        var hasPendingPush = await _materialRepository.GetAllRecordsPendingSend<Material>(token);
-        return hasPendingPush.Any();
+        var pendingMaterials = await _materialRepository.GetAllRecordsPendingSend<Material>(token);
+        return pendingMaterials.Any();
     }
 
     public async Task<bool> HasSyncError(CancellationToken token = default)
     {
-        var hasSyncError = await _materialRepository.GetAllRecordsWithSendError<Material>(token);
-        return hasSyncError.Any();
+        var erroredMaterials = await _materialRepository.GetAllRecordsWithSendError<Material>(token);
+        return erroredMaterials.Any();
     }
 
 
@@ -111,8 +111,8 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
         if (!workOrderIds.Any())
         {
             // An empty or null ParentId is published as Guid.Empty.
-            var itemIdParsedToGuid = string.IsNullOrEmpty(materialsEntityIdentifier.ParentId) ? Guid.Empty : Guid.Parse(materialsEntityIdentifier.ParentId);
-            EventAggregator.GetEvent<MaterialSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.Materials, itemIdParsedToGuid));
+            var workOrderId = string.IsNullOrEmpty(materialsEntityIdentifier.ParentId) ? Guid.Empty : Guid.Parse(materialsEntityIdentifier.ParentId);
+            EventAggregator.GetEvent<MaterialSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.Materials, workOrderId));
             return;
         }
 
@@ -268,8 +268,8 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
         }
 
         // The success event is published even when nothing was returned to merge.
-        var itemIdParsedToGuid = string.IsNullOrEmpty(materialEntityIdentifier.ParentId) ? Guid.Empty : Guid.Parse(materialEntityIdentifier.ParentId);
-        EventAggregator.GetEvent<MaterialSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.Materials, itemIdParsedToGuid));
+        var workOrderId = string.IsNullOrEmpty(materialEntityIdentifier.ParentId) ? Guid.Empty : Guid.Parse(materialEntityIdentifier.ParentId);
+        EventAggregator.GetEvent<MaterialSyncSuccessfulEvent>().Publish(new WorkOrderSyncPayload(WorkOrderSyncKey.Materials, workOrderId));
     }
 
     public override async Task Retry(EntityItemIdentifier entityItemIdentifier, List<string> requestBody,
@@ -416,9 +416,9 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
         // later than the copy that was sent. Example: sent at 10:00:00, edited again at 10:00:05,
         // so the record is picked here.
         var pendingMaterialsChangedAfterPush = dirtyMaterialssCurrentlyInDb
-            .Where(currentLabor => dirtyLocalMaterials.Any(sentLabor =>
-                currentLabor.Id == sentLabor.Id &&
-                currentLabor.LastModified > sentLabor.LastModified)).ToList();
+            .Where(currentMaterial => dirtyLocalMaterials.Any(sentMaterial =>
+                currentMaterial.Id == sentMaterial.Id &&
+                currentMaterial.LastModified > sentMaterial.LastModified)).ToList();
 
         if (pendingMaterialsChangedAfterPush.Any())
         {
@@ -495,12 +495,12 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
                                         ParentItemType = EntityItemType.WorkOrder
                                     };
 
-                                    List<string> materialResponseBody = new List<string> { material.WorkOrderId.ToString() };
+                                    List<string> materialRequestBody = new List<string> { material.WorkOrderId.ToString() };
 
                                     // Starting one minute before the record's server timestamp
                                     // makes the pull return this record again. Example:
                                     // ServerLastModified 12:00 gives a lastModified of 11:59.
-                                    await Pull(userRequested: true, materialItemidentifier, CancellationToken.None, materialResponseBody, deletedMaterial.ServerLastModified.Value.AddMinutes(-1));
+                                    await Pull(userRequested: true, materialItemidentifier, CancellationToken.None, materialRequestBody, deletedMaterial.ServerLastModified.Value.AddMinutes(-1));
                                 }
                             }
                             else

@@ -89,13 +89,13 @@ public class OtherChargesSyncProcessor : BaseSyncProcessor<OtherCharge>, IOtherC
 
         // A charge never seen by the server gets DateTimeOffset.MinValue, so it sorts before any
         // real server time.
-        DateTimeOffset parentModifiedDateTime = otherCharge.ServerLastModified.HasValue
+        DateTimeOffset serverLastModified = otherCharge.ServerLastModified.HasValue
            ? new DateTimeOffset(otherCharge.ServerLastModified.Value.ToLocalTime())
            : DateTimeOffset.MinValue;
 
         return new SyncingEntity(otherCharge, otherCharge.Id, otherCharge.WorkOrderId,
             otherCharge.OtherCostItemCode, otherCharge.OtherChargeItem?.Description, parentName, otherCharge.IsSynced,
-            SyncableEntityType.OtherCharges, parentModifiedDateTime);
+            SyncableEntityType.OtherCharges, serverLastModified);
     }
 
     public async Task<bool> HasPendingPush(CancellationToken token = default)
@@ -479,13 +479,13 @@ public class OtherChargesSyncProcessor : BaseSyncProcessor<OtherCharge>, IOtherC
                                                 ParentItemType = EntityItemType.WorkOrder
                                             };
 
-                                            var otherChargeResponseBody = new List<string>() { otherCharge.WorkOrderId.ToString() };
+                                            var otherChargeRequestBody = new List<string>() { otherCharge.WorkOrderId.ToString() };
 
                                             // The pull starts one minute before the charge's last
                                             // server change, so the server's newer copy falls
                                             // inside the window. For example, a change at 10:05
                                             // pulls from 10:04.
-                                            await Pull(true, otherChargeItemidentifier, default, otherChargeResponseBody, deletedOtherCharge.ServerLastModified.Value.AddMinutes(-1));
+                                            await Pull(true, otherChargeItemidentifier, default, otherChargeRequestBody, deletedOtherCharge.ServerLastModified.Value.AddMinutes(-1));
                                         }
                                     }
                                     else

@@ -217,9 +217,9 @@ namespace IxroTra.Commons.Services
             // than the copy that was sent; those records are posted again at the end of this
             // method.
             List<SiteEquipment> pendingSiteEquipmentsChangedAfterPush = dirtySiteEquipmentsCurrentlyInDb.Where(
-                                                                               currentSiteEquipment => dirtyLocalSiteEquipments.Any(sentOtherCharge =>
-                                                                                 currentSiteEquipment.Id == sentOtherCharge.Id &&
-                                                                                 currentSiteEquipment.LastModified > sentOtherCharge.LastModified))
+                                                                               currentSiteEquipment => dirtyLocalSiteEquipments.Any(sentSiteEquipment =>
+                                                                                 currentSiteEquipment.Id == sentSiteEquipment.Id &&
+                                                                                 currentSiteEquipment.LastModified > sentSiteEquipment.LastModified))
                                                                         .ToList();
 
             // Delete site equipment locally if the server returned a 410 error

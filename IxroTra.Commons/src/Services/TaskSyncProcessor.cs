@@ -413,14 +413,14 @@ namespace IxroTra.Commons.Services
                                                     ParentId = task.WorkOrderId.ToString(),
                                                     ParentItemType = EntityItemType.WorkOrder,
                                                 };
-                                                var taskResponseBody = new List<string>{
+                                                var taskRequestBody = new List<string>{
                                                     task.WorkOrderId.ToString()
                                                 };
                                                 // The delta window starts one minute before the
                                                 // task's server modification time, so the server
                                                 // change itself falls inside it. For example, 10:05
                                                 // becomes 10:04.
-                                                await Pull(true, taskItemidentifier, default, taskResponseBody,
+                                                await Pull(true, taskItemidentifier, default, taskRequestBody,
                                                     (DateTimeOffset)deletedTask.ServerLastModified.Value.AddMinutes(-1)
                                                 );
                                             }

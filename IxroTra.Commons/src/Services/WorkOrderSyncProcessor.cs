@@ -95,14 +95,14 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
         var workOrderPrimaryDescription = $"{workOrder.Site?.SiteName} - {workOrder.WorkOrderCode}";
         // A missing ServerLastModified becomes DateTimeOffset.MinValue rather than null. Consumers
         // therefore always receive a value.
-        DateTimeOffset? createdDate = workOrder.ServerLastModified.HasValue ? new DateTimeOffset(workOrder.ServerLastModified.Value.ToLocalTime()) : DateTimeOffset.MinValue;
+        DateTimeOffset? serverLastModified = workOrder.ServerLastModified.HasValue ? new DateTimeOffset(workOrder.ServerLastModified.Value.ToLocalTime()) : DateTimeOffset.MinValue;
 
         return new SyncingEntity(workOrder, workOrder.Id, workOrder.Id,
             "Work Order : " + workOrder.WorkOrderCode,
             string.Empty,
             workOrderPrimaryDescription,
             workOrder.IsSynced, SyncableEntityType.WorkOrder,
-            createdDate);
+            serverLastModified);
     }
 
     public async Task<bool> HasPendingPush(CancellationToken token)
