@@ -985,7 +985,7 @@ namespace IxroTra.Models
 
             // Turns the rounded tick count back into hours, so 75 minutes of ticks becomes 1.25.
             var ticksAsHours = TimeSpan.FromTicks((long)calculatedHours);
-            calculatedHours = Convert.ToDouble(ticksAsHours.TotalHours);
+            calculatedHours = ticksAsHours.TotalHours;
             return calculatedHours;
         }
         #endregion

@@ -151,14 +151,13 @@ namespace IxroTra.Models
 
 
         /// <summary>
-        /// Id is read through BaseDto, so the base member is used even if TaskItemDto declares a
-        /// member of its own named Id. IsLookup comes only from the argument, because the DTO does
-        /// not carry it. A null taskItemDto throws NullReferenceException.
+        /// IsLookup comes only from the argument, because the DTO does not carry it. A null
+        /// taskItemDto throws NullReferenceException.
         /// </summary>
         public static TaskItem MapFromDto(TaskItemDto taskItemDto, bool isLookup = false)
             => new TaskItem
             {
-                Id = ((BaseDto)taskItemDto).Id,
+                Id = taskItemDto.Id,
                 CompanyCode = taskItemDto.CompanyCode,
                 TaskCode = taskItemDto.TaskCode,
                 TaskDescription = taskItemDto.TaskDescription,
@@ -169,13 +168,12 @@ namespace IxroTra.Models
             };
 
         /// <summary>
-        /// The Id is written through BaseDto so that the base member receives it. IsLookup stays
-        /// local and is not sent.
+        /// IsLookup stays local and is not sent.
         /// </summary>
         public static TaskItemDto MapToDto(TaskItem taskItem)
         {
             var taskItemDto = new TaskItemDto();
-            ((BaseDto)taskItemDto).Id = taskItem.Id;
+            taskItemDto.Id = taskItem.Id;
             taskItemDto.CompanyCode = taskItem.CompanyCode;
             taskItemDto.TaskCode = taskItem.TaskCode;
             taskItemDto.TaskDescription = taskItem.TaskDescription;

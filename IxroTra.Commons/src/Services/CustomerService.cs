@@ -49,8 +49,7 @@ public class CustomerService : BaseService, ICustomerService
 
         try
         {
-            Customer response = await _customerRepository.Read(customerCode, linkedCts.Token).ConfigureAwait(false);
-            return (Customer)response;
+            return await _customerRepository.Read(customerCode, linkedCts.Token).ConfigureAwait(false);
         }
         catch (OperationCanceledException)
         {

@@ -420,9 +420,9 @@ namespace IxroTra.Commons.Services
                 // If the HTTP status was OK, each order keeps its own code and message. Otherwise
                 // the response status and message are applied to every order in the group.
                 await _purchaseOrderRepository.UpdateFailedToSend<PurchaseOrder>(changedPO.Id,
-                    (int)(mobileResponse.HttpStatusCode == HttpStatusCode.OK
-                        ? (HttpStatusCode)changedPO.SyncErrorCode
-                        : mobileResponse.HttpStatusCode),
+                    mobileResponse.HttpStatusCode == HttpStatusCode.OK
+                        ? changedPO.SyncErrorCode
+                        : (int)mobileResponse.HttpStatusCode,
                     mobileResponse.HttpStatusCode == HttpStatusCode.OK
                         ? changedPO.SyncErrorMessage
                         : mobileResponse.ErrorMessage, token).ConfigureAwait(false);

@@ -182,11 +182,11 @@ namespace IxroTra.Commons.Services
 
             foreach (SiteEquipment changedSiteEquipment in changedSiteEquipments)
             {
-                // The null-forgiving casts assume SyncErrorCode and SyncErrorMessage are set on
-                // the record whenever the status is 200 and an error was still flagged.
+                // The null-forgiving operators assume SyncErrorMessage is set on the record
+                // whenever the status is 200 and an error was still flagged.
                 await _siteEquipmentRepository.UpdateFailedToSend<SiteEquipment>(
                                                 changedSiteEquipment.Id,
-                                                mobileResponse.HttpStatusCode == HttpStatusCode.OK ? (int)changedSiteEquipment.SyncErrorCode! : (int)mobileResponse.HttpStatusCode,
+                                                mobileResponse.HttpStatusCode == HttpStatusCode.OK ? changedSiteEquipment.SyncErrorCode : (int)mobileResponse.HttpStatusCode,
                                                 mobileResponse.HttpStatusCode == HttpStatusCode.OK ? changedSiteEquipment.SyncErrorMessage!
                                                                                                    : mobileResponse.ErrorMessage!,
                                                 token)
@@ -246,7 +246,7 @@ namespace IxroTra.Commons.Services
                     await _siteEquipmentRepository
                     .UpdateFailedToSend<SiteEquipment>(
                         badRequestSiteEquipment.Id,
-                        (int)badRequestSiteEquipment.SyncErrorCode!,
+                        badRequestSiteEquipment.SyncErrorCode,
                         badRequestSiteEquipment.SyncErrorMessage!,
                         token)
                     .ConfigureAwait(false);

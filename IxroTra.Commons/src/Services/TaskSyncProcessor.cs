@@ -69,8 +69,8 @@ namespace IxroTra.Commons.Services
                 parentName = (workOrder.JobWorkOrder ? workOrder.Job?.JobDescription : workOrder.Site?.SiteName) + " - " + workOrder.WorkOrderCode;
             }
             // Tasks with no server modification time get DateTimeOffset.MinValue.
-            var lastUpdate = task is not null && task.ServerLastModified is not null ? (DateTimeOffset)task.ServerLastModified.Value.ToLocalTime() : DateTimeOffset.MinValue;
-            return new SyncingEntity((OfflineModelBase)task, task.Id, task.WorkOrderId, task.TaskItem?.TaskCode, task.TaskItem?.TaskDescription, parentName, task.IsSynced, SyncableEntityType.Task, lastUpdate);
+            var lastUpdate = task is not null && task.ServerLastModified is not null ? task.ServerLastModified.Value.ToLocalTime() : DateTimeOffset.MinValue;
+            return new SyncingEntity(task, task.Id, task.WorkOrderId, task.TaskItem?.TaskCode, task.TaskItem?.TaskDescription, parentName, task.IsSynced, SyncableEntityType.Task, lastUpdate);
         }
 
         public async Task<bool> HasPendingPush(CancellationToken token = new CancellationToken())
@@ -421,7 +421,7 @@ namespace IxroTra.Commons.Services
                                                 // change itself falls inside it. For example, 10:05
                                                 // becomes 10:04.
                                                 await Pull(true, taskItemidentifier, default, taskRequestBody,
-                                                    (DateTimeOffset)deletedTask.ServerLastModified.Value.AddMinutes(-1)
+                                                    deletedTask.ServerLastModified.Value.AddMinutes(-1)
                                                 );
                                             }
                                         }
