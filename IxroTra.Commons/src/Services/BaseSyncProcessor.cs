@@ -256,7 +256,7 @@ namespace IxroTra.Commons.Services
                                 // a background retry. The same cancellation token is passed on, so
                                 // cancelling this sync also reaches the retry.
                                 await Task.Factory.StartNew(() => _syncManager.StartBackgroundRetry<TModel>(entityItemIdentifier, requestBodyForConflicts,
-                                        409, retryCount, partialRetryCount + 1, lastSyncTime, endpoint, cancellationToken));
+                                        (int)HttpStatusCode.Conflict, retryCount, partialRetryCount + 1, lastSyncTime, endpoint, cancellationToken));
                             }
                         }
                         else
@@ -468,7 +468,7 @@ namespace IxroTra.Commons.Services
                                     lastSyncTime = new DateTimeOffset(1967, 1, 1, 0, 0, 0, TimeSpan.Zero);
                                 }
                                 await Task.Factory.StartNew(() => _syncManager.StartBackgroundRetry<TModel>(entityItemIdentifier, requestBodyForConflicts,
-                                        409, retryCount, partialRetryCount + 1, lastSyncTime, endpoint, cancellationToken));
+                                        (int)HttpStatusCode.Conflict, retryCount, partialRetryCount + 1, lastSyncTime, endpoint, cancellationToken));
                             }
                         }
                         else

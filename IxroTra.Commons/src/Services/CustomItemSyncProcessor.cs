@@ -226,7 +226,7 @@ namespace IxroTra.Commons.Services
             var batchTasks_hasError = NotifyIfErrorOccured(customitemsBatchResponse.Key, customItemEntityIdentifier, userRequested);
 
             if (remoteCustomItemsBatchResult != null && customItemEntityIdentifier.ParentId != null && remoteCustomItemsBatchResult != null &&
-                remoteCustomItemsBatchResult.Any(l => l.SyncErrorCode == 410 || (l.SyncErrorCode == 412 && l.WorkOrderId.ToString() == customItemEntityIdentifier.ParentId)))
+                remoteCustomItemsBatchResult.Any(l => l.SyncErrorCode == (int)HttpStatusCode.Gone || (l.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed && l.WorkOrderId.ToString() == customItemEntityIdentifier.ParentId)))
             {
             }
 
@@ -399,13 +399,13 @@ namespace IxroTra.Commons.Services
 
             // Codes 410, 400 and 412 are collected here. Only 410 and 400 trigger a refresh of the
             // work order and templates below. 412 is only reported as a sync error.
-            var deletedCustomItems = customItemsDto.Where(t => t.SyncErrorCode == 410 || t.SyncErrorCode == 400 || t.SyncErrorCode == 412).Select(t => CustomItem.MapFromDto(t)).ToList();
+            var deletedCustomItems = customItemsDto.Where(t => t.SyncErrorCode == (int)HttpStatusCode.Gone || t.SyncErrorCode == (int)HttpStatusCode.BadRequest || t.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed).Select(t => CustomItem.MapFromDto(t)).ToList();
             foreach (var customItem in deletedCustomItems)
             {
                 // The returned item is matched to the sent item on UserDefinedNumber plus
                 // WorkOrderId. A response item with no sent counterpart triggers no refresh.
                 var deletedCustomItem = dirtyLocalCustomItems.FirstOrDefault(t => t.UserDefinedNumber == customItem.UserDefinedNumber && t.WorkOrderId == customItem.WorkOrderId);
-                if (customItem.SyncErrorCode == 410 || customItem.SyncErrorCode == 400)
+                if (customItem.SyncErrorCode == (int)HttpStatusCode.Gone || customItem.SyncErrorCode == (int)HttpStatusCode.BadRequest)
                 {
                     if (deletedCustomItem != null)
                     {
@@ -431,7 +431,7 @@ namespace IxroTra.Commons.Services
             // both refreshed or reported above and marked failed here. For example, a response
             // with codes 0, 400 and 410 upserts one item, marks one item failed and refreshes
             // twice.
-            var badRequestAndForbiddenCustomItems = customItemsDto.Where(t => t.SyncErrorCode != 0 && t.SyncErrorCode != 410).Select(t => CustomItem.MapFromDto(t)).ToList();
+            var badRequestAndForbiddenCustomItems = customItemsDto.Where(t => t.SyncErrorCode != 0 && t.SyncErrorCode != (int)HttpStatusCode.Gone).Select(t => CustomItem.MapFromDto(t)).ToList();
             if (!badRequestAndForbiddenCustomItems.IsNullOrEmpty())
             {
                 foreach (var badRequestCustomItem in badRequestAndForbiddenCustomItems)

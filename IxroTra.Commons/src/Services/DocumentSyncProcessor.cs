@@ -179,7 +179,7 @@ namespace IxroTra.Commons.Services;
             // This runs before the error check, so a batch that reported an error can still
             // trigger the refresh. A 410 on any returned document, or a 412 on a document of this
             // parent work order, starts a background pull of that work order.
-            if (remoteDocumentsBatchResult != null && documentEntityIdentifier.ParentId != null && remoteDocumentsBatchResult.Any(l => l.SyncErrorCode == 410 || (l.SyncErrorCode == 412 && l.WorkOrderId.ToString() == documentEntityIdentifier.ParentId)))
+            if (remoteDocumentsBatchResult != null && documentEntityIdentifier.ParentId != null && remoteDocumentsBatchResult.Any(l => l.SyncErrorCode == (int)HttpStatusCode.Gone || (l.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed && l.WorkOrderId.ToString() == documentEntityIdentifier.ParentId)))
             {
                 var workOrderEntity = new EntityItemIdentifier()
                 {
@@ -461,7 +461,7 @@ namespace IxroTra.Commons.Services;
             // locally, and any other code is marked as failed to send.
             var documentsMobile = documentsDto.Where(d => d.SyncErrorCode == 0)
                 .Select(d => Document.MapFromDto(d, true)).ToList();
-            var deletedDocuments = documentsDto.Where(d => d.SyncErrorCode == 410)
+            var deletedDocuments = documentsDto.Where(d => d.SyncErrorCode == (int)HttpStatusCode.Gone)
                 .Select(d => Document.MapFromDto(d, true)).ToList();
             foreach (var document in deletedDocuments)
             {
@@ -469,7 +469,7 @@ namespace IxroTra.Commons.Services;
             }
 
             var badRequestAndForbiddenDocs = documentsDto
-                .Where(d => d.SyncErrorCode != 0 && d.SyncErrorCode != 410)
+                .Where(d => d.SyncErrorCode != 0 && d.SyncErrorCode != (int)HttpStatusCode.Gone)
                 .Select(d => Document.MapFromDto(d, true)).ToList();
             if (badRequestAndForbiddenDocs.IsNullOrEmpty() == false)
             {

@@ -141,7 +141,7 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
         // A 410 on any entry, or a 412 on an entry of this work order, means the work order itself
         // may be stale. It is refreshed in the background before the error check below, so it also
         // runs when the batch as a whole failed.
-        if (remoteLaborsBatchResult != null && laborEntityIdentifier.ParentId != null && remoteLaborsBatchResult.Any(l => l.SyncErrorCode == 410 || (l.SyncErrorCode == 412 && l.WorkOrderId.ToString() == laborEntityIdentifier.ParentId)))
+        if (remoteLaborsBatchResult != null && laborEntityIdentifier.ParentId != null && remoteLaborsBatchResult.Any(l => l.SyncErrorCode == (int)HttpStatusCode.Gone || (l.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed && l.WorkOrderId.ToString() == laborEntityIdentifier.ParentId)))
         {
             EntityItemIdentifier workOrderEntity = new EntityItemIdentifier { ItemType = EntityItemType.WorkOrder, ItemId = laborEntityIdentifier.ParentId };
 
@@ -385,12 +385,12 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
 
         // Items rejected with 410, 400 or 412 refresh their parent work order. Only 410 also
         // removes the local entry, further down.
-        var deletedLabors = laborDto.Where(l => l.SyncErrorCode == 410 || l.SyncErrorCode == 400 || l.SyncErrorCode == 412).Select(l => Labor.MapFromDto(l)).ToList();
+        var deletedLabors = laborDto.Where(l => l.SyncErrorCode == (int)HttpStatusCode.Gone || l.SyncErrorCode == (int)HttpStatusCode.BadRequest || l.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed).Select(l => Labor.MapFromDto(l)).ToList();
         foreach (var labor in deletedLabors)
         {
             var deletedLabor = dirtyLocalLabors.FirstOrDefault(l => l.Id == labor.Id);
 
-            if (labor.SyncErrorCode == 410 || labor.SyncErrorCode == 400 || labor.SyncErrorCode == 412)
+            if (labor.SyncErrorCode == (int)HttpStatusCode.Gone || labor.SyncErrorCode == (int)HttpStatusCode.BadRequest || labor.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed)
             {
                 if (deletedLabor is not null)
                 {
@@ -405,7 +405,7 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
                         await workOrderSyncProcessor.PullItem(workOrderEntity, true);
                     }).ContinueWith(async t =>
                     {
-                        if (labor.SyncErrorCode == 412)
+                        if (labor.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed)
                         {
                             var workOrder = await _workOrderRepository.Read(deletedLabor.WorkOrderId, token);
                             if (workOrder != null && !workOrder.Complete && !workOrder.Excluded)
@@ -442,7 +442,7 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
             }
 
             // Delete successful objects in local database
-            if (labor.SyncErrorCode == 410)
+            if (labor.SyncErrorCode == (int)HttpStatusCode.Gone)
             {
                 // confirm local labor remove successfully from the remote
                 await _laborRepository.Delete(labor, token);
@@ -453,7 +453,7 @@ public class LaborSyncProcessor : BaseSyncProcessor<Labor>, ILaborSyncProcessor
         NotifySyncErrors(distinctDeletedSyncErros, entityItemIdentifier);
 
         //400, 403
-        var badRequestAndForbiddenLabors = laborDto.Where(l => l.SyncErrorCode != 0 && l.SyncErrorCode != 410 && l.SyncErrorCode != 412).Select(l => Labor.MapFromDto(l)).ToList();
+        var badRequestAndForbiddenLabors = laborDto.Where(l => l.SyncErrorCode != 0 && l.SyncErrorCode != (int)HttpStatusCode.Gone && l.SyncErrorCode != (int)HttpStatusCode.PreconditionFailed).Select(l => Labor.MapFromDto(l)).ToList();
         if (!badRequestAndForbiddenLabors.IsNullOrEmpty())
         {
             foreach (var labor in badRequestAndForbiddenLabors)

@@ -451,7 +451,7 @@ public class MaterialSyncProcessor : BaseSyncProcessor<Material>, IMaterialSyncP
         {
             var deletedMaterial = dirtyLocalMaterials.FirstOrDefault(l => l.Id == material.Id);
             //Redownload workorder
-            if (material.SyncErrorCode is 410 or 400 or (int)HttpStatusCode.PreconditionFailed)
+            if (material.SyncErrorCode is (int)HttpStatusCode.Gone or (int)HttpStatusCode.BadRequest or (int)HttpStatusCode.PreconditionFailed)
             {
                 var workOrderEntity = new EntityItemIdentifier
                 {

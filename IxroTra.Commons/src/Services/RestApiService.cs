@@ -425,9 +425,9 @@ public class RestApiService : IRestApiService
             // here in the log, not in HasError.
             if (responseDeserialised is IEnumerable<BaseDto> baseDtoCollection)
             {
-                if (baseDtoCollection.Any(b => b.SyncErrorCode == 409))
+                if (baseDtoCollection.Any(b => b.SyncErrorCode == (int)HttpStatusCode.Conflict))
                 {
-                    var conflictRecords = baseDtoCollection.Where(b => b.SyncErrorCode == 409);
+                    var conflictRecords = baseDtoCollection.Where(b => b.SyncErrorCode == (int)HttpStatusCode.Conflict);
                     _logger.Log(
                         $"[API] - {request.Method} {request.RequestUri} - {response.StatusCode} - Conflicts: {conflictRecords.Count()}");
                 }

@@ -223,7 +223,7 @@ namespace IxroTra.Commons.Services
                                                                         .ToList();
 
             // Delete site equipment locally if the server returned a 410 error
-            List<SiteEquipment> deletedSiteEquipments = siteEquipmentsDto.Where(l => l.SyncErrorCode == 410).Select(o => SiteEquipment.MapFromDto(o)).ToList();
+            List<SiteEquipment> deletedSiteEquipments = siteEquipmentsDto.Where(l => l.SyncErrorCode == (int)HttpStatusCode.Gone).Select(o => SiteEquipment.MapFromDto(o)).ToList();
             // Items the server reports as gone (410) are removed here rather than marked as
             // failed, so they leave the pending and errored lists.
             foreach (SiteEquipment siteEquipment in deletedSiteEquipments)
@@ -238,7 +238,7 @@ namespace IxroTra.Commons.Services
 
             // Every nonzero code other than 410 lands here, not just bad request and forbidden.
             // The record stays in the errored set and is picked up again by the next push.
-            var badRequestAndForbiddenSiteEquipments = siteEquipmentsDto.Where(l => l.SyncErrorCode != 0 && l.SyncErrorCode != 410).Select(se => SiteEquipment.MapFromDto(se)).ToList();
+            var badRequestAndForbiddenSiteEquipments = siteEquipmentsDto.Where(l => l.SyncErrorCode != 0 && l.SyncErrorCode != (int)HttpStatusCode.Gone).Select(se => SiteEquipment.MapFromDto(se)).ToList();
             if (badRequestAndForbiddenSiteEquipments.IsNullOrEmpty() == false)
             {
                 foreach (SiteEquipment badRequestSiteEquipment in badRequestAndForbiddenSiteEquipments)

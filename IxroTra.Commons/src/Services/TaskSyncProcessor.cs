@@ -126,7 +126,7 @@ namespace IxroTra.Commons.Services
 
             // Because && binds tighter than ||, a 410 on any returned task triggers the work order
             // refresh. A 412 triggers it only when that task's WorkOrderId matches ParentId.
-            if (remoteTasksBatchResult is not null && taskEntityIdentifier.ParentId is not null && remoteTasksBatchResult.Any(l => l.SyncErrorCode == 410 || l.SyncErrorCode == 412 && l.WorkOrderId.ToString() == taskEntityIdentifier.ParentId))
+            if (remoteTasksBatchResult is not null && taskEntityIdentifier.ParentId is not null && remoteTasksBatchResult.Any(l => l.SyncErrorCode == (int)HttpStatusCode.Gone || l.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed && l.WorkOrderId.ToString() == taskEntityIdentifier.ParentId))
             {
                 var workOrderEntity = new EntityItemIdentifier
                 {
@@ -364,12 +364,12 @@ namespace IxroTra.Commons.Services
 
             // 410, 400 and 412 are handled as deleted or rejected tasks, and each one schedules a
             // refresh of its work order.
-            var deletedTasks = tasksDto.Where(t => t.SyncErrorCode == 410 || t.SyncErrorCode == 400 || t.SyncErrorCode == 412)
+            var deletedTasks = tasksDto.Where(t => t.SyncErrorCode == (int)HttpStatusCode.Gone || t.SyncErrorCode == (int)HttpStatusCode.BadRequest || t.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed)
                 .Select(t => WorkOrderTask.MapFromDto(t)).ToList();
             foreach (var task in deletedTasks)
             {
                 var deletedTask = dirtyLocalTasks.FirstOrDefault(t => t.Id == task.Id);
-                if (task.SyncErrorCode == 410 || task.SyncErrorCode == 400 || task.SyncErrorCode == 412)
+                if (task.SyncErrorCode == (int)HttpStatusCode.Gone || task.SyncErrorCode == (int)HttpStatusCode.BadRequest || task.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed)
                 {
                     //pull work order for deleted task
                     if (deletedTask is not null)
@@ -390,7 +390,7 @@ namespace IxroTra.Commons.Services
 
                         }).ContinueWith(async t =>
                         {
-                            if (task.SyncErrorCode ==  412)
+                            if (task.SyncErrorCode == (int)HttpStatusCode.PreconditionFailed)
                             {
                                 var workOrder = await _workOrderRepository.Read(deletedTask.WorkOrderId, token);
                                 if (workOrder is not null)
@@ -441,7 +441,7 @@ namespace IxroTra.Commons.Services
                     }
                 }
 
-                if (task.SyncErrorCode == 410)
+                if (task.SyncErrorCode == (int)HttpStatusCode.Gone)
                 {
                     // Only 410 removes the local task. A 400 or 412 task stays in the database.
                     await _taskRepository.Delete(task, token);
@@ -455,7 +455,7 @@ namespace IxroTra.Commons.Services
 
             // 400 is not excluded here, so a 400 task both refreshes its work order above and is
             // recorded as failed below.
-            var badRequestAndForbiddenTasks = tasksDto.Where(t => t.SyncErrorCode != 0 && t.SyncErrorCode != 410 && t.SyncErrorCode != 412)
+            var badRequestAndForbiddenTasks = tasksDto.Where(t => t.SyncErrorCode != 0 && t.SyncErrorCode != (int)HttpStatusCode.Gone && t.SyncErrorCode != (int)HttpStatusCode.PreconditionFailed)
                 .Select(t => WorkOrderTask.MapFromDto(t)).ToList();
             if (!badRequestAndForbiddenTasks.IsNullOrEmpty())
             {
