@@ -177,8 +177,8 @@ namespace IxroTra.Commons.Services
         {
             double ttl = Math.Ceiling((expirationDateTime - TimeProvider.Current.Now).TotalSeconds);
 
-            bool IsLowMemoryEnv = ttl >= 20 * 60;
-            RefreshWithinSecondsThreshold = IsLowMemoryEnv ? 120 : 30;
+            bool isLongLivedToken = ttl >= 20 * 60;
+            RefreshWithinSecondsThreshold = isLongLivedToken ? 120 : 30;
         }
         
         /// <inheritdoc />

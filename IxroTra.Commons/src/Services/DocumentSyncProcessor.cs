@@ -48,7 +48,6 @@ namespace IxroTra.Commons.Services;
             _docsImagesCacheService = docsImagesCacheService;
             _workOrderRepository = workOrderRepository;
             _syncInfoRepository = syncInfoRepository;
-            _documentRepository = documentRepository;
             _syncManager = syncManager;
             _appSettingService = appSettingService;
             
@@ -652,10 +651,7 @@ namespace IxroTra.Commons.Services;
             }
             else
             {
-                IEnumerable<EvveRelDTO.Document> workOrderDocuments;
-                workOrderDocuments = remoteDocumentsBatchResult;
-
-                var remoteDocuments = workOrderDocuments.Where(d => d.Id != Guid.Empty)
+                var remoteDocuments = remoteDocumentsBatchResult.Where(d => d.Id != Guid.Empty)
                     .Select(d => Document.MapFromDto(d, true)).ToList();
                 var localDocuments = await _documentRepository.GetWorkOrderDocuments(requestBody.ConvertAll(Guid.Parse), token);
                 using (Logger.LogTimer($"[DB_BATCHHISTORYDOCS_MERGE]"))
