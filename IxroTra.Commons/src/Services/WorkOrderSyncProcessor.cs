@@ -552,7 +552,7 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
             if (remoteWorkOrderMobile.IsDeleted || remoteWorkOrderMobile.Excluded || remoteWorkOrderMobile.Complete) 
             {
                 EventAggregator.GetEvent<WorkOrderDeletedEvent>().Publish(remoteWorkOrderMobile);
-                var isDeleted = await _workOrderRepository.Delete(remoteWorkOrderMobile, token);
+                await _workOrderRepository.Delete(remoteWorkOrderMobile, token);
 
                 // To hard reset history workpage when wo comes to the tech by force push
                 if (remoteWorkOrderMobile.Excluded || remoteWorkOrderMobile.Complete)
@@ -578,7 +578,7 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
                 // In demo mode the local row is not updated, but the success event still fires.
                 if (!AppSettingService.AppInDemoMode)
                 {
-                    var isUpdated = await _workOrderRepository.Update(remoteWorkOrderMobile, token).ConfigureAwait(false);
+                    await _workOrderRepository.Update(remoteWorkOrderMobile, token).ConfigureAwait(false);
                 }
 
                 Logger.Log("[WORKORDER.PULL] WorkOrder " + remoteWorkOrderMobile.WorkOrderCode + " is successfully updated");
@@ -862,12 +862,12 @@ public class WorkOrderSyncProcessor : BaseSyncProcessor<IxroTra.Models.WorkOrder
 
             // Deleted orders are loaded by their own ids as well, so the merge can find and remove
             // them locally.
-            var remoteWorkOrdersWithoutSiteOrJobCode = remoteWorkOrdersMobile.Where(w => w.IsDeleted).Distinct().ToList();
+            var deletedRemoteWorkOrders = remoteWorkOrdersMobile.Where(w => w.IsDeleted).Distinct().ToList();
 
             // Deleted Work orders not in local db
-            if (remoteWorkOrdersWithoutSiteOrJobCode.Count > 0)
+            if (deletedRemoteWorkOrders.Count > 0)
             {
-                localWorkOrdersForRemoteSiteCodes.AddRange(await _workOrderRepository.GetHistoryWorkOrders(remoteWorkOrdersWithoutSiteOrJobCode.Select(w => w.Id), token)
+                localWorkOrdersForRemoteSiteCodes.AddRange(await _workOrderRepository.GetHistoryWorkOrders(deletedRemoteWorkOrders.Select(w => w.Id), token)
                                                     .ConfigureAwait(false));
             }
 
