@@ -100,8 +100,8 @@ namespace IxroTra.Commons.Services
                     await workOrderSyncProcessor.PullItem(workOrderEntity, userRequested: true);
                 }).ContinueWith(async (t) =>
                 {
-                    var cit = _syncManager.GetSyncProcessorByModel<CustomItemTemplate>() as CustomItemTemplateSyncProcessor;
-                    await cit.Pull(true, new EntityItemIdentifier { ItemType = EntityItemType.CustomItemTemplate }, default);
+                    var customItemTemplateSyncProcessor = _syncManager.GetSyncProcessorByModel<CustomItemTemplate>() as CustomItemTemplateSyncProcessor;
+                    await customItemTemplateSyncProcessor.Pull(true, new EntityItemIdentifier { ItemType = EntityItemType.CustomItemTemplate }, default);
                 });
             }
 
@@ -160,8 +160,8 @@ namespace IxroTra.Commons.Services
                         {
                             // A work order that has no local items gets an empty local list, so
                             // all of its remote items are treated as inserts.
-                            var localCIGrp = groupedLocalCIs.Any(n => n.Key == customItems.Key) ? groupedLocalCIs.FirstOrDefault(n => n.Key == customItems.Key).ToList() : new List<CustomItem>();
-                            var mergeResultMsg = _customItemRepository.DeltaMerge(customItems.ToList(), localCIGrp, token).ConfigureAwait(false).GetAwaiter().GetResult();
+                            var localCustomItemsForGroup = groupedLocalCIs.Any(n => n.Key == customItems.Key) ? groupedLocalCIs.FirstOrDefault(n => n.Key == customItems.Key).ToList() : new List<CustomItem>();
+                            var mergeResultMsg = _customItemRepository.DeltaMerge(customItems.ToList(), localCustomItemsForGroup, token).ConfigureAwait(false).GetAwaiter().GetResult();
                             Logger.Log($"[WORKORDER.CUSTOMITEMSPULL] {mergeResultMsg}");
                         });
                     };
@@ -191,7 +191,7 @@ namespace IxroTra.Commons.Services
 
         public async Task PullHistory(bool userRequested, object identifier, CancellationToken token, object requestBody = null, DateTimeOffset? lastModified = default)
         {
-            var tasksEntityIdentifier = identifier as EntityItemIdentifier;
+            var customItemsEntityIdentifier = identifier as EntityItemIdentifier;
             var workOrderIds = requestBody as List<string>;
             // Work orders that are new locally and not yet on the server are removed from the
             // request. Asking the server for their history would find nothing.
@@ -204,7 +204,7 @@ namespace IxroTra.Commons.Services
             // published.
             if (workOrderIds.Any())
             {
-                await FetchBatchHistoryCustomItems(tasksEntityIdentifier, workOrderIds, userRequested, lastModified, token);
+                await FetchBatchHistoryCustomItems(customItemsEntityIdentifier, workOrderIds, userRequested, lastModified, token);
             }
         }
 
@@ -417,8 +417,8 @@ namespace IxroTra.Commons.Services
                             await workOrderSyncProcessor.PullItem(workOrderEntity, userRequested: true);
                         }).ContinueWith(async (t) =>
                         {
-                            var cit = _syncManager.GetSyncProcessorByModel<CustomItemTemplate>() as CustomItemTemplateSyncProcessor;
-                            await cit.Pull(true, new EntityItemIdentifier { ItemType = EntityItemType.CustomItemTemplate }, default);
+                            var customItemTemplateSyncProcessor = _syncManager.GetSyncProcessorByModel<CustomItemTemplate>() as CustomItemTemplateSyncProcessor;
+                            await customItemTemplateSyncProcessor.Pull(true, new EntityItemIdentifier { ItemType = EntityItemType.CustomItemTemplate }, default);
                         });
                     }
                 }

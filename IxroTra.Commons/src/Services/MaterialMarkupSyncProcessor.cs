@@ -29,12 +29,12 @@ namespace IxroTra.Commons.Services
         public override async Task Pull(bool userRequested, object identifier, CancellationToken token, object requestBody = null, DateTimeOffset? lastModified = null)
         {
             // A non-EntityItemIdentifier identifier becomes null here rather than throwing.
-            var equipmentTypeIdentifier = identifier as EntityItemIdentifier;
+            var materialMarkupIdentifier = identifier as EntityItemIdentifier;
 
             // The sync delay can hold off the fetch, but a user-requested pull overrides that
             // delay.
             var response = await this.TryFetchRemoteEntities<IEnumerable<EvveRelDTO.MaterialMarkup>>(
-              equipmentTypeIdentifier,
+              materialMarkupIdentifier,
               "materialMarkups",
               syncDelaySeconds: AppSettingService.SyncDelay.MaterialMarkupSyncDelaySeconds,
               token,
@@ -44,7 +44,7 @@ namespace IxroTra.Commons.Services
             var materialMarkupResponse = response.Result;
             // Errors are reported before merging, so a failed fetch never overwrites local
             // records.
-            var syncError = NotifyIfErrorOccured(response.Key, equipmentTypeIdentifier, userRequested);
+            var syncError = NotifyIfErrorOccured(response.Key, materialMarkupIdentifier, userRequested);
 
             if (syncError)
             {
