@@ -39,8 +39,8 @@ namespace IxroTra.Commons.Services
             bool userRequested, object identifier, CancellationToken token,
             object requestBody = null, DateTimeOffset? lastModified = null)
         {
-            var identifier_ = identifier as EntityItemIdentifier;
-            var response = await TryFetchRemoteEntities<IEnumerable<EvveRelDTO.Enterprise>>(identifier_, "enterprises", AppSettingService.SyncDelay.EnterpriseSyncDelaySeconds, token, userRequested).ConfigureAwait(false);
+            var entityItemIdentifier = identifier as EntityItemIdentifier;
+            var response = await TryFetchRemoteEntities<IEnumerable<EvveRelDTO.Enterprise>>(entityItemIdentifier, "enterprises", AppSettingService.SyncDelay.EnterpriseSyncDelaySeconds, token, userRequested).ConfigureAwait(false);
             var result = response.Result;
 
             // An upgrade-required response returns before the generic error notification, so only
@@ -52,7 +52,7 @@ namespace IxroTra.Commons.Services
                 return;
             }
 
-            bool hasError = NotifyIfErrorOccured(response.Key, identifier_, userRequested, "");
+            bool hasError = NotifyIfErrorOccured(response.Key, entityItemIdentifier, userRequested, "");
 
             // An empty or null result is treated as a failure and nothing is merged, so local
             // enterprises are never wiped by an empty response.

@@ -42,12 +42,12 @@ namespace IxroTra.Commons.Services
         {
             // Any identifier that is not an EntityItemIdentifier becomes null here and is passed
             // on as such.
-            var mobileResourceId = identifier as EntityItemIdentifier;
+            var entityItemIdentifier = identifier as EntityItemIdentifier;
             // The delay comes from the other-charge-item setting, so this sync can be throttled
             // apart from other entity syncs.
-            var response = await TryFetchRemoteEntities<IEnumerable<EvveRelDTO.OtherChargeItem>>(mobileResourceId, "otherChargeItems", AppSettingService.SyncDelay.OtherChargeItemSyncDelaySeconds, token, userRequested).ConfigureAwait(false);
+            var response = await TryFetchRemoteEntities<IEnumerable<EvveRelDTO.OtherChargeItem>>(entityItemIdentifier, "otherChargeItems", AppSettingService.SyncDelay.OtherChargeItemSyncDelaySeconds, token, userRequested).ConfigureAwait(false);
             var dtos = response.Result;
-            var syncError = NotifyIfErrorOccured(response.Key, mobileResourceId, userRequested, Strings.CommonStrings.SyncSchedule);
+            var syncError = NotifyIfErrorOccured(response.Key, entityItemIdentifier, userRequested, Strings.CommonStrings.SyncSchedule);
             // A failed fetch returns here without publishing the success event, so listeners only
             // hear about syncs that reached the server without error.
             if (syncError)
