@@ -49,7 +49,7 @@ namespace IxroTra.Commons.Services
             try
             {
                 // Fetch account status
-                var paymentKeysResponse = await TryFetchRemoteEntities<EvveRelDTO.StripeConnectAccountStatus>(
+                var accountStatusResponse = await TryFetchRemoteEntities<EvveRelDTO.StripeConnectAccountStatus>(
                     entityItemIdentifier: stripeConnectAccountStatusEntityIdentifier,
                     entityName: "accountStatus",
                     syncDelaySeconds: AppSettingService.SyncDelay.SignatureBillingSyncDelaySeconds,
@@ -62,11 +62,11 @@ namespace IxroTra.Commons.Services
                 // In demo mode the server fetch is still made, but its result is replaced by
                 // sample data. The error check below still uses the real response key, so a failed
                 // fetch yields null even in demo mode.
-                var remotePaymentKeysResult = AppSettingService.AppInDemoMode ? PrepareDemoStripeConnectAccountStatus(token) : paymentKeysResponse.Result;
+                var remoteAccountStatusResult = AppSettingService.AppInDemoMode ? PrepareDemoStripeConnectAccountStatus(token) : accountStatusResponse.Result;
 
                 // Log fetch errors
                 var hasSyncError = NotifyIfErrorOccured(
-                    paymentKeysResponse.Key,
+                    accountStatusResponse.Key,
                     stripeConnectAccountStatusEntityIdentifier,
                     userRequested: userRequested);
                 StripeConnectAccountStatus stripeConnectAccountStatus = null;
@@ -74,13 +74,13 @@ namespace IxroTra.Commons.Services
                 if (!hasSyncError)
                 {
                     // Handle no records
-                    if (remotePaymentKeysResult == null)
+                    if (remoteAccountStatusResult == null)
                     {
                         Logger.Log("[PULL.StripeConnectAccountStatus] StripeConnectAccountStatus not fetched");
                     }
                     else
                     {
-                        stripeConnectAccountStatus = StripeConnectAccountStatus.MapFromDto(remotePaymentKeysResult);
+                        stripeConnectAccountStatus = StripeConnectAccountStatus.MapFromDto(remoteAccountStatusResult);
                     }
                 }
                 // Unlike the other processors, the event fires on failure too, so subscribers must
@@ -101,16 +101,16 @@ namespace IxroTra.Commons.Services
 		{
 		    try
 		    {
-                var demoStripConnectAccountSt = new EvveRelDTO.StripeConnectAccountStatus();
-                demoStripConnectAccountSt.CompanyCode = "CCD";
-                demoStripConnectAccountSt.IsPaymentEnabled = true;
-                demoStripConnectAccountSt.IsPaidStatusValid = true;
+                var demoAccountStatus = new EvveRelDTO.StripeConnectAccountStatus();
+                demoAccountStatus.CompanyCode = "CCD";
+                demoAccountStatus.IsPaymentEnabled = true;
+                demoAccountStatus.IsPaidStatusValid = true;
             
-                return demoStripConnectAccountSt;
+                return demoAccountStatus;
             }
-            catch (Exception GetStripConnectAccountStatusException)
+            catch (Exception prepareDemoStripeConnectAccountStatusException)
             {
-                Logger.Log($"[Exception] In PrepareDemoStripeConnectAccountStatus method in StripeConnectAccountStatusSyncProcessor class - {GetStripConnectAccountStatusException.Message}");
+                Logger.Log($"[Exception] In PrepareDemoStripeConnectAccountStatus method in StripeConnectAccountStatusSyncProcessor class - {prepareDemoStripeConnectAccountStatusException.Message}");
                 return null;
             }
         }
