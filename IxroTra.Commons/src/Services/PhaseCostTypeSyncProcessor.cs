@@ -62,8 +62,8 @@ namespace IxroTra.Commons.Services
             var localPhaseList = await _phaseRepository.GetPhasesForJob(jobcodes, token);
             // A row counts as the same when job, phase and cost type codes all match. With no
             // local rows, every remote row is new.
-            var phasesNewToLocal = localPhaseList.Count > 0 ? remotePhaseList.Where(p => !localPhaseList.Any(r => r.JobCode == p.JobCode && r.PhaseCode == p.PhaseCode && r.JobCode == p.JobCode && r.CostTypeCode == p.CostTypeCode)).ToList() : remotePhaseList;
-            var phasesExistsInLocal = remotePhaseList.Where(p => localPhaseList.Any(r => r.JobCode == p.JobCode && r.PhaseCode == p.PhaseCode && r.JobCode == p.JobCode && r.CostTypeCode == p.CostTypeCode)).ToList();
+            var phasesNewToLocal = localPhaseList.Count > 0 ? remotePhaseList.Where(p => !localPhaseList.Any(r => r.JobCode == p.JobCode && r.PhaseCode == p.PhaseCode && r.CostTypeCode == p.CostTypeCode)).ToList() : remotePhaseList;
+            var phasesExistsInLocal = remotePhaseList.Where(p => localPhaseList.Any(r => r.JobCode == p.JobCode && r.PhaseCode == p.PhaseCode && r.CostTypeCode == p.CostTypeCode)).ToList();
            
             Logger.Log($"[PHASE.COSTTYPE.PULL] Count Info: {phasesNewToLocal.Count} new phases, {phasesExistsInLocal.Count} existing phases ");
             //Creating new phases
