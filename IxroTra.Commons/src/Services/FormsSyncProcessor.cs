@@ -254,8 +254,7 @@ namespace IxroTra.Commons.Services
                         var syncInfo = await _syncInfoRepository.Read(entityItemIdentifier.GetSyncKey(), cancellationToken);
                         if (syncInfo == null || syncInfo.SyncErrorCode != (int)HttpStatusCode.RequestEntityTooLarge)
                         {
-                            Task<PathResult?> task = _docsImagesCacheService.GetFilePathResultAsync(form, forHistory, cancellationToken);
-                            await task;
+                            await _docsImagesCacheService.GetFilePathResultAsync(form, forHistory, cancellationToken);
                         }
                     }
                     catch (OperationCanceledException ex)

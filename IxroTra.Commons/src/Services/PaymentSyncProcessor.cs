@@ -270,13 +270,13 @@ namespace IxroTra.Commons.Services
             }
         }
 
-        private async Task ProcessPushSuccess(EvveRelDTO.MobileResponse<Payment> paymentDTO, EntityItemIdentifier entityItemIdentifier, CancellationToken token)
+        private async Task ProcessPushSuccess(EvveRelDTO.MobileResponse<Payment> mobileResponse, EntityItemIdentifier entityItemIdentifier, CancellationToken token)
         {
             try
             {
 
                 Logger.Log("[PAYMENT.PUSH] Payment has been done successfully.");
-                EventAggregator.GetEvent<PaymentPostResponseEvent>().Publish(paymentDTO.Result);
+                EventAggregator.GetEvent<PaymentPostResponseEvent>().Publish(mobileResponse.Result);
             }
             catch (Exception processPushSuccessException)
             {
@@ -326,9 +326,9 @@ namespace IxroTra.Commons.Services
                     EventAggregator.GetEvent<PaymentStatusCheckSuccessfulEvent>().Publish(localPaymentStatus);
                 }
             }
-            catch (Exception fetchPaymentStatus)
+            catch (Exception getPaymentStatusException)
             {
-                Logger.Log($"[Exception] In FetchPaymentStatus method in PaymentSyncProcessor class - {fetchPaymentStatus.Message}");
+                Logger.Log($"[Exception] In FetchPaymentStatus method in PaymentSyncProcessor class - {getPaymentStatusException.Message}");
             }
         }
 

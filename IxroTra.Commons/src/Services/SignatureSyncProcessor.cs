@@ -146,13 +146,13 @@ public class SignatureSyncProcessor : BaseSyncProcessor<Signature>, ISignatureSy
         EventAggregator.GetEvent<EntityPostResponseEvent>().Publish(new EntityPostStateChanged(false, true, entityItemIdentifier));
     }
 
-    private async Task ProcessPushSuccess(MobileResponse<SignatureResponse> signatureDTO,
+    private async Task ProcessPushSuccess(MobileResponse<SignatureResponse> mobileResponse,
         Signature signaturePushed, EntityItemIdentifier entityItemIdentifier, CancellationToken token)
     {
         try
         {
             // Only status OK marks the record sent; any other status leaves it unchanged here.
-            if (signatureDTO.HttpStatusCode == HttpStatusCode.OK)
+            if (mobileResponse.HttpStatusCode == HttpStatusCode.OK)
             {
                 using (Logger.LogTimer("[DB_SIGNATURE_UPDATE]"))
                 {
