@@ -79,19 +79,19 @@ namespace IxroTra.Commons.Services
             // call blocks until its work order read finishes. There is one read per listed
             // purchase order.
             var workOrder = _workOrderRepository.Read(purchaseOrder.WorkOrderId, token).GetAwaiter().GetResult();
-            var workOrderCode = string.Empty;
+            var workOrderDescription = string.Empty;
             if (workOrder != null)
             {
                 // Job work orders show the job description and all others show the site name. A
                 // null Job or Site still yields " - " plus the code, because a null string
                 // concatenates as empty.
                 var name = workOrder.JobWorkOrder ? workOrder.Job?.JobDescription : workOrder.Site?.SiteName;
-                workOrderCode = name + " - " + workOrder.WorkOrderCode;
+                workOrderDescription = name + " - " + workOrder.WorkOrderCode;
             }
 
             // The server timestamp is shifted to local time before it is wrapped. With no server
             // timestamp, MinValue stands in as the last sync time.
-            var lastSync = purchaseOrder.ServerLastModified.HasValue
+            var serverLastModified = purchaseOrder.ServerLastModified.HasValue
                 ? new DateTimeOffset(purchaseOrder.ServerLastModified.Value.ToLocalTime())
                 : DateTimeOffset.MinValue;
 
@@ -101,10 +101,10 @@ namespace IxroTra.Commons.Services
                 purchaseOrder.WorkOrderId,
                 purchaseOrder.PurchaseOrderCode,
                 string.Format(TimekeepingLocalization.DateFormatWithDay, purchaseOrder.OrderDate),
-                workOrderCode,
+                workOrderDescription,
                 purchaseOrder.IsSynced,
                 SyncableEntityType.PurchaseOrder,
-                lastSync);
+                serverLastModified);
         }
         public async Task<bool> HasPendingPush(CancellationToken token = default)
         {

@@ -88,8 +88,7 @@ namespace IxroTra.Commons.Services
             // only call start push if we set the lock
             if (pushLockObtained)
             {
-                PushResult pushResult = await StartPushAsync(token);
-                return pushResult;
+                return await StartPushAsync(token);
             }
             else
             {
@@ -339,7 +338,7 @@ namespace IxroTra.Commons.Services
                 partialRetryCount
             ).ConfigureAwait(false);
 
-            IEnumerable<EvveRelDTO.SiteEquipment>? remoteSiteEquipmentBatchResult = siteEquipmentBatchResponse.Result as IEnumerable<EvveRelDTO.SiteEquipment>;
+            IEnumerable<EvveRelDTO.SiteEquipment>? remoteSiteEquipmentBatchResult = siteEquipmentBatchResponse.Result;
 
             bool batchSiteEquipment_hasError = NotifyIfErrorOccured(siteEquipmentBatchResponse.Key, siteEquipmentEntityIdentifier, userRequested);
 
