@@ -156,9 +156,8 @@ public class RestApiService : IRestApiService
                 lastSync = await SyncInfoService.GetLastSyncedTimeForKey(syncKey, cancellationToken);
             }
             // With no usable last sync time (null or DateTimeOffset.MinValue) a fixed early date
-            // is sent instead of omitting the parameter. The double negation reads the same as
-            // lastSync.HasValue.
-            if ((!!lastSync.HasValue && lastSync == DateTimeOffset.MinValue) || lastSync == null)
+            // is sent instead of omitting the parameter.
+            if ((lastSync.HasValue && lastSync == DateTimeOffset.MinValue) || lastSync == null)
             {
                 // Work orders and their children fall back first to the sync time stored for the
                 // item type as a whole, so a single work order not yet synced by itself still asks
