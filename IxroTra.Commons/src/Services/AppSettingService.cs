@@ -284,7 +284,7 @@ namespace IxroTra.Commons.Services
 
                 // Empty is stored as the all-zero Guid string, not removed, so the getter still
                 // returns Guid.Empty.
-                AppSettings.Set(CurrentUserGlobalUserIdKey.ToString(), value.ToString());
+                AppSettings.Set(CurrentUserGlobalUserIdKey, value.ToString());
             }
         }
 
@@ -333,7 +333,7 @@ namespace IxroTra.Commons.Services
             }
             set
             {
-                AppSettings.Set(PreviousUserGlobalUserIdKey.ToString(), value.ToString());
+                AppSettings.Set(PreviousUserGlobalUserIdKey, value.ToString());
             }
         }
 
