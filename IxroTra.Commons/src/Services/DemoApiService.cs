@@ -69,7 +69,7 @@ public class DemoApiService : IRestApiService
         return new MobileResponse<TModel>
         {
             HttpStatusCode = HttpStatusCode.OK,
-            Result = (TModel)result,
+            Result = result,
             SyncDate = DateTimeOffset.UtcNow
         };
     }
@@ -166,7 +166,7 @@ public class DemoApiService : IRestApiService
         return new MobileResponse<TModel>
         {
             HttpStatusCode = HttpStatusCode.OK,
-            Result = (TModel)result,
+            Result = result,
             SyncDate = DateTimeOffset.UtcNow
         };
     }
@@ -381,8 +381,7 @@ public class DemoApiService : IRestApiService
                     Guid.TryParse(entityItemIdentifier.ItemId, out Guid itemId))
                 {
                     // Returns straight away, skipping the shared return at the end.
-                    var temp = DemoWorkOrder.WorkOrderList.ToList();
-                    return (TModel)(object)temp.Where(l => l.Id == itemId).ToList();
+                    return (TModel)(object)DemoWorkOrder.WorkOrderList.Where(l => l.Id == itemId).ToList();
                 }
 
                 result = (TModel)DemoWorkOrder.WorkOrderList;
