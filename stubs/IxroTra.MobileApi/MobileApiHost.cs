@@ -55,12 +55,12 @@ public static class MobileApiHost
             catch (System.Text.Json.JsonException e) when (!http.Response.HasStarted)
             {
                 http.Response.Clear();
-                await ApiContext.Error(400, "The body is not valid JSON: " + e.Message).ExecuteAsync(http);
+                await ApiContext.Error(StatusCodes.Status400BadRequest, "The body is not valid JSON: " + e.Message).ExecuteAsync(http);
             }
             catch (Exception e) when (!http.Response.HasStarted)
             {
                 http.Response.Clear();
-                await Results.Json(new { message = e.Message, traceId = http.TraceIdentifier }, statusCode: 500).ExecuteAsync(http);
+                await Results.Json(new { message = e.Message, traceId = http.TraceIdentifier }, statusCode: StatusCodes.Status500InternalServerError).ExecuteAsync(http);
             }
         });
         ApiContext.UseRegionPrefix(app);

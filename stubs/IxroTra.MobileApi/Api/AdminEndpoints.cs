@@ -18,7 +18,7 @@ public static class AdminEndpoints
             var remote = context.HttpContext.Connection.RemoteIpAddress;
             return remote == null || IPAddress.IsLoopback(remote)
                 ? await next(context)
-                : ApiContext.Error(403, "Admin routes answer on loopback only.");
+                : ApiContext.Error(StatusCodes.Status403Forbidden, "Admin routes answer on loopback only.");
         });
 
         // A held route (the last segment of its path, "sites") answers once the test releases it,

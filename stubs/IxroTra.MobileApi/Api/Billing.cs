@@ -19,7 +19,7 @@ public static class Billing
                 var ctx = ApiContext.Of(http);
                 var workOrder = Store.FindById(store.List(ctx.EnterpriseId, "workOrders"), id);
                 return workOrder == null
-                    ? ApiContext.Error(404, $"Work order {id} not found")
+                    ? ApiContext.Error(StatusCodes.Status404NotFound, $"Work order {id} not found")
                     : MobileApiEndpoints.Json(Header(store, ctx.EnterpriseId, Store.Str(workOrder, "id")));
             }
         });
@@ -29,7 +29,7 @@ public static class Billing
             var ctx = ApiContext.Of(http);
             if (await MobileApiEndpoints.ReadBody(http.Request) is not JsonObject signature)
             {
-                return ApiContext.Error(400, "A signature is expected.");
+                return ApiContext.Error(StatusCodes.Status400BadRequest, "A signature is expected.");
             }
 
             lock (store.Sync)
@@ -51,7 +51,7 @@ public static class Billing
 
                 if (workOrderId == null)
                 {
-                    return ApiContext.Error(400, "The signature bills no known record.");
+                    return ApiContext.Error(StatusCodes.Status400BadRequest, "The signature bills no known record.");
                 }
 
                 var id = Guid.TryParse(Store.Str(signature, "signatureId"), out var given) ? given : Guid.NewGuid();
@@ -83,7 +83,7 @@ public static class Billing
             var ctx = ApiContext.Of(http);
             if (await MobileApiEndpoints.ReadBody(http.Request) is not JsonObject detail)
             {
-                return ApiContext.Error(400, "Payment details are expected.");
+                return ApiContext.Error(StatusCodes.Status400BadRequest, "Payment details are expected.");
             }
 
             lock (store.Sync)
@@ -108,7 +108,7 @@ public static class Billing
                 {
                     payment["paymentStatus"] = "PAYMENT_FAILED";
                     payment["description"] = "Work order not found";
-                    payment["syncErrorCode"] = 410;
+                    payment["syncErrorCode"] = StatusCodes.Status410Gone;
                     payment["syncErrorMessage"] = "Work order not found";
                     return MobileApiEndpoints.Json(payment);
                 }
@@ -118,7 +118,7 @@ public static class Billing
                     // Not connected to a payment account: nothing is charged and nothing is kept.
                     payment["paymentStatus"] = "PAYMENT_FAILED";
                     payment["description"] = "The payment account is not connected";
-                    payment["syncErrorCode"] = 402;
+                    payment["syncErrorCode"] = StatusCodes.Status402PaymentRequired;
                     payment["syncErrorMessage"] = "The payment account is not connected";
                     return MobileApiEndpoints.Json(payment);
                 }
@@ -140,7 +140,7 @@ public static class Billing
             {
                 var payment = FindPayment(store, ApiContext.Of(http).EnterpriseId, transactionId);
                 return payment == null
-                    ? ApiContext.Error(404, $"No payment {transactionId}")
+                    ? ApiContext.Error(StatusCodes.Status404NotFound, $"No payment {transactionId}")
                     : MobileApiEndpoints.Json(Store.Clone(payment));
             }
         });

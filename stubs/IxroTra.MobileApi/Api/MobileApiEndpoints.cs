@@ -94,7 +94,7 @@ public static class MobileApiEndpoints
             lock (store.Sync)
             {
                 var profile = ApiContext.Of(http).User["profile"];
-                return profile == null ? ApiContext.Error(404, "The user has no profile.") : Json(profile.DeepClone());
+                return profile == null ? ApiContext.Error(StatusCodes.Status404NotFound, "The user has no profile.") : Json(profile.DeepClone());
             }
         });
 
@@ -176,7 +176,7 @@ public static class MobileApiEndpoints
 
                 foreach (var id in ids.Where(id => !workOrders.Any(w => Store.SameId(id, Store.Str(w, "id")))))
                 {
-                    result.Add(new JsonObject { ["id"] = id, ["syncErrorCode"] = 410, ["syncErrorMessage"] = "Work order not found" });
+                    result.Add(new JsonObject { ["id"] = id, ["syncErrorCode"] = StatusCodes.Status410Gone, ["syncErrorMessage"] = "Work order not found" });
                 }
 
                 return Json(result);
@@ -276,7 +276,7 @@ public static class MobileApiEndpoints
             return Store.Clone(record);
         }
 
-        var conflict = new JsonObject { ["id"] = Store.Str(record, "id"), ["syncErrorCode"] = 409, ["syncErrorMessage"] = Locked };
+        var conflict = new JsonObject { ["id"] = Store.Str(record, "id"), ["syncErrorCode"] = StatusCodes.Status409Conflict, ["syncErrorMessage"] = Locked };
         if (record["workOrderId"] != null)
         {
             conflict["workOrderId"] = Store.Str(record, "workOrderId");
@@ -436,7 +436,7 @@ public static class MobileApiEndpoints
         var ctx = ApiContext.Of(http);
         if (await ReadBody(http.Request) is not JsonArray body)
         {
-            return ApiContext.Error(400, "A JSON list of records is expected.");
+            return ApiContext.Error(StatusCodes.Status400BadRequest, "A JSON list of records is expected.");
         }
 
         lock (store.Sync)
@@ -462,7 +462,7 @@ public static class MobileApiEndpoints
             var workOrder = Store.FindById(workOrders, Store.Str(item, "workOrderId"));
             if (workOrder == null || Store.Bool(workOrder, "deleted"))
             {
-                return Rejected(item, 410, "Work order not found");
+                return Rejected(item, StatusCodes.Status410Gone, "Work order not found");
             }
         }
 
@@ -479,12 +479,12 @@ public static class MobileApiEndpoints
                 }
             }
 
-            return Rejected(item, 410, "Deleted");
+            return Rejected(item, StatusCodes.Status410Gone, "Deleted");
         }
 
         if (existing != null && Store.Bool(existing, "locked"))
         {
-            return Rejected(item, 409, Locked);
+            return Rejected(item, StatusCodes.Status409Conflict, Locked);
         }
 
         if (existing != null && !Store.Bool(existing, "deleted"))
@@ -494,18 +494,18 @@ public static class MobileApiEndpoints
                 var owner = Store.Str(existing["technician"] as JsonObject, "technicianCode");
                 if (!string.IsNullOrEmpty(owner) && !Store.SameId(owner, ctx.TechnicianCode) && !ctx.HasAuthority("CanEditOtherTechs"))
                 {
-                    return Rejected(item, 400, $"Technician {ctx.TechnicianCode} cannot edit labor for other techs");
+                    return Rejected(item, StatusCodes.Status400BadRequest, $"Technician {ctx.TechnicianCode} cannot edit labor for other techs");
                 }
             }
 
             if (Store.Bool(existing, "billed") || Store.Bool(existing, "isBilled"))
             {
-                return Rejected(item, 412, "The record has been billed and can no longer be changed");
+                return Rejected(item, StatusCodes.Status412PreconditionFailed, "The record has been billed and can no longer be changed");
             }
 
             if (ChangedAfter(existing, item))
             {
-                return Rejected(item, 412, "The record changed on the server after this edit; pull it again");
+                return Rejected(item, StatusCodes.Status412PreconditionFailed, "The record changed on the server after this edit; pull it again");
             }
         }
 
@@ -522,7 +522,7 @@ public static class MobileApiEndpoints
         var ctx = ApiContext.Of(http);
         if (await ReadBody(http.Request) is not JsonArray body)
         {
-            return ApiContext.Error(400, "A JSON list of work orders is expected.");
+            return ApiContext.Error(StatusCodes.Status400BadRequest, "A JSON list of work orders is expected.");
         }
 
         lock (store.Sync)
@@ -534,25 +534,25 @@ public static class MobileApiEndpoints
                 var existing = Store.FindById(stored, Store.Str(item, "id"));
                 if (existing == null && !Store.Bool(item, "newWorkOrder"))
                 {
-                    result.Add(Rejected(item, 410, "Work order not found"));
+                    result.Add(Rejected(item, StatusCodes.Status410Gone, "Work order not found"));
                     continue;
                 }
 
                 if (existing != null && Store.Bool(existing, "locked"))
                 {
-                    result.Add(Rejected(item, 409, Locked));
+                    result.Add(Rejected(item, StatusCodes.Status409Conflict, Locked));
                     continue;
                 }
 
                 if (existing != null && (Store.Bool(existing, "complete") || Store.Bool(existing, "deleted")))
                 {
-                    result.Add(Rejected(item, 412, "The work order is closed on the server"));
+                    result.Add(Rejected(item, StatusCodes.Status412PreconditionFailed, "The work order is closed on the server"));
                     continue;
                 }
 
                 if (existing != null && ChangedAfter(existing, item))
                 {
-                    result.Add(Rejected(item, 412, "The work order changed on the server after this edit; pull it again"));
+                    result.Add(Rejected(item, StatusCodes.Status412PreconditionFailed, "The work order changed on the server after this edit; pull it again"));
                     continue;
                 }
 
@@ -618,7 +618,7 @@ public static class MobileApiEndpoints
         var ctx = ApiContext.Of(http);
         if (await ReadBody(http.Request) is not JsonObject upload)
         {
-            return ApiContext.Error(400, "A document upload is expected.");
+            return ApiContext.Error(StatusCodes.Status400BadRequest, "A document upload is expected.");
         }
 
         byte[] bytes;
@@ -628,12 +628,12 @@ public static class MobileApiEndpoints
         }
         catch (FormatException)
         {
-            return ApiContext.Error(400, "The document file is not base64.");
+            return ApiContext.Error(StatusCodes.Status400BadRequest, "The document file is not base64.");
         }
 
         if (bytes.Length > MaxDocumentBytes)
         {
-            return ApiContext.Error(413, "Document size exceeded 10mb.");
+            return ApiContext.Error(StatusCodes.Status413PayloadTooLarge, "Document size exceeded 10mb.");
         }
 
         lock (store.Sync)
@@ -641,7 +641,7 @@ public static class MobileApiEndpoints
             var workOrder = Store.FindById(store.List(ctx.EnterpriseId, "workOrders"), Store.Str(upload, "workOrderId"));
             if (workOrder == null || Store.Bool(workOrder, "deleted"))
             {
-                return ApiContext.Error(410, "Work order not found");
+                return ApiContext.Error(StatusCodes.Status410Gone, "Work order not found");
             }
 
             var documents = store.List(ctx.EnterpriseId, "documents");
@@ -675,12 +675,12 @@ public static class MobileApiEndpoints
             var record = Store.FindById(store.List(ApiContext.Of(http).EnterpriseId, list), id);
             if (record == null || Store.Bool(record, "deleted"))
             {
-                return ApiContext.Error(404, $"No {list} record {id}.");
+                return ApiContext.Error(StatusCodes.Status404NotFound, $"No {list} record {id}.");
             }
 
             var files = store.Root["files"] as JsonObject;
             var content = Store.Str(files, Store.Str(record, "id")) ?? Store.Str(files, Store.Str(record, "documentId") ?? string.Empty);
-            return content == null ? ApiContext.Error(404, $"No file is stored for {id}.") : Results.Text(content, "text/plain");
+            return content == null ? ApiContext.Error(StatusCodes.Status404NotFound, $"No file is stored for {id}.") : Results.Text(content, "text/plain");
         }
     }
 }
