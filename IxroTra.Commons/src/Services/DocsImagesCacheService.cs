@@ -107,7 +107,6 @@ public class DocsImagesCacheService(IFileCacheService fileCacheService, IDocumen
                 FileId = document.Id,
                 ForHistory = forHistory
             };
-            cacheFile.Extension = extension;
             return cacheFile;
         }
         else if (formDocumentModel is FormTemplate)
@@ -121,7 +120,6 @@ public class DocsImagesCacheService(IFileCacheService fileCacheService, IDocumen
                 FileId = formTemplate.Id,
                 ForHistory = forHistory
             };
-            cacheFile.Extension = extension;
             return cacheFile;
         }
         return null;
