@@ -62,14 +62,14 @@ namespace IxroTra.Commons.Services
         {
             var from = new Uri(fromPath, UriKind.Absolute);
             var to = new Uri(toPath, UriKind.Absolute);
-            var relativeUrl = from.MakeRelativeUri(to);
+            var relativeUri = from.MakeRelativeUri(to);
             // Both paths must be absolute, or the Uri constructors throw. The result stays escaped
             // (parentheses included) so it is valid inside an unquoted CSS url(), and separators
             // are converted to the platform's own.
-            var relativeUri = relativeUrl.OriginalString
+            var relativePath = relativeUri.OriginalString
                 .Replace("(", "%28").Replace(")", "%29")
                 .Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
-            return relativeUri;
+            return relativePath;
         }
 
         public virtual async Task<string> Save()
