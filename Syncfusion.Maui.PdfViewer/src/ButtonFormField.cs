@@ -120,7 +120,7 @@ namespace Syncfusion.Maui.PdfViewer
                     loadedButton.BorderWidth = widget.BorderWidth;
                     // The background is written when any channel is non-zero; a colour with all
                     // four channels zero keeps the existing brush.
-                    if (widget.BackgroundColor.Red != 0 || widget.BackgroundColor.Green != 0 || widget.BackgroundColor.Blue != 0 || widget.BackgroundColor.Alpha != 0)
+                    if (widget.BackgroundColor != null && (widget.BackgroundColor.Red != 0 || widget.BackgroundColor.Green != 0 || widget.BackgroundColor.Blue != 0 || widget.BackgroundColor.Alpha != 0))
                     {
                         loadedButton.BackBrush = new PdfSolidBrush(new PdfColor(widget.BackgroundColor.Red, widget.BackgroundColor.Green, widget.BackgroundColor.Blue));
                     }

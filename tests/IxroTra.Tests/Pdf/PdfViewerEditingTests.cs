@@ -188,6 +188,26 @@ public class PdfViewerEditingTests
         Assert.Equal("(Valve)", values["Kind"]);
         Assert.Matches(@"^\[?\(B\)\]?$", values["Parts"]);
         Assert.Equal("/High", values["Priority"]);
+
+        // A check box whose background colour is taken away is saved with its choice.
+        viewer.FormFields.OfType<CheckboxFormField>().Single().Widgets[0].BackgroundColor = null;
+        using var again = new MemoryStream();
+        viewer.SaveDocument(again);
+        var reopened = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(again.ToArray()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+        Assert.Equal("/Yes", reopened.AcroForm.Fields["Done"].Elements["/V"]?.ToString());
+
+        // So is a push button whose background colour is taken away (the "Name" field made a push button).
+        var form = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(PdfViewerHost.MakeFormPdf()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+        form.AcroForm.Elements.GetArray("/Fields").Elements.GetDictionary(0).Elements.SetName("/FT", "/Btn");
+        form.AcroForm.Elements.GetArray("/Fields").Elements.GetDictionary(0).Elements.SetInteger("/Ff", 1 << 16);
+        var buttonPdf = new MemoryStream();
+        form.Save(buttonPdf, false);
+        var buttons = await PdfViewerHost.ShowAsync(buttonPdf.ToArray(), 300, 400);
+        await PdfViewerHost.WaitUntil(() => buttons.FormFields.Count == 1);
+        buttons.FormFields.OfType<ButtonFormField>().Single().Widgets[0].BackgroundColor = null;
+        using var savedButton = new MemoryStream();
+        buttons.SaveDocument(savedButton);
+        Assert.Equal("Name", PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(savedButton.ToArray()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).AcroForm.Fields.Names.Single());
     }
 
     [Fact]
