@@ -114,6 +114,8 @@ namespace Syncfusion.Maui.PdfViewer
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
+            // The arrow is built again at the next draw, from the new size.
+            this.trianglePath = null;
             if (this.label != null)
             {
                 // Label font is half the view height, matching the button caption sizing.
@@ -151,8 +153,7 @@ namespace Syncfusion.Maui.PdfViewer
         protected override void OnDraw(ICanvas canvas, RectF dirtyRect)
         {
             base.OnDraw(canvas, dirtyRect);
-            // The arrow path is built once from the size at first draw and not rebuilt if the view
-            // later resizes.
+            // The arrow path is built from the size at the first draw after each resize.
             if (this.trianglePath == null)
             {
                 float padding = (float)(4 * AnnotationConstants.PageSizeMultiplier);

@@ -3,6 +3,7 @@ using PointerActions = Syncfusion.Maui.Core.Internals.PointerActions;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using IxroTra.Tests.App.JobHelpers;
+using IxroTra.Tests.Commons;
 
 namespace IxroTra.Tests.Pdf;
 
@@ -208,6 +209,19 @@ public class PdfViewerEditingTests
         using var savedButton = new MemoryStream();
         buttons.SaveDocument(savedButton);
         Assert.Equal("Name", PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(savedButton.ToArray()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).AcroForm.Fields.Names.Single());
+
+        // The combo box's arrow is drawn at its right end, also after the box is laid out again larger.
+        await PdfViewerHost.WaitUntil(() => PdfViewerHost.Descendants(viewer.DocumentView).OfType<ComboBoxWidgetView>().Any());
+        var comboView = PdfViewerHost.Descendants(viewer.DocumentView).OfType<ComboBoxWidgetView>().Single();
+        var arrows = new List<PathF>();
+        var (canvas, drawing) = Fake<ICanvas>.Create();
+        drawing.On(nameof(ICanvas.FillPath), args => { arrows.Add((PathF)args[0]); return null; });
+        foreach (var (width, height) in new[] { (100, 20), (200, 40) })
+        {
+            PdfViewerHost.Arrange(comboView, new Rect(comboView.X, comboView.Y, width, height));
+            ((IDrawable)comboView).Draw(canvas, new RectF(0, 0, width, height));
+            Assert.InRange(arrows[^1].Bounds.Right, width - 15, width);
+        }
     }
 
     [Fact]
