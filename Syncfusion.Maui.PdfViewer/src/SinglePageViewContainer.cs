@@ -649,8 +649,9 @@ namespace Syncfusion.Maui.PdfViewer
         private void ChangeCurrentPagesInLayout(int pageNumber)
         {
             // Stores the zero-based indexes of the previous, current and next pages. For example,
-            // page 5 gives 3, 4 and 5. On pages 1 and 2 the list is left as 0, 1, 2.
-            if (this.m_currentPagesInLayout != null && pageNumber > 2 && (pageNumber - 1) < this.m_viewportManager?.PageCount)
+            // page 5 gives 3, 4 and 5. On page 1 and on the last page the list is left as it is,
+            // since the views there are the same as on the page next to it.
+            if (this.m_currentPagesInLayout != null && pageNumber > 1 && pageNumber < this.m_viewportManager?.PageCount)
             {
                 this.m_currentPagesInLayout.Clear();
                 this.m_currentPagesInLayout.Add(pageNumber - 2);

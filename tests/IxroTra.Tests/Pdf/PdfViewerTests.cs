@@ -57,6 +57,37 @@ public class PdfViewerTests
     }
 
     [Fact]
+    public async Task In_single_page_layout_the_page_turned_to_shows_its_search_matches()
+    {
+        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakeTextPdf("Valve 1", "Valve 2", "Valve 3", "Valve 4", "Valve 5"), 300, 400);
+        viewer.PageLayoutMode = PageLayoutMode.Single;
+        PdfViewerHost.Arrange(viewer, new Rect(0, 0, 300, 400));
+        var pages = viewer.SinglePageViewContainer;
+        PdfPageView Shown() => pages.Children.OfType<SinglePageScrollView>().Select(s => s.Content).OfType<PdfPageView>().Single(p => p.PageNumber == viewer.PageNumber);
+        // With no platform there is no page-turn animation: the pages move at once, as after a scroll-head drag.
+        void Turn(Action turn)
+        {
+            pages.IsMovedByScrollHead = true;
+            turn();
+        }
+
+        for (int page = 2; page <= 5; page++)
+        {
+            Turn(viewer.GoToNextPage);
+            await PdfViewerHost.WaitUntil(() => viewer.PageNumber == page && Shown().IsContentRendered);
+        }
+        var result = await viewer.SearchTextAsync("valve");
+        Assert.Equal(5, result.TotalMatchesCount);
+
+        for (int page = 4; page >= 1; page--)
+        {
+            Turn(viewer.GoToPreviousPage);
+            await PdfViewerHost.WaitUntil(() => viewer.PageNumber == page && Shown().IsContentRendered);
+            Assert.True(Shown().IsSearchInProgress(), $"page {page} shows no search match");
+        }
+    }
+
+    [Fact]
     public async Task Zooming_scales_the_document_and_renders_the_pages_larger()
     {
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400), (300, 400)), 300, 400);
