@@ -373,15 +373,15 @@ namespace Syncfusion.Maui.PdfViewer
                     if (pdfViewer?.CustomStampViewDialog != null)
                     {
                         // The appearing event is raised before the dialog is shown so a handler
-                        // can set Cancel; the dialog is still marked as added even when cancelled,
-                        // so the next tap takes the toggle branch.
+                        // can set Cancel; the dialog is marked as added only when it is added, so
+                        // a tap after a cancelled one still adds it.
                         AnnotationModalViewAppearingEventArgs args = new AnnotationModalViewAppearingEventArgs(null);
                         pdfViewer.OnCustomStampModalViewAppearing(args);
                         if (!pdfViewer.CustomStampViewDialog.IsAddedInView)
                         {
-                            pdfViewer.CustomStampViewDialog.IsAddedInView = true;
                             if (!args.Cancel)
                             {
+                                pdfViewer.CustomStampViewDialog.IsAddedInView = true;
                                 pdfViewer.Children.Add(pdfViewer.CustomStampViewDialog);
                                 pdfViewer.CustomStampViewDialog.IsVisible = true;
                             }
