@@ -729,7 +729,7 @@ namespace IxroTra.Entityframework.Migrations
             modelBuilder.Entity("IxroTra.Entityframework.Entities.AlergyTechnicianApp", b =>
                 {
                     b.HasOne("IxroTra.Entityframework.Entities.Alergie", "Alergie")
-                        .WithMany("TechniciansAlergie")
+                        .WithMany()
                         .HasForeignKey("AlergyId")
                         .OnDelete(DeleteBehavior.Cascade)
                         .IsRequired();

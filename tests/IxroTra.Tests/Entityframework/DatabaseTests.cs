@@ -1,6 +1,8 @@
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
 using Prism.Container.DryIoc;
 using Prism.Ioc;
 using IxroTra.Commons.Interface;
@@ -59,6 +61,12 @@ public sealed class DatabaseTests : IDisposable
             foreach (var property in entityType.GetProperties())
                 Assert.Contains(property.GetColumnName(table), columns);
         }
+
+        // The model the migration records for itself keeps both links of a technician's allergy.
+        var migrations = ((DbContext)scope.Resolve<IDatabaseContext>()).GetService<IMigrationsAssembly>();
+        var target = migrations.CreateMigration(migrations.Migrations["20250129052205_InitialMigration"], "Microsoft.EntityFrameworkCore.Sqlite").TargetModel;
+        Assert.Contains(target.FindEntityType("IxroTra.Entityframework.Entities.AlergyTechnician")!.GetForeignKeys(),
+            fk => fk.PrincipalEntityType.Name == "IxroTra.Entityframework.Entities.Alergie");
     }
 
     [Fact]
