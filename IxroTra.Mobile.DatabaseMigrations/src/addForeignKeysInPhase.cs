@@ -47,6 +47,10 @@ namespace IxroTra.Mobile.Database.Migrations
                     table.PrimaryKey("PK_Phase", x => x.Id);
                 });
 
+			// The old Phase rows are copied in before Phase is dropped below. The old key PhaseCode
+			// also fills Id, and the columns the old table lacks but that can't be NULL start at 0.
+			migrationBuilder.Sql(@"INSERT INTO temp_Phase(Id, PhaseCode, CostTypeCode, JobCode, Description, IsDeleted, IsPendingDelete, IsSoftDelete, IsSynced, Plan, SortOrder, Mile) SELECT PhaseCode, PhaseCode, CostTypeCode, JobCode, Description, 0, 0, 0, 0, 0, 0, 0 FROM Phase;");
+
 			// This first work order copy holds the rows while the old WorkOrder and Phase tables
 			// are dropped.
 			migrationBuilder.CreateTable(
