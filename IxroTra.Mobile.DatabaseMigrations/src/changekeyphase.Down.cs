@@ -30,11 +30,12 @@ namespace IxroTra.Mobile.Database.Migrations
                     table.PrimaryKey("PK_Phase", x => x.JobCode);
                 });
 
-            // SELECT * copies by position, so the live Phase table must list its columns in the
-            // same order as temp_Phase declares them. With JobCode as the primary key, two rows
-            // sharing a JobCode, or a row with a null JobCode, make the insert fail and stop the
-            // migration.
-            migrationBuilder.Sql("INSERT INTO temp_Phase SELECT * FROM Phase;");
+            // The columns are named on both sides, since the live Phase table holds them in
+            // another order and calls CostType CostTypeCode. ContractItem has no source and stays
+            // NULL, and CompanyCode, which can't be NULL, gets 0. With JobCode as the primary key,
+            // two rows sharing a JobCode, or a row with a null JobCode, make the insert fail and
+            // stop the migration.
+            migrationBuilder.Sql("INSERT INTO temp_Phase(JobCode, PhaseCode, Description, CostType, Status, CompanyCode) SELECT JobCode, PhaseCode, Description, CostTypeCode, Status, 0 FROM Phase;");
 
             // Phase is dropped only after its rows are copied. If the copy throws, the migration
             // stops here and Phase is left in place.
@@ -137,7 +138,7 @@ namespace IxroTra.Mobile.Database.Migrations
             // The column list is written out on both sides, so column order in the old WorkOrder
             // table does not matter. Every column named in the SELECT must still exist in the old
             // table, or the statement fails.
-            migrationBuilder.Sql("INSERT INTO temp_WorkOrder(Id, AssignedToWorkOrder, BlankPriceType, CompanyCode, Complete, ContactName, ContactPhone, CostCenter, CustomerBlank, CustomerCode, Description, Excluded, FixedPriceType, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, IsSynced, JobCode, JobSiteId, JobWorkOrder, LastModified, PhaseJobCode, PriceType, PriorityCode, PriorityColor, PriorityDescription, ProjectedHours, Proposed, ReleaseHold, SendErrorText, SiteCode, StatusCode, StatusFlag, SummaryNote, SyncErrorCode, SyncErrorMessage, UpdateCustomer, UpdateStatus, WorkOrderCode) SELECT Id, AssignedToWorkOrder, BlankPriceType, CompanyCode, Complete, ContactName, ContactPhone, CostCenter, CustomerBlank, CustomerCode, Description, Excluded, FixedPriceType, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, IsSynced, JobCode, JobSiteId, JobWorkOrder, LastModified, (SELECT p.JobCode FROM Phase p WHERE p.PhaseCode = PhaseCode) as PhaseJobCode, PriceType, PriorityCode, PriorityColor, PriorityDescription, ProjectedHours, Proposed, ReleaseHold, SendErrorText, SiteCode, StatusCode, StatusFlag, SummaryNote, SyncErrorCode, SyncErrorMessage, UpdateCustomer, UpdateStatus, WorkOrderCode FROM WorkOrder;");
+            migrationBuilder.Sql("INSERT INTO temp_WorkOrder(Id, AssignedToWorkOrder, BlankPriceType, CompanyCode, Complete, ContactName, ContactPhone, CostCenter, CustomerBlank, CustomerCode, Description, Excluded, FixedPriceType, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, IsSynced, JobCode, JobSiteId, JobWorkOrder, LastModified, PhaseJobCode, PriceType, PriorityCode, PriorityColor, PriorityDescription, ProjectedHours, Proposed, ReleaseHold, SendErrorText, SiteCode, StatusCode, StatusFlag, SummaryNote, SyncErrorCode, SyncErrorMessage, UpdateCustomer, UpdateStatus, WorkOrderCode) SELECT Id, AssignedToWorkOrder, BlankPriceType, CompanyCode, Complete, ContactName, ContactPhone, CostCenter, CustomerBlank, CustomerCode, Description, Excluded, FixedPriceType, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, IsSynced, JobCode, JobSiteId, JobWorkOrder, LastModified, (SELECT p.JobCode FROM Phase p WHERE p.PhaseCode = WorkOrder.PhaseCode) as PhaseJobCode, PriceType, PriorityCode, PriorityColor, PriorityDescription, ProjectedHours, Proposed, ReleaseHold, SendErrorText, SiteCode, StatusCode, StatusFlag, SummaryNote, SyncErrorCode, SyncErrorMessage, UpdateCustomer, UpdateStatus, WorkOrderCode FROM WorkOrder;");
 
             // WorkOrder is dropped only after the copy. Dropping it also drops its old indexes,
             // which frees their names for the CreateIndex calls below.
