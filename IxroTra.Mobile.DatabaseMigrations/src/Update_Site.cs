@@ -80,19 +80,50 @@ namespace IxroTra.Mobile.Database.Migrations
         }
 
         /// <summary>
-        /// Reverses the column changes without rebuilding the table. The three added columns are
-        /// removed, and Status is renamed back to ContactName, so whatever Status holds when this
-        /// runs becomes the ContactName value.
+        /// Reverses the column changes by rebuilding the table, as Up does, since SQLite can't drop
+        /// a column. The three added columns are left out, and Status is copied into ContactName,
+        /// so whatever Status holds when this runs becomes the ContactName value.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Dropping a column discards its data. Running Up again afterwards fills AlertNote,
-            // CompanyCode and CustomerCode with NULL, not with the values they held before.
-            migrationBuilder.DropColumn("AlertNote", "Site");
-            migrationBuilder.DropColumn("CompanyCode", "Site");
-            migrationBuilder.DropColumn("CustomerCode", "Site");
+            migrationBuilder.CreateTable(
+                "temp_Site",
+                table => new
+                {
+                    SiteCode = table.Column<string>(nullable: false),
+                    Address1 = table.Column<string>(nullable: true),
+                    Address2 = table.Column<string>(nullable: true),
+                    City = table.Column<string>(nullable: true),
+                    ContactName = table.Column<string>(nullable: true),
+                    HasSendError = table.Column<bool>(nullable: false),
+                    IsDeleted = table.Column<bool>(nullable: false),
+                    IsPendingDelete = table.Column<bool>(nullable: false),
+                    IsPendingSend = table.Column<bool>(nullable: false),
+                    IsSoftDelete = table.Column<bool>(nullable: false),
+                    LastModified = table.Column<DateTime>(nullable: true),
+                    Latitude = table.Column<decimal>(nullable: false),
+                    Longitude = table.Column<decimal>(nullable: false),
+                    Phone = table.Column<string>(nullable: true),
+                    SendErrorText = table.Column<string>(nullable: true),
+                    ServerLastModified = table.Column<DateTime>(nullable: true),
+                    SiteName = table.Column<string>(nullable: true),
+                    State = table.Column<string>(nullable: true),
+                    SyncErrorCode = table.Column<int>(nullable: false),
+                    SyncErrorMessage = table.Column<string>(nullable: true),
+                    ZipCode = table.Column<string>(nullable: true)
+                },
+                constraints: table => { table.PrimaryKey("PK_Site", x => x.SiteCode); });
 
-            migrationBuilder.RenameColumn("Status", "Site", "ContactName");
+            // Leaving AlertNote, CompanyCode and CustomerCode out of the copy discards their data.
+            // Running Up again afterwards fills them with NULL, not with the values they held
+            // before.
+            migrationBuilder.Sql("INSERT INTO temp_Site(SiteCode, Address1, Address2, City, ContactName, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, LastModified," +
+                "Latitude, Longitude, Phone, SendErrorText, ServerLastModified, SiteName, State, SyncErrorCode, SyncErrorMessage, ZipCode) SELECT SiteCode, Address1, Address2, City, Status, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, LastModified, " +
+                "Latitude, Longitude, Phone, SendErrorText, ServerLastModified, SiteName, State, SyncErrorCode, SyncErrorMessage, ZipCode FROM Site;");
+
+            migrationBuilder.DropTable("Site");
+
+            migrationBuilder.RenameTable("temp_Site", newName: "Site");
         }
 
         /// <summary>
