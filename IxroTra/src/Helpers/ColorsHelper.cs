@@ -12,10 +12,7 @@ namespace IxroTra.Helpers
 
         public static Microsoft.Maui.Graphics.Color BritetecBlueDark => Microsoft.Maui.Graphics.Color.FromArgb("#004F83");
 
-        /// <summary>
-        /// Built from an empty string, so this value depends on how FromArgb treats empty input.
-        /// </summary>
-        public static Microsoft.Maui.Graphics.Color BritetecBlueMedium => Microsoft.Maui.Graphics.Color.FromArgb("");
+        public static Microsoft.Maui.Graphics.Color BritetecBlueMedium => Microsoft.Maui.Graphics.Color.FromArgb("#005F9E");
 
         /// <summary>
         /// Same value as BritetecGreen700; changing one does not change the other.
