@@ -121,8 +121,8 @@ public partial class CreateNewWOLandingPage : BasePage
     private void SearchCancelling(object sender, EventArgs e)
     {
         MainSearchBar.Unfocus();
-        viewModel.ClearUpBeforeNavigation();
-        viewModel.GoBackCommand?.Execute(null);
+        ViewModel.ClearUpBeforeNavigation();
+        ViewModel.GoBackCommand?.Execute(null);
     }
 
     private void SearchBarTextChanged(object sender, EventArgs e)

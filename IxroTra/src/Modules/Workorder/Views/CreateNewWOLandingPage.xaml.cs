@@ -61,6 +61,7 @@ public partial class CreateNewWOLandingPage : BasePage
 
     private void DetachEvents()
     {
+        if (ViewModel is null) return;
         ViewModel.DialerOpened -= Handle_DialerOpened;
         SearchBar.TextChanged -= SearchTextChanged;
 
