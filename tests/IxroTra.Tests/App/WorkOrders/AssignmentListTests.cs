@@ -7,6 +7,7 @@ using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
+using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.ListView;
@@ -117,6 +118,22 @@ public class AssignmentListTests
             Assert.True(await DemoApp.WaitAsync(() => !list.ItemList.Contains(item), 20));
             // Once saved, the card is back in place and its undo strip is gone.
             Assert.True(await DemoApp.WaitAsync(() => !undo.IsVisible, 5));
+
+            // On the other assignments list the done card's switch marks it not done, and its undo
+            // strip says so.
+            jobs.Menu.NavigateCommand.Execute(IxroTraLocalization.HamburgerMenu_OtherAssignments);
+            Assert.True(await DemoApp.WaitAsync(() => jobs.App.CurrentPage is AssignmentLandingPage { BindingContext: AssignmentLandingViewModel { IsLoadingOpenAssignments: false } }));
+            var otherPage = (AssignmentLandingPage)jobs.App.CurrentPage;
+            var other = (AssignmentLandingViewModel)otherPage.BindingContext;
+            Assert.True(await DemoApp.WaitAsync(() => other.ItemList.Any(i => i.Assignment.Id == item.Assignment.Id)));
+            var doneCard = otherPage.FindByName<SfListView>("AssignmentsList").Find<CollectionView>().Row(other.ItemList.First(i => i.Assignment.Id == item.Assignment.Id));
+            var doneSwitch = doneCard.Find<SfSwitch>();
+            ((Grid)doneSwitch.Parent).Children.OfType<Grid>().Single().Tap();
+            Assert.False(doneSwitch.IsOn);
+            var undoStrip = ((Grid)doneCard).Children.OfType<Grid>().First();
+            Assert.True(undoStrip.IsVisible);
+            Assert.Contains(undoStrip.Descendants().OfType<Label>(), l => l.Text == WorkOrderLocalization.Assignment_UnDoneMessage_WithUndoOption);
+            Assert.True(await DemoApp.WaitAsync(() => !repository.Read(item.Assignment.Id).Result.IsDone, 20));
         }
         finally
         {

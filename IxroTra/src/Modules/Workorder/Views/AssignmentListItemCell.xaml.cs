@@ -128,7 +128,7 @@ public partial class AssignmentListItemCell : IDisposable
     BindableProperty.Create(
         nameof(IsLoadingOpenAssignments),
         typeof(bool),
-        typeof(AssignmentListItemCell));
+        typeof(AssignmentListItemCell), true, propertyChanged: IsLoadingOpenAssignmentsChanged);
     public bool IsLoadingOpenAssignments
     {
         get => (bool)GetValue(IsLoadingOpenAssignmentsProperty);
