@@ -64,6 +64,22 @@ public class SiteEquipmentJobTests : IDisposable
         await edit.RightButtonCommand.ExecuteAsync(null);
         await session.WaitForPageAsync<SiteEquipmentListPage>();
         Assert.Equal("North roof", (await repository.GetSiteEquipmentForSite(siteCode)).Single(e => e.SiteEquipmentCode == "RTU-1").Location);
+
+        // The added piece, which has no make: its make list opened and left with the back button,
+        // nothing chosen, leaves it on its page with still no make and nothing to save.
+        await WorkOrderSession.WaitForAsync(() => list.CanNavigate, c => c);
+        list.OpenDetailsCommand.Execute(list.ItemList.Single(e => e.ItemCode == "EF-1"));
+        var fanPage = await session.WaitForPageAsync<ViewSiteEquipmentPage>();
+        var fan = (ViewSiteEquipmentViewModel)fanPage.BindingContext;
+        await WorkOrderSession.WaitForAsync(() => fan.SiteEquipmentCode, c => c == "EF-1");
+        fanPage.TapCommand(fan.MakeTappedCommand);
+        var makesPage = await session.WaitForPageAsync<SelectionListPage>();
+        var makes = (SelectionListViewModel)makesPage.BindingContext;
+        await WorkOrderSession.WaitForAsync(() => makes.ItemSource, s => s is not null);
+        makesPage.SendBackButtonPressed();
+        Assert.Same(fanPage, await session.WaitForPageAsync<ViewSiteEquipmentPage>());
+        Assert.True(string.IsNullOrEmpty(fan.Make));
+        Assert.False(fan.CanSave);
     }
 
     [RetryFact]

@@ -676,7 +676,7 @@ namespace IxroTra.Modules.SiteEquipments.ViewModels
                             Model = string.Empty;
                         }
                     }
-                    else
+                    else if (selectedListParameter.InitialSelectedItems is not null)
                     {
                         // With no returned selection but an initial item present, Make and Model
                         // are restored from that initial item.
