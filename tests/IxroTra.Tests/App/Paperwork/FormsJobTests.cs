@@ -1,11 +1,15 @@
 using IxroTra.Commons.Interface;
+using IxroTra.Commons.PubSubEvents;
+using IxroTra.Models;
 using IxroTra.Modules.Forms.ViewModels;
 using IxroTra.Modules.Forms.Views;
+using IxroTra.Modules.Workorder.Views;
 using IxroTra.Strings;
 using IxroTra.Tests.App.JobHelpers;
 using IxroTra.Tests.Pdf;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
+using Prism.Events;
 using Syncfusion.Maui.PdfViewer;
 
 namespace IxroTra.Tests.App.Paperwork;
@@ -57,5 +61,19 @@ public class FormsJobTests : IDisposable
         using var pdf = UglyToad.PdfPig.PdfDocument.Open(cached.FilePath);
         Assert.Contains("Dana Reyes", pdf.GetPage(1).Text);
         Assert.False(pdf.TryGetForm(out var form) && form.Fields.Count > 0, "the form is not flattened");
+
+        // The work order deleted on the server, as its pull reports it, while the forms list shows
+        // again after the form: one alert. Deleted again once the user is back on the work order
+        // (its page, opened before the session's alerts, shows its alert on the window): the
+        // closed forms list shows none.
+        var events = session.Resolve<IEventAggregator>().GetEvent<WorkOrderDeletedEvent>();
+        var deleted = new WorkOrder { Id = landing.WorkOrderId, WorkOrderCode = "1001", IsDeleted = true };
+        var message = string.Format(WorkOrderLocalization.WorkOrder_Deleted_Message, "1001");
+        events.Publish(deleted);
+        Assert.Equal(1, await UserSteps.WaitForAsync(() => session.Shown.Count(m => m == message), c => c > 1, TimeSpan.FromSeconds(5)));
+        landingPage.SendBackButtonPressed();
+        await session.WaitForPageAsync<WorkOrderDetailPage>();
+        events.Publish(deleted);
+        Assert.Equal(1, await UserSteps.WaitForAsync(() => session.Shown.Count(m => m == message), c => c > 1, TimeSpan.FromSeconds(5)));
     }
 }

@@ -238,6 +238,7 @@ namespace IxroTra.Modules.Forms.ViewModels
         public override void OnNavigatedFrom(INavigationParameters parameters)
         {
             base.OnNavigatedFrom(parameters);
+            EventAggregator.GetEvent<WorkOrderDeletedEvent>().Unsubscribe(WorkOrderDeletedPopup());
         }
 
         protected override Type SyncingContentType => typeof(FormTemplate);
