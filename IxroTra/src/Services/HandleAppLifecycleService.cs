@@ -456,13 +456,19 @@ namespace IxroTra.Services
                     // logs out and clears the user id, and later ones find Guid.Empty and skip
                     // both the second logout and the popup.
                     await _syncFailedSemaphore.WaitAsync();
-                    if (_appSettingsService.CurrentUserGlobalUserId != Guid.Empty)
+                    try
                     {
-                        await OnLogout();
-                        List<AlertButton> buttonList = new List<AlertButton>() { new AlertButton { ButtonName = IxroTraLocalization.Ok_AllCaps, ButtonType = AlertButtonType.DEFAULT } };
-                        await _alertPopupService.DisplayAlertPoup(IxroTraLocalization.NotAuthorizedTitle, IxroTraLocalization.NotAuthorizedText, buttonList);
+                        if (_appSettingsService.CurrentUserGlobalUserId != Guid.Empty)
+                        {
+                            await OnLogout();
+                            List<AlertButton> buttonList = new List<AlertButton>() { new AlertButton { ButtonName = IxroTraLocalization.Ok_AllCaps, ButtonType = AlertButtonType.DEFAULT } };
+                            await _alertPopupService.DisplayAlertPoup(IxroTraLocalization.NotAuthorizedTitle, IxroTraLocalization.NotAuthorizedText, buttonList);
+                        }
                     }
-                    _syncFailedSemaphore.Release();
+                    finally
+                    {
+                        _syncFailedSemaphore.Release();
+                    }
                 }
                 // An authentication failure still falls through here, but after logout the list is
                 // empty, so no entry matches.
