@@ -106,9 +106,9 @@ namespace IxroTra.Entityframework.Repositories
         }
         /// <summary>
         /// Upsert keyed on SiteCode under the transition lock. A delete only wins when it is at
-        /// least as new as the stored row. Otherwise the incoming item replaces the stored row as a
-        /// whole. Exceptions are logged and swallowed, and the method returns 0 whatever the
-        /// outcome.
+        /// least as new as the stored row, and an older delete leaves the row as stored. Otherwise
+        /// the incoming item replaces the stored row as a whole. Exceptions are logged and
+        /// swallowed, and the method returns 0 whatever the outcome.
         /// </summary>
         public override async Task<int> Update(Site item, CancellationToken token)
         {
@@ -136,15 +136,14 @@ namespace IxroTra.Entityframework.Repositories
                         {
                             // Example: stored LastModified 10:00 and an incoming delete at 10:00
                             // or later marks the stored row deleted and copies the incoming time.
-                            // An incoming delete older than 10:00 falls to the else branch and is
-                            // written as sent.
+                            // An incoming delete older than 10:00 changes nothing.
                             if (item.IsDeleted && item.LastModified >= existing.LastModified)
                             {
                                 existing.IsDeleted = true;
                                 existing.LastModified = item.LastModified;
                                 dbContext.Sites.Update(existing);
                             }
-                            else
+                            else if (!(item.IsDeleted && item.LastModified < existing.LastModified))
                             {
                                 dbContext.Sites.Update(item);
                             }
