@@ -47,9 +47,9 @@ public class MaterialMarkupRepository(ILogger logger, IDependencyResolver depend
         }
         catch (Exception e)
         {
-            // Any failure is logged by message only and swallowed, so callers never see an
-            // exception.
+            // Any failure is logged by message and rethrown, so callers see the failed upsert.
             _logger.Log(e.Message);
+            throw;
         }
     }
 
