@@ -19,7 +19,7 @@ public class EntityItemIdentifier
     }
 
     /// <summary>
-    /// The parent id is set to the work order, but ParentItemType keeps its default.
+    /// The parent is the assignment's work order, as for labor and the other work order records.
     /// </summary>
     public EntityItemIdentifier(Assignment assignment)
     {
@@ -30,6 +30,7 @@ public class EntityItemIdentifier
         ItemId = assignment.Id.ToString();
         ItemType = EntityItemType.Assignment;
         ParentId = assignment.WorkOrderId.ToString();
+        ParentItemType = EntityItemType.WorkOrder;
     }
 
     /// <summary>
