@@ -28,8 +28,9 @@ namespace IxroTra.Mobile.Common.Services.Navigation
                 foreach(var param in parameters)
                 {
                     // Prism's internal "__NavigationMode" entry is dropped so it is not serialised
-                    // into the stored query string.
-                    if (param.Key != "__NavigationMode")
+                    // into the stored query string, and with removeStateRestore the
+                    // ShouldRestoreState entry too.
+                    if (param.Key != "__NavigationMode" && !(removeStateRestore && param.Key == NavParams.ShouldRestoreState))
                     {
                         newParams.Add(param.Key, param.Value);
                     }
@@ -46,8 +47,8 @@ namespace IxroTra.Mobile.Common.Services.Navigation
 
 		public void RemoveStateRestoreParam()
 		{
-			// The parameters are rebuilt from the stored query string and re-serialised. The
-			// removeStateRestore argument is not read by UpdateQueryParams.
+			// The parameters are rebuilt from the stored query string and re-serialised without
+			// the ShouldRestoreState entry.
 			var navParams = new NavigationParameters(QueryParams);
 			UpdateQueryParams(navParams, true);
 		}
