@@ -67,20 +67,20 @@ namespace IxroTra.Mobile.Common.Sync.Processors
         {
             PushResult pushResult = null;
 
-            // Runs outside the try, so an exception here or from the connection check leaves the
-            // lock held and later pushes return NotAttempted.
-            var dirtyEntities = await CheckedGetRecordsPendingPush(token).ConfigureAwait(false);
-            if (!dirtyEntities.Any())
-                return FinishPush(PushResultType.NotAttempted, FormatTaggedMessage("PUSH", "No dirty entities to push"));
-
-            // Uses CancellationToken.None, so cancelling the push does not interrupt the
-            // connectivity probe.
-            bool onLine = await TeamConnectionService.CheckConnectionForPortal(CancellationToken.None).ConfigureAwait(false);
-            if (!onLine)
-                return FinishPush(PushResultType.NotAttempted, FormatTaggedMessage("PUSH", "Offline. Push aborted."));
-
             try
             {
+                // Runs inside the try, so an exception here or from the connection check goes to
+                // the catch blocks, which release the lock.
+                var dirtyEntities = await CheckedGetRecordsPendingPush(token).ConfigureAwait(false);
+                if (!dirtyEntities.Any())
+                    return FinishPush(PushResultType.NotAttempted, FormatTaggedMessage("PUSH", "No dirty entities to push"));
+
+                // Uses CancellationToken.None, so cancelling the push does not interrupt the
+                // connectivity probe.
+                bool onLine = await TeamConnectionService.CheckConnectionForPortal(CancellationToken.None).ConfigureAwait(false);
+                if (!onLine)
+                    return FinishPush(PushResultType.NotAttempted, FormatTaggedMessage("PUSH", "Offline. Push aborted."));
+
                 pushResult = await PushRecordCollection(dirtyEntities, token);
                 // Released only after PushRecordCollection returns; if it throws, the catch blocks
                 // release the lock instead.
