@@ -72,6 +72,10 @@ namespace IxroTra.Mobile.WorkOrderModule.Services
 				}
 			}
 
+			// removeCurrentPage drops the current entry too, as the "../" route drops its page.
+			if (removeCurrentPage && _navigationStack.Count > 0)
+				_navigationStack.Pop();
+
 			_navigationStack.Push(new NavigationStackItem
 			(
                 "WorkOrderDetailPage",
@@ -85,8 +89,9 @@ namespace IxroTra.Mobile.WorkOrderModule.Services
 			await Device.InvokeOnMainThreadAsync(async () =>
 			{
 				await PrismNavigationService.NavigateAsync(
-                            "WorkOrderDetailPage",
-                            navigationParameters
+                            removeCurrentPage ? "../WorkOrderDetailPage" : "WorkOrderDetailPage",
+                            navigationParameters,
+                            isFullModal ? true : (bool?)null
 				);
 			});
 		}

@@ -1066,6 +1066,12 @@ public class TeamNavigationService : ITeamNavigationService
             }
         }
 
+        // removeCurrentPage drops the current entry too, as the "../" route drops its page.
+        if (removeCurrentPage && _navigationStack.Any())
+        {
+            _navigationStack.Pop();
+        }
+
         // Recorded before the navigation attempt, so the entry stays even if navigation throws.
         _navigationStack.Push(new NavigationStackItem("WorkOrderDetailPage", navigationParameters));
 
@@ -1075,7 +1081,8 @@ public class TeamNavigationService : ITeamNavigationService
             // from other threads, for example deep-link handling.
             await MainThreadHelper.InvokeOnMainThreadAsync(async () =>
             {
-                await PrismNavigationService.NavigateAsync("WorkOrderDetailPage", navigationParameters);
+                await PrismNavigationService.NavigateAsync(removeCurrentPage ? "../WorkOrderDetailPage" : "WorkOrderDetailPage",
+                    isFullModal ? navigationParameters.AddModalNav() : navigationParameters);
             });
         }
         catch (Exception)
