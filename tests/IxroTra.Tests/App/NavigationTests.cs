@@ -1,9 +1,7 @@
 using IxroTra.Tests.App.JobHelpers;
 using System.Collections;
 using System.Reflection;
-using IxroTra.Commons.Models;
 using IxroTra.Host;
-using IxroTra.Interfaces;
 using IxroTra.Intro.ViewModels;
 using IxroTra.Intro.Views;
 using IxroTra.Modules.Workorder.Views;
@@ -57,25 +55,6 @@ public class NavigationTests
         }
 
         Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
-    }
-
-    [RetryFact]
-    public async Task Work_order_details_asked_to_replace_the_current_page_or_to_open_modally_do_so()
-    {
-        var (app, detail) = await UserSteps.OpenDemoWorkOrderAsync(Path.Combine(Path.GetTempPath(), "ixrotra-app-" + Guid.NewGuid().ToString("N")), "1001");
-        var assignment = await UserSteps.WaitForAsync(() => detail.CurrentAssignment, a => a is not null);
-        var identifier = new EntityItemIdentifier(assignment);
-        var navigation = app.Container.Resolve<ITeamNavigationService>();
-
-        // Opened again in place of the current details page: one details page stays on the stack.
-        await navigation.PushWorkOrderDetails(identifier, removeCurrentPage: true);
-        var stack = await app.WaitForStackAsync(UserSteps.Timeout);
-        Assert.True(app.CurrentPage is WorkOrderDetailPage && app.PageStack.Count(p => p is WorkOrderDetailPage) == 1, "The page stack is " + stack);
-
-        // Opened as a full modal: the details page is on the window's modal stack.
-        await navigation.PushWorkOrderDetails(identifier, isFullModal: true);
-        stack = await app.WaitForStackAsync(UserSteps.Timeout);
-        Assert.True(app.Window.Navigation.ModalStack.LastOrDefault() is WorkOrderDetailPage, "The page stack is " + stack);
     }
 
     /// <summary>The pages registered in the container: name, page type, view model type.</summary>

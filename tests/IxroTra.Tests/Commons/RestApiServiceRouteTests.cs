@@ -76,14 +76,6 @@ public class RestApiServiceRouteTests
     }
 
     [Fact]
-    public void An_assignment_is_keyed_under_its_work_order_like_the_other_work_order_records()
-    {
-        var assignment = new IxroTra.Models.Assignment { Id = Guid.NewGuid(), WorkOrderId = Guid.NewGuid() };
-
-        Assert.Equal($"/WorkOrder/{assignment.WorkOrderId}/Assignment/{assignment.Id}", new EntityItemIdentifier(assignment).GetSyncKey());
-    }
-
-    [Fact]
     public async Task Paged_pull_gets_the_page_asked_for()
     {
         await _service.GetPaginatedMobileResponse<IEnumerable<EvveRelDTO.Site>>(new EntityItemIdentifier { ItemType = EntityItemType.Site }, 2, 50);

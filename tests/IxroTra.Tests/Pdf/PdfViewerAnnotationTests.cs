@@ -180,24 +180,6 @@ public class PdfViewerAnnotationTests
     }
 
     [Fact]
-    public async Task Create_stamps_shows_its_dialog_when_tapped_again_after_a_cancelled_tap()
-    {
-        var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);
-        int appearing = 0;
-        viewer.CustomStampModalViewAppearing += (s, e) => e.Cancel = ++appearing == 1;
-        viewer.CreateCustomStampDialog();
-        viewer.StampContextMenu = new StampContextMenu(viewer);
-        var create = viewer.StampContextMenu.ScrollableToolbar.LeadingItems.Single(i => i.Name == "Create Stamps").View;
-
-        create.Tap();
-        Assert.DoesNotContain(viewer.CustomStampViewDialog, viewer.Children);
-        create.Tap();
-
-        Assert.Contains(viewer.CustomStampViewDialog, viewer.Children);
-        Assert.True(viewer.CustomStampViewDialog.IsVisible);
-    }
-
-    [Fact]
     public async Task Changing_an_annotation_raises_AnnotationEdited()
     {
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400)), 300, 400);

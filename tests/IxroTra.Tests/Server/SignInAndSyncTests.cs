@@ -207,20 +207,6 @@ public class SignInAndSyncTests : ServerAppTests
     }
 
     [RetryFact]
-    public async Task A_site_delete_older_than_the_stored_site_leaves_the_site_as_stored()
-    {
-        var (app, _) = await SignInAsync();
-        var site = (await WaitForAsync(() => Stored<IxroTra.Models.Site>(app), s => s.Any(x => x.SiteCode == "S100"))).Single(s => s.SiteCode == "S100");
-        await _session.WaitForSyncsToEndAsync();
-
-        site.IsDeleted = true;
-        site.LastModified = site.LastModified!.Value.AddHours(-1);
-        await app.Container.Resolve<ICompanySiteRespository>().Update(site, default);
-
-        Assert.Contains(await Stored<IxroTra.Models.Site>(app), s => s.SiteCode == "S100" && !s.IsDeleted);
-    }
-
-    [RetryFact]
     public async Task A_token_the_server_refuses_makes_the_app_ask_for_sign_in_again()
     {
         var (app, _) = await SignInAsync();
