@@ -18,8 +18,7 @@ namespace IxroTra.Mobile.Common.ClientSdk
         { }
 
         /// <summary>
-        /// An assignment records its work order as ParentId but leaves ParentItemType as None, so
-        /// GetSyncKey skips the parent part and the key holds only the item segments.
+        /// The parent is the assignment's work order, as for labor and the other work order records.
         /// </summary>
         public EntityItemIdentifier(Assignment assignment)
         {
@@ -31,6 +30,7 @@ namespace IxroTra.Mobile.Common.ClientSdk
             ItemId = assignment.Id.ToString();
             ItemType = EntityItemType.Assignment;
             ParentId = assignment.WorkOrderId.ToString();
+            ParentItemType = EntityItemType.WorkOrder;
         }
 
         /// <summary>
