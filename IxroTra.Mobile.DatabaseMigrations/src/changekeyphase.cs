@@ -74,6 +74,7 @@ namespace IxroTra.Mobile.Database.Migrations
 					Proposed = table.Column<bool>(nullable: false),
 					ReleaseHold = table.Column<bool>(nullable: false),
 					SendErrorText = table.Column<string>(nullable: true),
+					ServerLastModified = table.Column<DateTime>(nullable: true),
 					ScheduledDate = table.Column<DateTime>(nullable: true),
 					SiteCode = table.Column<string>(nullable: true),
 					StatusFlag = table.Column<char>(nullable: true),
@@ -125,7 +126,7 @@ namespace IxroTra.Mobile.Database.Migrations
 						onDelete: ReferentialAction.Restrict);
 				});
 			// Copy data from old WorkOrder to the temp table one
-			migrationBuilder.Sql(@"INSERT INTO temp_WorkOrder(Id, AssignedToWorkOrder, BlankPriceType, CompanyCode, Complete, ContactName, ContactPhone, CostCenter, CustomerBlank, CustomerCode, Description, Excluded, FixedPriceType, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, IsSynced, JobCode, JobSiteId, JobWorkOrder, LastModified, PhaseCode, PriceType, PriorityCode, PriorityColor, PriorityDescription, ProjectedHours, Proposed, ReleaseHold, SendErrorText, SiteCode, StatusCode, StatusFlag, SummaryNote, SyncErrorCode, SyncErrorMessage, UpdateCustomer, UpdateStatus, WorkOrderCode) SELECT Id, AssignedToWorkOrder, BlankPriceType, CompanyCode, Complete, ContactName, ContactPhone, CostCenter, CustomerBlank, CustomerCode, Description, Excluded, FixedPriceType, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, IsSynced, JobCode, JobSiteId, JobWorkOrder, LastModified, (SELECT p.PhaseCode FROM Phase p WHERE p.JobCode = PhaseJobCode) as PhaseCode, PriceType, PriorityCode, PriorityColor, PriorityDescription, ProjectedHours, Proposed, ReleaseHold, SendErrorText, SiteCode, StatusCode, StatusFlag, SummaryNote, SyncErrorCode, SyncErrorMessage, UpdateCustomer, UpdateStatus, WorkOrderCode FROM WorkOrder;");
+			migrationBuilder.Sql(@"INSERT INTO temp_WorkOrder(Id, AssignedToWorkOrder, BlankPriceType, CompanyCode, Complete, ContactName, ContactPhone, CostCenter, CustomerBlank, CustomerCode, Description, Excluded, FixedPriceType, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, IsSynced, JobCode, JobSiteId, JobWorkOrder, LastModified, PhaseCode, PriceType, PriorityCode, PriorityColor, PriorityDescription, ProjectedHours, Proposed, ReleaseHold, SendErrorText, ServerLastModified, SiteCode, StatusCode, StatusFlag, SummaryNote, SyncErrorCode, SyncErrorMessage, UpdateCustomer, UpdateStatus, WorkOrderCode) SELECT Id, AssignedToWorkOrder, BlankPriceType, CompanyCode, Complete, ContactName, ContactPhone, CostCenter, CustomerBlank, CustomerCode, Description, Excluded, FixedPriceType, HasSendError, IsDeleted, IsPendingDelete, IsPendingSend, IsSoftDelete, IsSynced, JobCode, JobSiteId, JobWorkOrder, LastModified, (SELECT p.PhaseCode FROM Phase p WHERE p.JobCode = PhaseJobCode) as PhaseCode, PriceType, PriorityCode, PriorityColor, PriorityDescription, ProjectedHours, Proposed, ReleaseHold, SendErrorText, ServerLastModified, SiteCode, StatusCode, StatusFlag, SummaryNote, SyncErrorCode, SyncErrorMessage, UpdateCustomer, UpdateStatus, WorkOrderCode FROM WorkOrder;");
 			// Replace tables
 			migrationBuilder.DropTable(
 				name: "WorkOrder");
@@ -175,6 +176,7 @@ namespace IxroTra.Mobile.Database.Migrations
 					Proposed = table.Column<bool>(nullable: false),
 					ReleaseHold = table.Column<bool>(nullable: false),
 					SendErrorText = table.Column<string>(nullable: true),
+					ServerLastModified = table.Column<DateTime>(nullable: true),
 					ScheduledDate = table.Column<DateTime>(nullable: true),
 					SiteCode = table.Column<string>(nullable: true),
 					StatusFlag = table.Column<char>(nullable: true),
