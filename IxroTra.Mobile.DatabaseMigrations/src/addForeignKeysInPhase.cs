@@ -47,6 +47,10 @@ namespace IxroTra.Mobile.Database.Migrations
                     table.PrimaryKey("PK_Phase", x => x.Id);
                 });
 
+			// The old Phase rows are copied in before Phase is dropped below. The old key PhaseCode
+			// also fills Id, and the columns the old table lacks but that can't be NULL start at 0.
+			migrationBuilder.Sql(@"INSERT INTO temp_Phase(Id, PhaseCode, CostTypeCode, JobCode, Description, IsDeleted, IsPendingDelete, IsSoftDelete, IsSynced, Plan, SortOrder, Mile) SELECT PhaseCode, PhaseCode, CostTypeCode, JobCode, Description, 0, 0, 0, 0, 0, 0, 0 FROM Phase;");
+
 			// This first work order copy holds the rows while the old WorkOrder and Phase tables
 			// are dropped.
 			migrationBuilder.CreateTable(
@@ -86,6 +90,7 @@ namespace IxroTra.Mobile.Database.Migrations
 					Proposed = table.Column<bool>(nullable: false),
 					ReleaseHold = table.Column<bool>(nullable: false),
 					SendErrorText = table.Column<string>(nullable: true),
+					ServerLastModified = table.Column<DateTime>(nullable: true),
 					ServiceDate = table.Column<DateTime>(nullable: true),
 					SiteCode = table.Column<string>(nullable: true),
 					StatusFlag = table.Column<char>(nullable: true),
@@ -144,6 +149,7 @@ namespace IxroTra.Mobile.Database.Migrations
 				Proposed,
 				ReleaseHold,
 				SendErrorText,
+				ServerLastModified,
 				SiteCode,
 				StatusCode,
 				SummaryNote,
@@ -187,6 +193,7 @@ namespace IxroTra.Mobile.Database.Migrations
 				Proposed,
 				ReleaseHold,
 				SendErrorText,
+				ServerLastModified,
 				SiteCode,
 				StatusCode,
 				SummaryNote,
@@ -253,6 +260,7 @@ namespace IxroTra.Mobile.Database.Migrations
 					Proposed = table.Column<bool>(nullable: false),
 					ReleaseHold = table.Column<bool>(nullable: false),
 					SendErrorText = table.Column<string>(nullable: true),
+					ServerLastModified = table.Column<DateTime>(nullable: true),
 					ServiceDate = table.Column<DateTime>(nullable: true),
 					SiteCode = table.Column<string>(nullable: true),
 					StatusFlag = table.Column<char>(nullable: true),
