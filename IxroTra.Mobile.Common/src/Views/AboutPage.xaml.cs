@@ -3,12 +3,7 @@ using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.Common.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AboutPage : ContentPage
     {
-        public AboutPage()
-        {
-            InitializeComponent();
-        }
     }
 }

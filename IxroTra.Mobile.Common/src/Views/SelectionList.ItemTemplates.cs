@@ -8,12 +8,6 @@ namespace IxroTra.Mobile.Common.Views
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SelectionList : ContentPage
 	{
-	    public SelectionList ()
-	    {
-            InitializeComponent();
-
-        }
-
         private DataTemplate CreateGroupHeaderTemplate()
         {
             // The factory runs once per header row the list creates, so every group gets its own
