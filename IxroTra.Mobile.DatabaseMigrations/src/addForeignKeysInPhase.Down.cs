@@ -4,8 +4,6 @@ using IxroTra.Mobile.Database;
 
 namespace IxroTra.Mobile.Database.Migrations
 {
-    [DbContext(typeof(DatabaseContext))]
-    [Migration("20200217101156_addForeignKeysInPhase")]
     public partial class addForeignKeysInPhase : Migration
     {
 

@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace IxroTra.Mobile.Database.Migrations
 {
-    [DbContext(typeof(DatabaseContext))]
-    [Migration("20200217101156_addForeignKeysInPhase")]
     public partial class addForeignKeysInPhase : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <summary>
