@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace IxroTra.Mobile.Database.Migrations
 {
-    [DbContext(typeof(DatabaseContext))]
-    [Migration("20210630151251_CustomItem_UpdateTask_UpdatePO")]
     public partial class CustomItem_UpdateTask_UpdatePO : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
