@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace IxroTra.Mobile.Database.Migrations
 {
-    [DbContext(typeof(DatabaseContext))]
-    [Migration("20210914054459_SiteContact_SiteAlert_CustomerPO")]
     public partial class SiteContact_SiteAlert_CustomerPO : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <summary>

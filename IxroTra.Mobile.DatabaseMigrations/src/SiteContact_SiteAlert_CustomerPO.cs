@@ -4,8 +4,6 @@ using System;
 
 namespace IxroTra.Mobile.Database.Migrations
 {
-    [DbContext(typeof(DatabaseContext))]
-    [Migration("20210914054459_SiteContact_SiteAlert_CustomerPO")]
     public partial class SiteContact_SiteAlert_CustomerPO : Migration
     {
         /// <summary>
