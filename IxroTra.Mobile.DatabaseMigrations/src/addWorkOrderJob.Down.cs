@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace IxroTra.Mobile.Database.Migrations
 {
-    [DbContext(typeof(DatabaseContext))]
-    [Migration("20191122120206_addWorkOrderJob")]
     public partial class addWorkOrderJob : Migration
     {
         /// <summary>
