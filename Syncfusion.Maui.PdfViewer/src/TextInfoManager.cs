@@ -571,6 +571,7 @@ namespace Syncfusion.Maui.PdfViewer
                 RectangleF lineBounds = textLine.Bounds;
                 // Widening each line to the page width means more than one hit at the same point
                 // shows lines side by side, which is treated as multiple columns.
+                lineBounds.X = 0;
                 lineBounds.Width = pageWidth;
                 if (documentManager.ConvertPdfPageRectToClientPageRect(lineBounds, pageIndex).Contains(positionInPixels))
                 {
