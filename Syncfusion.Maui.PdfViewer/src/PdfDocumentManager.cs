@@ -87,8 +87,8 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         bool loadingPagesCancelledOrCompleted = true;
         /// <summary>
-        /// Width in client units the widest page should fill. When null, the multipliers are left
-        /// as they are.
+        /// Width in client units the widest page should fill. When null, pages keep the current
+        /// PageSizeMultiplier.
         /// </summary>
         private double? m_screenSpace;
 
@@ -141,7 +141,8 @@ namespace Syncfusion.Maui.PdfViewer
         internal double MaxPageWidth { get; set; } = 0;
 
         /// <summary>
-        /// Multiplier that makes the widest page seen so far fill m_screenSpace.
+        /// Multiplier that makes the widest page seen so far fill m_screenSpace (PageSizeMultiplier
+        /// when there is no screen space).
         /// </summary>
         double MaxPageSizeMultiplier { get; set; } = 0;
 
@@ -781,6 +782,8 @@ namespace Syncfusion.Maui.PdfViewer
                                 height /= PageSizeMultiplier;
                                 if (m_screenSpace.HasValue)
                                     MaxPageSizeMultiplier = m_screenSpace.Value / (MaxPageWidth / PageSizeMultiplier);
+                                else
+                                    MaxPageSizeMultiplier = PageSizeMultiplier;
                                 width *= MaxPageSizeMultiplier;
                                 height *= MaxPageSizeMultiplier;
                                 MaxPageWidth = height;
@@ -818,6 +821,8 @@ namespace Syncfusion.Maui.PdfViewer
                                 
                                 if (m_screenSpace.HasValue)
                                     MaxPageSizeMultiplier = m_screenSpace.Value / (MaxPageWidth / PageSizeMultiplier);
+                                else
+                                    MaxPageSizeMultiplier = PageSizeMultiplier;
                                 width *= MaxPageSizeMultiplier;
                                 height *= MaxPageSizeMultiplier;
                                 MaxPageWidth = width;
