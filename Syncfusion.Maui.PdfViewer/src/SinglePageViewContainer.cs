@@ -1198,7 +1198,7 @@ namespace Syncfusion.Maui.PdfViewer
                 {
                     // Only loaded and rendered pages are highlighted now. A page that renders
                     // later gets its highlights in OnContentRendered.
-                    if (this.m_currentPagesInLayout != null && this.m_currentPagesInLayout.Contains(pageIndex) && textSearchManager.MatchCollection[pageIndex] != null)
+                    if (this.m_currentPagesInLayout != null && this.m_currentPagesInLayout.Contains(pageIndex) && textSearchManager.MatchCollection.GetValueOrDefault(pageIndex) != null)
                     {
                         var page = this.GetPage(pageIndex + 1);
                         if (page is not null && page.IsContentRendered)
