@@ -770,6 +770,8 @@ namespace IxroTra.Models
                 JobCode = workOrder?.JobCode,
                 CostTypeDescription = phase?.CostTypeDescription,
                 CostTypeCode = phase?.CostTypeCode,
+                PhaseCode = phase?.PhaseCode,
+                PhaseDescription = phase?.Description,
                 WorkOrderId = workOrder?.Id ?? Guid.Empty,
                 UpdatedLabor = true
             };

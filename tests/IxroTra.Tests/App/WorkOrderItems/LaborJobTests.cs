@@ -134,11 +134,24 @@ public class LaborJobTests : IDisposable
         Assert.Equal(("M", "02-200"), (edit.CostTypeCode, edit.PhaseCode));
         Assert.True(edit.CanSave);
         await edit.SaveCommand.ExecuteAsync(null);
-        await session.WaitForPageAsync<SingleTechLaborPage>();
+        var singlePage = await session.WaitForPageAsync<SingleTechLaborPage>();
 
         var saved = Assert.Single(await session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id));
         Assert.Equal(("M", "02-200", 0.0), (saved.CostTypeCode, saved.PhaseCode, saved.HoursBilled));
         Assert.True(saved.IsPendingSend || saved.IsSynced);
+
+        // A new entry on the job starts on the job's first labor phase: its row shows it and Save stores it.
+        await WorkOrderSession.WaitForAsync(() => single.CanNavigate, c => c);
+        singlePage.TapCommand(single.AddLaborCommand);
+        var addPage = await session.WaitForPageAsync<EditLaborPage>();
+        var add = (EditLaborViewModel)addPage.BindingContext;
+        await WorkOrderSession.WaitForAsync(() => add.Labor, l => l is not null);
+        Assert.Equal("01-100 Rough-in : L", addPage.FindByName<Label>("PhaseDescription").Text);
+        addPage.TapCommand(add.RightButtonCommand);
+        await session.WaitForPageAsync<SingleTechLaborPage>();
+        var added = await WorkOrderSession.WaitForAsync(() => session.Resolve<ILaborRepository>().GetAllLaborsAsync(session.Detail.WorkOrderData.Id).Result.SingleOrDefault(l => l.Id != saved.Id), l => l is not null);
+        Assert.NotNull(added);
+        Assert.Equal(("L", "01-100", "Rough-in"), (added.CostTypeCode, added.PhaseCode, added.PhaseDescription));
     }
 
     [RetryFact]
