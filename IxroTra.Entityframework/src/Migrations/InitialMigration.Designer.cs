@@ -737,6 +737,7 @@ namespace IxroTra.Entityframework.Migrations
                     b.HasOne("IxroTra.Entityframework.Entities.Profile", "Technician")
                         .WithMany("TechniciansAlergieApp")
                         .HasForeignKey("AppLoginEmail")
+                        .HasPrincipalKey("Email")
                         .OnDelete(DeleteBehavior.Restrict)
                         .IsRequired();
 

@@ -67,6 +67,9 @@ public sealed class DatabaseTests : IDisposable
         var target = migrations.CreateMigration(migrations.Migrations["20250129052205_InitialMigration"], "Microsoft.EntityFrameworkCore.Sqlite").TargetModel;
         Assert.Contains(target.FindEntityType("IxroTra.Entityframework.Entities.AlergyTechnician")!.GetForeignKeys(),
             fk => fk.PrincipalEntityType.Name == "IxroTra.Entityframework.Entities.Alergie");
+        // A technician's app allergy link holds the technician's login email, so it points at the profile's email.
+        Assert.Equal("Email", Assert.Single(target.FindEntityType("IxroTra.Entityframework.Entities.AlergyTechnicianApp")!.GetForeignKeys(),
+            fk => fk.Properties[0].Name == "AppLoginEmail").PrincipalKey.Properties.Single().Name);
     }
 
     [Fact]
