@@ -1051,11 +1051,12 @@ namespace IxroTra.Entityframework.Repositories
                             TrackChangeEntries(dbContext.ChangeTracker.Entries());
                             await dbContext!.SaveChangesAsync();
                         }
-                        catch (DbUpdateException dbUpdateException)
+                        catch (DbUpdateException dbUpdateException) when (dbUpdateException.InnerException is SqliteException
+                            { SqliteErrorCode: SQLitePCL.raw.SQLITE_CONSTRAINT, SqliteExtendedErrorCode: SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY or SQLitePCL.raw.SQLITE_CONSTRAINT_FOREIGNKEY })
                         {
-                            // Only a DbUpdateException wrapping a SqliteException is classified
-                            // here. Other database update failures fall through silently, with no
-                            // log and no retry.
+                            // Only primary and foreign key failures are classified here. Other
+                            // database update failures go to the handler below, which logs them,
+                            // with no retry.
                             if (dbUpdateException.InnerException is SqliteException sQLiteException)
                                 {
                                     switch (sQLiteException.SqliteErrorCode)
