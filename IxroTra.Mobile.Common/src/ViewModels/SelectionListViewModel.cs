@@ -937,8 +937,8 @@ namespace IxroTra.Mobile.Common.ViewModels
         }
                 
         /// <summary>
-        /// Toggles the row; the confirm button shows only while the selection contains something
-        /// new.
+        /// Toggles the row; the confirm button shows only while the selection differs from the
+        /// original one.
         /// </summary>
         private void OnMutliSelectItemSelected(object item)
         {
@@ -1025,11 +1025,10 @@ namespace IxroTra.Mobile.Common.ViewModels
         }
 
         /// <summary>
-        /// True only when at least one selected item is new. That means it is absent from
-        /// originalSelections, or there are selections and no originals. Example: originals {A,B}
-        /// with selected {A} gives false, selected {A,C} gives true, originals empty with selected
-        /// {A} gives true, and nothing selected gives false. Removing an original alone never
-        /// returns true.
+        /// True when at least one selected item is new or an original was removed. New means it is
+        /// absent from originalSelections, or there are selections and no originals. Example:
+        /// originals {A,B} with selected {A} gives true, selected {A,C} gives true, originals empty
+        /// with selected {A} gives true, and nothing selected with no originals gives false.
         /// </summary>
         private bool IsItemSelectionUpdated()
         {
@@ -1056,7 +1055,7 @@ namespace IxroTra.Mobile.Common.ViewModels
                 }
             }
 
-            return false;
+            return this.originalSelections != null && this.originalSelections.Count != selectedItems.Count;
         }
 
         private async Task CloseSelectionList(bool canceled = false, bool isBackNavigation = false)

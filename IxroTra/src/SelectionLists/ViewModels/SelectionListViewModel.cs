@@ -394,8 +394,8 @@ public partial class SelectionListViewModel(
         if (item is SelectableListItemViewModel itemVm)
         {
             itemVm.IsSelected = !itemVm.IsSelected;
-            // In multi-select the right button appears only when some pick isn't in the original
-            // selection.
+            // In multi-select the right button appears only when the picks differ from the
+            // original selection.
             IsRightButtonVisible = IsItemSelectionUpdated();
         }
 
@@ -463,9 +463,9 @@ public partial class SelectionListViewModel(
     }
 
     /// <summary>
-    /// True when some selected item is missing from originalSelections, or when anything is
-    /// selected and there were no original selections. Deselecting alone never counts: original
-    /// {A,B} and now {A} gives false, and nothing selected gives false.
+    /// True when some selected item is missing from originalSelections, when anything is
+    /// selected and there were no original selections, or when fewer items are selected than
+    /// there were originals: original {A,B} and now {A} or nothing gives true.
     /// </summary>
     private bool IsItemSelectionUpdated()
     {
@@ -492,7 +492,7 @@ public partial class SelectionListViewModel(
             }
         }
 
-        return false;
+        return originalSelections is not null && originalSelections.Count != list.Count;
     }
 
     private async Task CloseSelectionList(bool canceled = false, bool isBackNavigation = false)

@@ -1,6 +1,8 @@
 using IxroTra.Commons.Interface;
 using IxroTra.Commons.PubSubEvents;
+using IxroTra.CustomControls;
 using IxroTra.Models;
+using IxroTra.Modules.Workorder.ViewModels;
 using IxroTra.Modules.Workorder.Views;
 using IxroTra.SelectionLists.ViewModels;
 using IxroTra.SelectionLists.Views;
@@ -65,6 +67,52 @@ public class SelectionListTests
             await repository.Update(riverside, default);
             page.Descendants().OfType<SfPullToRefresh>().Single(p => p.IsShownAndEnabled()).Find<RefreshView>().IsRefreshing = true;
             Assert.True(await DemoApp.WaitAsync(() => repository.Read(riverside.CustomerCode).Result.CustomerName == "Riverside Medical Clinic", 30));
+        }
+        finally
+        {
+            jobs.Close();
+        }
+    }
+
+    [RetryFact]
+    public async Task A_status_unticked_in_the_multi_select_filter_list_is_taken_off_the_filter()
+    {
+        var jobs = await DemoApp.StartDemoAsync();
+        try
+        {
+            var landing = await jobs.PageAsync<AssignmentLandingPage>();
+            landing.TapCommand(((AssignmentLandingViewModel)landing.BindingContext).ChangeFilterCommand);
+            var filtersPage = await jobs.PageAsync<AssignmentFiltersPage>();
+            var filters = (AssignmentFiltersViewModel)filtersPage.BindingContext;
+
+            async Task<(SelectionListPage Page, SelectionListViewModel Statuses)> OpenStatusesAsync()
+            {
+                await jobs.App.WaitForStackAsync(TimeSpan.FromSeconds(30));
+                filtersPage.Find<MultiItemFilterSelector>().Find<StackLayout>(s => s.GestureRecognizers.Count > 0).Tap();
+                var page = await jobs.PageAsync<SelectionListPage>();
+                var statuses = (SelectionListViewModel)page.BindingContext;
+                Assert.True(await DemoApp.WaitAsync(() => statuses.ItemSource.Count == 5));
+                return (page, statuses);
+            }
+
+            void TapArrived(SelectionListPage page, SelectionListViewModel statuses) =>
+                page.FindByName<SfListView>("CreateEditMultiSelectListView").Find<CollectionView>()
+                    .Row(statuses.ItemSource.Single(i => ((Status)i.Item).StatusFlag == "Arrived")).Tap();
+
+            // "Arrived" ticked and confirmed: the filter holds it.
+            var (listPage, list) = await OpenStatusesAsync();
+            TapArrived(listPage, list);
+            listPage.TapCommand(list.RightButtonCommand);
+            await jobs.PageAsync<AssignmentFiltersPage>();
+            Assert.True(await DemoApp.WaitAsync(() => filters.SelectedStatuses.Count == 1));
+
+            // Opened again with "Arrived" ticked; only that tick taken off: confirm shows and the filter is left with no status.
+            (listPage, list) = await OpenStatusesAsync();
+            Assert.True(list.ItemSource.Single(i => ((Status)i.Item).StatusFlag == "Arrived").IsSelected);
+            TapArrived(listPage, list);
+            listPage.TapCommand(list.RightButtonCommand);
+            await jobs.PageAsync<AssignmentFiltersPage>();
+            Assert.True(await DemoApp.WaitAsync(() => filters.SelectedStatuses.Count == 0), string.Join(",", filters.SelectedStatusesDisplay));
         }
         finally
         {
