@@ -672,7 +672,7 @@ namespace Syncfusion.Maui.PdfViewer
                 for (int i = 0; i < CustomBookmarks.Count; i++)
                 {
                     string seperator = "/";
-                    string values = string.Join(seperator, [CustomBookmarks[i].Name, CustomBookmarks[i].PageNumber]);
+                    string values = string.Join(seperator, [CustomBookmarks[i].Name.Replace("%", "%25").Replace("/", "%2F").Replace(",", "%2C"), CustomBookmarks[i].PageNumber]);
                     bookMarks = bookMarks + values + ",";
                 }
 
@@ -1311,7 +1311,7 @@ namespace Syncfusion.Maui.PdfViewer
                                     List<string> bkToValue = bk.Split("/").ToList<string>();
                                     if (bkToValue[0] != string.Empty)
                                     {
-                                        string name = bkToValue[0];
+                                        string name = bkToValue[0].Replace("%2C", ",").Replace("%2F", "/").Replace("%25", "%");
                                         string number = bkToValue[1];
                                         CustomBookmarks?.Add(new Bookmark(name, int.Parse(number)));
                                     }

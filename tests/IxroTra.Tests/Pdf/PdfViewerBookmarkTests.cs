@@ -35,15 +35,17 @@ public class PdfViewerBookmarkTests
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400), (300, 400), (300, 400)), 300, 300);
         viewer.Bookmark(3, "Readings");
         viewer.Bookmark(2, "Sketch");
+        viewer.Bookmark(1, "Pump 3/4, valve B");
         viewer.CustomBookmarks.Remove(viewer.CustomBookmarks.Single(b => b.Name == "Sketch"));
         using var saved = new MemoryStream();
         viewer.SaveDocument(saved);
 
         var reopened = await PdfViewerHost.ShowAsync(saved.ToArray(), 300, 300);
-        await PdfViewerHost.WaitUntil(() => reopened.CustomBookmarks.Count > 0);
+        await PdfViewerHost.WaitUntil(() => reopened.CustomBookmarks.Count > 1);
 
-        var bookmark = Assert.Single(reopened.CustomBookmarks);
-        Assert.Equal(("Readings", 3), (bookmark.Name, bookmark.PageNumber));
+        // A name may hold the slash and comma that separate the saved entries.
+        Assert.Equal(new[] { ("Readings", 3), ("Pump 3/4, valve B", 1) }, reopened.CustomBookmarks.Select(b => (b.Name, b.PageNumber)));
+        var bookmark = reopened.CustomBookmarks[0];
         reopened.GoToBookmark(bookmark);
         Assert.Equal(3, reopened.PageNumber);
         Assert.Equal(2 * 404, reopened.VerticalOffset.Value, 1);
