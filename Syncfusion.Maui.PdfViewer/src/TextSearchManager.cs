@@ -32,6 +32,12 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         private TextSearchProgressEventArgs? m_searchProgressEventArgs;
 
+        /// <summary>
+        /// Held while the search checks for cancellation or adds a searched page to the results,
+        /// and while Clear resets them.
+        /// </summary>
+        private readonly object m_searchLock = new object();
+
         #endregion
 
         #region Internal Properties
@@ -287,7 +293,8 @@ namespace Syncfusion.Maui.PdfViewer
             // Cancel is called first so a running search stops adding pages after Reset has
             // emptied the collection.
             m_cancellationTokenSource?.Cancel();
-            Reset();
+            lock (m_searchLock)
+                Reset();
             SearchEnded?.Invoke(this, EventArgs.Empty);
         }
 
@@ -323,59 +330,67 @@ namespace Syncfusion.Maui.PdfViewer
 
             for (int index = startPageIndex; index <= endPageIndex; index++)
             {
-                if (m_cancellationTokenSource != null && m_cancellationTokenSource.IsCancellationRequested)
+                lock (m_searchLock)
                 {
-                    ClearMatchCollection();
-                    return;
+                    if (m_cancellationTokenSource != null && m_cancellationTokenSource.IsCancellationRequested)
+                    {
+                        ClearMatchCollection();
+                        return;
+                    }
                 }
                 // FindText fills matchedItems with page-space rectangles. GetMatchBounds turns
                 // them into client coordinates and returns null when there are none.
                 pdfLoadedDocument.FindText(text, index, searchOption, out matchedItems!);
-                // Dictionary.Add throws if the same page index is added twice, so each search must
-                // start with an empty MatchCollection.
-                MatchCollection.Add(index, GetMatchBounds(matchedItems!, index));
-                matchedItems?.Clear();
-
-                // Cancellation is checked again after the slow FindText call so a cancelled page
-                // is neither counted nor reported.
-                if (m_cancellationTokenSource != null && m_cancellationTokenSource.IsCancellationRequested)
+                // Clear waits for this part, so it cannot empty the results while a page is being
+                // added to them.
+                lock (m_searchLock)
                 {
-                    ClearMatchCollection();
-                    return;
-                }
+                    // Dictionary.Add throws if the same page index is added twice, so each search must
+                    // start with an empty MatchCollection.
+                    MatchCollection.Add(index, GetMatchBounds(matchedItems!, index));
+                    matchedItems?.Clear();
 
-                // Results are created lazily on the first searched page, so SearchResults stays
-                // null until at least one page has been searched.
-                if (SearchResults == null)
-                {
-                    SearchResults = new TextSearchResult(this);
-                    m_searchProgressEventArgs = new TextSearchProgressEventArgs(SearchResults);
-                }
-                
-                if (m_searchProgressEventArgs != null)
-                    m_searchProgressEventArgs.TotalPagesSearched++;
-                SearchResults.CurrentParsedPageIndex = index;
-
-                // Pages with no hits hold null and add nothing to TotalMatchesCount.
-                if (MatchCollection[index] != null && ((matchBounds = MatchCollection[index]) != null ? matchBounds.Count > 0 : false))
-                {
-                    SearchResults.TotalMatchesCount += matchBounds!.Count;
-
-                    // To set the current match index for first search
-                    if (this.CurrentInstanceItemIndex == -1)
+                    // Cancellation is checked again after the slow FindText call so a cancelled page
+                    // is neither counted nor reported.
+                    if (m_cancellationTokenSource != null && m_cancellationTokenSource.IsCancellationRequested)
                     {
-                        // Only the first match found sets the current position and raises
-                        // SearchStarted. It may lie on a page after StartingPageIndex.
-                        SearchResults.CurrentMatchIndex = 0;
-                        this.CurrentInstanceItemIndex = 0;
-                        this.CurrentInstancePageIndex = index;
-                        SearchStarted?.Invoke(this, EventArgs.Empty);
+                        ClearMatchCollection();
+                        return;
                     }
-                }
 
-                // To reset the search results for next search iteration.
-                if (m_documentManager != null && MatchCollection.Count == m_documentManager.PageCount)
-                    IsSearchProgressing = false;
+                    // Results are created lazily on the first searched page, so SearchResults stays
+                    // null until at least one page has been searched.
+                    if (SearchResults == null)
+                    {
+                        SearchResults = new TextSearchResult(this);
+                        m_searchProgressEventArgs = new TextSearchProgressEventArgs(SearchResults);
+                    }
+                
+                    if (m_searchProgressEventArgs != null)
+                        m_searchProgressEventArgs.TotalPagesSearched++;
+                    SearchResults.CurrentParsedPageIndex = index;
+
+                    // Pages with no hits hold null and add nothing to TotalMatchesCount.
+                    if (MatchCollection[index] != null && ((matchBounds = MatchCollection[index]) != null ? matchBounds.Count > 0 : false))
+                    {
+                        SearchResults.TotalMatchesCount += matchBounds!.Count;
+
+                        // To set the current match index for first search
+                        if (this.CurrentInstanceItemIndex == -1)
+                        {
+                            // Only the first match found sets the current position and raises
+                            // SearchStarted. It may lie on a page after StartingPageIndex.
+                            SearchResults.CurrentMatchIndex = 0;
+                            this.CurrentInstanceItemIndex = 0;
+                            this.CurrentInstancePageIndex = index;
+                            SearchStarted?.Invoke(this, EventArgs.Empty);
+                        }
+                    }
+
+                    // To reset the search results for next search iteration.
+                    if (m_documentManager != null && MatchCollection.Count == m_documentManager.PageCount)
+                        IsSearchProgressing = false;
+                }
 
                 // The args were created on the first iteration, so they are not null here.
                 SearchProgress?.Invoke(this, m_searchProgressEventArgs!);
