@@ -676,7 +676,7 @@ namespace Syncfusion.Maui.PdfViewer
                     bookMarks = bookMarks + values + ",";
                 }
 
-                PdfCatalog? catalog = documentManager?.LoadedDocument?.Catalog;
+                PdfCatalog? catalog = (isFlattenRequiredOnSave ? pdfLoadedDocument : documentManager?.LoadedDocument)?.Catalog;
                 if (catalog != null)
                 {
                     PdfCatalogNames? namesDictionary = catalog.Names;

@@ -49,5 +49,14 @@ public class PdfViewerBookmarkTests
         reopened.GoToBookmark(bookmark);
         Assert.Equal(3, reopened.PageNumber);
         Assert.Equal(2 * 404, reopened.VerticalOffset.Value, 1);
+
+        // A bookmark added to a document saved through a flattened copy is kept too.
+        reopened.Bookmark(2, "Flow");
+        reopened.AddAnnotation(new SquareAnnotation(new RectF(20, 30, 60, 40), 1) { FlattenOnSave = true });
+        using var flattened = new MemoryStream();
+        reopened.SaveDocument(flattened);
+        var third = await PdfViewerHost.ShowAsync(flattened.ToArray(), 300, 300);
+        await PdfViewerHost.WaitUntil(() => third.CustomBookmarks.Count > 2);
+        Assert.Equal(new[] { "Readings", "Pump 3/4, valve B", "Flow" }, third.CustomBookmarks.Select(b => b.Name));
     }
 }
