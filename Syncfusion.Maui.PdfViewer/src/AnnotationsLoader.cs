@@ -689,6 +689,8 @@ namespace Syncfusion.Maui.PdfViewer
                     namesDictionary.m_dictionary["CustomBookmarks"] = new PdfReferenceHolder(new PdfString(bookMarks));
                 }
             }
+            else
+                (isFlattenRequiredOnSave ? pdfLoadedDocument : documentManager?.LoadedDocument)?.Catalog?.Names?.m_dictionary.Remove("CustomBookmarks");
         }
 
         /// <summary>

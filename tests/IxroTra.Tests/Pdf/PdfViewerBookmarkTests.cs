@@ -58,5 +58,17 @@ public class PdfViewerBookmarkTests
         var third = await PdfViewerHost.ShowAsync(flattened.ToArray(), 300, 300);
         await PdfViewerHost.WaitUntil(() => third.CustomBookmarks.Count > 2);
         Assert.Equal(new[] { "Readings", "Pump 3/4, valve B", "Flow" }, third.CustomBookmarks.Select(b => b.Name));
+
+        // Bookmarks all taken away stay away.
+        third.CustomBookmarks.Clear();
+        using var cleared = new MemoryStream();
+        third.SaveDocument(cleared);
+        var fourth = new SfPdfViewer { ShowToolbars = false, ShowScrollHead = false };
+        bool loaded = false;
+        fourth.DocumentLoaded += (s, e) => loaded = true;
+        fourth.DocumentSource = new MemoryStream(cleared.ToArray());
+        PdfViewerHost.Arrange(fourth, new Rect(0, 0, 300, 300));
+        await PdfViewerHost.WaitUntil(() => loaded);
+        Assert.Empty(fourth.CustomBookmarks);
     }
 }
