@@ -55,7 +55,7 @@ namespace IxroTra.Services
 
         /// <summary>
         /// Created lazily on first use, so the profile pull always gets a live token source,
-        /// including after CancelAllTasks has run.
+        /// including after logout or an upgrade prompt has cancelled and dropped the last one.
         /// </summary>
         private CancellationTokenSource Cts => _cts ?? (_cts = new CancellationTokenSource());
         private CancellationTokenSource _cts;
@@ -408,6 +408,8 @@ namespace IxroTra.Services
             // traffic even when the popup is already up.
             _syncManager.CancelAllRequests();
             CancelAllTasks();
+            _cts?.Cancel();
+            _cts = null;
             if (isUpgradeNowShown)
             {
                 return;
@@ -579,12 +581,17 @@ namespace IxroTra.Services
                     }
                     // This runs off the UI thread and is not awaited. The profile pull completes
                     // before the initial background pull starts, because later handlers read
-                    // settings the profile sets, such as the default warehouse.
+                    // settings the profile sets, such as the default warehouse. Logout or an
+                    // upgrade prompt cancels the token, and the initial pull is then not started.
+                    var token = Cts.Token;
                     _ = Task.Run(async () =>
                     {
                         var profileProcessor = _syncManager.GetSyncProcessorByModel<Profile>();
-                        await profileProcessor.Pull(false, new EntityItemIdentifier { ItemType = EntityItemType.Profile }, Cts.Token);
-                        await _syncManager.StartInitialBackgroundPull();
+                        await profileProcessor.Pull(false, new EntityItemIdentifier { ItemType = EntityItemType.Profile }, token);
+                        if (!token.IsCancellationRequested)
+                        {
+                            await _syncManager.StartInitialBackgroundPull();
+                        }
                     });
                 }
             }
@@ -814,6 +821,8 @@ namespace IxroTra.Services
         {
             _syncManager.CancelAllRequests();
             CancelAllTasks();
+            _cts?.Cancel();
+            _cts = null;
             while (Volatile.Read(ref _syncsRunning) > 0)
             {
                 await Task.Delay(50);

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Reflection;
 using IxroTra.Commons.Interface;
 using IxroTra.Host;
@@ -143,5 +144,75 @@ public class SignOutServerTests : ServerAppTests
         Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
         await _session.WaitForSyncsToEndAsync();
         Assert.Equal("IntroPage", app.DescribeStack());
+
+        // Signed in again, the user signs out while the profile is still coming in: the profile
+        // that comes in after sign-out is not kept.
+        using var profile = new HeldProfile();
+        _session = await ServerApp.SignInAsync(_server, _dataDirectory);
+        app = _session.App;
+        // Signing in asks for the profile twice: once the enterprise is known, and for the list.
+        Assert.True(await ServerApp.WaitForAsync(() => Task.FromResult(profile.Held), n => n >= 2) >= 2, "the profile was not asked for");
+        TapSignOut(app);
+        intro = await app.WaitForPageAsync<IntroPage>(ServerApp.Wait);
+        profile.Release();
+        Assert.True(intro is not null, "The page stack is " + app.DescribeStack());
+        Assert.True(await ServerApp.WaitForAsync(() => Task.FromResult(profile.Open), n => n == 0) == 0, "a profile request did not end");
+        // A profile answer handled after sign-out would set the technician within moments.
+        var settings = app.Container.Resolve<IAppSettingService>();
+        await UserSteps.WaitForAsync(() => settings.LoggedInTechnicianCode, t => !string.IsNullOrEmpty(t), TimeSpan.FromSeconds(2));
+        Assert.True(string.IsNullOrEmpty(settings.LoggedInTechnicianCode), "technician " + settings.LoggedInTechnicianCode);
+        Assert.True(string.IsNullOrEmpty(settings.CurrentCompanyCode), "company " + settings.CurrentCompanyCode);
+        Assert.Equal("IntroPage", app.DescribeStack());
+    }
+
+    /// <summary>
+    /// Holds the app's requests for the profile from the mobile API until <see cref="Release"/>,
+    /// as the HTTP client's diagnostic events report them: the request is made and waits to go
+    /// out. Counts the requests made and ended (answered or cancelled).
+    /// </summary>
+    private sealed class HeldProfile : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>, IDisposable
+    {
+        private readonly List<IDisposable> _subscriptions = new();
+        private readonly ManualResetEventSlim _release = new();
+        private int _held, _ended;
+
+        public HeldProfile()
+        {
+            lock (_subscriptions) _subscriptions.Add(DiagnosticListener.AllListeners.Subscribe(this));
+        }
+
+        public int Held => Volatile.Read(ref _held);
+
+        public int Open => Held - Volatile.Read(ref _ended);
+
+        public void Release() => _release.Set();
+
+        public void OnNext(DiagnosticListener listener)
+        {
+            if (listener.Name == "HttpHandlerDiagnosticListener") lock (_subscriptions) _subscriptions.Add(listener.Subscribe(this));
+        }
+
+        public void OnNext(KeyValuePair<string, object> e)
+        {
+            var request = e.Value?.GetType().GetProperty("Request")?.GetValue(e.Value) as HttpRequestMessage;
+            if (request?.RequestUri?.AbsolutePath != "/api/profile") return;
+            if (e.Key == "System.Net.Http.HttpRequestOut.Start")
+            {
+                Interlocked.Increment(ref _held);
+                _release.Wait();
+            }
+
+            if (e.Key == "System.Net.Http.HttpRequestOut.Stop") Interlocked.Increment(ref _ended);
+        }
+
+        public void OnCompleted() { }
+
+        public void OnError(Exception error) { }
+
+        public void Dispose()
+        {
+            Release();
+            lock (_subscriptions) _subscriptions.ForEach(s => s.Dispose());
+        }
     }
 }
