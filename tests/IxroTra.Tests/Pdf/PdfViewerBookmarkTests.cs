@@ -35,17 +35,40 @@ public class PdfViewerBookmarkTests
         var viewer = await PdfViewerHost.ShowAsync(PdfViewerHost.MakePdf((300, 400), (300, 400), (300, 400)), 300, 300);
         viewer.Bookmark(3, "Readings");
         viewer.Bookmark(2, "Sketch");
+        viewer.Bookmark(1, "Pump 3/4, valve B");
         viewer.CustomBookmarks.Remove(viewer.CustomBookmarks.Single(b => b.Name == "Sketch"));
         using var saved = new MemoryStream();
         viewer.SaveDocument(saved);
 
         var reopened = await PdfViewerHost.ShowAsync(saved.ToArray(), 300, 300);
-        await PdfViewerHost.WaitUntil(() => reopened.CustomBookmarks.Count > 0);
+        await PdfViewerHost.WaitUntil(() => reopened.CustomBookmarks.Count > 1);
 
-        var bookmark = Assert.Single(reopened.CustomBookmarks);
-        Assert.Equal(("Readings", 3), (bookmark.Name, bookmark.PageNumber));
+        // A name may hold the slash and comma that separate the saved entries.
+        Assert.Equal(new[] { ("Readings", 3), ("Pump 3/4, valve B", 1) }, reopened.CustomBookmarks.Select(b => (b.Name, b.PageNumber)));
+        var bookmark = reopened.CustomBookmarks[0];
         reopened.GoToBookmark(bookmark);
         Assert.Equal(3, reopened.PageNumber);
         Assert.Equal(2 * 404, reopened.VerticalOffset.Value, 1);
+
+        // A bookmark added to a document saved through a flattened copy is kept too.
+        reopened.Bookmark(2, "Flow");
+        reopened.AddAnnotation(new SquareAnnotation(new RectF(20, 30, 60, 40), 1) { FlattenOnSave = true });
+        using var flattened = new MemoryStream();
+        reopened.SaveDocument(flattened);
+        var third = await PdfViewerHost.ShowAsync(flattened.ToArray(), 300, 300);
+        await PdfViewerHost.WaitUntil(() => third.CustomBookmarks.Count > 2);
+        Assert.Equal(new[] { "Readings", "Pump 3/4, valve B", "Flow" }, third.CustomBookmarks.Select(b => b.Name));
+
+        // Bookmarks all taken away stay away.
+        third.CustomBookmarks.Clear();
+        using var cleared = new MemoryStream();
+        third.SaveDocument(cleared);
+        var fourth = new SfPdfViewer { ShowToolbars = false, ShowScrollHead = false };
+        bool loaded = false;
+        fourth.DocumentLoaded += (s, e) => loaded = true;
+        fourth.DocumentSource = new MemoryStream(cleared.ToArray());
+        PdfViewerHost.Arrange(fourth, new Rect(0, 0, 300, 300));
+        await PdfViewerHost.WaitUntil(() => loaded);
+        Assert.Empty(fourth.CustomBookmarks);
     }
 }
