@@ -1,9 +1,7 @@
 using Syncfusion.Maui.Core;
 using Microsoft.Maui.Controls.Shapes;
 #if ANDROID
-#if ANDROID
 using Android.Views.InputMethods;
-#endif
 #endif
 namespace Syncfusion.Maui.PdfViewer
 {
