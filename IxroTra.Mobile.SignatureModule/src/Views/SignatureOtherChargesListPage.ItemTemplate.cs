@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.SignatureModule.Views {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SignatureOtherChargesListPage : ContentPage {
 		public SignatureOtherChargesListPage() {
 			InitializeComponent();
