@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.WorkOrderModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CompanyEquipmentLandingPage : ContentPage
     {
         private View CreateCompanyEquipmentGroupView()

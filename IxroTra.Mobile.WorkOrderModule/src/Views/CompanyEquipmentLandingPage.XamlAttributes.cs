@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.WorkOrderModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("Views\\CompanyEquipmentLandingPage.xaml")]
     public partial class CompanyEquipmentLandingPage : ContentPage
     {
