@@ -16,15 +16,8 @@ using System.CodeDom.Compiler;
 
 namespace IxroTra.Mobile.WorkOrderModule.Views
 {
-	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class LaborLandingItemCell : ContentView
 	{
-        /// <summary>
-        /// Each command takes the cell's view model as its parameter.
-        /// </summary>
-        public DelegateCommand<LaborLandingItemCellViewModel> OpenDetailsCommand { get { return (DelegateCommand<LaborLandingItemCellViewModel>)GetValue(OpenDetailsCommandProperty); } set { SetValue(OpenDetailsCommandProperty, value); } }
-        public DelegateCommand<LaborLandingItemCellViewModel> ClockInCommand { get { return (DelegateCommand<LaborLandingItemCellViewModel>)GetValue(ClockInCommandProperty); } set { SetValue(ClockInCommandProperty, value); } }
-        public DelegateCommand<LaborLandingItemCellViewModel> ClockOutCommand { get { return (DelegateCommand<LaborLandingItemCellViewModel>)GetValue(ClockOutCommandProperty); } set { SetValue(ClockOutCommandProperty, value); } }
         /// <summary>
         /// Each property is registered under the name of its matching CLR property, so renaming the
         /// property renames the registration. XAML resolves bindings through the static field
