@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.PurchaseOrderModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PurchaseOrderLandingItemCell : ViewCell
     {
         /// <summary>
@@ -138,14 +137,6 @@ namespace IxroTra.Mobile.PurchaseOrderModule.Views
             grid.Children.Add(chevronIcon);
 
             return grid;
-        }
-
-        private static string GetAutomationId(string key)
-        {
-            IMarkupExtension extension = new PurchaseOrderAutomationIdsExtension { Text = key };
-            // ProvideValue is called with a null service provider, so the extension must not
-            // depend on services to resolve the id.
-            return (string)extension.ProvideValue(null);
         }
 
         private static T GetResource<T>(string key)

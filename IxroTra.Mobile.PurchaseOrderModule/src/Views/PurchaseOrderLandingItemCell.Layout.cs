@@ -6,7 +6,6 @@ using IxroTra.Strings.Controls;
 
 namespace IxroTra.Mobile.PurchaseOrderModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PurchaseOrderLandingItemCell : ViewCell
     {
         private static readonly Color CaptionColor = Color.FromHex("#9B9B9B");
@@ -18,11 +17,6 @@ namespace IxroTra.Mobile.PurchaseOrderModule.Views
         private PurchaseOrderLandingItemCell purchaseOrderLandingItemCell;
         private Label vendorNameLabel;
         private StackLayout POItemView;
-
-        public PurchaseOrderLandingItemCell()
-        {
-            InitializeComponent();
-        }
 
         private void InitializeComponent()
         {
