@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.PurchaseOrderModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PurchaseOrderLandingPage : ContentPage
     {
         public PurchaseOrderLandingPage()

@@ -8,11 +8,6 @@ namespace IxroTra.Mobile.PurchaseOrderModule.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PurchaseOrderLandingPage : ContentPage
     {
-        public PurchaseOrderLandingPage()
-        {
-            InitializeComponent();
-        }
-
         protected override bool OnBackButtonPressed()
         {
             (BindingContext as PurchaseOrderLandingViewModel)?.BackCommand.Execute(null);
