@@ -216,7 +216,7 @@ namespace IxroTra.Mobile.PurchaseOrderModule.Views
             };
             Grid.SetRow(POItemView, 3);
             POItemView.SetBinding(BindableLayout.ItemsSourceProperty, "Items");
-            BindableLayout.SetItemTemplate(POItemView, new DataTemplate(LoadDataTemplate));
+            BindableLayout.SetItemTemplate(POItemView, new DataTemplate(LoadItemTemplate));
             rootGrid.Children.Add(POItemView);
 
             var bottomDivider = new BoxView
