@@ -8,24 +8,25 @@ using IxroTra.Models;
 
 namespace IxroTra.Mobile.Database.Migrations
 {
+    /// <summary>
+    /// The tools find the snapshot for DatabaseContext through this attribute, not through the
+    /// class name.
+    /// </summary>
     [DbContext(typeof(DatabaseContext))]
     partial class DatabaseContextModelSnapshot : ModelSnapshot
     {
         /// <summary>
-        /// This is the model as of the newest migration, here PurchaseOrders, and it must match
-        /// that migration's BuildTargetModel. The next added migration is computed as the
-        /// difference between this and the entity classes, so a hand edit here turns into wrong or
-        /// missing steps in that migration.
+        /// The migration tools rewrite this method each time a migration is added. The next
+        /// migration is the difference between the live model and what this method declares, so
+        /// editing it by hand changes that migration and does not change the database.
         /// </summary>
         protected override void BuildModel(ModelBuilder modelBuilder)
         {
 #pragma warning disable 612, 618
-            // Records the EF Core tooling version that wrote this snapshot.
+            // This records the EF Core tooling version that wrote the snapshot.
             modelBuilder
                 .HasAnnotation("ProductVersion", "2.2.3-servicing-35854");
 
-            // Id is not generated because it is only one part of a composite key. Callers set both
-            // Id and TechnicianCode before saving, and the same Id may appear once per technician.
             modelBuilder.Entity("IxroTra.Models.Assignment", b =>
                 {
                     b.Property<Guid>("Id");
@@ -52,8 +53,6 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<bool>("ScheduleTimeEmpty");
 
-                    // ScheduledDateTime is a DateTimeOffset, unlike the DateTime columns
-                    // elsewhere, so it keeps its offset.
                     b.Property<DateTimeOffset>("ScheduledDateTime");
 
                     b.Property<string>("SendErrorText");
@@ -66,10 +65,12 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<Guid>("WorkOrderId");
 
+                    // Because the key is composite, Id gets no generated value and must be set
+                    // before insert. The same Id can appear once for each TechnicianCode.
                     b.HasKey("Id", "TechnicianCode");
 
-                    // The key leads with Id, so queries and cascades by TechnicianCode need this
-                    // separate index.
+                    // The key starts with Id, so lookups on TechnicianCode and the Technician
+                    // foreign key need this separate index.
                     b.HasIndex("TechnicianCode");
 
                     b.HasIndex("WorkOrderId");
@@ -77,15 +78,18 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.ToTable("Assignment");
                 });
 
-            // Maps to a table named Version whose only column is the text key, so each distinct
-            // Version string is its own row.
             modelBuilder.Entity("IxroTra.Models.BackendVersion", b =>
                 {
+                    // A string key marked ValueGeneratedOnAdd is filled in only when it is still
+                    // null on add. A code that is already set is stored unchanged.
                     b.Property<string>("Version")
                         .ValueGeneratedOnAdd();
 
                     b.HasKey("Version");
 
+                    // The table name differs from the class name. Renaming the class leaves the
+                    // table as it is, while changing this string produces a table rename in the
+                    // next migration.
                     b.ToTable("Version");
                 });
 
@@ -121,6 +125,115 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.HasKey("RateCode");
 
                     b.ToTable("BillingCode");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.CompanyEquipmentItem", b =>
+                {
+                    b.Property<string>("CompanyEquipmentItemCode")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<string>("Description");
+
+                    b.Property<bool>("IsLookup");
+
+                    b.HasKey("CompanyEquipmentItemCode");
+
+                    b.ToTable("CompanyEquipmentItem");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.CustomItem", b =>
+                {
+                    b.Property<string>("UserDefinedNumber");
+
+                    b.Property<Guid>("WorkOrderId");
+
+                    b.Property<string>("AlphaDescription");
+
+                    b.Property<string>("AlphaValue");
+
+                    b.Property<decimal>("AmountValue");
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<DateTime?>("DateValue");
+
+                    b.Property<bool>("HasSendError");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPendingDelete");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsSoftDelete");
+
+                    b.Property<bool>("IsSynced");
+
+                    b.Property<DateTime?>("LastModified");
+
+                    b.Property<string>("SendErrorText");
+
+                    b.Property<DateTime?>("ServerLastModified");
+
+                    b.Property<int>("SyncErrorCode");
+
+                    b.Property<string>("SyncErrorMessage");
+
+                    // This allows one custom item per template number per work order. Both key
+                    // columns are also foreign keys with cascade delete, so deleting the template
+                    // or the work order removes the row.
+                    b.HasKey("UserDefinedNumber", "WorkOrderId");
+
+                    // The key starts with UserDefinedNumber, so filtering by work order needs this
+                    // index.
+                    b.HasIndex("WorkOrderId");
+
+                    b.ToTable("CustomItem");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.CustomItemOption", b =>
+                {
+                    b.Property<string>("UserDefinedNumber");
+
+                    b.Property<string>("FieldValue");
+
+                    b.Property<string>("FieldDescription");
+
+                    // FieldValue must be unique within a template. Adding the same value twice for
+                    // one UserDefinedNumber breaks the key.
+                    b.HasKey("UserDefinedNumber", "FieldValue");
+
+                    b.ToTable("CustomItemOption");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.CustomItemTemplate", b =>
+                {
+                    b.Property<string>("UserDefinedNumber")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("DisplayMask");
+
+                    // Id is an ordinary column and not the key. Custom items and options refer to
+                    // the template only through UserDefinedNumber.
+                    b.Property<Guid>("Id");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<string>("Prompt");
+
+                    b.Property<string>("SequenceNumber");
+
+                    b.Property<string>("StatusFlag");
+
+                    b.Property<string>("Type");
+
+                    b.Property<bool>("Validation");
+
+                    b.HasKey("UserDefinedNumber");
+
+                    b.ToTable("CustomItemTemplate");
                 });
 
             modelBuilder.Entity("IxroTra.Models.Customer", b =>
@@ -175,9 +288,6 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.ToTable("Customer");
                 });
 
-            // Each row links one customer to one cost center. The key leads with CostCenterCode,
-            // so lookups by customer and the cascade from Customer go through the CustomerCode
-            // index.
             modelBuilder.Entity("IxroTra.Models.CustomerCostCenter", b =>
                 {
                     b.Property<string>("CostCenterCode");
@@ -186,6 +296,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.HasKey("CostCenterCode", "CustomerCode");
 
+                    // The key starts with CostCenterCode, so the owner's code needs its own index.
+                    // The same applies to the technician and vendor cost center tables.
                     b.HasIndex("CustomerCode");
 
                     b.ToTable("CustomerCostCenter");
@@ -193,6 +305,9 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.Document", b =>
                 {
+                    // For this key, and every Guid key below marked ValueGeneratedOnAdd, EF
+                    // creates a new Guid on add only while Id is still Guid.Empty. An Id that is
+                    // already set is stored as given.
                     b.Property<Guid>("Id")
                         .ValueGeneratedOnAdd();
 
@@ -237,8 +352,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.Enterprise", b =>
                 {
-                    // This is the only integer key in the model. The database assigns Id on
-                    // insert, so new rows leave it at zero.
+                    // Leave Id at 0 when inserting and a value is assigned. A non-zero Id is
+                    // inserted exactly as given.
                     b.Property<int>("Id")
                         .ValueGeneratedOnAdd();
 
@@ -271,25 +386,13 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.ToTable("Enterprise");
                 });
 
-            // This table holds only Ids and declares no relationship, so deleting a WorkOrder
-            // leaves its row here.
-            modelBuilder.Entity("IxroTra.Models.ExcludedWorkOrder", b =>
-                {
-                    b.Property<Guid>("Id")
-                        .ValueGeneratedOnAdd();
-
-                    b.HasKey("Id");
-
-                    b.ToTable("ExcludedWorkOrder");
-                });
-
-            // Maps to the table WarehouseItems. The same ItemCode may exist once per warehouse,
-            // and rows cascade away with their Warehouse.
             modelBuilder.Entity("IxroTra.Models.Item", b =>
                 {
                     b.Property<string>("ItemCode");
 
                     b.Property<string>("WarehouseCode");
+
+                    b.Property<string>("AlternateItemCode");
 
                     b.Property<string>("CompanyCode");
 
@@ -297,12 +400,21 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("ItemDescription");
 
+                    b.Property<string>("PrimaryVendor");
+
                     b.Property<string>("UnitOfMeasure");
 
+                    b.Property<string>("VendorPartNumber");
+
+                    // The same item code can be stored once for each warehouse.
                     b.HasKey("ItemCode", "WarehouseCode");
 
+                    // The key starts with ItemCode, so listing a warehouse's items needs this
+                    // index.
                     b.HasIndex("WarehouseCode");
 
+                    // This table is named WarehouseItems, not Item. Changing the string renames
+                    // the table in the next migration.
                     b.ToTable("WarehouseItems");
                 });
 
@@ -319,6 +431,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("JobDescription");
 
+                    // Job and Site store coordinates as decimal, while Labor stores them as
+                    // double. Copying a value from one to the other requires a conversion.
                     b.Property<decimal>("Latitude");
 
                     b.Property<decimal>("Longitude");
@@ -346,7 +460,6 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.ToTable("Job");
                 });
 
-            // Labor declares a relationship only to Technician.
             modelBuilder.Entity("IxroTra.Models.Labor", b =>
                 {
                     b.Property<Guid>("Id")
@@ -359,6 +472,10 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.Property<bool>("Billed");
 
                     b.Property<string>("CompanyCode");
+
+                    b.Property<decimal>("CompanyEquipmentHours");
+
+                    b.Property<string>("CompanyEquipmentItemCode");
 
                     b.Property<string>("CostTypeCode");
 
@@ -420,12 +537,15 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("SyncErrorMessage");
 
-                    // Indexed because it is the foreign key to Technician.
                     b.Property<string>("TechnicianCode");
 
                     b.Property<bool>("TimeInEmpty");
 
                     b.Property<bool>("TimeOutEmpty");
+
+                    b.Property<bool>("UpdatedCompanyEquipment");
+
+                    b.Property<bool>("UpdatedLabor");
 
                     b.Property<bool>("UpdatedToPayroll");
 
@@ -433,15 +553,18 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("WorkOrderCode");
 
-                    // WorkOrderId has no foreign key or index, so nothing checks that the work
-                    // order exists. Labor rows stay when it is deleted, unlike Materials, Notes
-                    // and Documents.
+                    // No relationship or index uses this column. Deleting a work order leaves its
+                    // labor rows in place, and filtering labor by work order reads the whole
+                    // table.
                     b.Property<Guid>("WorkOrderId");
 
                     b.HasKey("Id");
 
+                    b.HasIndex("CompanyEquipmentItemCode");
+
                     b.HasIndex("TechnicianCode");
 
+                    // This table is named Labors. Changing the string produces a rename migration.
                     b.ToTable("Labors");
                 });
 
@@ -492,6 +615,10 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("PhaseDescription");
 
+                    b.Property<decimal>("PricePerFactor");
+
+                    b.Property<string>("PrimaryVendor");
+
                     b.Property<decimal>("Quantity");
 
                     b.Property<string>("ScContract");
@@ -516,6 +643,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<decimal>("UnitPrice");
 
+                    b.Property<string>("VendorPartNumber");
+
                     b.Property<string>("WarehouseCode");
 
                     b.Property<Guid>("WorkOrderId");
@@ -524,8 +653,12 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.HasKey("Id");
 
+                    b.HasIndex("WarehouseCode");
+
                     b.HasIndex("WorkOrderId");
 
+                    // This table is named Materials. Changing the string produces a rename
+                    // migration.
                     b.ToTable("Materials");
                 });
 
@@ -569,8 +702,74 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.ToTable("Note");
                 });
 
-            // The key is the start and end pair. Two periods with the same start but different
-            // ends are separate rows, and overlapping periods are not rejected.
+            modelBuilder.Entity("IxroTra.Models.OtherCharge", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("Billed");
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<string>("CostTypeCode");
+
+                    b.Property<string>("CostTypeDescription");
+
+                    b.Property<bool>("HasSendError");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPendingDelete");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsSoftDelete");
+
+                    b.Property<bool>("IsSynced");
+
+                    b.Property<DateTime?>("LastModified");
+
+                    b.Property<string>("OtherCostItemCode");
+
+                    b.Property<string>("PhaseCode");
+
+                    b.Property<string>("PhaseDescription");
+
+                    b.Property<string>("SendErrorText");
+
+                    b.Property<DateTime?>("ServerLastModified");
+
+                    b.Property<int>("SyncErrorCode");
+
+                    b.Property<string>("SyncErrorMessage");
+
+                    b.Property<Guid>("WorkOrderId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("OtherCostItemCode");
+
+                    b.HasIndex("WorkOrderId");
+
+                    b.ToTable("OtherCharge");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.OtherChargeItem", b =>
+                {
+                    b.Property<string>("OtherCostItemCode")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<string>("Description");
+
+                    b.Property<bool>("IsLookup");
+
+                    b.HasKey("OtherCostItemCode");
+
+                    b.ToTable("OtherChargeItem");
+                });
+
             modelBuilder.Entity("IxroTra.Models.PayPeriod", b =>
                 {
                     b.Property<DateTime>("StartPayPeriodDateTime");
@@ -597,6 +796,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("SyncErrorMessage");
 
+                    // A pay period is identified by both dates together. Two periods that share a
+                    // start but end on different dates are separate rows.
                     b.HasKey("StartPayPeriodDateTime", "EndPayPeriodDateTime");
 
                     b.ToTable("PayPeriod");
@@ -656,6 +857,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<bool>("IsDeleted");
 
+                    b.Property<bool>("IsLookup");
+
                     b.Property<bool>("IsPendingDelete");
 
                     b.Property<bool>("IsPendingSend");
@@ -676,13 +879,14 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<decimal>("WageRateLevel");
 
-                    // All three key columns are required, so a phase row cannot leave any of them
-                    // null.
+                    // The column order here is CostTypeCode, PhaseCode, JobCode. The WorkOrder
+                    // foreign key at 1938 and the index at 1628 use the same order, column for
+                    // column.
                     b.HasKey("CostTypeCode", "PhaseCode", "JobCode");
 
-                    // This is a second unique constraint over the same three columns in a
-                    // different order. Its index leads with CostTypeCode then JobCode, which
-                    // serves lookups that have no PhaseCode.
+                    // This alternate key covers the same three columns as the primary key in a
+                    // different order. Both constraints reject the same duplicate rows, and
+                    // removing either one from the model produces a migration.
                     b.HasAlternateKey("CostTypeCode", "JobCode", "PhaseCode");
 
                     b.ToTable("Phase");
@@ -729,11 +933,11 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.HasKey("SystemId");
 
+                    // This table is named PreTimeCards. Changing the string produces a rename
+                    // migration.
                     b.ToTable("PreTimeCards");
                 });
 
-            // TechnicianCode is both the key and the foreign key to TechnicianDetail, so each
-            // technician has at most one Profile.
             modelBuilder.Entity("IxroTra.Models.Profile", b =>
                 {
                     b.Property<string>("TechnicianCode");
@@ -748,12 +952,16 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<DateTime?>("LastModified");
 
+                    b.Property<string>("SalesForceId");
+
                     b.Property<DateTime?>("ServerLastModified");
 
                     b.Property<int>("SyncErrorCode");
 
                     b.Property<string>("SyncErrorMessage");
 
+                    // The key is also the foreign key, so each technician has at most one profile.
+                    // It gets no generated value and must be set before insert.
                     b.HasKey("TechnicianCode");
 
                     b.ToTable("Profile");
@@ -782,12 +990,12 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("Notes");
 
-                    // Required, so an OrderDate left unassigned is saved as DateTime.MinValue
-                    // rather than null.
-                    b.Property<DateTime>("OrderDate");
+                    b.Property<DateTime?>("OrderDate");
 
                     b.Property<string>("POStatus");
 
+                    // PurchaseOrderCode is not a key and has no index. Duplicates are allowed, and
+                    // rows are identified by Id.
                     b.Property<string>("PurchaseOrderCode");
 
                     b.Property<string>("SendErrorText");
@@ -800,12 +1008,12 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("Vendor");
 
+                    // VendorCode is a plain column with no link to Vendor, so vendor deletes do
+                    // not affect purchase orders.
                     b.Property<string>("VendorCode");
 
                     b.Property<string>("WorkOrderCode");
 
-                    // This is the required foreign key to WorkOrder. WorkOrderCode above is plain
-                    // text with no constraint.
                     b.Property<Guid>("WorkOrderId");
 
                     b.HasKey("Id");
@@ -817,8 +1025,6 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.PurchaseOrderItem", b =>
                 {
-                    // ItemCode, LineNumber and PurchaseOrderId form the key. None of them is
-                    // generated, so all three must be set before saving.
                     b.Property<string>("ItemCode");
 
                     b.Property<string>("LineNumber");
@@ -841,9 +1047,6 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<DateTime?>("LastReceiptDate");
 
-                    // EF Core's SQLite provider stores decimal as text, so comparing or ordering
-                    // these quantities inside SQL compares strings: "10" sorts before "9".
-                    // Comparisons made in memory after loading use numeric order.
                     b.Property<decimal>("QuantityOrdered");
 
                     b.Property<decimal>("QuantityReceived");
@@ -858,13 +1061,42 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("UnitOfMeasure");
 
+                    // The same item can appear on several lines of a purchase order and on several
+                    // orders. LineNumber alone is not unique.
                     b.HasKey("ItemCode", "LineNumber", "PurchaseOrderId");
 
-                    // The key leads with ItemCode, so fetching or cascading an order's items goes
-                    // through this index.
+                    // The key starts with ItemCode, so loading a purchase order's items needs this
+                    // index.
                     b.HasIndex("PurchaseOrderId");
 
                     b.ToTable("PurchaseOrderItem");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.ServiceContract", b =>
+                {
+                    b.Property<string>("ServiceContractCode");
+
+                    // SiteEquipmentId is part of the key and also the foreign key, so every
+                    // contract row must belong to an existing piece of equipment.
+                    b.Property<Guid>("SiteEquipmentId");
+
+                    b.Property<DateTime?>("BeginDate");
+
+                    b.Property<string>("ContractTypeDescription");
+
+                    b.Property<DateTime?>("EndDate");
+
+                    b.Property<string>("ServiceContractDescription");
+
+                    // This holds one row per contract per piece of equipment. The same contract
+                    // code can appear on many equipment rows.
+                    b.HasKey("ServiceContractCode", "SiteEquipmentId");
+
+                    // The key starts with ServiceContractCode, so loading an equipment item's
+                    // contract list needs this index.
+                    b.HasIndex("SiteEquipmentId");
+
+                    b.ToTable("ServiceContract");
                 });
 
             modelBuilder.Entity("IxroTra.Models.Signature", b =>
@@ -896,6 +1128,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<DateTime?>("ServerLastModified");
 
+                    b.Property<bool>("ShowPONotes");
+
                     b.Property<DateTime>("SignatureDateTime");
 
                     b.Property<int>("SyncErrorCode");
@@ -904,9 +1138,11 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<double>("TaxAmount");
 
-                    // No relationship is declared for WorkOrderId, so signatures stay when their
-                    // work order is deleted.
+                    // WorkOrderId has no relationship or index, so deleting a work order does not
+                    // reach its signatures.
                     b.Property<Guid>("WorkOrderId");
+
+                    b.Property<string>("WorkSummary");
 
                     b.HasKey("Id");
 
@@ -926,15 +1162,20 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<DateTime?>("EndTime");
 
+                    b.Property<string>("Equipment");
+
                     b.Property<double>("Quantity");
 
+                    // ServerId is a separate non-null column that is not part of the key. Rows are
+                    // identified only by LocalId.
                     b.Property<Guid>("ServerId");
 
-                    // This foreign key is optional. A detail with a null SignatureId belongs to no
-                    // signature.
+                    // A null SignatureId is allowed, so a detail can exist without any signature.
                     b.Property<Guid?>("SignatureId");
 
                     b.Property<DateTime?>("StartTime");
+
+                    b.Property<string>("Task");
 
                     b.Property<string>("Type");
 
@@ -976,7 +1217,27 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("Address2");
 
+                    b.Property<string>("AlertNote");
+
                     b.Property<string>("City");
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<string>("CustomerCode");
+
+                    b.Property<bool>("DisplaySiteAlertNote");
+
+                    b.Property<bool>("HasSendError");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPendingDelete");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsSoftDelete");
+
+                    b.Property<DateTime?>("LastModified");
 
                     b.Property<decimal>("Latitude");
 
@@ -984,9 +1245,19 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("Phone");
 
+                    b.Property<string>("SendErrorText");
+
+                    b.Property<DateTime?>("ServerLastModified");
+
                     b.Property<string>("SiteName");
 
                     b.Property<string>("State");
+
+                    b.Property<string>("Status");
+
+                    b.Property<int>("SyncErrorCode");
+
+                    b.Property<string>("SyncErrorMessage");
 
                     b.Property<string>("ZipCode");
 
@@ -995,10 +1266,130 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.ToTable("Site");
                 });
 
+            modelBuilder.Entity("IxroTra.Models.SiteContacts", b =>
+                {
+                    b.Property<string>("SiteCode");
+
+                    b.Property<int>("ContactId");
+
+                    b.Property<string>("ContactName");
+
+                    b.Property<string>("Email");
+
+                    b.Property<int>("PhoneId");
+
+                    b.Property<string>("PhoneNumber");
+
+                    b.Property<bool>("PrimaryContact");
+
+                    b.Property<string>("Status");
+
+                    // This table has no foreign key to Site, so site deletes do not remove
+                    // contacts. ContactId only needs to be unique within one SiteCode.
+                    b.HasKey("SiteCode", "ContactId");
+
+                    b.ToTable("SiteContacts");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.SiteEquipment", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<string>("ContractComment");
+
+                    b.Property<string>("Description");
+
+                    b.Property<bool>("HasSendError");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPendingDelete");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsSoftDelete");
+
+                    b.Property<bool>("IsSynced");
+
+                    b.Property<DateTime?>("LastModified");
+
+                    b.Property<string>("Location");
+
+                    b.Property<string>("Make");
+
+                    b.Property<string>("Model");
+
+                    b.Property<string>("SendErrorText");
+
+                    b.Property<string>("Serial");
+
+                    b.Property<DateTime?>("ServerLastModified");
+
+                    b.Property<string>("SiteCode");
+
+                    b.Property<string>("SiteEquipmentCode");
+
+                    b.Property<string>("StatusFlag");
+
+                    b.Property<int>("SyncErrorCode");
+
+                    b.Property<string>("SyncErrorMessage");
+
+                    b.Property<string>("SystemType");
+
+                    b.Property<int>("YearInstalled");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SiteCode");
+
+                    b.HasIndex("SystemType");
+
+                    b.ToTable("SiteEquipment");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.SiteEquipmentType", b =>
+                {
+                    b.Property<string>("SystemType")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<string>("SiteEquipmentDescription");
+
+                    b.HasKey("SystemType");
+
+                    b.ToTable("SiteEquipmentType");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.SiteServiceContract", b =>
+                {
+                    b.Property<string>("ServiceContractCode");
+
+                    b.Property<string>("ServiceContractSiteCode");
+
+                    b.Property<DateTime?>("BeginDate");
+
+                    b.Property<string>("ContractTypeDescription");
+
+                    b.Property<DateTime?>("EndDate");
+
+                    b.Property<string>("ServiceContractDescription");
+
+                    // This table has no foreign key to Site. The only link to it is the composite
+                    // key that WorkOrder refers to at 1934.
+                    b.HasKey("ServiceContractCode", "ServiceContractSiteCode");
+
+                    b.ToTable("SiteServiceContract");
+                });
+
             modelBuilder.Entity("IxroTra.Models.Status", b =>
                 {
-                    // The key is a single char, which WorkOrder.StatusCode references as a
-                    // nullable char.
+                    // The key is a single char. WorkOrder.StatusCode is a nullable char, so a work
+                    // order can exist without a status.
                     b.Property<char>("StatusCode")
                         .ValueGeneratedOnAdd();
 
@@ -1007,6 +1398,8 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.Property<bool>("HasSendError");
 
                     b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsLookup");
 
                     b.Property<bool>("IsPendingDelete");
 
@@ -1061,22 +1454,20 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.ToTable("SyncInfo");
                 });
 
-            modelBuilder.Entity("IxroTra.Models.Technician", b =>
+            modelBuilder.Entity("IxroTra.Models.TaskItem", b =>
                 {
-                    b.Property<string>("TechnicianCode")
+                    b.Property<Guid>("Id")
                         .ValueGeneratedOnAdd();
 
                     b.Property<string>("CompanyCode");
 
-                    // Each row's type is read from this required column, using the values
-                    // "Technician" and "TechnicianDetail" set by HasValue. Renaming either value
-                    // leaves existing rows holding a value that no type claims.
-                    b.Property<string>("Discriminator")
-                        .IsRequired();
-
                     b.Property<bool>("HasSendError");
 
                     b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsFlatRate");
+
+                    b.Property<bool>("IsLookup");
 
                     b.Property<bool>("IsPendingDelete");
 
@@ -1094,6 +1485,55 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("SyncErrorMessage");
 
+                    // TaskCode has no unique index, so the schema allows two task items with the
+                    // same code. Rows are identified by Id.
+                    b.Property<string>("TaskCode");
+
+                    b.Property<string>("TaskDescription");
+
+                    b.Property<string>("TaskNotes");
+
+                    b.Property<decimal>("TaskPrice");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TaskItem");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.Technician", b =>
+                {
+                    b.Property<string>("TechnicianCode")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("CompanyCode");
+
+                    // Every row needs a discriminator value, because EF uses it to choose between
+                    // Technician and TechnicianDetail.
+                    b.Property<string>("Discriminator")
+                        .IsRequired();
+
+                    b.Property<bool>("HasSendError");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPendingDelete");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsSoftDelete");
+
+                    b.Property<DateTime?>("LastModified");
+
+                    b.Property<string>("Phone");
+
+                    b.Property<string>("SendErrorText");
+
+                    b.Property<DateTime?>("ServerLastModified");
+
+                    b.Property<int>("SyncErrorCode");
+
+                    b.Property<string>("SyncErrorMessage");
+
                     b.Property<string>("TechnicianName");
 
                     b.Property<string>("TechnicianStatus");
@@ -1102,6 +1542,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.ToTable("Technician");
 
+                    // EF writes "Technician" to Discriminator for base rows. It reads this column
+                    // to decide which class to build when loading a row.
                     b.HasDiscriminator<string>("Discriminator").HasValue("Technician");
                 });
 
@@ -1118,6 +1560,35 @@ namespace IxroTra.Mobile.Database.Migrations
                     b.ToTable("TechnicianCostCenter");
                 });
 
+            modelBuilder.Entity("IxroTra.Models.Vendor", b =>
+                {
+                    b.Property<string>("VendorCode")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("AllCostCenterFlag");
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<string>("VendorName");
+
+                    b.HasKey("VendorCode");
+
+                    b.ToTable("Vendor");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.VendorCostCenter", b =>
+                {
+                    b.Property<string>("CostCenterCode");
+
+                    b.Property<string>("VendorCode");
+
+                    b.HasKey("CostCenterCode", "VendorCode");
+
+                    b.HasIndex("VendorCode");
+
+                    b.ToTable("VendorCostCenter");
+                });
+
             modelBuilder.Entity("IxroTra.Models.Warehouse", b =>
                 {
                     b.Property<string>("WarehouseCode")
@@ -1127,15 +1598,15 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("Description");
 
+                    b.Property<bool>("IsLookup");
+
                     b.HasKey("WarehouseCode");
 
+                    // This table is named Warehouses. Changing the string produces a rename
+                    // migration.
                     b.ToTable("Warehouses");
                 });
 
-            // WorkOrder is the principal for Assignment, Document, Material, Note and
-            // PurchaseOrder, each with cascade delete. Deleting a work order removes those rows
-            // and, through PurchaseOrder, its items. Labor, Signature and ExcludedWorkOrder rows
-            // are not linked, so they stay.
             modelBuilder.Entity("IxroTra.Models.WorkOrder", b =>
                 {
                     b.Property<Guid>("Id")
@@ -1161,6 +1632,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("CustomerCode");
 
+                    b.Property<string>("CustomerPONumber");
+
                     b.Property<string>("Description");
 
                     b.Property<bool>("Excluded");
@@ -1181,6 +1654,8 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("JobCode");
 
+                    // JobSiteId is a plain string and is not a foreign key to Site. The Site link
+                    // uses SiteCode at 1926.
                     b.Property<string>("JobSiteId");
 
                     b.Property<bool>("JobWorkOrder");
@@ -1207,9 +1682,12 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<DateTime?>("ServerLastModified");
 
+                    b.Property<string>("ServiceContractCode");
+
+                    b.Property<string>("ServiceContractSiteCode");
+
                     b.Property<string>("SiteCode");
 
-                    // Nullable, so a work order may have no status.
                     b.Property<char?>("StatusCode");
 
                     b.Property<string>("StatusFlag");
@@ -1220,14 +1698,21 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("SyncErrorMessage");
 
+                    b.Property<string>("TypeCode");
+
                     b.Property<bool>("UpdateCustomer");
 
                     b.Property<bool>("UpdateStatus");
 
+                    // WorkOrderCode has no index or uniqueness rule. The key is Id, and every
+                    // child table refers to the work order through it.
                     b.Property<string>("WorkOrderCode");
 
                     b.HasKey("Id");
 
+                    // These indexes back the optional foreign keys to Customer, Job, Site and
+                    // Status. None of those links cascades, so deleting the principal clears the
+                    // code on tracked work orders.
                     b.HasIndex("CustomerCode");
 
                     b.HasIndex("JobCode");
@@ -1236,15 +1721,112 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.HasIndex("StatusCode");
 
-                    // The column order matches Phase's primary key and the composite foreign key
-                    // to Phase.
+                    // The column order follows the composite foreign key at 1934.
+                    b.HasIndex("ServiceContractCode", "ServiceContractSiteCode");
+
                     b.HasIndex("CostTypeCode", "PhaseCode", "JobCode");
 
                     b.ToTable("WorkOrder");
                 });
 
+            modelBuilder.Entity("IxroTra.Models.WorkOrderTask", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("CompanyCode");
+
+                    b.Property<string>("ContractNumber");
+
+                    b.Property<bool>("HasSendError");
+
+                    b.Property<bool>("IsBilled");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPendingDelete");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsPriceUpdate");
+
+                    b.Property<bool>("IsSoftDelete");
+
+                    b.Property<bool>("IsSynced");
+
+                    b.Property<bool>("IsTaskCompleted");
+
+                    b.Property<bool>("IsTaskCompletedUpdate");
+
+                    b.Property<DateTime?>("LastModified");
+
+                    b.Property<decimal>("Quantity");
+
+                    b.Property<string>("SendErrorText");
+
+                    b.Property<DateTime?>("ServerLastModified");
+
+                    b.Property<string>("SiteEquipmentCode");
+
+                    b.Property<string>("SiteEquipmentDescription");
+
+                    b.Property<int>("SyncErrorCode");
+
+                    b.Property<string>("SyncErrorMessage");
+
+                    b.Property<Guid>("TaskItemId");
+
+                    b.Property<decimal>("TotalPrice");
+
+                    b.Property<Guid>("WorkOrderId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TaskItemId");
+
+                    b.HasIndex("WorkOrderId");
+
+                    b.ToTable("WorkOrderTask");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.WorkOrderType", b =>
+                {
+                    b.Property<string>("TypeCode")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Description");
+
+                    b.Property<bool>("HasSendError");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPendingDelete");
+
+                    b.Property<bool>("IsPendingSend");
+
+                    b.Property<bool>("IsSoftDelete");
+
+                    b.Property<DateTime?>("LastModified");
+
+                    b.Property<bool>("PriceVisibility");
+
+                    b.Property<string>("SendErrorText");
+
+                    b.Property<DateTime?>("ServerLastModified");
+
+                    b.Property<int>("SyncErrorCode");
+
+                    b.Property<string>("SyncErrorMessage");
+
+                    b.HasKey("TypeCode");
+
+                    b.ToTable("WorkOrderType");
+                });
+
             modelBuilder.Entity("IxroTra.Models.TechnicianDetail", b =>
                 {
+                    // TechnicianDetail inherits Technician's key and discriminator. A technician
+                    // is loaded as this type only when its Discriminator holds "TechnicianDetail".
                     b.HasBaseType("IxroTra.Models.Technician");
 
                     b.Property<bool>("AllWareHouseFlag");
@@ -1253,32 +1835,59 @@ namespace IxroTra.Mobile.Database.Migrations
 
                     b.Property<string>("WarehouseCode");
 
+                    // TechnicianDetail adds only these three columns. It inherits its key and
+                    // every other column from Technician.
                     b.ToTable("TechnicianDetail");
 
                     b.HasDiscriminator().HasValue("TechnicianDetail");
                 });
 
+            // Relationships are declared only after every entity above exists, so each principal
+            // key is already defined when a foreign key refers to it.
             modelBuilder.Entity("IxroTra.Models.Assignment", b =>
                 {
-                    // Required because TechnicianCode is part of Assignment's key. Deleting a
-                    // technician removes their assignments.
+                    // Deleting a technician, including a TechnicianDetail, deletes all of its
+                    // assignments.
                     b.HasOne("IxroTra.Models.Technician", "Technician")
                         .WithMany()
                         .HasForeignKey("TechnicianCode")
                         .OnDelete(DeleteBehavior.Cascade);
 
-                    // WorkOrder exposes these rows as its Assignments collection. Its other
-                    // dependents have no collection navigation.
+                    // Assignments is the only child collection the WorkOrder entity exposes. The
+                    // other work-order children use WithMany() with no collection, so they cannot
+                    // be included from a WorkOrder query.
                     b.HasOne("IxroTra.Models.WorkOrder", "WorkOrder")
                         .WithMany("Assignments")
                         .HasForeignKey("WorkOrderId")
                         .OnDelete(DeleteBehavior.Cascade);
                 });
 
+            modelBuilder.Entity("IxroTra.Models.CustomItem", b =>
+                {
+                    // This cascade works across work orders. Deleting one template deletes its
+                    // custom items on every work order, and its options through 1770.
+                    b.HasOne("IxroTra.Models.CustomItemTemplate", "CustomItemTemplate")
+                        .WithMany()
+                        .HasForeignKey("UserDefinedNumber")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("IxroTra.Models.WorkOrder", "WorkOrder")
+                        .WithMany()
+                        .HasForeignKey("WorkOrderId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("IxroTra.Models.CustomItemOption", b =>
+                {
+                    b.HasOne("IxroTra.Models.CustomItemTemplate")
+                        .WithMany("CustomItemOptions")
+                        .HasForeignKey("UserDefinedNumber")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
             modelBuilder.Entity("IxroTra.Models.CustomerCostCenter", b =>
                 {
-                    // There is no navigation on the cost center side. The Customer reaches these
-                    // rows through its CostCenters collection.
+                    // Deleting a customer deletes its cost center rows.
                     b.HasOne("IxroTra.Models.Customer")
                         .WithMany("CostCenters")
                         .HasForeignKey("CustomerCode")
@@ -1295,7 +1904,7 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.Item", b =>
                 {
-                    // Deleting a warehouse removes its WarehouseItems rows.
+                    // Deleting a warehouse deletes its item rows.
                     b.HasOne("IxroTra.Models.Warehouse", "Warehouse")
                         .WithMany()
                         .HasForeignKey("WarehouseCode")
@@ -1304,8 +1913,15 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.Labor", b =>
                 {
-                    // No delete behaviour is set on this optional link, so Labor rows are not
-                    // removed with their technician.
+                    // No OnDelete is given, so this optional string link uses EF's default. When a
+                    // CompanyEquipmentItem is deleted, tracked labor rows have the code cleared
+                    // and are not deleted.
+                    b.HasOne("IxroTra.Models.CompanyEquipmentItem", "CompanyEquipmentItem")
+                        .WithMany()
+                        .HasForeignKey("CompanyEquipmentItemCode");
+
+                    // Unlike Assignment at 1744, deleting a technician does not delete labor rows.
+                    // Tracked labor rows have TechnicianCode cleared instead.
                     b.HasOne("IxroTra.Models.Technician", "Technician")
                         .WithMany()
                         .HasForeignKey("TechnicianCode");
@@ -1313,6 +1929,14 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.Material", b =>
                 {
+                    // This link is optional. When a warehouse is deleted, tracked materials keep
+                    // their row and lose WarehouseCode.
+                    b.HasOne("IxroTra.Models.Warehouse", "Warehouse")
+                        .WithMany()
+                        .HasForeignKey("WarehouseCode");
+
+                    // Materials, notes, documents, other charges, purchase orders and work order
+                    // tasks are all deleted together with their work order.
                     b.HasOne("IxroTra.Models.WorkOrder", "WorkOrder")
                         .WithMany()
                         .HasForeignKey("WorkOrderId")
@@ -1327,10 +1951,25 @@ namespace IxroTra.Mobile.Database.Migrations
                         .OnDelete(DeleteBehavior.Cascade);
                 });
 
+            modelBuilder.Entity("IxroTra.Models.OtherCharge", b =>
+                {
+                    // The link is optional. When a charge item is deleted, tracked charges lose
+                    // OtherCostItemCode and are not deleted.
+                    b.HasOne("IxroTra.Models.OtherChargeItem", "OtherChargeItem")
+                        .WithMany()
+                        .HasForeignKey("OtherCostItemCode");
+
+                    b.HasOne("IxroTra.Models.WorkOrder", "WorkOrder")
+                        .WithMany()
+                        .HasForeignKey("WorkOrderId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
             modelBuilder.Entity("IxroTra.Models.Profile", b =>
                 {
-                    // Deleting a TechnicianDetail removes its Profile, and through the
-                    // TechnicianCostCenter link, that Profile's cost centers.
+                    // The principal is TechnicianDetail, so a profile can only belong to a
+                    // technician stored as TechnicianDetail. Deleting that technician deletes the
+                    // profile, and 1902 then deletes the profile's cost centers.
                     b.HasOne("IxroTra.Models.TechnicianDetail", "Technician")
                         .WithMany()
                         .HasForeignKey("TechnicianCode")
@@ -1339,8 +1978,6 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.PurchaseOrder", b =>
                 {
-                    // Unlike Assignment, there is no collection navigation on WorkOrder here. The
-                    // cascade still applies.
                     b.HasOne("IxroTra.Models.WorkOrder", "WorkOrder")
                         .WithMany()
                         .HasForeignKey("WorkOrderId")
@@ -1349,18 +1986,27 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.PurchaseOrderItem", b =>
                 {
-                    // These rows form the order's Items collection. Cascade completes the chain
-                    // from work order to purchase order to item.
+                    // Together with 1853, deleting a work order deletes its purchase orders, and
+                    // those deletions in turn delete the purchase order items.
                     b.HasOne("IxroTra.Models.PurchaseOrder", "PurchaseOrder")
                         .WithMany("Items")
                         .HasForeignKey("PurchaseOrderId")
                         .OnDelete(DeleteBehavior.Cascade);
                 });
 
+            modelBuilder.Entity("IxroTra.Models.ServiceContract", b =>
+                {
+                    // Deleting a piece of site equipment deletes its service contract rows.
+                    b.HasOne("IxroTra.Models.SiteEquipment", "SiteEquipment")
+                        .WithMany("ServiceContractList")
+                        .HasForeignKey("SiteEquipmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
             modelBuilder.Entity("IxroTra.Models.SignatureDetail", b =>
                 {
-                    // No delete behaviour is set on this optional link, so details are not removed
-                    // with their signature.
+                    // The SignatureId link is optional and has no OnDelete. When a signature is
+                    // deleted, tracked details have SignatureId cleared and are not deleted.
                     b.HasOne("IxroTra.Models.Signature")
                         .WithMany("SignatureDetails")
                         .HasForeignKey("SignatureId");
@@ -1368,26 +2014,47 @@ namespace IxroTra.Mobile.Database.Migrations
 
             modelBuilder.Entity("IxroTra.Models.SignatureNote", b =>
                 {
-                    // As with details, notes are not removed with their signature.
+                    // Notes follow the same optional rule as details at 1877: tracked notes lose
+                    // their SignatureId when the signature is deleted.
                     b.HasOne("IxroTra.Models.Signature")
                         .WithMany("Notes")
                         .HasForeignKey("SignatureId");
                 });
 
+            modelBuilder.Entity("IxroTra.Models.SiteEquipment", b =>
+                {
+                    // The Site and SiteEquipmentType links are optional. Deleting either one
+                    // clears the code on tracked equipment instead of deleting the equipment.
+                    b.HasOne("IxroTra.Models.Site", "Site")
+                        .WithMany()
+                        .HasForeignKey("SiteCode");
+
+                    b.HasOne("IxroTra.Models.SiteEquipmentType", "SiteEquipmentType")
+                        .WithMany()
+                        .HasForeignKey("SystemType");
+                });
+
             modelBuilder.Entity("IxroTra.Models.TechnicianCostCenter", b =>
                 {
-                    // TechnicianCode here points at Profile's key, so cost centers follow the
-                    // Profile, not the Technician row directly.
+                    // Cost centers belong to a profile, not directly to a technician. Deleting a
+                    // profile deletes them.
                     b.HasOne("IxroTra.Models.Profile")
                         .WithMany("CostCenters")
                         .HasForeignKey("TechnicianCode")
                         .OnDelete(DeleteBehavior.Cascade);
                 });
 
+            modelBuilder.Entity("IxroTra.Models.VendorCostCenter", b =>
+                {
+                    // Deleting a vendor deletes its cost center rows.
+                    b.HasOne("IxroTra.Models.Vendor")
+                        .WithMany("CostCenters")
+                        .HasForeignKey("VendorCode")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
             modelBuilder.Entity("IxroTra.Models.WorkOrder", b =>
                 {
-                    // These links are optional with no delete behaviour, so deleting a customer,
-                    // job, site, status or phase never removes work orders.
                     b.HasOne("IxroTra.Models.Customer", "Customer")
                         .WithMany()
                         .HasForeignKey("CustomerCode");
@@ -1404,11 +2071,34 @@ namespace IxroTra.Mobile.Database.Migrations
                         .WithMany()
                         .HasForeignKey("StatusCode");
 
-                    // This is a composite foreign key. If any of the three columns is null, the
-                    // work order has no Phase.
+                    // Both columns must match a SiteServiceContract key. A null in either column
+                    // leaves the work order with no contract.
+                    b.HasOne("IxroTra.Models.SiteServiceContract", "ServiceContract")
+                        .WithMany()
+                        .HasForeignKey("ServiceContractCode", "ServiceContractSiteCode");
+
+                    // JobCode is part of this composite key and is also the Job foreign key at
+                    // 1922, so a work order's phase has to belong to the same job its JobCode
+                    // names. Changing JobCode on its own points both links somewhere new. If any
+                    // of the three columns is null, the work order has no phase.
                     b.HasOne("IxroTra.Models.Phase", "Phase")
                         .WithMany()
                         .HasForeignKey("CostTypeCode", "PhaseCode", "JobCode");
+                });
+
+            modelBuilder.Entity("IxroTra.Models.WorkOrderTask", b =>
+                {
+                    // This cascade works across work orders. Deleting a TaskItem deletes every
+                    // WorkOrderTask that uses it, on every work order.
+                    b.HasOne("IxroTra.Models.TaskItem", "TaskItem")
+                        .WithMany()
+                        .HasForeignKey("TaskItemId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("IxroTra.Models.WorkOrder", "WorkOrder")
+                        .WithMany()
+                        .HasForeignKey("WorkOrderId")
+                        .OnDelete(DeleteBehavior.Cascade);
                 });
 #pragma warning restore 612, 618
         }
