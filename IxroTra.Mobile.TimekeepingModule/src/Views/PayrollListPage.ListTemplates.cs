@@ -6,7 +6,6 @@ using IxroTra.Strings.XamlMarkupExtensions;
 
 namespace IxroTra.Mobile.TimekeepingModule.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class PayrollListPage : TelemetryMenuContainerPage
 	{
 		private DataTemplate CreatePayrollItemTemplate()

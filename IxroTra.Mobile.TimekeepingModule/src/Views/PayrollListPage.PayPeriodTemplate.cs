@@ -4,7 +4,6 @@ using IxroTra.Mobile.Common.Views;
 
 namespace IxroTra.Mobile.TimekeepingModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PayrollListPage : TelemetryMenuContainerPage
     {
         private DataTemplate CreatePayPeriodItemTemplate()

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.TimekeepingModule.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class PayrollListPage : TelemetryMenuContainerPage
 	{
 		/// <summary>
