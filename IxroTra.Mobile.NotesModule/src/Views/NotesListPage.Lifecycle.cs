@@ -14,7 +14,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.NotesModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NotesListPage : ContentPage
     {
         private readonly INotesDomainService notesDomainService;
