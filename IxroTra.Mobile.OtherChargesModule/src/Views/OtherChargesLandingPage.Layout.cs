@@ -13,7 +13,6 @@ using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace IxroTra.Mobile.OtherChargesModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OtherChargesLandingPage : ContentPage
     {
         /// <summary>
