@@ -6,7 +6,6 @@ using IxroTra.Strings.XamlMarkupExtensions;
 
 namespace IxroTra.Mobile.TaskModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TaskListItemCell : ViewCell, IDisposable
     {
         private static T Resource<T>(string key)
