@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IxroTra.Mobile.CustomItemModule.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CustomItemListItemCell : ViewCell
     {
         /// <summary>
