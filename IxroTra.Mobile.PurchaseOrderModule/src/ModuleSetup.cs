@@ -23,6 +23,7 @@ namespace IxroTra.Mobile.PurchaseOrderModule
         public void OnInitialized(IContainerProvider containerProvider)
         {
         }
+
         public void RegisterTypes(IContainerRegistry containerRegistry)
         {
             containerRegistry.Register<IPurchaseOrderNavigationService, PurchaseOrderNavigationService>();
@@ -31,7 +32,6 @@ namespace IxroTra.Mobile.PurchaseOrderModule
             containerRegistry.Register<IVendorSyncProcessor, VendorSyncProcessor>();
 
             containerRegistry.RegisterForNavigation<PurchaseOrderLandingPage>("PurchaseOrder");
-            containerRegistry.RegisterForNavigation<PurchaseOrderLandingPage>();
         }
     }
 }
