@@ -1,6 +1,11 @@
 using System;
 using Prism.Ioc;
 using Prism.Modularity;
+using IxroTra.Mobile.TaskModule.Services;
+using IxroTra.Mobile.TaskModule.Services.Interfaces;
+using IxroTra.Mobile.TaskModule.Sync;
+using IxroTra.Mobile.TaskModule.Sync.Interfaces;
+using IxroTra.Mobile.TaskModule.Views;
 using Viewpoint.Mobile.Common.Module;
 
 namespace IxroTra.Mobile.TaskModule
@@ -27,6 +32,15 @@ namespace IxroTra.Mobile.TaskModule
 
     #endregion
     #region IModule Members
+
+    public void RegisterTypes(IContainerRegistry containerRegistry)
+    {
+      containerRegistry.Register<ITaskNavigationService, TaskNavigationService>();
+      containerRegistry.Register<ITaskService, TaskService>();
+      containerRegistry.Register<ITaskSyncProcessor, TaskSyncProcessor>();
+
+      containerRegistry.RegisterForNavigation<SiteEquipmentSelectionPage>();
+    }
 
     /// <summary>
     /// Notifies the module that it has be initialized.
