@@ -1,3 +1,4 @@
+using IxroTra.Mobile.TimekeepingModule.Views;
 using Prism.Ioc;
 using Prism.Modularity;
 using System;
@@ -7,6 +8,8 @@ namespace IxroTra.Mobile.TimekeepingModule
 {
     public class ModuleSetup : IModule, IModuleHasNavigation
     {
+        public void RegisterTypes(IContainerRegistry containerRegistry) => containerRegistry.RegisterForNavigation<PayrollListPage>("Timekeeping");
+
         /// <summary>
         /// Registers nothing with the container, so no timekeeping services are set up at startup.
         /// </summary>
