@@ -19,6 +19,14 @@ namespace IxroTra.Mobile.HistoryModule
         /// </summary>
         public Uri InitialUri() => new Uri("History", UriKind.Relative);
 
+        public void RegisterTypes(IContainerRegistry containerRegistry)
+        {
+            containerRegistry.Register<IHistoryNavigationService, HistoryNavigationService>();
+
+            containerRegistry.RegisterForNavigation<HistoryLandingPage>("History");
+            containerRegistry.RegisterForNavigation<HistoryDetailPage>();
+        }
+
         public void OnInitialized(IContainerProvider containerProvider)
         {
         }
