@@ -1,6 +1,8 @@
 using System;
 using Prism.Ioc;
 using Prism.Modularity;
+using IxroTra.Mobile.DeveloperModule.Services;
+using IxroTra.Mobile.DeveloperModule.Services.Interfaces;
 using Viewpoint.Mobile.Common.Module;
 
 namespace IxroTra.Mobile.DeveloperModule {
@@ -9,6 +11,10 @@ namespace IxroTra.Mobile.DeveloperModule {
 	/// </summary>
 	public class ModuleSetup : IModule, IModuleHasNavigation {
 		#region IModule Implementation
+
+		public void RegisterTypes(IContainerRegistry containerRegistry) {
+			containerRegistry.Register<IBackdoorTestService, BackdoorTestService>();
+		}
 
 		/// <summary>
 		/// Invoked after all modules have been loaded/initialized
