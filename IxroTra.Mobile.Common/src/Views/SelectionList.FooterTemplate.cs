@@ -27,16 +27,5 @@ namespace IxroTra.Mobile.Common.Views
                 return footerButton;
             });
         }
-
-        /// <summary>
-        /// Page resources win over application resources with the same key. The fallback uses the
-        /// dictionary indexer, so a key found in neither throws instead of returning null.
-        /// </summary>
-        object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
-        }
     }
 }
