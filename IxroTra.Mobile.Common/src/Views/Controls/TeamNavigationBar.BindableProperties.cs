@@ -82,8 +82,6 @@ namespace IxroTra.Mobile.Common.Views.Controls {
         /// </summary>
         public static readonly BindableProperty IsSyncingProperty = BindableProperty.Create( "IsSyncing", typeof( bool ), typeof( TeamNavigationBar ), defaultValue: false, propertyChanged: OnIsSyncingPropertyChanged );
 
-        public static readonly BindableProperty IsCloseButtonVisibleProperty = BindableProperty.Create( "IsCloseButtonVisible", typeof(bool), typeof(TeamNavigationBar), defaultValue: false);
-
         /// <summary>
         /// Defaults to false, so the title shows no dropdown unless a page enables it.
         /// ChangeTitleDropdownCommand is meant to pair with it.

@@ -24,77 +24,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
     {
         #region BindableProperties
 
-        #region IsRightButtonEnabledProperty
-
-        /// <summary>
-        /// Defaults to false, so the right button starts disabled until a page sets it.
-        /// </summary>
-        public static readonly BindableProperty IsRightButtonEnabledProperty = BindableProperty.Create(
-            nameof(IsRightButtonEnabled),
-            typeof(bool),
-            typeof(TeamNavigationBar),
-            false,
-            propertyChanged: OnIsRightButtonEnabledChanged);
-
-        public bool IsRightButtonEnabled
-        {
-            get => (bool)GetValue(IsRightButtonEnabledProperty);
-            set => SetValue(IsRightButtonEnabledProperty, value);
-        }
-
-        #endregion
-
-        #region IsSecondaryRightButtonEnabledProperty
-
-        public static readonly BindableProperty IsSecondaryRightButtonEnabledProperty = BindableProperty.Create(
-            propertyName: nameof(IsSecondaryRightButtonEnabled),
-            returnType: typeof(bool),
-            declaringType: typeof(TeamNavigationBar),
-            defaultValue: default(bool),
-            propertyChanged: OnIsSecondaryRightButtonEnabledChanged);
-
-        public bool IsSecondaryRightButtonEnabled
-        {
-            get => (bool)GetValue(IsSecondaryRightButtonEnabledProperty);
-            set => SetValue(IsSecondaryRightButtonEnabledProperty, value);
-        }
-
-        #endregion
-
-        #region IsSecondaryRightButtonVisibleProperty
-
-        public static readonly BindableProperty IsSecondaryRightButtonVisibleProperty = BindableProperty.Create(
-            propertyName: nameof(IsSecondaryRightButtonVisible),
-            returnType: typeof(bool),
-            declaringType: typeof(TeamNavigationBar),
-            defaultValue: default(bool),
-            propertyChanged: OnIsSecondaryRightButtonVisiblePropertyChanged);
-
-        public bool IsSecondaryRightButtonVisible
-        {
-            get => (bool)GetValue(IsSecondaryRightButtonVisibleProperty);
-            set => SetValue(IsSecondaryRightButtonVisibleProperty, value);
-        }
-
-        #endregion
-
-        #region IsRightButtonVisibleProperty
-
-        public static readonly BindableProperty IsRightButtonVisibleProperty = BindableProperty.Create(
-            propertyName: nameof(IsRightButtonVisible),
-            returnType: typeof(bool),
-            declaringType: typeof(TeamNavigationBar),
-            defaultValue: default(bool),
-            propertyChanged: OnIsRightButtonVisiblePropertyChanged);
-
-        public bool IsRightButtonVisible
-        {
-            get => (bool)GetValue(IsRightButtonVisibleProperty);
-            set => SetValue(IsRightButtonVisibleProperty, value);
-        }
-
-        #endregion
-
         #region IsCloseButtonVisibleProperty
 
         public static readonly BindableProperty IsCloseButtonVisibleProperty = BindableProperty.Create(
@@ -103,12 +32,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
             typeof(TeamNavigationBar),
             false,
             propertyChanged: OnIsCloseButtonVisibleChanged);
-
-        public bool IsCloseButtonVisible
-        {
-            get => (bool)GetValue(IsCloseButtonVisibleProperty);
-            set => SetValue(IsCloseButtonVisibleProperty, value);
-        }
 
         #endregion
 
@@ -249,23 +172,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
 
         #endregion
 
-        #region CloseCommandProperty
-
-        public static readonly BindableProperty CloseCommandProperty = BindableProperty.Create(
-            nameof(CloseCommand),
-            typeof(Command),
-            typeof(TeamNavigationBar),
-            default(Command),
-            propertyChanged: OnCloseCommandPropertyChanged);
-
-        public Command CloseCommand
-        {
-            get => (Command)GetValue(CloseCommandProperty);
-            set => SetValue(CloseCommandProperty, value);
-        }
-
-        #endregion
-
         #region ShowMenuPageCommandProperty
 
         public static readonly BindableProperty ShowMenuPageCommandProperty = BindableProperty.Create(
@@ -279,56 +185,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
         {
             get => (Command)GetValue(ShowMenuPageCommandProperty);
             set => SetValue(ShowMenuPageCommandProperty, value);
-        }
-
-        #endregion
-
-        #region ChangeTitleDropdownCommandProperty
-
-        public static readonly BindableProperty ChangeTitleDropdownCommandProperty = BindableProperty.Create(
-            nameof(ChangeTitleDropdownCommand),
-            typeof(Command),
-            typeof(TeamNavigationBar),
-            default(Command));
-
-        public Command ChangeTitleDropdownCommand
-        {
-            get => (Command)GetValue(ChangeTitleDropdownCommandProperty);
-            set => SetValue(ChangeTitleDropdownCommandProperty, value);
-        }
-
-        #endregion
-
-        #region SecondaryRightButtonCommandProperty
-
-        public static readonly BindableProperty SecondaryRightButtonCommandProperty = BindableProperty.Create(
-            nameof(SecondaryRightButtonCommand),
-            typeof(Command),
-            typeof(TeamNavigationBar),
-            default(Command),
-            propertyChanged: OnSecondaryRightButtonCommandPropertyChanged);
-
-        public Command SecondaryRightButtonCommand
-        {
-            get => (Command)GetValue(SecondaryRightButtonCommandProperty);
-            set => SetValue(SecondaryRightButtonCommandProperty, value);
-        }
-        
-        #endregion
-
-        #region RightButtonCommandProperty
-
-        public static readonly BindableProperty RightButtonCommandProperty = BindableProperty.Create(
-            nameof(RightButtonCommand),
-            typeof(Command),
-            typeof(TeamNavigationBar),
-            default(Command),
-            propertyChanged: OnRightButtonCommandPropertyChanged);
-
-        public Command RightButtonCommand
-        {
-            get => (Command)GetValue(RightButtonCommandProperty);
-            set => SetValue(RightButtonCommandProperty, value);
         }
 
         #endregion
@@ -401,86 +257,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
         {
             get => (string)GetValue(SubtitleTextProperty);
             set => SetValue(SubtitleTextProperty, value);
-        }
-
-        #endregion
-
-        #region SecondaryRightButtonTextProperty
-
-        /// <summary>
-        /// Accepts a string to display as the text on the secondary right button.
-        /// </summary>
-        public static readonly BindableProperty SecondaryRightButtonTextProperty = BindableProperty.Create(
-            nameof(SecondaryRightButtonText),
-            typeof(string),
-            typeof(TeamNavigationBar),
-            null,
-            propertyChanged: OnSecondaryRightButtonTextPropertyChanged);
-
-        public string SecondaryRightButtonText
-        {
-            get => (string)GetValue(SecondaryRightButtonTextProperty);
-            set => SetValue(SecondaryRightButtonTextProperty, value);
-        }
-
-        #endregion
-
-        #region SecondaryRightButtonImageSourceProperty
-
-        /// <summary>
-        /// Accepts a file path to retrieve an image for the secondary right button.
-        /// </summary>
-        public static readonly BindableProperty SecondaryRightButtonImageSourceProperty = BindableProperty.Create(
-            nameof(SecondaryRightButtonImageSource),
-            typeof(string),
-            typeof(TeamNavigationBar),
-            null,
-            propertyChanged: OnSecondaryRightButtonImageSourcePropertyChanged);
-
-        public string SecondaryRightButtonImageSource
-        {
-            get => (string)GetValue(SecondaryRightButtonImageSourceProperty);
-            set => SetValue(SecondaryRightButtonImageSourceProperty, value);
-        }
-
-        #endregion
-
-        #region RightButtonTextProperty
-
-        /// <summary>
-        /// Accepts a string to display as the text on the right button.
-        /// </summary>
-        public static readonly BindableProperty RightButtonTextProperty = BindableProperty.Create(
-            nameof(RightButtonText),
-            typeof(string),
-            typeof(TeamNavigationBar),
-            null,
-            propertyChanged: OnRightButtonTextPropertyChanged);
-
-        public string RightButtonText
-        {
-            get => (string)GetValue(RightButtonTextProperty);
-            set => SetValue(RightButtonTextProperty, value);
-        }
-
-        #endregion
-
-        #region RightButtonImageSourceProperty
-
-        /// <summary>
-        /// Accepts a file path to retrieve an image for the right button.
-        /// </summary>
-        public static readonly BindableProperty RightButtonImageSourceProperty = BindableProperty.Create(
-            nameof(RightButtonImageSource),
-            typeof(string),
-            typeof(TeamNavigationBar),
-            null,
-            propertyChanged: OnRightButtonImageSourcePropertyChanged);
-
-        public string RightButtonImageSource
-        {
-            get => (string)GetValue(RightButtonImageSourceProperty);
-            set => SetValue(RightButtonImageSourceProperty, value);
         }
 
         #endregion

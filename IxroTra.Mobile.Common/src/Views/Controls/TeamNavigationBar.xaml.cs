@@ -166,19 +166,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
             }
         }
 
-        public bool IsBackButtonVisible
-        {
-            get { return isBackButtonVisible; }
-            set
-            {
-                if (isBackButtonVisible == value)
-                    return;
-
-                isBackButtonVisible = value;
-                OnPropertyChanged(nameof(IsBackButtonVisible));
-            }
-        }
-
         public bool IsCancelButtonVisible
         {
             get { return isCancelButtonVisible; }
