@@ -192,8 +192,8 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region NavigationBarInCloseModeProperty
 
         /// <summary>
-        /// Read directly by RightButton_Clicked to decide whether the right button runs the close
-        /// command.
+        /// Swaps the menu button for the close button while true; see
+        /// OnNavigationBarInCloseModeChanged.
         /// </summary>
         public static readonly BindableProperty NavigationBarInCloseModeProperty = BindableProperty.Create(
             nameof(NavigationBarInCloseMode),
@@ -742,8 +742,7 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region OnHamburgerMenuCommandPropertyChanged
 
         /// <summary>
-        /// Unlike the right-button handlers, a null here does clear the stored command, so later
-        /// menu taps do nothing.
+        /// Unlike the right-button handlers, a null here does clear the stored command.
         /// </summary>
         private static void OnHamburgerMenuCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -782,8 +781,7 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region OnMenuPageCommandPropertyChanged
 
         /// <summary>
-        /// Stores ShowMenuPageCommand into the same field as RightButtonCommand, so whichever of
-        /// the two was set last is what a right-button tap runs. A null value is ignored, so
+        /// Stores ShowMenuPageCommand into mRightButtonCommand. A null value is ignored, so
         /// clearing the binding leaves the previous command in place.
         /// </summary>
         private static void OnMenuPageCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
@@ -806,8 +804,8 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region OnRightButtonCommandPropertyChanged
 
         /// <summary>
-        /// A null value is ignored, so the last non-null command keeps running on taps; this field
-        /// is shared with ShowMenuPageCommand.
+        /// A null value is ignored, so the last non-null command stays stored; this field is
+        /// shared with ShowMenuPageCommand.
         /// </summary>
         private static void OnRightButtonCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -829,8 +827,7 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region OnSecondaryRightButtonCommandPropertyChanged
 
         /// <summary>
-        /// A null value is ignored, so clearing the binding does not stop the previous command from
-        /// running on taps.
+        /// A null value is ignored, so clearing the binding leaves the previous command stored.
         /// </summary>
         private static void OnSecondaryRightButtonCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -1131,201 +1128,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #endregion
 
         #endregion
-
-        #endregion
-
-
-        #region Event Handlers
-
-        #region OnClick Events For Buttons
-
-        #region MenuButtonTapRecognizer_OnTapped
-
-        /// <summary>
-        /// Sets AppShell_ViewModel.CanShowModalPage before running the command, so the flag is set
-        /// even when no command is bound or CanExecute refuses.
-        /// </summary>
-        public void MenuButtonTapRecognizer_OnTapped(object sender, EventArgs e)
-        {
-            if (sender is Button btn)
-            {
-
-                AppShell_ViewModel.CanShowModalPage = true;
-                if (mHamburgerMenuCommand != null)
-                {
-
-                    if (mHamburgerMenuCommand.CanExecute(sender))
-                        mHamburgerMenuCommand.Execute(sender);
-                }
-            }
-        }
-
-        #endregion
-
-        #region OnBackButtonPressed
-
-        /// <summary>
-        /// Dims the button while it is held and restores it on release; the menu and close buttons
-        /// use the same pair of values, 0.1 and 1.
-        /// </summary>
-        public void OnBackButtonPressed(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 0.1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnBackButtonReleased
-        public void OnBackButtonReleased(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnMenuButtonPressed
-        public void OnMenuButtonPressed(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 0.1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnMenuButtonReleased
-        public void OnMenuButtonReleased(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnCloseButtonPressed
-        public void OnCloseButtonPressed(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 0.1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnCloseButtonReleased
-        public void OnCloseButtonReleased(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 1;
-                }
-            }
-        }
-        #endregion
-
-        #region SecondaryRightButton_Clicked
-
-        /// <summary>
-        /// Used by both the secondary image and label buttons; runs the command only if it is set
-        /// and CanExecute returns true for the tapped button.
-        /// </summary>
-        public void SecondaryRightButton_Clicked(object sender, EventArgs args)
-        {
-            if (sender is Button btn)
-            {
-                if (mSecondaryRightButtonCommand != null)
-                {
-                    if (mSecondaryRightButtonCommand.CanExecute(sender))
-                        mSecondaryRightButtonCommand.Execute(sender);
-                }
-            }
-        }
-
-        #endregion
-
-        #region RightButton_Clicked
-
-        /// <summary>
-        /// Both the image and the label right buttons route here. In close mode a tap runs the
-        /// close command instead of the right-button command, so the same button acts as a close
-        /// action; in either mode the command only runs when it is set and CanExecute returns true
-        /// for the tapped button.
-        /// </summary>
-        public void RightButton_Clicked(object sender, EventArgs args)
-        {
-            if (sender is Button btn)
-            {
-                if (!NavigationBarInCloseMode)
-                {
-                    if (mRightButtonCommand != null)
-                    {
-                        if (mRightButtonCommand.CanExecute(sender))
-                        {
-                            mRightButtonCommand.Execute(sender);
-                        }
-                    }
-                }
-                else
-                {
-                    if (mCloseCommand != null)
-                    {
-                        if (mCloseCommand.CanExecute(sender))
-                        {
-                            mCloseCommand.Execute(sender);
-                        }
-                    }
-                }
-
-            }
-        }
-
-        #endregion
-
-        #endregion
-
-
-        #region NavBar_PropertyChanged
-
-        /// <summary>
-        /// Only reacts when the sender is a TeamNavigationBar; this handler is attached to the
-        /// inner grid, whose own changes arrive with the grid as sender.
-        /// </summary>
-        public void NavBar_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (sender is TeamNavigationBar bar)
-            {
-                if (e.PropertyName.Equals("BackgroundColor"))
-                {
-                    bar.BackgroundColor = TeamTrack_Mapper.IxroTraColorLightBlue;
-                }
-
-            }
-        }
-
-        #endregion
-
 
         #endregion
     }
