@@ -192,8 +192,8 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region NavigationBarInCloseModeProperty
 
         /// <summary>
-        /// Swaps the menu button for the close button while true; see
-        /// OnNavigationBarInCloseModeChanged.
+        /// Read directly by RightButton_Clicked to decide whether the right button runs the close
+        /// command.
         /// </summary>
         public static readonly BindableProperty NavigationBarInCloseModeProperty = BindableProperty.Create(
             nameof(NavigationBarInCloseMode),

@@ -26,9 +26,9 @@ namespace IxroTra.Mobile.Common.Views.Controls
    
    			private void RightButton_Clicked(System.Object sender, EventArgs e) {
    				// Hidden or disabled buttons still ignore taps here, and a null command does
-   				// nothing.
+   				// nothing. In close mode the button runs the close command instead.
    				if (IsRightButtonEnabled && IsRightButtonVisible) {
-   					RightButtonCommand?.Execute(null);
+   					(NavigationBarInCloseMode ? CloseCommand : RightButtonCommand)?.Execute(null);
    				}
    			}
    
