@@ -24,77 +24,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
     {
         #region BindableProperties
 
-        #region IsRightButtonEnabledProperty
-
-        /// <summary>
-        /// Defaults to false, so the right button starts disabled until a page sets it.
-        /// </summary>
-        public static readonly BindableProperty IsRightButtonEnabledProperty = BindableProperty.Create(
-            nameof(IsRightButtonEnabled),
-            typeof(bool),
-            typeof(TeamNavigationBar),
-            false,
-            propertyChanged: OnIsRightButtonEnabledChanged);
-
-        public bool IsRightButtonEnabled
-        {
-            get => (bool)GetValue(IsRightButtonEnabledProperty);
-            set => SetValue(IsRightButtonEnabledProperty, value);
-        }
-
-        #endregion
-
-        #region IsSecondaryRightButtonEnabledProperty
-
-        public static readonly BindableProperty IsSecondaryRightButtonEnabledProperty = BindableProperty.Create(
-            propertyName: nameof(IsSecondaryRightButtonEnabled),
-            returnType: typeof(bool),
-            declaringType: typeof(TeamNavigationBar),
-            defaultValue: default(bool),
-            propertyChanged: OnIsSecondaryRightButtonEnabledChanged);
-
-        public bool IsSecondaryRightButtonEnabled
-        {
-            get => (bool)GetValue(IsSecondaryRightButtonEnabledProperty);
-            set => SetValue(IsSecondaryRightButtonEnabledProperty, value);
-        }
-
-        #endregion
-
-        #region IsSecondaryRightButtonVisibleProperty
-
-        public static readonly BindableProperty IsSecondaryRightButtonVisibleProperty = BindableProperty.Create(
-            propertyName: nameof(IsSecondaryRightButtonVisible),
-            returnType: typeof(bool),
-            declaringType: typeof(TeamNavigationBar),
-            defaultValue: default(bool),
-            propertyChanged: OnIsSecondaryRightButtonVisiblePropertyChanged);
-
-        public bool IsSecondaryRightButtonVisible
-        {
-            get => (bool)GetValue(IsSecondaryRightButtonVisibleProperty);
-            set => SetValue(IsSecondaryRightButtonVisibleProperty, value);
-        }
-
-        #endregion
-
-        #region IsRightButtonVisibleProperty
-
-        public static readonly BindableProperty IsRightButtonVisibleProperty = BindableProperty.Create(
-            propertyName: nameof(IsRightButtonVisible),
-            returnType: typeof(bool),
-            declaringType: typeof(TeamNavigationBar),
-            defaultValue: default(bool),
-            propertyChanged: OnIsRightButtonVisiblePropertyChanged);
-
-        public bool IsRightButtonVisible
-        {
-            get => (bool)GetValue(IsRightButtonVisibleProperty);
-            set => SetValue(IsRightButtonVisibleProperty, value);
-        }
-
-        #endregion
-
         #region IsCloseButtonVisibleProperty
 
         public static readonly BindableProperty IsCloseButtonVisibleProperty = BindableProperty.Create(
@@ -103,12 +32,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
             typeof(TeamNavigationBar),
             false,
             propertyChanged: OnIsCloseButtonVisibleChanged);
-
-        public bool IsCloseButtonVisible
-        {
-            get => (bool)GetValue(IsCloseButtonVisibleProperty);
-            set => SetValue(IsCloseButtonVisibleProperty, value);
-        }
 
         #endregion
 
@@ -249,23 +172,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
 
         #endregion
 
-        #region CloseCommandProperty
-
-        public static readonly BindableProperty CloseCommandProperty = BindableProperty.Create(
-            nameof(CloseCommand),
-            typeof(Command),
-            typeof(TeamNavigationBar),
-            default(Command),
-            propertyChanged: OnCloseCommandPropertyChanged);
-
-        public Command CloseCommand
-        {
-            get => (Command)GetValue(CloseCommandProperty);
-            set => SetValue(CloseCommandProperty, value);
-        }
-
-        #endregion
-
         #region ShowMenuPageCommandProperty
 
         public static readonly BindableProperty ShowMenuPageCommandProperty = BindableProperty.Create(
@@ -279,56 +185,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
         {
             get => (Command)GetValue(ShowMenuPageCommandProperty);
             set => SetValue(ShowMenuPageCommandProperty, value);
-        }
-
-        #endregion
-
-        #region ChangeTitleDropdownCommandProperty
-
-        public static readonly BindableProperty ChangeTitleDropdownCommandProperty = BindableProperty.Create(
-            nameof(ChangeTitleDropdownCommand),
-            typeof(Command),
-            typeof(TeamNavigationBar),
-            default(Command));
-
-        public Command ChangeTitleDropdownCommand
-        {
-            get => (Command)GetValue(ChangeTitleDropdownCommandProperty);
-            set => SetValue(ChangeTitleDropdownCommandProperty, value);
-        }
-
-        #endregion
-
-        #region SecondaryRightButtonCommandProperty
-
-        public static readonly BindableProperty SecondaryRightButtonCommandProperty = BindableProperty.Create(
-            nameof(SecondaryRightButtonCommand),
-            typeof(Command),
-            typeof(TeamNavigationBar),
-            default(Command),
-            propertyChanged: OnSecondaryRightButtonCommandPropertyChanged);
-
-        public Command SecondaryRightButtonCommand
-        {
-            get => (Command)GetValue(SecondaryRightButtonCommandProperty);
-            set => SetValue(SecondaryRightButtonCommandProperty, value);
-        }
-        
-        #endregion
-
-        #region RightButtonCommandProperty
-
-        public static readonly BindableProperty RightButtonCommandProperty = BindableProperty.Create(
-            nameof(RightButtonCommand),
-            typeof(Command),
-            typeof(TeamNavigationBar),
-            default(Command),
-            propertyChanged: OnRightButtonCommandPropertyChanged);
-
-        public Command RightButtonCommand
-        {
-            get => (Command)GetValue(RightButtonCommandProperty);
-            set => SetValue(RightButtonCommandProperty, value);
         }
 
         #endregion
@@ -401,86 +257,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
         {
             get => (string)GetValue(SubtitleTextProperty);
             set => SetValue(SubtitleTextProperty, value);
-        }
-
-        #endregion
-
-        #region SecondaryRightButtonTextProperty
-
-        /// <summary>
-        /// Accepts a string to display as the text on the secondary right button.
-        /// </summary>
-        public static readonly BindableProperty SecondaryRightButtonTextProperty = BindableProperty.Create(
-            nameof(SecondaryRightButtonText),
-            typeof(string),
-            typeof(TeamNavigationBar),
-            null,
-            propertyChanged: OnSecondaryRightButtonTextPropertyChanged);
-
-        public string SecondaryRightButtonText
-        {
-            get => (string)GetValue(SecondaryRightButtonTextProperty);
-            set => SetValue(SecondaryRightButtonTextProperty, value);
-        }
-
-        #endregion
-
-        #region SecondaryRightButtonImageSourceProperty
-
-        /// <summary>
-        /// Accepts a file path to retrieve an image for the secondary right button.
-        /// </summary>
-        public static readonly BindableProperty SecondaryRightButtonImageSourceProperty = BindableProperty.Create(
-            nameof(SecondaryRightButtonImageSource),
-            typeof(string),
-            typeof(TeamNavigationBar),
-            null,
-            propertyChanged: OnSecondaryRightButtonImageSourcePropertyChanged);
-
-        public string SecondaryRightButtonImageSource
-        {
-            get => (string)GetValue(SecondaryRightButtonImageSourceProperty);
-            set => SetValue(SecondaryRightButtonImageSourceProperty, value);
-        }
-
-        #endregion
-
-        #region RightButtonTextProperty
-
-        /// <summary>
-        /// Accepts a string to display as the text on the right button.
-        /// </summary>
-        public static readonly BindableProperty RightButtonTextProperty = BindableProperty.Create(
-            nameof(RightButtonText),
-            typeof(string),
-            typeof(TeamNavigationBar),
-            null,
-            propertyChanged: OnRightButtonTextPropertyChanged);
-
-        public string RightButtonText
-        {
-            get => (string)GetValue(RightButtonTextProperty);
-            set => SetValue(RightButtonTextProperty, value);
-        }
-
-        #endregion
-
-        #region RightButtonImageSourceProperty
-
-        /// <summary>
-        /// Accepts a file path to retrieve an image for the right button.
-        /// </summary>
-        public static readonly BindableProperty RightButtonImageSourceProperty = BindableProperty.Create(
-            nameof(RightButtonImageSource),
-            typeof(string),
-            typeof(TeamNavigationBar),
-            null,
-            propertyChanged: OnRightButtonImageSourcePropertyChanged);
-
-        public string RightButtonImageSource
-        {
-            get => (string)GetValue(RightButtonImageSourceProperty);
-            set => SetValue(RightButtonImageSourceProperty, value);
         }
 
         #endregion
@@ -966,8 +742,7 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region OnHamburgerMenuCommandPropertyChanged
 
         /// <summary>
-        /// Unlike the right-button handlers, a null here does clear the stored command, so later
-        /// menu taps do nothing.
+        /// Unlike the right-button handlers, a null here does clear the stored command.
         /// </summary>
         private static void OnHamburgerMenuCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -1006,8 +781,7 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region OnMenuPageCommandPropertyChanged
 
         /// <summary>
-        /// Stores ShowMenuPageCommand into the same field as RightButtonCommand, so whichever of
-        /// the two was set last is what a right-button tap runs. A null value is ignored, so
+        /// Stores ShowMenuPageCommand into mRightButtonCommand. A null value is ignored, so
         /// clearing the binding leaves the previous command in place.
         /// </summary>
         private static void OnMenuPageCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
@@ -1030,8 +804,8 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region OnRightButtonCommandPropertyChanged
 
         /// <summary>
-        /// A null value is ignored, so the last non-null command keeps running on taps; this field
-        /// is shared with ShowMenuPageCommand.
+        /// A null value is ignored, so the last non-null command stays stored; this field is
+        /// shared with ShowMenuPageCommand.
         /// </summary>
         private static void OnRightButtonCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -1053,8 +827,7 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #region OnSecondaryRightButtonCommandPropertyChanged
 
         /// <summary>
-        /// A null value is ignored, so clearing the binding does not stop the previous command from
-        /// running on taps.
+        /// A null value is ignored, so clearing the binding leaves the previous command stored.
         /// </summary>
         private static void OnSecondaryRightButtonCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -1355,201 +1128,6 @@ namespace IxroTra.Mobile.Common.Views.Controls
         #endregion
 
         #endregion
-
-        #endregion
-
-
-        #region Event Handlers
-
-        #region OnClick Events For Buttons
-
-        #region MenuButtonTapRecognizer_OnTapped
-
-        /// <summary>
-        /// Sets AppShell_ViewModel.CanShowModalPage before running the command, so the flag is set
-        /// even when no command is bound or CanExecute refuses.
-        /// </summary>
-        public void MenuButtonTapRecognizer_OnTapped(object sender, EventArgs e)
-        {
-            if (sender is Button btn)
-            {
-
-                AppShell_ViewModel.CanShowModalPage = true;
-                if (mHamburgerMenuCommand != null)
-                {
-
-                    if (mHamburgerMenuCommand.CanExecute(sender))
-                        mHamburgerMenuCommand.Execute(sender);
-                }
-            }
-        }
-
-        #endregion
-
-        #region OnBackButtonPressed
-
-        /// <summary>
-        /// Dims the button while it is held and restores it on release; the menu and close buttons
-        /// use the same pair of values, 0.1 and 1.
-        /// </summary>
-        public void OnBackButtonPressed(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 0.1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnBackButtonReleased
-        public void OnBackButtonReleased(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnMenuButtonPressed
-        public void OnMenuButtonPressed(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 0.1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnMenuButtonReleased
-        public void OnMenuButtonReleased(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnCloseButtonPressed
-        public void OnCloseButtonPressed(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 0.1;
-                }
-            }
-        }
-        #endregion
-
-        #region OnCloseButtonReleased
-        public void OnCloseButtonReleased(object sender, EventArgs e)
-        {
-            if (sender is Button)
-            {
-                if (sender is Button btn)
-                {
-                    btn.Opacity = 1;
-                }
-            }
-        }
-        #endregion
-
-        #region SecondaryRightButton_Clicked
-
-        /// <summary>
-        /// Used by both the secondary image and label buttons; runs the command only if it is set
-        /// and CanExecute returns true for the tapped button.
-        /// </summary>
-        public void SecondaryRightButton_Clicked(object sender, EventArgs args)
-        {
-            if (sender is Button btn)
-            {
-                if (mSecondaryRightButtonCommand != null)
-                {
-                    if (mSecondaryRightButtonCommand.CanExecute(sender))
-                        mSecondaryRightButtonCommand.Execute(sender);
-                }
-            }
-        }
-
-        #endregion
-
-        #region RightButton_Clicked
-
-        /// <summary>
-        /// Both the image and the label right buttons route here. In close mode a tap runs the
-        /// close command instead of the right-button command, so the same button acts as a close
-        /// action; in either mode the command only runs when it is set and CanExecute returns true
-        /// for the tapped button.
-        /// </summary>
-        public void RightButton_Clicked(object sender, EventArgs args)
-        {
-            if (sender is Button btn)
-            {
-                if (!NavigationBarInCloseMode)
-                {
-                    if (mRightButtonCommand != null)
-                    {
-                        if (mRightButtonCommand.CanExecute(sender))
-                        {
-                            mRightButtonCommand.Execute(sender);
-                        }
-                    }
-                }
-                else
-                {
-                    if (mCloseCommand != null)
-                    {
-                        if (mCloseCommand.CanExecute(sender))
-                        {
-                            mCloseCommand.Execute(sender);
-                        }
-                    }
-                }
-
-            }
-        }
-
-        #endregion
-
-        #endregion
-
-
-        #region NavBar_PropertyChanged
-
-        /// <summary>
-        /// Only reacts when the sender is a TeamNavigationBar; this handler is attached to the
-        /// inner grid, whose own changes arrive with the grid as sender.
-        /// </summary>
-        public void NavBar_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (sender is TeamNavigationBar bar)
-            {
-                if (e.PropertyName.Equals("BackgroundColor"))
-                {
-                    bar.BackgroundColor = TeamTrack_Mapper.IxroTraColorLightBlue;
-                }
-
-            }
-        }
-
-        #endregion
-
 
         #endregion
     }
