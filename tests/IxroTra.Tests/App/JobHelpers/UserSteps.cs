@@ -37,7 +37,8 @@ public static class UserSteps
                 c => c is not null);
         }
 
-        Assert.True(cell is not null, "The assignment list shows " + string.Join(", ", landing.ItemList?.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode) ?? []));
+        // The message is built only on failure: the list still loads while the user looks at it.
+        if (cell is null) Assert.Fail("The assignment list shows " + string.Join(", ", landing.ItemList?.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode) ?? []));
         await app.WaitForStackAsync(Timeout);
         landing.OpenDetailsCommand.Execute(cell);
         var detailPage = await app.WaitForPageAsync<WorkOrderDetailPage>(Timeout);

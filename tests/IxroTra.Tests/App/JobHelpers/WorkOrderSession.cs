@@ -72,7 +72,7 @@ public sealed class WorkOrderSession
         Assert.NotNull(await app.WaitForPageAsync<AssignmentLandingPage>(UserSteps.Timeout));
         var cell = await WaitForAsync(() => landing.ItemList?.FirstOrDefault(i => i.Assignment?.WorkOrder?.WorkOrderCode == workOrderCode),
             c => c is not null);
-        Assert.True(cell is not null, string.Join(",", landing.ItemList.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode)));
+        if (cell is null) Assert.Fail(string.Join(",", landing.ItemList.Select(i => i.Assignment?.WorkOrder?.WorkOrderCode)));
         await app.WaitForStackAsync(UserSteps.Timeout);
         landing.OpenDetailsCommand.Execute(cell);
         var detailPage = await app.WaitForPageAsync<WorkOrderDetailPage>(UserSteps.Timeout);
